@@ -1,0 +1,9 @@
+namespace Brivitro.App.Configuration.Helpers;
+
+/// <summary>
+/// Validates the open-in-portal key.
+/// </summary>
+public interface IOpenInPortalValidator
+{
+    void ValidateOpenInPortalKey();
+}

@@ -1,0 +1,12 @@
+using Brivitro.Model.Data.Base;
+
+namespace Brivitro.App.DataRepository.Models
+{
+    /// <summary>
+    /// A data link that also exposes its owning domain.
+    /// </summary>
+    public interface IDomainLink : IDataLink
+    {
+        public IDomain Domain { get; }
+    }
+}

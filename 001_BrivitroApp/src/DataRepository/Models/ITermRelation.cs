@@ -1,0 +1,17 @@
+using Brivitro.App.Enums;
+using Brivitro.App.Models;
+using Brivitro.Model.Data.Tables.TableRow;
+using System;
+
+namespace Brivitro.App.DataRepository.Models
+{
+    /// <summary>
+    /// Relation to another term. Relationship is a free string, not an enum.
+    /// </summary>
+    public interface ITermRelation : IModel, ICloneable
+    {
+        ITerm RelatedTerm { get; }
+        string Relationship { get; }
+        string Description { get; }
+    }
+}

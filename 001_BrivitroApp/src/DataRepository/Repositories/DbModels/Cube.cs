@@ -1,0 +1,21 @@
+using Brivitro.Model.Data.Authorization;
+using Brivitro.Model.Data.Repository;
+using Brivitro.App.DataRepository.Models;
+using Brivitro.App.DataRepository.Models.Aggregates;
+using Brivitro.App.DataRepository.Models.Base;
+using Brivitro.App.DataRepository.Extensions;
+using Brivitro.App.Plugins.Repository;
+using Brivitro.Plugins.Repository2.Features;
+using Brivitro.Plugins.Repository2.Models;
+
+namespace Brivitro.App.DataRepository.Repositories.DbModels
+{
+    /// <summary>
+    /// A cube declares no members of its own; it is built from a table row and inherits everything
+    /// from TableLikeBaseObject.
+    /// </summary>
+    internal class Cube : TableLikeBaseObject, Brivitro.App.DataRepository.Models.ICube
+    {
+        public Cube(DbRepository repository, Brivitro.Model.Data.Tables.Tables.TableObject row): base(repository, row) { }
+    }
+}

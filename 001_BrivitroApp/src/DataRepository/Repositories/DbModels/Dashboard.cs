@@ -1,0 +1,20 @@
+using Brivitro.App.DataRepository.Extensions;
+using Brivitro.App.DataRepository.Models;
+using Brivitro.App.DataRepository.Models.Aggregates;
+using Brivitro.App.DataRepository.Models.Base;
+using Brivitro.App.Plugins.Repository;
+using Brivitro.Plugins.Repository2.Models;
+
+namespace Brivitro.App.DataRepository.Repositories.DbModels
+{
+    /// <summary>
+    /// A dashboard declares no members; it is built from a report row and behaves as
+    /// ReportLikeBaseObject does.
+    /// </summary>
+    internal class Dashboard : ReportLikeBaseObject, Brivitro.App.DataRepository.Models.IDashboard
+    {
+        public Dashboard(DbRepository repository, Brivitro.Model.Data.Reports.ReportObject row) : base(repository, row)
+        {
+        }
+    }
+}

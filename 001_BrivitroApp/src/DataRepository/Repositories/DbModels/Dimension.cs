@@ -1,0 +1,17 @@
+using Brivitro.Model.Data.Tables.Tables;
+using Brivitro.App.DataRepository.Models;
+using Brivitro.App.DataRepository.Models.Aggregates;
+using Brivitro.App.Helpers;
+
+namespace Brivitro.App.DataRepository.Repositories.DbModels
+{
+    /// <summary>
+    /// Declares no members; only its interface list sets it apart from the other table-like models.
+    /// </summary>
+    internal class Dimension : TableLikeBaseObject, IDimension, ICustomFieldsContainer, IHasLinkedTerms, IHasLinkedDomains, IHasLinkedAreas
+    {
+        public Dimension(DbRepository repository, TableObject row) : base(repository, row)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Brivitro.App.Classes.SplashScreen;
+using DevExpress.XtraSplashScreen;
+using Brivitro.Import.ConnectionHelpers;
+using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+
+namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
+{
+    /// <summary>
+    /// Lists Hive databases for the connection string and shows progress on the splash screen.
+    /// </summary>
+    internal interface IHiveMetastoreSupport : IDatabaseSupport, IDatabaseSupportShared
+    {
+        List<HiveDatabaseInfo> GetHiveDatabases(string connectionString, SplashScreenManager splashScreenManager, string databaseName, Form owner = null);
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using Brivitro.Import.Interfaces.Exceptions;
+using Brivitro.Import.ConnectionHelpers.AzureAuthentication;
+using System.Windows.Forms;
+using Brivitro.App.Classes.SplashScreen;
+using DevExpress.XtraSplashScreen;
+using Brivitro.Import.ConnectionHelpers;
+using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using System.Threading.Tasks;
+
+namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
+{
+    /// <summary>
+    /// Lists Power BI databases asynchronously. It takes an exception handler and Azure
+    /// authentication settings.
+    /// </summary>
+    internal interface IPowerBiSupport : IDatabaseSupport, IDatabaseSupportShared
+    {
+        Task<List<string>> GetDatabasesAsync(SplashScreenManager splashScreenManager, PowerBiConnectionObject connection, IExceptionHandler exceptionHandler,
+            AzureAuthenticationSettings settings);
+    }
+}

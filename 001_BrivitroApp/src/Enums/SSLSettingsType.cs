@@ -1,0 +1,11 @@
+namespace Brivitro.App.Enums
+{
+    /// <summary>
+    /// Which database engine's SSL settings are meant.
+    /// </summary>
+    public enum SSLSettingsType
+    {
+        MySQL,
+        PostgreSQL
+    }
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using Brivitro.App.Classes.Helpers.CustomFields;
+using Brivitro.App.LicenseManagement.Helpers;
+using Brivitro.App.UserControls.SummaryControls;
+using Brivitro.Data.Base.Commands.Parameters.Types;
+using Brivitro.Model.Data.Glossary;
+using Brivitro.Shared.Enums;
+using Brivitro.Model.Data.Glossary.Interfaces;
+
+namespace Brivitro.App.Glossaries;
+
+/// <summary>
+/// Saves links between glossary entries and other objects. The three ProcessSavingSolmeTra
+/// overloads take different link shapes.
+/// </summary>
+public interface IGlossaryMappingService
+{
+    bool InsertDataLink(IGlossaryMappingInsertable item);
+    void ProcessSavingSolmeTra(IEnumerable<DataLinkObjectExtended> items);
+    void ProcessSavingSolmeTra(IEnumerable<ObjectWithDataLinkExtended> items);
+    void ProcessSavingSolmeTra(IEnumerable<TermObjectWithLinkExtended> items);
+    /// <summary>
+    /// Changes the object type recorded for one object's mappings.
+    /// </summary>
+    void UpdateGlossaryMappingObjectType(int objectId, SharedObjectTypeEnum.ObjectType newObjectType);
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Brivitro.Import.Services.Interfaces;
+
+namespace Brivitro.App.Helpers.Catalogs.Interfaces
+{
+    /// <summary>
+    /// A catalog service's model along with its main object type code.
+    /// </summary>
+    public interface ICatalogServiceModel
+    {
+        string MainObjectTypeCode { get; }
+        List<Brivitro.Import.Models.Catalogs.CatalogModel> GetModel();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Brivitro.App.MenuTree.Views
+{
+    /// <summary>
+    /// The two ways a container's contents can be shown in the navigation tree.
+    /// </summary>
+    public enum ViewType
+    {
+        TreeView,
+        FlatView
+    }
+}

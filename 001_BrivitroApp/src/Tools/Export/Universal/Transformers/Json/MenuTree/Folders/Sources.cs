@@ -1,0 +1,12 @@
+namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.MenuTree.Folders
+{
+    /// <summary>
+    /// Adds no members; only the type distinguishes this folder.
+    /// </summary>
+    internal class Sources : Folder
+    {
+        public Sources(IMenuTreeItem parent) : base(parent)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Brivitro.App.DataRepository.Models;
+
+namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.MenuTree
+{
+    internal class SearchIndex : Base.TableLikeMenuTreeItem
+    {
+        /// <summary>
+        /// Only the object type differs; the table-like base supplies the rest.
+        /// </summary>
+        internal override Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Shared.Enums.SharedObjectTypeEnum.ObjectType.SearchIndex;
+
+        public SearchIndex(ISearchIndex model, IMenuTreeItem parent) : base(model, parent)
+        {
+        }
+    }
+}

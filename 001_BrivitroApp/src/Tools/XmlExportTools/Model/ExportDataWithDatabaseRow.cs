@@ -1,0 +1,40 @@
+using Brivitro.Shared.Enums;
+using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Data.MetadataServer.Model;
+using Brivitro.App.Helpers.Enums;
+
+namespace Brivitro.App.Tools.XmlExportTools.Model
+{
+    public class ExportDataWithDatabaseRow
+    {
+        public string IdString => $"{DatabaseRow.Title}_{DatabaseRow.IdValue}";
+
+        /// <summary>
+        /// Spaces become underscores, and invalid path characters are replaced with "_". For
+        /// example, title "Sales DB" with id 7 gives "Sales_DB_7".
+        /// </summary>
+        public string IdStringForPath => Paths.RemoveInvalidFilePathCharacters(this.IdString.Replace(' ', '_'), "_", false);
+
+        public string IdStringPath => "doc/" + this.IdStringForPath;
+        public DatabaseRowBase DatabaseRow { get; set; }
+        public ExportData ExportData { get; set; }
+        public bool IsForExport { get; set; } = false;
+        public bool? IsAnyFromAnotherDocumentation { get; set; } = null;
+
+        /// <summary>
+        /// Requires an object id and a type that supports modules. This database row is not
+        /// consulted.
+        /// </summary>
+        public bool IsObjectForExport(SharedObjectTypeEnum.ObjectType objectType, int? objectId)
+            => objectId != null && ObjectTypeHelper.GetSupport(objectType).HasModules;
+
+        public bool IsObjectForExport(DependencyRow node)
+        {
+            var type = SharedObjectTypeEnum.StringToType(node.Type);
+            // Dataset columns are checked under the Column type's module support.
+            if (type == SharedObjectTypeEnum.ObjectType.DataSetColumn)
+                type = SharedObjectTypeEnum.ObjectType.Column;
+            return type != null && type != SharedObjectTypeEnum.ObjectType.Other && IsObjectForExport((SharedObjectTypeEnum.ObjectType)type, node.DestinationObjectId);
+        }
+    }
+}

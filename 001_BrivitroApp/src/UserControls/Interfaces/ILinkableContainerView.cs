@@ -1,0 +1,9 @@
+namespace Brivitro.App.UserControls.Interfaces;
+
+/// <summary>
+/// Also inherits RefreshSchemaImportsAndChanges from IViewWithSCT besides its own refresh.
+/// </summary>
+public interface ILinkableContainerView : IViewWithSCT
+{
+    void RefreshLinkedObjects(bool forceRefresh = false);
+}

@@ -1,0 +1,36 @@
+using DevExpress.Data.Filtering;
+using Brivitro.App.Classes.DragAndDrop;
+using Brivitro.App.ProgramFlow;
+using Brivitro.App.Tables;
+using Brivitro.App.Tools;
+using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.Model.Data.Lookups;
+using Brivitro.Model.Enums.LookupValueStatusEnum;
+using Brivitro.App.Configuration;
+using Brivitro.App.History.Services;
+
+namespace Brivitro.App.UserControls.LookupValues {
+    public class ApprovedLookupValuesUserControl : LookupValuesUserControl {
+        protected override string GridNameForExcelExport => "Lookup values";
+        /// <summary>
+        /// Grouping is off because this panel shows a flat list of accepted values only.
+        /// </summary>
+        protected override bool GroupDataSource => false;
+        protected override bool ShowZeroInBadge => true;
+
+        public override LookupValueStatus? FilteredLookupValueStatus => LookupValueStatus.Accepted;
+
+        public ApprovedLookupValuesUserControl(IObjectsDeletingManager objectsDeletingManager,
+                                               IPortalOpener openInWebOpenObject,
+                                               IHistoryService historyService)
+            : base(objectsDeletingManager, openInWebOpenObject, historyService) {
+            // The filter is set as non-column criteria, so the status restriction is not tied to
+            // any visible column and stays in place after the status column is removed below.
+            GridView.ActiveFilter.NonColumnFilterCriteria =
+                new BinaryOperator(nameof(LookupValue.LookupValueStatus), FilteredLookupValueStatus.Value, BinaryOperatorType.Equal);
+            // Every row here shares one status, so the status column is removed as it would show
+            // the same value on each row.
+            GridView.Columns.Remove(GridView.Columns[nameof(LookupValue.ValueStatus)]);
+        }
+    }
+}

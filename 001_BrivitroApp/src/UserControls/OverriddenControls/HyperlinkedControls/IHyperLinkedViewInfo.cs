@@ -1,0 +1,14 @@
+using System.Drawing;
+
+namespace Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
+
+public delegate void HyperlinkClickedHandler(object editValue);
+
+/// <summary>
+/// Internal, so only this assembly can implement it.
+/// </summary>
+internal interface IHyperLinkedViewInfo
+{
+    object GetHyperlinkedObject(Point location);
+    bool LocationOverHyperlinkedText(Point location);
+}

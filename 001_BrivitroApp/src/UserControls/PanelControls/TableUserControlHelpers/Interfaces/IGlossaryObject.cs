@@ -1,0 +1,9 @@
+namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers.Interfaces;
+
+/// <summary>
+/// Internal, so only this assembly can implement or use it.
+/// </summary>
+internal interface IGlossaryObject
+{
+    void RefreshSolmeTra();
+}

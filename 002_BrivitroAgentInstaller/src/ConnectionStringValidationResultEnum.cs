@@ -1,0 +1,8 @@
+namespace Brivitro.AgentInstaller;
+
+public enum ConnectionStringValidationResultEnum
+{
+    Valid,
+    Invalid,
+    WindowsAuth
+};

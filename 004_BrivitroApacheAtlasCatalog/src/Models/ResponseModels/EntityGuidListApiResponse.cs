@@ -1,0 +1,7 @@
+namespace Brivitro.ApacheAtlasCatalog.Models.ResponseModels
+{
+    internal class EntityGuidListApiResponse
+    {
+        public QueryType SearchResults { get; set; } 
+    }
+}

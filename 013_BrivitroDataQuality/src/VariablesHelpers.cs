@@ -1,0 +1,27 @@
+namespace Brivitro.DataQuality
+{
+    public class VariablesHelpers
+    {
+        /// <summary>
+        /// Bare names; FormatParameter turns them into markers.
+        /// </summary>
+        public const string TABLE_NAME_PARAMETER_NAME = "table_name";
+        public const string LOOKUP_VALUES_PARAMETER_NAME = "lookup_values";
+        public const string UK_COLUMN_NAMES_PARAMETER_NAME = "uk_column_names";
+        public const string COLUMN_NAME_PARAMETER_NAME = "column_name";
+
+        public const string COLUMN_NAME_PARAMETER = "{{ column_name }}";
+        public const string ROW_FILTER_PARAMETER = "{{ row_filter }}";
+
+        public const string NULL_VALUES_FILTER_NAME = "null_values_filter";
+        public const string NULL_VALUES_FILTER_PARAMETER = "{{ null_values_filter }}";
+
+        /// <summary>
+        /// Example: "column_name" gives "{{ column_name }}", the same as COLUMN_NAME_PARAMETER.
+        /// </summary>
+        public static string FormatParameter(string parameter)
+        {
+            return "{{ " + parameter + " }}";
+        }
+    }
+}

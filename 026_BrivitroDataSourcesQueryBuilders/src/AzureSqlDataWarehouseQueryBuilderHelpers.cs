@@ -1,0 +1,12 @@
+using System;
+
+namespace Brivitro.DataSources.QueryBuilders
+{
+    public class AzureSqlDataWarehouseQueryBuilderHelpers : SqlServerQueryBuilderHelpers
+    {
+        public override string GetTableSample(double tableSamplePercent, bool objectIsView, int? maxResults, bool objectIsExternalTable, bool isServerlessPoolType)
+        {
+            return objectIsView || isServerlessPoolType || objectIsExternalTable ? string.Empty : $"TABLESAMPLE({Math.Round(tableSamplePercent, 2)} PERCENT) WITH (NOLOCK)";
+        }
+    }
+}

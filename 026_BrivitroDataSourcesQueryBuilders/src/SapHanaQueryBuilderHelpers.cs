@@ -1,0 +1,42 @@
+namespace Brivitro.DataSources.QueryBuilders
+{
+    public class SapHanaQueryBuilderHelpers : QueryBuilderHelpersBase
+    {
+        public override string GetFieldName(string fieldName)
+        {
+            return "\"" + fieldName?.Replace("\"", "\"\"") + "\"";
+        }
+
+        public override string GetObjectName(string objectSchema, string objectName)
+        {
+            return !string.IsNullOrEmpty(objectSchema)
+                ? $@"""{objectSchema.Replace("\"", "\"\"")}"".""{objectName?.Replace("\"", "\"\"")}"""
+                : @"""" + objectName?.Replace("\"", "\"\"") + @"""";
+        }
+
+        public override string GetMaxResultsQueryPart(int? maxResults)
+        {
+            return maxResults.HasValue
+                ? $"TOP {maxResults}"
+                : "";
+        }
+
+        public override string GetStringFieldName(string fieldName)
+        {
+            return $@"(
+                CONCAT(
+                {GetSubstringFunctionName()}({GetFieldName(fieldName)}, 1, 250),
+                CASE
+                    WHEN {GetLengthFunctionName()}({GetFieldName(fieldName)}) > 250
+                        THEN '...'
+                    ELSE '' 
+                END )
+                ) as {GetFieldName(fieldName)}";
+        }
+
+        public override string GetLengthFunctionName()
+        {
+            return "LENGTH";
+        }
+    }
+}

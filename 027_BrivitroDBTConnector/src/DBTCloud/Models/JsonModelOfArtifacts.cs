@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+using Newtonsoft.Json;
+
+namespace Brivitro.DBTConnector.DBTCloud.Models;
+
+public class JsonModelOfArtifacts
+{
+    [JsonProperty("data")]
+    public List<string> Data { get; set; }
+}

@@ -1,0 +1,155 @@
+using Brivitro.Import.Models;
+using Brivitro.Import.SourcesSupports.DatabasesSupports;
+using Brivitro.Import.Tools.SqlCommands;
+
+using Microsoft.Data.SqlClient;
+
+using System.Data;
+using System.Data.Common;
+using System.Threading.Tasks;
+
+namespace Brivitro.Import.SourcesSupports.ConnectionsSupports;
+
+/// <summary>
+/// After the base SQL Server connection succeeds, confirms that Param2 is a Hive Metastore 3.x
+/// database holding catalog Param3 with database Param4.
+/// </summary>
+public class HiveMetastoreSqlServerConnectionsSupport : SqlServerConnectionsSupport
+{
+    public override ConnectionResult TryConnection(TryConnectionParameters tryConnectionParameters)
+    {
+        string dbmsDatabaseName = tryConnectionParameters.Param2;
+        string hiveCatalogName = tryConnectionParameters.Param3;
+        string hiveDatabaseName = tryConnectionParameters.Param4;
+
+        var result = base.TryConnection(tryConnectionParameters);
+
+        // A failed base result is returned unchanged; the checks run only on an open connection
+        // with all three names non-blank.
+        if (result.IsSuccess && result.Connection != null)
+        {
+            if (result.Connection is SqlConnection connection &&
+                connection.State == ConnectionState.Open &&
+                !string.IsNullOrWhiteSpace(dbmsDatabaseName) &&
+                !string.IsNullOrWhiteSpace(hiveDatabaseName) &&
+                !string.IsNullOrWhiteSpace(hiveCatalogName))
+            {
+                // Failures below return a new result without the open connection.
+                if (!HiveMetastoreSqlServerDatabasesSupport.VerifyIfDBMSDatabaseIsHiveMetastore(dbmsDatabaseName, connection))
+                {
+                    return new ConnectionResult(null, "The database <i>" + dbmsDatabaseName + "</i> is not a Hive Metastore 3.x database", true);
+                }
+
+                // The name is bracket-quoted with closing brackets doubled, e.g. a]b becomes
+                // [a]]b], so it cannot end the identifier early.
+                var databaseIdentifier = "[" + dbmsDatabaseName.Replace("]", "]]") + "]";
+
+                // Three-part names in the dbo schema let the query reach the metastore database
+                // whatever database the connection is on.
+                var query = $@"SELECT 1
+                    FROM {databaseIdentifier}.dbo.CTLGS
+                    WHERE NAME = @catalogName";
+
+                using (var command = CommandsWithTimeout.SqlServer(query, connection))
+                {
+                    command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
+                    // SELECT 1 yields null when no row matches, so null means the catalog is
+                    // absent.
+                    if (command?.ExecuteScalar() == null)
+                    {
+                        return new ConnectionResult(null, $"The catalog <i>{hiveCatalogName}</i> does not exist in the " +
+                            $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
+                    }
+                }
+
+                // Scoped to the catalog, since the same database name may exist in several
+                // catalogs.
+                query = $@"SELECT 1
+                    FROM {databaseIdentifier}.dbo.DBS
+                    WHERE
+                        NAME = @databaseName
+                        AND CTLG_NAME = @catalogName";
+
+                using (var command = CommandsWithTimeout.SqlServer(query, connection))
+                {
+                    command?.Parameters.AddWithValue("@databaseName", hiveDatabaseName);
+                    command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
+                    if (command?.ExecuteScalar() == null)
+                    {
+                        return new ConnectionResult(null, $"The database <i>{hiveDatabaseName}</i> does not exist " +
+                            $"in the <i>{hiveCatalogName}</i> catalog in " +
+                            $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
+                    }
+                }
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Same checks as TryConnection, with queries honouring the parameters' cancellation token.
+    /// </summary>
+    public override async Task<ConnectionResult> TryConnectionAsync(TryConnectionParameters tryConnectionParameters)
+    {
+        string dbmsDatabaseName = tryConnectionParameters.Param2;
+        string hiveCatalogName = tryConnectionParameters.Param3;
+        string hiveDatabaseName = tryConnectionParameters.Param4;
+        var cancellationToken = tryConnectionParameters.CancellationToken;
+
+        var result = await base.TryConnectionAsync(tryConnectionParameters);
+
+        if (result.IsSuccess && result.Connection != null)
+        {
+            if (result.Connection is SqlConnection connection &&
+                connection.State == ConnectionState.Open &&
+                !string.IsNullOrWhiteSpace(dbmsDatabaseName) &&
+                !string.IsNullOrWhiteSpace(hiveDatabaseName) &&
+                !string.IsNullOrWhiteSpace(hiveCatalogName))
+            {
+                if (!HiveMetastoreSqlServerDatabasesSupport.VerifyIfDBMSDatabaseIsHiveMetastore(dbmsDatabaseName, connection))
+                {
+                    return new ConnectionResult(null, "The database <i>" + dbmsDatabaseName + "</i> is not a Hive Metastore 3.x database", true);
+                }
+
+                // Closing brackets are doubled so the name stays one quoted identifier.
+                var databaseIdentifier = "[" + dbmsDatabaseName.Replace("]", "]]") + "]";
+
+                var query = $@"SELECT 1
+                    FROM {databaseIdentifier}.dbo.CTLGS
+                    WHERE NAME = @catalogName";
+
+                using (var command = CommandsWithTimeout.SqlServer(query, connection))
+                {
+                    command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
+                    // A null scalar means no matching catalog row.
+                    if (await command?.ExecuteScalarAsync(cancellationToken) == null)
+                    {
+                        return new ConnectionResult(null, $"The catalog <i>{hiveCatalogName}</i> does not exist in the " +
+                            $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
+                    }
+                }
+
+                // Matches both name and catalog, so a database of that name elsewhere does not
+                // count.
+                query = $@"SELECT 1
+                    FROM {databaseIdentifier}.dbo.DBS
+                    WHERE
+                        NAME = @databaseName
+                        AND CTLG_NAME = @catalogName";
+
+                using (var command = CommandsWithTimeout.SqlServer(query, connection))
+                {
+                    command?.Parameters.AddWithValue("@databaseName", hiveDatabaseName);
+                    command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
+                    if (await command?.ExecuteScalarAsync(cancellationToken) == null)
+                    {
+                        return new ConnectionResult(null, $"The database <i>{hiveDatabaseName}</i> does not exist " +
+                            $"in the <i>{hiveCatalogName}</i> catalog in " +
+                            $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
+                    }
+                }
+            }
+        }
+        return result;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brivitro.Repository.EntityFrameworkModel.Customization.Interfaces
+{
+    /// <summary>
+    /// Name paired with its source.
+    /// </summary>
+    public interface ISourceName : IName
+    {
+        string Source { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brivitro.Repository.EntityFrameworkModel.Interfaces
+{
+    /// <summary>
+    /// Full permission set bound to one object id.
+    /// </summary>
+    public interface IPermissionsFullObject : IPermissionsFull
+    {
+        public int ObjectId { get; set; }
+    }
+}

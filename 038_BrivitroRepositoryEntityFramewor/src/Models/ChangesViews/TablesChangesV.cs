@@ -1,0 +1,42 @@
+using Brivitro.Repository.EntityFrameworkModel.Customization.Interfaces.Changes;
+using System;
+
+namespace Brivitro.Repository.EntityFrameworkModel.Models.ChangesViews
+{
+    /// <summary>
+    /// Change-history row for a table or similar object; schema and name renames keep their prior
+    /// values.
+    /// </summary>
+    public class TablesChangesV : ITablesChanges
+    {
+        public int Id { get; set; }
+        public int? UpdateId { get; set; }
+        public int TableId { get; set; }
+        public int DatabaseId { get; set; }
+        public string Schema { get; set; }
+        public string Name { get; set; }
+        public string ObjectType { get; set; }
+        public string Subtype { get; set; }
+        public string Definition { get; set; }
+        public string BeforeSchema { get; set; }
+        public string BeforeName { get; set; }
+        public string BeforeObjectType { get; set; }
+        public string BeforeSubtype { get; set; }
+        public string BeforeDefinition { get; set; }
+        public string Operation { get; set; }
+        public DateTime? DbmsLastModificationDate { get; set; }
+        public DateTime? ValidFrom { get; set; }
+        public DateTime? ValidTo { get; set; }
+        public DateTime CreationDate { get; set; }
+        public string CreatedBy { get; set; }
+        public string Description { get; set; }
+        public DateTime? DescriptionDate { get; set; }
+        public string DescriptionBy { get; set; }
+        /// <summary>
+        /// ExternalId and its Before value are exposed by the class but not declared on
+        /// ITablesChanges.
+        /// </summary>
+        public string ExternalId { get; set; }
+        public string BeforeExternalId { get; set; }
+    }
+}

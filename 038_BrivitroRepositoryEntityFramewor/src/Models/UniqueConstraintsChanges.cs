@@ -1,0 +1,31 @@
+using System;
+
+namespace Brivitro.Repository.EntityFrameworkModel.Models
+{
+    /// <summary>
+    /// History row for a unique constraint; the Before fields carry prior values, and they are null
+    /// when no earlier value is recorded.
+    /// </summary>
+    public class UniqueConstraintsChanges
+    {
+        public int Id { get; set; }
+        public int? UpdateId { get; set; }
+        public int UniqueConstraintId { get; set; }
+        public int DatabaseId { get; set; }
+        public int TableId { get; set; }
+        public string Name { get; set; }
+        public bool PrimaryKey { get; set; }
+        public bool? Disabled { get; set; }
+        public string BeforeName { get; set; }
+        public bool? BeforePrimaryKey { get; set; }
+        public bool? BeforeDisabled { get; set; }
+        public string Operation { get; set; }
+        public DateTime? ValidFrom { get; set; }
+        public DateTime? ValidTo { get; set; }
+        public DateTime CreationDate { get; set; }
+        public string CreatedBy { get; set; }
+        public string Description { get; set; }
+        public DateTime? DescriptionDate { get; set; }
+        public string DescriptionBy { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using Brivitro.Repository.EntityFrameworkModel.QueryMappings.Common;
+
+namespace Brivitro.Repository.EntityFrameworkModel.QueryMappings.Keywords;
+
+/// <summary>
+/// Keyword hit on a report, with the database it belongs to.
+/// </summary>
+public class KeywordReport : KeywordReportBase
+{
+    public int DatabaseId { get; set; }
+    public string DatabaseName { get; set; }
+    public string DatabaseType { get; set; }
+    public string DatabaseClass { get; set; }
+}

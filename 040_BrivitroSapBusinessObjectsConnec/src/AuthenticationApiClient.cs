@@ -1,0 +1,21 @@
+using Brivitro.SapBusinessObjectsConnector.Models.Authentication;
+
+namespace Brivitro.SapBusinessObjectsConnector;
+
+public class AuthenticationApiClient : ApiClient, IAuthenticationApi
+{
+	public AuthenticationApiClient(HttpClient httpClient) : base(httpClient)
+	{ }
+
+	/// <summary>
+	/// Returns null when the server answers with a "null" body; failures throw ClientApiException.
+	/// </summary>
+	public async Task<AuthenticationResponse?> Authenticate(AuthenticationRequest authenticationRequest,
+		CancellationToken cancellationToken = default)
+	{
+		// Relative path, resolved against the HttpClient base address.
+		string request = "logon/long";
+		var responseBody = await HttpPost<AuthenticationRequest, AuthenticationResponse>(httpClient, request, authenticationRequest, cancellationToken);
+		return responseBody;
+	}
+}

@@ -1,0 +1,25 @@
+using Brivitro.Scheduler.Models;
+using Brivitro.Scheduler.Models.JobRepeatability;
+using Microsoft.IdentityModel.Tokens;
+
+namespace Brivitro.Scheduler.CronExpressionParser
+{
+    public class CronExpressionWeeklyRepeatabilityParser : ICronExpressionParser
+    {
+        /// <summary>
+        /// Returns null when the days-of-week collection is null or empty.
+        /// </summary>
+        public IRepeatabilityModel Parse(CronExpression cronExpression)
+        {
+            if (cronExpression.DaysOfTheWeek.IsNullOrEmpty())
+            {
+                return null;
+            }
+
+            return new WeeklyRepeatabilityModel(
+                cronExpression.DaysOfTheWeek,
+                cronExpression.StartTaskDateTime.Value,
+                cronExpression.TimeZone);
+        }
+    }
+}

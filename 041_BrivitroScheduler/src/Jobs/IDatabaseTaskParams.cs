@@ -1,0 +1,10 @@
+namespace Brivitro.Scheduler.Jobs
+{
+    /// <summary>
+    /// Parameters for jobs that target a single database.
+    /// </summary>
+    public interface IDatabaseTaskParams : IParams
+    {
+        int DatabaseId { get; }
+    }
+}

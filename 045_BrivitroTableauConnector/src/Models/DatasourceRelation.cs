@@ -1,0 +1,7 @@
+namespace Brivitro.TableauConnector.Models
+{
+    public class DatasourceRelation
+    {
+        public string Id { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Brivitro.TableauConnector.Models
+{
+    public class LineageColumnsConnection
+    {
+        public List<LineageColumn> Nodes { get; set; }
+        public PageInfo PageInfo { get; set; }
+    }
+}

@@ -1,0 +1,39 @@
+using Parsers.Domain;
+using Parsers.Logging;
+
+namespace Parsers.Extensions.MySql
+{
+    internal static class AlterViewExtensions
+    {
+        internal static View GetViewData(this MySqlParser.AlterViewContext context)
+        {
+            var view = new View
+            {
+                Name = context.name_declaration()?.GetName(),
+                Schema = context.name_declaration()?.GetSchema(),
+                Body = context.GetFullText()
+            };
+            // Logged before the name check, so unnamed views are still recorded.
+            Logger.Info($"Parsing object ALTER VIEW ; {view} ; {context.GetPosition()}");
+
+            if (string.IsNullOrEmpty(view.Name)) return null;
+
+            view.Query = context.selectStatement()?.GetQuery();
+
+            if (view.Query is null) return view;
+
+            // Declared column names rename result columns by position; more names than result
+            // columns would index past the list.
+            if (context.declaredNames is not null)
+            {
+                var i = 0;
+                foreach (var uid in context.declaredNames.uid())
+                {
+                    view.Query.ResultColumns[i++].Name = uid.GetFullText().RemoveWrapping();
+                }
+            }
+
+            return view;
+        }
+    }
+}

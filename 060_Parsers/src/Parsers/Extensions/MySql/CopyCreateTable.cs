@@ -1,0 +1,23 @@
+#nullable enable
+using Parsers.Domain.Statements;
+
+namespace Parsers.Extensions.MySql;
+
+internal static class CopyCreateTable
+{
+	internal static Parsers.Domain.Statements.CreateTable? GetCreateTable(this MySqlParser.CopyCreateTableContext? context, Parsers.Domain.Table createdTable)
+	{
+		if (context is null)
+		{
+			return null;
+		}
+
+		// The source table keeps only its name and schema; its columns are not read here.
+		var copiedTable = Parsers.Domain.Table.New(context.tableName().GetName(), schema: context.tableName().GetSchema());
+
+		// The new table's name and database are passed along, with an empty string in the second
+		// argument.
+		return Parsers.Domain.Statements.CreateTable.NewTableCopiedFrom(createdTable.Identifier.Name, "", copiedTable, context.GetPosition(),
+			context.GetFullText(), database: createdTable.Identifier.Database);
+	}
+}

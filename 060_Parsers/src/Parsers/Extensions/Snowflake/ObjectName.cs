@@ -1,0 +1,26 @@
+using Parsers.Domain;
+using Parsers.Helpers;
+
+namespace Parsers.Extensions.Snowflake
+{
+    internal static class ObjectName
+    {
+        /// <summary>
+        /// Returns only the last name part, without schema or database, or null when the context is
+        /// null.
+        /// </summary>
+        internal static string GetName(this SnowflakeParser.Object_nameContext context) => context?
+            .@object?
+            .GetText()?
+            .RemoveWrapping();
+
+        /// <summary>
+        /// CREATE DATABASE | SCHEMA ...
+        /// </summary>
+        internal static ObjectIdentifier GetObjectIdentifier(this SnowflakeParser.Object_nameContext ctx) => new(
+            objectName: ctx.@object?.GetFullText()?.RemoveWrapping(),
+            schemaName: ctx.schema?.GetFullText()?.RemoveWrapping(),
+            schemaDb: ctx.db_name?.GetFullText()?.RemoveWrapping(),
+            serverName: null);
+    }
+}
