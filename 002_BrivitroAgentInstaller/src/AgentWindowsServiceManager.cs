@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.ServiceProcess;
 using System.Threading.Tasks;
-using Brivitro.Helpers.Tools;
+using Brivitro.Shared.Tools.Utils;
 
 namespace Brivitro.AgentInstaller;
 

@@ -70,7 +70,7 @@ namespace Brivitro.ApacheAtlasCatalog
 
             return typeModel;
         }
-        public async Task<List<Entity>> GetEntityModelAsync(string serviceType = null)
+        public async Task<List<Models.OutputModels.Entity>> GetEntityModelAsync(string serviceType = null)
         {
             var availableTypes = TypeModel
                 ?.EntityDefinitions

@@ -4,7 +4,7 @@ using Brivitro.DataQuality.Models.FailedRows.Providers;
 using Brivitro.DataQuality.Models.InstanceQueryProcessors;
 using Brivitro.DataQuality.Models.QueriesProviders;
 using Brivitro.Repository.EntityFrameworkModel.Models;
-using Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 
 namespace Brivitro.DataQuality;
 

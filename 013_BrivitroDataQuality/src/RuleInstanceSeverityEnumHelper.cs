@@ -1,5 +1,5 @@
 using Brivitro.DataQuality.Enums;
-using Microsoft.IdentityModel.Tokens;
+using Brivitro.Helpers.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -21,23 +21,23 @@ namespace Brivitro.DataSources.QueryBuilders
                     return new OracleQueryBuilderHelpers();
                 case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Snowflake:
                     return new SnowflakeQueryBuilderHelpers();
-                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Postgresql:
+                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.PostgreSql:
                     return new PostgreSqlQueryBuilderHelpers();
                 case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Redshift:
                     return new RedshiftQueryBuilderHelpers();
                 case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Vertica:
                     return new VerticaQueryBuilderHelpers();
-                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.IBMDB2:
+                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Db2:
                     return new Db2QueryBuilderHelpers();
                 case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.SapAse:
                     return new SapAseQueryBuilderHelpers();
                 case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.SapHana:
                     return new SapHanaQueryBuilderHelpers();
-                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.GoogleBigquery:
+                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.GoogleBigQuery:
                     return new GoogleBigQueryQueryBuilderHelpers();
-                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.AzureSqlDW:
+                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.AzureSqlDataWarehouse:
                     return new AzureSqlDataWarehouseQueryBuilderHelpers();
-                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.MsFabricSqlDW:
+                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.MsFabricDataWarehouse:
                     return new MsFabricDataWarehouseQueryBuilderHelpers();
             }
 

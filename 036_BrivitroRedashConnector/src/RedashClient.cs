@@ -1,6 +1,4 @@
 using Brivitro.Log.Error;
-using Brivitro.Log.Logger;
-using Brivitro.Log.TableLog;
 using Brivitro.RedashConnector.ApiManager;
 using Brivitro.RedashConnector.Models;
 using System;

@@ -18,6 +18,7 @@ using DataSet = Brivitro.MicrosoftModel.SSRSModel.Models.Reports.DataSet;
 using Models = Brivitro.MicrosoftModel.SSRSModel.Models;
 using PbixReportData = Brivitro.MicrosoftModel.PowerBiModel.Models.PbixReportData;
 using Report = Brivitro.MicrosoftModel.PowerBiModel.Models.Report;
+using SharedDataSetCatalogItem = Brivitro.MicrosoftModel.SSRSModel.Models.CatalogItems.SharedDataSetCatalogItem;
 
 namespace Brivitro.SSRSConnector
 {

@@ -13,7 +13,7 @@ namespace Brivitro.App.Configuration
 		/// The open attempt is tracked before the inputs are checked, so it is recorded even when
 		/// nothing opens. A missing id, type or portal URL returns silently.
 		/// </summary>
-		public void OpenObjectInPortal(int? objectId, SharedObjectTypeEnum.ObjectType? objectType, int? containerId, SharedDatabaseClassEnum.DatabaseClass? databaseClass = SharedDatabaseClassEnum.DatabaseClass.DATABASE, SharedObjectTypeEnum.ObjectType? parentObjectType = null, bool showAiDescriptionModal = false)
+		public void OpenObjectInPortal(int? objectId, SharedObjectTypeEnum.ObjectType? objectType, int? containerId, SharedDatabaseClassEnum.DatabaseClass? databaseClass = SharedDatabaseClassEnum.DatabaseClass.Database, SharedObjectTypeEnum.ObjectType? parentObjectType = null, bool showAiDescriptionModal = false)
 		{
 			WorkWithBrivitroTrackingHelper.TrackFirstInSessionOpenInWeb();
 			if (!objectId.HasValue || !objectType.HasValue || string.IsNullOrEmpty(OpenInPortalProperties.OpenInPortalConfigurationModel?.Value))

@@ -91,11 +91,11 @@ namespace Brivitro.App.ObjectTypesSupport
 
 			// SQLScript and Script are different keys with different support classes; neither
 			// entry covers the other.
-			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.SQLScript, new SqlScriptObjectTypeSupport());
+			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.SqlScript, new SqlScriptObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Package, new PackageObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.ETLProgram, new ETLProgramObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Program, new ProgramObjectTypeSupport());
-			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.API, new APIObjectTypeSupport());
+			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Api, new APIObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Job, new JobObjectTypeSupport());
 
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Dashboard, new DashboardObjectTypeSupport());

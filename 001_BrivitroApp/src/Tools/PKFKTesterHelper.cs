@@ -113,13 +113,13 @@ namespace Brivitro.App.Tools
                 switch (databaseType)
                 {
                     case SharedDatabaseTypeEnum.DatabaseType.Oracle:
-                    case SharedDatabaseTypeEnum.DatabaseType.MYSQL:
+                    case SharedDatabaseTypeEnum.DatabaseType.MySql:
                     case SharedDatabaseTypeEnum.DatabaseType.Impala:
-                    case SharedDatabaseTypeEnum.DatabaseType.PostgreSQL:
-                    case SharedDatabaseTypeEnum.DatabaseType.MariaDB:
+                    case SharedDatabaseTypeEnum.DatabaseType.PostgreSql:
+                    case SharedDatabaseTypeEnum.DatabaseType.MariaDb:
                     case SharedDatabaseTypeEnum.DatabaseType.Snowflake:
                         return (true, null);
-                    case SharedDatabaseTypeEnum.DatabaseType.SQLServer:
+                    case SharedDatabaseTypeEnum.DatabaseType.SqlServer:
                         if (string.IsNullOrEmpty(dbmsVersion))
                         {
                             return (false, "Unknown");
@@ -160,7 +160,7 @@ namespace Brivitro.App.Tools
                     case SharedDatabaseTypeEnum.DatabaseType.Teradata:
                     case SharedDatabaseTypeEnum.DatabaseType.Db2:
                     case SharedDatabaseTypeEnum.DatabaseType.Synapse:
-                    case SharedDatabaseTypeEnum.DatabaseType.BigQuery:
+                    case SharedDatabaseTypeEnum.DatabaseType.GoogleBigQuery:
                         if (string.IsNullOrEmpty(dbmsVersion))
                         {
                             return (false, null);
@@ -192,7 +192,7 @@ namespace Brivitro.App.Tools
         {
             // SQL Server always gets the minimum-version message, whatever the version argument
             // holds.
-            if (databaseType == SharedDatabaseTypeEnum.DatabaseType.SQLServer)
+            if (databaseType == SharedDatabaseTypeEnum.DatabaseType.SqlServer)
             {
                 return $"{keyType} key testing is supported for {MINIMUM_SQL_SERVER_FIRENDLY_NAME} or newer";
             }

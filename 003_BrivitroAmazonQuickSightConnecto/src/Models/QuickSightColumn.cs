@@ -48,7 +48,7 @@ namespace Brivitro.AmazonQuickSightConnector.Models
             }
             else
             {
-                Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.COLUMN);
+                Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.Column);
             }
         }
 
@@ -82,7 +82,7 @@ namespace Brivitro.AmazonQuickSightConnector.Models
             Name = inputColumn.Name;
             DataType = QuickSightColumnDataTypeHelper.GetType(inputColumn);
             Position = position;
-            Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.COLUMN);
+            Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.Column);
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace Brivitro.AmazonQuickSightConnector.Models
             Name = column.Name;
             DataType = column.DataType;
             Position = position;
-            Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.COLUMN);
+            Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.Column);
         }
 
         // Constructor for sheets
@@ -106,7 +106,7 @@ namespace Brivitro.AmazonQuickSightConnector.Models
             Title = sheetDefinition.Title;
             Description = sheetDefinition.Description;
             Position = position;
-            Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.SHEET);
+            Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.Sheet);
         }
 
         // Constructor for sheet summaries
@@ -115,7 +115,7 @@ namespace Brivitro.AmazonQuickSightConnector.Models
             Name = sheet.Name;
             Id = sheet.SheetId;
             Position = position;
-            Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.SHEET);
+            Type = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column, SharedObjectSubtypeEnum.ObjectSubtype.Sheet);
         }
 
         #region Visuals

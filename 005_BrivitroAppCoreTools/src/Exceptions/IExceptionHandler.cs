@@ -1,5 +1,7 @@
 using Brivitro.Import.Interfaces;
+using Brivitro.Import.Interfaces.Tracking;
 using Brivitro.Shared.Enums.DailogEnums;
+using Brivitro.Shared.Tools.Exceptions;
 using System;
 
 namespace Brivitro.App.Core.Tools.Exceptions

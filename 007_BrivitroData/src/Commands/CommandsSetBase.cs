@@ -21,7 +21,7 @@ namespace Brivitro.Data.Commands
         public static ConfigurationDataBase GetConfigurationData(DatabaseType databaseType, string connectionString, IProgressInvoker progressInvoker)
         {
             ConfigurationDataBase configurationData = null;
-            if (databaseType == DatabaseType.MsSql
+            if (databaseType == DatabaseType.SqlServer
                 || databaseType == DatabaseType.AzureSQLDatabase
                 || databaseType == DatabaseType.AzureSQLDataWarehouse
                 || databaseType == DatabaseType.MsFabricDataWarehouse)

@@ -35,7 +35,6 @@ using Brivitro.Data.Sql.Base.Commands.Manipulation.Erd;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.Glossaries;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.ImportTables;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.InterfaceTables;
-using Brivitro.Data.Sql.Base.Commands.Manipulation.LinkedSources;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.ManualDatabases;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.Objects;

@@ -51,11 +51,7 @@ using Brivitro.Helpers;
 using System.Data.Common;
 using Brivitro.Data.Sql.Base.Commands.Select.LinkedSources;
 using Brivitro.Data.Sql.Base.Commands.Select.Lookups;
-using Brivitro.Data.Sql.Base.Commands.Select.InterfaceTables.WhoIsUsing;
-using Brivitro.Data.Sql.Base.Commands.Select.Lookups.WhoIsUsing;
 using Brivitro.Data.Sql.Base.Commands.Select.Licenses;
-using Brivitro.Data.Sql.Base.Commands.Select.Documentations.WhoIsUsing;
-using Brivitro.Data.Sql.Base.Commands.Select.Domains.WhoIsUsing;
 
 namespace Brivitro.Data.Commands
 {

@@ -14,7 +14,7 @@ namespace Brivitro.Data.Factories
         /// </summary>
         public static CommandsSetBase GetCommands(DatabaseType databaseType, string connectionString, IProgressInvoker progressInvoker)
         {
-            if (databaseType == DatabaseType.MsSql
+            if (databaseType == DatabaseType.SqlServer
 			    || databaseType == DatabaseType.AzureSQLDatabase
 			    || databaseType == DatabaseType.AzureSQLDataWarehouse
                 || databaseType == DatabaseType.MsFabricDataWarehouse)

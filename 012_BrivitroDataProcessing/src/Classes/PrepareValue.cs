@@ -9,7 +9,6 @@ using System.Xml.XPath;
 using System.Text.RegularExpressions;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Brivitro.Model.Repositories.DatabaseTable;
 
 namespace Brivitro.DataProcessing.Classes
 {

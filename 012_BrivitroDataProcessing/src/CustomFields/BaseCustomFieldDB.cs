@@ -1,4 +1,4 @@
-using Brivitro.Data.Base.Commands.Parameters.Delegates.ProgressSupport;
+using static Brivitro.Data.Base.Commands.Parameters.Delegates.ProgressSupport;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Data.Commands;
 using Brivitro.DataProcessing.Synchronize.Classes;

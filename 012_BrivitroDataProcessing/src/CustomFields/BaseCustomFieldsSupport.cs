@@ -1,5 +1,4 @@
 using Brivitro.Data.Base.Commands.Results.Base;
-using Brivitro.DataProcessing.Extensions;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Common;
 using Brivitro.Model.Data.Common.CustomFields;

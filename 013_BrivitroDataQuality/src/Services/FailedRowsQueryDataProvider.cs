@@ -4,7 +4,7 @@ using Brivitro.DataQuality.Models.FailedRows.Providers;
 using Brivitro.DataQuality.Services.FailedRowsProcessors;
 using Brivitro.DataSources.QueryBuilders;
 using Brivitro.DataSources.QueryBuilders.Interfaces;
-using Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 using Brivitro.Shared.Tools.Utils;
 
 namespace Brivitro.DataQuality.Services

@@ -81,7 +81,7 @@ namespace Brivitro.DataSources.Enums
 					case SharedDatabaseTypeEnum.DatabaseType.SapHana:
                         return ProfilingDatabaseType.SapHana;
 
-					case SharedDatabaseTypeEnum.DatabaseType.BigQuery:
+					case SharedDatabaseTypeEnum.DatabaseType.GoogleBigQuery:
                         return ProfilingDatabaseType.GoogleBigQuery;
 
                     case SharedDatabaseTypeEnum.DatabaseType.CustomConnector:

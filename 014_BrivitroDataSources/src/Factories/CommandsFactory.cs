@@ -49,7 +49,7 @@ namespace Brivitro.DataSources.Factories
         public static CommandsSet GetDbConnectionCommands(ProfilingDatabaseTypeEnum.ProfilingDatabaseType databaseType,
             IConnectionData connectionData, int timeout, object connection)
         {
-            if (databaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.SQLServer)
+            if (databaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.SqlServer)
             {
                 // Only the connection string is taken from the connection data here, while some
                 // other engines receive the whole connection data object.
@@ -121,7 +121,7 @@ namespace Brivitro.DataSources.Factories
                     queryBuilderHelpers, new DbConnection.MySql.Commands.PKFKCommandsSet(configurationData, connection), new DbConnection.MySql.Commands.BasicStatisticsCommandsSet(configurationData, connection), new DbConnection.MySql.Commands.DataQualityCommandsSet(configurationData, queryBuilderHelpers, connection), databaseType);
             }
 
-            if (databaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Postgres)
+            if (databaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.PostgreSql)
             {
                 var configurationData = new DbConnection.PostgreSql.Configuration.ConfigurationData(connectionData.ConnectionString, timeout);
                 var queryBuilderHelpers = new PostgreSqlQueryBuilderHelpers();
@@ -141,7 +141,7 @@ namespace Brivitro.DataSources.Factories
                     new DbConnection.Redshift.Commands.BasicStatisticsCommandsSet(configurationData, connection), databaseType);
             }
 
-            if (databaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.DB2)
+            if (databaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Db2)
             {
                var configurationData = new DbConnection.Db2.Configuration.ConfigurationData(connectionData.ConnectionString, timeout);
                var queryBuilderHelpers = new Db2QueryBuilderHelpers();

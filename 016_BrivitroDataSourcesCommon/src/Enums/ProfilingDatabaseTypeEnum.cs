@@ -54,7 +54,7 @@ namespace Brivitro.DataSources.Common.Enums
                 case SharedDatabaseTypeEnum.DatabaseType.MySql:
                 // Azure SQL, Firebird and InterBase sources share the MySql dialect, not SQL
                 // Server.
-                case SharedDatabaseTypeEnum.DatabaseType.Azure_SQL_Database:
+                case SharedDatabaseTypeEnum.DatabaseType.AzureSqlDatabase:
                 case SharedDatabaseTypeEnum.DatabaseType.Azure_SQL_ManagedInstance:
                 case SharedDatabaseTypeEnum.DatabaseType.Firebird:
                 case SharedDatabaseTypeEnum.DatabaseType.InterBase:
@@ -68,10 +68,10 @@ namespace Brivitro.DataSources.Common.Enums
                 // Greenplum is profiled with the Snowflake dialect, not PostgreSql.
                 case SharedDatabaseTypeEnum.DatabaseType.Greenplum:
                     return ProfilingDatabaseType.Snowflake;
-                case SharedDatabaseTypeEnum.DatabaseType.Postgres:
+                case SharedDatabaseTypeEnum.DatabaseType.PostgreSql:
                 case SharedDatabaseTypeEnum.DatabaseType.AzureDatabaseForPostgreSql:
                     return ProfilingDatabaseType.PostgreSql;
-                case SharedDatabaseTypeEnum.DatabaseType.AmazonRedshift:
+                case SharedDatabaseTypeEnum.DatabaseType.Redshift:
                     return ProfilingDatabaseType.Redshift;
                 case SharedDatabaseTypeEnum.DatabaseType.Vertica:
                     return ProfilingDatabaseType.Vertica;
@@ -79,7 +79,7 @@ namespace Brivitro.DataSources.Common.Enums
                     return ProfilingDatabaseType.Db2;
                 case SharedDatabaseTypeEnum.DatabaseType.SapAse:
                     return ProfilingDatabaseType.SapAse;
-                case SharedDatabaseTypeEnum.DatabaseType.SapHanaDb:
+                case SharedDatabaseTypeEnum.DatabaseType.SapHana:
                     return ProfilingDatabaseType.SapHana;
                 case SharedDatabaseTypeEnum.DatabaseType.GoogleBigQuery:
                     return ProfilingDatabaseType.GoogleBigQuery;

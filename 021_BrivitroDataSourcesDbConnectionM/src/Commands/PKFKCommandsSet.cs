@@ -11,6 +11,7 @@ using Brivitro.DataSources.DbConnection.Commands.DataProfiling;
 using Brivitro.DataSources.DbConnection.Commands.PKFKTester.Model;
 using Brivitro.DataSources.DbConnection.Configuration;
 using Brivitro.DataSources.DbConnection.Support.Extensions;
+using Brivitro.DataSources.DbConnection.Support.Extensions.DbCommandDbDataReader;
 using Brivitro.DataSources.DbConnection.Support.Tools;
 using MySqlConnector;
 

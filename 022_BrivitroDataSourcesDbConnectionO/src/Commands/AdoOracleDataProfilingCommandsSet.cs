@@ -2,7 +2,6 @@ using Brivitro.ConfigurationFileHelperLibrary;
 using Brivitro.DataSources.Base.DataProfiling;
 using Brivitro.DataSources.Base.DataProfiling.Model;
 using Brivitro.DataSources.DbConnection.Commands.DataProfiling.Model;
-using Brivitro.DataSources.DbConnection.Commands.DataProfiling.Services.Column;
 using Brivitro.DataSources.DbConnection.Configuration;
 using Brivitro.DataSources.DbConnection.Oracle.Commands.DataProfiling.Model;
 using Brivitro.DataSources.DbConnection.Support.Extensions.DbCommandDbDataReader;
@@ -48,7 +47,7 @@ public class AdoOracleDataProfilingCommandsSet : OracleDataProfilingCommandsSet<
             .AddCustomParameter("FIELD_NAME", QueryBuilderHelpers.GetFieldName(fieldName))
             .AddCustomParameter("OBJECT_NAME", QueryBuilderHelpers.GetObjectName(objectSchema, objectName))
             .AddCustomParameter("ROW_FILTER", string.IsNullOrEmpty(statsWhereFilter) ? "1 = 1" : statsWhereFilter)
-            .ExecuteForObjectAsync<InitializableNumericFieldGeneralStatistics>(cancellationToken);
+            .ExecuteForObjectAsync<DataProfiling.Model.InitializableNumericFieldGeneralStatistics>(cancellationToken);
     }
 
     public override async Task<IEnumerable<DayOfWeekValueWithCount>> GetDateValuesDayOfWeeks(string objectSchema,
@@ -103,7 +102,7 @@ public class AdoOracleDataProfilingCommandsSet : OracleDataProfilingCommandsSet<
             command.Connection.Open();
         }
         
-        command.Connection.BeginTransaction();
+        command.Transaction = command.Connection.BeginTransaction();
     }
 
     public override async Task<IEnumerable<NullableDoubleValueWithCount>> GetFieldValuesDistributionAsync(
@@ -113,6 +112,6 @@ public class AdoOracleDataProfilingCommandsSet : OracleDataProfilingCommandsSet<
             .AddCustomParameter("FIELD_NAME", QueryBuilderHelpers.GetFieldName(fieldName))
             .AddCustomParameter("OBJECT_NAME", QueryBuilderHelpers.GetObjectName(objectSchema, objectName))
             .AddCustomParameter("ROW_FILTER", string.IsNullOrEmpty(statsWhereFilter) ? "1 = 1" : statsWhereFilter)
-            .ExecuteForObjectsAsync<InitializableDoubleValueWithCountColumnProfile>(cancellationToken);
+            .ExecuteForObjectsAsync<DataProfiling.Model.InitializableDoubleValueWithCountColumnProfile>(cancellationToken);
     }
 }

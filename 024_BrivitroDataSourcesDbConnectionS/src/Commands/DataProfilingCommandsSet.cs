@@ -67,7 +67,7 @@ namespace Brivitro.DataSources.DbConnection.Snowflake.Commands
                     .AddCustomParameter("FIELD_NAME", QueryBuilderHelpers.GetFieldName(fieldName))
                     .AddCustomParameter("OBJECT_NAME", QueryBuilderHelpers.GetObjectName(objectSchema, objectName))
                     .AddCustomParameter("ROW_FILTER", string.IsNullOrEmpty(statsWhereFilter) ? "1 = 1" : statsWhereFilter)
-                    .ExecuteForObjectAsync<InitializableNumericFieldGeneralStatistics>(cancellationToken);
+                    .ExecuteForObjectAsync<DataProfiling.Model.InitializableNumericFieldGeneralStatistics>(cancellationToken);
             }, cancellationToken, transaction);
         }
         
@@ -81,7 +81,7 @@ namespace Brivitro.DataSources.DbConnection.Snowflake.Commands
                     .AddCustomParameter("FIELD_NAME", QueryBuilderHelpers.GetFieldName(fieldName))
                     .AddCustomParameter("OBJECT_NAME", QueryBuilderHelpers.GetObjectName(objectSchema, objectName))
                     .AddCustomParameter("ROW_FILTER", string.IsNullOrEmpty(statsWhereFilter) ? "1 = 1" : statsWhereFilter)
-                    .ExecuteForObjectAsync<InitializableStringFieldLengthGeneralStatistics>(cancellationToken);
+                    .ExecuteForObjectAsync<DataProfiling.Model.InitializableStringFieldLengthGeneralStatistics>(cancellationToken);
             }, cancellationToken, transaction);
         }
 

@@ -82,7 +82,7 @@ public class FilesFinder
                 throw new DBTException("Could not parse file: " + yamlProjectFilePath + Environment.NewLine + exception.Message, exception);
             }
 
-            var lines = fileContent.GetExpandedToFullLines(exception.Start.Index, exception.End.Index);
+            var lines = fileContent.GetExpandedToFullLines((int)exception.Start.Index, (int)exception.End.Index);
             // Falls back to the plain message when the surrounding text cannot be extracted or is
             // all empty.
             if (lines == null || (string.IsNullOrEmpty(lines.Value.Item1) && string.IsNullOrEmpty(lines.Value.Item2) && string.IsNullOrEmpty(lines.Value.Item3)))

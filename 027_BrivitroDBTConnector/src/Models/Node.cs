@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Brivitro.DBTConnector.Helpers;
-using Brivitro.Model.Interfaces.Uniprovider;
 
 namespace Brivitro.DBTConnector.Models;
 

@@ -26,14 +26,14 @@ public static class ConnectionTypeService
             {
                 case SharedDatabaseTypeEnum.DatabaseType.SqlServer:
                 case SharedDatabaseTypeEnum.DatabaseType.Oracle:
-                case SharedDatabaseTypeEnum.DatabaseType.MySQL:
-                case SharedDatabaseTypeEnum.DatabaseType.DB2:
-                case SharedDatabaseTypeEnum.DatabaseType.SAPHANA:
+                case SharedDatabaseTypeEnum.DatabaseType.MySql:
+                case SharedDatabaseTypeEnum.DatabaseType.Db2:
+                case SharedDatabaseTypeEnum.DatabaseType.SapHana:
                 case SharedDatabaseTypeEnum.DatabaseType.Teradata:
                 case SharedDatabaseTypeEnum.DatabaseType.DenodoVirtualDataPort:
-                case SharedDatabaseTypeEnum.DatabaseType.SapAseSybase:
+                case SharedDatabaseTypeEnum.DatabaseType.SapAse:
                 case SharedDatabaseTypeEnum.DatabaseType.SapBw:
-                case SharedDatabaseTypeEnum.DatabaseType.AmazonRedshift:
+                case SharedDatabaseTypeEnum.DatabaseType.Redshift:
                 case SharedDatabaseTypeEnum.DatabaseType.AmazonAurora:
                 case SharedDatabaseTypeEnum.DatabaseType.Athena:
                 case SharedDatabaseTypeEnum.DatabaseType.GoogleBigQuery:

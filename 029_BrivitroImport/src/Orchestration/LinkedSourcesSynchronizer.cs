@@ -132,7 +132,7 @@ internal class LinkedSourcesSynchronizer
                     // no Id.
                     if (id > 0)
                     {
-                        linkedSource.StateBeforeSynchronization = SynchronizeStateEnum.SynchronizeState.added;
+                        linkedSource.StateBeforeSynchronization = SynchronizeStateEnum.SynchronizeState.Added;
                         linkedSource.Id = id;
                     }
                     else

@@ -27,7 +27,7 @@ namespace Brivitro.Import.Tools
         public static TmpImportTables ConvertObjectRowToTableForSynchronization(ObjectRow row, int databaseId, int updateId)
         {
             // Only the deleted state maps to "D". Every other synchronize state is staged as "A".
-            var status = row.SynchronizeState == SynchronizeStateEnum.SynchronizeState.deleted ? "D" : "A";
+            var status = row.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Deleted ? "D" : "A";
 
             var newObject = new TmpImportTables
             {
@@ -72,7 +72,7 @@ namespace Brivitro.Import.Tools
         public static TmpImportReports ConvertObjectRowToReportForSynchronization(ObjectRow row, int databaseId, int updateId)
         {
             // Only the deleted state maps to "D". Every other synchronize state is staged as "A".
-            var status = row.SynchronizeState == SynchronizeStateEnum.SynchronizeState.deleted ? "D" : "A";
+            var status = row.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Deleted ? "D" : "A";
 
             var newObject = new TmpImportReports
             {
@@ -115,7 +115,7 @@ namespace Brivitro.Import.Tools
         public static TmpImportProcedures ConvertObjectRowToProcedureForSynchronization(ObjectRow row, int databaseId, int updateId)
         {
             // Only the deleted state maps to "D". Every other synchronize state is staged as "A".
-            var status = row.SynchronizeState == SynchronizeStateEnum.SynchronizeState.deleted ? "D" : "A";
+            var status = row.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Deleted ? "D" : "A";
 
             var newObject = new TmpImportProcedures
             {
@@ -285,10 +285,10 @@ namespace Brivitro.Import.Tools
                 Definition = triggerForSynchronization.Definition,
                 Description = triggerForSynchronization.Description,
                 Subtype = triggerForSynchronization.Type.Equals("TA") ? SharedObjectSubtypeEnum.TypeToString(
-                        SharedObjectTypeEnum.ObjectType.trigger,
+                        SharedObjectTypeEnum.ObjectType.Trigger,
                         SharedObjectSubtypeEnum.ObjectSubtype.databaseTrigger)
                     : SharedObjectSubtypeEnum.TypeToString(
-                        SharedObjectTypeEnum.ObjectType.trigger,
+                        SharedObjectTypeEnum.ObjectType.Trigger,
                         SharedObjectSubtypeEnum.ObjectSubtype.dmlTrigger)
             };
 

@@ -43,7 +43,7 @@ public class AppSettingsService : IAppSettingsService
         string regex = "\"" + key + "\": \"([^\r\n]*)\"";
         RegexOptions regexOptions = RegexOptions.IgnoreCase | RegexOptions.Multiline;
 
-        string escapedValue = value.Replace("\"", "\\\"").Replace(@"\", @"\\");
+        string escapedValue = value.Replace(@"\", @"\\").Replace("\"", "\\\"");
         string replacementString = $"\"{key}\": \"{escapedValue}\"";
 
         json = Regex.Replace(json, regex, replacementString, regexOptions);

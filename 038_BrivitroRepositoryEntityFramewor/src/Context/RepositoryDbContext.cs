@@ -26,6 +26,16 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context
         }
 
         /// <summary>
+        /// Adds the desktop and portal query-result mappings of the other part of this class to the
+        /// model.
+        /// </summary>
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            OnModelCreatingPartialDesktop(modelBuilder);
+            OnModelCreatingPartialPortal(modelBuilder);
+        }
+
+        /// <summary>
         /// Each property is a queryable set for one entity type mapped in the model. The sets are
         /// virtual so a derived context or a test double can override them. EF Core assigns them
         /// when the context is constructed, so they are not null during normal use even though no
@@ -224,5 +234,56 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context
         /// configured, so a rename can silently repoint the mapping.
         /// </summary>
         public virtual DbSet<Sessions> Sessions { get; set; }
+        public virtual DbSet<State> State { get; set; }
+        public virtual DbSet<SuggestionsDqColumnRules> SuggestionsDqColumnRules { get; set; }
+        public virtual DbSet<SuggestionsDqColumnRulesDetails> SuggestionsDqColumnRulesDetails { get; set; }
+        public virtual DbSet<SuggestionsGlossaryTermsDetails> SuggestionsGlossaryTermsDetails { get; set; }
+        public virtual DbSet<SuggestionsLookupsColumnLinks> SuggestionsLookupsColumnLinks { get; set; }
+        public virtual DbSet<SuggestionsLookupsColumnLinksDetails> SuggestionsLookupsColumnLinksDetails { get; set; }
+        public virtual DbSet<SuggestionsLookupsDetails> SuggestionsLookupsDetails { get; set; }
+        public virtual DbSet<SuggestionsLookupsTermLinks> SuggestionsLookupsTermLinks { get; set; }
+        public virtual DbSet<SuggestionsLookupsTermLinksDetails> SuggestionsLookupsTermLinksDetails { get; set; }
+        public virtual DbSet<SuggestionsPrimaryKeys> SuggestionsPrimaryKeys { get; set; }
+        public virtual DbSet<SuggestionsPrimaryKeysDetails> SuggestionsPrimaryKeysDetails { get; set; }
+        public virtual DbSet<SysTables> SysTables { get; set; }
+        public virtual DbSet<SystemEvents> SystemEvents { get; set; }
+        public virtual DbSet<Tables> Tables { get; set; }
+        public virtual DbSet<TablesChanges> TablesChanges { get; set; }
+        public virtual DbSet<TablesModules> TablesModules { get; set; }
+        public virtual DbSet<TablesRelations> TablesRelations { get; set; }
+        public virtual DbSet<TablesRelationsChanges> TablesRelationsChanges { get; set; }
+        public virtual DbSet<TablesRelationsColumns> TablesRelationsColumns { get; set; }
+        public virtual DbSet<TablesStats> TablesStats { get; set; }
+        public virtual DbSet<TmpChangesHistory> TmpChangesHistory { get; set; }
+        public virtual DbSet<TmpImportColumns> TmpImportColumns { get; set; }
+        public virtual DbSet<TmpImportDependencies> TmpImportDependencies { get; set; }
+        public virtual DbSet<TmpImportParameters> TmpImportParameters { get; set; }
+        public virtual DbSet<TmpImportProcedures> TmpImportProcedures { get; set; }
+        public virtual DbSet<TmpImportRelations> TmpImportRelations { get; set; }
+        public virtual DbSet<TmpImportRelationsColumns> TmpImportRelationsColumns { get; set; }
+        public virtual DbSet<TmpImportReports> TmpImportReports { get; set; }
+        public virtual DbSet<TmpImportTables> TmpImportTables { get; set; }
+        public virtual DbSet<TmpImportTriggers> TmpImportTriggers { get; set; }
+        public virtual DbSet<TmpImportUniqueConstraints> TmpImportUniqueConstraints { get; set; }
+        public virtual DbSet<TmpImportUniqueConstraintsColumns> TmpImportUniqueConstraintsColumns { get; set; }
+        public virtual DbSet<TmpStagingImportRelationsColumns> TmpStagingImportRelationsColumns { get; set; }
+        public virtual DbSet<TmpStagingImportRelationsTables> TmpStagingImportRelationsTables { get; set; }
+        public virtual DbSet<Triggers> Triggers { get; set; }
+        public virtual DbSet<TriggersChanges> TriggersChanges { get; set; }
+        public virtual DbSet<UniqueConstraints> UniqueConstraints { get; set; }
+        public virtual DbSet<UniqueConstraintsChanges> UniqueConstraintsChanges { get; set; }
+        public virtual DbSet<UniqueConstraintsColumns> UniqueConstraintsColumns { get; set; }
+        public virtual DbSet<UniqueConstraintsColumnsChanges> UniqueConstraintsColumnsChanges { get; set; }
+        public virtual DbSet<UserConnections> UserConnections { get; set; }
+        public virtual DbSet<UserDetails> UserDetails { get; set; }
+        public virtual DbSet<UserGroups> UserGroups { get; set; }
+        public virtual DbSet<UserNotificationsConfiguration> UserNotificationsConfigurations { get; set; }
+        public virtual DbSet<UsersUserGroups> UsersUserGroups { get; set; }
+        public virtual DbSet<Models.Version> Version { get; set; }
+        public virtual DbSet<WorkflowRules> WorkflowRules { get; set; }
+        public virtual DbSet<WorkflowStatusHistory> WorkflowStatusHistories { get; set; }
+        public virtual DbSet<WorkflowStatuses> WorkflowStatuses { get; set; }
+        public virtual DbSet<Workflows> Workflows { get; set; }
+        public virtual DbSet<WorkflowsCategoryTypes> WorkflowsCategoryTypes { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using Brivitro.Shared.Attributes;
 using Brivitro.Shared.Tools.Utils;
 using Microsoft.EntityFrameworkCore;
 

@@ -1,6 +1,6 @@
 using Brivitro.Scheduler.Models;
 using Brivitro.Scheduler.Models.JobRepeatability;
-using Microsoft.IdentityModel.Tokens;
+using Brivitro.Helpers.Extensions;
 
 namespace Brivitro.Scheduler.CronExpressionParser
 {

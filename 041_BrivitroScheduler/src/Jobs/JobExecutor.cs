@@ -1,3 +1,4 @@
+using Hangfire;
 using Brivitro.Scheduler.Enums;
 using Brivitro.Scheduler.Models.JobRepeatability;
 using System;

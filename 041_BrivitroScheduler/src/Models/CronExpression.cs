@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Brivitro.Scheduler.Enums;
-using Microsoft.IdentityModel.Tokens;
+using Brivitro.Helpers.Extensions;
 
 namespace Brivitro.Scheduler.Models;
 

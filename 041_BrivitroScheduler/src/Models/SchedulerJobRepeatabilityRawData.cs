@@ -6,7 +6,7 @@ namespace Brivitro.Scheduler.Models;
 /// Each recurrence field is named for the repeatability it serves; unused ones may stay null.
 /// </summary>
 public record SchedulerJobRepeatabilityRawData(
-    JobRepeatability? Repeatability,
+    Enums.JobRepeatability? Repeatability,
     int? DaysRecurForDailyRepeatability,
     IEnumerable<DayOfWeek> CheckedDaysOfWeekForWeeklyRepeatability,
     int? MonthsRecurForMonthlyRepeatability,

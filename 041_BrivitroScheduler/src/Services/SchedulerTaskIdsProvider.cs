@@ -56,7 +56,7 @@ public class SchedulerTaskIdsProvider : ISchedulerTaskIdsProvider
     /// </summary>
     public IEnumerable<string> GetTaskIdsForDatabaseId(int databaseId)
     {
-        var jobParams = new SchedulerJobParametersRawData(databaseId);
+        var jobParams = new SchedulerJobParametersRawData(databaseId, null);
         return GetTaskIdForJobs(TaskTypes.AllowedDatabaseTypes, jobParams);
     }
 }

@@ -1,4 +1,3 @@
-using Brivitro.Model.Data.Attributes;
 using Brivitro.Model.Data.CustomFields;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tools;

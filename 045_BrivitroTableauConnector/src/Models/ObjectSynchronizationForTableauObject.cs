@@ -1,4 +1,3 @@
-using Brivitro.Model.Data.Attributes;
 using Brivitro.Model.Data.CustomFields;
 using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 using Brivitro.Model.Data.Object;

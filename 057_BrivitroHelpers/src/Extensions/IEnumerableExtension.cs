@@ -87,6 +87,14 @@ namespace Brivitro.Helpers.Extensions
                 yield return nextbatch;
         }
 
+        /// <summary>
+        /// True when the collection is null or has no elements.
+        /// </summary>
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> collection)
+        {
+            return collection == null || !collection.Any();
+        }
+
         public static T GetCurrentOrDefault<T>(this IEnumerator<T> enumerator, T defaultValue = default)
         {
             // Advances before reading, so each call consumes one element; an exhausted enumerator

@@ -307,6 +307,19 @@ namespace Brivitro.Log.Execution
             }
         }
 
+        /// <summary>
+        /// Write execution log entry for a command, naming where and how it was run.
+        /// </summary>
+        public static void WriteExecutionLog(Stopwatch stopwatch, DbCommand command, ConnectionState? initialConnectionState, ConnectionState? finalConnectionState, Source source, QueryType queryType, params string[] additionalData)
+        {
+            if (IsLogEnabled)
+            {
+                List<string> info = new() { $"Source: {source}", $"Query type: {queryType}" };
+                info.AddRange(additionalData);
+                WriteExecutionLog(stopwatch, command, initialConnectionState, finalConnectionState, additionalData: info.ToArray());
+            }
+        }
+
         public static List<string> GetParametersInfo(this DbCommand command, params string[] additionalData)
         {
             List<string> parameterStrings = new();

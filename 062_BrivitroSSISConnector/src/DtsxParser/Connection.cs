@@ -67,9 +67,9 @@ namespace Brivitro.SSISConnector.DtsxParser
             switch (ConnectionType)
             {
                 case ConnectionTypeEnum.SOURCE:
-                    return FlowDirectionEnum.Direction.IN;
+                    return FlowDirectionEnum.Direction.Inflow;
                 case ConnectionTypeEnum.DESTINATION:
-                    return FlowDirectionEnum.Direction.OUT;
+                    return FlowDirectionEnum.Direction.Outflow;
                 default:
                     return null;
             }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brivitro.SSISConnector.DtsxParser.Shared.ExecutableType;
+using static Brivitro.SSISConnector.DtsxParser.Shared.ExecutableType;
 using Brivitro.SSISConnector.DtsxParser.XmlModels;
 
 namespace Brivitro.SSISConnector.DtsxParser

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using Brivitro.SSISConnector.DtsxParser.Shared.ExecutableType;
+using static Brivitro.SSISConnector.DtsxParser.Shared.ExecutableType;
 using Brivitro.SSISConnector.DtsxParser.XmlModels;
 
 namespace Brivitro.SSISConnector.DtsxParser
@@ -104,9 +104,9 @@ namespace Brivitro.SSISConnector.DtsxParser
         {
             switch (nonPackageExecutable.GetExecutableType())
             {
-                case ExecutableTypeEnum.STSequenceContainer:
-                case ExecutableTypeEnum.STTask:
-                case ExecutableTypeEnum.STForLoopContainer:
+                case ExecutableTypeEnum.SEQUENCE:
+                case ExecutableTypeEnum.FOREACHLOOP:
+                case ExecutableTypeEnum.FORLOOP:
                     return true;
                 default:
                     return false;

@@ -1,4 +1,3 @@
-using Brivitro.SSISConnector.DtsxParser.Extensions;
 using Brivitro.SSISConnector.DtsxParser.Shared;
 using Brivitro.SSISConnector.DtsxParser.XmlModels;
 using Brivitro.SSISConnector.DtsxParser.XmlModels.Tasks;

@@ -11,7 +11,7 @@ namespace Brivitro.SSISConnector.Model
     public class ParameterSynchronizationObjectForSSIS : ParameterSynchronizationObject
     {
 
-        public ParameterSynchronizationObjectForSSIS(Variable variable, Package package, int position, IEnumerable<SynchronizeCustomFieldData> objectsToLoadCustomFields, string databaseName)
+        public ParameterSynchronizationObjectForSSIS(DtsxParser.Variable variable, Package package, int position, IEnumerable<SynchronizeCustomFieldData> objectsToLoadCustomFields, string databaseName)
         {
             DatabaseName = databaseName;
             ProcedureName = package.Name;

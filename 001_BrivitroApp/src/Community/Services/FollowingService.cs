@@ -20,7 +20,7 @@ namespace Brivitro.App.Community.Services
 
         public void StartFollowingObject(SharedObjectTypeEnum.ObjectType? objectType,
             int? objectId,
-            SharedDatabaseClassEnum.DatabaseClass? databaseClass = SharedDatabaseClassEnum.DatabaseClass.DATABASE)
+            SharedDatabaseClassEnum.DatabaseClass? databaseClass = SharedDatabaseClassEnum.DatabaseClass.Database)
         {
             // Containers are keyed by their database class text and every other type by its
             // following name. Both methods must build the same string, or the already-followed
@@ -57,7 +57,7 @@ namespace Brivitro.App.Community.Services
         /// </summary>
         public void StartFollowingNewObjects(SharedObjectTypeEnum.ObjectType? objectType,
             IEnumerable<int> objectIds,
-            SharedDatabaseClassEnum.DatabaseClass? databaseClass = SharedDatabaseClassEnum.DatabaseClass.DATABASE)
+            SharedDatabaseClassEnum.DatabaseClass? databaseClass = SharedDatabaseClassEnum.DatabaseClass.Database)
         {
             string followingObjectType = objectType == SharedObjectTypeEnum.ObjectType.Container
                 ? SharedDatabaseClassEnum.TypeToString(databaseClass)

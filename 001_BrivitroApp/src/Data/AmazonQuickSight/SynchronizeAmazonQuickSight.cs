@@ -76,7 +76,7 @@ namespace Brivitro.App.Data.AmazonQuickSight
         {
             if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.ReportDataset)
             {
-                ReadCount(SharedObjectTypeEnum.ObjectType.DataSet, 1);
+                ReadCount(SharedObjectTypeEnum.ObjectType.Dataset, 1);
                 ReadCount(SharedObjectTypeEnum.ObjectType.ReportOnline, 1);
                 ReadCount(SharedObjectTypeEnum.ObjectType.Report, 1);
             }
@@ -107,7 +107,7 @@ namespace Brivitro.App.Data.AmazonQuickSight
                         IsComputed = !string.IsNullOrWhiteSpace(column.Formula),
                         ComputedFormula = column.Formula,
                         Description = column.Description,
-                        TableType = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.DataSet),
+                        TableType = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Dataset),
                         Type = column.Type
                     };
                     columns.Add(columnObject);
@@ -130,7 +130,7 @@ namespace Brivitro.App.Data.AmazonQuickSight
                             Position = column.Position,
                             Datatype = column.DataType,
                             Description = column.Description,
-                            TableType = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.DataSet),
+                            TableType = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Dataset),
                             Type = column.Type
                         };
                         columns.Add(columnObject);
@@ -274,8 +274,8 @@ namespace Brivitro.App.Data.AmazonQuickSight
 
             var analysesObjects = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Report && x.Subtype == SharedObjectSubtypeEnum.ObjectSubtype.QSight && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Add).ToList();
             var dashboardsObjects = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.ReportOnline && x.Subtype == SharedObjectSubtypeEnum.ObjectSubtype.QSDashboard && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Add).ToList();
-            var datasetsObjects = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.DataSet && x.Subtype == SharedObjectSubtypeEnum.ObjectSubtype.QSDataSet && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Add).ToList();
-            var datasetsTablesObjects = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.DataSet && x.Subtype == SharedObjectSubtypeEnum.ObjectSubtype.QSightTable && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Add).ToList();
+            var datasetsObjects = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Dataset && x.Subtype == SharedObjectSubtypeEnum.ObjectSubtype.QSDataSet && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Add).ToList();
+            var datasetsTablesObjects = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Dataset && x.Subtype == SharedObjectSubtypeEnum.ObjectSubtype.QSightTable && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Add).ToList();
 
             // Column lists are read from the store at most once per object id;
             // analysesColumnsCache is filled by the analyses step and then reused by the

@@ -1133,11 +1133,11 @@ namespace Brivitro.App.Data.AzureDataFactory
                         switch (datasetRuntime.DatasetType)
                         {
                             case DatasetTypeEnum.Source:
-                                direction = FlowDirectionEnum.Direction.Left;
+                                direction = FlowDirectionEnum.Direction.Inflow;
                                 objectType = SharedObjectTypeEnum.ObjectType.ADFSourceDataset;
                                 break;
                             case DatasetTypeEnum.Sink:
-                                direction = FlowDirectionEnum.Direction.Right;
+                                direction = FlowDirectionEnum.Direction.Outflow;
                                 objectType = SharedObjectTypeEnum.ObjectType.ADFSinkDataset;
                                 break;
                             default:
@@ -1154,11 +1154,11 @@ namespace Brivitro.App.Data.AzureDataFactory
                             var dataFlowRow = CreateDataFlowRow(datasetInDb, direction.Value, process);
                             if (dataFlowRow != null)
                             {
-                                if (direction == FlowDirectionEnum.Direction.Left)
+                                if (direction == FlowDirectionEnum.Direction.Inflow)
                                 {
                                     process.InflowRows.Add(dataFlowRow);
                                 }
-                                else if (direction == FlowDirectionEnum.Direction.Right)
+                                else if (direction == FlowDirectionEnum.Direction.Outflow)
                                 {
                                     process.OutflowRows.Add(dataFlowRow);
                                 }
@@ -2229,7 +2229,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                                  Environment.NewLine +
                                  String.Join(',', DatasetNamesWithDeserializationErrors);
                 ExceptionHandler?.ShowMessageBox(message.ToString(),
-                    "Azure Data Factory columns import issue", MessageBoxButtonsEnum.MessageBoxButtons.OK,
+                    "Azure Data Factory columns import issue", MessageBoxButtonsEnum.MessageBoxButtons.Ok,
                     MessageBoxIconEnum.MessageBoxIcon.Warning, null);
             }
         }

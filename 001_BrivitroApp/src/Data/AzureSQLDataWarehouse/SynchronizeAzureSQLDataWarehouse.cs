@@ -50,7 +50,7 @@ internal class SynchronizeAzureSQLDataWarehouse : SynchronizeDatabaseQuery, ISyn
     private readonly SynchronizeAzureSQLDataWarehouseQueryCommands commands;
     public override SynchronizeAzureSQLDataWarehouseQueryCommands Commands => commands;
 
-    protected virtual SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.AzureSQLDataWarehouse;
+    protected virtual SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.AzureSqlDataWarehouse;
     protected virtual bool WithCustomFields => true;
 
     private List<Server> serversAndDataSources;

@@ -7,7 +7,7 @@ namespace Brivitro.App.Data.AzureSQLEdge {
 		/// <summary>
 		/// Reuses the SQL Server import unchanged, only tagging results as the edge database type.
 		/// </summary>
-		protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.AzureSQLEdge;
+		protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.AzureSqlDataEdge;
 
 		public SynchronizeAzureSQLEdge(SynchronizeParameters synchronizeParameters) : base(synchronizeParameters) {
 

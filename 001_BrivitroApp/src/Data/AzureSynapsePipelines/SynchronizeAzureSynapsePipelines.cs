@@ -276,7 +276,7 @@ namespace Brivitro.App.Data.AzureSynapsePipelines
 				if (!connectionErrors.ContainsKey(ex.Status.ToString()))
 				{
 					connectionErrors.Add(ex.Status.ToString(), ex.Message);
-					ExceptionHandler?.ShowMessageBox(ex.Message, "Synapse Pipelines import issue", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Warning, null, 1, null);
+					ExceptionHandler?.ShowMessageBox(ex.Message, "Synapse Pipelines import issue", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Warning, null, 1, null);
 				}
 				return false;
 			}

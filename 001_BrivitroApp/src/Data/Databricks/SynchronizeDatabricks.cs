@@ -440,12 +440,12 @@ namespace Brivitro.App.Data.Databricks
             string customErrorMessage = $"Error in Databricks API response while {operation}.";
             if (ex is WebException webEx)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, customErrorMessage + " " + webEx.Status + " " + webEx.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, customErrorMessage + " " + webEx.Status + " " + webEx.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
                 return;
             }
             else if (ex is ClientApiException clientApiException)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, customErrorMessage + " " + clientApiException.StatusCode + " " + clientApiException.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, customErrorMessage + " " + clientApiException.StatusCode + " " + clientApiException.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
                 return;
             }
             else if (ex is AggregateException aggregateException)
@@ -475,7 +475,7 @@ namespace Brivitro.App.Data.Databricks
                         ErrorLog.WriteExecutionLog($"{Environment.NewLine}Error in Databricks API response while {operation}{Environment.NewLine}Exception message: {innerException}{Environment.NewLine}{customErrorMessage}");
                     }
 
-                    ExceptionHandler?.ShowMessageBox(ProgressManager, customErrorMessage, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error);
+                    ExceptionHandler?.ShowMessageBox(ProgressManager, customErrorMessage, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
                     return;
                 }
             }

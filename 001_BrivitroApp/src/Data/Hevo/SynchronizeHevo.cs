@@ -718,11 +718,11 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
             Source = UserTypeEnum.UserType.Hevo,
             LinkedSourceId = mappingRow.LinkedSourceId
         };
-        var sourceDataFlowObject = new SynchronizationDataFlowObject(sourceObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Input));
+        var sourceDataFlowObject = new SynchronizationDataFlowObject(sourceObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow));
         var sourceDataFlowRow = new DataFlowRow(processRow, sourceDataFlowObject, ManagingRowsEnum.ManagingRows.New);
         processRow.InflowRows.Add(sourceDataFlowRow);
 
-        var destinationDataFlowObjec = new SynchronizationDataFlowObject(destinationObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Output));
+        var destinationDataFlowObjec = new SynchronizationDataFlowObject(destinationObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow));
         var destinationDataFlowRow = new DataFlowRow(processRow, destinationDataFlowObjec, ManagingRowsEnum.ManagingRows.New);
         processRow.OutflowRows.Add(destinationDataFlowRow);
 
@@ -853,7 +853,7 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
             {
                 return;
             }
-            var outputFlowObj = new SynchronizationDataFlowObject(transformatedObj, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Output));
+            var outputFlowObj = new SynchronizationDataFlowObject(transformatedObj, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow));
 
             var outputDataFlowRow = new DataFlowRow(unspecifiedTransformationProcess, outputFlowObj, ManagingRowsEnum.ManagingRows.New);
             unspecifiedTransformationProcess.OutflowRows.Add(outputDataFlowRow);
@@ -906,13 +906,13 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
 
             if (inputObj != null)
             {
-                var inputFlowObj = new SynchronizationDataFlowObject(inputObj, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Input));
+                var inputFlowObj = new SynchronizationDataFlowObject(inputObj, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow));
                 var inputDataFlowRow = new DataFlowRow(processRow, inputFlowObj, ManagingRowsEnum.ManagingRows.New);
                 processRow.InflowRows.Add(inputDataFlowRow);
             }
             if (transFormatedObj != null)
             {
-                var outputFlowObj = new SynchronizationDataFlowObject(transFormatedObj, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Output));
+                var outputFlowObj = new SynchronizationDataFlowObject(transFormatedObj, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow));
 
                 var outputDataFlowRow = new DataFlowRow(processRow, outputFlowObj, ManagingRowsEnum.ManagingRows.New);
                 processRow.OutflowRows.Add(outputDataFlowRow);
@@ -929,7 +929,7 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
             {
                 return;
             }
-            var inputFlowObj = new SynchronizationDataFlowObject(inputObj, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Input));
+            var inputFlowObj = new SynchronizationDataFlowObject(inputObj, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow));
 
             var inputDataFlowRow = new DataFlowRow(unspecifiedTransformationProcess, inputFlowObj, ManagingRowsEnum.ManagingRows.New);
 
@@ -983,8 +983,8 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
 
                 result.Add(processRow);
 
-                var inputFlowObject = new SynchronizationDataFlowObject(sourceExternal, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Input));
-                var outputFlowObject = new SynchronizationDataFlowObject(inputRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Output));
+                var inputFlowObject = new SynchronizationDataFlowObject(sourceExternal, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow));
+                var outputFlowObject = new SynchronizationDataFlowObject(inputRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow));
                 var inputDataFlowRow = new DataFlowRow(processRow, inputFlowObject, ManagingRowsEnum.ManagingRows.New);
                 var outputDataFlowRow = new DataFlowRow(processRow, outputFlowObject, ManagingRowsEnum.ManagingRows.New);
 
@@ -1043,8 +1043,8 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
 
                 // The direction is the reverse of the source side. Here the pipeline object is the
                 // input and the documented table is the output.
-                var inputFlowObject = new SynchronizationDataFlowObject(destinationRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Input));
-                var outputFlowObject = new SynchronizationDataFlowObject(destinationExternal, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Output));
+                var inputFlowObject = new SynchronizationDataFlowObject(destinationRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow));
+                var outputFlowObject = new SynchronizationDataFlowObject(destinationExternal, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow));
                 var inputDataFlowRow = new DataFlowRow(processRow, inputFlowObject, ManagingRowsEnum.ManagingRows.New);
                 var outputDataFlowRow = new DataFlowRow(processRow, outputFlowObject, ManagingRowsEnum.ManagingRows.New);
 

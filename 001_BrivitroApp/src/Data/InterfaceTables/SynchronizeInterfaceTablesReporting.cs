@@ -3,7 +3,7 @@ using Brivitro.Data.Base.Database;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Model.Data.Object;
 using Brivitro.Model.Tools;
-using Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 using Microsoft.Data.SqlClient;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.Tools;
 using Brivitro.Model.Data.Object;
 using Brivitro.Model.Data.Tables.Columns;
-using Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 
 namespace Brivitro.App.Data.LocalFile
 {

@@ -4,7 +4,7 @@ using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.Tools;
 using Brivitro.Model.Data.Object;
-using Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 
 namespace Brivitro.App.Data.Manual
 {
@@ -14,7 +14,7 @@ namespace Brivitro.App.Data.Manual
     /// </summary>
     public class SynchronizeManualDatabase : SynchronizeDatabaseQuery, ISynchronizeDatabase
     {
-        protected virtual DatabaseType DatabaseType => DatabaseType.Manual; 
+        protected virtual DatabaseType DatabaseType => DatabaseType.ManualDatabase; 
         /// <summary>
         /// Builds a new commands object on each access rather than caching one.
         /// </summary>

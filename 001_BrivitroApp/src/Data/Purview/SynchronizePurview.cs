@@ -421,12 +421,12 @@ namespace Brivitro.App.Data.Purview
                     LineageSource = LineageSourceEnum.LineageSource.Catalog_Purview
                 };
 
-                DataFlowRow inputFlow = new DataFlowRow(processRow, new SynchronizationDataFlowObject(tableObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out)), ManagingRowsEnum.ManagingRows.DoNotChange)
+                DataFlowRow inputFlow = new DataFlowRow(processRow, new SynchronizationDataFlowObject(tableObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)), ManagingRowsEnum.ManagingRows.DoNotChange)
                 {
                     LineageSource = processRow.LineageSource
                 };
 
-                DataFlowRow outputFlow = new DataFlowRow(processRow, new SynchronizationDataFlowObject(destinationObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.In)), ManagingRowsEnum.ManagingRows.DoNotChange)
+                DataFlowRow outputFlow = new DataFlowRow(processRow, new SynchronizationDataFlowObject(destinationObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)), ManagingRowsEnum.ManagingRows.DoNotChange)
                 {
                     LineageSource = processRow.LineageSource
                 };

@@ -530,7 +530,7 @@ namespace Brivitro.App.Data.QlikSense
             var appDatasetTables = datasetTables.Where(ds => ds.ExternalId.Split(":")[0] == app.ExternalId);
 
             var outflowDataFlowRow = new DataFlowRow(defaultDataProcessRow,
-                new SynchronizationDataFlowObject(app, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out)))
+                new SynchronizationDataFlowObject(app, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)))
             {
                 LineageSource = defaultDataProcessRow.LineageSource
             };
@@ -544,7 +544,7 @@ namespace Brivitro.App.Data.QlikSense
 
                 var inflowDataFlowRow =
                     new DataFlowRow(defaultDataProcessRow, new SynchronizationDataFlowObject(datasetTable,
-                        FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inf)))
+                        FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
                     {
                         LineageSource = defaultDataProcessRow.LineageSource
                     };
@@ -708,14 +708,14 @@ namespace Brivitro.App.Data.QlikSense
             };
 
             var outflowDataFlowRow = new DataFlowRow(defaultDataProcessRow,
-                new SynchronizationDataFlowObject(datasetTable, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out)))
+                new SynchronizationDataFlowObject(datasetTable, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)))
             {
                 LineageSource = defaultDataProcessRow.LineageSource
             };
             defaultDataProcessRow.OutflowRows.Add(outflowDataFlowRow);
 
             var inflowDataFlowRow = new DataFlowRow(defaultDataProcessRow,
-                new SynchronizationDataFlowObject(datasetTableTable, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inf)))
+                new SynchronizationDataFlowObject(datasetTableTable, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
             {
                 LineageSource = defaultDataProcessRow.LineageSource
             };
@@ -778,14 +778,14 @@ namespace Brivitro.App.Data.QlikSense
                 if (datasetTableSource != null)
                 {
                     var outflowDataFlowRow = new DataFlowRow(defaultDataProcessRow,
-                        new SynchronizationDataFlowObject(datasetTable, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out)))
+                        new SynchronizationDataFlowObject(datasetTable, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)))
                     {
                         LineageSource = defaultDataProcessRow.LineageSource
                     };
                     defaultDataProcessRow.OutflowRows.Add(outflowDataFlowRow);
 
                     var inflowDataFlowRow = new DataFlowRow(defaultDataProcessRow,
-                        new SynchronizationDataFlowObject(datasetTableSource, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inf)))
+                        new SynchronizationDataFlowObject(datasetTableSource, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
                     {
                         LineageSource = defaultDataProcessRow.LineageSource
                     };

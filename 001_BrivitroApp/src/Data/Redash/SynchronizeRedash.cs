@@ -189,7 +189,7 @@ namespace Brivitro.App.Data.Redash
             {
                 // Each type reports a count of 1 rather than the real number of objects.
                 if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.Datasets)
-                    ReadCount(SharedObjectTypeEnum.ObjectType.DataSet, 1);
+                    ReadCount(SharedObjectTypeEnum.ObjectType.Dataset, 1);
                 else if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.Dashboards)
                     ReadCount(SharedObjectTypeEnum.ObjectType.Dashboard, 1);
                 else if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.Visualizations)
@@ -269,7 +269,7 @@ namespace Brivitro.App.Data.Redash
                 .Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Dashboard &&
                     x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
             var queriesObjectRows = SynchronizeParameters.ImportDatabaseRow.TableRows
-                .Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.DataSet &&
+                .Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Dataset &&
                     x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
             try
             {
@@ -326,7 +326,7 @@ namespace Brivitro.App.Data.Redash
             foreach (var query in Queries)
             {
                 // redash object row
-                var objectRowQuery = objects.FirstOrDefault(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.DataSet
+                var objectRowQuery = objects.FirstOrDefault(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Dataset
                     && x.ExternalId == query.Id.ToString());
 
                 // Queries without a data source id, or not among the given dataset rows, keep

@@ -763,7 +763,7 @@ namespace Brivitro.App.Data.Redshift
                 var flowFromSource = new DataFlowRow
                 {
                     RowState = Model.Enums.ManagingRowsEnum.ManagingRows.ExcludedOldObjectFlow_It_Was_Imported_Again_,
-                    Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.From),
+                    Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
                     ObjectType = SharedObjectTypeEnum.StringToType(sourceTable.ObjectType) ?? SharedObjectTypeEnum.ObjectType.Structure,
                     Name = sourceTable.Name,
                     Schema = sourceTable.Schema,
@@ -778,7 +778,7 @@ namespace Brivitro.App.Data.Redshift
                 var flowToTable = new DataFlowRow
                 {
                     RowState = Model.Enums.ManagingRowsEnum.ManagingRows.ExcludedOldObjectFlow_It_Was_Imported_Again_,
-                    Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.To),
+                    Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow),
                     ObjectType = GetProcessParentType(targetObject.Type),
                     Name = targetObject.Name,
                     Schema = targetObject.Schema,
@@ -863,7 +863,7 @@ namespace Brivitro.App.Data.Redshift
                 var flowFromObj = new DataFlowRow
                 {
                     RowState = Model.Enums.ManagingRowsEnum.ManagingRows.ExcludedOldObjectFlow_It_Was_Imported_Again_,
-                    Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.From),
+                    Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
                     ObjectType = SharedObjectTypeEnum.StringToType(currentTable.ObjectType) ?? SharedObjectTypeEnum.ObjectType.Structure,
                     Name = currentTable.Name,
                     Schema = currentTable.Schema,
@@ -878,7 +878,7 @@ namespace Brivitro.App.Data.Redshift
                 var flowToObj = new DataFlowRow
                 {
                     RowState = Model.Enums.ManagingRowsEnum.ManagingRows.ExcludedOldObjectFlow_It_Was_Imported_Again_,
-                    Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.To),
+                    Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow),
                     ObjectType = GetProcessParentType(destinationTable.Type),
                     Name = destinationTable.Name,
                     Schema = destinationTable.Schema,

@@ -838,7 +838,7 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
         return new DataFlowRow
         {
             RowState = ManagingRowsEnum.ManagingRows.DENormalization,
-            Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Source),
+            Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
             ObjectType = SharedObjectTypeEnum.ObjectType.Table,
             Name = datasourceTable.Name,
             Schema = datasourceTable.Schema,
@@ -855,7 +855,7 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
         return new DataFlowRow
         {
             RowState = ManagingRowsEnum.ManagingRows.DENormalization,
-            Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Destination),
+            Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow),
             ObjectType = SharedObjectTypeEnum.ObjectType.Dataset,
             Name = dataset.Name,
             Source = DataProcess.UserType.Database,

@@ -54,7 +54,7 @@ namespace Brivitro.App.Data.SharePointLists
                             // id-less site instead of throwing.
                             if (site?.Id == null)
                                 ExceptionHandler?.ShowMessageBox("Cannot import Sites list from SharePoint", "SharePoint import issue",
-                                    MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.ERROR);
+                                    MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
                         }
                         else
                             site = connection.Site;

@@ -114,8 +114,8 @@ namespace Brivitro.App.Data.Snowflake
 		{
 			SharedDatabaseTypeEnum.TypeToString(SharedDatabaseTypeEnum.DatabaseType.Snowflake),
 			SharedDatabaseTypeEnum.TypeToString(SharedDatabaseTypeEnum.DatabaseType.Oracle),
-			SharedDatabaseTypeEnum.TypeToString(SharedDatabaseTypeEnum.DatabaseType.MsSql),
-			SharedDatabaseTypeEnum.TypeToString(SharedDatabaseTypeEnum.DatabaseType.Hana)
+			SharedDatabaseTypeEnum.TypeToString(SharedDatabaseTypeEnum.DatabaseType.SqlServer),
+			SharedDatabaseTypeEnum.TypeToString(SharedDatabaseTypeEnum.DatabaseType.SapHana)
 		};
 
 		private static readonly SharedObjectTypeEnum.ObjectType? pipelineType = SharedObjectTypeEnum.StringToType(
@@ -216,7 +216,7 @@ namespace Brivitro.App.Data.Snowflake
 			{
 				string exceptionType = exc.IsTimeout() ? "timeout" : "error";
 				SynchronizeParameters.ImportExceptionHandler.ShowMessageBox("Connection " + exceptionType + ". Could not get the server time.",
-					"Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error,
+					"Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error,
 					exc.Message);
 				return null;
 			}
@@ -1583,7 +1583,7 @@ WHERE
 					var inflowTableFlowRow = new DataFlowRow
 					{
 						RowState = ManagingRowsEnum.ManagingRows.New,
-						Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out),
+						Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow),
 						ObjectType = tableFlowObjectType.Value,
 						Name = tableFlowObject.Name,
 						Schema = tableFlowObject.Schema,
@@ -1635,7 +1635,7 @@ WHERE
 					var inflowStageFlowRow = new DataFlowRow
 					{
 						RowState = ManagingRowsEnum.ManagingRows.New,
-						Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.In),
+						Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
 						ObjectType = stageFlowObjectType.Value,
 						Name = stageFlowObject.Name,
 						Schema = stageFlowObject.Schema,
@@ -1710,7 +1710,7 @@ WHERE
 				var externalSourceFlowRow = new DataFlowRow
 				{
 					RowState = ManagingRowsEnum.ManagingRows.New,
-					Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.In),
+					Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
 					ObjectType = externalSourceObjectType.Value,
 					Name = externalSource.Name,
 					Schema = externalSource.Schema,
@@ -1728,7 +1728,7 @@ WHERE
 					var stageFlowRow = new DataFlowRow
 					{
 						RowState = ManagingRowsEnum.ManagingRows.New,
-						Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out),
+						Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow),
 						ObjectType = stage.Type.Value,
 						Name = stage.Name,
 						Schema = stage.Schema,
@@ -1956,7 +1956,7 @@ WHERE
 			var inflowFlowRow = new DataFlowRow
 			{
 				RowState = ManagingRowsEnum.ManagingRows.New,
-				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.In),
+				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
 				ObjectType = inflowObjectType,
 				Name = inflowObject.Name,
 				Schema = inflowObject.Schema,
@@ -1970,7 +1970,7 @@ WHERE
 			var outflowFlowRow = new DataFlowRow
 			{
 				RowState = ManagingRowsEnum.ManagingRows.New,
-				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out),
+				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow),
 				ObjectType = outflowObjectType,
 				Name = outflowObject.Name,
 				Schema = outflowObject.Schema,
@@ -2004,7 +2004,7 @@ WHERE
 			DataFlowRow outflowFlowRow = new DataFlowRow
 			{
 				RowState = ManagingRowsEnum.ManagingRows.New,
-				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out),
+				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow),
 				ObjectType = outflowObjectType,
 				Name = outflowObject.Name,
 				Schema = outflowObject.Schema,
@@ -2027,7 +2027,7 @@ WHERE
 					DataFlowRow inflowFlowRow = new DataFlowRow
 					{
 						RowState = ManagingRowsEnum.ManagingRows.New,
-						Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.In),
+						Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
 						ObjectType = inflowObjectType.Value,
 						Name = inflowObject.Name,
 						Schema = inflowObject.Schema,
@@ -2072,7 +2072,7 @@ WHERE
 			var inflowFlowRow = new DataFlowRow
 			{
 				RowState = ManagingRowsEnum.ManagingRows.New,
-				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.In),
+				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
 				ObjectType = inflowObjectType.Value,
 				Name = inflowObject.Name,
 				Schema = inflowObject.Schema,
@@ -2086,7 +2086,7 @@ WHERE
 			var outflowFlowRow = new DataFlowRow
 			{
 				RowState = ManagingRowsEnum.ManagingRows.New,
-				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out),
+				Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow),
 				ObjectType = outflowObjectType,
 				Name = outflowObject.Name,
 				Schema = outflowObject.Schema,
@@ -2465,7 +2465,7 @@ WHERE
 				var relatedTableRow = new DataFlowRow
 				{
 					RowState = ManagingRowsEnum.ManagingRows.New,
-					Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.In),
+					Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
 					Name = relatedTable.Name,
 					Schema = relatedTable.Schema,
 					Source = UserTypeEnum.UserType.DdlTrigger,
@@ -2480,7 +2480,7 @@ WHERE
 				var thisTableRow = new DataFlowRow
 				{
 					RowState = ManagingRowsEnum.ManagingRows.New,
-					Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out),
+					Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow),
 					Name = parentName.Name,
 					Schema = parentName.Schema,
 					Source = UserTypeEnum.UserType.DdlTrigger,
@@ -2571,7 +2571,7 @@ WHERE
 					ExceptionHandler?.ShowMessageBox(
 						"To retrieve columns for STREAM objects, access to SNOWFLAKE.ACCOUNT_USAGE.COLUMNS is required.\n" +
 						"Import will continue, however, STREAM objects will not have all columns and date lineage.",
-						"Insufficient permissions", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error,
+						"Insufficient permissions", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error,
 						e.Message);
 				}
 				else

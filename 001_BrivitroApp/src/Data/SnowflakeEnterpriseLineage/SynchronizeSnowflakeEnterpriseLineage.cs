@@ -250,7 +250,7 @@ internal class SynchronizeSnowflakeEnterpriseLineage : SynchronizeSnowflake
       return;
     }
 
-    var processToTableFlow = StaticHelpers.AddFlowToProcess(process, table, FlowDirectionEnum.Direction.WRITE_TO_DB);
+    var processToTableFlow = StaticHelpers.AddFlowToProcess(process, table, FlowDirectionEnum.Direction.Outflow);
 
     // A missing column list means only the table-level WRITE_TO_DB flow is added.
     var targetColumns = objectModified.Columns ?? [];
@@ -287,7 +287,7 @@ internal class SynchronizeSnowflakeEnterpriseLineage : SynchronizeSnowflake
         // many target columns gives one READ_FROM_DB flow.
         if (!alreadySeenSourceObjectsName.ContainsKey(sourceObjectName))
         {
-          var processFromTableFlow = StaticHelpers.AddFlowToProcess(process, sourceTable, FlowDirectionEnum.Direction.READ_FROM_DB);
+          var processFromTableFlow = StaticHelpers.AddFlowToProcess(process, sourceTable, FlowDirectionEnum.Direction.Inflow);
           alreadySeenSourceObjectsName[sourceObjectName] = processFromTableFlow;
         }
 

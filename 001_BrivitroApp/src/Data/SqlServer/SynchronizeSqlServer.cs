@@ -474,7 +474,7 @@ public class SynchronizeSqlServer : SynchronizeDatabaseQuery, ISynchronizeDataba
         try
         {
             // Tables coming from linked servers are linked to the linked server
-            foreach (var objectRow in objects.Where(x => x.Type == SharedObjectTypeEnum.ObjectType.OTHER && x.Tag is LinkedSourceRow).ToList())
+            foreach (var objectRow in objects.Where(x => x.Type == SharedObjectTypeEnum.ObjectType.Other && x.Tag is LinkedSourceRow).ToList())
             {
                 objectRow.LinkedSourceId = ((LinkedSourceRow)objectRow.Tag).Id;
             }
@@ -718,7 +718,7 @@ WHERE is_linked = 1;", SynchronizeParameters.ImportDatabaseRow.Connection))
         }
 
         if (errorCount > 0)
-            ExceptionHandler?.ShowMessageBox(stringBuilder.ToString(), "Sql Server import issue", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Warning);
+            ExceptionHandler?.ShowMessageBox(stringBuilder.ToString(), "Sql Server import issue", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Warning);
     }
 
     #endregion

@@ -24,8 +24,8 @@ namespace Brivitro.App.Data.SsasMultidimensional
     internal class CubesLineageProcessor
     {
         private readonly ISynchronizeParameters synchronizeParameters;
-        public static readonly string inDirection = FlowDirectionEnum.Direction.In.ToString();
-        public static readonly string outDirection = FlowDirectionEnum.Direction.Out.ToString();
+        public static readonly string inDirection = FlowDirectionEnum.Direction.Inflow.ToString();
+        public static readonly string outDirection = FlowDirectionEnum.Direction.Outflow.ToString();
         private readonly Dictionary<string, ColumnRowSummary> cubeColumnRowsCache;
         private readonly Dictionary<int, List<ColumnObject>> columnsByTableCache = [];
 

@@ -108,7 +108,7 @@ namespace Brivitro.App.Data.TableauReporting
             {
                 // Tableau errors are shown together with the failing query; the method then
                 // reports failure.
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
                 return new ObjectsSynchronizationResult(false);
             }
             catch (System.Exception ex)
@@ -203,7 +203,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (TableauException ex)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
                 return new ObjectsSynchronizationResult(false);
             }
             catch (System.Exception ex)
@@ -240,7 +240,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (TableauException ex)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
                 return new ColumnsSynchronizationResult(false);
             }
             catch (System.Exception ex)

@@ -195,7 +195,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (TableauException exception)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, exception.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error, exception.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, exception.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error, exception.Query);
             }
             catch (Exception exception)
             {
@@ -203,7 +203,7 @@ namespace Brivitro.App.Data.TableauReporting
                 // plain message box instead of going through the general handler.
                 if (Enum.GetNames(typeof(TableauError.TableauErrorEnum)).Any(x => exception.Message.Contains(x)))
                 {
-                    ExceptionHandler?.ShowMessageBox(ProgressManager, exception.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error);
+                    ExceptionHandler?.ShowMessageBox(ProgressManager, exception.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
                 }
                 else
                 {
@@ -284,7 +284,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (TableauException exception)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, exception.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error, exception.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, exception.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error, exception.Query);
 
                 return null;
             }
@@ -358,7 +358,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (TableauException exception)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, exception.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error, exception.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, exception.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error, exception.Query);
 
                 return null;
             }

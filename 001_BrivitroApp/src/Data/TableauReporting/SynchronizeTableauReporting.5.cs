@@ -66,12 +66,12 @@ namespace Brivitro.App.Data.TableauReporting
                 LineageSource = LineageSource.Tableau
             };
 
-            var inDataFlow = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(sourceObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inbound)), ManagingRowsEnum.ManagingRows.Add)
+            var inDataFlow = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(sourceObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)), ManagingRowsEnum.ManagingRows.Add)
             {
                 LineageSource = dataProcessRow.LineageSource
             };
 
-            var outDataFlow = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(dataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outbound)), ManagingRowsEnum.ManagingRows.Add)
+            var outDataFlow = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(dataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)), ManagingRowsEnum.ManagingRows.Add)
             {
                 LineageSource = dataProcessRow.LineageSource
             };
@@ -261,14 +261,14 @@ namespace Brivitro.App.Data.TableauReporting
                             continue;
                         }
 
-                        var inDataFlow = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(dataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inbound))
+                        var inDataFlow = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(dataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow))
                         , ManagingRowsEnum.ManagingRows.Add)
                         {
                             LineageSource = dataProcessRow.LineageSource
                         };
                         dataProcessRow.InflowRows.Add(inDataFlow);
 
-                        var outDataFlow = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(report, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outbound))
+                        var outDataFlow = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(report, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow))
                         , ManagingRowsEnum.ManagingRows.Add)
                         {
                             LineageSource = dataProcessRow.LineageSource
@@ -376,7 +376,7 @@ namespace Brivitro.App.Data.TableauReporting
                         ProgressManager,
                         tableauException.Message,
                         "Error",
-                        MessageBoxButtonsEnum.MessageBoxButtons.OK,
+                        MessageBoxButtonsEnum.MessageBoxButtons.Ok,
                         MessageBoxIconEnum.MessageBoxIcon.Error,
                         tableauException.Query);
                 }

@@ -68,7 +68,7 @@ internal partial class SynchronizeTableauReporting : SynchronizeDatabaseQuery, I
 
         var inflowRow = new DataFlowRow(dataProcess,
             new SynchronizationDataFlowObject(dataset,
-                FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.From)),
+                FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)),
             ManagingRowsEnum.ManagingRows.DontManage)
         {
             LineageSource = dataProcess.LineageSource
@@ -82,7 +82,7 @@ internal partial class SynchronizeTableauReporting : SynchronizeDatabaseQuery, I
         {
             outflowRow = new DataFlowRow(dataProcess,
                 new SynchronizationDataFlowObject(report,
-                    FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.To)),
+                    FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)),
                 ManagingRowsEnum.ManagingRows.DontManage)
             {
                 LineageSource = dataProcess.LineageSource
@@ -235,11 +235,11 @@ internal partial class SynchronizeTableauReporting : SynchronizeDatabaseQuery, I
 
         var inflowRow = new DataFlowRow(processRow,
             new SynchronizationDataFlowObject(tableObject,
-                FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.From)), ManagingRowsEnum.ManagingRows.DontManage)
+                FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)), ManagingRowsEnum.ManagingRows.DontManage)
         {
             LineageSource = processRow.LineageSource
         };
-        var outflowRow = new DataFlowRow(processRow, new SynchronizationDataFlowObject(dataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.To)), ManagingRowsEnum.ManagingRows.DontManage)
+        var outflowRow = new DataFlowRow(processRow, new SynchronizationDataFlowObject(dataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)), ManagingRowsEnum.ManagingRows.DontManage)
         {
             LineageSource = processRow.LineageSource
         };

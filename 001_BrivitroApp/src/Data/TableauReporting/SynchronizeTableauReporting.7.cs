@@ -73,11 +73,11 @@ namespace Brivitro.App.Data.TableauReporting
                                         // built from it below. The process can therefore hold
                                         // repeated flow rows for the same pair of datasets.
                                         var InflowFlow = new DataFlowRow(dataProcess, new Model.Data.DataLineage.SynchronizationDataFlowObject(inflowtableDataset,
-                                            FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Input)))
+                                            FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
                                         { LineageSource = dataProcess.LineageSource };
 
                                         var OutflowFlow = new DataFlowRow(dataProcess, new
-                                            Model.Data.DataLineage.SynchronizationDataFlowObject(outflowdataSourceDataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Source)))
+                                            Model.Data.DataLineage.SynchronizationDataFlowObject(outflowdataSourceDataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
                                         { LineageSource = dataProcess.LineageSource };
 
 
@@ -164,12 +164,12 @@ namespace Brivitro.App.Data.TableauReporting
                                         if (column.Table.Id == inflowTableDataset.ExternalId)
                                         {
                                             var InflowFlow = new DataFlowRow(dataProcess, new Model.Data.DataLineage.SynchronizationDataFlowObject(inflowTableDataset,
-                                                FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Input)))
+                                                FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
                                             { LineageSource = dataProcess.LineageSource };
 
                                             var OutflowFlow = new DataFlowRow(dataProcess, new
                                                 Model.Data.DataLineage.SynchronizationDataFlowObject(outflowTableDataset,
-                                                FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Source)))
+                                                FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
                                             { LineageSource = dataProcess.LineageSource };
 
                                             dataProcess.InflowRows.Add(InflowFlow);
@@ -218,7 +218,7 @@ namespace Brivitro.App.Data.TableauReporting
             catch (TableauException ex)
             {
                 // Tableau errors are shown together with the query that failed.
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK,
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
                 DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error, ex.Query);
             }
             catch (Exception ex)
@@ -260,11 +260,11 @@ namespace Brivitro.App.Data.TableauReporting
                                         if (sysTable != null)
                                         {
                                             var InflowFlow = new DataFlowRow(dataProcess, new
-                                                Model.Data.DataLineage.SynchronizationDataFlowObject(inflowdataSourceDataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Input)))
+                                                Model.Data.DataLineage.SynchronizationDataFlowObject(inflowdataSourceDataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
                                             { LineageSource = dataProcess.LineageSource };
 
                                             var OutflowFlow = new DataFlowRow(dataProcess, new
-                                                Model.Data.DataLineage.SynchronizationDataFlowObject(outflowdataSourceDataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Source)))
+                                                Model.Data.DataLineage.SynchronizationDataFlowObject(outflowdataSourceDataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
                                             { LineageSource = dataProcess.LineageSource };
 
 

@@ -247,7 +247,7 @@ namespace Brivitro.App.Data.TableauReporting
                 ExceptionHandler?.ShowMessageBox(ProgressManager,
                     $"Reports usage will not be imported.",
                     "Reports usage import error",
-                    MessageBoxButtonsEnum.MessageBoxButtons.OK, 
+                    MessageBoxButtonsEnum.MessageBoxButtons.Ok, 
                     MessageBoxIconEnum.MessageBoxIcon.CriticalError, 
                     tableauException.Message);
                 return null;

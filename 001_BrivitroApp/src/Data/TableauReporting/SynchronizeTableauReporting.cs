@@ -423,7 +423,7 @@ namespace Brivitro.App.Data.TableauReporting
                 {
                     ExceptionHandler?.ShowMessageBox(error.Key, 
                         "Error", 
-                        MessageBoxButtonsEnum.MessageBoxButtons.OK, 
+                        MessageBoxButtonsEnum.MessageBoxButtons.Ok, 
                         MessageBoxIconEnum.MessageBoxIcon.Warning, 
                         error.Value);
                 }
@@ -437,7 +437,7 @@ namespace Brivitro.App.Data.TableauReporting
             {
                 ExceptionHandler?.ShowMessageBox(string.Join(Environment.NewLine, tableauErrors.ToArray()), 
                     "Error", 
-                    MessageBoxButtonsEnum.MessageBoxButtons.OK, 
+                    MessageBoxButtonsEnum.MessageBoxButtons.Ok, 
                     MessageBoxIconEnum.MessageBoxIcon.Warning);
                 return new ObjectsSynchronizationResult(false);
             }
@@ -481,7 +481,7 @@ namespace Brivitro.App.Data.TableauReporting
                 ExceptionHandler?.ShowMessageBox(ProgressManager,
                     e.Message, 
                     "Error", 
-                    MessageBoxButtonsEnum.MessageBoxButtons.OK, 
+                    MessageBoxButtonsEnum.MessageBoxButtons.Ok, 
                     MessageBoxIconEnum.MessageBoxIcon.Warning,
                     e.Query);
                 return new ObjectsSynchronizationResult(false);
@@ -493,7 +493,7 @@ namespace Brivitro.App.Data.TableauReporting
                     ExceptionHandler?.ShowMessageBox(ProgressManager,
                         e.Message, 
                         "Error", 
-                        MessageBoxButtonsEnum.MessageBoxButtons.OK, 
+                        MessageBoxButtonsEnum.MessageBoxButtons.Ok, 
                         MessageBoxIconEnum.MessageBoxIcon.Warning);
                 }
                 else

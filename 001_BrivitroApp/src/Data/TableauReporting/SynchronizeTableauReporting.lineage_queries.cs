@@ -188,7 +188,7 @@ namespace Brivitro.App.Data.TableauReporting
                 // Connector errors show the message and the failing query to the user. Any other
                 // exception goes to the general handler. In both cases nothing is added for this
                 // flow and progress does not advance.
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error, ex.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error, ex.Query);
             }
             catch (Exception ex)
             {
@@ -339,7 +339,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (TableauException ex)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error, ex.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error, ex.Query);
             }
             catch (Exception ex)
             {

@@ -44,7 +44,7 @@ namespace Brivitro.App.Databases.Services
             // For Oracle, Oracle EBS and MongoDB file connections, the connection string goes into
             // the password slot, and the user, SRV flag and port are cleared so no network details
             // are kept.
-            if (database.Type == SharedDatabaseTypeEnum.DatabaseType.ORACLE || database.Type == SharedDatabaseTypeEnum.DatabaseType.ORACLEEBS || database.Type == SharedDatabaseTypeEnum.DatabaseType.MONGODB)
+            if (database.Type == SharedDatabaseTypeEnum.DatabaseType.Oracle || database.Type == SharedDatabaseTypeEnum.DatabaseType.OracleEBS || database.Type == SharedDatabaseTypeEnum.DatabaseType.MongoDB)
             {
                 if (database.GeneralConnectionType == Import.Enums.GeneralConnectionTypeEnum.GeneralConnectionType.File)
                 {
@@ -122,7 +122,7 @@ namespace Brivitro.App.Databases.Services
                 Class = SharedDatabaseClassEnum.TypeToString(database.DatabaseClass),
                 ServiceName = database.ServiceName,
                 OracleSid = database.OracleSid,
-                InstanceIdentifier = database.Type != SharedDatabaseTypeEnum.DatabaseType.ORACLE && database.Type != SharedDatabaseTypeEnum.DatabaseType.ORACLEEBS && database.Type != SharedDatabaseTypeEnum.DatabaseType.MONGODB ?
+                InstanceIdentifier = database.Type != SharedDatabaseTypeEnum.DatabaseType.Oracle && database.Type != SharedDatabaseTypeEnum.DatabaseType.OracleEBS && database.Type != SharedDatabaseTypeEnum.DatabaseType.MongoDB ?
                     Import.Enums.InstanceIdentifierEnum.TypeToString(database.InstanceIdentifier) : database.MongoDBIsSrv ? Enums.SrvEnum.TypeToString(Enums.SrvEnum.Srv.SRV) : null,
                 Description = database.Description,
                 DescriptionSearch = database.DescriptionSearch,
@@ -188,7 +188,7 @@ namespace Brivitro.App.Databases.Services
                 Port = database.Port,
                 ServiceName = database.ServiceName,
                 OracleSid = database.OracleSid,
-                InstanceIdentifier = database.Type != SharedDatabaseTypeEnum.DatabaseType.ORACLE && database.Type != SharedDatabaseTypeEnum.DatabaseType.ORACLEEBS && database.Type != SharedDatabaseTypeEnum.DatabaseType.MONGODB ?
+                InstanceIdentifier = database.Type != SharedDatabaseTypeEnum.DatabaseType.Oracle && database.Type != SharedDatabaseTypeEnum.DatabaseType.OracleEBS && database.Type != SharedDatabaseTypeEnum.DatabaseType.MongoDB ?
                     Import.Enums.InstanceIdentifierEnum.TypeToString(database.InstanceIdentifier) : database.MongoDBIsSrv ? Enums.SrvEnum.TypeToString(Enums.SrvEnum.Srv.SRV) : null,
                 Description = database.Description,
                 DescriptionSearch = database.DescriptionSearch,

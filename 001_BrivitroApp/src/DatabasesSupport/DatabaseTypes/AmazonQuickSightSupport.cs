@@ -90,7 +90,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public string HostPlaceholder => string.Empty;
 
-        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.QuickSight;
+        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.AmazonQuickSight;
 
         #endregion
 
@@ -101,7 +101,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// </summary>
         public SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null)
         {
-            return SharedDatabaseTypeEnum.DatabaseType.QuickSight;
+            return SharedDatabaseTypeEnum.DatabaseType.AmazonQuickSight;
         }
 
         public void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null)

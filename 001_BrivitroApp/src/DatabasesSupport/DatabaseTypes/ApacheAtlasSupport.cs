@@ -123,7 +123,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                     CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false, null);
                 }
 
-                exceptionHandler?.ShowMessageBox(ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK,
+                exceptionHandler?.ShowMessageBox(ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
                     DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
             }
             // On failure the result is an empty list, never null, so callers can enumerate it

@@ -82,7 +82,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                     CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
                 }
 
-                exceptionHandler?.ShowMessageBox(ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK,
+                exceptionHandler?.ShowMessageBox(ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
                     DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
             }
             // On failure this returns null, not an empty list, so callers must check for null.

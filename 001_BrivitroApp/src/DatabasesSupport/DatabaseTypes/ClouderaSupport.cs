@@ -55,7 +55,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                 // With no exception handler the failure is silent and the caller just gets an
                 // empty list.
                 if (exceptionHandler != null)
-                    exceptionHandler.ShowMessageBox(e.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
+                    exceptionHandler.ShowMessageBox(e.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
             }
             // An empty list is returned on failure, not null, so callers cannot tell an error from
             // a server with no services.

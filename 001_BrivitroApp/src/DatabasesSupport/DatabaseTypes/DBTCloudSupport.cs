@@ -10,7 +10,7 @@ using Brivitro.DBTConnector.DBTCloud;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 {
@@ -42,7 +42,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return dBTCloudClientInstance;
         }
 
-        protected override DatabaseType DatabaseType => DatabaseType.DBTCloud;
+        protected override DatabaseType DatabaseType => DatabaseType.DbtCloud;
 
         public override PanelTypeEnum.PanelType PanelType => PanelTypeEnum.PanelType.DBTCloud;
 
@@ -51,7 +51,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// </summary>
         public override DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null)
         {
-            return DatabaseType.DBTCloud;
+            return DatabaseType.DbtCloud;
         }
 
         public override string GetFriendlyDisplayNameForImport(bool isLite)
@@ -61,7 +61,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
         {
-            return Brivitro.Data.Commands.Enums.DatabaseType.DBTCloud;
+            return Brivitro.Data.Commands.Enums.DatabaseType.DbtCloud;
         }
 
         public override ConnectionBase GetXmlConnectionModel()

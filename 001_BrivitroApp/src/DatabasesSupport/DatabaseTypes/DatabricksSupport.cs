@@ -234,7 +234,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         {
             // When no handler is given, nothing is shown, and the caller only sees the null
             // result.
-            exceptionHandler?.ShowMessageBox(DatabricksExceptionsHandler.PrettifyExceptionMessage(ex), "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error);
+            exceptionHandler?.ShowMessageBox(DatabricksExceptionsHandler.PrettifyExceptionMessage(ex), "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
         }
 
         public bool ShouldSynchronizeComputedFormula(object connection) => true;

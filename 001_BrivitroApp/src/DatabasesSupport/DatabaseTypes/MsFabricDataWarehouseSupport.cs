@@ -20,7 +20,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         public override bool CanImportRowCountAndStatistics => false;
         public override Image TypeImage => Resources.Resources.ms_fabric_data_warehouse_16;
         public override Image TypeUserImage => Resources.Resources.ms_fabric_data_warehouse_user_16;
-        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MS_FABRIC_DATA_WAREHOUSE;
+        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MsFabricDataWarehouse;
 
         public override DatabaseType GetTypeForCommands() {
             return Brivitro.Data.Commands.Enums.DatabaseType.MS_FABRIC_DATA_WAREHOUSE;
@@ -46,7 +46,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         /// version argument never changes the result.
         /// </summary>
         public override SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null) {
-            return SharedDatabaseTypeEnum.DatabaseType.MS_FABRIC_DATA_WAREHOUSE;
+            return SharedDatabaseTypeEnum.DatabaseType.MsFabricDataWarehouse;
         }
 
         public override ConnectionBase GetXmlConnectionModel() {

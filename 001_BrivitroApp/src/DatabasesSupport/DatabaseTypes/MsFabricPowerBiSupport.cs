@@ -6,7 +6,7 @@ using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
     class MsFabricPowerBiSupport : PowerBiReportsAndDatasetsSupport, IPowerBiSupport {
-        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MS_FABRIC_POWERBI;
+        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MsFabricPowerBi;
         /// <summary>
         /// No host hint is shown for this type.
         /// </summary>
@@ -17,7 +17,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         /// is never reclassified by its version.
         /// </summary>
         public override SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null) {
-            return SharedDatabaseTypeEnum.DatabaseType.MS_FABRIC_POWERBI;
+            return SharedDatabaseTypeEnum.DatabaseType.MsFabricPowerBi;
         }
     }
 }

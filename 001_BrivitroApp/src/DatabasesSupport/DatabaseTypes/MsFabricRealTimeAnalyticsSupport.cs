@@ -15,7 +15,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
     /// the reported type and the icons.
     /// </summary>
     class MsFabricRealTimeAnalyticsSupport : MsFabricSupport {
-        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MS_FABRIC_REAL_TIME_ANALYTICS;
+        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MsFabricRealTimeAnalytics;
         /// <summary>
         /// Repeats the base's null placeholder so this type still shows no host hint if the base
         /// value changes.

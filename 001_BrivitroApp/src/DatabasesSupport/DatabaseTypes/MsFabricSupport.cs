@@ -78,10 +78,10 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
 
         public bool IsAssigningLinkedSourcesToObjects => false;
 
-        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MS_FABRIC;
+        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MsFabric;
 
         public SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null) {
-            return SharedDatabaseTypeEnum.DatabaseType.MS_FABRIC;
+            return SharedDatabaseTypeEnum.DatabaseType.MsFabric;
         }
 
         public void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null) {

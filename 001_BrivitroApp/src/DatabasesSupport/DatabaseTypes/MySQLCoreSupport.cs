@@ -69,10 +69,10 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         public bool IsImportingUniqueConstraints => true;
         public bool IsImportingLinkedSources => false;
         public bool IsAssigningLinkedSourcesToObjects => false;
-        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MYSQL;
+        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MySql;
 
         public virtual SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null) {
-            return SharedDatabaseTypeEnum.DatabaseType.MYSQL;
+            return SharedDatabaseTypeEnum.DatabaseType.MySql;
         }
 
         public void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null) {
@@ -93,7 +93,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
                 if (sslMessage != null) {
                     // The wait form is hidden first so the message box is not covered by it.
                     CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
-                    exceptionHandler?.ShowMessageBox(sslMessage.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
+                    exceptionHandler?.ShowMessageBox(sslMessage.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
                     return null;
                 }
                 using (MySqlConnection conn = new MySqlConnection(connectionString)) {
@@ -122,12 +122,12 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
                 // failure falls to the generic "Unable to connect" message below.
                 if (splashScreenManager != null)
                     CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
-                exceptionHandler?.ShowMessageBox(MySqlExceptionHandler.GetExceptionMessage(ex), "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
+                exceptionHandler?.ShowMessageBox(MySqlExceptionHandler.GetExceptionMessage(ex), "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
             } catch (Exception ex) {
                 if (splashScreenManager != null)
                     CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
                 exceptionHandler?.ShowMessageBox("Unable to connect to server."
-                    + Environment.NewLine + Environment.NewLine + ex.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.OK, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
+                    + Environment.NewLine + Environment.NewLine + ex.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
             }
             return null;
         }

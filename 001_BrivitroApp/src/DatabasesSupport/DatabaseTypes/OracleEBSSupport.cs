@@ -134,7 +134,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                 if (splashScreenManager != null)
                     CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
                 if (exceptionHandler != null)
-                    exceptionHandler.ShowMessageBox(OracleExceptionHandler.GetExceptionMessage(ex), "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error);
+                    exceptionHandler.ShowMessageBox(OracleExceptionHandler.GetExceptionMessage(ex), "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
             }
             return null;
         }

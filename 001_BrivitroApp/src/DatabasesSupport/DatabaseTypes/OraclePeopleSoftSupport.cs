@@ -59,7 +59,7 @@ internal class OraclePeopleSoftSupport : OracleSupport
             if (splashScreenManager != null)
                 CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
             if (exceptionHandler != null)
-                exceptionHandler.ShowMessageBox(OracleExceptionHandler.GetExceptionMessage(ex), "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error);
+                exceptionHandler.ShowMessageBox(OracleExceptionHandler.GetExceptionMessage(ex), "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
         }
         return null;
     }
@@ -107,7 +107,7 @@ internal class OraclePeopleSoftSupport : OracleSupport
         catch (Exception ex)
         {
             if (exceptionHandler != null)
-                exceptionHandler.ShowMessageBox(OracleExceptionHandler.GetExceptionMessage(ex), "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error);
+                exceptionHandler.ShowMessageBox(OracleExceptionHandler.GetExceptionMessage(ex), "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
         }
         return null;
     }

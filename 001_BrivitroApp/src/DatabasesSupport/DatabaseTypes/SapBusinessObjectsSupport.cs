@@ -120,7 +120,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public bool SupportsReadingDefinitionsFromSeparateQueries => false;
 
-        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.SapBO;
+        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.SapBusinessObjects;
 
         /// <summary>
         /// The connection is never inspected; the type is always reported as SapBO, so this check
@@ -128,7 +128,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// </summary>
         public SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate
             version, Form owner = null)
-            => SharedDatabaseTypeEnum.DatabaseType.SapBO;
+            => SharedDatabaseTypeEnum.DatabaseType.SapBusinessObjects;
 
         public void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, 
             int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, 

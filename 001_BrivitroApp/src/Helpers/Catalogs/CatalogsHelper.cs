@@ -143,7 +143,7 @@ public static class CatalogsHelper
         return databaseRow.Type switch
         {
             SharedDatabaseTypeEnum.DatabaseType.AzureDataLake => AtlasServiceTypesEnum.IsServiceTypeMappedByDefault(databaseRow.Param2),
-            SharedDatabaseTypeEnum.DatabaseType.MicrosoftPurview => PurviewServiceTypeEnum.IsServiceTypeMappedByDefault(databaseRow.Param6),
+            SharedDatabaseTypeEnum.DatabaseType.Purview => PurviewServiceTypeEnum.IsServiceTypeMappedByDefault(databaseRow.Param6),
             _ => false
         };
     }
@@ -206,7 +206,7 @@ public static class CatalogsHelper
                     }
 
                     return typeof(ObjectSynchronizationObject);
-                case SharedDatabaseTypeEnum.DatabaseType.MicrosoftPurview:
+                case SharedDatabaseTypeEnum.DatabaseType.Purview:
                     if (SharedObjectTypeEnum.GetTypesStoredInColumnsTable().ToList().Contains(objectType))
                     {
                         return typeof(ColumnSynchronizationPurviewObject);

@@ -169,7 +169,7 @@ namespace Brivitro.App.Helpers.FileImport
 			{
 				if (showErrorMessageIfFileNotFound)
 				{
-					exceptionHandler?.ShowMessageBox(e.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Error);
+					exceptionHandler?.ShowMessageBox(e.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error);
 				}
 
 				return null;
@@ -182,7 +182,7 @@ namespace Brivitro.App.Helpers.FileImport
 			if (!isUpdate && (result == null || result.ObjectModels == null || !result.ObjectModels.Any()))
 			{
 				exceptionHandler?.ShowMessageBox("There is no objects to import", "No object to import",
-					MessageBoxButtonsEnum.MessageBoxButtons.OK, MessageBoxIconEnum.MessageBoxIcon.Information);
+					MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Information);
 				return null;
 			}
 

@@ -62,10 +62,10 @@ namespace Brivitro.App.Helpers.Synonyms
                 {
                     // The synonym is the target of the flow; the base object, built by hand below,
                     // is the source.
-                    var outFlow = new DataFlowRow(directDataProcessRow, new SynchronizationDataFlowObject(synonymObjectRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Target)), ManagingRowsEnum.ManagingRows.Nothing);
+                    var outFlow = new DataFlowRow(directDataProcessRow, new SynchronizationDataFlowObject(synonymObjectRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)), ManagingRowsEnum.ManagingRows.Nothing);
                     var inFlow = new DataFlowRow(directDataProcessRow, new SynchronizationDataFlowObject
                     {
-                        Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Source),
+                        Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow),
                         ObjectId = synonym.BaseObjectId.Value,
                         ObjectType = synonym.BaseObjectType,
                         Source = UserTypeEnum.TypeToString(UserTypeEnum.UserType.SynchronizationNewObject),

@@ -1051,14 +1051,14 @@ namespace Brivitro.App.MenuTree.Controllers
                 if (referencedObjectType == SharedObjectTypeEnum.ObjectType.Relation)
                 {
                     OpenElementInObjectNode(
-                        dependency.DestinationDatabaseId ?? dependency.RowDatabase.DocumentationId, SharedDatabaseClassEnum.DatabaseClass.database,
+                        dependency.DestinationDatabaseId ?? dependency.RowDatabase.DocumentationId, SharedDatabaseClassEnum.DatabaseClass.Database,
                         dependency.DestinationObjectId, SharedObjectTypeEnum.ObjectType.Entity,
                         dependency.ObjectId, referencedObjectType);
                 }
                 else
                 {
                     OpenObjectNode(
-                        dependency.DestinationDatabaseId ?? dependency.RowDatabase.DocumentationId, SharedDatabaseClassEnum.DatabaseClass.database,
+                        dependency.DestinationDatabaseId ?? dependency.RowDatabase.DocumentationId, SharedDatabaseClassEnum.DatabaseClass.Database,
                         dependency.DestinationObjectId, referencedObjectType);
                 }
             }

@@ -57,7 +57,7 @@ namespace Brivitro.App.MenuTree.Controllers
             // run first.
             allMenuObjects ??= new IndexedDictionaryForDictionary<SharedObjectTypeEnum.ObjectType, ObjectForMenuObject>();
             allMenuObjects.GetOrAdd(SharedObjectTypeEnum.ObjectType.Lookup, _ => lookupDict);
-            allMenuObjects.GetOrAdd(SharedObjectTypeEnum.ObjectType.Linked_source, _ => linkedSourceDict);
+            allMenuObjects.GetOrAdd(SharedObjectTypeEnum.ObjectType.LinkedSource, _ => linkedSourceDict);
             // Each repository returns rows of several object types, so they are split by type and
             // keyed by Id. A duplicate Id within one type makes ToDictionary throw.
             tableLikeList.GroupBy(x => x.ObjectTypeEnum).ForEach(x =>
@@ -114,7 +114,7 @@ namespace Brivitro.App.MenuTree.Controllers
                 _ when SharedObjectTypeEnum.IsReportLikeObject(objectType) =>
                     allMenuObjects.GetOrAdd(objectType, x => StaticData.UnitOfWork.Report.GetObjectsByTypeForMenu(objectType).ToDictionary(key => key.Id)),
 
-                SharedObjectTypeEnum.ObjectType.Linked_source => allMenuObjects.GetOrAdd(objectType,
+                SharedObjectTypeEnum.ObjectType.LinkedSource => allMenuObjects.GetOrAdd(objectType,
                     x => StaticData.UnitOfWork.LinkedSources.GetAllLinkedSourcesForMenu()
                         .ToDictionary(key => key.Id, value => value as ObjectForMenuObject)),
 
@@ -145,7 +145,7 @@ namespace Brivitro.App.MenuTree.Controllers
                 _ when SharedObjectTypeEnum.IsReportLikeObject(objectType) =>
                     await allMenuObjects.GetOrAddAsync(objectType, x => StaticData.UnitOfWork.Report.GetObjectsByTypeForMenuAsync(objectType)),
 
-                SharedObjectTypeEnum.ObjectType.Linked_source => await allMenuObjects.GetOrAddAsync(objectType,
+                SharedObjectTypeEnum.ObjectType.LinkedSource => await allMenuObjects.GetOrAddAsync(objectType,
                     x => StaticData.UnitOfWork.LinkedSources.GetAllLinkedSourcesForMenuAsync()),
 
                 _ => throw new NotSupportedException($"Type {objectType} is not declared in the '{nameof(GetMenuObjects)}' method")

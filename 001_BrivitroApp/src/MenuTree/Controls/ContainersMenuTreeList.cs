@@ -79,7 +79,7 @@ namespace Brivitro.App.MenuTree.Controls
         /// <summary>
         /// Matches on object type only, so this stays the only root node with the Datasources type.
         /// </summary>
-        public TreeListNode DataSourcesFolder => Nodes.Single(x => x.ToDBTreeNode().ObjectType == SharedObjectTypeEnum.ObjectType.Datasources);
+        public TreeListNode DataSourcesFolder => Nodes.Single(x => x.ToDBTreeNode().ObjectType == SharedObjectTypeEnum.ObjectType.DataSources);
         private TreeListNode GlossariesFolder => Nodes.Single(x => x.ToDBTreeNode().ObjectType == SharedObjectTypeEnum.ObjectType.Glossaries);
 
         public ContainersMenuTreeList()
@@ -205,7 +205,7 @@ namespace Brivitro.App.MenuTree.Controls
                         return FindContainerNode(DataSourcesFolder, id);
                     case SharedObjectTypeEnum.ObjectType.Glossary:
                         return FindContainerNode(GlossariesFolder, id);
-                    case SharedObjectTypeEnum.ObjectType.Datasources:
+                    case SharedObjectTypeEnum.ObjectType.DataSources:
                         return DataSourcesFolder;
                     case SharedObjectTypeEnum.ObjectType.Domains:
                         // The Domains type always resolves to the business domains folder, never

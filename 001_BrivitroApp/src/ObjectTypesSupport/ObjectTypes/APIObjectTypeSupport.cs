@@ -10,7 +10,7 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
 	/// </summary>
 	public class APIObjectTypeSupport : ProcedureLikeObjectTypeSupport
 	{
-		public override SharedObjectTypeEnum.ObjectType ObjectType { get { return SharedObjectTypeEnum.ObjectType.API; } }
+		public override SharedObjectTypeEnum.ObjectType ObjectType { get { return SharedObjectTypeEnum.ObjectType.Api; } }
 
 		/// <summary>
 		/// The 32-pixel images are for large buttons and the 16-pixel ones for small buttons and

@@ -11,7 +11,7 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
     /// </summary>
     public class SearchIndexObjectTypeSupport : TableLikeObjectTypeSupport
     {
-        public override Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Shared.Enums.SharedObjectTypeEnum.ObjectType.Search_index;
+        public override Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Shared.Enums.SharedObjectTypeEnum.ObjectType.SearchIndex;
         public override Image AddNewObjectLargeImage => Resources.Resources.search_index_add_32;
         public override Image AddNewObjectImage => Resources.Resources.search_index_add_16;
         public override Image BulkAddObjectsLargeImage => Resources.Resources.bulk_add_search_index_32;

@@ -11,7 +11,7 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
     /// </summary>
     public class SqlQueryObjectTypeSupport : TableLikeObjectTypeSupport
     {
-        public override Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Shared.Enums.SharedObjectTypeEnum.ObjectType.SQL_query;
+        public override Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Shared.Enums.SharedObjectTypeEnum.ObjectType.SqlQuery;
         /// <summary>
         /// Diagram colours come from HTML hex strings, and a separate fill is used in dark mode.
         /// </summary>

@@ -12,7 +12,7 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
     /// </summary>
     public class SqlScriptObjectTypeSupport : ProcedureLikeObjectTypeSupport
     {
-        public override Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Shared.Enums.SharedObjectTypeEnum.ObjectType.SQL_script;
+        public override Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Shared.Enums.SharedObjectTypeEnum.ObjectType.SqlScript;
 
         public override Image AddNewObjectLargeImage => Resources.Resources.sql_script_add_32;
 

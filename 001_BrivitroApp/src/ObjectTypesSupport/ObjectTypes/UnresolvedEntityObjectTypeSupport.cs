@@ -7,6 +7,6 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
     /// </summary>
     public class UnresolvedEntityObjectTypeSupport : BaseObjectTypeSupport
     {
-        public override Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Shared.Enums.SharedObjectTypeEnum.ObjectType.Unresolved_entity;
+        public override Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Shared.Enums.SharedObjectTypeEnum.ObjectType.UnresolvedEntity;
     }
 }

@@ -106,10 +106,10 @@ namespace Brivitro.App.StewardHub.Helpers
                 // place. Any other failure here is swallowed the same way.
                 switch (row.ObjectType)
                 {
-                    case SharedObjectTypeEnum.ObjectType.DATABASE:
+                    case SharedObjectTypeEnum.ObjectType.Database:
                     // Repositories take the database colors. Every other object type falls to the
                     // folder colors.
-                    case SharedObjectTypeEnum.ObjectType.REPOSITORY:
+                    case SharedObjectTypeEnum.ObjectType.Repository:
                         e.RepositoryItem = isLoading ? progressLoadingDatabaseRepositoryItem : progressDatabaseRepositoryItem;
                         break;
                     default:

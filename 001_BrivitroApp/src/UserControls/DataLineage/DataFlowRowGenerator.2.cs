@@ -98,7 +98,7 @@ public partial class DataFlowRowGenerator
             foreach (var outputTable in outputTables)
             {
                 var statementInsertedTableObjectRow = new ObjectRow(outputTable);
-                GetOrCreateDataFlowRow(process, statementInsertedTableObjectRow, FlowDirectionEnum.Direction.Out);
+                GetOrCreateDataFlowRow(process, statementInsertedTableObjectRow, FlowDirectionEnum.Direction.Outflow);
 
                 // Positional mapping needs the target columns in the statement's order, so the
                 // table's columns are looked up by name in that order, ignoring case per
@@ -169,7 +169,7 @@ public partial class DataFlowRowGenerator
             foreach (var outputTable in outputTables)
             {
                 var outputRow = new ObjectRow(outputTable);
-                GetOrCreateDataFlowRow(process, outputRow, FlowDirectionEnum.Direction.Out);
+                GetOrCreateDataFlowRow(process, outputRow, FlowDirectionEnum.Direction.Outflow);
 
                 var orderedColumnsForTable = FindColumnsForTable(outputRow).ToList();
                 var outputColumns = ((IEnumerable<Column>)statement.Columns).IsNullOrEmpty()
@@ -211,7 +211,7 @@ public partial class DataFlowRowGenerator
             foreach (var outputTable in GetOutputTables(table))
             {
                 var tableDataObjectRow = new ObjectRow(outputTable);
-                GetOrCreateDataFlowRow(process, tableDataObjectRow, FlowDirectionEnum.Direction.Out);
+                GetOrCreateDataFlowRow(process, tableDataObjectRow, FlowDirectionEnum.Direction.Outflow);
 
                 var orderedColumnsForTable = FindColumnsForTable(tableDataObjectRow).ToList();
                 // For an update the target columns come from the SET targets, in SET order, so
@@ -226,7 +226,7 @@ public partial class DataFlowRowGenerator
 
                 // This repeats the call made before the column mapping, once more for the same
                 // table and direction.
-                GetOrCreateDataFlowRow(process, tableDataObjectRow, FlowDirectionEnum.Direction.Out);
+                GetOrCreateDataFlowRow(process, tableDataObjectRow, FlowDirectionEnum.Direction.Outflow);
             }
         }
 
@@ -288,7 +288,7 @@ public partial class DataFlowRowGenerator
                 foreach (var outputTableObject in GetOutputTables(table))
                 {
                     var tableDataObjectRow = new ObjectRow(outputTableObject);
-                    GetOrCreateDataFlowRow(process, tableDataObjectRow, FlowDirectionEnum.Direction.Out);
+                    GetOrCreateDataFlowRow(process, tableDataObjectRow, FlowDirectionEnum.Direction.Outflow);
 
                     var orderedColumnsForTable = FindColumnsForTable(tableDataObjectRow).ToList();
                     var outputStatementColumns = outputTable.Columns.IsNullOrEmpty()
@@ -299,7 +299,7 @@ public partial class DataFlowRowGenerator
                     warnings.AddRange(AddFromColumnsByOrderForOutput(tableDataObjectRow, process,
                         statement.Output,
                         outputStatementColumns, recursionLevel + 1));
-                    GetOrCreateDataFlowRow(process, tableDataObjectRow, FlowDirectionEnum.Direction.Out);
+                    GetOrCreateDataFlowRow(process, tableDataObjectRow, FlowDirectionEnum.Direction.Outflow);
                 }
             }
         }
@@ -384,7 +384,7 @@ public partial class DataFlowRowGenerator
         foreach (var outputTable in outputTables)
         {
             var outputRow = new ObjectRow(outputTable);
-            GetOrCreateDataFlowRow(dataProcess, outputRow, FlowDirectionEnum.Direction.Out);
+            GetOrCreateDataFlowRow(dataProcess, outputRow, FlowDirectionEnum.Direction.Outflow);
             var orderedColumnsForTable = FindColumnsForTable(outputRow).ToList();
             var outputStatementColumns = ((IEnumerable<Column>)intoTable.Columns).IsNullOrEmpty()
                 ? orderedColumnsForTable

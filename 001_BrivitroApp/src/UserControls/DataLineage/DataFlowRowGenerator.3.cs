@@ -58,7 +58,7 @@ public partial class DataFlowRowGenerator {
                 }
 
                 // Add output
-                GetOrCreateDataFlowRow(dataProcess, row, FlowDirectionEnum.Direction.Output);
+                GetOrCreateDataFlowRow(dataProcess, row, FlowDirectionEnum.Direction.Outflow);
             }
         }
 
@@ -404,7 +404,7 @@ public partial class DataFlowRowGenerator {
                     outputObjectRow = new ObjectRow(tableObject, null, true, true);
                 }
             }
-            outputRow = GetOrCreateDataFlowRow(dataProcess, outputObjectRow, FlowDirectionEnum.Direction.Output);
+            outputRow = GetOrCreateDataFlowRow(dataProcess, outputObjectRow, FlowDirectionEnum.Direction.Outflow);
         }
         
         // Position values are nullable and are cast to int only when present, so a missing

@@ -97,7 +97,7 @@ public partial class DataFlowRowGenerator
 
             // The out-flow is fetched or created before any column matches, so a table with no
             // matching columns still leaves an out-flow row.
-            var outFlowRow = GetOrCreateDataFlowRow(dataProcess, row, FlowDirectionEnum.Direction.Out);
+            var outFlowRow = GetOrCreateDataFlowRow(dataProcess, row, FlowDirectionEnum.Direction.Outflow);
             var inFlows = CreateInFlowForDatabases(dataProcess, parserTableWrapper, foundDatabases);
 
             foreach (var sourceColumn in inputColumns)
@@ -290,20 +290,20 @@ public partial class DataFlowRowGenerator
                 {
                     foreach (var foundTable in sourceTables)
                     {
-                        inflows.Add(GetOrCreateDataFlowRow(dataProcess, foundTable, FlowDirectionEnum.Direction.In));
+                        inflows.Add(GetOrCreateDataFlowRow(dataProcess, foundTable, FlowDirectionEnum.Direction.Inflow));
                     }
 
                     return inflows;
                 }
             }
 
-            inflows.Add(GetOrCreateDataFlowRow(dataProcess, sourceTable, null, FlowDirectionEnum.Direction.In));
+            inflows.Add(GetOrCreateDataFlowRow(dataProcess, sourceTable, null, FlowDirectionEnum.Direction.Inflow));
         }
         else
         {
             foreach (var foundDatabase in foundDatabases)
             {
-                inflows.Add(GetOrCreateDataFlowRow(dataProcess, sourceTable, foundDatabase, FlowDirectionEnum.Direction.In));
+                inflows.Add(GetOrCreateDataFlowRow(dataProcess, sourceTable, foundDatabase, FlowDirectionEnum.Direction.Inflow));
             }
         }
 

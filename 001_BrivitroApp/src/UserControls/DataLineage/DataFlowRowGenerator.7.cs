@@ -131,7 +131,7 @@ public partial class DataFlowRowGenerator
             {
                 continue;
             }
-            var outFlow = GetOrCreateDataFlowRow(dataProcess, row, FlowDirectionEnum.Direction.Outgoing);
+            var outFlow = GetOrCreateDataFlowRow(dataProcess, row, FlowDirectionEnum.Direction.Outflow);
 
             if (outFlow is null)
             {
@@ -396,13 +396,13 @@ public partial class DataFlowRowGenerator
     {
         if (foundDatabases == null)
         {
-            yield return GetOrCreateDataFlowRow(dataProcess, sourceTable, null, FlowDirectionEnum.Direction.Incoming);
+            yield return GetOrCreateDataFlowRow(dataProcess, sourceTable, null, FlowDirectionEnum.Direction.Inflow);
         }
         else
         {
             foreach (var database in foundDatabases)
             {
-                yield return GetOrCreateDataFlowRow(dataProcess, sourceTable, database, FlowDirectionEnum.Direction.Incoming);
+                yield return GetOrCreateDataFlowRow(dataProcess, sourceTable, database, FlowDirectionEnum.Direction.Inflow);
             }
         }
     }

@@ -67,7 +67,7 @@ public class TableScriptUserControl : ScriptUserControl, IWebShareableTabControl
         // SetLineageParsingVisibility.
         ParseScriptButton.Enabled = Functionalities.HasFunctionality(FunctionalityEnum.Functionality.LineageReader);
             
-        if (databaseType == DatabaseType.Solr || databaseType == DatabaseType.CosmosDb)
+        if (databaseType == DatabaseType.Solr || databaseType == DatabaseType.CosmosDB)
         {
             string cassandraDefinition = getCassandraDefinition(tableRow);
             ScriptHelpers.ColorizeSyntax(RichEditUserControl, cassandraDefinition, "SQL");

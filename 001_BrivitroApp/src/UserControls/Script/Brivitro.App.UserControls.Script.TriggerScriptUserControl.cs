@@ -18,7 +18,7 @@ public class TriggerScriptUserControl : ScriptUserControl
         // non-null Definition.
         if (triggerRow?.Definition != null)
         {
-            if (databaseType == DatabaseType.Solr || databaseType == DatabaseType.CosmosDb)
+            if (databaseType == DatabaseType.Solr || databaseType == DatabaseType.CosmosDB)
             {
                 string cassandraDefinition = getCassandraDefinition(triggerRow);
                 ScriptHelpers.ColorizeSyntax(RichEditUserControl, cassandraDefinition, "SQL", true);

@@ -72,7 +72,7 @@ namespace Brivitro.App.UserControls.Script
                 // For Cassandra and Scylla the shown text comes from the supplied delegate rather
                 // than the stored definition, though emptiness is still judged on the stored
                 // definition.
-                if (databaseType == SharedDatabaseTypeEnum.DatabaseType.CASSANDRA || databaseType == SharedDatabaseTypeEnum.DatabaseType.SCYLLA
+                if (databaseType == SharedDatabaseTypeEnum.DatabaseType.Cassandra || databaseType == SharedDatabaseTypeEnum.DatabaseType.SCYLLA
                     )
                 {
                     var text = getCassandraDefinition(procedureRow);

@@ -17,7 +17,7 @@ using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Common.Interfaces.DragDrop;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.OtherObjects;
-using Brivitro.Shared.Enums.SharedObjectTypeEnum;
+using static Brivitro.Shared.Enums.SharedObjectTypeEnum;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;

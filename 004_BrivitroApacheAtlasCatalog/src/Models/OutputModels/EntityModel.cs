@@ -1,4 +1,3 @@
-using Brivitro.ApacheAtlasCatalog.Helpers.JSON;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

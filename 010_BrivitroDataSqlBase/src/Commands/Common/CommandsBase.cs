@@ -419,6 +419,11 @@ namespace Brivitro.Data.Sql.Base.Commands.Common
         {
             SetCustomFieldsForUpdate(command, item.CustomFields, overwriteValues);
         }
+
+        protected void SetCustomFieldsForUpdate(DbCommand command, Brivitro.Model.Data.Common.Interfaces.ICustomFieldsDataAccess item, bool overwriteValues = true)
+        {
+            SetCustomFieldsForUpdate(command, item.CustomFields, overwriteValues);
+        }
         protected void SetCustomFieldsForUpdate(DbCommand command, BaseWithCustomFieldsForSynchronization item, bool overwriteValues = true)
         {
             SetCustomFieldsForUpdate(command, item.CustomFields, overwriteValues);
@@ -1487,6 +1492,11 @@ namespace Brivitro.Data.Sql.Base.Commands.Common
         protected void RunTransactionally<T>(Action<T, DbTransaction> action, object[] items, DbTransaction transaction)
         {
             RunTransactionally(transaction, new ActionData<T>(action, items));
+        }
+
+        protected void RunTransactionally<T>(Action<T, DbTransaction> action, T[] items, DbTransaction transaction)
+        {
+            RunTransactionally(action, items?.Cast<object>().ToArray(), transaction);
         }
 
         /// <summary>

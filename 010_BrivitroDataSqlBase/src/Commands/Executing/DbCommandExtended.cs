@@ -28,12 +28,12 @@ public class DbCommandExtended : CommandExtended
         catch (Exception e)
         {
             ExecutionLog.WriteExecutionLog(new Stopwatch(),
-                message: $"Canceling command failed.{Environment.NewLine}{e}");
+                header: $"Canceling command failed.{Environment.NewLine}{e}");
         }
 
         // Logs "Command canceled." whenever IsCancelled is true, including when it was already
         // true before this call and the cancel just attempted failed.
         if (IsCancelled)
-            ExecutionLog.WriteExecutionLog(new Stopwatch(), message: "Command canceled.");
+            ExecutionLog.WriteExecutionLog(new Stopwatch(), header: "Command canceled.");
     }
 }

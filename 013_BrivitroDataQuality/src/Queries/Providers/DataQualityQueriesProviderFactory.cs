@@ -18,12 +18,12 @@ namespace Brivitro.DataQuality.Queries.Providers
             switch (databaseTypeEnum)
             {
                 // These three engine types share one SQL Server provider.
-                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.MSSQL:
-                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.AZURE_sql:
-                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Synapse:
+                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.SqlServer:
+                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.MsFabricDataWarehouse:
+                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.AzureSqlDataWarehouse:
                     return new SqlServerDataQualityQueriesProvider(helpers);
 
-                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.SF:
+                case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Snowflake:
                     return new SnowflakeDataQualityQueriesProvider(helpers);
 
                 case ProfilingDatabaseTypeEnum.ProfilingDatabaseType.Oracle:

@@ -1,6 +1,5 @@
 using Brivitro.DataQuality.Enums;
 using Brivitro.DataQuality.Models;
-using Brivitro.DataQuality.Models.Common;
 using Brivitro.DataQuality.Models.FailedRows.Executors;
 using Brivitro.DataSources.Common.Interfaces;
 using Brivitro.Shared.Tools.Utils;

@@ -59,9 +59,9 @@ internal sealed class InstanceQueryProcessingDirector : IInstanceQueryProcessing
 
         return Result.From(processResult, new InstanceQueryProcessedData
         (
-            ruleInstanceQuery: processResult.Data,
-            rawInstanceQuery: rawRuleInstanceQuery,
-            queryObjectInfo: queryObjectInfo
+            RuleInstanceQuery: processResult.Data,
+            RawRuleInstanceQuery: rawRuleInstanceQuery,
+            QueryObjectInfo: queryObjectInfo
         ));
     }
 }

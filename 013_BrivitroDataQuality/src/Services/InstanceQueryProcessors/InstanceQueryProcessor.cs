@@ -1,4 +1,5 @@
 using Brivitro.DataQuality.Models.InstanceQueryProcessors;
+using Brivitro.DataQuality.Models.JsonParsers;
 using Brivitro.DataQuality.Services.JsonParsers;
 using Brivitro.DataSources.QueryBuilders.Interfaces;
 using Brivitro.Shared.Tools.Utils;

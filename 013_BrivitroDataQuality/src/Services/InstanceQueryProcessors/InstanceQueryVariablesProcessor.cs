@@ -1,3 +1,4 @@
+using Brivitro.DataQuality.Models.InstanceQueryProcessors;
 using Brivitro.DataQuality.Services.InstanceQueryProcessors.VariableProcessors;
 using Brivitro.Shared.Tools.Utils;
 using System;

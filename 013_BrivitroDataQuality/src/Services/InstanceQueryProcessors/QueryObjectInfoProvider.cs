@@ -1,9 +1,6 @@
 using Brivitro.DataQuality.Models.InstanceQueryProcessors;
 using Brivitro.DataSources.QueryBuilders.Interfaces;
-using Brivitro.Shared.DatabaseProviders;
-using Brivitro.Shared.DatabaseProviders.Providers;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Helpers;
 
 namespace Brivitro.DataQuality.Services.InstanceQueryProcessors;
 

@@ -42,9 +42,9 @@ namespace Brivitro.DataQuality.Services.InstanceQueryProcessors
 
             // These three engines share the SQL Server regex path, which uses the CLR function or
             // a LIKE pattern.
-            bool isSqlServerOrAzure = profilingDatabaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.SqlServerClr ||
+            bool isSqlServerOrAzure = profilingDatabaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.AzureSqlDataWarehouse ||
                                       profilingDatabaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.SqlServer ||
-                                      profilingDatabaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.AzureSql;
+                                      profilingDatabaseType == ProfilingDatabaseTypeEnum.ProfilingDatabaseType.MsFabricDataWarehouse;
 
             if (definitionInfo.Type == "REGEX")
             {

@@ -5,7 +5,7 @@ using Brivitro.DataQuality.Queries.Builders;
 using Brivitro.DataQuality.Queries.Providers;
 using Brivitro.DataSources.QueryBuilders;
 using Brivitro.DataSources.QueryBuilders.Interfaces;
-using Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 using Brivitro.Shared.Tools.Utils;
 
 namespace Brivitro.DataQuality.Services.QueriesProviders

@@ -3,7 +3,7 @@ using System;
 using Brivitro.DataQuality.Models.InstanceQueryProcessors;
 using Brivitro.DataQuality.Models.QueriesProviders;
 using Brivitro.DataQuality.Queries.Providers;
-using Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 
 namespace Brivitro.DataQuality.Services.QueriesProviders
 {

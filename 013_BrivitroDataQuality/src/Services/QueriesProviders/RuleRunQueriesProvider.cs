@@ -3,9 +3,7 @@ using Brivitro.DataQuality.Models;
 using Brivitro.DataQuality.Models.FailedRows.Providers;
 using Brivitro.DataQuality.Models.QueriesProviders;
 using Brivitro.DataQuality.Queries.Providers;
-using Brivitro.DataQuality.Services.QueriesProviders.DatabaseProducts;
 using Brivitro.Repository.EntityFrameworkModel.Models;
-using Brivitro.Shared.DatabaseProviders;
 using Brivitro.Shared.Tools.Utils;
 
 namespace Brivitro.DataQuality.Services.QueriesProviders;

@@ -243,12 +243,12 @@ namespace Brivitro.DataSources.DbConnection.Commands.Base
         /// On failure the transaction is rolled back and a wrapped exception is thrown, so the
         /// commit is reached only after success.
         /// </summary>
-        private ResultType InvokeAction<ResultType>(Func<DbTransaction, ResultType> function, DbTransaction transaction, bool shouldCommit = true)
+        private async Task<ResultType> InvokeAction<ResultType>(Func<DbTransaction, Task<ResultType>> function, DbTransaction transaction, bool shouldCommit = true)
         {
             ResultType result = default;
             try
             {
-                result = function(transaction);
+                result = await function(transaction);
             }
             catch (Exception ex)
             {

@@ -18,7 +18,7 @@ namespace Brivitro.DataSources.DbConnection.GoogleBigQuery.Commands.Base
 
         public IQueryBuilderHelpers QueryBuilderHelpers { get; }
 
-        public DataProfilingCommandsSetBigQuery(ConfigurationDataBase configurationData, IQueryBuilderHelpers queryBuilderHelpers) : base(configurationData, prefix: "DataProfiling")
+        public DataProfilingCommandsSetBigQuery(ConfigurationDataBase configurationData, IQueryBuilderHelpers queryBuilderHelpers) : base(configurationData, commandsPrefix: "DataProfiling")
         {
             this.QueryBuilderHelpers = queryBuilderHelpers;
         }

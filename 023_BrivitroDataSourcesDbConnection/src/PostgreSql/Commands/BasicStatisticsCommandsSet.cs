@@ -1,5 +1,4 @@
 using Brivitro.DataSources.Base.Models;
-using Brivitro.DataSources.DataObjects.Models;
 using Brivitro.DataSources.DbConnection.Commands.Base;
 using Brivitro.DataSources.DbConnection.Commands.BasicStatistics;
 using Brivitro.DataSources.DbConnection.Commands.DataProfiling;

@@ -1,12 +1,10 @@
 using Brivitro.DataSources.Base.Models;
-using Brivitro.DataSources.DataObjects.Models;
 using Brivitro.DataSources.DbConnection.Commands.Base;
 using Brivitro.DataSources.DbConnection.Commands.DataProfiling;
 using Brivitro.DataSources.DbConnection.Configuration;
 using Brivitro.DataSources.DbConnection.Support.Tools;
 using Brivitro.DataSources.QueryBuilders.Interfaces;
 using System.Data.Common;
-using Brivitro.DataSources.DbConnection.Common.Models.DataProfiling;
 using Npgsql;
 
 namespace Brivitro.DataSources.DbConnection.PostgreSql.Commands

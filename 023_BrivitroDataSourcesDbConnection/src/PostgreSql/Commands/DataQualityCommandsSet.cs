@@ -1,6 +1,5 @@
 using Brivitro.DataSources.Base.Models;
 using Brivitro.DataSources.Common.Interfaces;
-using Brivitro.DataSources.DataObjects.Models;
 using Brivitro.DataSources.DbConnection.Commands.Base;
 using Brivitro.DataSources.DbConnection.Commands.DataProfiling;
 using Brivitro.DataSources.DbConnection.Configuration;

@@ -1,8 +1,6 @@
 using System;
 using System.Data.Common;
 using System.IO;
-using Brivitro.DataSources.DbConnection.Commands.DataPreview;
-using Brivitro.DataSources.DbConnection.Infrastructure;
 using Brivitro.DataSources.DbConnection.Support.Tools;
 using Brivitro.DataSources.QueryBuilders.Interfaces;
 using Brivitro.DataSources.Base.Models;

@@ -20,8 +20,8 @@ namespace Brivitro.Import.Helpers.SqlServer
             // Non-SQL Server types, including a null type, always attempt the query. SQL Server
             // needs major version 13 for external data sources and 15 for the connection_options
             // column.
-            bool isSupported = databaseType != SharedDatabaseTypeEnum.DatabaseType.SQLServer || databaseType == SharedDatabaseTypeEnum.DatabaseType.SQLServer && databaseVersion.Version >= 13;
-            bool isConnectionOptionsColumnSupported = databaseType != SharedDatabaseTypeEnum.DatabaseType.SQLServer || databaseType == SharedDatabaseTypeEnum.DatabaseType.SQLServer && databaseVersion.Version >= 15;
+            bool isSupported = databaseType != SharedDatabaseTypeEnum.DatabaseType.SqlServer || databaseType == SharedDatabaseTypeEnum.DatabaseType.SqlServer && databaseVersion.Version >= 13;
+            bool isConnectionOptionsColumnSupported = databaseType != SharedDatabaseTypeEnum.DatabaseType.SqlServer || databaseType == SharedDatabaseTypeEnum.DatabaseType.SqlServer && databaseVersion.Version >= 15;
             if (isSupported)
             {
                 try

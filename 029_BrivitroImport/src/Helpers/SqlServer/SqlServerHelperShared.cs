@@ -7,7 +7,7 @@ namespace Brivitro.Import.Helpers.SqlServer
         public static bool IsSqlServerDatabaseType(SharedDatabaseTypeEnum.DatabaseType? databaseType)
         {
             // A null database type gives false.
-            if (databaseType is not null && databaseType == SharedDatabaseTypeEnum.DatabaseType.SQLServer)
+            if (databaseType is not null && databaseType == SharedDatabaseTypeEnum.DatabaseType.SqlServer)
                 return true;
 
             return false;

@@ -27,7 +27,7 @@ namespace Brivitro.Import.SourcesSupports.DatabasesSupports
                         return Brivitro.Import.SourcesSupports.DatabasesSupports.HiveMetastoreMySqlDatabasesSupport.VerifyIfDBMSDatabaseIsHiveMetastore(databaseName, mySqlConnection);
                     }
                 case SharedDatabaseTypeEnum.DatabaseType.MSSQLDatacatalog:
-                case SharedDatabaseTypeEnum.DatabaseType.MSSQL:
+                case SharedDatabaseTypeEnum.DatabaseType.SqlServer:
                     using (SqlConnection sqlConnection = new SqlConnection(connectionString))
                     {
                         sqlConnection.Open();

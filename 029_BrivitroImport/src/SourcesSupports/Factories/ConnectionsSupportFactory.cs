@@ -277,7 +277,7 @@ namespace Brivitro.Import.SourcesSupports.Factories
                     }
                 },
                 {
-                    SharedDatabaseTypeEnum.DatabaseType.DocumentDb, () =>
+                    SharedDatabaseTypeEnum.DatabaseType.DocumentDB, () =>
                     {
                         return new MongoDbConnectionsSupport();
                     }
@@ -360,7 +360,7 @@ namespace Brivitro.Import.SourcesSupports.Factories
                     }
                 },
                 {
-                    SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreSqlServer, () =>
+                    SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreSQLServer, () =>
                     {
                         return new HiveMetastoreSqlServerConnectionsSupport();
                     }
@@ -403,7 +403,7 @@ namespace Brivitro.Import.SourcesSupports.Factories
                     }
                 },
                 {
-                    SharedDatabaseTypeEnum.DatabaseType.MongoDb, () =>
+                    SharedDatabaseTypeEnum.DatabaseType.MongoDB, () =>
                     {
                         return new MongoDbConnectionsSupport();
                     }
@@ -483,7 +483,7 @@ namespace Brivitro.Import.SourcesSupports.Factories
                     }
                 },
                 {
-                    SharedDatabaseTypeEnum.DatabaseType.OpenApi, () =>
+                    SharedDatabaseTypeEnum.DatabaseType.OpenAPI, () =>
                     {
                         return new OpenApiConnectionsSupport();
                     }

@@ -46,8 +46,8 @@ namespace Brivitro.MicrosoftModel.SSRSModel.Models
             }
             else if(catalogItem is DataSetCatalogItemBase dataSetCatalogItem)
             {
-                Type = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.DataSet);
-                Subtype = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.DataSet, SharedObjectSubtypeEnum.ObjectSubtype.SSRSDataSet);
+                Type = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Dataset);
+                Subtype = SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Dataset, SharedObjectSubtypeEnum.ObjectSubtype.SSRSDataSet);
                 // A null schema from the data set is normalised to empty, matching the other
                 // branches.
                 Schema = dataSetCatalogItem.Schema ?? string.Empty;

@@ -8,7 +8,7 @@ namespace Brivitro.Scheduler.Models.JobRepeatability
     /// </summary>
     public interface IRepeatabilityModel
     {
-        JobRepeatability Repeatability { get; }
+        Enums.JobRepeatability Repeatability { get; }
         string CronExpression { get; }
         SchedulerJobRepeatabilityRawData RepeatabilityRawData { get; }
         DateTime StartTime { get; }

@@ -11,7 +11,7 @@ namespace Brivitro.Scheduler.Models.JobRepeatability;
 public class MonthlyRepeatabilityModel
     : IRepeatabilityModel
 {
-    public JobRepeatability Repeatability => JobRepeatability.Monthly;
+    public Enums.JobRepeatability Repeatability => Enums.JobRepeatability.Monthly;
     public int Hour { get; }
     public int Minute { get; }
     public TimeZoneInfo TimeZoneInfo { get; }

@@ -6,7 +6,7 @@ namespace Brivitro.Scheduler.Models.JobRepeatability
     public class OneTimeRepeatabilityModel
         : IRepeatabilityModel
     {
-        public JobRepeatability Repeatability => JobRepeatability.OneTime;
+        public Enums.JobRepeatability Repeatability => Enums.JobRepeatability.OneTime;
 
         /// <summary>
         /// StartTime keeps the full date and time. Its meaning depends on TimeZoneInfo, not on the

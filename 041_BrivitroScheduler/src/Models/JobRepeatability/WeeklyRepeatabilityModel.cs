@@ -8,7 +8,7 @@ namespace Brivitro.Scheduler.Models.JobRepeatability
     public class WeeklyRepeatabilityModel
         : IRepeatabilityModel
     {
-        public JobRepeatability Repeatability => JobRepeatability.Weekly;
+        public Enums.JobRepeatability Repeatability => Enums.JobRepeatability.Weekly;
 
         public WeeklyRepeatabilityModel(IEnumerable<DayOfWeek> dayOfWeek,
             DateTime time,

@@ -16,6 +16,18 @@ namespace Parsers.Domain
         Star,
         Variable,
         Sequence,
-        DateOrTime
+        DateOrTime,
+        /// <summary>
+        /// Type not set yet (the same value as Unknown).
+        /// </summary>
+        Undefined = Unknown,
+        /// <summary>
+        /// A function call whose arguments are not column references.
+        /// </summary>
+        NamedFunction,
+        /// <summary>
+        /// A column that stands for a whole table.
+        /// </summary>
+        Table
     }
 }

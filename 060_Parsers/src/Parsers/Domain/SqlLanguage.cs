@@ -11,6 +11,32 @@ namespace Parsers.Domain
         MySql,
         PostgreSql,
         Snowflake,
-        Unknown
+        /// <summary>
+        /// Amazon Redshift; no interpreter reads it.
+        /// </summary>
+        Redshift,
+        /// <summary>
+        /// Power BI (Power Query M) mashup text; no interpreter reads it.
+        /// </summary>
+        PowerBiMashup,
+        /// <summary>
+        /// T-SQL as SSIS expressions hold it; no interpreter reads it.
+        /// </summary>
+        TSqlSsis,
+        Unknown,
+
+        // Other names the callers use for the same dialects.
+        Default = TSql,
+        Standard = TSql,
+        TransactSql = TSql,
+        MsSql = TSql,
+        Mssql = TSql,
+        SqlServer = TSql,
+        Plsql = PlSql,
+        Oracle = PlSql,
+        Mysql = MySql,
+        Postgre = PostgreSql,
+        Undefined = Unknown,
+        Other = Unknown
     }
 }

@@ -46,7 +46,7 @@ namespace Parsers.Domain
             Subtype = "TABLE";
         }
 
-        public Table(string name, string schema, string database, string server) : this()
+        public Table(string name, string schema = null, string database = null, string server = null) : this()
         {
             Identifier = new ObjectIdentifier(name, schema, database, server);
 

@@ -11,7 +11,7 @@ namespace Parsers.Extensions;
 /// </summary>
 internal static class JoinAlgorithms
 {
-    internal static List<JoinCondition> GetJoinConditions(Column column)
+    internal static List<JoinCondition> GetJoinConditions(this Column column)
     {
         var joinConditions = new List<JoinCondition>();
         column.GetJoinConditions(joinConditions);

@@ -6,7 +6,12 @@ namespace Parsers.Extensions;
 
 public static class StringExtensions
 {
-    internal static (string, string) SeparateDataTypeAndLength(this string input)
+    /// <summary>
+    /// True when the text holds at least one character.
+    /// </summary>
+    public static bool IsNotNullOrEmpty(this string input) => !string.IsNullOrEmpty(input);
+
+    internal static (string dataType, string length) SeparateDataTypeAndLength(this string input)
     {
         // Splits a type such as "varchar(10, 2)" into the name and the text in parentheses; spaces
         // inside the parentheses make the match fail and both parts come back empty.

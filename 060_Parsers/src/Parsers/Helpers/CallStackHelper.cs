@@ -19,7 +19,9 @@ public static class CallStackHelper
     /// </summary>
     private static readonly uint STACK_FRAME_CAP = 300;
 
-    public static void ThrowIfAboveCallStackCap(ParserRuleContext? context = null)
+    public static void ThrowIfAboveCallStackCap() => ThrowIfAboveCallStackCap(null);
+
+    public static void ThrowIfAboveCallStackCap(this ParserRuleContext? context)
     {
         // Walking the stack costs time, so each call grows more expensive as the stack deepens.
         StackTrace stackTrace = new();

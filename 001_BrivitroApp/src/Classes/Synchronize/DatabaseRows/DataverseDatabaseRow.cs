@@ -27,7 +27,7 @@ namespace Brivitro.App.Classes.Synchronize.DatabaseRows
         {
             switch (Type)
             {
-                case SharedDatabaseTypeEnum.DatabaseType.MicrosoftDataverse:
+                case SharedDatabaseTypeEnum.DatabaseType.Dataverse:
                 case SharedDatabaseTypeEnum.DatabaseType.MicrosoftDynamics365:
                     // The connection string is passed as a delegate, so it is read when the test
                     // asks for it, not when this method is called.

@@ -57,7 +57,7 @@ namespace Brivitro.App.Classes.Synchronize.DatabaseRows
         {
             switch (Type)
             {
-                case SharedDatabaseTypeEnum.DatabaseType.PowerBI:
+                case SharedDatabaseTypeEnum.DatabaseType.PowerBi:
                 case SharedDatabaseTypeEnum.DatabaseType.PowerBIReport:
                     // A support object that does not implement IPowerBiSupport makes the cast null
                     // and the call throws.

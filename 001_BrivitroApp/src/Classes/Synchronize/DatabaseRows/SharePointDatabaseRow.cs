@@ -56,7 +56,7 @@ namespace Brivitro.App.Classes.Synchronize.DatabaseRows
         {
             switch (Type)
             {
-                case SharedDatabaseTypeEnum.DatabaseType.SharepointLists:
+                case SharedDatabaseTypeEnum.DatabaseType.SharePointLists:
                     // A support object that does not implement ISharePointSupport makes the cast
                     // null and the call throws.
                     return (DatabaseSupportFactory.GetDatabaseSupport(Type) as ISharePointSupport).GetDatabases(splashScreenManager, connection, exceptionHandler, settings);
@@ -71,7 +71,7 @@ namespace Brivitro.App.Classes.Synchronize.DatabaseRows
         /// </summary>
         public ConnectionResult TryConnection(object connection, IExceptionHandler exceptionHandler, bool useOnlyRequiredFields = false)
         {
-            if (Type == SharedDatabaseTypeEnum.DatabaseType.SharepointLists)
+            if (Type == SharedDatabaseTypeEnum.DatabaseType.SharePointLists)
             {
                 var connectionsSupport = ConnectionsSupportFactory
                     .GetConnectionsSupport(Type.Value) as SharepointListsConnectionsSupport;

@@ -18,7 +18,7 @@ public class DomainRow : BasicRow, IHistorySaveable, IDescription, IExtendedSupp
     private string FullType => Type + "_DOMAIN";
     public string Type { get; set; }
     public string DescriptionPlain { get; set; }
-    public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.DOMAIN;
+    public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.Domain;
     public override SharedObjectTypeEnum.ObjectType? ObjectTypeValue => this.ObjectType;
     public SharedDatabaseClassEnum.DatabaseClass? DatabaseClass
                 => SharedDatabaseClassEnum.StringToType(this.FullType, true);
@@ -57,7 +57,7 @@ public class DomainRow : BasicRow, IHistorySaveable, IDescription, IExtendedSupp
 
         // The container is built after the fields are copied because it is keyed by Id. When row
         // is null, Id keeps its default.
-        this.CustomFields = new CustomFieldContainer(SharedObjectTypeEnum.ObjectType.DOMAIN, this.Id, customFieldsSupport);
+        this.CustomFields = new CustomFieldContainer(SharedObjectTypeEnum.ObjectType.Domain, this.Id, customFieldsSupport);
         this.CustomFields.RetrieveCustomFields(row);
     }
 

@@ -59,7 +59,7 @@ public class LinkedSourceSummaryRow : LinkedSourceRow, IId
     {
         var nodeData = new NodeData(
             Id,
-            SharedObjectTypeEnum.ObjectType.LINKED_SOURCE,
+            SharedObjectTypeEnum.ObjectType.LinkedSource,
             null,
             null,
             null,

@@ -31,7 +31,7 @@ namespace Brivitro.App.Data.SSIS.Helpers
                 ParentName = package.GetName(),
                 ParentId = row.ObjectId,
                 ParentSchema = string.Empty,
-                ParentObjectType = SharedObjectTypeEnum.ObjectType.PACKAGE,
+                ParentObjectType = SharedObjectTypeEnum.ObjectType.Package,
                 Source = UserTypeEnum.UserType.FILE,
                 LineageSource = LineageSourceEnum.LineageSource.DTSX,
                 Script = task.Command,

@@ -383,7 +383,7 @@ namespace Brivitro.App.Data.SSIS.Processors
 
             // For a source, data flows in from the documented table and out to the component's own
             // imported row.
-            var inFlowDataProcess = SSISComponentLineageHelper.CreateDataFlowRow(tableDbObject, FlowDirectionEnum.Direction.In, dataProcess);
+            var inFlowDataProcess = SSISComponentLineageHelper.CreateDataFlowRow(tableDbObject, FlowDirectionEnum.Direction.Inflow, dataProcess);
             var outFlowDataProcess = CreateOutFlowRow(dataProcess, component);
 
             if (inFlowDataProcess == null || outFlowDataProcess == null)
@@ -414,7 +414,7 @@ namespace Brivitro.App.Data.SSIS.Processors
 
             // For a destination, data flows in from the component's row and out to the documented
             // table.
-            var outFlowDataProcess = SSISComponentLineageHelper.CreateDataFlowRow(tableDbObject, FlowDirectionEnum.Direction.Out, dataProcess);
+            var outFlowDataProcess = SSISComponentLineageHelper.CreateDataFlowRow(tableDbObject, FlowDirectionEnum.Direction.Outflow, dataProcess);
             var inFlowDataProcess = CreateInFlowRow(dataProcess, component);
 
             if (inFlowDataProcess == null || outFlowDataProcess == null)
@@ -445,7 +445,7 @@ namespace Brivitro.App.Data.SSIS.Processors
 
             if (rowSource != null)
             {
-                return SSISComponentLineageHelper.CreateDataFlowRowSource(rowSource, FlowDirectionEnum.Direction.Out, dataProcess);
+                return SSISComponentLineageHelper.CreateDataFlowRowSource(rowSource, FlowDirectionEnum.Direction.Outflow, dataProcess);
             }
 
             return null;
@@ -468,7 +468,7 @@ namespace Brivitro.App.Data.SSIS.Processors
 
             if (rowDest != null)
             {
-                return SSISComponentLineageHelper.CreateDataFlowRowDestination(rowDest, FlowDirectionEnum.Direction.In, dataProcess);
+                return SSISComponentLineageHelper.CreateDataFlowRowDestination(rowDest, FlowDirectionEnum.Direction.Inflow, dataProcess);
             }
 
             return null;

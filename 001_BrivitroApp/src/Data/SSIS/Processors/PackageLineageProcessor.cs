@@ -275,7 +275,7 @@ namespace Brivitro.App.Data.SSIS.Processors
                     {
                         ProcessConnection(matchedPipeline, package, databasesList, tables, dataProcess,
                             connection,
-                            FlowDirectionEnum.Direction.OutFlow);
+                            FlowDirectionEnum.Direction.Outflow);
                     }
                 }
 
@@ -289,7 +289,7 @@ namespace Brivitro.App.Data.SSIS.Processors
                         {
                             ProcessConnection(matchedPipeline, package, databasesList, tables, dataProcess,
                                 connection,
-                                FlowDirectionEnum.Direction.InFlow);
+                                FlowDirectionEnum.Direction.Inflow);
                         }
                     }
                 }
@@ -383,7 +383,7 @@ namespace Brivitro.App.Data.SSIS.Processors
                                 // whether the statement reads from it or writes to it.
                                 ProcessTable(documentationId, dataProcess, tables,
                                     tableIdentifier.Identifier?.Schema, tableIdentifier.Identifier?.Name,
-                                    FlowDirectionEnum.Direction.InFlow);
+                                    FlowDirectionEnum.Direction.Inflow);
                             }
                         }
                         else if (statement is Parsers.Domain.Statements.Call call)
@@ -423,13 +423,13 @@ namespace Brivitro.App.Data.SSIS.Processors
             if (procedure == null) return;
 
             var dataFlow = Helpers.SSISPackageLineageHelper.CreateDataFlowRowForSSIS(procedure,
-                FlowDirectionEnum.Direction.OutFlow, dataProcess);
+                FlowDirectionEnum.Direction.Outflow, dataProcess);
             if (dataFlow == null) return;
             dataProcess.OutflowRows.Add(dataFlow);
 
             // Pairs the outflow to the procedure with an inflow row that points back at the
             // package object.
-            var dataFlowInflow = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(synchronizedPackageObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.InFlow)), ManagingRowsEnum.ManagingRows.Added);
+            var dataFlowInflow = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(synchronizedPackageObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)), ManagingRowsEnum.ManagingRows.Added);
             dataProcess.InflowRows.Add(dataFlowInflow);
         }
 
@@ -488,7 +488,7 @@ namespace Brivitro.App.Data.SSIS.Processors
             {
                 var dataFlow = Helpers.SSISPackageLineageHelper.CreateDataFlowRowForSSIS(dbObject, direction, dataProcess);
                 if (dataFlow == null) return;
-                if (direction == FlowDirectionEnum.Direction.OutFlow)
+                if (direction == FlowDirectionEnum.Direction.Outflow)
                 {
                     dataProcess.OutflowRows.Add(dataFlow);
                 }
@@ -531,7 +531,7 @@ namespace Brivitro.App.Data.SSIS.Processors
                             dataProcess);
                         if (dataFlow != null)
                         {
-                            if (direction == FlowDirectionEnum.Direction.OutFlow)
+                            if (direction == FlowDirectionEnum.Direction.Outflow)
                             {
                                 dataProcess.OutflowRows.Add(dataFlow);
                             }
@@ -579,7 +579,7 @@ namespace Brivitro.App.Data.SSIS.Processors
                 foreach (var table in tables)
                 {
                     var dataFlow =
-                        Helpers.SSISPackageLineageHelper.CreateDataFlowRowForSSIS(table, FlowDirectionEnum.Direction.InFlow,
+                        Helpers.SSISPackageLineageHelper.CreateDataFlowRowForSSIS(table, FlowDirectionEnum.Direction.Inflow,
                             dataProcess);
                     dataProcess.InflowRows.Add(dataFlow);
                 }
@@ -640,7 +640,7 @@ namespace Brivitro.App.Data.SSIS.Processors
                 foreach (var table in tables)
                 {
                     var dataFlow =
-                        Helpers.SSISPackageLineageHelper.CreateDataFlowRowForSSIS(table, FlowDirectionEnum.Direction.OutFlow, dataProcess);
+                        Helpers.SSISPackageLineageHelper.CreateDataFlowRowForSSIS(table, FlowDirectionEnum.Direction.Outflow, dataProcess);
                     dataProcess.OutflowRows.Add(dataFlow);
                 }
             }

@@ -228,9 +228,9 @@ public class DatasourcesLineageProcessor
     {
         if (datasourceTableObject == null) return;
 
-        DataFlowRow dataFlowIn = new DataFlowRow(datasourceDataProcessRow, new SynchronizationDataFlowObject(datasourceTableObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.In))) { LineageSource = datasourceDataProcessRow.LineageSource };
+        DataFlowRow dataFlowIn = new DataFlowRow(datasourceDataProcessRow, new SynchronizationDataFlowObject(datasourceTableObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow))) { LineageSource = datasourceDataProcessRow.LineageSource };
         datasourceDataProcessRow.InflowRows.Add(dataFlowIn);
-        DataFlowRow dataFlowOut = new DataFlowRow(datasourceDataProcessRow, new SynchronizationDataFlowObject(synchronizeDatasourceTable, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out))) { LineageSource = datasourceDataProcessRow.LineageSource };
+        DataFlowRow dataFlowOut = new DataFlowRow(datasourceDataProcessRow, new SynchronizationDataFlowObject(synchronizeDatasourceTable, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow))) { LineageSource = datasourceDataProcessRow.LineageSource };
         datasourceDataProcessRow.OutflowRows.Add(dataFlowOut);
 
         // Reads columns of the source table directly from storage, separate from the per-call unit

@@ -25,8 +25,8 @@ namespace Brivitro.App.Data.SsasMultidimensional.Processors;
 /// </summary>
 public class DimensionsLineageProcessor
 {
-    public static readonly string inDirection = FlowDirectionEnum.Direction.in_.ToString();
-    public static readonly string outDirection = FlowDirectionEnum.Direction.out_.ToString();
+    public static readonly string inDirection = FlowDirectionEnum.Direction.Inflow.ToString();
+    public static readonly string outDirection = FlowDirectionEnum.Direction.Outflow.ToString();
 
     private readonly ISynchronizeParameters synchronizeParameters;
 

@@ -125,7 +125,7 @@ namespace Brivitro.App.DataRepository.Repositories.DbModels
 
             etlPrograms = new Lazy<IList<IEtlProgram>>(() => repository.GetDomainOrAreaProcedureLikeObjects<IEtlProgram, EtlProgram>(Id, areaOrDomainObjectType, SharedObjectTypeEnum.ObjectType.ProgramETL));
             programs = new Lazy<IList<IProgram>>(() => repository.GetDomainOrAreaProcedureLikeObjects<IProgram, Program>(Id, areaOrDomainObjectType, SharedObjectTypeEnum.ObjectType.Program));
-            apis = new Lazy<IList<IAPI>>(() => repository.GetDomainOrAreaProcedureLikeObjects<IAPI, API>(Id, areaOrDomainObjectType, SharedObjectTypeEnum.ObjectType.API));
+            apis = new Lazy<IList<IAPI>>(() => repository.GetDomainOrAreaProcedureLikeObjects<IAPI, API>(Id, areaOrDomainObjectType, SharedObjectTypeEnum.ObjectType.Api));
             jobs = new Lazy<IList<IJob>>(() => repository.GetDomainOrAreaProcedureLikeObjects<IJob, Job>(Id, areaOrDomainObjectType, SharedObjectTypeEnum.ObjectType.ProgramDevOps));
             sqlScripts = new Lazy<IList<ISqlScript>>(() => repository.GetDomainOrAreaProcedureLikeObjects<ISqlScript, SqlScript>(Id, areaOrDomainObjectType, SharedObjectTypeEnum.ObjectType.SqlScript));
 

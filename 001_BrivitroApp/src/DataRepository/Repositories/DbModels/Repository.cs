@@ -14,7 +14,7 @@ using Brivitro.Repository.Dapper.SolmeTra;
 using Brivitro.Repository.Dapper.Documentations;
 using Brivitro.Repository.Dapper.Domains;
 using Brivitro.Repository.Dapper.Glossaries;
-using Brivitro.Shared.Enums.SharedDatabaseClassEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseClassEnum;
 
 namespace Brivitro.App.DataRepository.Repositories.DbModels
 {

@@ -45,8 +45,8 @@ namespace Brivitro.App.Forms.Domains.Tools
         {
             return domainType switch
             {
-                SharedDatabaseClassEnum.DatabaseClass.DATA_DOMAIN => Resources.Resources.data_domain_16,
-                SharedDatabaseClassEnum.DatabaseClass.BUSINESS_DOMAIN => Resources.Resources.business_domain_16,
+                SharedDatabaseClassEnum.DatabaseClass.DataDomain => Resources.Resources.data_domain_16,
+                SharedDatabaseClassEnum.DatabaseClass.BusinessDomain => Resources.Resources.business_domain_16,
                 _ => null
             };
         }

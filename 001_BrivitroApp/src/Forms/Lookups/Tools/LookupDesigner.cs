@@ -56,7 +56,7 @@ namespace Brivitro.App.Forms.Lookups.Tools
             lookupsService = new LookupsService(StaticData.UnitOfWork, dataProfilingService, dataProfilingManagerService);
             workflowsService = new WorkflowStatusHistoryService(StaticData.UnitOfWork);
             cancellationTokenSource = new CancellationTokenSource();
-            SynchronizeState = SynchronizeStateEnum.SynchronizeState.UNCHANGED;
+            SynchronizeState = SynchronizeStateEnum.SynchronizeState.Unchanged;
             DataSourceValues = new List<LookupValueRow>();
             ValuesToRemove = new List<LookupValueRow>();
             customFieldsValuesForHistory = new Dictionary<int, Dictionary<string, string>>();
@@ -86,7 +86,7 @@ namespace Brivitro.App.Forms.Lookups.Tools
         {
             get
             {
-                if (DataSourceValues.Any(x => x.RowState != ManagingRowsEnum.ManagingRows.UNCHANGED))
+                if (DataSourceValues.Any(x => x.RowState != ManagingRowsEnum.ManagingRows.Unchanged))
                     return true;
                 if ((ValuesToRemove?.Any() ?? false))
                     return true;
@@ -94,7 +94,7 @@ namespace Brivitro.App.Forms.Lookups.Tools
                     return true;
                 // ON_DEMAND counts as unchanged, like UNCHANGED. Any other synchronize state means
                 // there is something to save.
-                return SynchronizeState != SynchronizeStateEnum.SynchronizeState.UNCHANGED && SynchronizeState != SynchronizeStateEnum.SynchronizeState.ON_DEMAND;
+                return SynchronizeState != SynchronizeStateEnum.SynchronizeState.Unchanged && SynchronizeState != SynchronizeStateEnum.SynchronizeState.ON_DEMAND;
             }
             set
             {
@@ -155,7 +155,7 @@ namespace Brivitro.App.Forms.Lookups.Tools
 
         public bool Save(Form owner)
         {
-            var addCount = DataSourceValues.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.ADDED).Count();
+            var addCount = DataSourceValues.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.Added).Count();
             // Asks for confirmation only above 1000 new rows. Answering anything but Yes cancels
             // the save, and every row state stays as it was.
             if (addCount > 1000)
@@ -179,7 +179,7 @@ namespace Brivitro.App.Forms.Lookups.Tools
                 if (!returnValue && LookupId != 0)
                 {
                     GeneralMessageBoxesHandling.Show("The new Lookup was created, but values were not added.", "Adding values failed", MessageBoxButtons.OK, MessageBoxIcon.Information, owner: owner);
-                    SynchronizeState = SynchronizeStateEnum.SynchronizeState.UNCHANGED;
+                    SynchronizeState = SynchronizeStateEnum.SynchronizeState.Unchanged;
                     IsEditMode = true;
                     OldName = Name;
                     OldTitle = Title;
@@ -189,7 +189,7 @@ namespace Brivitro.App.Forms.Lookups.Tools
 
             if (returnValue) //save state
             {
-                SynchronizeState = SynchronizeStateEnum.SynchronizeState.UNCHANGED;
+                SynchronizeState = SynchronizeStateEnum.SynchronizeState.Unchanged;
                 IsChanged = false;
                 IsNameOrTitleChanged = false;
             }
@@ -223,9 +223,9 @@ namespace Brivitro.App.Forms.Lookups.Tools
                 ShowWarningIcon = false
             };
 
-            var valuesToInsert = DataSourceValues.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.ADDED).ToArray();
-            var valuesForUpdate = DataSourceValues.Where(p => p.RowState == ManagingRowsEnum.ManagingRows.UPDATED).ToArray();
-            var valuesForRemoving = ValuesToRemove.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.DELETED).Select(x => x.Id).ToArray();
+            var valuesToInsert = DataSourceValues.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.Added).ToArray();
+            var valuesForUpdate = DataSourceValues.Where(p => p.RowState == ManagingRowsEnum.ManagingRows.Updated).ToArray();
+            var valuesForRemoving = ValuesToRemove.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.Deleted).Select(x => x.Id).ToArray();
             // One progress tick per 5% of inserts, never less than 1. For example, 200 inserts
             // give a step of 10, while 10 inserts give (int)0.5 = 0, which is raised to 1.
             var minorActionStep = Math.Max((int)(0.05 * valuesToInsert.Length), 1);
@@ -267,8 +267,8 @@ namespace Brivitro.App.Forms.Lookups.Tools
             // Rows are marked UNCHANGED only after the service call, history and tracking succeed,
             // so that IsChanged reads false afterwards. On failure the rows keep their states and
             // the same save can be tried again.
-            valuesToInsert.ForEach(x => x.RowState = ManagingRowsEnum.ManagingRows.UNCHANGED);
-            valuesForUpdate.ForEach(x => x.RowState = ManagingRowsEnum.ManagingRows.UNCHANGED);
+            valuesToInsert.ForEach(x => x.RowState = ManagingRowsEnum.ManagingRows.Unchanged);
+            valuesForUpdate.ForEach(x => x.RowState = ManagingRowsEnum.ManagingRows.Unchanged);
             // Removed rows are dropped here because they are now deleted in the database. Keeping
             // them would make IsChanged stay true.
             ValuesToRemove.Clear();
@@ -287,7 +287,7 @@ namespace Brivitro.App.Forms.Lookups.Tools
                 ShowWarningIcon = false
             };
 
-            var values = DataSourceValues.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.ADDED).ToArray();
+            var values = DataSourceValues.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.Added).ToArray();
             var minorActionStep = Math.Max((int)(0.05 * values.Length), 1);
             // The progress maximum is one unit per value plus two minor steps for creating the
             // lookup and finishing. For example, 40 values give a step of 2 and a maximum of 44.
@@ -330,7 +330,7 @@ namespace Brivitro.App.Forms.Lookups.Tools
             if (createResult.ValuesAdded)
             {
                 HistoryColumnsParametersLookupValuesHelper.InsertHistoryLookupValuesInDesigner(values, DatabaseId, historyInserterService);
-                values.ForEach(x => x.RowState = ManagingRowsEnum.ManagingRows.UNCHANGED);
+                values.ForEach(x => x.RowState = ManagingRowsEnum.ManagingRows.Unchanged);
             }
             ProgressWaitFormInvoker.CloseProgressWaitForm();
             // The result reports whether the values were added, not whether the lookup was
@@ -350,9 +350,9 @@ namespace Brivitro.App.Forms.Lookups.Tools
             {
                 DataSourceValues.Remove(rowsToDelete[i]);
 
-                if (rowsToDelete[i].RowState != ManagingRowsEnum.ManagingRows.ADDED)
+                if (rowsToDelete[i].RowState != ManagingRowsEnum.ManagingRows.Added)
                 {
-                    rowsToDelete[i].RowState = ManagingRowsEnum.ManagingRows.DELETED;
+                    rowsToDelete[i].RowState = ManagingRowsEnum.ManagingRows.Deleted;
                     // A row queued twice would send its id twice in the removal list.
                     if (!ValuesToRemove.Contains(rowsToDelete[i]))
                         ValuesToRemove.Add(rowsToDelete[i]);
@@ -375,8 +375,8 @@ namespace Brivitro.App.Forms.Lookups.Tools
         public void CheckValues()
         {
             var errorRows = DataSourceValues.Where(x => x.AnyError);
-            var notDeletedRows = DataSourceValues.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.ADDED
-                || x.RowState == ManagingRowsEnum.ManagingRows.UPDATED);
+            var notDeletedRows = DataSourceValues.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.Added
+                || x.RowState == ManagingRowsEnum.ManagingRows.Updated);
 
             // Clears the flags on every row currently in error, including TooManyValues, which
             // this method does not recompute. The loop below then sets AlreadyExists and

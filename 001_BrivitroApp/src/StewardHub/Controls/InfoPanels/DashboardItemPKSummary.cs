@@ -6,7 +6,7 @@ using Brivitro.App.StewardHub.Enums;
 using Brivitro.App.StewardHub.Interfaces;
 using Brivitro.App.StewardHub.Models;
 using Brivitro.Helpers.Extensions;
-using Brivitro.Shared.Enums.SharedDatabaseClassEnum;
+using static Brivitro.Shared.Enums.SharedDatabaseClassEnum;
 
 namespace Brivitro.App.StewardHub.Controls.InfoPanels
 {

@@ -44,7 +44,7 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
                 return valid;
             }
 
-            var expectedObjectType = TypeToString(ObjectType.DataSet);
+            var expectedObjectType = TypeToString(ObjectType.Dataset);
             if (dataObject.ObjectType != expectedObjectType)
             {
                 errors?.SetError(name, name + $" must be of the '{expectedObjectType}' type.", DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical);

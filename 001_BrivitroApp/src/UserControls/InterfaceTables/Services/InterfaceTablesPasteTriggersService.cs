@@ -227,7 +227,7 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
             // uppercase so they can be compared with the value the user typed.
             string[] triggerSubtypes = Shared.Enums.SharedObjectSubtypeEnum.TriggerSubtypes
                 .Select(subtype =>
-                    Shared.Enums.SharedObjectSubtypeEnum.TypeToString(Shared.Enums.SharedObjectTypeEnum.ObjectType.TRIGGER, subtype)
+                    Shared.Enums.SharedObjectSubtypeEnum.TypeToString(Shared.Enums.SharedObjectTypeEnum.ObjectType.Trigger, subtype)
                     .ToUpperInvariant())
                 .ToArray();
             if (!triggerSubtypes.Any(x => x == dataObject.TriggerType))

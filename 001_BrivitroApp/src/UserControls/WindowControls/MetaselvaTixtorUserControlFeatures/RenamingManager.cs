@@ -105,7 +105,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 							break;
 						case SharedObjectTypeEnum.ObjectType.Term:
 						case SharedObjectTypeEnum.ObjectType.Lookup:
-						case SharedObjectTypeEnum.ObjectType.Linked_source:
+						case SharedObjectTypeEnum.ObjectType.LinkedSource:
 							UpdateRegularObjectName(newTitle, dbTreeNode);
 							break;
 						default:
@@ -133,7 +133,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 				case SharedObjectTypeEnum.ObjectType.Lookup:
 					RenameLookupNode(newName, dbTreeNode);
 					break;
-				case SharedObjectTypeEnum.ObjectType.Linked_source:
+				case SharedObjectTypeEnum.ObjectType.LinkedSource:
 					RenameLinkedSourceNode(newName, dbTreeNode);
 					break;
 				default:

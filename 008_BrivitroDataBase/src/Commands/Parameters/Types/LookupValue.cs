@@ -22,7 +22,7 @@ namespace Brivitro.Data.Base.Commands.Parameters.Types
         public char ValueStatus { get; set; }
         public int Sort { get; set; }
         public DateTime CreationDate { get; set; }
-        public string ObjectType { get { return SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.LOOKUP_VALUE); } }
+        public string ObjectType { get { return SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.LookupValue); } }
         /// <summary>
         /// Case is ignored, so changing only the letter case of a value does not count as a change.
         /// </summary>

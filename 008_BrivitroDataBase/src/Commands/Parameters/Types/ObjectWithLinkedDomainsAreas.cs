@@ -17,8 +17,8 @@ namespace Brivitro.Data.Base.Commands.Parameters.Types
         /// <summary>
         /// Every derived list is null when UpdatedLinkedDomainsAndAreas is null, not empty.
         /// </summary>
-        public IEnumerable<IDomainsAreasLinkSelectable> UpdatedDomains { get { return UpdatedLinkedDomainsAndAreas?.Where(x => x.ObjectType == SharedObjectTypeEnum.ObjectType.DOMAIN); } }
-        public IEnumerable<IDomainsAreasLinkSelectable> UpdatedAreas { get { return UpdatedLinkedDomainsAndAreas?.Where(x => x.ObjectType == SharedObjectTypeEnum.ObjectType.AREA); } }
+        public IEnumerable<IDomainsAreasLinkSelectable> UpdatedDomains { get { return UpdatedLinkedDomainsAndAreas?.Where(x => x.ObjectType == SharedObjectTypeEnum.ObjectType.Domain); } }
+        public IEnumerable<IDomainsAreasLinkSelectable> UpdatedAreas { get { return UpdatedLinkedDomainsAndAreas?.Where(x => x.ObjectType == SharedObjectTypeEnum.ObjectType.Area); } }
         /// <summary>
         /// Evaluated lazily on each read, so changes to the source list show up on the next
         /// enumeration.

@@ -1,5 +1,4 @@
 using System;
-using Brivitro.Model.Data.Interfaces.Common;
 
 namespace Brivitro.Data.Base.Commands.Parameters.Types
 {

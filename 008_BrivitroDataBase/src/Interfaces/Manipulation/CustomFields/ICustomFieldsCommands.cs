@@ -24,6 +24,6 @@ namespace Brivitro.Data.Base.Interfaces.Manipulation.CustomFields
         /// <summary>
         /// Each value is paired with its object id; all values share one field and one object type.
         /// </summary>
-        void InsertCustomFieldValue(int customFieldId, string objectType, (int ObjectId, string value)[] values, DbTransaction transaction = null);
+        void InsertCustomFieldValue(int customFieldId, string objectType, (int objectId, string value)[] values, DbTransaction transaction = null);
     }
 }

@@ -5,47 +5,23 @@ using System.Reflection;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Data.Base.Interfaces;
 using Brivitro.Data.Base.Interfaces.Manipulation.Areas;
-using Brivitro.Data.Base.Interfaces.Manipulation.Common;
 using Brivitro.Data.Base.Interfaces.Manipulation.Containers;
-using Brivitro.Data.Base.Interfaces.Manipulation.Tags;
-using Brivitro.Data.Base.Models.Manipulation;
 using Brivitro.Data.Base.Tools;
-using Brivitro.Data.Repository.Objects;
 using Brivitro.Data.Sql.Base.Commands.Common;
-using Brivitro.Data.Sql.Base.Commands.Manipulation.Common;
 using Brivitro.Data.Sql.Base.Configuration;
 using Brivitro.Data.Sql.Base.Support.Extensions;
 using Brivitro.Model.Data.Areas;
 using Brivitro.Model.Data.CustomFields;
 using Brivitro.Model.Data.Domain;
-using Brivitro.Model.Data.DotnetCore;
-using Brivitro.Model.Data.Helpers;
 using Brivitro.Model.Data.Interfaces;
 using Brivitro.Model.Data.Object;
-using Brivitro.Model.Data.Object.CustomFields;
-using Brivitro.Model.Data.Objects.CustomFields;
-using Brivitro.Model.Data.Tags;
 using Brivitro.Shared.Enums;
 using Brivitro.Model.Data.Common.Objects;
 
 namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Areas
 {
     public class AreasCommandsBase<ConnectionType>
-        : CommandsBase<ConnectionType>, IAreasCommands.IDeleteAreas,
-            IAreasCommands.IUpdateAreasDomain,
-            IAreasCommands.IUpdateAreaParentArea,
-            IAreasCommands.IUpdateAreaWithCustomFields,
-            IAreasCommands.IUpdateAreaTitle,
-            IContainersCommands.IInsertContainerData,
-            IContainersCommands.IUpdateContainerName,
-            IAreasCommands.IAddAreaLinks,
-            IAreasCommands.ILinkObjectToAreas,
-            IAreasCommands.IUnlinkObjectFromAreas,
-            IAreasCommands.ISaveSolmeTra,
-            IAreasCommands.IDeleteAreaLinks,
-            IAreasCommands.IDuplicateAreaLinks,
-            IAreasCommands.IInsertAreaObject, 
-            IAreasCommands.IDuplicatePermissions
+        : CommandsBase<ConnectionType>, IAreasCommands
         where ConnectionType : DbConnection, new()
     {
         public AreasCommandsBase(ConfigurationDataBase configurationData)

@@ -13,7 +13,7 @@ using Brivitro.Helpers.Extensions;
 using Brivitro.Data.Sql.Base.Commands.Select.CustomFields;
 using Brivitro.Data.Base.Commands.Results;
 using Brivitro.Data.Base.Tools;
-using Brivitro.Data.Base.Commands.Parameters.Delegates.ProgressSupport;
+using static Brivitro.Data.Base.Commands.Parameters.Delegates.ProgressSupport;
 using Brivitro.Data.Base.Interfaces.Manipulation.CustomFields;
 using Brivitro.Data.Sql.Base.Support.Actions;
 

@@ -153,7 +153,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
                     .ExecuteNonQueryManaged();
                 // Identity is read for the linked sources table specifically, within the insert's
                 // transaction.
-                return GetIdentity(internalTransaction, Repository.LinkedSources.TableName);
+                return GetIdentity(internalTransaction, Brivitro.Repository.Definitions.TablesDefinitions.LinkedSources.TableName);
             }, transaction, false, -1);
         }
 

@@ -84,7 +84,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
                        .AddInField("object_id", typeof(int), x => x.BaseId)
                        .AddEqualField("object_type", typeof(string), "LOOKUP_VALUE")
                        .BulkDeleteObjectsAsync(ids, cancellationToken, internalTransaction);
-            }, cancellationToken, transaction: transaction);
+            }, cancellationToken, customTransaction: transaction);
         }
 
         private async Task DeleteLookupValueCountsByIdAsync(ObjectId[] valuesIds, CancellationToken cancellationToken,
@@ -98,7 +98,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
                 await CreateBulkDeleteOperation<ObjectId>("lookups_values_count")
                         .AddInField("value_id", typeof(int), x => x.BaseId)
                         .BulkDeleteObjectsAsync(valuesIds, cancellationToken, internalTransaction);
-            }, cancellationToken, transaction: transaction);
+            }, cancellationToken, customTransaction: transaction);
         }
 
         public async Task UpdateLookupFromDesignerAsync(int lookupId, string name, string title,
@@ -123,7 +123,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
                 FillIdsOfInsertedValues(lookupId, valuesForInserting, cancellationToken, internalTransaction);
                 ProgressInvoker?.ChangeWaitFormLabel("Updating values...");
                 await UpdateValuesWithCustomFieldsAsync(valuesForUpdate, cancellationToken, internalTransaction);
-            }, cancellationToken, transaction: transaction);
+            }, cancellationToken, customTransaction: transaction);
             // The final progress step is reported only after the transaction has finished without
             // an exception.
             ProgressInvoker?.StepProgressWaitForm(minorActionStep);
@@ -204,7 +204,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
                 // still the same objects.
                 await BulkUpdateValueInformationWithCustomFieldsAsync(lookupValues.ToArray(), cancellationToken,
                     true, internalTransaction);
-            }, cancellationToken, transaction: transaction);
+            }, cancellationToken, customTransaction: transaction);
         }
 
         private async Task BulkUpdateValueInformationWithCustomFieldsAsync(LookupValue[] lookupValues,
@@ -280,7 +280,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
                 ProgressInvoker?.StepProgressWaitForm(minorActionStep);
                 await BulkInsertValuesCountsAsync(columnValues, cancellationToken, true, internalTransaction);
                 ProgressInvoker?.StepProgressWaitForm(minorActionStep);
-            }, cancellationToken, transaction: transaction);
+            }, cancellationToken, customTransaction: transaction);
             cancellationToken.ThrowIfCancellationRequested();
             ProgressInvoker?.ChangeWaitFormLabel("Linking column to Lookup...");
             // Linking and the sync date run outside the inner transaction block but with the
@@ -311,7 +311,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
                 // The new lookup's identity is read in the same transaction right after the
                 // insert. The result is null when no id is returned.
                 return GetIdentity(internalTransaction, TablesDefinitions.Lookups.TableName);
-            }, cancellationToken, transaction: transaction);
+            }, cancellationToken, customTransaction: transaction);
         }
 
         public void LinkColumnsToLookup(int? lookupId, IEnumerable<int> columnsIds,
@@ -378,7 +378,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
                 // because their value_id would be empty.
                 await BulkInsertValuesCountsAsync(columnValues.Where(x => x.ValueId.HasValue).ToArray(), cancellationToken, true,
                     internalTransaction);
-            }, cancellationToken, transaction: transaction);
+            }, cancellationToken, customTransaction: transaction);
             LinkColumnsToLookup(lookupId, new[] { columnId }, transaction);
             cancellationToken.ThrowIfCancellationRequested();
             ProgressInvoker?.StepProgressWaitForm(minorActionStep);
@@ -455,7 +455,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
                 // Ids are read back right after the insert and before the transaction ends, while
                 // the new rows are visible.
                 FillIdsOfInsertedValues(lookupId, lookupValues, cancellationToken, internalTransaction);
-            }, cancellationToken, transaction: transaction);
+            }, cancellationToken, customTransaction: transaction);
         }
 
         private async Task BulkInsertValuesWithCustomFieldsAsync(int lookupId, LookupValue[] lookupValues,

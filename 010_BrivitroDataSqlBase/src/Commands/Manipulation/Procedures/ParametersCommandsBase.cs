@@ -1,5 +1,4 @@
 using Brivitro.Data.Base.Commands.Parameters.Types;
-using Brivitro.Data.Base.Constants;
 using Brivitro.Data.Base.Interfaces.Manipulation.Procedures;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Data.Sql.Base.Commands.Common;

@@ -2,23 +2,14 @@ using System;
 using System.Data.Common;
 using System.Reflection;
 using Brivitro.Data.Base.Commands.Parameters.Types;
-using Brivitro.Data.Base.Commands.Parameters.Types.QueryResults;
-using Brivitro.Data.Base.Databases.Command.Parameters;
-using Brivitro.Data.Base.Databases.Query.Parameters;
-using Brivitro.Data.Base.Databases.Query.Results;
-using Brivitro.Data.Base.Databases.Query.Results.Helpers;
 using Brivitro.Data.Base.Interfaces.Manipulation.SchemaImportsAndChanges;
 using Brivitro.Data.Base.Tools;
-using Brivitro.Data.Enums.DataTypes;
 using Brivitro.Data.Sql.Base.Commands.Common;
 using Brivitro.Data.Sql.Base.Configuration;
-using Brivitro.Data.Sql.Base.Support.ConnectionHelpers;
 using Brivitro.Data.Sql.Base.Support.Extensions;
 using Brivitro.Helpers.Tools;
 using Brivitro.Model.Data.Search;
-using Brivitro.Model.Helpers.Search;
-using Brivitro.Model.Tools;
-using Brivitro.Repository.Definitions.TablesDefinitions;
+using static Brivitro.Repository.Definitions.TablesDefinitions;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.Data.Sql.Base.Commands.Manipulation.SchemaImportsAndChanges
@@ -212,14 +203,14 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.SchemaImportsAndChanges
         private void SetEnabled(DbTransaction transaction = null)
         {
             GetCommand(MethodBase.GetCurrentMethod(), transaction)
-                .AddParameter("modified_by", Tools.LoginStrategy.GetUserName())
+                .AddParameter("modified_by", LoginStrategy.GetUserName())
                 .ExecuteNonQueryManaged();
         }
 
         private void SetDisabled(DbTransaction transaction = null)
         {
             GetCommand(MethodBase.GetCurrentMethod(), transaction)
-                .AddParameter("modified_by", Tools.LoginStrategy.GetUserName())
+                .AddParameter("modified_by", LoginStrategy.GetUserName())
                 .ExecuteNonQueryManaged();
         }
 
@@ -245,7 +236,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.SchemaImportsAndChanges
             GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddParameter("update_id", updateId)
                 .AddParameter("created_by", LoginStrategy.GetUserName())
-                .AddParameter("modified_by", Tools.LoginStrategy.GetUserName())
+                .AddParameter("modified_by", LoginStrategy.GetUserName())
                 .ExecuteNonQueryManaged();
         }
 
@@ -258,7 +249,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.SchemaImportsAndChanges
             GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddParameter("update_id", updateId)
                 .AddParameter("created_by", LoginStrategy.GetUserName())
-                .AddParameter("modified_by", Tools.LoginStrategy.GetUserName())
+                .AddParameter("modified_by", LoginStrategy.GetUserName())
                 .ExecuteNonQueryManaged();
         }
 
@@ -271,7 +262,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.SchemaImportsAndChanges
             GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddParameter("update_id", updateId)
                 .AddParameter("created_by", LoginStrategy.GetUserName())
-                .AddParameter("modified_by", Tools.LoginStrategy.GetUserName())
+                .AddParameter("modified_by", LoginStrategy.GetUserName())
                 .ExecuteNonQueryManaged();
         }
 
@@ -290,8 +281,8 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.SchemaImportsAndChanges
                 .AddParameter("update_id", updateId)
                 .AddParameter("name", name)
                 .AddParameter("status", status)
-                .AddParameter("created_by", Tools.LoginStrategy.GetUserName())
-                .AddParameter("modified_by", Tools.LoginStrategy.GetUserName())
+                .AddParameter("created_by", LoginStrategy.GetUserName())
+                .AddParameter("modified_by", LoginStrategy.GetUserName())
                 .ExecuteNonQueryManaged();
                 return GetIdentity(internalTransaction);
             }, transaction);
@@ -313,7 +304,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.SchemaImportsAndChanges
                 .AddParameter("status", status)
                 .AddParameter("objects_count", objectsCount)
                 .AddParameter("message", message)
-                .AddParameter("modified_by", Tools.LoginStrategy.GetUserName())
+                .AddParameter("modified_by", LoginStrategy.GetUserName())
                 .ExecuteNonQueryManaged();
         }
 
@@ -327,7 +318,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.SchemaImportsAndChanges
         {
             GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddParameter("update_id", updateId)
-                .AddParameter("modified_by", Tools.LoginStrategy.GetUserName())
+                .AddParameter("modified_by", LoginStrategy.GetUserName())
                 .ExecuteNonQueryManaged();
         }
 

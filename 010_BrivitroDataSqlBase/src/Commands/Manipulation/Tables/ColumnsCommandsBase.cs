@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Common;
 using System.Linq;
-using Brivitro.Data.Base.Commands.Parameters.Common;
 using Brivitro.Repository.Definitions;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.Glossaries;
 using Brivitro.Data.Base.Tools;

@@ -13,7 +13,7 @@ using Brivitro.Data.Sql.Base.Configuration;
 using Brivitro.Data.Sql.Base.Support.Actions;
 using Brivitro.Data.Sql.Base.Support.Extensions;
 using Brivitro.Model.Data.CustomFields;
-using Brivitro.Repository.Definitions.TablesDefinitions;
+using Brivitro.Repository.Definitions;
 using Brivitro.Shared.Enums;
 using Brivitro.Data.Base.Tools;
 
@@ -136,7 +136,7 @@ public class TablesCommandsBase<ConnectionType> : CommandsBase<ConnectionType>, 
         {
             new ActionData<ObjectWithLinkedDomainsAreas>
                   ((x, y) => SaveAreasAndDomainsLinks(
-                      new(table.Id, table.ObjectType),
+                      new Model.Data.Common.Objects.ObjectWithIdAndType(table.Id, table.ObjectType),
                       x, y), table),
             new ActionData<Table>(UpdateTableInformationWithCustomFields, table)
         });
@@ -169,10 +169,9 @@ public class TablesCommandsBase<ConnectionType> : CommandsBase<ConnectionType>, 
         .AddParameter("created_by", LoginStrategy.GetUserName())
         .AddParameter("modified_by", LoginStrategy.GetUserName())
         .ExecuteNonQueryManaged();
-            // The new ID is read inside the same transaction right after the insert; -1 is
-            // returned when the action does not complete.
+            // The new ID is read inside the same transaction right after the insert.
             return GetIdentity(internalTransaction, TablesDefinitions.Tables.TableName);
-        }, transaction, hasTransactionHandle: false, defaultValue: -1);
+        }, transaction, rerunOnDeadlock: false, rerunTries: -1);
     }
 
     public void UpdateManualTable(

@@ -113,8 +113,8 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Classificator
 			// kind, with that kind's table name and key column spliced into the SQL.
 			var tablesWithColumns = new[]
 			{
-				(Repository.Definitions.TablesDefinitions.Tables.TableName, Repository.Definitions.TablesDefinitions.Tables.PKColumnName),
-				(Repository.Definitions.TablesDefinitions.Reports.TableName, Repository.Definitions.TablesDefinitions.Reports.PKColumnName)
+				(Brivitro.Repository.Definitions.TablesDefinitions.Tables.TableName, Brivitro.Repository.Definitions.TablesDefinitions.Tables.PKColumnName),
+				(Brivitro.Repository.Definitions.TablesDefinitions.Reports.TableName, Brivitro.Repository.Definitions.TablesDefinitions.Reports.PKColumnName)
 			};
 			// Delete comes before create so that leftover temp tables from an earlier run in the
 			// same session don't make the create fail.

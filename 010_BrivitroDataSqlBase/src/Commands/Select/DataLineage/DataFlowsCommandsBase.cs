@@ -22,7 +22,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.DataLineage
     public class DataFlowsCommandsBase<ConnectionType> : Sql.Base.Commands.Common.CommandsBase<ConnectionType>, IDataFlowsCommands
     where ConnectionType : DbConnection, new()
     {
-        public DataFlowsCommandsBase(ConfigurationDataBase configurationData) : base(configurationData, subNamespace: "Select.DataLineage")
+        public DataFlowsCommandsBase(ConfigurationDataBase configurationData) : base(configurationData, commandsPrefix: "Select.DataLineage")
         {
         }
 

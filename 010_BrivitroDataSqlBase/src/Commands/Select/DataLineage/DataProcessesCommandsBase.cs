@@ -19,7 +19,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.DataLineage
     public class DataProcessesCommandsBase<ConnectionType> : Sql.Base.Commands.Common.CommandsBase<ConnectionType>, IDataProcessesCommands
     where ConnectionType : DbConnection, new()
     {
-        public DataProcessesCommandsBase(ConfigurationDataBase configurationData) : base(configurationData, subNamespace: "Select.DataLineage")
+        public DataProcessesCommandsBase(ConfigurationDataBase configurationData) : base(configurationData, commandsPrefix: "Select.DataLineage")
         {
         }
 

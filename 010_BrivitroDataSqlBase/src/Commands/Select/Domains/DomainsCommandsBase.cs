@@ -1,4 +1,3 @@
-using Brivitro.Data.Base.Databases;
 using Brivitro.Data.Base.Interfaces.Select.Domains;
 using Brivitro.Data.Sql.Base.Commands.Common;
 using Brivitro.Data.Sql.Base.Configuration;

@@ -2,7 +2,6 @@ using Brivitro.Data.Sql.Base.Configuration;
 using Brivitro.Data.Sql.Base.Support.Extensions;
 using Brivitro.Data.Sql.Base.Support.Extensions.DbCommandDbDataReader;
 using Brivitro.Model.Data.LinkedSources;
-using Brivitro.Data.Base.Commands.Parameters.Methods.Select.LinkedSources;
 using Brivitro.Data.Base.Interfaces.Select.LinkedSources;
 using Brivitro.Data.Sql.Base.Commands.Common;
 using System.Collections.Generic;

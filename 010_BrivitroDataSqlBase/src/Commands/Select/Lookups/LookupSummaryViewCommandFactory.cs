@@ -1,4 +1,3 @@
-using Brivitro.Data.Base.Interfaces.Functional.Result;
 
 namespace Brivitro.Data.Sql.Base.Commands.Select.Lookups;
 

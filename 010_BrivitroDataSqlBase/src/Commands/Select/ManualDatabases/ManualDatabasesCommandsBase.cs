@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using Brivitro.Data.Base.Interfaces.Select.Containers;
 using Brivitro.Data.Base.Interfaces.Select.ManualDatabases;
 using Brivitro.Data.Sql.Base.Commands.Common;
-using Brivitro.Data.Sql.Base.Commands.Parameters;
 using Brivitro.Data.Sql.Base.Configuration;
 using Brivitro.Data.Sql.Base.Support.Extensions;
-using Brivitro.Model.Data.ManualDatabases;
 
 namespace Brivitro.Data.Sql.Base.Commands.Select.ManualDatabases
 {

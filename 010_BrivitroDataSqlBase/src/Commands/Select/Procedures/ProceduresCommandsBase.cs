@@ -5,7 +5,6 @@ using Brivitro.Data.Sql.Base.Support.Extensions;
 using Brivitro.Data.Sql.Base.Support.Extensions.DbCommandDbDataReader;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Procedures.Procedures;
-using Brivitro.Model.Data.Procedures.Procedures.Parameters;
 using Brivitro.Shared.Enums;
 using System;
 using System.Collections.Generic;

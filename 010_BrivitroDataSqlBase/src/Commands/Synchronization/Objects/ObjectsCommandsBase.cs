@@ -1,4 +1,3 @@
-using Brivitro.Data.Base.Exceptions;
 using Brivitro.Data.Base.Interfaces.Synchronization.Objects;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Data.Sql.Base.Commands.Common;

@@ -1,4 +1,3 @@
-using Brivitro.Data.Base.Models.Commands.Synchronization.Reports;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Data.Sql.Base.Commands.Common;
 using Brivitro.Data.Sql.Base.Configuration;

@@ -12,7 +12,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Tables
     /// Class containing commands for database synchronization - actions with tables.
     /// </summary>
     /// <typeparam name="ConnectionType">Type of the connection.</typeparam>
-    public class TablesCommandsBase<ConnectionType> : Common.CommandsBase<ConnectionType>, ITablesCommands
+    public class TablesCommandsBase<ConnectionType> : Commands.Common.CommandsBase<ConnectionType>, ITablesCommands
         where ConnectionType : DbConnection, new()
     {
         /// <summary>
@@ -20,7 +20,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Tables
         /// </summary>
         /// <param name="configurationData">The configuration data.</param>
         public TablesCommandsBase(ConfigurationDataBase configurationData) : base(configurationData,
-            subfolder: $@"Synchronization.Tables.Tables")
+            commandsPrefix: $@"Synchronization.Tables.Tables")
         {
         }
         /// <summary>

@@ -2,7 +2,6 @@ using Brivitro.Data.Base.Interfaces.Synchronization.Tables;
 using Brivitro.Data.Sql.Base.Commands.Synchronization.Common;
 using Brivitro.Data.Sql.Base.Configuration;
 using Brivitro.Data.Sql.Base.Support.Extensions;
-using Brivitro.Model.Data.Synchronization;
 using System.Data.Common;
 using System.Reflection;
 using Brivitro.Data.Base.Tools;

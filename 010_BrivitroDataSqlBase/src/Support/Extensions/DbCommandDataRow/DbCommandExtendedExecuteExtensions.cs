@@ -1,6 +1,5 @@
 using Brivitro.Data.Sql.Base.Commands.Executing;
 using Brivitro.Model.Data.Interfaces.Initialization.DataRow;
-using Brivitro.Shared.Interfaces.System;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -56,7 +55,7 @@ namespace Brivitro.Data.Sql.Base.Support.Extensions.DbCommandDataRow
                 {
                     // This wraps the error with the caller's method name. The throw after it is
                     // reached only if that helper returns.
-                    DbCommandExecuteExtensions.ThrowExceptionWithCallerMethodName("Loading data exception.", ex, 0);
+                    Support.Extensions.DbCommandExecuteExtensions.ThrowExceptionWithCallerMethodName("Loading data exception.", ex, 0);
                     throw;
                 }
 

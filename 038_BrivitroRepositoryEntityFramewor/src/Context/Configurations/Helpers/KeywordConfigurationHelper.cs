@@ -1,4 +1,5 @@
 using Brivitro.Repository.EntityFrameworkModel.QueryMappings.Common;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations.Helpers

@@ -13,8 +13,8 @@ namespace Parsers.Extensions.MySql
 
             var identifier = new ObjectIdentifier(
                 context.tableName()?.GetName(),
-                database: null,
-                context.tableName()?.GetSchema());
+                schema: context.tableName()?.GetSchema(),
+                database: null);
 
             return new Table
             {

@@ -31,7 +31,7 @@ namespace Parsers.Extensions.MySql
             }
 
             return Column.NewExpression(
-                fieldAlias: null,
+                alias: null,
                 context.GetFullText(),
                 context.GetPosition(),
                 properties);

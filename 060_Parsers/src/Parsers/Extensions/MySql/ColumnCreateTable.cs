@@ -14,7 +14,7 @@ internal static class ColumnCreateTable
 	/// Fills the given table in place with columns and keys, then wraps it in a create-table
 	/// statement; returns null for a missing context so callers can chain with ??.
 	/// </summary>
-	internal static Parsers.Domain.Statements.CreateTable? GetCreateTable(this MySqlParser.ColumnCreateTableContext? context, Table table)
+	internal static global::Parsers.Domain.Statements.CreateTable? GetCreateTable(this MySqlParser.ColumnCreateTableContext? context, Table table)
 	{
 		if (context is null)
 		{
@@ -30,7 +30,7 @@ internal static class ColumnCreateTable
 		table.ForeignKeys = foreignKeys.ToList();
 		table.UniqueKeys = uniqueKeys.ToList();
 
-		return new Parsers.Domain.Statements.CreateTable(table, context.GetPosition(), context.GetFullText());
+		return new global::Parsers.Domain.Statements.CreateTable(table, context.GetPosition(), context.GetFullText());
 	}
 	
 	private static (IEnumerable<Column>, IEnumerable<PrimaryKey>, IEnumerable<ForeignKey>, IEnumerable<UniqueKey>) GetData(

@@ -5,7 +5,7 @@ namespace Parsers.Extensions.MySql;
 
 internal static class CopyCreateTable
 {
-	internal static Parsers.Domain.Statements.CreateTable? GetCreateTable(this MySqlParser.CopyCreateTableContext? context, Parsers.Domain.Table createdTable)
+	internal static global::Parsers.Domain.Statements.CreateTable? GetCreateTable(this MySqlParser.CopyCreateTableContext? context, global::Parsers.Domain.Table createdTable)
 	{
 		if (context is null)
 		{
@@ -13,11 +13,11 @@ internal static class CopyCreateTable
 		}
 
 		// The source table keeps only its name and schema; its columns are not read here.
-		var copiedTable = Parsers.Domain.Table.New(context.tableName().GetName(), schema: context.tableName().GetSchema());
+		var copiedTable = global::Parsers.Domain.Table.New(context.tableName().GetName(), schema: context.tableName().GetSchema());
 
 		// The new table's name and database are passed along, with an empty string in the second
 		// argument.
-		return Parsers.Domain.Statements.CreateTable.NewTableCopiedFrom(createdTable.Identifier.Name, "", copiedTable, context.GetPosition(),
-			context.GetFullText(), database: createdTable.Identifier.Database);
+		return global::Parsers.Domain.Statements.CreateTable.NewTableCopiedFrom(createdTable.Identifier.Name, "", copiedTable, context.GetPosition(),
+			context.GetFullText(), withNoData: true, createdTableDatabase: createdTable.Identifier.Database);
 	}
 }

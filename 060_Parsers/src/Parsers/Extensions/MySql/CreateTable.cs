@@ -5,7 +5,7 @@ namespace Parsers.Extensions.MySql;
 
 internal static class CreateTable
 {
-	internal static Parsers.Domain.Statements.CreateTable? GetCreateTable(
+	internal static global::Parsers.Domain.Statements.CreateTable? GetCreateTable(
 		this MySqlParser.CreateTableContext context
 	)
 	{

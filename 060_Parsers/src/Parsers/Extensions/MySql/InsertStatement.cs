@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Antlr4.Runtime;
-using Parsers.Antlr.MySql;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
 
@@ -79,7 +78,7 @@ namespace Parsers.Extensions.MySql
             {
                 // Without an explicit column list, an empty collection is passed rather than null.
                 return new InsertInto(insertTable, definedColumns ?? [], query,
-                                                    position: position, body: body);
+                                                    output: null, position: position, body: body);
             }
 
             var valuesCtx = context.valuesStatement();

@@ -1,4 +1,3 @@
-using Parsers.Antlr.MySql;
 using Parsers.Domain;
 
 namespace Parsers.Extensions.MySql
@@ -22,7 +21,7 @@ namespace Parsers.Extensions.MySql
         {
             // An atom table wins; otherwise a subquery tuple, or default when absent, is turned
             // into a derived table.
-            return context.atomTableItem()?.GetTable() ?? DerivedTable.FromTuple(context.subqueryTableItem()?.GetDerivedTable() ?? default);
+            return context.atomTableItem()?.GetTable() ?? DerivedTable.FromTuple(context.subqueryTableItem()?.GetDerivedTable(null) ?? default);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Parsers.Antlr.MySql;
 using Parsers.Domain.Statements;
 
 namespace Parsers.Extensions.MySql

@@ -1,5 +1,4 @@
 using Antlr4.Runtime;
-using Parsers.Antlr.MySql;
 
 namespace Parsers.Extensions.MySql
 {

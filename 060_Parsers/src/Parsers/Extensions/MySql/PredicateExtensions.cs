@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Parsers.Antlr.MySql;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
 using Parsers.Helpers;

@@ -1,4 +1,3 @@
-using Parsers.Antlr.MySql;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
 
@@ -6,7 +5,7 @@ namespace Parsers.Extensions.MySql
 {
     internal static class QueryCreateTable
     {
-        internal static CreateTable GetCreateTable(this MySqlParser.QueryCreateTableContext context, Table table)
+        internal static global::Parsers.Domain.Statements.CreateTable GetCreateTable(this MySqlParser.QueryCreateTableContext context, Table table)
         {
 			if (context == null) return null;
 
@@ -31,7 +30,7 @@ namespace Parsers.Extensions.MySql
 				}
 			}
 
-            return new CreateTable(context.GetPosition(), context.GetFullText(), table, stmt);
+            return new global::Parsers.Domain.Statements.CreateTable(context.GetPosition(), context.GetFullText(), table, stmt);
         }
     }
 }

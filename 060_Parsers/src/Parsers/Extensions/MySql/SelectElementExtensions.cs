@@ -62,7 +62,7 @@ internal static class SelectElementExtensions
         if (context.star_element() is not null)
         {
             return Column.NewStar(
-                schemaName: context.star_element().schema?.GetText()?.RemoveWrapping());
+                tableName: context.star_element().schema?.GetText()?.RemoveWrapping());
         }
 
         return Column.Empty;

@@ -33,7 +33,7 @@ internal static class SelectStatement
             // A field can be an identifier or a @variable. If neither is present the name becomes
             // an empty string, and the variable is still added.
             string varName = field.uid()?.GetText()?.RemoveWrapping() ?? field.LOCAL_ID()?.GetText()?.RemoveWrapping() ?? string.Empty;
-            tables.AddIfNotNull(Table.NewVariable(varName));
+            tables.AddIfNotNull(Table.NewVariable(varName, alias: null));
         }
 
         return new Domain.Statements.SelectInto(tables, select,

@@ -35,8 +35,8 @@ internal static class UpdateStatement
         // tables together.
         var columns = context.updatedElement().GetColumns(tables);
 
-        return new Update(ctes, updatedTables, columns.ToList(),
-            position: context.GetPosition(), fullText: context.GetFullText());
+        return new Update(ctes, updatedTables, columns.ToList(), output: null,
+            position: context.GetPosition(), body: context.GetFullText());
     }
 
     /// <summary>
@@ -124,7 +124,7 @@ internal static class UpdateStatement
 
             yield return insertTable == null
                 ? (column, value).AssignColumnsReferences(tableSources)
-                : (column, value).AssignColumnsReferences(tableSources, insertTable);
+                : (column, value).AssignColumnsReferences(tableSources, insertTable, null);
         }
     }
 }

@@ -47,7 +47,7 @@ namespace Parsers.Extensions.PlSql
 
             var anonymousBlock = GetStatements(context);
 
-            return new BeginEndScope(position: context.GetPosition(), text: context.GetFullText(),
+            return new BeginEndScope(position: context.GetPosition(), body: context.GetFullText(),
                 statements: anonymousBlock.ToList());
         }
     }

@@ -15,8 +15,7 @@ internal static class Atom
     {
         _ when context is null => Column.Empty,
         _ when context.constant() is not null => Column.NewConstant(
-            context.GetText().RemoveWrappedQuotes().RemoveBackslashBeforeSpecial(), type: null, function: null,
-            isArgument: null),
+            context.GetText().RemoveWrappedQuotes().RemoveBackslashBeforeSpecial()),
         _ when context.expression() is not null => context.expression().GetColumn(),
         _ when context.sequence_value() is not null => context.sequence_value().GetColumn(),
         _ when context.column_name() is not null => context.column_name().GetColumn(source),
@@ -24,8 +23,7 @@ internal static class Atom
         _ when context.datatype() is not null => context.datatype().quoted_string()?.FirstOrDefault()?.GetColumn() ??
                                                  Column.NewReference(
                                                      name: context.datatype().bindvar_or_regular_id()?.GetFullText()
-                                                         .RemoveWrapping().RemoveColons(), source: null, type: null,
-                                                     function: null, isArgument: null),
+                                                         .RemoveWrapping().RemoveColons()),
         _ when context.select_statement() is not null => context.select_statement().GetSubqueryColumn(),
         _ => Column.Empty
     };

@@ -19,7 +19,7 @@ internal static class BlockStatement
 
         var body = ctx.GetFirstDescendant<BodyContext>();
         var statements = body.seq_of_statements()?.statement()?.GetStatements();
-        return new BeginEndScope(position: ctx.GetPosition(), text: ctx.GetFullText(),
+        return new BeginEndScope(position: ctx.GetPosition(), body: ctx.GetFullText(),
             statements: statements?.ToList());
     }
 }

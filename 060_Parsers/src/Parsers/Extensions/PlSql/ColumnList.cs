@@ -1,8 +1,8 @@
-namespace Parsers.Extensions.PlSql;
-
 using System.Collections.Generic;
 using Parsers.Domain;
 using static PlSqlParser;
+
+namespace Parsers.Extensions.PlSql;
 
 
 internal static class ColumnList

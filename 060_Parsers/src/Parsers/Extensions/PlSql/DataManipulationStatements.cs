@@ -1,6 +1,6 @@
-namespace Parsers.Extensions.PlSql;
+using Parsers.Domain.Statements;
 
-using Domain.Statements;
+namespace Parsers.Extensions.PlSql;
 
 internal static class DataManipulationStatements
 {

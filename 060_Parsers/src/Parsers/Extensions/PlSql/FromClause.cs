@@ -8,7 +8,7 @@ internal static class FromClause
     /// <summary>
     /// Returns plain tables, derived tables and joins found directly under the FROM clause.
     /// </summary>
-    internal static (List<Table>, List<DerivedTable>, List<Join>) GetFromData(
+    internal static (List<Table> tableSources, List<DerivedTable> derivedTables, List<Join> joins) GetFromData(
         this PlSqlParser.From_clauseContext? context, Dictionary<string, Query> cteData, bool mergeTables = false)
     {
         var tablesSourcesCollection =

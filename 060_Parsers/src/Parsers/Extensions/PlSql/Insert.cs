@@ -92,7 +92,7 @@ internal static class Insert
             }
         }
         
-        return new InsertIntoValues(insertTarget, insertedColumns, insertedValues, position: position, body: body);
+        return new InsertIntoValues(insertTarget, insertedColumns, insertedValues, output: null, position: position, body: body);
     }
 
     private static List<Column>? GetInsertColumns(this PlSqlParser.Insert_into_clauseContext insertIntoCtx,

@@ -13,7 +13,7 @@ internal static class IntoClause
         }
 
         // The SELECT INTO shares the query's position and body.
-        return new SelectInto(tables: context.into_clause_value().GetTables().ToList(), query, query.Position,
+        return new SelectInto(intoCollection: context.into_clause_value().GetTables().ToList(), query, query.Position,
             query.Body);
     }
 
@@ -32,7 +32,7 @@ internal static class IntoClause
                 var variableName = ctx.var_name().name?.GetText()?.RemoveWrapping() ?? string.Empty;
                 var variableSchema = ctx.var_name().schema?.GetText()?.RemoveWrapping() ?? string.Empty;
                 var variableDatabase = ctx.var_name().db?.GetText()?.RemoveWrapping() ?? string.Empty;
-                var table = Table.NewVariable(name: variableName, schema: variableSchema, database: variableDatabase);
+                var table = Table.NewVariable(name: variableName, schema: variableSchema, db: variableDatabase);
                 tables.Add(table);
                 continue;
             }
@@ -40,7 +40,7 @@ internal static class IntoClause
             // if it is a table name
             if (ctx.general_element() is not null)
             {
-                var table = Table.New(name: ctx.general_element().GetIdentifier());
+                var table = Table.New(identifier: ctx.general_element().GetIdentifier());
                 tables.Add(table);
                 continue;
             }

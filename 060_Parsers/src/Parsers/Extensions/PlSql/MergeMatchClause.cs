@@ -64,7 +64,7 @@ namespace Parsers.Extensions.PlSql
             if (columns == null || columns.Count == 0)
                 return new UnknownStatement(ctx);
 
-            return new Update(null, [targetTable], columns, null, ctx.GetPosition(), ctx.GetFullText());
+            return new Domain.Statements.Update(null, [targetTable], columns, null, ctx.GetPosition(), ctx.GetFullText());
         }
 
         private static IEnumerable<UpdateColumn<Column, Column>> GetUpdateColumns(
@@ -80,7 +80,7 @@ namespace Parsers.Extensions.PlSql
                 // Each SET pair is resolved with the target column against the target table and
                 // the value against the sources.
                 yield return (column, value).AssignColumnsReferences(
-                    sourceTables, targetTable);
+                    sourceTables, targetTable, null);
             }
         }
     }

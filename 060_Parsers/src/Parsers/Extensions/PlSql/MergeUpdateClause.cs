@@ -8,7 +8,7 @@ namespace Parsers.Extensions.PlSql
     /// </summary>
     internal static class MergeUpdateClause
     {
-        internal static Update? GetUpdate(this PlSqlParser.Merge_update_clauseContext ctx)
+        internal static Domain.Statements.Update? GetUpdate(this PlSqlParser.Merge_update_clauseContext ctx)
         {
             // Always returns null.
             return null;

@@ -21,7 +21,7 @@ namespace Parsers.Extensions.PlSql
 
             // Null when there is no FROM clause, so column references resolve only against the
             // updating table.
-            var tableSources = ctx.from_clause()?.GetFromData();
+            var tableSources = ctx.from_clause()?.GetFromData(null);
 
             var columns = ProcessUpdateSetClause(ctx.update_set_clause().column_based_update_set_clause(),
                 tableSources?.tableSources, updatingTable);
@@ -87,7 +87,7 @@ namespace Parsers.Extensions.PlSql
             var updateColumn = context.column_name().GetColumn();
             var value = context.expression().GetColumn(tableSources, updatingTable);
 
-            return (updateColumn, value).AssignColumnsReferences(tableSources, updatingTable);
+            return (updateColumn, value).AssignColumnsReferences(tableSources, updatingTable, null);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ internal static class SequenceOfStatements
     /// Wraps one branch's statements with its condition. A missing statement list gives a null
     /// statement collection, not an empty one.
     /// </summary>
-    internal static Alternative GetAlternative(this PlSqlParser.Seq_of_statementsContext ctx, string condition)
+    internal static Alternative GetAlternative(this PlSqlParser.Seq_of_statementsContext ctx, string condition = null)
     {
         if (ctx == null)
             return null;

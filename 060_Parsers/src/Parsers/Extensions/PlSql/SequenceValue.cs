@@ -13,6 +13,6 @@ internal static class SequenceValue
         var schemaName = context.schema?.GetFullText();
         var seqName = context.seqName.GetFullText();
         
-        return Column.NewSequence(context.valueType.Text.ToUpper(), seqName, schemaName);
+        return Column.NewSequence(context.valueType.Text.ToUpper(), seqName, schemaName, null, null, null, context.GetPosition());
     }
 }

@@ -1,4 +1,5 @@
 using Parsers.Domain;
+using Parsers.Domain.Statements;
 
 namespace Parsers.Extensions.Postgres
 {

@@ -1,4 +1,5 @@
 using Parsers.Domain;
+using Parsers.Domain.Statements;
 using Parsers.Logging;
 
 namespace Parsers.Extensions.Postgres

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Antlr4.Runtime;
 using Parsers.Domain;
-using Parsers.Domain.Builders;
 using Parsers.Domain.Internal;
 using Parsers.Domain.Statements;
 using Parsers.Helpers;
@@ -52,7 +51,7 @@ internal static class SelectClause
     /// </summary>
     internal static Select GetSelect(
         this Simple_selectContext ctx,
-        Dictionary<string, Query>? ctes)
+        Dictionary<string, Query>? ctes = null)
     {
         ctx.ThrowIfAboveCallStackCap();
         if (ctx == null)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Parsers.Domain;
-using Parsers.Domain.Builders;
 using Parsers.Domain.Statements;
 using static PostgreSQLParser;
 

@@ -1,7 +1,6 @@
 using System;
 using Parsers.Extensions;
 using Parsers.Domain;
-using Parsers.Domain.Builders;
 using Parsers.Extensions.Postgres;
 using static PostgreSQLParser;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Parsers.Domain;
-using Parsers.Domain.Builders;
 using Parsers.Domain.Statements;
 using static PostgreSQLParser;
 

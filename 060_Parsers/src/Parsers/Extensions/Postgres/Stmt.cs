@@ -1,6 +1,5 @@
 using Parsers.Domain.Statements;
-using PostgreSQLParser;
-using static PostgreSQLParser.PostgreSQLParser;
+using static PostgreSQLParser;
 
 namespace Parsers.Extensions.Postgres;
 

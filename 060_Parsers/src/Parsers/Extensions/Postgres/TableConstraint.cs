@@ -1,7 +1,6 @@
-using PostgreSQLParser;
 
 using Parsers.Domain;
-using static PostgreSQLParser.PostgreSQLParser;
+using static PostgreSQLParser;
 
 namespace Parsers.Extensions.Postgres;
 

@@ -1,8 +1,7 @@
-using PostgreSQLParser;
 
 using Parsers.Domain;
 using Parsers.Domain.Statements;
-using static PostgreSQLParser.PostgreSQLParser;
+using static PostgreSQLParser;
 using Parsers.Helpers;
 
 namespace Parsers.Extensions.Postgres;

@@ -19,7 +19,7 @@ namespace Parsers.Extensions.Snowflake
             if (context.primitive_expression() is not null)
             {
                 return Column.NewConstant(
-                    value: context.primitive_expression().GetText()?.RemoveWrapping());
+                    name: context.primitive_expression().GetText()?.RemoveWrapping());
             }
 
             if (context.sequenceNextval() is not null)

@@ -10,6 +10,6 @@ namespace Parsers.Extensions.Snowflake
         /// </summary>
         internal static Column GetColumn(this SnowflakeParser.Full_column_nameContext ctx) => Column.NewReference(
             name: ctx.col_name?.GetText()?.RemoveWrapping(),
-            table: ctx.tab_name?.GetText()?.RemoveWrapping());
+            tableName: ctx.tab_name?.GetText()?.RemoveWrapping());
     }
 }

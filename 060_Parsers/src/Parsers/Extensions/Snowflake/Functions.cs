@@ -14,13 +14,12 @@ namespace Parsers.Extensions.Snowflake
             }
 
             var name = context.GetName();
-            // The column name stays empty; the function is identified by functionName and def.
+            // The function's name becomes the column name; the call text is kept in def.
             var column = Column.NewFunction(
-                name: string.Empty,
                 def: context.GetFullText(),
                 position: context.GetPosition(),
                 alias: null,
-                functionName: name);
+                name: name);
 
             // COLUMN: COUNT( * ) AS `countAll`
             if (context.STAR() is not null)

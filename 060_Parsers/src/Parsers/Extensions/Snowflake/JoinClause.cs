@@ -26,10 +26,10 @@ namespace Parsers.Extensions.Snowflake
                 .ToList();
 
             return new Join(
-                keyword: keyword,
-                table: table,
-                @on: context.join_search_conditions()?.GetFullText() ?? string.Empty,
-                conditions: onCondition);
+                type: keyword,
+                joinedTable: table,
+                fullCondition: context.join_search_conditions()?.GetFullText() ?? string.Empty,
+                joinConditions: onCondition);
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace Parsers.Extensions.Snowflake
                 alias: null,
                 def: sql,
                 position: position,
-                columns: expressionFields);
+                subColumns: expressionFields);
 
             return column.GetJoinConditions();
         }
@@ -123,7 +123,7 @@ namespace Parsers.Extensions.Snowflake
                 alias: null,
                 def: context.GetFullText() ?? string.Empty,
                 position: context?.GetPosition(),
-                columns: columns);
+                subColumns: columns);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Parsers.Extensions.Snowflake
             var functionName = "NEXTVAL";
             var position = ctxObjectName.GetPosition();
 
-            return Column.NewSequence(functionName, name: objName, schemaName, databaseName, alias: null, type: null, position);
+            return Column.NewSequence(functionName, sequenceName: objName, schemaName, databaseName, alias: null, def: null, position);
         }
     }
 }

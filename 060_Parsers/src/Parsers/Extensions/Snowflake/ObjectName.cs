@@ -18,9 +18,9 @@ namespace Parsers.Extensions.Snowflake
         /// CREATE DATABASE | SCHEMA ...
         /// </summary>
         internal static ObjectIdentifier GetObjectIdentifier(this SnowflakeParser.Object_nameContext ctx) => new(
-            objectName: ctx.@object?.GetFullText()?.RemoveWrapping(),
-            schemaName: ctx.schema?.GetFullText()?.RemoveWrapping(),
-            schemaDb: ctx.db_name?.GetFullText()?.RemoveWrapping(),
-            serverName: null);
+            name: ctx.@object?.GetFullText()?.RemoveWrapping(),
+            schema: ctx.schema?.GetFullText()?.RemoveWrapping(),
+            database: ctx.db_name?.GetFullText()?.RemoveWrapping(),
+            server: null);
     }
 }

@@ -56,7 +56,7 @@ namespace Parsers.Extensions.TSql
             
             return new TryCatch(
                 position: tryCatchStatement.GetPosition(),
-                fullText: tryCatchStatement.GetFullText(),
+                body: tryCatchStatement.GetFullText(),
                 tryClauses is not null ? SqlClauses.GetStatements(tryClauses) : null,
                 catchClauses is not null ? SqlClauses.GetStatements(catchClauses) : null);
         }
@@ -84,7 +84,7 @@ namespace Parsers.Extensions.TSql
             return new Loop(
                 whileStatement.GetPosition(),
                 whileStatement.GetFullText(),
-                Condition: whileStatement.search_condition().GetFullText(),
+                condition: whileStatement.search_condition().GetFullText(),
                 new[] { whileStatement.sql_clauses()?.GetStatement() });
         }
 

@@ -63,7 +63,7 @@ internal static class CreateTable
             context.GetFullText(),
             tableName,
             columns,
-            isTemporary: false,
+            withNoData: false,
             tableSchema,
             tableDatabase
         );

@@ -51,7 +51,7 @@ internal static class CreateTableAs
             context.GetFullText(),
             tableName,
             statement,
-            isTemporary: false,
+            withNoData: false,
             tableSchema,
             tableDatabase
         );

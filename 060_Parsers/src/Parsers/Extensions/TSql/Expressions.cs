@@ -32,7 +32,7 @@ internal static class Expressions
 
         return Column.NewExpression(
             alias: null,
-            fullText: ctx.GetFullText(),
+            def: ctx.GetFullText(),
             ctx.GetPosition(),
             columns
         );

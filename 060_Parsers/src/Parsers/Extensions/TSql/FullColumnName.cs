@@ -1,6 +1,6 @@
-namespace Parsers.Extensions.TSql;
-
 using Parsers.Domain;
+
+namespace Parsers.Extensions.TSql;
 
 /// <summary>
 /// Extension methods that turn a full column name from the parse tree into a domain column

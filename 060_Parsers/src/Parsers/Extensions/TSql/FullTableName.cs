@@ -1,6 +1,6 @@
-namespace Parsers.Extensions.TSql;
-
 using Parsers.Domain;
+
+namespace Parsers.Extensions.TSql;
 
 internal static class FullTableName
 {
@@ -8,7 +8,7 @@ internal static class FullTableName
     /// The alias comes from a separate context, so the table name and its alias can be read from
     /// different nodes.
     /// </summary>
-    internal static Table GetTable(this TSqlParser.Full_table_nameContext context, TSqlParser.As_table_aliasContext aliasContext)
+    internal static Table GetTable(this TSqlParser.Full_table_nameContext context, TSqlParser.As_table_aliasContext aliasContext = null)
     {
         if (context == null)
         {

@@ -1,6 +1,6 @@
-namespace Parsers.Extensions.TSql;
-
 using Parsers.Domain;
+
+namespace Parsers.Extensions.TSql;
 
 internal static class FuncProcNameServerDatabaseSchema
 {

@@ -1,7 +1,7 @@
-namespace Parsers.Extensions.TSql;
-
 using System.Collections.Generic;
 using Parsers.Domain;
+
+namespace Parsers.Extensions.TSql;
 
 internal static class InsertColumnNameList
 {

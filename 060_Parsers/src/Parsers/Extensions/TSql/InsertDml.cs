@@ -1,8 +1,8 @@
-namespace Parsers.Extensions.TSql;
-
 using System.Linq;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
+
+namespace Parsers.Extensions.TSql;
 
 internal static class InsertDml
 {

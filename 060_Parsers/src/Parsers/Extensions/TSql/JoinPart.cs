@@ -1,9 +1,9 @@
-namespace Parsers.Extensions.TSql;
-
 using System.Collections.Generic;
 using System.Linq;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
+
+namespace Parsers.Extensions.TSql;
 
 /// <summary>
 /// Extension methods that model a join, its joined table and its ON conditions.

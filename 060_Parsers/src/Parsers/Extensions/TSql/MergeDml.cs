@@ -154,7 +154,7 @@ internal static class MergeDml
             return new Delete(ctx.GetPosition(), ctx.GetFullText(), null);
         }
 
-        var updateColumns = ctx.update_elem().GetUpdateColumns(sourceTables, targetTable).ToList();
+        var updateColumns = ctx.update_elem().GetUpdateColumns(sourceTables, targetTable, null).ToList();
         // Updates inside MERGE always target only the merge target table.
         var tables = new List<Table> { targetTable };
         return new Update(null, tables, updateColumns, null, ctx.GetPosition(), ctx.GetFullText());

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
-using Parsers.Extensions.TSql.Functions.BuiltIn;
 using Parsers.Helpers;
 
 namespace Parsers.Extensions.TSql;

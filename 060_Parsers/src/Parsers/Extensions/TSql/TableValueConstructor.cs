@@ -26,7 +26,7 @@ internal static class TableValueConstructor
             {
                 var val = exp.GetColumn(null, null, null);
                 // With a null source, values stay without table assignment.
-                source?.AssignTables(val);
+                if (source is not null) val.AssignTables(source);
                 (values[i] as List<Column>)?.Add(val);
             }
         }

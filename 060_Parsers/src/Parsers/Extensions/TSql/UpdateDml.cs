@@ -42,12 +42,12 @@ namespace Parsers.Extensions.TSql
                 ?.GetOutput(updatingTable, tables);
 
             return new Update(
-                withStatements: cteData ?? new Dictionary<string, Query>(0),
-                sources: new List<Table>(1) { updatingTable },
-                columns: columns,
+                cte: cteData ?? new Dictionary<string, Query>(0),
+                updatedTables: new List<Table>(1) { updatingTable },
+                updatedColumns: columns,
                 output: output,
                 position: ctx.GetPosition(),
-                sql: ctx.GetFullText());
+                body: ctx.GetFullText());
         }
 
         /// <summary>

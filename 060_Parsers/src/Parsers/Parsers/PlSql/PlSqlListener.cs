@@ -6,8 +6,10 @@ using Parsers.Logging;
 using System.Linq;
 using System;
 using System.Collections.Generic;
-using static Parsers.Parsers.PlSql.PlSqlParser;
+using static PlSqlParser;
 using CreateTable = Parsers.Domain.Statements.CreateTable;
+using Update = Parsers.Extensions.PlSql.Update;
+using Delete = Parsers.Extensions.PlSql.Delete;
 
 namespace Parsers.Parsers.PlSql
 {

@@ -10,6 +10,7 @@ using Parsers.Logging;
 
 using Parsers.Extensions;
 using Parsers.Extensions.Postgres;
+using CreateProcedure = Parsers.Domain.Statements.CreateProcedure;
 
 namespace Parsers.Parsers.Postgres;
 

@@ -1,10 +1,9 @@
-using Parsers.Domain.Events;
 using Parsers.Domain.Statements;
 using Parsers.Extensions;
 using Parsers.Extensions.Snowflake;
 using Parsers.Logging;
 using static Parsers.Extensions.ParserRuleContextExtensions;
-using static Parsers.Parsers.Snowflake.SnowflakeParser;
+using static Parsers.SnowflakeParser;
 
 namespace Parsers.Parsers.Snowflake;
 

@@ -7,11 +7,11 @@ using Antlr4.Runtime.Misc;
 using Newtonsoft.Json.Linq;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
-using Parsers.Parsers.Boundaries;
 using Parsers.Extensions;
 using Parsers.Extensions.TSql;
 using Parsers.Logging;
 using PK = Parsers.Domain.PrimaryKey;
+using CreateTable = Parsers.Domain.Statements.CreateTable;
 
 namespace Parsers.Parsers.TSql;
 

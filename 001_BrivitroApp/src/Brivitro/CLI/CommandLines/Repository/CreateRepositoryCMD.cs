@@ -80,14 +80,13 @@ namespace Brivitro.CLI.CommandLines.Repository
                 {
                     ServerName = ServerName,
                     Port = Port,
-                    RepositoryConnectionType = WindowsAuthentication ? RepositoryConnectionTypeEnum.RepositoryConnectionType.Windows : RepositoryConnectionTypeEnum.RepositoryConnectionType.SQLServer,
+                    RepositoryConnectionType = WindowsAuthentication ? RepositoryConnectionTypeEnum.RepositoryConnectionType.WindowsAuthentication : RepositoryConnectionTypeEnum.RepositoryConnectionType.SqlPassword,
                     Login = Login,
                     Password = Password,
                     Database = DatabaseName
                 };
-                // Upgrades right after creating; the error for a repository that was just created
-                // is ignored, and the connection string is saved.
-                await repositoryService.CreateRepository(repositoryConnection, DedicatedUser, null, appSettingsPath, doUpgrade: true, ignoreJustCreatedError: true, saveConnectionString: true);
+                // The connection string is saved in the settings file.
+                await repositoryService.CreateRepository(repositoryConnection, DedicatedUser, null, appSettingsPath, updateAppSettings: true);
                 Console.WriteLine("Repository created");
             }
             catch (Exception ex)

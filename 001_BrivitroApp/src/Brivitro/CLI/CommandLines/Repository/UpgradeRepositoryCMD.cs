@@ -66,7 +66,7 @@ namespace Brivitro.CLI.CommandLines.Repository
                 Login = string.IsNullOrWhiteSpace(csBuiler?.UserID) ? InputHelper.SetStringIfEmpty(Login, "Login: ") : csBuiler.UserID;
                 Password = string.IsNullOrWhiteSpace(csBuiler?.Password) ? InputHelper.SetStringIfEmpty(Password, "Password: ") : csBuiler.Password;
             }
-            RepositoryConnectionTypeEnum.RepositoryConnectionType repositoryConnectionType = WindowsAuthentication ? RepositoryConnectionTypeEnum.RepositoryConnectionType.Windows : RepositoryConnectionTypeEnum.RepositoryConnectionType.SQLServer;
+            RepositoryConnectionTypeEnum.RepositoryConnectionType repositoryConnectionType = WindowsAuthentication ? RepositoryConnectionTypeEnum.RepositoryConnectionType.WindowsAuthentication : RepositoryConnectionTypeEnum.RepositoryConnectionType.SqlPassword;
 
             // The full decrypted connection string is passed along with the chosen credentials.
             await repositoryUpgradeService.UpgradeRepository(repositoryConnectionType, Login, Password, provider, ForceRepoUpgrade);

@@ -78,7 +78,7 @@ internal class LinkedSourcesForObjectsDataflowsProcessor
             // Find all tables that belong to this dataflow (subtype 105)
             var dataflowTables = objects.Where(o => !string.IsNullOrEmpty(o.ExternalId) &&
                 o.ExternalId.Contains(dataflowObject.ExternalId, StringComparison.OrdinalIgnoreCase) &&
-                o.Subtype == Shared.Enums.SharedObjectSubtypeEnum.ObjectSubtype.PowerBiDataset);
+                o.Subtype == Shared.Enums.SharedObjectSubtypeEnum.ObjectSubtype.PowerBIDataset);
 
             // With one source every table gets the same id; with several, each table is matched
             // through its M query instead.

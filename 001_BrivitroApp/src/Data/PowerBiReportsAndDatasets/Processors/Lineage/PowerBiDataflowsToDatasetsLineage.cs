@@ -265,7 +265,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
             };
 
             List<DataLineageColumnsFlowRow> columnFlowRows = new List<DataLineageColumnsFlowRow>();
-            var inDataFlow = new DataFlowRow(datasetTableDataProcessRow, new SynchronizationDataFlowObject(matchedDatasourceTableRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Source)), ManagingRowsEnum.ManagingRows.Unknown)
+            var inDataFlow = new DataFlowRow(datasetTableDataProcessRow, new SynchronizationDataFlowObject(matchedDatasourceTableRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)), ManagingRowsEnum.ManagingRows.Unknown)
             {
                 LineageSource = datasetTableDataProcessRow.LineageSource
             };
@@ -280,7 +280,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
             // always replaces the placeholder.
             if (!datasetTableDataProcessRow.InflowRows.IsNullOrEmpty())
             {
-                outDataFlow = new DataFlowRow(datasetTableDataProcessRow, new SynchronizationDataFlowObject(matchingDatasetTableRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Target)), ManagingRowsEnum.ManagingRows.Unknown)
+                outDataFlow = new DataFlowRow(datasetTableDataProcessRow, new SynchronizationDataFlowObject(matchingDatasetTableRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)), ManagingRowsEnum.ManagingRows.Unknown)
                 {
                     LineageSource = datasetTableDataProcessRow.LineageSource
                 };

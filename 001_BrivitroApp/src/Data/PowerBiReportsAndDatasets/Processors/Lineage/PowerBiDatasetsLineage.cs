@@ -1062,7 +1062,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
                 // FromSource lineage is tagged PowerBiSource. Dataflow lineage, and any other
                 // type, is tagged Powerbi.
                 var lineageSource = lineageType == PowerBiConstants.LineageType.FromSource ? LineageSourceEnum.LineageSource.PowerBiSource :
-                    LineageSourceEnum.LineageSource.Powerbi;
+                    LineageSourceEnum.LineageSource.PowerBi;
                 var inDataFlow = new DataFlowRow(dataflowProcessRow, new SynchronizationDataFlowObject(matchedDatasourceTable, FlowDirectionEnum.Direction.Inflow.TypeToString()))
                 {
                     LineageSource = lineageSource

@@ -147,13 +147,13 @@ internal class PowerBiRdlDatasetsLineage
             var columnsDatasetTable = unitOfWork.Value.Column.GetDataByTable(dataset.ObjectId, true);
             var columnsDatasourceTable = unitOfWork.Value.Column.GetDataByTable((int)sourceDatabase.Id, true);
 
-            DataFlowRow datasourceFlowRow = new(datasetDataProcess, new SynchronizationDataFlowObject(sourceDatabase, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.IN)))
+            DataFlowRow datasourceFlowRow = new(datasetDataProcess, new SynchronizationDataFlowObject(sourceDatabase, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
             {
                 LineageSource = datasetDataProcess.LineageSource
             };
             datasetDataProcess.InflowRows.Add(datasourceFlowRow);
 
-            DataFlowRow datasetFlowRow = new(datasetDataProcess, new SynchronizationDataFlowObject(dataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.OUT)))
+            DataFlowRow datasetFlowRow = new(datasetDataProcess, new SynchronizationDataFlowObject(dataset, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)))
             {
                 LineageSource = datasetDataProcess.LineageSource            };
             datasetDataProcess.OutflowRows.Add(datasetFlowRow);
@@ -221,8 +221,8 @@ internal class PowerBiRdlDatasetsLineage
                                 InflowColumnName = datasourceColumn.Name,
                                 OutflowColumnName = datasetColumn.Name,
                                 ProcessRow = datasetDataProcess,
-                                InflowColumnType = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.COLUMN),
-                                OutflowColumnType = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.COLUMN),
+                                InflowColumnType = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column),
+                                OutflowColumnType = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column),
                                 Source = UserTypeEnum.UserType.Manual,
                                 LineageSource = datasetDataProcess.LineageSource,
                                 InflowRow = inDataFlow,
@@ -341,6 +341,6 @@ internal class PowerBiRdlDatasetsLineage
         // Only the first matching documentation id is used; with none, FirstOrDefault passes 0.
         var docsIds = PowerBiLineagesHelper.GetDocumentationsIds(dataLineageContext.DatabasesList, connectionDetails);
 
-        return StaticData.UnitOfWork.Table.GetObjectIdByName(docsIds.FirstOrDefault(), table.Identifier?.Schema, table.Identifier?.Name, SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.TABLE));
+        return StaticData.UnitOfWork.Table.GetObjectIdByName(docsIds.FirstOrDefault(), table.Identifier?.Schema, table.Identifier?.Name, SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Table));
     }
 }

@@ -93,7 +93,7 @@ internal class PowerBiRdlReportsLineage
                 // The dataset is the inflow and the report is the outflow. Both flows copy the
                 // process's lineage source so they stay consistent with it.
                 var inDataSetFlow = new DataFlowRow(dataProcessRow,
-                            new SynchronizationDataFlowObject(dataSetRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.In)),
+                            new SynchronizationDataFlowObject(dataSetRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)),
                             ManagingRowsEnum.ManagingRows.Import)
                 {
                     LineageSource = dataProcessRow.LineageSource
@@ -101,7 +101,7 @@ internal class PowerBiRdlReportsLineage
                 dataProcessRow.InflowRows.Add(inDataSetFlow);
 
                 var outReportRdlFlow = new DataFlowRow(dataProcessRow,
-                            new SynchronizationDataFlowObject(reportObjectRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Out)),
+                            new SynchronizationDataFlowObject(reportObjectRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)),
                             ManagingRowsEnum.ManagingRows.Import)
                 {
                     LineageSource = dataProcessRow.LineageSource

@@ -186,8 +186,8 @@ internal class PowerBiReportsLineage
                     List<DataLineageColumnsFlowRow> dataLineageColumnsFlowsList = new();
                     foreach (var datasetObjectRow in filteredList)
                     {
-                        var dataFlow = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(datasetObjectRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Source)), ManagingRowsEnum.ManagingRows.Insert) { LineageSource = dataProcess.LineageSource };
-                        var dataFlow2 = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(reportObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Target)), ManagingRowsEnum.ManagingRows.Insert) { LineageSource = dataProcess.LineageSource };
+                        var dataFlow = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(datasetObjectRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)), ManagingRowsEnum.ManagingRows.Insert) { LineageSource = dataProcess.LineageSource };
+                        var dataFlow2 = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(reportObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)), ManagingRowsEnum.ManagingRows.Insert) { LineageSource = dataProcess.LineageSource };
                         var dataLineageColumnsFlows = GetDataLineageColumnsFlowsLiveConnection(columnsReport, datasetObjectRow.ObjectId, dataFlow, dataFlow2, dataProcess);
                         if(dataLineageColumnsFlows.Count > 0)
                         {
@@ -273,8 +273,8 @@ internal class PowerBiReportsLineage
         {
             if (columnsDict.TryGetValue(dr.Id, out var columns))
             {
-                var dataFlow = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(dr, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Source)), ManagingRowsEnum.ManagingRows.Insert) { LineageSource = dataProcess.LineageSource };
-                var dataFlow2 = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(reportObjectRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Target)), ManagingRowsEnum.ManagingRows.Insert) { LineageSource = dataProcess.LineageSource };
+                var dataFlow = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(dr, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)), ManagingRowsEnum.ManagingRows.Insert) { LineageSource = dataProcess.LineageSource };
+                var dataFlow2 = new DataFlowRow(dataProcess, new SynchronizationDataFlowObject(reportObjectRow, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)), ManagingRowsEnum.ManagingRows.Insert) { LineageSource = dataProcess.LineageSource };
 
                 List<DataLineageColumnsFlowRow> currentColumnRows = new List<DataLineageColumnsFlowRow>();
                 foreach (var cr in columnsReport)

@@ -39,7 +39,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Azure Database for MySQL",
                     IsImported = true,
                     AttributesMapping = AzureMysqlViewColumnAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.COLUMN
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column
                 },
                 new CatalogModel
                 {
@@ -48,7 +48,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Azure Database for MySQL",
                     IsImported = true,
                     AttributesMapping = AzureMysqlViewAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.VIEW
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.View
                 },
                 new CatalogModel
                 {
@@ -57,7 +57,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Azure Database for MySQL",
                     IsImported = true,
                     AttributesMapping = AzureMysqlTableAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.TABLE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Table
                 },
                 new CatalogModel
                 {
@@ -66,7 +66,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Azure Database for MySQL",
                     IsImported = true,
                     AttributesMapping = AzureMysqlServerAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.DATABASE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Database
                 },
                 new CatalogModel
                 {
@@ -75,7 +75,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Azure Database for MySQL",
                     IsImported = true,
                     AttributesMapping = AzureMysqlDbAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.SCHEMA
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Schema
                 },
                 new CatalogModel
                 {
@@ -84,7 +84,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Azure Database for MySQL",
                     IsImported = true,
                     AttributesMapping = AzureMysqlTableColumnAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.COLUMN
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column
                 },
             };
         }

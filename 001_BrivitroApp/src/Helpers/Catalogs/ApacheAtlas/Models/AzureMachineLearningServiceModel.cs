@@ -25,7 +25,7 @@ internal class AzureMachineLearningServiceModel: ICatalogServiceModel
     public List<CatalogModel> GetModel()
     {
         // Returns six entries: model version, data version, job, model container, account and data
-        // container. Each is marked IsImported, and each maps to ObjectType.API. The list is built
+        // container. Each is marked IsImported, and each maps to ObjectType.Api. The list is built
         // fresh on every call, so callers may change it without touching later results. No two
         // entries share a type id or an external name, and that should hold when new entries are
         // added.
@@ -43,7 +43,7 @@ internal class AzureMachineLearningServiceModel: ICatalogServiceModel
                 ExternalServiceType = "Azure Machine Learning Service",
                 IsImported = true,
                 AttributesMapping = AzureMachineLearningModelVersionattributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.API
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Api
             },
             new()
             {
@@ -52,7 +52,7 @@ internal class AzureMachineLearningServiceModel: ICatalogServiceModel
                 ExternalServiceType = "Azure Machine Learning Service",
                 IsImported = true,
                 AttributesMapping = AzureMachineLearningDataVersionattributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.API
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Api
             },
             new()
             {
@@ -61,7 +61,7 @@ internal class AzureMachineLearningServiceModel: ICatalogServiceModel
                 ExternalServiceType = "Azure Machine Learning Service",
                 IsImported = true,
                 AttributesMapping = AzureMachineLearningJobattributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.API
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Api
             },
             new()
             {
@@ -70,7 +70,7 @@ internal class AzureMachineLearningServiceModel: ICatalogServiceModel
                 ExternalServiceType = "Azure Machine Learning Service",
                 IsImported = true,
                 AttributesMapping = AzureMachineLearningModelContainerattributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.API
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Api
             },
             new()
             {
@@ -79,7 +79,7 @@ internal class AzureMachineLearningServiceModel: ICatalogServiceModel
                 ExternalServiceType = "Azure Machine Learning Service",
                 IsImported = true,
                 AttributesMapping = AzureMachineLearningAccountattributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.API
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Api
             },
             new()
             {
@@ -88,7 +88,7 @@ internal class AzureMachineLearningServiceModel: ICatalogServiceModel
                 ExternalServiceType = "Azure Machine Learning Service",
                 IsImported = true,
                 AttributesMapping = AzureMachineLearningDataContainerattributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.API
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Api
             }
         };
     }

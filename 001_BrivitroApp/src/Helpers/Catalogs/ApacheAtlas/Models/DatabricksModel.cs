@@ -49,7 +49,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Databricks",
                     IsImported = true,
                     AttributesMapping = DatabricksJobattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PACKAGE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Package
                 },
                 new CatalogModel
                 {
@@ -58,7 +58,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Databricks",
                     IsImported = true,
                     AttributesMapping = DatabricksProcessattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PACKAGE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Package
                 },
                 new CatalogModel
                 {
@@ -76,7 +76,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Databricks",
                     IsImported = true,
                     AttributesMapping = DatabricksPythonTaskattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PACKAGE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Package
                 },
                 new CatalogModel
                 {
@@ -85,7 +85,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Databricks",
                     IsImported = true,
                     AttributesMapping = DatabricksNotebookattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PACKAGE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Package
                 },
                 new CatalogModel
                 {
@@ -94,7 +94,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Databricks",
                     IsImported = true,
                     AttributesMapping = DatabricksJobTaskattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PACKAGE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Package
                 },
                 new CatalogModel
                 {
@@ -112,7 +112,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Databricks",
                     IsImported = true,
                     AttributesMapping = DatabricksNotebookTaskattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PACKAGE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Package
                 },
                 new CatalogModel
                 {
@@ -130,7 +130,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Databricks",
                     IsImported = true,
                     AttributesMapping = DatabricksSparkJarTaskattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PACKAGE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Package
                 }
             ];
 

@@ -47,7 +47,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2TableColumnattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.COLUMN,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column,
                 },
                 new CatalogModel
                 {
@@ -56,7 +56,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2Queryattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.QUERY,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Query,
                 },
                 new CatalogModel
                 {
@@ -65,7 +65,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2Schemaattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.SCHEMA,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Schema,
                 },
                 new CatalogModel
                 {
@@ -74,7 +74,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2Serverattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.SCHEMA,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Schema,
                 },
                 new CatalogModel
                 {
@@ -83,7 +83,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2Viewattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.VIEW,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.View,
                 },
                 new CatalogModel
                 {
@@ -92,7 +92,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2Databaseattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.SCHEMA,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Schema,
                 },
                 new CatalogModel
                 {
@@ -101,7 +101,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2UniqueConstraintattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.UNIQUE_CONSTRAINT,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.UniqueConstraint,
                 },
                 new CatalogModel
                 {
@@ -110,7 +110,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2ForeignKeyattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.QUERY,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Query,
                 },
                 new CatalogModel
                 {
@@ -119,7 +119,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2Indexattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.INDEX,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Index,
                 },
                 new CatalogModel
                 {
@@ -128,7 +128,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2Tableattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.TABLE,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Table,
                 },
                 new CatalogModel
                 {
@@ -137,7 +137,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2Triggerattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.SCHEMA,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Schema,
                 },
                 new CatalogModel
                 {
@@ -146,7 +146,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "DB2",
                     IsImported = true,
                     AttributesMapping = Db2ViewColumnattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.COLUMN,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column,
                 },
                 new CatalogModel
                 {
@@ -156,7 +156,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     IsImported = true,
                     AttributesMapping = Db2ViewQueryattributes,
                     ParentExternalTypeGuid = "10096bf9-8dce-103a-6901-15a6248cf759",
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.QUERY,
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Query,
                 },
             };
         }

@@ -280,7 +280,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Fabric",
                     IsImported = false,
                     AttributesMapping = FabricMlModelAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.ML_Model
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.MlModel
                 },
                 new CatalogModel
                 {

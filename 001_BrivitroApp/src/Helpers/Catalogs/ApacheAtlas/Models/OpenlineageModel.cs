@@ -36,7 +36,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
 					ExternalServiceType = "OpenLineage",
 					IsImported = true,
 					AttributesMapping = OpenlineageRunOperationattributes,
-					ObjectTypeValue = Shared.Enums.SharedObjectTypeEnum.ObjectType.OTHER
+					ObjectTypeValue = Shared.Enums.SharedObjectTypeEnum.ObjectType.Other
 				},
 				new CatalogModel
 				{
@@ -45,7 +45,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
 					ExternalServiceType = "OpenLineage",
 					IsImported = true,
 					AttributesMapping = OpenlineageJobattributes,
-					ObjectTypeValue = Shared.Enums.SharedObjectTypeEnum.ObjectType.OTHER
+					ObjectTypeValue = Shared.Enums.SharedObjectTypeEnum.ObjectType.Other
 				}
 			};
 			return List;

@@ -118,7 +118,7 @@ new CatalogModel{
                 ExternalServiceType = "SAP BW",
                 IsImported = true,
                 AttributesMapping = SapBwOpenHubDestinationattributes,
-                ObjectTypeValue = Brivitro.Shared.Enums.SharedObjectTypeEnum.ObjectType.Stored_Procedure,
+                ObjectTypeValue = Brivitro.Shared.Enums.SharedObjectTypeEnum.ObjectType.StoredProcedure,
 },
 new CatalogModel{
                 ExternalTypeGuid = "68800304-2f3c-8e35-2b2f-3cb7c2741591",
@@ -222,7 +222,7 @@ new CatalogModel{
                 ExternalServiceType = "SAP BW",
                 IsImported = true,
                 AttributesMapping = SapBwNavigationAttributeattributes,
-                ObjectTypeValue = Brivitro.Shared.Enums.SharedObjectTypeEnum.ObjectType.Stored_Procedure,
+                ObjectTypeValue = Brivitro.Shared.Enums.SharedObjectTypeEnum.ObjectType.StoredProcedure,
 },
 new CatalogModel{
                 ExternalTypeGuid = "975f97eb-d068-f6e4-68de-10fc684abd94",

@@ -50,7 +50,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaStoredProcedureResultSetattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PROCEDURE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Procedure
                 },
                 new CatalogModel
                 {
@@ -59,7 +59,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaStoredProcedureResultSetColumnattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PARAMETER
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Parameter
                 },
                 new CatalogModel
                 {
@@ -68,7 +68,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaSynonymSourceattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.SYNONYM
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Synonym
                 },
                 new CatalogModel
                 {
@@ -77,7 +77,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaForeignKeyattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.FOREIGN_KEY
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.ForeignKey
                 },
                 new CatalogModel
                 {
@@ -86,7 +86,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaIndexattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.INDEX
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Index
                 },
                 new CatalogModel
                 {
@@ -95,7 +95,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaParameterattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PARAMETER
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Parameter
                 },
                 new CatalogModel
                 {
@@ -104,7 +104,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaTableColumnattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.COLUMN
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column
                 },
                 new CatalogModel
                 {
@@ -113,7 +113,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaSynonymattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.SYNONYM
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Synonym
                 },
                 new CatalogModel
                 {
@@ -122,7 +122,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaServerattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.FOREIGN_KEY
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.ForeignKey
                 },
                 new CatalogModel
                 {
@@ -131,7 +131,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaStoredProcedureattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PROCEDURE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Procedure
                 },
                 new CatalogModel
                 {
@@ -149,7 +149,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaSequenceattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.SEQUENCE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Sequence
                 },
                 new CatalogModel
                 {
@@ -158,7 +158,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaTableattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.TABLE
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Table
                 },
                 new CatalogModel
                 {
@@ -167,7 +167,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaViewattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.VIEW
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.View
                 },
                 new CatalogModel
                 {
@@ -185,7 +185,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaUniqueConstraintattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.PARAMETER
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Parameter
                 },
                 new CatalogModel
                 {
@@ -203,7 +203,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaFunctionattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.FUNCTION
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Function
                 },
                 new CatalogModel
                 {
@@ -212,7 +212,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaViewColumnattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.COLUMN
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column
                 }
             };
         }

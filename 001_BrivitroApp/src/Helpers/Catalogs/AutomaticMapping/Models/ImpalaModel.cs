@@ -52,7 +52,7 @@ namespace Brivitro.App.Helpers.Catalogs.AutomaticMapping.Models
                 ExternalServiceType = "impala",
                 IsImported = true,
                 AttributesMapping = ImpalaColumnLineageAttributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.COLUMN_LINEAGE
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.ColumnLineage
             }
         };
 

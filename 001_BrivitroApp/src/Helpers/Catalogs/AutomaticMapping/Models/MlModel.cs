@@ -58,7 +58,7 @@ internal class MlModel : ICatalogServiceModel
                 ExternalServiceType = "ml",
                 IsImported = true,
                 AttributesMapping = MlProjectCreateProcessAttributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.API
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Api
             },
             new CatalogModel
             {

@@ -128,7 +128,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
             // The same option type serves both domain sections. Only the final database-class
             // argument tells business domains from data domains.
             var businessDomainsNode = new NotLinkedToDomainsAreasOptionNode(indexGenerator, unitOfWork, concurrentUnitOfWorkFactory, navigationDataLayerController,
-                    navigationController, stewardHubNavigationController, synchronizationController, cancellationController, SharedDatabaseClassEnum.DatabaseClass.BUSINESS_DOMAIN);
+                    navigationController, stewardHubNavigationController, synchronizationController, cancellationController, SharedDatabaseClassEnum.DatabaseClass.BusinessDomain);
             stewardHubNavigationController.AddNodeIndexMapping(
                 StewardHubNavigationNodeCodeEnum.NavigationNodeCode.BusinessDomainsLinkObjects,
                 businessDomainsNode.MenuId);
@@ -147,7 +147,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
         private StewardHubCategoryNode GenerateDataDomains(DashboardUserControl dashboardControl, INodeIndexGenerator indexGenerator)
         {
             var dataDomainsNode = new NotLinkedToDomainsAreasOptionNode(indexGenerator, unitOfWork, concurrentUnitOfWorkFactory, navigationDataLayerController,
-                    navigationController, stewardHubNavigationController, synchronizationController, cancellationController, SharedDatabaseClassEnum.DatabaseClass.DATA_DOMAIN);
+                    navigationController, stewardHubNavigationController, synchronizationController, cancellationController, SharedDatabaseClassEnum.DatabaseClass.DataDomain);
             stewardHubNavigationController.AddNodeIndexMapping(
                 StewardHubNavigationNodeCodeEnum.NavigationNodeCode.DataDomainsLinkObjects,
                 dataDomainsNode.MenuId);

@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using Brivitro.Data.Base.Commands.Parameters.Types;
+using Brivitro.Data.Base.Tools;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Data.Sql.SqlServer.Helpers;
 using Brivitro.Model.Data.Domain;
@@ -148,6 +149,67 @@ public sealed class DomainRepository : Repository<Domains>, IDomainRepository
                 domainToUpdate.Fields[id - 1] = item.Value?.Value;
             }
         }
+    }
+
+    /// <summary>
+    /// Writes the one value into the named property (fieldName is the property name, e.g.
+    /// "Title" or "Field3") of every listed domain, straight to the database.
+    /// </summary>
+    public void BulkCopyDomainUpdate(List<int> ids, string value, string fieldName)
+    {
+        if (ids == null || ids.Count == 0)
+            return;
+
+        string userName = LoginStrategy.GetUserName();
+        UpdateWhere(domain => ids.Contains(domain.DomainId),
+            setters => setters.SetProperty(domain => EF.Property<string>(domain, fieldName), value)
+                .SetProperty(domain => domain.ModifiedBy, userName));
+    }
+
+    public void BulkCopyDomainWorkflowStatusIdUpdate(List<int> ids, int value)
+    {
+        UpdateDomainsWorkflowStatus(ids, value);
+    }
+
+    /// <summary>
+    /// Writes the new workflow status of the listed domains straight to the database.
+    /// </summary>
+    public void UpdateDomainsWorkflowStatus(List<int> domainsIds, int newWorkflowStatusId)
+    {
+        if (domainsIds == null || domainsIds.Count == 0)
+            return;
+
+        string userName = LoginStrategy.GetUserName();
+        UpdateWhere(domain => domainsIds.Contains(domain.DomainId),
+            setters => setters.SetProperty(domain => domain.WorkflowStatusId, newWorkflowStatusId)
+                .SetProperty(domain => domain.ModifiedBy, userName));
+    }
+
+    /// <summary>
+    /// Gives every listed domain the new type, straight in the database.
+    /// </summary>
+    public void UpdateDomainsType(int[] domainsIds, string newType)
+    {
+        if (domainsIds == null || domainsIds.Length == 0)
+            return;
+
+        string userName = LoginStrategy.GetUserName();
+        UpdateWhere(domain => domainsIds.Contains(domain.DomainId),
+            setters => setters.SetProperty(domain => domain.Type, newType)
+                .SetProperty(domain => domain.ModifiedBy, userName));
+    }
+
+    /// <summary>
+    /// The domains the object (objectId of objectType) is linked to.
+    /// </summary>
+    public List<DomainObjectWithoutDescription> GetDomainsWithoutDescriptionByObject(int objectId, string objectType)
+    {
+        return table
+            .Where(domain => context.DomainLinks.Any(link => link.DomainId == domain.DomainId
+                && link.ObjectId == objectId
+                && link.ObjectType == objectType))
+            .ProjectTo<DomainObjectWithoutDescription>(mapper.ConfigurationProvider)
+            .ToList();
     }
 
     /// <summary>

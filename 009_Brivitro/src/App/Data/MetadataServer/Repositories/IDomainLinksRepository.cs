@@ -8,7 +8,6 @@ using System.Threading;
 using Brivitro.Repository.EntityFrameworkModel.QueryMappings.Desktop;
 using Brivitro.Shared.Enums;
 using DomainLinks = Brivitro.Repository.EntityFrameworkModel.Models.DomainLinks;
-using SharedDomainEnum = Brivitro.Shared.Enums.SharedDomainEnum;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories
 {

@@ -8,7 +8,7 @@ using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Query;
 using EFCore.BulkExtensions;
-using DataAccessHelper = Brivitro.Data.Data.DataAccess.DataAccessHelper;
+using DataAccessHelper = Brivitro.Data.DataAccess.DataAccessHelper;
 using System.Linq.Expressions;
 
 namespace Brivitro.Data.DataAccess.LocalDatabase.Base

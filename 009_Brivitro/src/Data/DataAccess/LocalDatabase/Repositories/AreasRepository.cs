@@ -2,6 +2,7 @@ using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Data.Base.Interfaces.Select.Containers;
+using Brivitro.Data.Base.Tools;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Areas;
@@ -142,5 +143,31 @@ public sealed class AreasRepository : Repository<AreasRepositoryNamespace>, IAre
     public bool Exists(int objectId)
     {
         return table.Any(x => x.AreaId == objectId);
+    }
+
+    /// <summary>
+    /// Writes the new workflow status of the listed areas straight to the database; there is
+    /// nothing to save afterwards. An empty list changes nothing.
+    /// </summary>
+    public void UpdateAreasWorkflowStatus(List<int> areasIDs, int workflowStatus)
+    {
+        if (areasIDs.IsNullOrEmpty())
+            return;
+
+        string userName = LoginStrategy.GetUserName();
+        UpdateWhere(area => areasIDs.Contains(area.AreaId),
+            setters => setters.SetProperty(area => area.WorkflowStatusId, workflowStatus)
+                .SetProperty(area => area.ModifiedBy, userName));
+    }
+
+    /// <summary>
+    /// Writes the new workflow status of every area of the domain straight to the database.
+    /// </summary>
+    public void UpdateAreasWorkflowStatus(int domainId, int workflowStatus)
+    {
+        string userName = LoginStrategy.GetUserName();
+        UpdateWhere(area => area.DomainId == domainId,
+            setters => setters.SetProperty(area => area.WorkflowStatusId, workflowStatus)
+                .SetProperty(area => area.ModifiedBy, userName));
     }
 }

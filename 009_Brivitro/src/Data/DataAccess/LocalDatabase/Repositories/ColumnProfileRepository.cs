@@ -4,7 +4,6 @@ using System.Linq;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
-using Brivitro.Data.DataAccess.LocalDatabase.Interfaces;
 using Brivitro.Model.Data.DataProfiling;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;

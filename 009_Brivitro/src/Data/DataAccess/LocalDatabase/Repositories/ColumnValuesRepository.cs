@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
-using Brivitro.Data.DataAccess.LocalDatabase.Interfaces;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.DataProfiling;
 using Brivitro.Repository.EntityFrameworkModel.Context;

@@ -1,6 +1,5 @@
 using System.Linq;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
-using Brivitro.Data.DataAccess.LocalDatabase.Interfaces;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 

@@ -17,7 +17,7 @@ namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
     /// mapping. Object ids and types go in as bound parameters. Custom field names and type lists
     /// are spliced into the script text, escaped here before splicing.
     /// </summary>
-    public sealed class DocumentationProgressRepository : Repository, IDocumentationProgressRepository
+    public sealed class DocumentationProgressRepository : Base.Repository, IDocumentationProgressRepository
     {
         private const string SQLFILE_GET_PROGRESS_FOR_TABLE_LIKE_OBJECTS = "Select.Progress.GetProgressForTableLikeObjects.sql";
         private const string SQLFILE_GET_PROGRESS_FOR_PROCEDURE_LIKE_OBJECTS = "Select.Progress.GetProgressForProcedureLikeObjects.sql";

@@ -136,6 +136,32 @@ namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
 		}
 
 		/// <summary>
+		/// Glossaries linked to the domain itself or to any area of the domain, at any depth,
+		/// since every area carries the id of its domain.
+		/// </summary>
+		public List<GlossaryObject> GetGlossariesByDomainIncludeNestedAreas(int domainId)
+		{
+			string glossaryEnum = SharedObjectTypeEnum.ObjectType.Glossary.TypeToString();
+
+			return table
+				.Where(glossary => context.DomainLinks
+											.Where(dl => dl.DomainId == domainId &&
+														 dl.ObjectType == glossaryEnum)
+											.Select(dl => dl.ObjectId)
+											.Contains(glossary.DatabaseId)
+								   || context.AreaLinks
+											.Where(areaLink => areaLink.ObjectType == glossaryEnum &&
+															   context.Areas
+																	  .Where(area => area.DomainId == domainId)
+																	  .Select(area => area.AreaId)
+																	  .Contains(areaLink.AreaId))
+											.Select(areaLink => areaLink.ObjectId)
+											.Contains(glossary.DatabaseId))
+				.ProjectTo<GlossaryObject>(mapper.ConfigurationProvider)
+				.ToList();
+		}
+
+		/// <summary>
 		/// The parameter name must match the one used inside the SQL file, or the query fails when
 		/// it runs. Returns an empty list when no numbered copy of the title exists.
 		/// </summary>

@@ -34,7 +34,7 @@ namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
         /// excludedTypes are left out of the result; withOther decides whether other entries are
         /// also included.
         /// </summary>
-        List<Model.Data.Common.Objects.TermDocObject> GetGlossaryEntriesDoc(int databaseId, IEnumerable<TermTypeObject> excludedTypes, bool withOther);
+        List<Model.Data.Glossary.TermDocObject> GetGlossaryEntriesDoc(int databaseId, IEnumerable<TermTypeObject> excludedTypes, bool withOther);
         List<TermObject> GetRootTerms(int databaseId);
         TermObject GetTerm(int termId);
         Model.Data.Common.Objects.TermForMenuObject GetTermForMenu(int termId);

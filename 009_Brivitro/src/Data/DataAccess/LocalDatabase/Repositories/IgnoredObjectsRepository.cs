@@ -1,5 +1,4 @@
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
-using Brivitro.Data.Enums;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 

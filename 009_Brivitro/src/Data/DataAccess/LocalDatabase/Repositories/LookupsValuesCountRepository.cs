@@ -1,7 +1,5 @@
-using Brivitro.Data.Base.Helpers;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
-using Brivitro.Data.Enums;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 

@@ -3,7 +3,6 @@ using AutoMapper.QueryableExtensions;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Data.Sql.SqlServer.Helpers;
-using Brivitro.Data.Tools.Functions;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.CustomFields;
 using Brivitro.Model.Data.Common.Objects;
@@ -22,8 +21,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Brivitro.Data.Base.Tools;
-using Z.EntityFramework.Extensions;
-using Condition = Brivitro.Model.Data.Domain.Condition;
 
 namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories;
 
@@ -297,6 +294,47 @@ public sealed partial class TermRepository : Repository<GlossaryTerms>, ITermRep
         {
             entity.Fields[i] = termObject.Fields[i];
         }
+    }
+
+    /// <summary>
+    /// Writes the one value into the named property (fieldName is the property name, e.g.
+    /// "Title" or "Field3") of every listed term, straight to the database.
+    /// </summary>
+    public void BulkUpdateTerms(List<int> ids, string value, string fieldName)
+    {
+        if (ids.IsNullOrEmpty())
+            return;
+
+        string userName = LoginStrategy.GetUserName();
+        UpdateWhere(term => ids.Contains(term.TermId),
+            setters => setters.SetProperty(term => EF.Property<string>(term, fieldName), value)
+                .SetProperty(term => term.ModifiedBy, userName));
+    }
+
+    public void BulkUpdateWorkflowStatusIdTerms(List<int> ids, int value)
+    {
+        if (ids.IsNullOrEmpty())
+            return;
+
+        string userName = LoginStrategy.GetUserName();
+        UpdateWhere(term => ids.Contains(term.TermId),
+            setters => setters.SetProperty(term => term.WorkflowStatusId, value)
+                .SetProperty(term => term.ModifiedBy, userName));
+    }
+
+    /// <summary>
+    /// Gives every listed term the new term type, straight in the database.
+    /// </summary>
+    public void UpdateTermsType(IEnumerable<int> termsIds, int newTermType)
+    {
+        List<int> ids = termsIds?.ToList();
+        if (ids.IsNullOrEmpty())
+            return;
+
+        string userName = LoginStrategy.GetUserName();
+        UpdateWhere(term => ids.Contains(term.TermId),
+            setters => setters.SetProperty(term => term.TypeId, newTermType)
+                .SetProperty(term => term.ModifiedBy, userName));
     }
 
     private const string SQLFILE_BULK_COPY_TERMS_UPDATE_SINGLE_TERM =

@@ -1,7 +1,6 @@
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;
-using Z.EntityFramework.Extensions;
 
 namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
 {

@@ -48,7 +48,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
         /// This type selects the connection string format and is also the Type written back to the
         /// row.
         /// </summary>
-        public override DatabaseType GetConnectionCommandType() => DatabaseType.ODBC;
+        public override DatabaseType GetConnectionCommandType() => DatabaseType.Odbc;
 
         public override string GetConnectionString(bool withPooling, bool encrypt, bool trustServerCertificate)
         {

@@ -33,8 +33,8 @@ namespace Parsers.Extensions.TSql.Functions
                 // back null.
                 statements?.Add(new UnknownStatement(
                     position: returnStatement.GetPosition(),
-                    sql: returnStatement.GetFullText(),
-                    context: returnStatement));
+                    body: returnStatement.GetFullText(),
+                    type: returnStatement));
             }
 
             return (context.GetParameter(), statements);

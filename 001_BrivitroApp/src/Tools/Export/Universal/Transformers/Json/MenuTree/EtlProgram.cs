@@ -10,7 +10,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.MenuTree
     /// </summary>
     internal class EtlProgram : ProcedureLikeMenuTreeItem
     {
-        internal override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.EtlProgram;
+        internal override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.ETLProgram;
 
         public EtlProgram(IEtlProgram model, IMenuTreeItem parent) : base(model, parent)
         {

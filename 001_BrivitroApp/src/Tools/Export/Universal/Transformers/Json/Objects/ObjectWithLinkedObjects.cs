@@ -389,7 +389,7 @@ abstract class ObjectWithLinkedObjects
         var etlPrograms = GetmenuTreeItems<EtlPrograms, MenuTree.EtlProgram>();
         EtlProgramsCustomFields = [];
         EtlPrograms = [];
-        LoadObjects(SharedObjectTypeEnum.ObjectType.EtlProgram, etlPrograms, EtlProgramsCustomFields, EtlPrograms);
+        LoadObjects(SharedObjectTypeEnum.ObjectType.ETLProgram, etlPrograms, EtlProgramsCustomFields, EtlPrograms);
     }
 
     private void LoadPrograms()

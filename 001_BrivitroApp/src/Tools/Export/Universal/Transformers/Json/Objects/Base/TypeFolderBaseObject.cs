@@ -33,7 +33,7 @@ abstract class TypeFolderBaseObject : IObject
             Name = x.MenuName,
             Type = SharedObjectTypeEnum.TypeToString(x.model.ObjectType),
             Subtype = SharedObjectSubtypeEnum.TypeToString(x.model.ObjectType, x.model.Subtype),
-            IsUserDefined = x.model.Source == UserTypeEnum.UserType.USER,
+            IsUserDefined = x.model.Source == UserTypeEnum.UserType.User,
             CustomFields = x.model.CustomFields.ToDictionary(m => m.Name, m => new CustomField(m))
         });
     }

@@ -1,0 +1,45 @@
+using Brivitro.ConfigurationFileHelperLibrary;
+using Brivitro.DataSources.Common.Interfaces;
+using Brivitro.DataSources.DbConnection.Commands.DataProfiling;
+using Brivitro.DataSources.DbConnection.Configuration;
+using Brivitro.DataSources.QueryBuilders.Interfaces;
+using Oracle.ManagedDataAccess.Client;
+using System.Data;
+using System.Data.Common;
+
+namespace Brivitro.DataSources.DbConnection.Oracle.Commands
+{
+    /// <summary>
+    /// Runs data quality queries over the managed Oracle client, for connections that need the
+    /// wallet folder.
+    /// </summary>
+    public class AdoOracleDataQualityCommandsSet : DataQualityCommandsSetBase<OracleConnection>, IDataQualityCommandsSet
+    {
+        public AdoOracleDataQualityCommandsSet(ConfigurationDataBase configurationData, IQueryBuilderHelpers queryBuilderHelpers, object connection = null)
+            : base(configurationData, queryBuilderHelpers, connection)
+        {
+        }
+
+        public override DbCommand CreateCommand(string commandText, DbTransaction transaction = null)
+        {
+            var command = base.CreateCommand(commandText, transaction);
+
+            SetOracleTnsAdminForCommandConnection(command);
+
+            return command;
+        }
+
+        /// <summary>
+        /// TnsAdmin is set only while the connection is not open; an open connection is left untouched.
+        /// </summary>
+        private void SetOracleTnsAdminForCommandConnection(DbCommand command)
+        {
+            var connection = command?.Connection as OracleConnection;
+
+            if (connection != null && connection.State != ConnectionState.Open)
+            {
+                connection.TnsAdmin = ConfigurationFileHelper.GetConfFolderPath() + @"\oracleWallet";
+            }
+        }
+    }
+}

@@ -1,0 +1,5 @@
+using System.Text.Json.Serialization;
+
+namespace Brivitro.SapBusinessObjectsConnector.Models.Variables;
+
+public record DescribeVariableResponse([property: JsonPropertyName("variable")] Variable Variable);

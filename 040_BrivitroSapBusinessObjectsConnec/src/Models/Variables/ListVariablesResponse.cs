@@ -1,0 +1,5 @@
+using System.Text.Json.Serialization;
+
+namespace Brivitro.SapBusinessObjectsConnector.Models.Variables;
+
+public record ListVariablesResponse([property: JsonPropertyName("variables")] VariablesSummary Variables);

@@ -1,0 +1,10 @@
+namespace Brivitro.TableauConnector.Models
+{
+    /// <summary>
+    /// A table that knows the database it is read from.
+    /// </summary>
+    public interface ITableWithDatabase
+    {
+        Database Database { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Brivitro.Model.Data.Classificator
+{
+    public interface IClassificatorModel
+    {
+        int? Id { get; set; }
+        string Title { get; set; }
+        string DisplayName { get; set; }
+        string Description { get; set; }
+        string DescriptionPlain { get; set; }
+        string DescriptionSearch { get; set; }
+        int? GetFieldClassId(int fieldNumber);
+        string GetFieldName(int fieldNumber);
+        string GetFieldDefinition(int fieldNumber);
+        bool GetFieldProfilingDisabled(int fieldNumber, ProfilingDisabledType profilingDisabledType);
+    }
+}

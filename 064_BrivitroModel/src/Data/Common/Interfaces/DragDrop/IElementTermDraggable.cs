@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.Common.Interfaces.DragDrop
+{
+    public interface IElementTermDraggable
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.Common.Objects
+{
+    public class ExtendedBaseDataObjectWithCustomFields
+    {
+    }
+}

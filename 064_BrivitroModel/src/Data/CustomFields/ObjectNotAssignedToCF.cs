@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.CustomFields
+{
+    public class ObjectNotAssignedToCF
+    {
+    }
+}

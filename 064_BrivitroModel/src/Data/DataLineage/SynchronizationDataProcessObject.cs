@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.DataLineage
+{
+    public class SynchronizationDataProcessObject
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Brivitro.Model.Data.DataProfiling
+{
+    public class ColumnValueObject
+    {
+        public long? Count { get; set; }
+        public string Value { get; set; }
+    }
+}

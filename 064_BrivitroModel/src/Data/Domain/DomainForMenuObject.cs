@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.Domain
+{
+    public class DomainForMenuObject
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
+
+namespace Brivitro.Model.Data.Erd
+{
+    public class ErdTableWithAreaObject : IInitializable
+    {
+        public int TableId { get; set; }
+        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
+        {
+            DbDataReaderInitializer.Initialize(this, dbDataReader);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brivitro.Model.Data.Glossary
+{
+    public class GlossaryObject
+    {
+        public int? DocumentationId { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.Glossary
+{
+    public class TermRelationshipObjectSimple
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.History
+{
+    public class ObjectWithTitleAndHtmlDescriptionHistory
+    {
+    }
+}

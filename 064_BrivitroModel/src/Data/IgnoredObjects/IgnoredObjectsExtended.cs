@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.IgnoredObjects
+{
+    public class IgnoredObjectsExtended
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.Interfaces
+{
+    public interface IEnabledable
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.LinkedSources
+{
+    public interface IConnectionDetailRow
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.Notifications
+{
+    public class NotificationObjectDataObject
+    {
+    }
+}

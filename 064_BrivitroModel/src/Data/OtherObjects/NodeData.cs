@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.OtherObjects
+{
+    public class NodeData
+    {
+    }
+}

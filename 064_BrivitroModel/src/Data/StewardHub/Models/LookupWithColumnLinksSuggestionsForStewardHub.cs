@@ -1,0 +1,7 @@
+namespace Brivitro.Model.Data.StewardHub.Models
+{
+    public class LookupWithColumnLinksSuggestionsForStewardHub
+    {
+        public int Counter { get; set; }
+    }
+}

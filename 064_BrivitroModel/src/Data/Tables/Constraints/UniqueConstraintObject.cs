@@ -1,0 +1,12 @@
+using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
+
+namespace Brivitro.Model.Data.Tables.Constraints
+{
+    public class UniqueConstraintObject : IInitializable
+    {
+        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
+        {
+            DbDataReaderInitializer.Initialize(this, dbDataReader);
+        }
+    }
+}

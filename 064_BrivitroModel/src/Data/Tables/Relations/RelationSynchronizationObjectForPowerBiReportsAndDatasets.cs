@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.Tables.Relations
+{
+    public class RelationSynchronizationObjectForPowerBiReportsAndDatasets
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brivitro.Model.Data.Tables.Triggers
+{
+    public class TriggerObject
+    {
+        public string WhenRun { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Brivitro.Model.Data.Workflows
+{
+    public class WorkflowStatusModel
+    {
+    }
+}

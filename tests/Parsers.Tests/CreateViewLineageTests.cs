@@ -1,0 +1,54 @@
+using System.Linq;
+using Parsers.Domain;
+using Parsers.Domain.Statements;
+using Xunit;
+
+namespace Parsers.Tests;
+
+/// <summary>
+/// One CREATE VIEW over two joined tables per dialect: the view comes back in the domain model and
+/// each of its columns names the table column it is read from.
+/// </summary>
+public class CreateViewLineageTests
+{
+    [Theory]
+    [InlineData(SqlLanguage.TSql,
+        "CREATE VIEW dbo.order_lines AS\nSELECT o.order_id, c.name AS customer_name\nFROM dbo.orders o\nINNER JOIN dbo.customers c ON c.customer_id = o.customer_id\nGO")]
+    [InlineData(SqlLanguage.PlSql,
+        "CREATE OR REPLACE VIEW sales.order_lines AS\nSELECT o.order_id, c.name AS customer_name\nFROM sales.orders o\nJOIN sales.customers c ON c.customer_id = o.customer_id;")]
+    [InlineData(SqlLanguage.MySql,
+        "CREATE VIEW sales.order_lines AS\nSELECT o.order_id, c.name AS customer_name\nFROM sales.orders o\nINNER JOIN sales.customers c ON c.customer_id = o.customer_id;")]
+    [InlineData(SqlLanguage.PostgreSql,
+        "CREATE VIEW sales.order_lines AS\nSELECT o.order_id, c.name AS customer_name\nFROM sales.orders o\nJOIN sales.customers c ON c.customer_id = o.customer_id;")]
+    [InlineData(SqlLanguage.Snowflake,
+        "CREATE OR REPLACE VIEW sales.order_lines AS\nSELECT o.order_id, c.name AS customer_name\nFROM sales.orders o\nINNER JOIN sales.customers c ON c.customer_id = o.customer_id;")]
+    public void CreateViewOverJoinedTablesKeepsSourceColumns(SqlLanguage language, string script)
+    {
+        var interpreter = new SqlInterpreter(script, null, language);
+
+        var statements = interpreter.GetStatements().ToList();
+
+        Assert.Empty(interpreter.GetErrors());
+        var view = Assert.Single(statements.OfType<CreateView>()).View;
+        Assert.Equal("order_lines", view.Name);
+        Assert.Equal(2, view.Query.ResultColumns.Count);
+
+        var first = view.Query.ResultColumns[0];
+        var second = view.Query.ResultColumns[1];
+        Assert.Equal("order_id", first.Name);
+        Assert.Equal("customer_name", second.Name);
+
+        Assert.Equal(("order_id", "orders"), SourceOf(first));
+        Assert.Equal(("name", "customers"), SourceOf(second));
+    }
+
+    /// <summary>
+    /// The table column a result column is read from, as (column, table).
+    /// </summary>
+    private static (string Column, string Table) SourceOf(Column resultColumn)
+    {
+        var source = Assert.Single(resultColumn.Source.Columns);
+        var table = Assert.Single(source.Source.TableRefs);
+        return (source.Name, table.Identifier.Name);
+    }
+}
