@@ -6,7 +6,7 @@ namespace Brivitro.App
 {
     public static class BrivitroDesktopController
     {
-        public static Log Log { get; set; }
+        public static Tools.CommandLine.Tools.Log Log { get; set; }
 
         public static ILifetimeScope Container { get; internal set; }
 

@@ -21,7 +21,7 @@ namespace Brivitro.App
 {
     public static class CmdImportController
     {
-        public static Log CmdImportLog { get; set; }
+        public static Tools.CommandLine.Tools.Log CmdImportLog { get; set; }
 
         public static bool IncludeDependenciesOnImport { get; set; } = false;
 

@@ -204,7 +204,7 @@ namespace Brivitro.App
         private static void ConfigureApplication(this IHost app, string connectionString)
         {
             CmdImportController.SetupLoginInfoAndLicense();
-            StaticData.Initialize(DatabaseType.Azs, connectionString, new ConsoleMessageBoxProvider());
+            StaticData.Initialize(DatabaseType.SqlServer, connectionString, new ConsoleMessageBoxProvider());
             StaticData.BrivitroConnectionDetails = new Tools.ConnectionDetails(connectionString);
             StaticData.UnitOfWork = (Data.MetadataServer.IUnitOfWork)app.Services.GetService(typeof(Data.MetadataServer.IUnitOfWork));
             StaticData.ConcurrentUnitOfWorkFactory = (Data.MetadataServer.IConcurrentUnitOfWorkFactory)app.Services.GetService(typeof(Data.MetadataServer.IConcurrentUnitOfWorkFactory));

@@ -7,7 +7,7 @@ using Google.Apis.Auth.OAuth2;
 
 namespace Google.Cloud.BigQuery.V2
 {
-    public class BigQueryClient
+    public class BigQueryClient : System.IDisposable
     {
         private readonly GoogleCredential credential;
 
@@ -45,6 +45,11 @@ namespace Google.Cloud.BigQuery.V2
         private GoogleApiException NotReachable()
         {
             return new GoogleApiException("bigquery", $"The BigQuery service (project \"{ProjectId}\") is not reachable: this build carries a stand-in for the Google.Cloud.BigQuery.V2 client, which cannot connect to the service.");
+        }
+    
+        /// <summary>Releases the client; the stand-in holds no connection.</summary>
+        public virtual void Dispose()
+        {
         }
     }
 }

@@ -16,6 +16,7 @@ namespace Brivitro.Connectors.Tests
         private readonly HttpListener listener = new HttpListener();
 
         public string BaseUrl { get; }
+        public string ContentType { get; set; } = "application/json";
         public ConcurrentQueue<(string Method, string PathAndQuery, string Body, WebHeaderCollection Headers)> Requests { get; } = new();
 
         public LocalHttpServer(Func<string, string, string, (int Status, string Body)> handler)
@@ -39,7 +40,7 @@ namespace Brivitro.Connectors.Tests
                     var (status, responseBody) = handler(context.Request.HttpMethod, pathAndQuery, body);
                     byte[] bytes = Encoding.UTF8.GetBytes(responseBody ?? string.Empty);
                     context.Response.StatusCode = status;
-                    context.Response.ContentType = "application/json";
+                    context.Response.ContentType = ContentType;
                     await context.Response.OutputStream.WriteAsync(bytes);
                     context.Response.Close();
                 }

@@ -27,6 +27,33 @@ namespace Brivitro.Import.ImportRepositoryOperations
             return typeTable;
         }
 
+        /// <summary>
+        /// Sets exists_in_DBMS to 0 for every object of the database in the tables, procedures and
+        /// reports tables; SetObjectExistFlag then sets it back for each object this import finds.
+        /// </summary>
+        public int ClearExistsFlag(int databaseId, string modifiedBy)
+        {
+            int result = 0;
+            foreach (string typeTable in new[] { "tables", "procedures", "reports" })
+            {
+                var databaseIdParameter = new SqlParameter("@database_id", databaseId);
+                var modifiedByParameter = new SqlParameter("@modified_by", modifiedBy);
+                var sqlParameters = new List<SqlParameter> { databaseIdParameter, modifiedByParameter };
+
+                string command =
+                $@"
+            UPDATE [{typeTable}]
+            SET 
+                [exists_in_DBMS] = 0,
+                [modified_by] = {modifiedByParameter.ParameterName}
+            WHERE
+                [database_id] = {databaseIdParameter.ParameterName}";
+
+                result += ExecuteSqlRaw(command, sqlParameters, null);
+            }
+            return result;
+        }
+
         public int SetExternalIdForEmptyValues(string name, string schema, string externalId, int databaseId, SharedObjectTypeEnum.ObjectType? objectType, string modifiedBy)
         {
             int result = 0;

@@ -3,7 +3,7 @@ using Brivitro.Import.ImportFilter;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.SSL;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Enums.AuthenticationType;
+using static Brivitro.Shared.Enums.AuthenticationType;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 

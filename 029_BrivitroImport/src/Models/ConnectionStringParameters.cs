@@ -1,5 +1,5 @@
 using System.Data.Odbc;
-using Brivitro.Shared.Enums.AuthenticationType;
+using static Brivitro.Shared.Enums.AuthenticationType;
 
 namespace Brivitro.Import.Models
 {

@@ -1,7 +1,7 @@
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools;
-using Brivitro.Shared.Enums.FilterObjectTypeEnum;
+using static Brivitro.Shared.Enums.FilterObjectTypeEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,9 +27,9 @@ namespace Brivitro.Import.QueryCommands
             {
                 queries.Add(new ImportQuery(FilterObjectType.Function, string.Empty));
             }
-            if (IncludedTypes.Contains(FilterObjectType.Procedure))
+            if (IncludedTypes.Contains(FilterObjectType.StoredProcedure))
             {
-                queries.Add(new ImportQuery(FilterObjectType.Procedure, string.Empty));
+                queries.Add(new ImportQuery(FilterObjectType.StoredProcedure, string.Empty));
             }
             return queries;
         }

@@ -2,7 +2,7 @@ using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools;
-using Brivitro.Shared.Enums.FilterObjectTypeEnum;
+using static Brivitro.Shared.Enums.FilterObjectTypeEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -184,7 +184,7 @@ WHERE
         }
         public override IEnumerable<string> GetProceduresQuery()
         {
-            string filter = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.Procedure, "OBJ.OWNER", "OBJ.OBJECT_NAME");
+            string filter = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.StoredProcedure, "OBJ.OWNER", "OBJ.OBJECT_NAME");
             // GREATEST returns NULL in Oracle if any argument is NULL. NVL falls back to the
             // object's own DDL time when no unique index row joins, so MODIFY_DATE is never nulled
             // by the outer join.
@@ -536,7 +536,7 @@ WHERE ((
         /// </summary>
         public override IEnumerable<string> ParametersQuery(bool canReadParameters = true)
         {
-            var filter = SynchronizeParameters.Filter.GetFilterString("AND", this.RestrictionsForProcedures, FilterObjectType.Procedure, "ARG.OWNER", "ARG.OBJECT_NAME");
+            var filter = SynchronizeParameters.Filter.GetFilterString("AND", this.RestrictionsForProcedures, FilterObjectType.StoredProcedure, "ARG.OWNER", "ARG.OBJECT_NAME");
             var functionFilter = SynchronizeParameters.Filter.GetFilterString("AND", this.RestrictionsForProcedures, FilterObjectType.Function, "ARG.OWNER", "ARG.OBJECT_NAME");
             yield return
 $@"SELECT
@@ -732,9 +732,9 @@ WHERE
         public List<string> GetQueriesForProceduresDefinitions(List<FilterObjectType> includedTypes)
         {
             var queries = new List<string>();
-            var filter = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.Procedure, null, "NAME");
+            var filter = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.StoredProcedure, null, "NAME");
 
-            if (includedTypes.Contains(FilterObjectType.Procedure))
+            if (includedTypes.Contains(FilterObjectType.StoredProcedure))
             {
                 var query = "SELECT \r\n                                                   TEXT, \r\n                                                   NAME,\r\n                                                   TYPE, \r\n                                                   'APPS' AS OWNER,\r\n                                                   LINE\r\n                                               FROM \r\n                                                   ALL_SOURCE\r\n                                               WHERE\r\n                                                   TYPE = 'PROCEDURE'\r\n                                                   AND " + GetConditionsWithApplicationsPrefixes("NAME") + "\r\n                                                   AND OWNER = 'APPS'\r\n                                                   " + filter;
                 queries.Add(query);

@@ -7,7 +7,6 @@ using Brivitro.Import.Models;
 using Brivitro.Import.Tools;
 using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Helpers;
 using System.Data.Common;
 using System.Linq;
 using System.Text;
@@ -59,11 +58,11 @@ namespace Brivitro.Import.QueryCommands
         {
             var importQueries = base.CountObjectsQuery();
 
-            if (IncludedTypesForCount.Contains(FilterObjectType.SEQUENCE))
-                CountSequenceQuery().ForEach(x => importQueries.Add(new ImportQuery(FilterObjectType.SEQUENCE, x)));
+            if (IncludedTypesForCount.Contains(FilterObjectType.Sequence))
+                CountSequenceQuery().ForEach(x => importQueries.Add(new ImportQuery(FilterObjectType.Sequence, x)));
            
-            if (IncludedTypesForCount.Contains(FilterObjectType.PACKAGE))
-                CountPackagesQuery().ForEach(x => importQueries.Add(new ImportQuery(FilterObjectType.PACKAGE, x)));
+            if (IncludedTypesForCount.Contains(FilterObjectType.Package))
+                CountPackagesQuery().ForEach(x => importQueries.Add(new ImportQuery(FilterObjectType.Package, x)));
 
             // Scheduler jobs are read from ALL_SCHEDULER_JOBS, so counting them is gated on
             // database version 10 or later. The same gate appears in GetObjectsQuery and
@@ -82,11 +81,11 @@ namespace Brivitro.Import.QueryCommands
 
             // Inclusion here is decided by the count type set, so a type must be included for
             // counting to be fetched as well.
-            if (IncludedTypesForCount.Contains(FilterObjectType.SEQUENCE))
-                GetSequencesQuery().ForEach(x => importQueries.Add(new ImportQuery(FilterObjectType.SEQUENCE, x)));
+            if (IncludedTypesForCount.Contains(FilterObjectType.Sequence))
+                GetSequencesQuery().ForEach(x => importQueries.Add(new ImportQuery(FilterObjectType.Sequence, x)));
 
-            if (IncludedTypesForCount.Contains(FilterObjectType.PACKAGE))
-                GetPackagesQuery().ForEach(x => importQueries.Add(new ImportQuery(FilterObjectType.PACKAGE, x)));
+            if (IncludedTypesForCount.Contains(FilterObjectType.Package))
+                GetPackagesQuery().ForEach(x => importQueries.Add(new ImportQuery(FilterObjectType.Package, x)));
 
             if (IncludedTypesForCount.Contains(FilterObjectType.JOB) && SynchronizeParameters.ImportDatabaseRow.DatabaseVersionUpdate.Version >= 10)
                 GetJobsQuery().ForEach(x => importQueries.Add(new ImportQuery(FilterObjectType.JOB, x)));
@@ -212,7 +211,7 @@ GROUP BY JOB.OWNER";
             // Filter strings built with "AND" are appended right after a fixed OBJECT_TYPE test
             // inside parentheses. When no filter applies the condition reduces to the type test
             // alone.
-            string filterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.TABLE, "OBJ.OWNER", "OBJ.OBJECT_NAME");
+            string filterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.Table, "OBJ.OWNER", "OBJ.OBJECT_NAME");
 
             // MODIFY_DATE is the later of the table's own DDL time and the newest DDL time among
             // its unique indexes. NVL is needed because GREATEST returns NULL when any argument is
@@ -255,7 +254,7 @@ ORDER BY OBJ.OBJECT_NAME";
 
         public override IEnumerable<string> GetViewsQuery()
         {
-            string filterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.VIEW, "OBJ.OWNER", "OBJ.OBJECT_NAME");
+            string filterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.View, "OBJ.OWNER", "OBJ.OBJECT_NAME");
             // Picks between two view queries. The second joins the materialized view comments
             // catalog, so it is only used when that name is found in ALL_VIEWS. A null name is
             // passed as an empty string, which goes to the lookup as a bind value.
@@ -362,7 +361,7 @@ LEFT JOIN {MviewsPrivileges}
 
         public override IEnumerable<string> GetProceduresQuery()
         {
-            string filterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.PROCEDURE, "OBJ.OWNER", "OBJ.OBJECT_NAME");
+            string filterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.StoredProcedure, "OBJ.OWNER", "OBJ.OBJECT_NAME");
 
             yield return $@"SELECT OBJ.OBJECT_NAME AS NAME
      , OBJ.OWNER AS SCHEMA
@@ -399,7 +398,7 @@ ORDER BY OBJ.OBJECT_NAME";
 
         public override IEnumerable<string> GetFunctionsQuery()
         {
-            string filterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.FUNCTION, "OBJ.OWNER", "OBJ.OBJECT_NAME");
+            string filterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.Function, "OBJ.OWNER", "OBJ.OBJECT_NAME");
 
             yield return $@"SELECT OBJ.OBJECT_NAME AS NAME
      , OBJ.OWNER AS SCHEMA
@@ -434,7 +433,7 @@ ORDER BY OBJ.OBJECT_NAME";
 
         public virtual IEnumerable<string> GetPackagesQuery()
         {
-            string f = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.PACKAGE, "OBJ.OWNER", "OBJ.OBJECT_NAME");
+            string f = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.Package, "OBJ.OWNER", "OBJ.OBJECT_NAME");
 
             yield return $@"SELECT OBJ.OBJECT_NAME AS NAME
      , OBJ.OWNER AS SCHEMA
@@ -470,7 +469,7 @@ ORDER BY OBJ.OBJECT_NAME";
 
         public virtual IEnumerable<string> GetSequencesQuery()
         {
-            string f = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.SEQUENCE, "OBJ.OWNER", "OBJ.OBJECT_NAME");
+            string f = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectType.Sequence, "OBJ.OWNER", "OBJ.OBJECT_NAME");
             // The sequence filter is appended after the WHERE clause, outside any parentheses.
             yield return @"SELECT
     SEQ.SEQUENCE_NAME AS NAME,
@@ -521,12 +520,12 @@ ORDER BY OBJ.OBJECT_NAME";
         public override IEnumerable<string> ColumnsQuery(bool getComputedFormula = true)
         {
             string tableFilterString = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables,
-                   FilterObjectType.TABLE, "COL.OWNER", "COL.TABLE_NAME");
+                   FilterObjectType.Table, "COL.OWNER", "COL.TABLE_NAME");
 
             // Despite its name, this string filters views and materialized views. It is applied to
             // every object that is not a TABLE.
             string triggerFilterString = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables,
-                   FilterObjectType.VIEW, "COL.OWNER", "COL.TABLE_NAME");
+                   FilterObjectType.View, "COL.OWNER", "COL.TABLE_NAME");
 
             // From version 12 the columns come straight from TAB_COLS, with USER_GENERATED = 'YES'
             // dropping system-generated hidden columns. Older versions take TAB_COLUMNS and join
@@ -718,10 +717,10 @@ WHERE OWNER IN ({SynchronizeParameters.SchemasListForCondition})
         public override IEnumerable<string> ParametersQuery(bool canReadParameters = true)
         {
             string filterStringProcedures = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForProcedures,
-                FilterObjectType.PROCEDURE, "A.OWNER", "A.OBJECT_NAME");
+                FilterObjectType.StoredProcedure, "A.OWNER", "A.OBJECT_NAME");
 
             string filterStringFunctions = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForProcedures,
-                FilterObjectType.FUNCTION, "A.OWNER", "A.OBJECT_NAME");
+                FilterObjectType.Function, "A.OWNER", "A.OBJECT_NAME");
 
             yield return
             $@"SELECT
@@ -776,9 +775,9 @@ WHERE
             // Built without a leading connector so that CombineRelationsFilter can join the
             // referenced side and the foreign key side itself.
             string filterStringConstraint = SynchronizeParameters.Filter.GetFilterString(null, RestrictionsForTables,
-                FilterObjectType.TABLE, "C.OWNER", "C.TABLE_NAME");
+                FilterObjectType.Table, "C.OWNER", "C.TABLE_NAME");
             string filterStringConstraint2 = SynchronizeParameters.Filter.GetFilterString("OR", RestrictionsForTables,
-                FilterObjectType.TABLE, "B.OWNER", "B.TABLE_NAME");
+                FilterObjectType.Table, "B.OWNER", "B.TABLE_NAME");
             string additionalFilter = ImportFilter.FilterRulesCollection.CombineRelationsFilter(filterStringConstraint, filterStringConstraint2, "AND");
 
             yield return
@@ -818,7 +817,7 @@ WHERE B.CONSTRAINT_NAME = A.CONSTRAINT_NAME
         public override IEnumerable<string> TriggersQuery()
         {
             string filter = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables,
-                FilterObjectType.TABLE, "TR.OWNER", "TR.TABLE_NAME");
+                FilterObjectType.Table, "TR.OWNER", "TR.TABLE_NAME");
             yield return
             $@"SELECT
     'TR' AS TYPE,
@@ -866,9 +865,9 @@ WHERE TR.TABLE_NAME IS NOT NULL
         public override IEnumerable<string> UniqueConstraintsQuery()
         {
             string firstFilter = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables,
-                FilterObjectType.TABLE, "I.OWNER", "I.TABLE_NAME");
+                FilterObjectType.Table, "I.OWNER", "I.TABLE_NAME");
             string secondFilter = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables,
-                 FilterObjectType.TABLE, "CON.OWNER", "CON.TABLE_NAME");
+                 FilterObjectType.Table, "CON.OWNER", "CON.TABLE_NAME");
 
             // First result set: indexes that are unique or that back a constraint. A unique index
             // with no constraint is reported under the index name with type 'U'. COLUMN_NAME_EXP

@@ -3,7 +3,6 @@ using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,7 @@ using Brivitro.Import.Tools;
 using Brivitro.Import.Tools.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
-using Brivitro.Shared.Enums.FilterObjectTypeEnum;
+using static Brivitro.Shared.Enums.FilterObjectTypeEnum;
 
 namespace Brivitro.Import.QueryCommands
 {
@@ -19,8 +19,8 @@ namespace Brivitro.Import.QueryCommands
             // The Tables entry carries an empty query text, so it marks lists as countable rather
             // than supplying a statement to run; it is added only when Tables is among the types
             // selected for counting.
-            if (IncludedTypesForCount.Contains(FilterObjectType.Tables))
-                results.Add(new ImportQuery(FilterObjectType.Tables, string.Empty));
+            if (IncludedTypesForCount.Contains(FilterObjectType.Table))
+                results.Add(new ImportQuery(FilterObjectType.Table, string.Empty));
             return results;
         }
 

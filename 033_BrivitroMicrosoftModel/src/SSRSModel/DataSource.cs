@@ -9,12 +9,12 @@ namespace Brivitro.MicrosoftModel.SSRSModel
     [XmlType(Namespace = ReportService2010Namespace.Value)]
     public class DataSource
     {
-        [XmlElement("DataSourceDefinition", typeof(DataSourceDefinition))]
-        [XmlElement("DataSourceReference", typeof(DataSourceReference))]
-        [XmlElement("InvalidDataSourceReference", typeof(InvalidDataSourceReference))]
-        public object Item { get; set; }
-
-        [XmlAttribute]
+        [XmlElement(Order = 0)]
         public string Name { get; set; }
+
+        [XmlElement("DataSourceDefinition", typeof(DataSourceDefinition), Order = 1)]
+        [XmlElement("DataSourceReference", typeof(DataSourceReference), Order = 1)]
+        [XmlElement("InvalidDataSourceReference", typeof(InvalidDataSourceReference), Order = 1)]
+        public object Item { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace Brivitro.TableauConnector.Models
     /// </summary>
     public class TablesConnection
     {
-        public List<DatabaseTable> Nodes { get; set; }
+        public List<Table> Nodes { get; set; }
         public PageInfo PageInfo { get; set; }
     }
 }

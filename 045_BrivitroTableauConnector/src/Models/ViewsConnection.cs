@@ -7,7 +7,7 @@ namespace Brivitro.TableauConnector.Models
     /// </summary>
     public class ViewsConnection
     {
-        public List<Sheet> Nodes { get; set; }
+        public List<View> Nodes { get; set; }
         public PageInfo PageInfo { get; set; }
     }
 }

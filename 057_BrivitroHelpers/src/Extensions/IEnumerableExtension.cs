@@ -7,6 +7,14 @@ namespace Brivitro.Helpers.Extensions
     public static class IEnumerableExtension
     {
         /// <summary>
+        /// Groups the items by key into a dictionary of lists, each list keeping the items' order.
+        /// </summary>
+        public static Dictionary<TKey, List<T>> GroupByToDictionary<T, TKey>(this IEnumerable<T> collection, Func<T, TKey> keySelector)
+        {
+            return collection.GroupBy(keySelector).ToDictionary(group => group.Key, group => group.ToList());
+        }
+
+        /// <summary>
         /// Splits collection into nSlices chunks
         /// </summary>
         /// <typeparam name="T">Type of collection</typeparam>

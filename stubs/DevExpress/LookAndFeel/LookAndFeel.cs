@@ -8,8 +8,6 @@ namespace DevExpress.LookAndFeel
 
     public enum ActiveLookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
 
-    public enum SkinSvgPalette { Default }
-
     public class UserLookAndFeel : ISkinProvider
     {
         private string skinName = "DevExpress Style";
@@ -50,8 +48,4 @@ namespace DevExpress.LookAndFeel
         protected virtual void OnStyleChanged() { StyleChanged?.Invoke(this, EventArgs.Empty); }
     }
 
-    public class DefaultLookAndFeel : System.ComponentModel.Component
-    {
-        public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
-    }
 }

@@ -3,8 +3,6 @@
 namespace DevExpress.Data.Extensions { internal static class NamespaceMarker { } }
 namespace DevExpress.Mvvm.Native { internal static class NamespaceMarker { } }
 namespace DevExpress.Skins.Info { internal static class NamespaceMarker { } }
-namespace DevExpress.Utils.Controls { internal static class NamespaceMarker { } }
-namespace DevExpress.Utils.Paint { internal static class NamespaceMarker { } }
 namespace DevExpress.Utils.Text { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Helpers { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraBars.Navigation { internal static class NamespaceMarker { } }

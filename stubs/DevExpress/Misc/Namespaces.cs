@@ -16,6 +16,14 @@ namespace DevExpress.Utils.Filtering.Internal
 
 namespace DevExpress.Utils.Filtering { internal static class NamespaceMarker { } }
 
+namespace DevExpress.Utils.Controls
+{
+    public static class DXCursors
+    {
+        public static Cursor GetCursor(Cursor cursor) { return cursor; }
+    }
+}
+
 namespace DevExpress.Utils.Helpers
 {
     public enum IconSizeType { Small, Large, ExtraLarge }
@@ -48,6 +56,18 @@ namespace DevExpress.Utils.Html
         public HtmlTemplate(string template, string styles) { Template = template; Styles = styles; }
         public string Template { get; set; }
         public string Styles { get; set; }
+    }
+
+    public class DxHtmlElement
+    {
+        public DxHtmlElement FindElementById(string id) { return null; }
+        public DxHtmlStyle Style { get; } = new DxHtmlStyle();
+    }
+
+    public class DxHtmlStyle
+    {
+        public string BackgroundColor { get; private set; }
+        public void SetBackgroundColor(string color) { BackgroundColor = color; }
     }
 
     public class HtmlTemplateCollection : List<HtmlTemplate>

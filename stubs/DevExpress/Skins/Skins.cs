@@ -98,12 +98,6 @@ namespace DevExpress.Skins
         }
     }
 
-    public static class CommonSkins
-    {
-        public const string SkinLabel = "Label";
-        public static Skin GetSkin(ISkinProvider provider) { return SkinManager.GetSkin(SkinProductId.Common, provider); }
-    }
-
     public static class EditorsSkins
     {
         public static Skin GetSkin(ISkinProvider provider) { return SkinManager.GetSkin(SkinProductId.Editors, provider); }

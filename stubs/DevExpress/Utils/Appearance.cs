@@ -116,8 +116,6 @@ namespace DevExpress.Utils
         }
     }
 
-    public class AppearanceObjectEx : AppearanceObject { }
-
     public class AppearanceDefault
     {
         public AppearanceDefault() { }

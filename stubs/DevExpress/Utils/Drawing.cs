@@ -18,6 +18,7 @@ namespace DevExpress.Utils.Drawing
         public GraphicsCache(System.Windows.Forms.PaintEventArgs e) : this(e.Graphics) { }
 
         public Graphics Graphics { get; }
+        public DevExpress.Utils.Paint.XPaint Paint { get { return DevExpress.Utils.Paint.XPaint.Graphics; } }
 
         public Brush GetSolidBrush(Color color)
         {
@@ -162,8 +163,16 @@ namespace DevExpress.Utils.Drawing
         public virtual Rectangle GetObjectClientRectangle(ObjectInfoArgs e) { return e.Bounds; }
     }
 
+    /// <summary>The check-box painter for a look and feel (one plain painter in the stand-in).</summary>
+    public static class CheckPainterHelper
+    {
+        public static CheckObjectPainter GetPainter(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel) { return new CheckObjectPainter(); }
+        public static CheckObjectPainter GetPainter(DevExpress.LookAndFeel.ActiveLookAndFeelStyle style) { return new CheckObjectPainter(); }
+    }
+
     public class CheckObjectPainter : ObjectPainter
     {
+        protected virtual void DrawImage(CheckObjectInfoArgs e) { if (e.Image != null) { e.Cache?.DrawImage(e.Image, e.GlyphRect); } }
         protected virtual void DrawCheckImage(CheckObjectInfoArgs e) { }
         public virtual void DrawCaption(ObjectInfoArgs e) { }
     }

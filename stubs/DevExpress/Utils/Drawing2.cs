@@ -2,6 +2,20 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
+namespace DevExpress.Utils.Paint
+{
+    /// <summary>Text drawing through System.Drawing.</summary>
+    public class XPaint
+    {
+        public static XPaint Graphics { get; } = new XPaint();
+
+        public virtual void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Font font, Brush brush, Rectangle bounds, StringFormat format)
+        {
+            cache.Graphics.DrawString(text, font, brush, bounds, format);
+        }
+    }
+}
+
 namespace DevExpress.Utils.Drawing
 {
     public struct CornerRadius

@@ -139,7 +139,7 @@ namespace DevExpress.Utils
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
         public DevExpress.Utils.Html.HtmlTemplate HtmlTemplate { get; } = new DevExpress.Utils.Html.HtmlTemplate();
-        public SvgImageCollection HtmlImages { get; set; }
+        public object HtmlImages { get; set; }
         public bool Active { get { return toolTip.Active; } set { toolTip.Active = value; } }
 
         public void SetToolTip(Control control, string text) { toolTip.SetToolTip(control, text); }

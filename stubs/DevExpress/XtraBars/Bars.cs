@@ -18,8 +18,6 @@ namespace DevExpress.XtraBars
 
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
 
-    public enum BarItemAppearanceState { Normal, Hovered, Pressed, Disabled }
-
     public class BarItemImageOptions
     {
         public Image Image { get; set; }
@@ -72,6 +70,7 @@ namespace DevExpress.XtraBars
         public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
         public BarItemAppearances ItemInMenuAppearance { get; } = new BarItemAppearances();
         public BarItemPaintStyle PaintStyle { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
         public BarItemVisibility Visibility { get; set; }
         public BarManager Manager { get; set; }
         public DefaultBoolean AllowHtmlText { get; set; }
@@ -159,6 +158,7 @@ namespace DevExpress.XtraBars
         public bool DropDownEnabled { get; set; } = true;
         public bool CloseSubMenuOnClick { get; set; } = true;
         public bool RememberLastCommand { get; set; }
+        public bool AllowRightClickInMenu { get; set; } = true;
 
         public bool Down
         {
@@ -202,26 +202,6 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarLargeButtonItem : BarButtonItem { }
-
-    public class BarCheckItem : BarItem
-    {
-        public event ItemClickEventHandler CheckedChanged;
-        private bool isChecked;
-
-        public bool Checked
-        {
-            get { return isChecked; }
-            set { isChecked = value; UpdateItems(i => { if (i is ToolStripMenuItem m) { m.Checked = value; } }); CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); }
-        }
-
-        protected internal override void OnClick(BarItemLink link)
-        {
-            Checked = !Checked;
-            base.OnClick(link);
-        }
-    }
-
     public class BarStaticItem : BarItem
     {
         public StringAlignment TextAlignment { get; set; }
@@ -250,30 +230,6 @@ namespace DevExpress.XtraBars
             ToolStripLabel label = new ToolStripLabel(Caption) { Font = new Font(Control.DefaultFont, FontStyle.Bold) };
             SetUp(label, link);
             return label;
-        }
-    }
-
-    public class BarEditItem : BarItem
-    {
-        public event EventHandler EditValueChanged;
-        private object editValue;
-
-        public DevExpress.XtraEditors.Repository.RepositoryItem Edit { get; set; }
-        public int EditWidth { get; set; }
-        public int EditHeight { get; set; }
-
-        public object EditValue
-        {
-            get { return editValue; }
-            set { editValue = value; UpdateItems(i => i.Text = Edit?.GetDisplayText(value) ?? Convert.ToString(value)); EditValueChanged?.Invoke(this, EventArgs.Empty); }
-        }
-
-        protected internal override ToolStripItem CreateToolStripItem(BarItemLink link)
-        {
-            ToolStripTextBox box = new ToolStripTextBox { Text = Edit?.GetDisplayText(EditValue) ?? Convert.ToString(EditValue) };
-            SetUp(box, link);
-            box.TextChanged += (s, e) => { editValue = box.Text; EditValueChanged?.Invoke(this, EventArgs.Empty); };
-            return box;
         }
     }
 

@@ -9,8 +9,6 @@ namespace DevExpress.XtraBars.Docking
 {
     public enum DockVisibility { Visible, Hidden, AutoHide }
 
-    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
-
     public class DockPanelOptions
     {
         public bool ShowCloseButton { get; set; } = true;

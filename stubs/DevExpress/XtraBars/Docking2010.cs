@@ -117,6 +117,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
         public BaseViewController Controller { get { return controller ?? (controller = new BaseViewController(this)); } }
         private BaseViewController controller;
         public AppearanceObject AppearancePage { get; } = new AppearanceObject();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         internal void Attach(Control container)
         {
@@ -265,6 +266,7 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
         public List<DocumentGroup> DocumentGroups { get; } = new List<DocumentGroup>();
         public DocumentGroupProperties DocumentGroupProperties { get; } = new DocumentGroupProperties();
         public DocumentProperties DocumentProperties { get; } = new DocumentProperties();
+        public DefaultBoolean EnableFreeLayoutMode { get; set; }
 
         protected override BaseDocument CreateDocument(System.Windows.Forms.Control control) { return new Document { Control = control }; }
     }

@@ -24,6 +24,7 @@ namespace DevExpress.XtraBars
         public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
         public object Images { get; set; }
         public object LargeImages { get; set; }
+        public object HtmlImages { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public bool AllowCustomization { get; set; } = true;
         public bool AllowQuickCustomization { get; set; } = true;

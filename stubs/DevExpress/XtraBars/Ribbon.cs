@@ -134,7 +134,7 @@ namespace DevExpress.XtraBars.Ribbon
         public DefaultBoolean ShowDisplayOptionsMenuButton { get; set; }
         public DefaultBoolean ShowSearchItem { get; set; }
         public RibbonOptionsSearch OptionsSearchMenu { get; } = new RibbonOptionsSearch();
-        public SvgImageCollection HtmlImages { get; set; }
+        public object HtmlImages { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public int MaxItemId { get; set; }
         public object Images { get; set; }
@@ -231,11 +231,6 @@ namespace DevExpress.XtraBars.Ribbon
 
     }
 
-    public class RibbonStatusBar : StatusStrip
-    {
-        public RibbonControl Ribbon { get; set; }
-        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
-    }
 }
 
 namespace DevExpress.XtraBars.Ribbon.ViewInfo

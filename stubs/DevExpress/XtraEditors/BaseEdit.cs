@@ -11,6 +11,10 @@ using DevExpress.XtraEditors.ViewInfo;
 
 namespace DevExpress.XtraEditors
 {
+    public enum ImageLocation { Default, MiddleCenter, MiddleLeft, MiddleRight, TopCenter, TopLeft, TopRight, BottomCenter, BottomLeft, BottomRight, BeforeText, AfterText }
+
+    public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
+
     public enum ContextImageAlignment { Near, Far, MiddleLeft, MiddleRight }
 
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
@@ -430,6 +434,7 @@ namespace DevExpress.XtraEditors
         public event ClosedEventHandler Closed;
         public event CancelEventHandler QueryPopUp;
         public event EventHandler Popup;
+        public event EventHandler BeforePopup;
 
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)base.Properties; } }
         public bool IsPopupOpen { get; private set; }
@@ -451,6 +456,7 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
+            BeforePopup?.Invoke(this, EventArgs.Empty);
             IsPopupOpen = true;
             Popup?.Invoke(this, EventArgs.Empty);
             Properties.RaisePopup(EventArgs.Empty);
@@ -461,6 +467,12 @@ namespace DevExpress.XtraEditors
         protected void ClosePopup(PopupCloseMode closeMode)
         {
             if (!IsPopupOpen)
+            {
+                return;
+            }
+            CancelEventArgs query = new CancelEventArgs();
+            Properties.RaiseQueryCloseUp(query);
+            if (query.Cancel && closeMode == PopupCloseMode.Normal)
             {
                 return;
             }
@@ -646,5 +658,4 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class SearchControl : ButtonEdit { }
 }

@@ -53,7 +53,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class BreadCrumbEdit : ButtonEdit
+    public class BreadCrumbEdit : PopupBaseEdit
     {
         private BreadCrumbNode selectedNode;
 
@@ -216,6 +216,9 @@ namespace DevExpress.XtraEditors.Popup
     {
         public PopupListBox(Form ownerForm) { OwnerForm = ownerForm; }
         public Form OwnerForm { get; }
+
+        /// <summary>The settings of the editor whose popup shows this list.</summary>
+        public RepositoryItemPopupBase Properties { get { return (OwnerForm as BreadCrumbNodePopupForm)?.OwnerEdit?.Properties; } }
         protected virtual BaseControlPainter CreatePainter() { return new BaseListBoxPainter(); }
     }
 

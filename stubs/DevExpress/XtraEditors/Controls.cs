@@ -19,8 +19,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum CheckStyles { Standard, Radio, UserDefined, Style1, Style2 }
 
-    public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
-
     public class EditorButtonImageOptions
     {
         public Image Image { get; set; }
@@ -83,6 +81,8 @@ namespace DevExpress.XtraEditors.Controls
     public delegate void BeforeShowMenuEventHandler(object sender, BeforeShowMenuEventArgs e);
 
     public enum EditValueChangedFiringMode { Default, Buffered }
+
+    public enum InplaceType { Standalone, Grid, Bars, TreeList, Layout }
 
     public class ButtonPressedEventArgs : EventArgs
     {
@@ -176,6 +176,7 @@ namespace DevExpress.XtraEditors.Controls
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; }
+        public int MaxWidth { get; set; }
         public bool Visible { get; set; } = true;
         public string FormatString { get; set; }
     }

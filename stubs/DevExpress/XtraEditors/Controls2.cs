@@ -117,17 +117,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ToggleSwitch : CheckEdit
-    {
-        public bool IsOn { get { return Checked; } set { Checked = value; } }
-        public event EventHandler Toggled;
-        protected override void OnCheckedChanged(EventArgs e)
-        {
-            base.OnCheckedChanged(e);
-            Toggled?.Invoke(this, e);
-        }
-    }
-
     public class ProgressBarControl : ProgressBar
     {
         public RepositoryItemProgressBar Properties { get; } = new RepositoryItemProgressBar();
@@ -178,26 +167,10 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class PanelControl : Panel
-    {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public new BorderStyles BorderStyle { get; set; }
-    }
-
-    public class GroupControl : GroupBox
-    {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-    }
-
     public class XtraScrollableControl : Panel
     {
         public XtraScrollableControl() { AutoScroll = true; }
     }
-
-    public class SplitContainerControl : SplitContainer { }
-
-    public class SeparatorControl : Label { }
 
     public class ListBoxControl : ListBox
     {
@@ -224,19 +197,15 @@ namespace DevExpress.XtraEditors
         public int Index { get; }
         public string TemplateName { get; set; }
         public object Value { get { return Item; } }
+        public object DataItem { get { return Item; } }
         public bool Visible { get; set; } = true;
+
+        /// <summary>The item's HTML element; the stand-in renders no HTML templates, so its lookups find nothing.</summary>
+        public DevExpress.Utils.Html.DxHtmlElement HtmlElement { get; } = new DevExpress.Utils.Html.DxHtmlElement();
     }
 
     public delegate void CustomizeComboBoxItemEventHandler(object sender, CustomizeComboBoxItemEventArgs e);
 
-    /// <summary>Message boxes through Windows Forms' MessageBox.</summary>
-    public static class XtraMessageBox
-    {
-        public static DialogResult Show(string text) { return MessageBox.Show(text); }
-        public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(text, caption, buttons, icon); }
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(owner, text, caption, buttons, icon); }
-    }
 }
 
 namespace DevExpress.XtraEditors.Controls

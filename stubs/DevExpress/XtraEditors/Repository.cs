@@ -202,6 +202,8 @@ namespace DevExpress.XtraEditors.Repository
         public event CloseUpEventHandler CloseUp;
         public event ClosedEventHandler Closed;
         public event CancelEventHandler QueryPopUp;
+        public event CancelEventHandler QueryCloseUp;
+        protected internal virtual void RaiseQueryCloseUp(CancelEventArgs e) { QueryCloseUp?.Invoke(OwnerEdit ?? (object)this, e); }
         public event EventHandler Popup;
         public PopupBorderStyles PopupBorderStyle { get; set; }
         public Size PopupFormSize { get; set; }
@@ -222,8 +224,10 @@ namespace DevExpress.XtraEditors.Repository
         public int DropDownRows { get; set; } = 7;
         public bool AutoComplete { get; set; } = true;
         public bool ItemAutoHeight { get; set; }
+        public event ListBoxDrawItemEventHandler DrawItem;
+        protected internal void RaiseDrawItem(ListBoxDrawItemEventArgs e) { DrawItem?.Invoke(OwnerEdit ?? (object)this, e); }
         public DevExpress.Utils.Html.HtmlTemplateCollection HtmlTemplates { get; } = new DevExpress.Utils.Html.HtmlTemplateCollection();
-        public SvgImageCollection HtmlImages { get; set; }
+        public object HtmlImages { get; set; }
         public event CustomizeComboBoxItemEventHandler CustomizeItem;
         protected internal void RaiseCustomizeItem(CustomizeComboBoxItemEventArgs e) { CustomizeItem?.Invoke(OwnerEdit ?? (object)this, e); }
     }
@@ -366,7 +370,7 @@ namespace DevExpress.XtraEditors.Repository
         public BestFitMode BestFitMode { get; set; }
         public bool ShowLines { get; set; } = true;
         public DefaultBoolean AllowNullInput { get; set; }
-        public SvgImageCollection HtmlImages { get; set; }
+        public object HtmlImages { get; set; }
         public void PopulateColumns() { }
     }
 
@@ -391,7 +395,19 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTokenEdit : RepositoryItemTextEdit
     {
         public event TokenEditTokenRemovingEventHandler TokenRemoving;
+        public event TokenEditTokenAddedEventHandler TokenAdded;
+        public event TokenEditTokenRemovedEventHandler TokenRemoved;
         public event EventHandler SelectedItemsChanged;
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public TokenEditGlyphLocation TokenGlyphLocation { get; set; }
+        public TokenEditPopupFilterMode PopupFilterMode { get; set; }
+        public TokenEditDropDownShowMode DropDownShowMode { get; set; }
+        public bool ShowRemoveTokenButtons { get; set; }
+        public DefaultBoolean ShowDropDownOnClick { get; set; }
+        public DefaultBoolean ClearCheckStatesOnLostFocus { get; set; }
+        protected internal virtual void RaiseTokenAdded(TokenEditTokenAddedEventArgs e) { TokenAdded?.Invoke(OwnerEdit ?? (object)this, e); }
+        protected internal virtual void RaiseTokenRemoved(TokenEditTokenRemovedEventArgs e) { TokenRemoved?.Invoke(OwnerEdit ?? (object)this, e); }
         public TokenEditTokenCollection Tokens { get; } = new TokenEditTokenCollection();
         public TokenEditMode EditMode { get; set; }
         public TokenEditCheckMode CheckMode { get; set; }
@@ -406,11 +422,17 @@ namespace DevExpress.XtraEditors.Repository
 
     public enum TokenEditMode { Default, Manual, TokenList }
 
+    public enum TokenEditGlyphLocation { Default, Left, Right }
+
+    public enum TokenEditPopupFilterMode { Default, StartsWith, Contains }
+
+    public enum TokenEditDropDownShowMode { Default, Regular, Outlook }
+
     public enum TokenEditCheckMode { Default, Manual, Auto }
 
     public enum TokenEditValueType { String, List }
 
-    public class RepositoryItemBreadCrumbEdit : RepositoryItemButtonEdit
+    public class RepositoryItemBreadCrumbEdit : RepositoryItemPopupBase
     {
         public BreadCrumbNodeCollection Nodes { get; } = new BreadCrumbNodeCollection();
         public string PathSeparator { get; set; } = "\\";
@@ -443,13 +465,4 @@ namespace DevExpress.XtraEditors.Repository
         public PopupContainerControl PopupControl { get; set; }
     }
 
-    public class RepositoryItemSearchControl : RepositoryItemButtonEdit { }
-
-    public class RepositoryItemToggleSwitch : RepositoryItemCheckEdit
-    {
-        public string OnText { get; set; }
-        public string OffText { get; set; }
-    }
-
-    public class RepositoryItemColorEdit : RepositoryItemPopupBase { }
 }

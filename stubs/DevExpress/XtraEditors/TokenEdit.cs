@@ -161,6 +161,22 @@ namespace DevExpress.XtraEditors
             return new TokenEditHitInfo { HitPoint = point, TokenInfo = info };
         }
 
+        /// <summary>Selects the token and reports it through TokenAdded.</summary>
+        protected virtual void DoRaiseTokenAdded(TokenEditToken token)
+        {
+            if (token == null)
+            {
+                return;
+            }
+            if (!SelectedItems.Contains(token))
+            {
+                SelectedItems.Add(token);
+                UpdateDisplayText();
+                OnEditValueChanged();
+            }
+            Properties.RaiseTokenAdded(new TokenEditTokenAddedEventArgs(token));
+        }
+
         public void RemoveToken(TokenEditToken token)
         {
             TokenEditTokenRemovingEventArgs e = new TokenEditTokenRemovingEventArgs(token);
@@ -170,6 +186,7 @@ namespace DevExpress.XtraEditors
             {
                 UpdateDisplayText();
                 OnEditValueChanged();
+                Properties.RaiseTokenRemoved(new TokenEditTokenRemovedEventArgs(token));
             }
         }
 

@@ -17,9 +17,44 @@ namespace DevExpress.XtraEditors.ViewInfo
         public bool InButton { get { return HitTest == EditHitTest.Button; } }
     }
 
+    /// <summary>A graphics context borrowed for measuring.</summary>
+    public class GraphicsInfo
+    {
+        private Graphics graphics;
+        private System.Drawing.Bitmap surface;
+
+        public Graphics AddGraphics(Graphics g)
+        {
+            if (g != null)
+            {
+                return g;
+            }
+            surface = surface ?? new System.Drawing.Bitmap(1, 1);
+            return graphics = graphics ?? Graphics.FromImage(surface);
+        }
+
+        public void ReleaseGraphics()
+        {
+            graphics?.Dispose();
+            graphics = null;
+        }
+    }
+
     public class BaseEditViewInfo
     {
+        protected string fDisplayText;
+
         public BaseEditViewInfo(RepositoryItem item) { Item = item; }
+
+        public DevExpress.XtraEditors.Controls.InplaceType InplaceType { get { return OwnerEdit != null ? DevExpress.XtraEditors.Controls.InplaceType.Standalone : DevExpress.XtraEditors.Controls.InplaceType.Grid; } }
+        public GraphicsInfo GInfo { get; } = new GraphicsInfo();
+        public bool IsPrinting { get; set; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return DevExpress.LookAndFeel.UserLookAndFeel.Default; } }
+
+        protected virtual Size CalcTextSizeCore(Graphics g, string text, int width)
+        {
+            return System.Windows.Forms.TextRenderer.MeasureText(g, text ?? string.Empty, PaintAppearance.GetFont(), new Size(width, int.MaxValue), System.Windows.Forms.TextFormatFlags.WordBreak);
+        }
 
         public RepositoryItem Item { get; }
         public BaseEdit OwnerEdit { get { return Item?.OwnerEdit; } }
@@ -37,7 +72,7 @@ namespace DevExpress.XtraEditors.ViewInfo
         public bool AllowDrawFocusRect { get; set; }
         public Point MousePosition { get; set; }
 
-        public virtual void CalcViewInfo(Graphics g) { IsReady = true; }
+        public virtual void CalcViewInfo(Graphics g) { fDisplayText = OwnerEdit?.DisplayText ?? Item?.GetDisplayText(EditValue); IsReady = true; }
         public virtual void CalcViewInfo() { CalcViewInfo(null); }
         public virtual void CalcViewInfo(Graphics g, System.Windows.Forms.MouseButtons buttons, Point mousePosition, Rectangle bounds)
         {

@@ -41,6 +41,17 @@ namespace DevExpress.XtraGrid.Columns
         public DefaultBoolean ShowBlanksFilterItems { get; set; }
     }
 
+    /// <summary>A column's filter: its value and the criteria text.</summary>
+    public class ColumnFilterInfo
+    {
+        public ColumnFilterInfo() { }
+        public ColumnFilterInfo(object value) { Value = value; }
+        public ColumnFilterInfo(string filterString, string displayText) { FilterString = filterString; DisplayText = displayText; }
+        public object Value { get; set; }
+        public string FilterString { get; set; }
+        public string DisplayText { get; set; }
+    }
+
     public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith, EndsWith }
 
     public enum FilterPopupMode { Default, List, CheckedList, Excel, DateSmart, Date, DateAlt }

@@ -55,8 +55,6 @@ namespace DevExpress.XtraLayout
         public bool ShowInCustomizationForm { get; set; } = true;
     }
 
-    public class EmptySpaceItem : BaseLayoutItem { }
-
     public class LayoutControlGroup : BaseLayoutItem
     {
         private LayoutControl owner;

@@ -122,31 +122,6 @@ namespace DevExpress.XtraRichEdit.Commands
         protected override void ExecuteCore() { CreateInsertObjectCommand().ForceExecute(CreateDefaultCommandUIState()); }
     }
 
-    /// <summary>Pastes content saved earlier from the given source.</summary>
-    public class PasteSavedContentCommand : RichEditCommand
-    {
-        private readonly DevExpress.Office.Commands.Internal.PasteSource source;
-
-        public PasteSavedContentCommand(IRichEditControl control, DevExpress.Office.Commands.Internal.PasteSource source) : base(control) { this.source = source; }
-
-        protected override void ExecuteCore()
-        {
-            if (Box == null || source == null)
-            {
-                return;
-            }
-            if (source.ContainsData(DataFormats.Rtf))
-            {
-                Box.SelectedRtf = (string)source.GetData(DataFormats.Rtf);
-            }
-            else if (source.ContainsData(DataFormats.UnicodeText))
-            {
-                Box.SelectedText = (string)source.GetData(DataFormats.UnicodeText);
-            }
-        }
-        public override RichEditCommandId Id { get { return RichEditCommandId.PasteSavedContent; } }
-    }
-
     public class InsertParagraphCommand : RichEditCommand
     {
         public InsertParagraphCommand(IRichEditControl control) : base(control) { }
@@ -154,16 +129,50 @@ namespace DevExpress.XtraRichEdit.Commands
         protected override void ExecuteCore() { if (Box != null) { Box.SelectedText = "\n"; } }
     }
 
-    public class EnterKeyCommand : InsertParagraphCommand
+    /// <summary>Enter: runs its commands in turn (a new paragraph).</summary>
+    public class EnterKeyCommand : RichEditCommand
     {
-        public EnterKeyCommand(IRichEditControl control) : base(control) { }
+        public EnterKeyCommand(IRichEditControl control) : base(control)
+        {
+            Commands = new System.Collections.Generic.List<DevExpress.Utils.Commands.Command> { new InsertParagraphCommand(control) };
+        }
+
         public override RichEditCommandId Id { get { return RichEditCommandId.EnterKey; } }
+        protected System.Collections.Generic.List<DevExpress.Utils.Commands.Command> Commands { get; }
+
+        public override void ForceExecute(DevExpress.Utils.Commands.ICommandUIState state)
+        {
+            foreach (DevExpress.Utils.Commands.Command command in Commands)
+            {
+                command.ForceExecute(state);
+            }
+        }
     }
 
+    /// <summary>Moves the selection: copies it, deletes it, then pastes the copy at the caret, each step a command of its own.</summary>
     public class DragMoveContentCommand : RichEditCommand
     {
-        public DragMoveContentCommand(IRichEditControl control) : base(control) { }
+        public DragMoveContentCommand(IRichEditControl control) : base(control)
+        {
+            DevExpress.XtraRichEdit.Commands.Internal.CopyAndSaveContentCommand copy = new DevExpress.XtraRichEdit.Commands.Internal.CopyAndSaveContentCommand(control);
+            Commands = new System.Collections.Generic.List<DevExpress.Utils.Commands.Command>
+            {
+                copy,
+                new DevExpress.XtraRichEdit.Commands.Internal.DeleteSelectionCoreCommand(control),
+                new DevExpress.XtraRichEdit.Commands.Internal.PasteSavedContentCommand(control, copy)
+            };
+        }
+
         public override RichEditCommandId Id { get { return RichEditCommandId.DragMoveContent; } }
+        protected System.Collections.Generic.List<DevExpress.Utils.Commands.Command> Commands { get; }
+
+        public override void ForceExecute(DevExpress.Utils.Commands.ICommandUIState state)
+        {
+            foreach (DevExpress.Utils.Commands.Command command in Commands)
+            {
+                command.ForceExecute(state);
+            }
+        }
     }
 
     public abstract class ChangeFontSizeCommandBase : RichEditCommand
@@ -205,6 +214,45 @@ namespace DevExpress.XtraRichEdit.Commands
 
 namespace DevExpress.XtraRichEdit.Commands.Internal
 {
+    /// <summary>Keeps the selection's rich text for a later paste.</summary>
+    public class CopyAndSaveContentCommand : RichEditCommand
+    {
+        public CopyAndSaveContentCommand(IRichEditControl control) : base(control) { }
+        public string RtfText { get; private set; }
+        public string Text { get; private set; }
+        protected override void ExecuteCore() { RtfText = Box?.SelectedRtf; Text = Box?.SelectedText; }
+    }
+
+    public class DeleteSelectionCoreCommand : RichEditCommand
+    {
+        public DeleteSelectionCoreCommand(IRichEditControl control) : base(control) { }
+        protected override void ExecuteCore() { if (Box != null) { Box.SelectedText = string.Empty; } }
+    }
+
+    /// <summary>Pastes what a CopyAndSaveContentCommand kept.</summary>
+    public class PasteSavedContentCommand : RichEditCommand
+    {
+        public PasteSavedContentCommand(IRichEditControl control, CopyAndSaveContentCommand copyCommand) : base(control) { CopyCommand = copyCommand; }
+        public CopyAndSaveContentCommand CopyCommand { get; }
+        public override RichEditCommandId Id { get { return RichEditCommandId.PasteSavedContent; } }
+
+        protected override void ExecuteCore()
+        {
+            if (Box == null || CopyCommand == null)
+            {
+                return;
+            }
+            if (!string.IsNullOrEmpty(CopyCommand.RtfText))
+            {
+                Box.SelectedRtf = CopyCommand.RtfText;
+            }
+            else
+            {
+                Box.SelectedText = CopyCommand.Text ?? string.Empty;
+            }
+        }
+    }
+
     /// <summary>Inserts what the paste source holds (rich text first, else plain text) at the selection.</summary>
     public class PasteSelectionCoreCommand : RichEditCommand
     {

@@ -188,6 +188,8 @@ namespace DevExpress.XtraRichEdit.API.Native
         int IntValue { get { return ToInt; } }
         public int CompareTo(DocumentPosition other) { return ToInt.CompareTo(other?.ToInt ?? 0); }
         public override string ToString() { return ToInt.ToString(); }
+        public static DocumentPosition operator +(DocumentPosition a, int offset) { return new DocumentPosition(a.ToInt + offset); }
+        public static DocumentPosition operator -(DocumentPosition a, int offset) { return new DocumentPosition(a.ToInt - offset); }
         public static bool operator <(DocumentPosition a, DocumentPosition b) { return a.ToInt < b.ToInt; }
         public static bool operator >(DocumentPosition a, DocumentPosition b) { return a.ToInt > b.ToInt; }
         public static bool operator <=(DocumentPosition a, DocumentPosition b) { return a.ToInt <= b.ToInt; }
@@ -215,6 +217,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public bool? Subscript { get; set; }
         public bool? Superscript { get; set; }
         public Color? HighlightColor { get; set; }
+        public Color? UnderlineColor { get; set; }
         public void Reset() { FontName = null; FontSize = null; Bold = null; Italic = null; ForeColor = null; BackColor = null; Subscript = null; Superscript = null; }
     }
 
@@ -241,7 +244,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public int Index { get; }
         public ParagraphAlignment Alignment { get; set; }
         public bool IsInList { get { return false; } }
-        public int ListIndex { get { return -1; } }
+        public int ListIndex { get; set; } = -1;
     }
 
     public class ParagraphCollection : List<Paragraph>
@@ -327,7 +330,7 @@ namespace DevExpress.XtraRichEdit.API.Native
             Add(table);
             return table;
         }
-        public Table Get(DocumentRange range) { return Find(t => t.Range.Contains(range.Start)); }
+        public IList<Table> Get(DocumentRange range) { return FindAll(t => range.Contains(t.Range.Start) || t.Range.Contains(range.Start)); }
     }
 
     public class DocumentImage
@@ -343,7 +346,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public IList<DocumentImage> Get(DocumentRange range) { return FindAll(i => range.Contains(i.Range.Start)); }
     }
 
-    public enum InsertOptions { KeepSourceFormatting, MatchDestinationFormatting }
+    public enum InsertOptions { KeepSourceFormatting, MatchDestinationFormatting, KeepTextOnly }
 
     /// <summary>A part of a document (the stand-in has only the main part).</summary>
     public class SubDocument
@@ -402,6 +405,20 @@ namespace DevExpress.XtraRichEdit.API.Native
             box.Select(at, 0);
             box.SelectedRtf = rtf ?? string.Empty;
             return new DocumentRange(at, box.TextLength - before);
+        }
+
+        /// <summary>Inserts rich text; with KeepTextOnly only its plain text goes in.</summary>
+        public DocumentRange InsertRtfText(DocumentPosition position, string rtf, InsertOptions options)
+        {
+            if (options != InsertOptions.KeepTextOnly)
+            {
+                return InsertRtfText(position, rtf);
+            }
+            using (RichTextBox converter = new RichTextBox())
+            {
+                converter.Rtf = rtf ?? string.Empty;
+                return InsertText(position, converter.Text);
+            }
         }
 
         public DocumentRange AppendRtfText(string rtf) { return InsertRtfText(new DocumentPosition(box.TextLength), rtf); }
@@ -500,6 +517,33 @@ namespace DevExpress.XtraRichEdit.API.Layout
     public class LayoutPage : RangedLayoutElementBase
     {
         public int Index { get; set; }
+    }
+
+    /// <summary>A point on a layout page.</summary>
+    public class PageLayoutPosition
+    {
+        public PageLayoutPosition(int pageIndex, Point position) { PageIndex = pageIndex; Position = position; }
+        public int PageIndex { get; }
+        public Point Position { get; }
+    }
+
+    public class RichEditHitTestResult
+    {
+        public RichEditHitTestResult(RangedLayoutElementBase layoutElement) { LayoutElement = layoutElement; }
+        public RangedLayoutElementBase LayoutElement { get; }
+    }
+
+    /// <summary>Finds the layout element under a point of a page; the stand-in's only element is the page itself.</summary>
+    public class HitTestManager
+    {
+        private readonly DocumentLayout layout;
+
+        public HitTestManager(DocumentLayout layout) { this.layout = layout; }
+
+        public RichEditHitTestResult HitTest(LayoutPage page, Point point)
+        {
+            return page != null && page.Bounds.Contains(point) ? new RichEditHitTestResult(page) : null;
+        }
     }
 
     public class LayoutTable : RangedLayoutElementBase

@@ -150,6 +150,34 @@ namespace DevExpress.XtraSpellChecker.Native
         string Text { get; set; }
     }
 
+    /// <summary>Finds the text box inside a memo editor (the stand-in's memo editor is its own text box).</summary>
+    public class MemoEditTextBoxFinder
+    {
+        public TextBoxBase GetTextBox(Control control) { return control as TextBoxBase; }
+    }
+
+    /// <summary>Which text-box finder serves which editor type.</summary>
+    public class SpellCheckTextBoxBaseFinderManager
+    {
+        private readonly Dictionary<Type, Type> finders = new Dictionary<Type, Type>();
+
+        public static SpellCheckTextBoxBaseFinderManager Default { get; } = new SpellCheckTextBoxBaseFinderManager();
+
+        public void RegisterClass(Type editorType, Type finderType) { finders[editorType] = finderType; }
+
+        public Type GetFinderType(Type editorType)
+        {
+            for (Type type = editorType; type != null; type = type.BaseType)
+            {
+                if (finders.TryGetValue(type, out Type finder))
+                {
+                    return finder;
+                }
+            }
+            return null;
+        }
+    }
+
     public class SimpleTextEditTextController : ISpellCheckTextController
     {
         private readonly Control control;

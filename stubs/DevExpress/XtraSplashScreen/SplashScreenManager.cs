@@ -10,8 +10,6 @@ namespace DevExpress.XtraSplashScreen
 {
     public enum SplashFormStartPosition { Default, Manual }
 
-    public enum ParentFormState { Unlocked, Locked }
-
     /// <summary>The window the stand-in shows while a wait form is open.</summary>
     public class WaitFormWindow : Form
     {

@@ -33,14 +33,14 @@ namespace DevExpress.XtraTab
         public string Tooltip { get; set; }
     }
 
-    public enum TabButtonShowMode { Default, Always, WhenNeeded, Never }
-
     public class XtraTabControl : TabControl, IXtraTab
     {
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
         public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel(null);
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
         public DefaultBoolean ShowTabHeader { get; set; }
     }
 }

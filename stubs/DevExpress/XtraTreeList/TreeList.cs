@@ -180,6 +180,7 @@ namespace DevExpress.XtraTreeList
         public event RowCellClickEventHandler RowCellClick;
         public event CreateCustomNodeEventHandler CreateCustomNode;
         public event EventHandler TopVisibleNodeIndexChanged;
+        public event BeforeDragNodeEventHandler BeforeDragNode;
 
         public TreeList()
         {
@@ -205,6 +206,7 @@ namespace DevExpress.XtraTreeList
         public string ParentFieldName { get; set; } = "ParentID";
         public string ChildListFieldName { get; set; }
         public string PreviewFieldName { get; set; }
+        public bool EnableDynamicLoading { get; set; } = true;
         public object RootValue { get; set; }
         public object SelectImageList { get; set; }
         public object StateImageList { get; set; }
@@ -336,6 +338,14 @@ namespace DevExpress.XtraTreeList
         public object GetRow(int nodeId) { return FindNodeByID(nodeId)?.DataRecord; }
         public object GetFocusedDisplayText() { return FocusedNode?.GetDisplayText(FocusedColumn); }
         public TreeListNode GetNodeAt(Point point) { return base.GetNodeAt(point) as TreeListNode; }
+
+        /// <summary>The drag's dragged node (when it is a node of a tree list) and the node under the mouse.</summary>
+        public DXDragEventArgs GetDXDragEventArgs(DragEventArgs e)
+        {
+            TreeListNode dragged = e.Data?.GetData(typeof(TreeListNode)) as TreeListNode;
+            TreeListNode target = GetNodeAt(PointToClient(new Point(e.X, e.Y)));
+            return new DXDragEventArgs(e, dragged, target);
+        }
 
         public TreeListHitInfo CalcHitInfo(Point point)
         {
@@ -608,6 +618,7 @@ namespace DevExpress.XtraTreeList
 
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
         {
+            (e.Node as TreeListNode)?.RemovePlaceholders();
             base.OnBeforeExpand(e);
             BeforeExpandEventArgs args = new BeforeExpandEventArgs(e.Node as TreeListNode);
             BeforeExpand?.Invoke(this, args);
@@ -672,5 +683,21 @@ namespace DevExpress.XtraTreeList
         }
 
         protected virtual void RaiseShowingEditor(CancelEventArgs e) { ShowingEditor?.Invoke(this, e); }
+
+        /// <summary>Dragging a node asks BeforeDragNode first, then carries the node as drag data.</summary>
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            base.OnItemDrag(e);
+            if (!(e.Item is TreeListNode node) || OptionsDragAndDrop.DragNodesMode == DragNodesMode.None)
+            {
+                return;
+            }
+            BeforeDragNodeEventArgs args = new BeforeDragNodeEventArgs(node);
+            BeforeDragNode?.Invoke(this, args);
+            if (args.CanDrag)
+            {
+                DoDragDrop(node, DragDropEffects.Move | DragDropEffects.Copy);
+            }
+        }
     }
 }

@@ -104,7 +104,38 @@ namespace DevExpress.XtraTreeList
         public bool InRowCell { get { return HitInfoType == HitInfoType.Cell; } }
         public bool InColumnPanel { get { return HitInfoType == HitInfoType.Column; } }
         public bool InRowIndicator { get { return HitInfoType == HitInfoType.RowIndicator; } }
+
+        /// <summary>The detailed hit record: the cell under the point and its editor's layout.</summary>
+        public TreeListHitTest HitTest { get { return new TreeListHitTest { CellInfo = new ViewInfo.CellInfo { Column = Column, Bounds = Node?.Bounds ?? Rectangle.Empty } }; } }
     }
+
+    public class TreeListHitTest
+    {
+        public ViewInfo.CellInfo CellInfo { get; set; }
+    }
+
+    /// <summary>Drag arguments with the dragged node and the node under the drop point.</summary>
+    public class DXDragEventArgs : DragEventArgs
+    {
+        public DXDragEventArgs(DragEventArgs e, TreeListNode node, TreeListNode targetNode)
+            : base(e.Data, e.KeyState, e.X, e.Y, e.AllowedEffect, e.Effect)
+        {
+            Node = node;
+            TargetNode = targetNode;
+        }
+
+        public TreeListNode Node { get; }
+        public TreeListNode TargetNode { get; }
+    }
+
+    public class BeforeDragNodeEventArgs : EventArgs
+    {
+        public BeforeDragNodeEventArgs(TreeListNode node) { Node = node; }
+        public TreeListNode Node { get; }
+        public bool CanDrag { get; set; } = true;
+    }
+
+    public delegate void BeforeDragNodeEventHandler(object sender, BeforeDragNodeEventArgs e);
 
     public class NodeEventArgs : EventArgs
     {
@@ -330,6 +361,9 @@ namespace DevExpress.XtraTreeList.ViewInfo
     {
         public TreeListColumn Column { get; set; }
         public Rectangle Bounds { get; set; }
+
+        /// <summary>The cell editor's layout record; the stand-in lays out no in-cell editors, so this stays null.</summary>
+        public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo EditorViewInfo { get; set; }
     }
 
     public class RowInfo

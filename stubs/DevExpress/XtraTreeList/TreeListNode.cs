@@ -26,7 +26,38 @@ namespace DevExpress.XtraTreeList.Nodes
         internal TreeList OwnerTreeList { get; set; }
         internal object DataRecord { get; set; }
         public new TreeListNode ParentNode { get { return Parent as TreeListNode; } }
-        public bool HasChildren { get { return base.Nodes.Count > 0; } set { } }
+        /// <summary>
+        /// Whether the node shows an expand button. Setting it on a node without children adds a hidden
+        /// placeholder, so the tree offers to expand it and the program can load the children on BeforeExpand.
+        /// </summary>
+        public bool HasChildren
+        {
+            get { return base.Nodes.Count > 0; }
+            set
+            {
+                if (value && base.Nodes.Count == 0)
+                {
+                    base.Nodes.Add(new TreeNode(string.Empty) { Tag = PlaceholderTag });
+                }
+                else if (!value)
+                {
+                    RemovePlaceholders();
+                }
+            }
+        }
+
+        internal static readonly object PlaceholderTag = new object();
+
+        internal void RemovePlaceholders()
+        {
+            for (int i = base.Nodes.Count - 1; i >= 0; i--)
+            {
+                if (base.Nodes[i].Tag == PlaceholderTag)
+                {
+                    base.Nodes.RemoveAt(i);
+                }
+            }
+        }
         public new int Level { get { return base.Level; } }
         public bool Selected { get { return TreeList?.Selection.Contains(this) ?? false; } set { if (value) { TreeList?.Selection.Add(this); } else { TreeList?.Selection.Remove(this); } } }
         public bool Focused { get { return TreeList?.FocusedNode == this; } }
@@ -126,14 +157,18 @@ namespace DevExpress.XtraTreeList.Nodes
 
         private TreeNodeCollection Inner { get { return owner != null ? ((TreeNode)owner).Nodes : ((TreeView)treeList).Nodes; } }
 
-        public int Count { get { return Inner.Count; } }
-        public TreeListNode this[int index] { get { return Inner[index] as TreeListNode; } }
+        public int Count { get { return Inner.OfType<TreeListNode>().Count(); } }
+        public TreeListNode this[int index] { get { return Inner.OfType<TreeListNode>().ElementAt(index); } }
         public TreeListNode FirstNode { get { return Count > 0 ? this[0] : null; } }
         public TreeListNode LastNode { get { return Count > 0 ? this[Count - 1] : null; } }
         public TreeListNode ParentNode { get { return owner; } }
         public TreeList TreeList { get { return treeList; } }
 
-        internal void Append(TreeListNode node) { Inner.Add(node); }
+        internal void Append(TreeListNode node)
+        {
+            owner?.RemovePlaceholders();
+            Inner.Add(node);
+        }
         public TreeListNode Add(object nodeData) { return treeList.AppendNode(nodeData, owner); }
         public int IndexOf(TreeListNode node) { return Inner.IndexOf(node); }
         public bool Contains(TreeListNode node) { return Inner.Contains(node); }
@@ -146,11 +181,4 @@ namespace DevExpress.XtraTreeList.Nodes
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
-    /// <summary>Visits nodes; the stand-in walks them depth-first.</summary>
-    public abstract class TreeListOperation
-    {
-        public abstract void Execute(TreeListNode node);
-        public virtual bool NeedsVisitChildren(TreeListNode node) { return true; }
-        public virtual bool CanContinueIteration(TreeListNode node) { return true; }
-    }
 }

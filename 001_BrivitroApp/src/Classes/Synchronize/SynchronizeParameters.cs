@@ -29,7 +29,7 @@ public class SynchronizeParameters : SynchronizeParametersBase, ISynchronizePara
 
     public ImportSchemaUpdateContainer ImportSchemaUpdateContainer { get; } = new();
 
-    public Log Log { get; set; }
+    public Tools.CommandLine.Tools.Log Log { get; set; }
 
     #region ImportDatabaseRow
     /// <summary>

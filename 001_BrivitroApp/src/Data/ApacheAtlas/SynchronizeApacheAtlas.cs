@@ -277,7 +277,7 @@ namespace Brivitro.App.Data.ApacheAtlas
 					
 					dataLineageRows.Add(processRow);
 					// Progress advances once per lineage row created, not once per Atlas process.
-					ProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.ReadObjects, 1);
+					ProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.ReadObjects, 1);
 				}
 			}
 

@@ -870,7 +870,7 @@ namespace Brivitro.App.Data.Databricks
             {
                 dataProcessRows.Add(CreateDataProcessRow(currentObjectRow, new SynchronizationDataProcessObject(currentObjectRow, "Default process"),
                     new List<IDataLineageTableObject> { inflowTableObject }, LineageSourceEnum.LineageSource.Generated, GetTableColumnsLineage, tableColumns, unitOfWork, columnsUpstreams));
-                ProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.DataLineage);
+                ProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.DataLineage);
             }
 
             return dataProcessRows;
@@ -920,7 +920,7 @@ namespace Brivitro.App.Data.Databricks
             {
                 dataProcessRows.Add(CreateDataProcessRow(currentObjectRow, new SynchronizationDataProcessObject(currentObjectRow, "Default process"),
                     inflowTableObjects, Brivitro.Shared.Enums.LineageSourceEnum.LineageSource.AzureBlobStorage, GetExternalTableColumnsLineage, tableColumns, unitOfWork));
-                ProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.DataLineage);
+                ProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.DataLineage);
             }
 
             return dataProcessRows;
@@ -954,7 +954,7 @@ namespace Brivitro.App.Data.Databricks
                 }
                 
                 dataProcessRows.Add(CreateDataProcessRow(currentObjectRow, dataProcessObject, inflowTableObjects, LineageSourceEnum.LineageSource.Databricks, getColumnsLineage, tableColumns, unitOfWork, columnsUpstreams));
-                ProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.DataLineage);
+                ProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.DataLineage);
             }
 
             return dataProcessRows;
@@ -1130,7 +1130,7 @@ namespace Brivitro.App.Data.Databricks
         /// The process is named after the outflow object as catalog.schema.name. A name longer than
         /// 500 characters yields null.
         /// </summary>
-        private static SynchronizationDataProcessObject CreateDataProcessObject(Import.Models.ObjectRow processorObjectRow, Import.Models.ObjectRow objectRow)
+        private static SynchronizationDataProcessObject CreateDataProcessObject(Brivitro.Import.Models.ObjectRow processorObjectRow, Brivitro.Import.Models.ObjectRow objectRow)
         {
             var name = $"{objectRow.DatabaseName}.{objectRow.Schema}.{objectRow.Name}";
             if (MaximumLengthHelper.IsValueLongerThanMaxLength(name, 500))

@@ -25,7 +25,7 @@ namespace Brivitro.App.Data.DocumentDB
             this.commands = new SynchronizeDocumentDBQueryCommands(synchronizeParameters);
         }
 
-        public override ObjectsSynchronizationResult GetObjects(Import.Models.ImportQuery query, in IEnumerable<ObjectSynchronizationObject> importedObjects = null)
+        public override ObjectsSynchronizationResult GetObjects(Brivitro.Import.Models.ImportQuery query, in IEnumerable<ObjectSynchronizationObject> importedObjects = null)
         {
             var resultList = new List<ObjectSynchronizationObject>();
             try

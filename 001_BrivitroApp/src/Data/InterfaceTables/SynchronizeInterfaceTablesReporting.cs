@@ -47,7 +47,7 @@ namespace Brivitro.App.Data.InterfaceTables
             }
         }
 
-        public override ObjectsSynchronizationResult GetObjects(Import.Models.ImportQuery query, in IEnumerable<ObjectSynchronizationObject> importedObjects = null)
+        public override ObjectsSynchronizationResult GetObjects(Brivitro.Import.Models.ImportQuery query, in IEnumerable<ObjectSynchronizationObject> importedObjects = null)
         {
             List<ObjectSynchronizationObject> syncObjects = new List<ObjectSynchronizationObject>();
             try
@@ -58,7 +58,7 @@ namespace Brivitro.App.Data.InterfaceTables
                     return new ObjectsSynchronizationResult(true, syncObjects);
                 }
 
-                using (SqlCommand command = Import.Tools.SqlCommands.CommandsWithTimeout.SqlServer(query.Query, Connection))
+                using (SqlCommand command = Brivitro.Import.Tools.SqlCommands.CommandsWithTimeout.SqlServer(query.Query, Connection))
                 {
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -89,7 +89,7 @@ namespace Brivitro.App.Data.InterfaceTables
             }
         }
 
-        public override Import.Models.SynchronizationResults.ColumnsSynchronizationResult GetColumns(string query, in IEnumerable<Import.Models.ObjectRow> objectsToSynchronize)
+        public override Brivitro.Import.Models.SynchronizationResults.ColumnsSynchronizationResult GetColumns(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
             var columnsSynchronizeObjects = new List<Model.Data.Tables.Columns.ColumnSynchronizationObject>();
 
@@ -100,15 +100,15 @@ namespace Brivitro.App.Data.InterfaceTables
             }            
 
             // The list is always empty here, so the result is success with no columns.
-            return new Import.Models.SynchronizationResults.ColumnsSynchronizationResult(true, columnsSynchronizeObjects);
+            return new Brivitro.Import.Models.SynchronizationResults.ColumnsSynchronizationResult(true, columnsSynchronizeObjects);
         }
 
-        public override Import.Models.SynchronizationResults.ParametersSynchronizationResult GetParameters(string query, in IEnumerable<Import.Models.ObjectRow> objectsToSynchronize, bool canReadParameters = true)
+        public override Brivitro.Import.Models.SynchronizationResults.ParametersSynchronizationResult GetParameters(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize, bool canReadParameters = true)
         {
             // this import step is optional
             if (String.IsNullOrEmpty(query))
             {
-                return new Import.Models.SynchronizationResults.ParametersSynchronizationResult(true);
+                return new Brivitro.Import.Models.SynchronizationResults.ParametersSynchronizationResult(true);
             }
 
             return base.GetParameters(query, objectsToSynchronize, canReadParameters);

@@ -43,7 +43,7 @@ namespace Brivitro.App.Data.InterfaceTables
 			// Restricts data sets by the user's schema and name rules, and the clause starts with
 			// AND. A missing schema is compared as an empty string so it matches the schema column
 			// returned below.
-			string tableFilterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectTypeEnum.FilterObjectType.DataSet,
+			string tableFilterString = SynchronizeParameters.Filter.GetFilterString("AND", null, FilterObjectTypeEnum.FilterObjectType.Dataset,
 				"COALESCE(t.[table_schema], '')", "t.[table_name]");
 
 			// Only custom fields mapped to a source property are selected. Blank mappings are
@@ -310,9 +310,9 @@ namespace Brivitro.App.Data.InterfaceTables
 				.ToList();
 			string customPropertySelect = GetCustomFieldsSelect("r", objectsRelationPropertyForQueries);
 
-			string fkFilterString = SynchronizeParameters.Filter.GetFilterString(null, RestrictionsForTables, FilterObjectTypeEnum.FilterObjectType.DataSet,
+			string fkFilterString = SynchronizeParameters.Filter.GetFilterString(null, RestrictionsForTables, FilterObjectTypeEnum.FilterObjectType.Dataset,
 				"COALESCE(r.[foreign_table_schema], '')", "r.[foreign_table_name]");
-			string pkFilterString = SynchronizeParameters.Filter.GetFilterString("OR", RestrictionsForTables, FilterObjectTypeEnum.FilterObjectType.DataSet,
+			string pkFilterString = SynchronizeParameters.Filter.GetFilterString("OR", RestrictionsForTables, FilterObjectTypeEnum.FilterObjectType.Dataset,
 				"COALESCE(r.[primary_table_schema], '')", "r.[primary_table_name]");
 			// The foreign-key side is built with no leading operator and the primary-key side with
 			// "OR", and the two are joined under "AND". A relation is therefore kept when either
@@ -355,7 +355,7 @@ namespace Brivitro.App.Data.InterfaceTables
 
 			// Key columns are filtered by the data set rules together with RestrictionsForTables,
 			// so keys are read only for tables within scope.
-			string objectFilterString = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables, FilterObjectTypeEnum.FilterObjectType.DataSet,
+			string objectFilterString = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables, FilterObjectTypeEnum.FilterObjectType.Dataset,
 				"COALESCE(c.table_schema, '')", "c.table_name");
 
 			yield return $@"

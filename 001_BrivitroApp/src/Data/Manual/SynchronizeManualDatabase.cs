@@ -22,35 +22,35 @@ namespace Brivitro.App.Data.Manual
 
         public SynchronizeManualDatabase(SynchronizeParameters synchronizeParameters) : base(synchronizeParameters) { }
 
-        public override bool CountObjects(Import.Models.ImportQuery query)
+        public override bool CountObjects(Brivitro.Import.Models.ImportQuery query)
         {
             // Returning true lets the import continue even though there is nothing to count.
             return true; // Nothing to count here in Manual Entry
         }
 
-        public override ObjectsSynchronizationResult GetObjects(Import.Models.ImportQuery query, in IEnumerable<ObjectSynchronizationObject> importedObjects = null)
+        public override ObjectsSynchronizationResult GetObjects(Brivitro.Import.Models.ImportQuery query, in IEnumerable<ObjectSynchronizationObject> importedObjects = null)
         {
             // Success is reported without an object list, unlike the local-file handler, which
             // passes an empty array.
             return new ObjectsSynchronizationResult(true);
         }
 
-        public override RelationsSynchronizationResult GetRelations(string query, in IEnumerable<Import.Models.ObjectRow> objectsToSynchronize)
+        public override RelationsSynchronizationResult GetRelations(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
             return new RelationsSynchronizationResult(true);
         }
 
-        public override ColumnsSynchronizationResult GetColumns(string query, in IEnumerable<Import.Models.ObjectRow> objectsToSynchronize)
+        public override ColumnsSynchronizationResult GetColumns(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
             return new ColumnsSynchronizationResult(true);
         }
 
-        public override TriggersSynchronizationResult GetTriggers(string query, in IEnumerable<Import.Models.ObjectRow> objectsToSynchronize)
+        public override TriggersSynchronizationResult GetTriggers(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
             return new TriggersSynchronizationResult(true);
         }
 
-        public override UniqueConstraintsSynchronizationResult GetUniqueConstraints(string query, in IEnumerable<Import.Models.ObjectRow> objectsToSynchronize)
+        public override UniqueConstraintsSynchronizationResult GetUniqueConstraints(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
             return new UniqueConstraintsSynchronizationResult(true);
         }
@@ -58,7 +58,7 @@ namespace Brivitro.App.Data.Manual
         /// <summary>
         /// The canReadParameters flag is ignored; the result is success either way.
         /// </summary>
-        public override ParametersSynchronizationResult GetParameters(string query, in IEnumerable<Import.Models.ObjectRow> objectsToSynchronize, bool canReadParameters = true)
+        public override ParametersSynchronizationResult GetParameters(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize, bool canReadParameters = true)
         {
             return new ParametersSynchronizationResult(true);
         }

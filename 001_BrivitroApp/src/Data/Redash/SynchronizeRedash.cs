@@ -188,11 +188,11 @@ namespace Brivitro.App.Data.Redash
             try
             {
                 // Each type reports a count of 1 rather than the real number of objects.
-                if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.Datasets)
+                if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.Dataset)
                     ReadCount(SharedObjectTypeEnum.ObjectType.Dataset, 1);
-                else if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.Dashboards)
+                else if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.Dashboard)
                     ReadCount(SharedObjectTypeEnum.ObjectType.Dashboard, 1);
-                else if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.Visualizations)
+                else if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.Visualization)
                     ReadCount(SharedObjectTypeEnum.ObjectType.Visualisation, 1);
             }
             catch (Exception ex)
@@ -212,13 +212,13 @@ namespace Brivitro.App.Data.Redash
             {
                 switch (query.ObjectType)
                 {
-                    case FilterObjectTypeEnum.FilterObjectType.Datasets:
+                    case FilterObjectTypeEnum.FilterObjectType.Dataset:
                         synchronizationObjects.AddRange(GetDatasets());
                         break;
-                    case FilterObjectTypeEnum.FilterObjectType.Dashboards:
+                    case FilterObjectTypeEnum.FilterObjectType.Dashboard:
                         synchronizationObjects.AddRange(GetDashboards());
                         break;
-                    case FilterObjectTypeEnum.FilterObjectType.Visualizations:
+                    case FilterObjectTypeEnum.FilterObjectType.Visualization:
                         synchronizationObjects.AddRange(GetVisualisations());
                         break;
                 }
@@ -386,7 +386,7 @@ namespace Brivitro.App.Data.Redash
 
         private ObjectSynchronizationObject GetSingleDataset(Query query)
         {
-            if (SynchronizeParameters.IsObjectFilteredOut(query.Name, FilterObjectTypeEnum.FilterObjectType.Datasets) || SynchronizeParameters.DbSynchLocker.IsCanceled)
+            if (SynchronizeParameters.IsObjectFilteredOut(query.Name, FilterObjectTypeEnum.FilterObjectType.Dataset) || SynchronizeParameters.DbSynchLocker.IsCanceled)
                 return null;
             var dataset = new ObjectSynchronizationForRedashObject(query, GetCustomFieldsData(), SynchronizeParameters.DatabaseName);
 
@@ -434,7 +434,7 @@ namespace Brivitro.App.Data.Redash
 
         private ObjectSynchronizationObject GetSingleDashboard(Dashboard dashboard)
         {
-            if (SynchronizeParameters.IsObjectFilteredOut(dashboard.Name, FilterObjectTypeEnum.FilterObjectType.Dashboards) || SynchronizeParameters.DbSynchLocker.IsCanceled)
+            if (SynchronizeParameters.IsObjectFilteredOut(dashboard.Name, FilterObjectTypeEnum.FilterObjectType.Dashboard) || SynchronizeParameters.DbSynchLocker.IsCanceled)
                 return null;
 
             var dash = new ObjectSynchronizationForRedashObject(dashboard, GetCustomFieldsData(), SynchronizeParameters.DatabaseName);
@@ -485,7 +485,7 @@ namespace Brivitro.App.Data.Redash
         {
             // Visualizations are filtered by "QueryName.Name", so a filter has to name the query
             // as well as the visualization.
-            if (SynchronizeParameters.IsObjectFilteredOut(visualisation.QueryName + "." + visualisation.Name, FilterObjectTypeEnum.FilterObjectType.Visualizations) || SynchronizeParameters.DbSynchLocker.IsCanceled)
+            if (SynchronizeParameters.IsObjectFilteredOut(visualisation.QueryName + "." + visualisation.Name, FilterObjectTypeEnum.FilterObjectType.Visualization) || SynchronizeParameters.DbSynchLocker.IsCanceled)
                 return null;
 
             var vis = new ObjectSynchronizationForRedashObject(visualisation, GetCustomFieldsData(), SynchronizeParameters.DatabaseName);
@@ -510,7 +510,7 @@ namespace Brivitro.App.Data.Redash
                         state.Break();
                     }
 
-                    if (!SynchronizeParameters.IsObjectFilteredOut(query.Name, FilterObjectTypeEnum.FilterObjectType.Datasets))
+                    if (!SynchronizeParameters.IsObjectFilteredOut(query.Name, FilterObjectTypeEnum.FilterObjectType.Dataset))
                     {
                         synchronizationColumns.AddRange(GetDatasetColumns(query));
                     }
@@ -525,7 +525,7 @@ namespace Brivitro.App.Data.Redash
                         break;
                     }
 
-                    if (!SynchronizeParameters.IsObjectFilteredOut(query.Name, FilterObjectTypeEnum.FilterObjectType.Datasets))
+                    if (!SynchronizeParameters.IsObjectFilteredOut(query.Name, FilterObjectTypeEnum.FilterObjectType.Dataset))
                     {
                         synchronizationColumns.AddRange(GetDatasetColumns(query));
                     }
@@ -592,7 +592,7 @@ namespace Brivitro.App.Data.Redash
                         {
                             state.Break();
                         }
-                        if (!SynchronizeParameters.IsObjectFilteredOut(visualisation.QueryName + "." + visualisation.Name, FilterObjectTypeEnum.FilterObjectType.Visualizations))
+                        if (!SynchronizeParameters.IsObjectFilteredOut(visualisation.QueryName + "." + visualisation.Name, FilterObjectTypeEnum.FilterObjectType.Visualization))
                         {
                             synchronizationColumns.AddRange(GetVisualizationColumns(visualisation));
                         }
@@ -607,7 +607,7 @@ namespace Brivitro.App.Data.Redash
                         break;
                     }
 
-                    if (!SynchronizeParameters.IsObjectFilteredOut(visualisation.QueryName + "." + visualisation.Name, FilterObjectTypeEnum.FilterObjectType.Visualizations))
+                    if (!SynchronizeParameters.IsObjectFilteredOut(visualisation.QueryName + "." + visualisation.Name, FilterObjectTypeEnum.FilterObjectType.Visualization))
                     {
                         synchronizationColumns.AddRange(GetVisualizationColumns(visualisation));
                     }
@@ -716,7 +716,7 @@ namespace Brivitro.App.Data.Redash
                         state.Break();
                     }
 
-                    if (!SynchronizeParameters.IsObjectFilteredOut(dashboard.Name, FilterObjectTypeEnum.FilterObjectType.Dashboards))
+                    if (!SynchronizeParameters.IsObjectFilteredOut(dashboard.Name, FilterObjectTypeEnum.FilterObjectType.Dashboard))
                     {
                         synchronizationColumns.AddRange(GetDashboardColumns(dashboard));
                     }
@@ -731,7 +731,7 @@ namespace Brivitro.App.Data.Redash
                         break;
                     }
 
-                    if (!SynchronizeParameters.IsObjectFilteredOut(dashboard.Name, FilterObjectTypeEnum.FilterObjectType.Dashboards))
+                    if (!SynchronizeParameters.IsObjectFilteredOut(dashboard.Name, FilterObjectTypeEnum.FilterObjectType.Dashboard))
                     {
                         synchronizationColumns.AddRange(GetDashboardColumns(dashboard));
                     }

@@ -794,7 +794,7 @@ namespace Brivitro.App.Data.SSIS
                         packageColumnsLineage.GetProcessColumnLineage();
 
                         dataProcessesList.Add(processLineage);
-                        ProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.DownloadDataLineage, 1);
+                        ProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.DownloadDataLineage, 1);
                     }
                 }
             }

@@ -252,7 +252,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
         /// <summary>
         /// No count query exists for this source, so the check always reports success.
         /// </summary>
-        public override bool CountObjects(Import.Models.ImportQuery query)
+        public override bool CountObjects(Brivitro.Import.Models.ImportQuery query)
         {
             return true;
         }
@@ -261,27 +261,27 @@ namespace Brivitro.App.Data.SapBusinessObjects
         /// Only dataset, dashboard and report filters produce objects. Any other object type
         /// returns an empty, successful result.
         /// </summary>
-        public override Import.Models.SynchronizationResults.ObjectsSynchronizationResult GetObjects(Brivitro.Import.Models.ImportQuery query, in IEnumerable<Brivitro.Model.Data.Object.ObjectSynchronizationObject> importedObjects = null)
+        public override Brivitro.Import.Models.SynchronizationResults.ObjectsSynchronizationResult GetObjects(Brivitro.Import.Models.ImportQuery query, in IEnumerable<Brivitro.Model.Data.Object.ObjectSynchronizationObject> importedObjects = null)
         {
             List<ObjectSynchronizationObject> objects = new();
 
             switch (query.ObjectType)
             {
-                case FilterObjectTypeEnum.FilterObjectType.Datasets:
+                case FilterObjectTypeEnum.FilterObjectType.Dataset:
                     objects.AddRange(GetUniversesAsDatasets(query.ObjectType));
                     objects.AddRange(GetDataProvidersAsDatasets(query.ObjectType));
                     break;
 
-                case FilterObjectTypeEnum.FilterObjectType.Dashboards:
+                case FilterObjectTypeEnum.FilterObjectType.Dashboard:
                     objects.AddRange(GetDocumentsAsDashboards(query.ObjectType));
                     break;
 
-                case FilterObjectTypeEnum.FilterObjectType.Reports:
+                case FilterObjectTypeEnum.FilterObjectType.Report:
                     objects.AddRange(GetReportsAsReports(query.ObjectType));
                     break;
             }
 
-            return new Import.Models.SynchronizationResults.ObjectsSynchronizationResult(true, objects);
+            return new Brivitro.Import.Models.SynchronizationResults.ObjectsSynchronizationResult(true, objects);
         }
 
         private List<ObjectSynchronizationObject> GetUniversesAsDatasets(FilterObjectTypeEnum.FilterObjectType filterObjectType)
@@ -418,7 +418,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
         /// The query argument and the object list are ignored. Columns are gathered for every
         /// object that passes the filters.
         /// </summary>
-        public override Import.Models.SynchronizationResults.ColumnsSynchronizationResult GetColumns(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
+        public override Brivitro.Import.Models.SynchronizationResults.ColumnsSynchronizationResult GetColumns(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
             var columns = new List<Brivitro.Model.Data.Tables.Columns.ColumnSynchronizationObject>();
             columns.AddRange(GetUniversesColumns());
@@ -426,7 +426,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
             columns.AddRange(GetDocumentsColumns());
             columns.AddRange(GetReportsColumns());
 
-            var result = new Import.Models.SynchronizationResults.ColumnsSynchronizationResult(true, columns);
+            var result = new Brivitro.Import.Models.SynchronizationResults.ColumnsSynchronizationResult(true, columns);
             return result;
         }
 
@@ -438,7 +438,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
             foreach (var universe in universes)
             {
                 // Universes without an outline have no columns to flatten and are skipped.
-                if (universe?.Outline == null || SynchronizeParameters.IsObjectFilteredOut(universe.Name, FilterObjectTypeEnum.FilterObjectType.Datasets))
+                if (universe?.Outline == null || SynchronizeParameters.IsObjectFilteredOut(universe.Name, FilterObjectTypeEnum.FilterObjectType.Dataset))
                 {
                     continue;
                 }
@@ -470,7 +470,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
                     {
                         continue;
                     }
-                    if (SynchronizeParameters.IsObjectFilteredOut(document.Name + "." + dataset.Name, FilterObjectTypeEnum.FilterObjectType.Datasets))
+                    if (SynchronizeParameters.IsObjectFilteredOut(document.Name + "." + dataset.Name, FilterObjectTypeEnum.FilterObjectType.Dataset))
                     {
                         continue;
                     }
@@ -496,7 +496,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
             foreach (var document in documents)
             {
                 // Document columns are the document's variables and follow the dashboard filter.
-                if (SynchronizeParameters.IsObjectFilteredOut(document.Name, FilterObjectTypeEnum.FilterObjectType.Dashboards))
+                if (SynchronizeParameters.IsObjectFilteredOut(document.Name, FilterObjectTypeEnum.FilterObjectType.Dashboard))
                 {
                     continue;
                 }
@@ -523,7 +523,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
 
                 foreach (var report in reports)
                 {
-                    if (SynchronizeParameters.IsObjectFilteredOut(document.Name + "." + report.Name, FilterObjectTypeEnum.FilterObjectType.Reports))
+                    if (SynchronizeParameters.IsObjectFilteredOut(document.Name + "." + report.Name, FilterObjectTypeEnum.FilterObjectType.Report))
                     {
                         continue;
                     }
@@ -545,33 +545,33 @@ namespace Brivitro.App.Data.SapBusinessObjects
         /// The server has no dependencies, parameters, relations, triggers or unique constraints to
         /// import, so these methods return empty successful results.
         /// </summary>
-        public override Import.Models.SynchronizationResults.DependenciesSynchronizationResult GetDependencies(string query)
+        public override Brivitro.Import.Models.SynchronizationResults.DependenciesSynchronizationResult GetDependencies(string query)
         {
-            var result = new Import.Models.SynchronizationResults.DependenciesSynchronizationResult(true);
+            var result = new Brivitro.Import.Models.SynchronizationResults.DependenciesSynchronizationResult(true);
             return result;
         }
 
-        public override Import.Models.SynchronizationResults.ParametersSynchronizationResult GetParameters(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize, bool canReadParameters = true)
+        public override Brivitro.Import.Models.SynchronizationResults.ParametersSynchronizationResult GetParameters(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize, bool canReadParameters = true)
         {
-            var result = new Import.Models.SynchronizationResults.ParametersSynchronizationResult(true);
+            var result = new Brivitro.Import.Models.SynchronizationResults.ParametersSynchronizationResult(true);
             return result;
         }
 
-        public override Import.Models.SynchronizationResults.RelationsSynchronizationResult GetRelations(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
+        public override Brivitro.Import.Models.SynchronizationResults.RelationsSynchronizationResult GetRelations(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
-            var result = new Import.Models.SynchronizationResults.RelationsSynchronizationResult(true);
+            var result = new Brivitro.Import.Models.SynchronizationResults.RelationsSynchronizationResult(true);
             return result;
         }
 
-        public override Import.Models.SynchronizationResults.TriggersSynchronizationResult GetTriggers(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
+        public override Brivitro.Import.Models.SynchronizationResults.TriggersSynchronizationResult GetTriggers(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
-            var result = new Import.Models.SynchronizationResults.TriggersSynchronizationResult(true);
+            var result = new Brivitro.Import.Models.SynchronizationResults.TriggersSynchronizationResult(true);
             return result;
         }
 
-        public override Import.Models.SynchronizationResults.UniqueConstraintsSynchronizationResult GetUniqueConstraints(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
+        public override Brivitro.Import.Models.SynchronizationResults.UniqueConstraintsSynchronizationResult GetUniqueConstraints(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
-            var result = new Import.Models.SynchronizationResults.UniqueConstraintsSynchronizationResult(true);
+            var result = new Brivitro.Import.Models.SynchronizationResults.UniqueConstraintsSynchronizationResult(true);
             return result;
         }
 
@@ -678,7 +678,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
                 if (dataLineageRow.InflowRows.Any() || dataLineageRow.OutflowRows.Any())
                 {
                     allDataLineageRows.Add(dataLineageRow);
-                    ProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.TablesLinks);
+                    ProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.TablesLinks);
                 }
             }
 
@@ -780,7 +780,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
                 if (dataLineageRow.InflowRows.Any() || dataLineageRow.OutflowRows.Any())
                 {
                     allDataLineageRows.Add(dataLineageRow);
-                    ProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.TablesLinks);
+                    ProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.TablesLinks);
                 }
             }
 
@@ -1025,7 +1025,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
                         if (dataLineageRow.InflowRows.Any() || dataLineageRow.OutflowRows.Any())
                         {
                             allDataLineageRows.Add(dataLineageRow);
-                            ProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.TablesLinks);
+                            ProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.TablesLinks);
                         }
                         // Report-level lineage for the same provider is added after the
                         // document-level process. It uses only the reports of this document.
@@ -1116,7 +1116,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
                             if (dataLineageRow.InflowRows.Any() || dataLineageRow.OutflowRows.Any())
                             {
                                 allDataLineageRows.Add(dataLineageRow);
-                                ProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.TablesLinks);
+                                ProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.TablesLinks);
                             }
                             allDataLineageRows.AddRange(GetDatasetToReportLineages(reports, sourceDataset, documentReports, dataProvider, document));
                         }
@@ -1129,7 +1129,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
             return allDataLineageRows;
         }
 
-        public override void GetLinkedSourcesForObjects(IEnumerable<Brivitro.Import.Models.ObjectRow> objects, Import.Tools.LinkedSourceIdResolver linkedSourceIdResolver)
+        public override void GetLinkedSourcesForObjects(IEnumerable<Brivitro.Import.Models.ObjectRow> objects, Brivitro.Import.Tools.LinkedSourceIdResolver linkedSourceIdResolver)
         {
             // A universe is linked to its connection by the universe's "UNI"-prefixed id.
             // Universes or connections that are not yet imported are left unlinked.

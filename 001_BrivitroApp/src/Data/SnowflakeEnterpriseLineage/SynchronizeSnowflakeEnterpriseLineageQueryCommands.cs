@@ -3,7 +3,7 @@ using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.SnowflakeEnterpriseLineage;
 using Brivitro.Import.Helpers.SnowflakeEnterpriseLineage;
-using Brivitro.Shared.Enums.FilterObjectTypeEnum;
+using static Brivitro.Shared.Enums.FilterObjectTypeEnum;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using System;

@@ -21,7 +21,7 @@ using Brivitro.Shared.Data.ImportSchedulers;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.Enums.CustomFieldEnums;
 using Brivitro.Shared.Enums.DailogEnums;
-using Brivitro.Shared.Enums.FilterObjectTypeEnum;
+using static Brivitro.Shared.Enums.FilterObjectTypeEnum;
 using Brivitro.Shared.Enums.ImportTypes;
 using Brivitro.Shared.Enums.LabelTypes;
 using Brivitro.Shared.Enums.ObjectSynchronizationEnums;

@@ -453,7 +453,7 @@ namespace Brivitro.App.Data.TableauReporting
             {
                 switch (query.ObjectType)
                 {
-                    case Brivitro.Shared.Enums.FilterObjectTypeEnum.FilterObjectType.Reports:
+                    case Brivitro.Shared.Enums.FilterObjectTypeEnum.FilterObjectType.Report:
                         result.AddRange(AddWorkbookAsReports().SynchronizationObjects ?? Array.Empty<ObjectSynchronizationObject>());
                         break;
                     case Brivitro.Shared.Enums.FilterObjectTypeEnum.FilterObjectType.DataModel:

@@ -39,14 +39,14 @@ namespace Brivitro.App.Databases.Services
         /// </summary>
         public bool InsertDatabase(DatabaseRow database, bool saveInsertFilter, IExceptionHandler exceptionHandler, System.Windows.Forms.Form owner = null)
         {
-            string connectionType = Import.Interfaces.ConnectionTypeService.GetConnectionType(database);
+            string connectionType = Brivitro.Import.Interfaces.ConnectionTypeService.GetConnectionType(database);
 
             // For Oracle, Oracle EBS and MongoDB file connections, the connection string goes into
             // the password slot, and the user, SRV flag and port are cleared so no network details
             // are kept.
             if (database.Type == SharedDatabaseTypeEnum.DatabaseType.Oracle || database.Type == SharedDatabaseTypeEnum.DatabaseType.OracleEBS || database.Type == SharedDatabaseTypeEnum.DatabaseType.MongoDB)
             {
-                if (database.GeneralConnectionType == Import.Enums.GeneralConnectionTypeEnum.GeneralConnectionType.File)
+                if (database.GeneralConnectionType == Brivitro.Import.Enums.GeneralConnectionTypeEnum.GeneralConnectionType.File)
                 {
                     database.Password = database.ConnectionString;
                     database.User = null;
@@ -123,7 +123,7 @@ namespace Brivitro.App.Databases.Services
                 ServiceName = database.ServiceName,
                 OracleSid = database.OracleSid,
                 InstanceIdentifier = database.Type != SharedDatabaseTypeEnum.DatabaseType.Oracle && database.Type != SharedDatabaseTypeEnum.DatabaseType.OracleEBS && database.Type != SharedDatabaseTypeEnum.DatabaseType.MongoDB ?
-                    Import.Enums.InstanceIdentifierEnum.TypeToString(database.InstanceIdentifier) : database.MongoDBIsSrv ? Enums.SrvEnum.TypeToString(Enums.SrvEnum.Srv.SRV) : null,
+                    Brivitro.Import.Enums.InstanceIdentifierEnum.TypeToString(database.InstanceIdentifier) : database.MongoDBIsSrv ? Enums.SrvEnum.TypeToString(Enums.SrvEnum.Srv.SRV) : null,
                 Description = database.Description,
                 DescriptionSearch = database.DescriptionSearch,
                 DifferentSchema = database.UseDifferentSchema,
@@ -189,7 +189,7 @@ namespace Brivitro.App.Databases.Services
                 ServiceName = database.ServiceName,
                 OracleSid = database.OracleSid,
                 InstanceIdentifier = database.Type != SharedDatabaseTypeEnum.DatabaseType.Oracle && database.Type != SharedDatabaseTypeEnum.DatabaseType.OracleEBS && database.Type != SharedDatabaseTypeEnum.DatabaseType.MongoDB ?
-                    Import.Enums.InstanceIdentifierEnum.TypeToString(database.InstanceIdentifier) : database.MongoDBIsSrv ? Enums.SrvEnum.TypeToString(Enums.SrvEnum.Srv.SRV) : null,
+                    Brivitro.Import.Enums.InstanceIdentifierEnum.TypeToString(database.InstanceIdentifier) : database.MongoDBIsSrv ? Enums.SrvEnum.TypeToString(Enums.SrvEnum.Srv.SRV) : null,
                 Description = database.Description,
                 DescriptionSearch = database.DescriptionSearch,
                 DifferentSchema = database.UseDifferentSchema,

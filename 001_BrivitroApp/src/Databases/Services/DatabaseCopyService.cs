@@ -3,7 +3,7 @@ using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Databases.Interfaces.Services;
 using Brivitro.App.History.Helpers;
 using Brivitro.App.Permissions;
-using Brivitro.App.Tools.Licenses;
+using static Brivitro.App.Tools.Licenses;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Versions;

@@ -17,7 +17,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// <summary>
         /// Always returns AzureBlobStorage without reading the connection, version or owner.
         /// </summary>
-        public override Shared.Enums.SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, Import.Models.DatabaseVersionUpdate version, System.Windows.Forms.Form owner = null) => Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.AzureBlobStorage;
+        public override Shared.Enums.SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, Brivitro.Import.Models.DatabaseVersionUpdate version, System.Windows.Forms.Form owner = null) => Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.AzureBlobStorage;
 
         public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands() => Brivitro.Data.Commands.Enums.DatabaseType.AZURE_BLOB_STORAGE;
     }

@@ -299,12 +299,12 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             };
         }
 
-        public Import.Tools.CommandLine.Xml.Connections.ConnectionBase GetXmlConnectionModel()
+        public Brivitro.Import.Tools.CommandLine.Xml.Connections.ConnectionBase GetXmlConnectionModel()
         {
-            return new Import.Tools.CommandLine.Xml.Connections.AzureDataFactoryConnection();
+            return new Brivitro.Import.Tools.CommandLine.Xml.Connections.AzureDataFactoryConnection();
         }
 
-        public bool PrepareElements(Classes.Synchronize.DatabaseRow databaseRow, ref IEnumerable<string> elements, DevExpress.XtraEditors.ButtonEdit elementsButtonEdit, DevExpress.XtraEditors.LabelControl elementsCountLabelControl, Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
+        public bool PrepareElements(Classes.Synchronize.DatabaseRow databaseRow, ref IEnumerable<string> elements, DevExpress.XtraEditors.ButtonEdit elementsButtonEdit, DevExpress.XtraEditors.LabelControl elementsCountLabelControl, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
         {
             // Always succeeds and leaves elements unchanged.
             return true;

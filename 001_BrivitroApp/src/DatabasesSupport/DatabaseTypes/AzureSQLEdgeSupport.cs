@@ -15,7 +15,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
     /// </summary>
     internal class AzureSQLEdgeSupport : SqlServerSupport
     {
-        protected override SharedDatabaseType DatabaseType { get { return SharedDatabaseType.AzureSQLEdge; } }
+        protected override SharedDatabaseType DatabaseType { get { return SharedDatabaseType.AzureSqlDataEdge; } }
         public override string HostPlaceholder => null;
         /// <summary>
         /// Row counts and statistics are never imported for this source.

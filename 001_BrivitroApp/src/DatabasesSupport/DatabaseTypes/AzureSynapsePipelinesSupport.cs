@@ -168,7 +168,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             };
         }
 
-        public Import.Tools.CommandLine.Xml.Connections.ConnectionBase GetXmlConnectionModel()
+        public Brivitro.Import.Tools.CommandLine.Xml.Connections.ConnectionBase GetXmlConnectionModel()
         {
             return new AzureSynapsePipelinesConnection();
         }

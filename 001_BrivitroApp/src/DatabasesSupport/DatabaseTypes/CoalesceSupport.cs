@@ -14,7 +14,7 @@ using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
 using Brivitro.Import.Providers.Coalesce;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

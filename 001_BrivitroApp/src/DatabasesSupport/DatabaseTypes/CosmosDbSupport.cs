@@ -1,5 +1,5 @@
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes

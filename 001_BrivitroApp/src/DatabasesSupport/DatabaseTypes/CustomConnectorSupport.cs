@@ -42,9 +42,9 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public CustomConnectorSupport(SharedDatabaseTypeEnum.DatabaseType databaseType)
         {
-            // The wrapped support is always the full variant (isLite false). The wrapped support
+            // The wrapped support is always the type's own support, not a custom connector. The wrapped support
             // and the reported type come from the same constructor argument.
-            this.databaseSupport = DatabaseSupportFactory.GetDatabaseSupport(databaseType, isLite: false);
+            this.databaseSupport = DatabaseSupportFactory.GetDatabaseSupport(databaseType, isCustomConnector: false);
             this.databaseType = databaseType;
         }
 

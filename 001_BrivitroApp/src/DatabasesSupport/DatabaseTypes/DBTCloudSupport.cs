@@ -9,7 +9,7 @@ using Brivitro.App.Panels.Import._OneDatabase;
 using Brivitro.DBTConnector.DBTCloud;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes

@@ -27,7 +27,7 @@ using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Model.Data.Query;
 using Brivitro.Model.Exceptions;
 using Brivitro.Resources;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.Extensions;
 using DevExpress.XtraEditors;

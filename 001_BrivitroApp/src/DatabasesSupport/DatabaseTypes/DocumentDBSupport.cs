@@ -10,7 +10,7 @@ using Brivitro.Data.Commands.Enums;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Resources;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using Type = System.Type;
 using System.Windows.Forms;

@@ -16,7 +16,7 @@ using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.ConnectionsSupports;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;

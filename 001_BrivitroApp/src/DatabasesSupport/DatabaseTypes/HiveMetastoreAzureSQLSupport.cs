@@ -27,7 +27,7 @@ internal class HiveMetastoreAzureSQLSupport : HiveMetastoreSQLServerSupport
         return FriendlyDisplayName;
     }
 
-    protected override DatabaseType DatabaseType => DatabaseType.HiveMetastoreAzureSql;
+    protected override DatabaseType DatabaseType => DatabaseType.HiveMetastoreAzureSQL;
     /// <summary>
     /// Sample host text shown in the host field.
     /// </summary>
@@ -42,7 +42,7 @@ internal class HiveMetastoreAzureSQLSupport : HiveMetastoreSQLServerSupport
         Form owner = null)
     {
         // Does no version check and always reports the Azure SQL metastore type.
-        return DatabaseType.HiveMetastoreAzureSql;
+        return DatabaseType.HiveMetastoreAzureSQL;
     }
 
     public override DatabaseTypeEnum GetTypeForCommands()

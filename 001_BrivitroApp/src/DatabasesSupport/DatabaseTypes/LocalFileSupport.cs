@@ -169,7 +169,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// <summary>
         /// Always succeeds and leaves the elements and controls unchanged.
         /// </summary>
-        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
+        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
         {
             return true;
         }

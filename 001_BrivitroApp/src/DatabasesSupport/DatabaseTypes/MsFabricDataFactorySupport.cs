@@ -8,7 +8,7 @@ using Brivitro.App.ProductTour.DatabaseSettingsPage;
 using Brivitro.App.Tools.DataSource;
 using Brivitro.Model.Impls.SqlServer;
 using Brivitro.Shared.Connections;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using IDatabaseConnectionParameters = Brivitro.App.Controls.ConnectionParameters.Database.IDatabaseConnectionParameters;
 

@@ -21,7 +21,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
-    class MsFabricSupport : DatabaseSupportBase {
+    class MsFabricSupport : DatabaseSupportBase, IDatabaseSupport {
         public bool CanImportDependencies => false;
 
         public bool CanExportExtendedPropertiesOrComments => false;

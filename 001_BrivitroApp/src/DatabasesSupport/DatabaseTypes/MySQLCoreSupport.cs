@@ -36,7 +36,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
     /// Support for a MySQL-style server. Databases are listed over MySqlConnector; the version and
     /// server time come from SQL queries on an open connection.
     /// </summary>
-    class MySQLCoreSupport : DatabaseSupportBase {
+    class MySQLCoreSupport : DatabaseSupportBase, IDatabaseSupport {
         #region  DatabaseSupportBase
         public bool CanImportDependencies => false;
         public bool CanCreateImportCommand => true;

@@ -171,7 +171,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// There are no elements to prepare, so it always reports success and leaves the elements
         /// untouched.
         /// </summary>
-        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
+        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
         {
             return true;
         }

@@ -131,7 +131,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         {
             return new OpenLineageConnection();
         }
-        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
+        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
         {
             return true;
         }

@@ -19,7 +19,7 @@ using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Resources;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 {
@@ -123,7 +123,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public string GetFriendlyDisplayNameForImport(bool isLite)
         {
-            return DatabaseSupportBase.FriendlyDisplayName;
+            return FriendlyDisplayName;
         }
 
         /// <summary>

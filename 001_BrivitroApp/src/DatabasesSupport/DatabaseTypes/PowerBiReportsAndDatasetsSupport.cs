@@ -19,7 +19,7 @@ using Brivitro.Import.Interfaces;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using Microsoft.PowerBI.Api;
 using Microsoft.PowerBI.Api.Models;
@@ -151,7 +151,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// <summary>
         /// Always succeeds and leaves the elements and controls untouched.
         /// </summary>
-        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, DevExpress.XtraEditors.ButtonEdit elementsButtonEdit, DevExpress.XtraEditors.LabelControl elementsCountLabelControl, Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler) => true;
+        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, DevExpress.XtraEditors.ButtonEdit elementsButtonEdit, DevExpress.XtraEditors.LabelControl elementsCountLabelControl, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler) => true;
 
         /// <summary>
         /// Shows only the exception message; name and warehouse are not used.

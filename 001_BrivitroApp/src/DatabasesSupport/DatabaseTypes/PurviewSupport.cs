@@ -17,7 +17,7 @@ using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Resources;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
@@ -109,7 +109,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public string GetFriendlyDisplayNameForImport(bool isLite)
         {
-            return DatabaseSupportBase.FriendlyDisplayName;
+            return FriendlyDisplayName;
         }
 
         public DateTime? GetServerTime(object connection)

@@ -24,7 +24,7 @@ using Brivitro.Import.Tools;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Model.Data.Agent_scheduler;
 using Brivitro.Resources;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;

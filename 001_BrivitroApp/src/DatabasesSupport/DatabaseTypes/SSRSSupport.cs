@@ -4,7 +4,7 @@ using Brivitro.App.DatabasesSupport.DatabaseTypes.Base;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
 using Brivitro.App.Tools.Import;
 using Brivitro.SSRSConnector;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Data.Commands.SSRS;
 using Brivitro.App.Tools.CatalogScripts;
 using Brivitro.Import.Models;
@@ -113,7 +113,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
             throw new NotImplementedException();
         }
 
-        public List<string> GetDatabases(string connectionString, SplashScreenManager splashScreenManager, string name, string warehouse, Import.Interfaces.IImportExceptionHandler exceptionHandler) {
+        public List<string> GetDatabases(string connectionString, SplashScreenManager splashScreenManager, string name, string warehouse, Brivitro.Import.Interfaces.IImportExceptionHandler exceptionHandler) {
             return new List<string>();
         }
 
@@ -159,7 +159,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
             return new SSRSConnection();
         }
 
-        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler) {
+        public bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler) {
             return true;
         }
 

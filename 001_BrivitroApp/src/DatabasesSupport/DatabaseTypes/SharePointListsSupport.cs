@@ -21,7 +21,7 @@ using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Shared.Databases;
 using Brivitro.Shared.DatabaseTypes;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;

@@ -8,7 +8,7 @@ using Brivitro.App.UserControls;
 using Brivitro.Data.Commands.Enums;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;

@@ -8,7 +8,7 @@ using Brivitro.App.UserControls;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Shared.Enums;
 using System.Windows.Forms;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.Data.Commands.Enums;
 using Brivitro.App.Tools.Import;

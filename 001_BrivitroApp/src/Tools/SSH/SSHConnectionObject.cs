@@ -1,6 +1,6 @@
 using Brivitro.App.Classes;
 using Brivitro.Import.Interfaces.SSH;
-using Brivitro.Shared.Enums.SSHAuthModeEnum;
+using static Brivitro.Shared.Enums.SSHAuthModeEnum;
 using Brivitro.Shared.Tools.SSH;
 using Renci.SshNet;
 using Renci.SshNet.Common;
@@ -84,8 +84,8 @@ namespace Brivitro.App.Tools.SSH
 
             switch (sshConnection.AuthMode)
             {
-                case SSHAuthMode.KeyPassword:
-                case SSHAuthMode.KeyOnly:
+                case SSHAuthMode.KeyWithPassphrase:
+                case SSHAuthMode.Key:
                     authenticationMethod = GetPrivateKeyFile(sshConnection, owner, splashScreenManager);
                     break;
                 default:
@@ -113,12 +113,12 @@ namespace Brivitro.App.Tools.SSH
             {
                 switch (sshConnection.AuthMode)
                 {
-                    case SSHAuthMode.KeyOnly:
+                    case SSHAuthMode.Key:
                         // The stream is null when CertMode is neither File nor Text. File errors
                         // from File.OpenRead are not among the caught types.
                         privateKeyFile = new PrivateKeyFile(GetPrivateKeyStream(sshConnection.DecryptedPrivateKey, sshConnection.PrivateKeyPath, sshConnection.CertMode));
                         break;
-                    case SSHAuthMode.KeyPassword:
+                    case SSHAuthMode.KeyWithPassphrase:
                         privateKeyFile = new PrivateKeyFile(GetPrivateKeyStream(sshConnection.DecryptedPrivateKey, sshConnection.PrivateKeyPath, sshConnection.CertMode), sshConnection.DecryptedPassword);
                         break;
                     default:

@@ -7,7 +7,7 @@ using Brivitro.App.DatabasesSupport;
 using Brivitro.App.Import.Module.Import;
 using Brivitro.App.Import.Module.Sql;
 using Brivitro.App.Tools;
-using Brivitro.Shared.Enums.AuthenticationType;
+using static Brivitro.Shared.Enums.AuthenticationType;
 using Brivitro.Shared.Helpers;
 using Brivitro.Shared.Validation;
 using Microsoft.Data.SqlClient;

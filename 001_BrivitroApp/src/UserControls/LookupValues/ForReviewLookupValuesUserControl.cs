@@ -5,7 +5,7 @@ using Brivitro.App.Tables;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.Model.Data.Lookups;
-using Brivitro.Model.Enums.LookupValueStatusEnum;
+using static Brivitro.Model.Enums.LookupValueStatusEnum;
 using System.Linq;
 using Brivitro.App.Configuration;
 using Brivitro.App.History.Services;

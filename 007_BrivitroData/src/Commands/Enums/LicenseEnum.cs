@@ -1,11 +1,15 @@
 namespace Brivitro.Data.Commands.Enums
 {
     /// <summary>
-    /// Values come from position: BrivitroAccount is 0 and LocalFile is 1.
+    /// Values come from position: BrivitroAccount is 0, LocalFile is 1 and Remote is 2.
     /// </summary>
     public enum LicenseEnum
     {
         BrivitroAccount,
-        LocalFile
+        LocalFile,
+        /// <summary>
+        /// A licence checked with the licence server when signing in.
+        /// </summary>
+        Remote
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 using System.Threading.Tasks;
 using Brivitro.AmazonQuickSightConnector;
-using Brivitro.Shared.Helpers;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.Interfaces;
 

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Brivitro.ApacheAtlasCatalog;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Helpers;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.Interfaces;
 

@@ -2,7 +2,7 @@ using Brivitro.Import.ConnectionHelpers.AzureAuthentication;
 using Brivitro.Import.Helpers.AzureAuthentication;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.AzureDataFactory;
-using Brivitro.Shared.Enums.AzureAuthenticationTypeEnum;
+using static Brivitro.Shared.Enums.AzureAuthenticationTypeEnum;
 using Microsoft.Azure.Management.DataFactory;
 using Microsoft.Rest;
 using System;

@@ -5,7 +5,8 @@ using Microsoft.AnalysisServices;
 using Microsoft.Data.SqlClient;
 using System;
 using System.Threading.Tasks;
-using Brivitro.Shared.Enums.AuthenticationType;
+using Brivitro.Shared.Enums;
+using static Brivitro.Shared.Enums.AuthenticationType;
 
 namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
 {

@@ -3,7 +3,8 @@ using Microsoft.Data.SqlClient;
 using System.Threading.Tasks;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
-using Brivitro.Shared.Enums.AuthenticationType;
+using Brivitro.Shared.Enums;
+using static Brivitro.Shared.Enums.AuthenticationType;
 using Brivitro.Import.SourcesSupports.Interfaces;
 using System;
 

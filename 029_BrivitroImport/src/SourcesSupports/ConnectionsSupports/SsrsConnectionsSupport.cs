@@ -1,7 +1,8 @@
 using Brivitro.Import.Helpers.SSRS;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
-using Brivitro.Shared.Enums.AuthenticationType;
+using Brivitro.Shared.Enums;
+using static Brivitro.Shared.Enums.AuthenticationType;
 using Brivitro.Import.SourcesSupports.Interfaces;
 using Brivitro.Log.Error;
 using Brivitro.MicrosoftModel.SSRSModel;

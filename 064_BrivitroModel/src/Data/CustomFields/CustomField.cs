@@ -2,6 +2,7 @@ namespace Brivitro.Model.Data.CustomFields
 {
     public class CustomField
     {
+        public string CustomFieldClassName { get; set; }
         public int CustomFieldId { get; set; }
         public int? CustomFieldClassId { get; set; }
         public string Code { get; set; }
@@ -12,7 +13,7 @@ namespace Brivitro.Model.Data.CustomFields
         public string Definition { get; set; }
         public string Format { get; set; }
         public int OrdinalPosition { get; set; }
-        public bool Pinned { get; set; }
+        public int Pinned { get; set; }
         public bool IsToDelete { get; set; }
         public bool? IsOverridingNormalField { get; set; }
         public CustomFieldChangeTypeEnum.GeneralTypeChangeEnum? GeneralTypeChange { get; set; }

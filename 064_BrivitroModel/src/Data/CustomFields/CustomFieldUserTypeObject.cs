@@ -4,9 +4,19 @@ namespace Brivitro.Model.Data.CustomFields
 {
     public class CustomFieldUserTypeObject : IInitializable
     {
+        public string Id { get; set; }
+        public string Name { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
+        }
+
+        /// <summary>
+        /// The user's name, as shown for a user custom field value.
+        /// </summary>
+        public override string ToString()
+        {
+            return Name;
         }
     }
 }

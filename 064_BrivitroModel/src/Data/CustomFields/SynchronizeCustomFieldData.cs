@@ -6,12 +6,12 @@ namespace Brivitro.Model.Data.CustomFields
     /// </summary>
     public class SynchronizeCustomFieldData
     {
-        public SynchronizeCustomFieldData(string title, string fieldName, int columnIndex, bool isOverridingNormalField)
+        public SynchronizeCustomFieldData(string title, string fieldName, int columnIndex, bool? isOverridingNormalField)
         {
             Title = title;
             FieldName = fieldName;
             ColumnIndex = columnIndex;
-            IsOverridingNormalField = isOverridingNormalField;
+            IsOverridingNormalField = isOverridingNormalField == true;
         }
 
         public string Title { get; }

@@ -2,5 +2,20 @@ namespace Brivitro.Model.Data.DataLineage
 {
     public class SynchronizationDataProcessObject
     {
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string Script { get; set; }
+        public string Language { get; set; }
+        public string ExternalId { get; set; }
+        public int? LinkedSourceId { get; set; }
+        public int? ProcessOrder { get; set; }
+        public int? ParentId { get; set; }
+        public string ParentName { get; set; }
+        public string ParentSchema { get; set; }
+        public string ParentObjectType { get; set; }
+        public string ParentExternalId { get; set; }
+        public int? DatabaseId { get; set; }
+        public string Source { get; set; }
+        public Brivitro.Shared.Enums.LineageSourceEnum.LineageSource? LineageSource { get; set; }
     }
 }

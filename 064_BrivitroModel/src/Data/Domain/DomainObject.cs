@@ -1,6 +1,6 @@
 namespace Brivitro.Model.Data.Domain
 {
-    public class DomainObject
+    public class DomainObject : DomainObjectWithoutDescription
     {
     }
 }

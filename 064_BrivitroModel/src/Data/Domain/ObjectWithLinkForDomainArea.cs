@@ -5,6 +5,8 @@ namespace Brivitro.Model.Data.Domain
 {
     public class ObjectWithLinkForDomainArea : IInitializable
     {
+        public int ObjectDocumentationId { get; set; }
+        public string ObjectDocumentationClass { get; set; }
         public int? ObjectLinkId { get; set; }
         public int ObjectId { get; set; }
         public string ObjectType { get; set; }

@@ -3,7 +3,7 @@ namespace Brivitro.Model.Data.Glossary
 {
     public class DataLinkObjectBase : IGlossaryMappingInsertable
     {
-        public int TermId { get; set; }
+        public int? TermId { get; set; }
         public int ObjectId { get; set; }
         public string ObjectType { get; set; }
         public int? ElementId { get; set; }

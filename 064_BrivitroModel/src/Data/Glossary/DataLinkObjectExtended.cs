@@ -1,6 +1,7 @@
 namespace Brivitro.Model.Data.Glossary
 {
-    public class DataLinkObjectExtended
+    public class DataLinkObjectExtended : DataLinkObject
     {
+        public string LinkedObjectTypeForDisplay { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 namespace Brivitro.Model.Data.Glossary
 {
-    public class ObjectWithDataLinkExtended
+    public class ObjectWithDataLinkExtended : ObjectWithDataLink
     {
     }
 }

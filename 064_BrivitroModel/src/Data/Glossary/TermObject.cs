@@ -5,6 +5,7 @@ namespace Brivitro.Model.Data.Glossary
 {
     public class TermObject : ICustomFieldsDataAccess
     {
+        public string[] Fields { get; set; } = new string[100];
         public Dictionary<string, CustomFieldWithValue> CustomFields { get; set; }
         public int? TermId { get; set; }
         public int? TypeId { get; set; }

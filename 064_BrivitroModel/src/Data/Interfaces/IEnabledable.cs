@@ -1,6 +1,10 @@
 namespace Brivitro.Model.Data.Interfaces
 {
+    /// <summary>
+    /// An item that can be switched off without being removed.
+    /// </summary>
     public interface IEnabledable
     {
+        bool IsEnabled { get; set; }
     }
 }

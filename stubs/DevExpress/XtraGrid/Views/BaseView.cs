@@ -802,7 +802,7 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             object value = column.UnboundType != UnboundColumnType.Bound ? GetRowCellValue(e.RowIndex, column) : e.Value;
             string text = GetDisplayText(e.RowIndex, column, value);
-            if (!(e.CellStyle.FormatProvider is null) && e.DesiredType == typeof(string) || e.DesiredType == typeof(string))
+            if (e.DesiredType == typeof(string))
             {
                 e.Value = text;
                 e.FormattingApplied = true;

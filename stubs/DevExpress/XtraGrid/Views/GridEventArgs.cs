@@ -147,6 +147,24 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void DragObjectOverEventHandler(object sender, DragObjectOverEventArgs e);
 
+    /// <summary>An entry of a column's filter drop-down list.</summary>
+    public class FilterItem
+    {
+        public FilterItem(string text, object value) { Text = text; Value = value; }
+        public string Text { get; set; }
+        public object Value { get; set; }
+        public override string ToString() { return Text; }
+    }
+
+    public class FilterPopupListBoxEventArgs : EventArgs
+    {
+        public FilterPopupListBoxEventArgs(GridColumn column, DevExpress.XtraEditors.Repository.RepositoryItemComboBox comboBox) { Column = column; ComboBox = comboBox; }
+        public GridColumn Column { get; }
+        public DevExpress.XtraEditors.Repository.RepositoryItemComboBox ComboBox { get; }
+    }
+
+    public delegate void FilterPopupListBoxEventHandler(object sender, FilterPopupListBoxEventArgs e);
+
     public class FilterPopupExcelEventArgs : EventArgs
     {
         public FilterPopupExcelEventArgs(GridColumn column) { Column = column; }
@@ -167,7 +185,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public FilterPopupExcelDataEventArgs(GridColumn column) { Column = column; }
         public GridColumn Column { get; }
-        public SvgImageCollection HtmlImages { get; set; }
+        public object HtmlImages { get; set; }
         public IReadOnlyList<Tuple<object, string, bool>> Data { get { return data; } }
         public void ClearData() { data.Clear(); }
         public void AddData(object value, string displayText) { AddData(value, displayText, false); }

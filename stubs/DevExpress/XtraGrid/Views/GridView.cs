@@ -108,6 +108,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
         public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
         public event FilterPopupExcelEventHandler ShowFilterPopupExcel;
+        public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
         public event FilterPopupExcelDataEventHandler FilterPopupExcelData;
         public event FilterPopupExcelQueryFilterCriteriaEventHandler FilterPopupExcelQueryFilterCriteria;
         public event FilterPopupExcelParseFilterCriteriaEventHandler FilterPopupExcelParseFilterCriteria;
@@ -129,6 +130,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public new ColumnViewOptionsSelection OptionsSelection { get { return base.OptionsSelection; } }
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public string GroupPanelText { get; set; }
+        public string GroupFormat { get; set; } = "{0}: [#image]{1} {2}";
+        public event RowEventHandler GroupRowExpanded;
+        public event RowEventHandler GroupRowCollapsed;
         public int RowHeight { get; set; } = -1;
         public int IndicatorWidth { get; set; } = -1;
         public int GroupCount { get { return 0; } }
@@ -142,7 +146,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool IsDetailView { get { return false; } }
         public bool IsDefaultState { get { return !IsEditing; } }
         public object Images { get; set; }
-        public SvgImageCollection HtmlImages { get; set; }
+        public object HtmlImages { get; set; }
 
         public int TopRowIndex
         {
@@ -310,6 +314,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             Rectangle whole = Grid.GetRowDisplayRectangle(rowHandle, false);
             return shown.Height == 0 ? RowVisibleState.Hidden : shown.Height < whole.Height ? RowVisibleState.Partially : RowVisibleState.Visible;
         }
+
+        public Rectangle ViewRect { get { return Grid?.ClientRectangle ?? Rectangle.Empty; } }
 
         public int LeftCoord
         {

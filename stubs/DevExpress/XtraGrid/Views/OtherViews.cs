@@ -33,7 +33,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public override DevExpress.XtraGrid.Views.Base.ViewInfo.BaseViewInfo GetViewInfo() { return new ViewInfo.BandedGridViewInfo(this); }
     }
 
-    public class AdvBandedGridView : BandedGridView { }
 }
 
 namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
@@ -76,8 +75,6 @@ namespace DevExpress.XtraGrid.Views.Tile
 
     public class TileViewOptionsView : ColumnViewOptionsView { }
 
-    public class TileViewOptionsBehavior : ColumnViewOptionsBehavior { }
-
     /// <summary>The tile view; the stand-in shows each tile as a grid row.</summary>
     public class TileView : ColumnView
     {
@@ -103,14 +100,6 @@ namespace DevExpress.XtraGrid.Views.Tile
                 ItemClick?.Invoke(this, new TileViewItemClickEventArgs(e.RowIndex));
             }
         }
-    }
-
-    public class TileViewAppearances
-    {
-        public AppearanceObject ItemNormal { get; } = new AppearanceObject();
-        public AppearanceObject ItemFocused { get; } = new AppearanceObject();
-        public AppearanceObject ItemSelected { get; } = new AppearanceObject();
-        public AppearanceObject ItemHovered { get; } = new AppearanceObject();
     }
 
     public class TileViewItemClickEventArgs : System.EventArgs
@@ -147,5 +136,4 @@ namespace DevExpress.XtraGrid.Views.Layout
 {
     public class LayoutView : ColumnView { }
 
-    public class LayoutViewColumn : GridColumn { }
 }

@@ -9,7 +9,7 @@ using Brivitro.Import.Models;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.DataProcessing.Synchronize.Classes;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Enums.AuthenticationType;
+using static Brivitro.Shared.Enums.AuthenticationType;
 
 namespace Brivitro.App.Classes.Synchronize.DatabaseRows
 {

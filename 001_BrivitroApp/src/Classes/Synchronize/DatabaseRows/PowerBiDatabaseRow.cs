@@ -10,7 +10,7 @@ using Brivitro.Import.Models;
 using Brivitro.Repository.Data.Repositories.Models;
 using Brivitro.DataProcessing.Synchronize.Classes;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Enums.AuthenticationType;
+using static Brivitro.Shared.Enums.AuthenticationType;
 
 namespace Brivitro.App.Classes.Synchronize.DatabaseRows
 {

@@ -5,7 +5,7 @@ using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.ConnectionsSupports;
 using Brivitro.Import.SourcesSupports.Factories;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Enums.AuthenticationType;
+using static Brivitro.Shared.Enums.AuthenticationType;
 
 namespace Brivitro.App.Classes.Synchronize.DatabaseRows
 {

@@ -9,7 +9,7 @@ using Brivitro.DataProcessing.Synchronize.Classes;
 using Brivitro.Import.SourcesSupports.ConnectionsSupports;
 using Brivitro.Import.SourcesSupports.Factories;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Enums.AuthenticationType;
+using static Brivitro.Shared.Enums.AuthenticationType;
 using Microsoft.Graph.Models;
 
 namespace Brivitro.App.Classes.Synchronize.DatabaseRows

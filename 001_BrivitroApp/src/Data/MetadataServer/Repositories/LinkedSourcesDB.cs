@@ -95,7 +95,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             return Commands.Select.LinkedSources.GetLinkedSourcesByAreaWithoutDescription(areaId, viewType == ViewType.TreeView, includedNestedAreas, documentationId);
         }
 
-        public bool UpdateLinkedSourceDatabase(int linkedSourceId, int targetDatabaseId, Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
+        public bool UpdateLinkedSourceDatabase(int linkedSourceId, int targetDatabaseId, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
         {
             // Moving one source goes through the bulk path with a one-element sequence, so single
             // and bulk moves share the same command and error handling.
@@ -103,7 +103,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         }
 
         private bool UpdateLinkedSourcesDatabase(IEnumerable<int> linkedSourcesIDs, int targetDatabaseId,
-            Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
+            Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
         {
             // Failures are passed to the caller's handler and reported as false, so the move never
             // throws to the caller.

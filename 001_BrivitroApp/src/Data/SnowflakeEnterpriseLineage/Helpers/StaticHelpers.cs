@@ -28,7 +28,7 @@ namespace Brivitro.App.Data.SnowflakeEnterpriseLineage.Helpers
             return new CultureInfo("en-US", false).TextInfo.ToTitleCase((queryType?.Replace('_', ' ').ToLower()) ?? "Unknown");
         }
         internal static DataProcessRow CreateAccessHistoryDataProcessRow(string processName,
-             Import.Models.ObjectRow scriptRow, AccessHistoryObject accessHistoryObject)
+             Brivitro.Import.Models.ObjectRow scriptRow, AccessHistoryObject accessHistoryObject)
         {
             // The access-history hash becomes the external id, so the same query text maps to the
             // same process. The script row supplies every parent field.

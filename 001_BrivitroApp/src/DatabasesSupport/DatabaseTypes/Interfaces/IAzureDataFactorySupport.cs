@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
 using Brivitro.Import.ConnectionHelpers.AzureAuthentication;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using Brivitro.Import.Models.AzureDataFactory;
 

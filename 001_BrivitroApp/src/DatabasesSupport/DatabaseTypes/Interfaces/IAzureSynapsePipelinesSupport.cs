@@ -7,7 +7,7 @@ using Azure;
 using Azure.Core;
 using Azure.ResourceManager.Synapse;
 using Brivitro.Import.Connections.Interfaces.ConnectionObjects;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
 {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Brivitro.App.Classes.SplashScreen;
 using DevExpress.XtraSplashScreen;
 using Brivitro.Import.ConnectionHelpers;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Brivitro.App.Classes.SplashScreen;
 using DevExpress.XtraSplashScreen;
 using Brivitro.Import.ConnectionHelpers;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using System.Threading.Tasks;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces

@@ -1,7 +1,7 @@
 using Azure.Identity;
 using Brivitro.Import.ConnectionHelpers.AzureAuthentication;
 using Brivitro.Import.Interfaces.Exceptions;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.Shared.DatabasesSupport;
 using DevExpress.Mvvm.Native;
 using DevExpress.XtraSplashScreen;
 using Brivitro.Import.ConnectionHelpers;

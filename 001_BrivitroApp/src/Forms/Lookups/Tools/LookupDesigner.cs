@@ -111,11 +111,11 @@ namespace Brivitro.App.Forms.Lookups.Tools
         /// The three counters scan DataSourceValues on every read. Removed rows are not in that
         /// list, so they are never counted.
         /// </summary>
-        public int ApprovedValuesCounter => DataSourceValues.Where(x => x.LookupValueStatus == LookupValueStatusEnum.LookupValueStatus.APPROVED).Count();
+        public int ApprovedValuesCounter => DataSourceValues.Where(x => x.LookupValueStatus == LookupValueStatusEnum.LookupValueStatus.Approved).Count();
         
-        public int ForReviewValuesCounter => DataSourceValues.Where(x => x.LookupValueStatus == LookupValueStatusEnum.LookupValueStatus.FOR_REVIEW).Count();
+        public int ForReviewValuesCounter => DataSourceValues.Where(x => x.LookupValueStatus == LookupValueStatusEnum.LookupValueStatus.ForReview).Count();
         
-        public int RejectedValuesCounter => DataSourceValues.Where(x => x.LookupValueStatus == LookupValueStatusEnum.LookupValueStatus.REJECTED).Count();
+        public int RejectedValuesCounter => DataSourceValues.Where(x => x.LookupValueStatus == LookupValueStatusEnum.LookupValueStatus.Rejected).Count();
 
         /// <summary>
         /// Edit mode needs CustomFieldsSupport before SetValuesByLookupId runs, because each loaded

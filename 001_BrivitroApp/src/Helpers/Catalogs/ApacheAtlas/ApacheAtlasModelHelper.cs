@@ -51,7 +51,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas
                 ? []
                 : [
                     .. from entity in entityTypeList.Where((EntityTypeModel? e) => e.Name != mainObjectType)
-                      select new CatalogModel(entity, CatalogsHelper.GetMatchingObjectType(entity.Name), Import.Helpers.Catalogs.ApacheAtlas.ApacheAtlasAttributesHelper.GetAttributes(entity.Attributes, classificationDef, businessMetaData)) 
+                      select new CatalogModel(entity, CatalogsHelper.GetMatchingObjectType(entity.Name), Brivitro.Import.Helpers.Catalogs.ApacheAtlas.ApacheAtlasAttributesHelper.GetAttributes(entity.Attributes, classificationDef, businessMetaData)) 
                     ];
             return catalogModels;
         }

@@ -19,14 +19,14 @@ public class TestConnectionJob : ISchedulerJob<TestConnectionJobParams>
     [Obsolete("Used only for legacy tasks in development environment. Do NOT use it.", true)]
     public Task ExecuteAsync(TestConnectionJobParams param, CancellationToken cancellationToken)
     {
-        CmdImportController.ProcessCmdCallScheduler(param.FileContent, param.FileName);
+        CmdImportController.ProcessCmdCallScheduler(param.FileContent, param.FileName, null);
         return Task.CompletedTask;
     }
 
     [hangfire.AutomaticRetry(Attempts = 0)]
     public Task ExecuteAsync(TestConnectionJobParams param, hangfire.Server.PerformContext performContext, CancellationToken cancellationToken)
     {
-        CmdImportController.ProcessCmdCallScheduler(param.FileContent, param.FileName);
+        CmdImportController.ProcessCmdCallScheduler(param.FileContent, param.FileName, null);
         return Task.CompletedTask;
     }
 }

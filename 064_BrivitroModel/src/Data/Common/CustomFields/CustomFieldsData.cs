@@ -1,36 +1,12 @@
-using System.Collections.Generic;
+using Brivitro.Model.Data.Common.CustomFieldsBase;
 
 namespace Brivitro.Model.Data.Common.CustomFields
 {
     /// <summary>
-    /// Custom field values of one object by one-based ordinal position (field1 is position 1),
-    /// together with the positions that are active.
+    /// Custom field values of one object as text, by one-based ordinal position (field1 is
+    /// position 1), together with the positions that are active.
     /// </summary>
-    public class CustomFieldsData
+    public class CustomFieldsData : CustomFieldsDataBase<string>
     {
-        private readonly Dictionary<int, string> fields = new Dictionary<int, string>();
-        private readonly SortedSet<int> activeFieldsOrdinalPositions = new SortedSet<int>();
-
-        /// <summary>
-        /// Stores the value and marks its position as active.
-        /// </summary>
-        public void SetFieldByOrdinalPosition(int ordinalPosition, string value)
-        {
-            fields[ordinalPosition] = value;
-            activeFieldsOrdinalPositions.Add(ordinalPosition);
-        }
-
-        public IEnumerable<int> GetActiveFieldsOrdinalPositions()
-        {
-            return activeFieldsOrdinalPositions;
-        }
-
-        /// <summary>
-        /// Null when no value was stored at the position.
-        /// </summary>
-        public string GetFieldByOrdinalPosition(int ordinalPosition)
-        {
-            return fields.TryGetValue(ordinalPosition, out string value) ? value : null;
-        }
     }
 }

@@ -1,7 +1,6 @@
 namespace Brivitro.Model.Data.StewardHub.Models
 {
-    public class LookupWithColumnLinksSuggestionsForStewardHub
+    public class LookupWithColumnLinksSuggestionsForStewardHub : LookupForStewardHub
     {
-        public int Counter { get; set; }
     }
 }

@@ -1,7 +1,6 @@
 namespace Brivitro.Model.Data.StewardHub.Models
 {
-    public class LookupWithTermLinksSuggestionsForStewardHub
+    public class LookupWithTermLinksSuggestionsForStewardHub : LookupForStewardHub
     {
-        public int Counter { get; set; }
     }
 }

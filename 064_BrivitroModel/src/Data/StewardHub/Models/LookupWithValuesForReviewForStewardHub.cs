@@ -1,7 +1,6 @@
 namespace Brivitro.Model.Data.StewardHub.Models
 {
-    public class LookupWithValuesForReviewForStewardHub
+    public class LookupWithValuesForReviewForStewardHub : LookupForStewardHub
     {
-        public int Counter { get; set; }
     }
 }

@@ -102,7 +102,7 @@ public class PowerBiReportsColumnsProcessor
 
 	}
 
-	private IEnumerable<Import.Models.ObjectRow> GetReportsToSynchronizeColumns(ISynchronizeParameters synchronizeParameters)
+	private IEnumerable<Brivitro.Import.Models.ObjectRow> GetReportsToSynchronizeColumns(ISynchronizeParameters synchronizeParameters)
 	{
 		// Dashboards are kept out by the "[DASHBOARD]" marker in the display name, not by object
 		// type.

@@ -151,7 +151,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
         }
 
         private static void GetMeasuresLineageForFilteredList(ConcurrentBag<DataProcessRow> dataProcessRows, ObjectRow datasetMainObject,
-            Dictionary<double, ObjectRow> filteredListDatasetTables, Import.Interfaces.Tracking.IImportProgressManager progressManager)
+            Dictionary<double, ObjectRow> filteredListDatasetTables, Brivitro.Import.Interfaces.Tracking.IImportProgressManager progressManager)
 
         {
             if (dataProcessRows == null || datasetMainObject is null || filteredListDatasetTables is null)

@@ -112,7 +112,7 @@ internal class PowerBiRdlDatasetsLineage
             List<DataLineageColumnsFlowRow> columnsData = GetDataLineageColumnsFlowRows(sourceDatabase, matchedPair.Item2, datasetDataProcess); ;
             datasetDataProcess.Columns.AddRange(columnsData);
             dataProcessRows.Add(datasetDataProcess);
-            synchronizeParameters?.ImportProgressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.Lineage, 1);
+            synchronizeParameters?.ImportProgressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.Lineage, 1);
         }
     }
 

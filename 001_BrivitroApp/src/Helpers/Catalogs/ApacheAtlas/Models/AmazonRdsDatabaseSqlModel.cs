@@ -3,7 +3,7 @@ using Brivitro.App.Helpers.Catalogs.Interfaces;
 using Brivitro.Model.Data.Catalogs;
 using static Brivitro.Shared.Enums.SharedObjectTypeEnum;
 using System.Collections.Generic;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 
 namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
 {

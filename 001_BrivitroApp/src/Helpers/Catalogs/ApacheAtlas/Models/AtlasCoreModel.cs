@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Brivitro.App.Helpers.Catalogs.Interfaces;
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models;

@@ -2,7 +2,7 @@ using Brivitro.App.Helpers.Catalogs.Interfaces;
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;
 using Brivitro.Model.Enums;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using Brivitro.Shared.Enums;
 using System.Collections.Generic;
 using CatalogModel = Brivitro.Import.Models.Catalogs.CatalogModel;

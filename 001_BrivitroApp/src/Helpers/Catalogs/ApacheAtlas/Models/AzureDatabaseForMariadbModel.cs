@@ -2,7 +2,7 @@ using Brivitro.Model.Data.Catalogs;
 using Brivitro.App.Helpers.Catalogs.Interfaces;
 using System.Collections.Generic;
 using Brivitro.Import.Models.Catalogs;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 
 namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
 {

@@ -1,6 +1,6 @@
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.App.Helpers.Catalogs.Interfaces;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using Brivitro.Model.Data.Catalogs;
 using System.Collections.Generic;
 using Brivitro.Shared.Enums;

@@ -3,7 +3,7 @@ using Brivitro.App.Helpers.Catalogs.Interfaces;
 using Brivitro.App.Tools;
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models

@@ -1,6 +1,6 @@
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using System.Collections.Generic;
 using Brivitro.Shared.Enums;
 using CatalogConnectorEnum = Brivitro.Model.Enums.CatalogAttributeOrigin.CatalogAttributeOriginEnum;

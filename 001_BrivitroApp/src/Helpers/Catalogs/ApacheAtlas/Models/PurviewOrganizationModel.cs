@@ -1,7 +1,7 @@
 using Brivitro.App.Helpers.Catalogs.Interfaces;
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using Brivitro.Shared.Enums;
 using System.Collections.Generic;
 
@@ -82,31 +82,31 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     // as a native source attribute with no target field filled in.
                     ExternalAttribute = "description",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "name",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "qualifiedName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedFrom",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedTo",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 }
             };
 
@@ -123,31 +123,31 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     // and must match its spelling exactly, for example "qualifiedName".
                     ExternalAttribute = "description",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "name",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "qualifiedName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedFrom",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedTo",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 }
             };
 
@@ -164,31 +164,31 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     // replicatedTo.
                     ExternalAttribute = "description",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "name",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "qualifiedName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedFrom",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedTo",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 }
             };
 
@@ -204,43 +204,43 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     // or mapping field is given for them here.
                     ExternalAttribute = "description",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "endDate",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "name",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "qualifiedName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedFrom",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedTo",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "startDate",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 }
             };
     }

@@ -1,7 +1,7 @@
 using Brivitro.App.Helpers.Catalogs.Interfaces;
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using Brivitro.Shared.Enums;
 using System.Collections.Generic;
 
@@ -74,55 +74,55 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     // target field by this mapping.
                     ExternalAttribute = "classifierMapping",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "description",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "environmentName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "flowName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "name",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "qualifiedName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedFrom",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedTo",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "status",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 }
             };
 
@@ -139,55 +139,55 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     // other lists in both models.
                     ExternalAttribute = "classifierMapping",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "description",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "environmentName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "flowName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "name",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "qualifiedName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedFrom",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedTo",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "status",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 }
             };
 
@@ -204,55 +204,55 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     // A name that does not match is not read for this type.
                     ExternalAttribute = "classifierMapping",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "description",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "environmentName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "flowName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "name",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "qualifiedName",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedFrom",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "replicatedTo",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 },
                 new CatalogAttributesModel()
                 {
                     ExternalAttribute = "status",
                     BrivitroField = "",
-                    AttributeOrigin = CatalogAttributeOriginEnum.native
+                    AttributeOrigin = CatalogAttributeOriginEnum.Native
                 }
             };
     }

@@ -24,7 +24,7 @@ internal class GcpModel : ICatalogServiceModel
 	/// change the returned objects without affecting later calls. Five of the six kinds map to
 	/// Table. The base kind alone maps to CustomObject.
 	/// </summary>
-	public List<Import.Models.Catalogs.CatalogModel> GetModel() => new List<Import.Models.Catalogs.CatalogModel>
+	public List<Brivitro.Import.Models.Catalogs.CatalogModel> GetModel() => new List<Brivitro.Import.Models.Catalogs.CatalogModel>
 	{
 		new()
 		{

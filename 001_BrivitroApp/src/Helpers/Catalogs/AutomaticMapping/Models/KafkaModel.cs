@@ -1,6 +1,6 @@
 using Brivitro.App.Helpers.Catalogs.Interfaces;
 using Brivitro.Import.Models.Catalogs;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using System.Collections.Generic;
 using Brivitro.Model.Data.Catalogs;
 using Brivitro.Shared.Enums;

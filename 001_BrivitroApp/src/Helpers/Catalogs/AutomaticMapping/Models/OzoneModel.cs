@@ -1,6 +1,6 @@
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;
-using Brivitro.Model.Enums.CatalogAttributeOrigin;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using Brivitro.Shared.Enums;
 using System.Collections.Generic;
 

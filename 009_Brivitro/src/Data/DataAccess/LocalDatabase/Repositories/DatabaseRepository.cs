@@ -331,6 +331,28 @@ namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
                 .ToListAsync(cancellationToken);
         }
 
+        /// <summary>
+        /// Documentations (databases and glossaries) that are linked neither to a domain of the
+        /// class nor to an area of such a domain. ObjectDocumentationClass tells a glossary from
+        /// a database by the documentation's type.
+        /// </summary>
+        private IQueryable<ObjectWithLinkForDomainArea> GetDatabaseNotLinkedQuery(string domainClass, string databaseType)
+        {
+            var glossaryType = SharedObjectTypeEnum.ObjectType.Glossary.TypeToString();
+            var documentationType = SharedObjectTypeEnum.ObjectType.Database.TypeToString();
+            var linkedIds = GetParentContainersLinkedToDomainAreaQuery(domainClass);
+
+            return table
+                .Where(database => !linkedIds.Contains(database.DatabaseId))
+                .Select(database => new ObjectWithLinkForDomainArea
+                {
+                    ObjectId = database.DatabaseId,
+                    ObjectType = databaseType,
+                    ObjectDocumentationId = database.DatabaseId,
+                    ObjectDocumentationClass = database.Type == glossaryType ? glossaryType : documentationType
+                });
+        }
+
         private IQueryable<int> GetParentContainersLinkedToDomainAreaQuery(string domainClass)
         {
             var databaseType = SharedObjectTypeEnum.ObjectType.Database.TypeToString();

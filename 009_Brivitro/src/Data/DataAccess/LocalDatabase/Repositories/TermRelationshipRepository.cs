@@ -3,7 +3,6 @@ using AutoMapper.Configuration;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Data.Sql.SqlServer.Helpers;
-using Brivitro.Data.SqlServer.Queries;
 using Brivitro.Model.Data.Glossary;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;

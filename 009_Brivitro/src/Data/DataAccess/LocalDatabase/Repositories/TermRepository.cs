@@ -149,6 +149,24 @@ public sealed partial class TermRepository : Repository<GlossaryTerms>, ITermRep
             .ProjectTo<TermObject>(mapper.ConfigurationProvider).ToList();
     }
 
+    /// <summary>
+    /// Like the domain query, but a term linked to any area of the domain also counts, at any
+    /// depth, since every area carries the id of its domain.
+    /// </summary>
+    private IQueryable<GlossaryTerms> GetTermsByTypeForDomainIncludeNestedAreasQuery(int domainId, int termTypeId)
+    {
+        var termEnum = SharedObjectTypeEnum.ObjectType.GlossaryTerms.TypeToString();
+
+        return TermWithGlossaryAndTypeQuery()
+            .Where(term => (context.DomainLinks.Where(
+                                    domainLink => domainLink.DomainId == domainId && domainLink.ObjectType == termEnum)
+                                .Select(domainLink => domainLink.ObjectId).Contains(term.TermId)
+                            || context.AreaLinks.Where(
+                                    areaLink => areaLink.ObjectType == termEnum && areaLink.Area.DomainId == domainId)
+                                .Select(areaLink => areaLink.ObjectId).Contains(term.TermId))
+                           && term.TypeId == termTypeId);
+    }
+
     public List<TermObject> GetTermsByTypeForDomainIncludeNestedAreas(int domainId, int termTypeId)
     {
         var result = GetTermsByTypeForDomainIncludeNestedAreasQuery(domainId, termTypeId)
@@ -382,6 +400,31 @@ public sealed partial class TermRepository : Repository<GlossaryTerms>, ITermRep
 
     private const string SQLFILE_GET_TERM_OBJECTS_WITHOUT_ASSIGNED_CF = "Select.Glossaries.GetTermObjectsWithoutAssignedCF.sql";
     private const string SQLFILE_GET_TERM_OBJECTS_WITHOUT_ASSIGNED_CF_INHERIT = "Select.Glossaries.GetTermObjectsWithoutAssignedCFInherit.sql";
+    /// <summary>
+    /// Terms linked neither to a domain of the class nor to an area of such a domain.
+    /// </summary>
+    private IQueryable<ObjectWithLinkForDomainArea> GetTermObjectsNotLinkedToDomainsQuery(string domainClass)
+    {
+        var termEnum = SharedObjectTypeEnum.ObjectType.GlossaryTerms.TypeToString();
+
+        var linkedToDomains = context.DomainLinks
+            .Where(link => link.Domain.Type == domainClass && link.ObjectType == termEnum)
+            .Select(link => link.ObjectId);
+        var linkedToAreas = context.AreaLinks
+            .Where(link => link.Area.Domain.Type == domainClass && link.ObjectType == termEnum)
+            .Select(link => link.ObjectId);
+
+        return TermWithGlossaryAndTypeQuery()
+            .Where(term => !linkedToDomains.Contains(term.TermId) && !linkedToAreas.Contains(term.TermId))
+            .Select(term => new ObjectWithLinkForDomainArea
+            {
+                ObjectId = term.TermId,
+                ObjectType = termEnum,
+                ObjectDocumentationId = term.DatabaseId,
+                ObjectDocumentationClass = term.Database.Class
+            });
+    }
+
     /// <summary>
     /// The databaseIds filter is applied in the query. An empty list returns no rows.
     /// </summary>

@@ -6,7 +6,6 @@ using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Tools.CommandLine.Common;
 using System;
 using System.Xml.Serialization;
-using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 
 namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
 {

@@ -10,7 +10,6 @@ using Brivitro.Import.Tools.CommandLine.Common;
 using Brivitro.Settings.Cryptography;
 using System;
 using System.Xml.Serialization;
-using static Brivitro.Shared.Enums.SharedDatabaseTypeEnum;
 
 namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
 {

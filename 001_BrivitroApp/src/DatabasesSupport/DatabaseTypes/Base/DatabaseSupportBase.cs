@@ -1,0 +1,77 @@
+using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Data;
+using Brivitro.Shared.DatabasesSupport;
+using Brivitro.Shared.Enums;
+using Parsers.Domain;
+
+namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Base
+{
+    /// <summary>
+    /// What every source support shares: its type, names derived from it, and making the
+    /// synchronization model that the derived support chooses.
+    /// </summary>
+    public abstract class DatabaseSupportBase
+    {
+        /// <summary>
+        /// Host placeholder of sources reached by server name or IP address.
+        /// </summary>
+        protected const string STANDARD_HOST_IP_PLACEHOLDER = "localhost";
+
+        /// <summary>
+        /// The kind of source this support serves.
+        /// </summary>
+        protected abstract SharedDatabaseTypeEnum.DatabaseType DatabaseType { get; }
+
+        /// <summary>
+        /// The source type as stored in the repository.
+        /// </summary>
+        public string TypeValue => SharedDatabaseTypeEnum.TypeToString(DatabaseType);
+
+        /// <summary>
+        /// The source type's name as shown to the user.
+        /// </summary>
+        public string FriendlyDisplayName => SharedDatabaseTypeEnum.TypeToStringForDisplay(DatabaseType);
+
+        /// <summary>
+        /// Whether the navigation tree groups this source's objects by schema.
+        /// </summary>
+        public virtual bool ShowSchemasOnTree => true;
+
+        /// <summary>
+        /// The SQL dialect the source's scripts are parsed in; null when the source has none.
+        /// </summary>
+        public virtual SqlLanguage? SqlDialect => null;
+
+        /// <summary>
+        /// Whether an import command file can be saved for this source.
+        /// </summary>
+        public virtual bool CanCreateImportCommand => false;
+
+        /// <summary>
+        /// Whether the import can write values into custom fields.
+        /// </summary>
+        public virtual bool HasImportUsingCustomFields => false;
+
+        /// <summary>
+        /// Whether column data of this source can be profiled, as the shared support of the type
+        /// tells.
+        /// </summary>
+        public virtual bool HasEnabledProfiling => DatabaseSupportFactoryShared.GetDatabaseSupport(DatabaseType, false).HasEnabledProfiling;
+
+        /// <summary>
+        /// Whether the source's objects are read below parent objects (e.g. workspaces or
+        /// projects) that are imported first.
+        /// </summary>
+        public virtual bool HasParentObjects => false;
+
+        /// <summary>
+        /// Makes the synchronization model of this source for one import.
+        /// </summary>
+        public SynchronizeDatabaseQuery GetSynchronizeModel(SynchronizeParameters synchronizeParameters)
+        {
+            return GetSynchronizeModelFromSupport(synchronizeParameters);
+        }
+
+        protected abstract SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters);
+    }
+}

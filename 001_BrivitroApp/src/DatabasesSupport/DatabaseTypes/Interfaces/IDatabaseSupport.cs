@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraSplashScreen;
+using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Data;
+using Brivitro.App.Tools;
+using Brivitro.App.Tools.Export;
+using Brivitro.App.UserControls;
+using Brivitro.Data.Commands.Enums;
+using Brivitro.Import.Interfaces;
+using Brivitro.Import.Interfaces.Exceptions;
+using Brivitro.Import.Models;
+using Brivitro.Import.Tools.CommandLine.Xml.Connections;
+using Brivitro.Shared.Enums;
+using Parsers.Domain;
+
+namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
+{
+    /// <summary>
+    /// What the desktop program asks of one kind of source: its capabilities, images and texts,
+    /// how to list its databases, read its version, export comments to it and make its
+    /// synchronization model.
+    /// </summary>
+    interface IDatabaseSupport
+    {
+        bool CanCreateImportCommand { get; }
+        bool CanExportExtendedPropertiesOrComments { get; }
+        bool CanFilterBySchema { get; }
+        bool CanGetDatabases { get; }
+        bool CanImportToCustomFields { get; }
+        bool CanImportRowCountAndStatistics { get; }
+        bool CanImportReportsUsage { get; }
+        string ChooseObjectPageDescriptionText { get; }
+        string ExportToDatabaseButtonDescription { get; }
+        string EmptyScriptMessage { get; }
+        bool HasExtendedPropertiesExport { get; }
+        bool HasImportUsingCustomFields { get; }
+        bool CanImportDependencies { get; }
+        bool HasSslSettings { get; }
+        string HostPlaceholder { get; }
+        bool IsSchemaType { get; }
+        PanelTypeEnum.PanelType PanelType { get; }
+        bool ShouldForceFullReimport { get; }
+        bool SupportsReadingExternalDependencies { get; }
+        bool SupportsReadingDefinitionsFromSeparateQueries { get; }
+        Image TypeImage { get; }
+        Image TypeUserImage { get; }
+        LoadObjectTypeEnum TypeOfExportToDatabase { get; }
+        bool CanGenerateDDLScript { get; }
+        bool IsImportingTriggers { get; }
+        bool IsImportingRelations { get; }
+        bool IsImportingUniqueConstraints { get; }
+        bool IsImportingLinkedSources { get; }
+        bool IsAssigningLinkedSourcesToObjects { get; }
+
+        /// <summary>
+        /// The source type as stored in the repository (SharedDatabaseTypeEnum's string form).
+        /// </summary>
+        string TypeValue { get; }
+        string FriendlyDisplayName { get; }
+        bool ShowSchemasOnTree { get; }
+        bool HasParentObjects { get; }
+        SqlLanguage? SqlDialect { get; }
+
+        SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null);
+
+        void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString,
+            int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl,
+            ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null);
+
+        List<string> GetDatabases(string connectionString, SplashScreenManager splashScreenManager, string name, string warehouse, IImportExceptionHandler exceptionHandler);
+
+        string GetDbmsVersion(object connection);
+
+        List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null);
+
+        IEnumerable<string> GetExtendedPropertiesOrCommentsScriptLines(BackgroundProcessingWorker exportWorker,
+            string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl,
+            ChooseObjectTypesUserControl chooseObjectTypesUserControl);
+
+        string GetFriendlyDisplayNameForImport(bool isLite);
+
+        DateTime? GetServerTime(object connection);
+
+        SynchronizeDatabaseQuery GetSynchronizeModel(SynchronizeParameters synchronizeParameters);
+
+        DatabaseType GetTypeForCommands();
+
+        DatabaseVersionUpdate GetVersion(object connection);
+
+        ConnectionBase GetXmlConnectionModel();
+
+        bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements,
+            ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl,
+            IExceptionHandler exceptionHandler);
+
+        void ProcessException(Exception ex, string name, string warehouse, Form owner = null);
+
+        bool ShouldSynchronizeComputedFormula(object connection);
+
+        bool ShouldSynchronizeParameters(object connection);
+
+        bool ValidateDatabase(string connectionString, string name, ref string message);
+    }
+}

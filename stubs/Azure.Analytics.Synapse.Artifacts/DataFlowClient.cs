@@ -1,0 +1,20 @@
+// Stand-in for the Azure.Analytics.Synapse.Artifacts package: a client of a Synapse workspace's development
+// endpoint. It keeps the endpoint and the credential; the workspace cannot be reached from here.
+using System;
+using Azure.Core;
+
+namespace Azure.Analytics.Synapse.Artifacts
+{
+    public class DataFlowClient
+    {
+        public DataFlowClient(Uri endpoint, TokenCredential credential)
+        {
+            Endpoint = endpoint;
+            Credential = credential;
+        }
+
+        public Uri Endpoint { get; }
+
+        internal TokenCredential Credential { get; }
+    }
+}

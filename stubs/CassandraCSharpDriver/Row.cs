@@ -1,0 +1,17 @@
+// Stand-in for the CassandraCSharpDriver package: one row of a result, read by column name.
+using System.Collections.Generic;
+
+namespace Cassandra
+{
+    public class Row
+    {
+        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public object this[string name] => values.TryGetValue(name, out object value) ? value : null;
+
+        public CqlColumn GetColumn(string name)
+        {
+            return values.ContainsKey(name) ? new CqlColumn { Name = name } : null;
+        }
+    }
+}

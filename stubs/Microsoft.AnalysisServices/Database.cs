@@ -1,0 +1,8 @@
+// Stand-in for the Microsoft.AnalysisServices package: a database on a server.
+namespace Microsoft.AnalysisServices
+{
+    public class Database
+    {
+        public string Name { get; set; }
+    }
+}

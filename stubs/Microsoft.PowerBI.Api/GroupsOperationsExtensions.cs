@@ -1,0 +1,15 @@
+// Stand-in for the Microsoft.PowerBI.Api package: the Power BI service cannot be reached from here, so listing
+// the workspaces fails with HttpOperationException.
+using Microsoft.PowerBI.Api.Models;
+using Microsoft.Rest;
+
+namespace Microsoft.PowerBI.Api
+{
+    public static class GroupsOperationsExtensions
+    {
+        public static Groups GetGroups(this IGroupsOperations operations, string filter = null, int? top = null, int? skip = null)
+        {
+            throw new HttpOperationException($"The Power BI service at {operations.Client.BaseUri} is not reachable: this build carries a stand-in for the Microsoft.PowerBI.Api client.");
+        }
+    }
+}

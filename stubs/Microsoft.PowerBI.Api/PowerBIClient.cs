@@ -1,0 +1,42 @@
+// Stand-in for the Microsoft.PowerBI.Api package: the client of the Power BI REST API. It keeps the address and
+// the credentials; the service cannot be reached from here.
+using System;
+using Microsoft.Rest;
+
+namespace Microsoft.PowerBI.Api
+{
+    public class PowerBIClient : IDisposable
+    {
+        private sealed class GroupsOperations : IGroupsOperations
+        {
+            public GroupsOperations(PowerBIClient client)
+            {
+                Client = client;
+            }
+
+            public PowerBIClient Client { get; }
+        }
+
+        public PowerBIClient(ServiceClientCredentials credentials)
+            : this(new Uri("https://api.powerbi.com"), credentials)
+        {
+        }
+
+        public PowerBIClient(Uri baseUri, ServiceClientCredentials credentials)
+        {
+            BaseUri = baseUri;
+            Credentials = credentials;
+            Groups = new GroupsOperations(this);
+        }
+
+        public Uri BaseUri { get; set; }
+
+        public ServiceClientCredentials Credentials { get; }
+
+        public IGroupsOperations Groups { get; }
+
+        public void Dispose()
+        {
+        }
+    }
+}

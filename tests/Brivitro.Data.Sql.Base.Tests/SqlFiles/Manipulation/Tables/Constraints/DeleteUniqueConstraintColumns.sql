@@ -1,0 +1,1 @@
+DELETE FROM unique_constraints_columns WHERE unique_constraint_id = @unique_constraint_id;

@@ -1,0 +1,1 @@
+DELETE FROM unique_constraints WHERE unique_constraint_id = @unique_constraint_id;

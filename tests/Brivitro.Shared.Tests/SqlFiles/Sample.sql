@@ -1,0 +1,2 @@
+-- Filename: Sample.sql
+SELECT 1;
