@@ -17,7 +17,7 @@ using Brivitro.Scheduler;
 using Brivitro.Settings.Cryptography;
 using Brivitro.App.Scheduler;
 using Brivitro.App.Scheduler.Filters;
-using Brivitro.Agent.Module.Configuration;
+using Brivitro.Settings.Configuration;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Configuration;

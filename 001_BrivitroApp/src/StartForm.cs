@@ -34,7 +34,7 @@ namespace Brivitro.App
         private IMainFormPresenter mainFormPresenter;
         private IUrlProtocolService urlProtocolService;
         private string initialFileName;
-        private IContainer components;
+        private System.ComponentModel.IContainer components;
         public IMainForm MainForm { get; private set; }
         
         public StartForm(IUrlProtocolArgsService urlProtocolArgsService, IUnitOfWork unitOfWork,

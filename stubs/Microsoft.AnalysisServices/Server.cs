@@ -8,6 +8,8 @@ namespace Microsoft.AnalysisServices
     {
         public bool Connected { get; private set; }
 
+        public string Version { get; private set; }
+
         public DatabaseCollection Databases { get; } = new DatabaseCollection();
 
         public void Connect(string connectionString)

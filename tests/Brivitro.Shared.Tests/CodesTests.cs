@@ -24,6 +24,23 @@ namespace Brivitro.Shared.Tests
         }
 
         [Fact]
+        public void EveryCodeReadsBackToItsOwnMember()
+        {
+            foreach (SharedObjectTypeEnum.ObjectType type in System.Enum.GetValues(typeof(SharedObjectTypeEnum.ObjectType)))
+            {
+                Assert.Equal(type, SharedObjectTypeEnum.StringToType(SharedObjectTypeEnum.TypeToString(type)));
+            }
+            foreach (SharedDatabaseTypeEnum.DatabaseType type in System.Enum.GetValues(typeof(SharedDatabaseTypeEnum.DatabaseType)))
+            {
+                Assert.Equal(type, SharedDatabaseTypeEnum.StringToType(SharedDatabaseTypeEnum.TypeToString(type)));
+            }
+            foreach (SharedDatabaseClassEnum.DatabaseClass databaseClass in System.Enum.GetValues(typeof(SharedDatabaseClassEnum.DatabaseClass)))
+            {
+                Assert.Equal(databaseClass, SharedDatabaseClassEnum.StringToType(SharedDatabaseClassEnum.TypeToString(databaseClass), true));
+            }
+        }
+
+        [Fact]
         public void TableListIsQuotedSqlAndMatchesTableName()
         {
             string list = SharedObjectTypeEnum.GetListOfTypesStoredInTablesTable();

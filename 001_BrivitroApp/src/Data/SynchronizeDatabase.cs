@@ -154,7 +154,7 @@ namespace Brivitro.App.Data {
             // SynchronizeDatabase instance can drive cancellation at a time.
             buildingLineageCancellationTokenSource = new CancellationTokenSource();
             extractingTableStatisticsCancellationTokenSource = new CancellationTokenSource();
-            this.historyInserterService = new HistoryInserterService(StaticData.UnitOfWork);
+            this.historyInserterService = new HistoryInserterService(App.StaticData.UnitOfWork);
 
             ImportRowsCollections = new ImportRowsCollections(synchronizeParameters.DatabaseRow.Id, synchronizeParameters.DatabaseRow.HasMultipleSchemas, HasImportUsingCustomFields, CustomFieldsSupport);
         }
@@ -179,7 +179,7 @@ namespace Brivitro.App.Data {
             });
 
             FileImportHelper.AddStructuresToSynchronize(this.SynchronizeParameters, this.SynchronizeParameters.NavigationDataLayerController, historyInserterService, BrivitroDesktop.SplashScreenManager, CustomFieldsSupport, exceptionHandler, false);
-            var databaseSynchronizationOrchestrator = new DatabaseSynchronizationOrchestrator(new ImportUnitOfWork(StaticData.UnitOfWork.DbContext), this.SynchronizeDatabaseQuery, progressManager);
+            var databaseSynchronizationOrchestrator = new DatabaseSynchronizationOrchestrator(new ImportUnitOfWork(App.StaticData.UnitOfWork.DbContext), this.SynchronizeDatabaseQuery, progressManager);
             databaseSynchronizationOrchestrator.SynchronizeDatabase();
             backgroundWorkerManager.ReportProgress("Retrieving database's objects");
 
@@ -226,7 +226,7 @@ namespace Brivitro.App.Data {
                 // SetObjects loads structures and runs the orchestrator. The returned state is
                 // Canceled if the locker was cancelled, otherwise Connected.
                 SynchronizeParameters.DatabaseRow.ConnectAndSynchronizeState = SetObjects(backgroundWorkerManager, progressManager, ExceptionHandler);
-                string databaseSqlDialect = StaticData.UnitOfWork.Database.GetDatabaseSqlDialect(SynchronizeParameters.DatabaseRow.IdValue);
+                string databaseSqlDialect = App.StaticData.UnitOfWork.Database.GetDatabaseSqlDialect(SynchronizeParameters.DatabaseRow.IdValue);
                 var objectRows = SynchronizeParameters.DatabaseRow.TableRows.Where(x =>
                     !x.SynchronizeState.StateToIgnoreDuringImport() && x.ObjectTypeValue.IsObjectParsable()
                         && ShouldObjectBeParsed(x, databaseSqlDialect, SynchronizeParameters.FullImport)
@@ -325,7 +325,7 @@ namespace Brivitro.App.Data {
                 try {
                     var schemaUpdateParsingSteps = SynchronizeParameters.ImportSchemaUpdateContainer.GetSchemaUpdateParsingSteps();
                     if(schemaUpdateParsingSteps != null && schemaUpdateParsingSteps.Any()) {
-                        StaticData.UnitOfWork.SchemaUpdateParsingSteps.BulkInsert(schemaUpdateParsingSteps, false);
+                        App.StaticData.UnitOfWork.SchemaUpdateParsingSteps.BulkInsert(schemaUpdateParsingSteps, false);
                     }
                 }
                 catch {
@@ -347,7 +347,7 @@ namespace Brivitro.App.Data {
                 try {
                     var schemaUpdateLineageSteps = SynchronizeParameters.ImportSchemaUpdateContainer.GetSchemaUpdateLineageSteps();
                     if(schemaUpdateLineageSteps != null && schemaUpdateLineageSteps.Any()) {
-                        StaticData.UnitOfWork.SchemaUpdateLineageSteps.BulkInsert(schemaUpdateLineageSteps, false);
+                        App.StaticData.UnitOfWork.SchemaUpdateLineageSteps.BulkInsert(schemaUpdateLineageSteps, false);
                     }
                 }
                 catch {
@@ -382,31 +382,31 @@ namespace Brivitro.App.Data {
                 }
 
                 if(SynchronizeParameters.UpdateId != 0) {
-                    StaticData.UnitOfWork.SchemaImportsAndChanges.UpdateObjectChanges(SynchronizeParameters.UpdateId);
+                    App.StaticData.UnitOfWork.SchemaImportsAndChanges.UpdateObjectChanges(SynchronizeParameters.UpdateId);
                 }
 
                 // Parser version and dialect updates are batched per distinct (version, dialect)
                 // pair, one repository call per group. The table-like objects are handled here and
                 // the procedure-like objects below.
                 objectRows.Where(x => (x.WasDefinitionParserVersionChanged || x.WasDefinitionParserSqlDialectChanged) && SharedObjectTypeEnum.IsTableLikeObject(x.ObjectTypeValue)).GroupBy(x => new { x.DefinitionParserVersion, x.DefinitionParserSqlDialect }, x => x.ObjectId, (key, values) => new { DefinitionParserVersion = key.DefinitionParserVersion, DefinitionParserSqlDialect = key.DefinitionParserSqlDialect, TableIds = values.ToList() }).ForEach(x => {
-                    StaticData.UnitOfWork.Table.UpdateDefinitionParserDetails(x.DefinitionParserVersion, x.DefinitionParserSqlDialect, x.TableIds.ToArray(), ExceptionHandler);
+                    App.StaticData.UnitOfWork.Table.UpdateDefinitionParserDetails(x.DefinitionParserVersion, x.DefinitionParserSqlDialect, x.TableIds.ToArray(), ExceptionHandler);
                 });
 
                 objectRows.Where(x => (x.WasDefinitionParserVersionChanged || x.WasDefinitionParserSqlDialectChanged) && SharedObjectTypeEnum.IsProcedureLikeObject(x.ObjectTypeValue)).GroupBy(x => new { x.DefinitionParserVersion, x.DefinitionParserSqlDialect }, x => x.ObjectId, (key, values) => new { DefinitionParserVersion = key.DefinitionParserVersion, DefinitionParserSqlDialect = key.DefinitionParserSqlDialect, TableIds = values.ToList() }).ForEach(x => {
-                    StaticData.UnitOfWork.Procedure.UpdateDefinitionParserDetails(x.DefinitionParserVersion, x.DefinitionParserSqlDialect, x.TableIds.ToArray(), ExceptionHandler);
+                    App.StaticData.UnitOfWork.Procedure.UpdateDefinitionParserDetails(x.DefinitionParserVersion, x.DefinitionParserSqlDialect, x.TableIds.ToArray(), ExceptionHandler);
                 });
                 // In command-line import, the data-flows cache is rebuilt synchronously before
                 // exit. In the desktop app, the rebuild starts without being awaited.
-                using var hangFireUnitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create()
+                using var hangFireUnitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create()
                     .Value;
-                if(StaticData.IsCmdImport) {
+                if(App.StaticData.IsCmdImport) {
                     hangFireUnitOfWork.DataFlows.RecalculateDataFlowsCache();
                 }
                 else {
                     hangFireUnitOfWork.DataFlows.RecalculateDataFlowsCacheAsync(default);
                 }
 
-                if(!StaticData.IsCmdImport && !SynchronizeParameters.DatabaseRow.IsOnlyForLocalStructuresImport) {
+                if(!App.StaticData.IsCmdImport && !SynchronizeParameters.DatabaseRow.IsOnlyForLocalStructuresImport) {
                     this.SynchronizeDatabaseQuery.ShowMessageOnFinalizingImport();
                 }
             }
@@ -427,7 +427,7 @@ namespace Brivitro.App.Data {
                 try {
                     // The import staging tables are truncated on success, failure and early return
                     // alike. Errors here are ignored so they cannot hide the original result.
-                    StaticData.UnitOfWork.ImportTables.TruncateImportTables(SynchronizeParameters.DatabaseRow.Id.Value,
+                    App.StaticData.UnitOfWork.ImportTables.TruncateImportTables(SynchronizeParameters.DatabaseRow.Id.Value,
                             SynchronizeParameters.UpdateId);
                     SynchronizeParameters.DatabaseRow?.CloseSSHConnection();
                 }
@@ -444,7 +444,7 @@ namespace Brivitro.App.Data {
             var structures = new List<StructureObjectRow>();
             // Delta Lake containers only. The data-lake method below takes the other folder-like
             // source structures.
-            var localStructures = StaticData.UnitOfWork.Table.GetObjectsByObjectType(SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike)).Where(x => x.Source == UserTypeEnum.UserType.Source.ToString() && x.DatabaseId == SynchronizeParameters.DatabaseRow.Id && (x.Subtype != SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike, SharedObjectSubtypeEnum.ObjectSubtype.ExternalTable_AWSS3Bucket) && x.Subtype == SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike, SharedObjectSubtypeEnum.ObjectSubtype.AzureStorageBlobContainer_DeltaLake)));
+            var localStructures = App.StaticData.UnitOfWork.Table.GetObjectsByObjectType(SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike)).Where(x => x.Source == UserTypeEnum.UserType.Source.ToString() && x.DatabaseId == SynchronizeParameters.DatabaseRow.Id && (x.Subtype != SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike, SharedObjectSubtypeEnum.ObjectSubtype.ExternalTable_AWSS3Bucket) && x.Subtype == SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike, SharedObjectSubtypeEnum.ObjectSubtype.AzureStorageBlobContainer_DeltaLake)));
 
             if(!localStructures.Any()) {
                 return structures;
@@ -461,7 +461,7 @@ namespace Brivitro.App.Data {
                 return structures;
             }
 
-            var localStructures = StaticData.UnitOfWork.Table.GetObjectsByObjectType(SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike)).Where(x => x.Source == UserTypeEnum.UserType.Source.ToString() && x.DatabaseId == SynchronizeParameters.DatabaseRow.Id && (x.Subtype != SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike, SharedObjectSubtypeEnum.ObjectSubtype.ExternalTable_AWSS3Bucket) && x.Subtype != SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike, SharedObjectSubtypeEnum.ObjectSubtype.AzureStorageBlobContainer_DeltaLake)));
+            var localStructures = App.StaticData.UnitOfWork.Table.GetObjectsByObjectType(SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike)).Where(x => x.Source == UserTypeEnum.UserType.Source.ToString() && x.DatabaseId == SynchronizeParameters.DatabaseRow.Id && (x.Subtype != SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike, SharedObjectSubtypeEnum.ObjectSubtype.ExternalTable_AWSS3Bucket) && x.Subtype != SharedObjectSubtypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike, SharedObjectSubtypeEnum.ObjectSubtype.AzureStorageBlobContainer_DeltaLake)));
 
             if(!localStructures.Any()) {
                 return structures;
@@ -512,7 +512,7 @@ namespace Brivitro.App.Data {
         private void CancelParsingStep(IImportProgressManager progressManager) {
             progressManager?.SetStatusCanceled(ImportProgressTaskEnum.ImportProgressTask.TaskSynchronizeParsingSql);
             if(this.SynchronizeParameters.DatabaseRow.Id.HasValue) {
-                var database = StaticData.UnitOfWork.Database.Get(this.SynchronizeParameters.DatabaseRow.Id.Value);
+                var database = App.StaticData.UnitOfWork.Database.Get(this.SynchronizeParameters.DatabaseRow.Id.Value);
                 if(database == null) {
                     return;
                 }
@@ -520,8 +520,8 @@ namespace Brivitro.App.Data {
                 // imports will not parse until it is enabled again.
                 database.ParseSql = !dataLineageCache.IsParsingCancelled;
                 database.ModifiedBy = LoginStrategy.GetUserName();
-                StaticData.UnitOfWork.Database.Update(database);
-                StaticData.UnitOfWork.Save();
+                App.StaticData.UnitOfWork.Database.Update(database);
+                App.StaticData.UnitOfWork.Save();
             }
         }
 
@@ -530,15 +530,15 @@ namespace Brivitro.App.Data {
             progressManager?.SetStatusCanceled(ImportProgressTaskEnum.ImportProgressTask.TaskSynchronizeLineage);
 
             if(SynchronizeParameters.DatabaseRow.Id.HasValue) {
-                var database = StaticData.UnitOfWork.Database.Get(this.SynchronizeParameters.DatabaseRow.Id.Value);
+                var database = App.StaticData.UnitOfWork.Database.Get(this.SynchronizeParameters.DatabaseRow.Id.Value);
                 if(database == null) {
                     return;
                 }
                 // Cancelling lineage building persists ImportAutomaticLineage = false for this
                 // database, so later imports also skip automatic lineage.
                 database.ImportAutomaticLineage = false;
-                StaticData.UnitOfWork.Database.Update(database);
-                StaticData.UnitOfWork.Save();
+                App.StaticData.UnitOfWork.Database.Update(database);
+                App.StaticData.UnitOfWork.Save();
             }
         }
 
@@ -546,14 +546,14 @@ namespace Brivitro.App.Data {
             progressManager?.SetStatusCanceled(ImportProgressTaskEnum.ImportProgressTask.TaskImportReportsUsage);
 
             if(SynchronizeParameters.DatabaseRow.Id.HasValue) {
-                var database = StaticData.UnitOfWork.Database.Get(this.SynchronizeParameters.DatabaseRow.Id.Value);
+                var database = App.StaticData.UnitOfWork.Database.Get(this.SynchronizeParameters.DatabaseRow.Id.Value);
                 if(database == null) {
                     return;
                 }
                 // Cancelling statistics persists ImportBasicStatistics = false for this database.
                 database.ImportBasicStatistics = false;
-                StaticData.UnitOfWork.Database.Update(database);
-                StaticData.UnitOfWork.Save();
+                App.StaticData.UnitOfWork.Database.Update(database);
+                App.StaticData.UnitOfWork.Save();
             }
         }
 
@@ -652,7 +652,7 @@ namespace Brivitro.App.Data {
         }
 
         private void SetRowsIdsAndSynchronizationState(IEnumerable<ObjectRow> objectRows, IEnumerable<ColumnRow> columnRows, IEnumerable<ParameterRow> parameterRows) {
-            var databaseTablesObjects = StaticData.UnitOfWork.Table.GetTablesByDatabase(SynchronizeParameters.DatabaseRow.Id.Value);
+            var databaseTablesObjects = App.StaticData.UnitOfWork.Table.GetTablesByDatabase(SynchronizeParameters.DatabaseRow.Id.Value);
             var tablesByName = new ConcurrentDictionary<string, BaseDataObject>();
             var tablesByExternalId = new ConcurrentDictionary<string, BaseDataObject>();
 
@@ -675,7 +675,7 @@ namespace Brivitro.App.Data {
                 }
             });
 
-            var proceduresByDatabase = StaticData.UnitOfWork.Procedure.GetProceduresByDatabase(SynchronizeParameters.DatabaseRow.Id.Value);
+            var proceduresByDatabase = App.StaticData.UnitOfWork.Procedure.GetProceduresByDatabase(SynchronizeParameters.DatabaseRow.Id.Value);
             var proceduresByName = new ConcurrentDictionary<string, BaseDataObject>();
             var proceduresByExternalId = new ConcurrentDictionary<string, BaseDataObject>();
 
@@ -695,7 +695,7 @@ namespace Brivitro.App.Data {
                 }
             });
 
-            var reportsByDatabase = StaticData.UnitOfWork.Report.GetReportsByDatabase(SynchronizeParameters.DatabaseRow.Id.Value);
+            var reportsByDatabase = App.StaticData.UnitOfWork.Report.GetReportsByDatabase(SynchronizeParameters.DatabaseRow.Id.Value);
             var reportsByName = new ConcurrentDictionary<string, BaseDataObject>();
             var reportsByExternalId = new ConcurrentDictionary<string, BaseDataObject>();
 
@@ -715,11 +715,11 @@ namespace Brivitro.App.Data {
                 }
             });
 
-            var tablesColumnsByDatabase = StaticData.UnitOfWork.Column.GetTablesColumnsByDatabaseId(SynchronizeParameters.DatabaseRow.Id.Value, CustomFieldsSupport).ToList();
-            var reportsColumnsByDatabase = StaticData.UnitOfWork.Column.GetReportsColumnsByDatabaseId(SynchronizeParameters.DatabaseRow.Id.Value, CustomFieldsSupport).ToList();
+            var tablesColumnsByDatabase = App.StaticData.UnitOfWork.Column.GetTablesColumnsByDatabaseId(SynchronizeParameters.DatabaseRow.Id.Value, CustomFieldsSupport).ToList();
+            var reportsColumnsByDatabase = App.StaticData.UnitOfWork.Column.GetReportsColumnsByDatabaseId(SynchronizeParameters.DatabaseRow.Id.Value, CustomFieldsSupport).ToList();
 
-            var procedureParametersByDatabase = StaticData.UnitOfWork.Parameter.GetProcedureParametersByDatabaseId(SynchronizeParameters.DatabaseRow.Id.Value, CustomFieldsSupport).ToList();
-            var reportsParametersByDatabase = StaticData.UnitOfWork.Parameter.GetReportsParametersByDatabaseId(SynchronizeParameters.DatabaseRow.Id.Value, CustomFieldsSupport).ToList();
+            var procedureParametersByDatabase = App.StaticData.UnitOfWork.Parameter.GetProcedureParametersByDatabaseId(SynchronizeParameters.DatabaseRow.Id.Value, CustomFieldsSupport).ToList();
+            var reportsParametersByDatabase = App.StaticData.UnitOfWork.Parameter.GetReportsParametersByDatabaseId(SynchronizeParameters.DatabaseRow.Id.Value, CustomFieldsSupport).ToList();
 
             // Each imported object is matched by external id when it has one, otherwise by schema
             // and name. An object with no match keeps its ids and state unchanged.
@@ -804,7 +804,7 @@ namespace Brivitro.App.Data {
         }
 
         private void SetTableIds(List<ObjectRow> objectRows) {
-            var tablesByDatabase = StaticData.UnitOfWork.Table.GetTablesByDatabase(SynchronizeParameters.DatabaseRow.Id.Value);
+            var tablesByDatabase = App.StaticData.UnitOfWork.Table.GetTablesByDatabase(SynchronizeParameters.DatabaseRow.Id.Value);
             Parallel.ForEach(objectRows, parallerOptions, (objectRow, state) => {
                 // Only rows still at ObjectId 0 are resolved. A row with no match stays 0.
                 if(objectRow?.ObjectId == null || objectRow.ObjectId != 0) {
@@ -901,7 +901,7 @@ namespace Brivitro.App.Data {
 
         private void CreateAutomaticViewsDataLineage() {
             if(Licences.Functionalities.HasFunctionality(LicenseShared.Licenses.Enums.FunctionalityEnum.Functionality.AdvancedDataLineage) && SynchronizeParameters?.ImportDatabaseRow?.Id != null && !buildingLineageCancellationTokenSource.Token.IsCancellationRequested) {
-                StaticData.UnitOfWork.DataProcess.CreateAutomaticViewsDataLineage(SynchronizeParameters.DatabaseRow.Id.Value, null);
+                App.StaticData.UnitOfWork.DataProcess.CreateAutomaticViewsDataLineage(SynchronizeParameters.DatabaseRow.Id.Value, null);
             }
         }
 
@@ -935,12 +935,12 @@ namespace Brivitro.App.Data {
                 // For an existing database, stored objects not in this import are added as
                 // Refreshed rows, so lineage can link to objects that did not change.
                 if(!SynchronizeParameters.IsDbAdded && SynchronizeParameters.DatabaseRow?.Id != null) {
-                    var objectsRows = StaticData.UnitOfWork.Table.GetObjectsByDatabaseExtended(SynchronizeParameters.DatabaseRow.Id.Value).Select(x => new ObjectRow(x, null, true, false)).ExceptBy(allObjects.Select(x => x.ObjectId), x => x.ObjectId).ToList();
+                    var objectsRows = App.StaticData.UnitOfWork.Table.GetObjectsByDatabaseExtended(SynchronizeParameters.DatabaseRow.Id.Value).Select(x => new ObjectRow(x, null, true, false)).ExceptBy(allObjects.Select(x => x.ObjectId), x => x.ObjectId).ToList();
                     objectsRows.ForEach(x => x.SynchronizeState = SynchronizeStateEnum.SynchronizeState.Refreshed);
                     allObjects = allObjects.Concat(objectsRows).ToList();
                 }
 
-                var synchronizer = new DataLineageSynchronizer(true, true, SynchronizeParameters.FullImport, StaticData.UnitOfWork, false, false, "");
+                var synchronizer = new DataLineageSynchronizer(true, true, SynchronizeParameters.FullImport, App.StaticData.UnitOfWork, false, false, "");
                 var result = synchronizer.Synchronize(dataProcessRows, SynchronizeParameters.DatabaseRow, allObjects, filterDataProcessLinks, buildingLineageCancellationTokenSource.Token, owner, progressManager);
 
                 DataLineageLogHelper.FillLogLineageObjects(result, SynchronizeParameters);
@@ -950,7 +950,7 @@ namespace Brivitro.App.Data {
                 }
 
                 if(this.SynchronizeParameters.Type == SharedDatabaseTypeEnum.DatabaseType.SAPODP) {
-                    StaticData.UnitOfWork.Table.PopulateViewColumnsDataTypesFromLineage(this.SynchronizeParameters.DatabaseRow.IdValue, owner);
+                    App.StaticData.UnitOfWork.Table.PopulateViewColumnsDataTypesFromLineage(this.SynchronizeParameters.DatabaseRow.IdValue, owner);
                 }
             }
             catch(Exception ex) {
@@ -977,10 +977,10 @@ namespace Brivitro.App.Data {
                 progressManager?.UpdateRowProgress(ImportProgressStep.SynchronizeReportsUsageStarted);
                 var databaseId = SynchronizeParameters.DatabaseId;
 
-                DateOnly? importFromDate = StaticData.UnitOfWork.ReportsUsageMetrics.GetLastReportsUsageImportDate(databaseId);
-                var powerBiReports = StaticData.UnitOfWork.Report.GetReportsByDatabase(databaseId, SharedObjectTypeEnum.ObjectType.PowerBIReport);
-                var pbirReports = StaticData.UnitOfWork.Report.GetReportsByDatabase(databaseId, SharedObjectTypeEnum.ObjectType.PBIRReport);
-                var biSemanticModels = StaticData.UnitOfWork.Report.GetReportsByDatabase(databaseId, SharedObjectTypeEnum.ObjectType.BISemanticModel);
+                DateOnly? importFromDate = App.StaticData.UnitOfWork.ReportsUsageMetrics.GetLastReportsUsageImportDate(databaseId);
+                var powerBiReports = App.StaticData.UnitOfWork.Report.GetReportsByDatabase(databaseId, SharedObjectTypeEnum.ObjectType.PowerBIReport);
+                var pbirReports = App.StaticData.UnitOfWork.Report.GetReportsByDatabase(databaseId, SharedObjectTypeEnum.ObjectType.PBIRReport);
+                var biSemanticModels = App.StaticData.UnitOfWork.Report.GetReportsByDatabase(databaseId, SharedObjectTypeEnum.ObjectType.BISemanticModel);
 
                 List<BaseDataObject> reports = [.. powerBiReports, .. pbirReports, .. biSemanticModels];
 

@@ -120,7 +120,7 @@ public class LookupsService : ILookupsService
         }
     }
 
-    public async Task<Result> RefreshLookupsValuesByDatabaseIdAsync(DatabaseRow databaseRow, IExceptionHandler exceptionHandler, Log log)
+    public async Task<Result> RefreshLookupsValuesByDatabaseIdAsync(DatabaseRow databaseRow, IExceptionHandler exceptionHandler, Tools.CommandLine.Tools.Log log)
     {
         var cancellationTokenSource = new CancellationTokenSource();
         try

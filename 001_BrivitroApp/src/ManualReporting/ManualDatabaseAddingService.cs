@@ -27,7 +27,7 @@ namespace Brivitro.App.ManualReporting
             ManualDatabaseData manualDatabase = containerData as ManualDatabaseData;
             if (manualDatabase == null)
                 return null;
-            var database = new Databases()
+            var database = new Brivitro.Repository.EntityFrameworkModel.Models.Databases()
             {
                 Title = manualDatabase.Title,
                 Class = manualDatabase.Class,

@@ -11,5 +11,5 @@ public interface IObjectIgnoringService
     /// <summary>
     /// Removal takes a list and reports a bool, while adding takes a single tree node.
     /// </summary>
-    bool RemoveFromIgnored(List<IgnoredObjects> ignoredObjects, Form owner = null);
+    bool RemoveFromIgnored(List<Brivitro.Repository.EntityFrameworkModel.Models.IgnoredObjects> ignoredObjects, Form owner = null);
 }

@@ -31,7 +31,7 @@ public class AzureSynapsePipelinesConnectionObject
         {
             // UseEmbeddedWebView = false sends sign-in to the system browser rather than an
             // embedded web view.
-            interactiveBrowserCredential ??= new InteractiveBrowserCredential(new()
+            interactiveBrowserCredential ??= new InteractiveBrowserCredential(new InteractiveBrowserCredentialOptions()
             {
                 BrowserCustomization = new()
                 {

@@ -1,6 +1,5 @@
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools;
-using Brivitro.Import.Tools.ObjectUpdater;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Microsoft.Data.SqlClient;

@@ -536,7 +536,7 @@ public class TmpImportProceduresOperationsCommands : ITmpImportObjectsOperations
                 [external_id] = [ip].[external_id],			
                 [linked_source_id] = CASE WHEN p.[linked_source_id] IS NULL THEN [ip].[linked_source_id] ELSE p.[linked_source_id] END,
                 --no need to trim or check for datalength as SQL Server will trim any number of whitespaces to empty string
-                {CustomFieldsStatementGenerator.GetUpdateFields("[p]", "[ip]", ignoreEmptyStrings: false)}
+                {CustomFieldsStatementGenerator.GetUpdateFields("[p]", "[ip]", isCatalogImport: false)}
         FROM 
             [procedures] p
         INNER JOIN [tmp_import_procedures] [ip] ON

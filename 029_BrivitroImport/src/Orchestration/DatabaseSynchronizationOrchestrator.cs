@@ -1,16 +1,13 @@
 using Brivitro.Helpers.Threading;
-using Brivitro.Import.Components.OneCall;
 using Brivitro.Import.ImportRepositoryOperations;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Interfaces.Tracking;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.SynchronizeModels.Base;
-using Brivitro.Import.SynchronizeModels.Options;
 using Brivitro.Import.Tools;
 using Brivitro.Model.Data.Object;
 using Brivitro.Repository.EntityFrameworkModel.Context;
-using Brivitro.Repository.EntityFrameworkModel.Enums;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 using EFCore.BulkExtensions;
@@ -22,7 +19,6 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
-using static Brivitro.Import.ImportRepositoryOperations.CustomFieldOperations;
 
 namespace Brivitro.Import.Orchestration
 {

@@ -43,7 +43,7 @@ namespace Brivitro.Import.Orchestration
 
             IEnumerable<string> commands = SynchronizeDatabaseQuery.Commands.DependenciesQuery();
 
-            var synchronizationDependencies = new List<Model.Data.Dependencies.DependencySynchronizationObject>();
+            var synchronizationDependencies = new List<Brivitro.Model.Data.Dependencies.DependencySynchronizationObject>();
             var dependenciesToSynchronize = new ConcurrentBag<Repository.EntityFrameworkModel.Models.TmpImportDependencies>();
 
             foreach (string command in commands)

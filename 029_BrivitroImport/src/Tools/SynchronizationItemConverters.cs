@@ -479,7 +479,7 @@ namespace Brivitro.Import.Tools
             if (customFields == null)
                 return;
 
-            foreach (KeyValuePair<string, Model.Data.CustomFields.CustomFieldWithValue> field in customFields)
+            foreach (KeyValuePair<string, Brivitro.Model.Data.CustomFields.CustomFieldWithValue> field in customFields)
             {
                 // Custom field names are matched to staging properties by name, ignoring case. A
                 // field named "field1" fills a property called Field1. A field with no matching

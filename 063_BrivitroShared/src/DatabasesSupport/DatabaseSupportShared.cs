@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.Shared.DatabasesSupport
@@ -8,7 +9,7 @@ namespace Brivitro.Shared.DatabasesSupport
     /// What the layers below the desktop program need to know about a source type: whether it can be
     /// profiled and how its column queries read the data length.
     /// </summary>
-    public class DatabaseSupportShared
+    public class DatabaseSupportShared : IDatabaseSupportShared
     {
         private static readonly SharedDatabaseTypeEnum.DatabaseType[] profiledTypes =
         {

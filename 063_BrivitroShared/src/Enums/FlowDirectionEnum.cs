@@ -12,7 +12,15 @@ namespace Brivitro.Shared.Enums
         public enum Direction
         {
             Inflow,
-            Outflow
+            Outflow,
+            /// <summary>
+            /// The left side of a lineage diagram, where data comes from: the same as Inflow.
+            /// </summary>
+            Left = Inflow,
+            /// <summary>
+            /// The right side of a lineage diagram, where data goes to: the same as Outflow.
+            /// </summary>
+            Right = Outflow
         }
 
         public static string TypeToString(Direction? direction)

@@ -60,7 +60,8 @@ namespace Brivitro.Shared.Enums
             TableauReporting,
             TableName,
             Unspecified,
-            Xmla
+            Xmla,
+            Tableau
         }
 
         public static string TypeToString(LineageSource? lineageSource)

@@ -61,7 +61,8 @@ namespace Brivitro.Shared.Enums
             Unknown,
             Databases,
             DataStore,
-            ServerLevelObjects
+            ServerLevelObjects,
+            Lookup
         }
 
         private const string MANUAL_TYPE = "MANUAL";

@@ -249,7 +249,9 @@ namespace Brivitro.Shared.Enums
             Trino,
             Vectorwise,
             Vertica,
-            Yellowbrick
+            Yellowbrick,
+            Databricks_SQL,
+            GreenplumPostgreSQL
         }
 
         private const string MANUAL_DATABASE_CODE = "MANUAL";

@@ -434,7 +434,12 @@ namespace Brivitro.Shared.Enums
             Warehouse,
             WarehouseDestination,
             Workflow,
-            XmlFile
+            XmlFile,
+            Catalog,
+            ViewColumn,
+            ContentFolder,
+            DatabaseFolder,
+            Sql
         }
 
         /// <summary>
@@ -451,7 +456,14 @@ namespace Brivitro.Shared.Enums
             ObjectType.UnstructuredDataSet, ObjectType.Dataset, ObjectType.DashboardDataset, ObjectType.PowerBIRdlDataset,
             ObjectType.VirtualPowerBiDataset, ObjectType.SemanticModel, ObjectType.PBI_Semantic_Model, ObjectType.BISemanticModel,
             ObjectType.DataModel, ObjectType.Dataflow, ObjectType.DatasetTableauReport, ObjectType.DataflowTableauReport,
-            ObjectType.Cube, ObjectType.Dimension, ObjectType.SsasDataTable
+            ObjectType.Cube, ObjectType.Dimension, ObjectType.SsasDataTable,
+            ObjectType.ADFDataset, ObjectType.ADFSourceDataset, ObjectType.ADFSinkDataset,
+            ObjectType.ApacheAtlas_DataSet, ObjectType.KAFKA_TOPIC, ObjectType.object_type_ApacheAtlasKafkaTopic,
+            ObjectType.XmlFile, ObjectType.FileSystemFile, ObjectType.ObjectStorageFile,
+            ObjectType.ObjectStorageObject, ObjectType.ObjectStorageMapFile, ObjectType.BasedefTable,
+            ObjectType.TableTypeDefinition, ObjectType.SuppinfoStructure, ObjectType.UnstructuredDataStore,
+            ObjectType.ApacheAtlas_Azure_blob_path, ObjectType.ApacheAtlas_Azure_blob_resourceset,
+            ObjectType.ViewQuery, ObjectType.ResultSet, ObjectType.StoredProcedureResultSet
         };
 
         /// <summary>
@@ -479,7 +491,15 @@ namespace Brivitro.Shared.Enums
             ObjectType.Workflow, ObjectType.ADFPipeline, ObjectType.AdfActivity, ObjectType.AdfCopyActivity,
             ObjectType.AdfExecuteSsisPackage, ObjectType.Copy, ObjectType.CopyCommand, ObjectType.SsisPackage,
             ObjectType.SsisPackageProcess, ObjectType.Api, ObjectType.Notebook, ObjectType.MlPipeline, ObjectType.DataTransfer,
-            ObjectType.LoadProcess, ObjectType.SqlScript, ObjectType.Script, ObjectType.HevoEtl, ObjectType.FalconProcess
+            ObjectType.LoadProcess, ObjectType.SqlScript, ObjectType.Script, ObjectType.HevoEtl, ObjectType.FalconProcess,
+            ObjectType.Synonym, ObjectType.MlModel, ObjectType.APIMLModel, ObjectType.APIModelDeployment,
+            ObjectType.APIModelDeployProcess, ObjectType.APIModelTrainBuildProcesses, ObjectType.MlModelEndpoint,
+            ObjectType.ETL_PACKAGE, ObjectType.LoadProcessExecution, ObjectType.INGESTION_PROCESS_EXECUTION,
+            ObjectType.QUERY_EXECUTION, ObjectType.StoredProcedureQuery, ObjectType.AzureSqlQuery,
+            ObjectType.AzureSqlStoredProcedureStatementOperation, ObjectType.Procedure_Batch_BusinessRules,
+            ObjectType.ProcessChild, ObjectType.CatalogAirflowRunOperation, ObjectType.FalconFeedCreation,
+            ObjectType.SapPackage, ObjectType.SnowflakeQuery, ObjectType.MgmtFunction_MLexperiment,
+            ObjectType.DdlScript
         };
 
         /// <summary>

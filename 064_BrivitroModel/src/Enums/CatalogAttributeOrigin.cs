@@ -56,6 +56,7 @@ namespace Brivitro.Model.Enums
             Other,
             PRODUCT,
             PurviewAttribute,
+            AttributeType,
             RepositoryObjectAttribute,
             Root,
             Simple,

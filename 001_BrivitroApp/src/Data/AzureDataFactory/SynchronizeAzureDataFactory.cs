@@ -472,7 +472,7 @@ namespace Brivitro.App.Data.AzureDataFactory
             }
 
             var dbContext = new ExtendedDataLineageContext();
-            dbContext.DatabasesList = StaticData.UnitOfWork.Database.GetData();
+            dbContext.DatabasesList = App.StaticData.UnitOfWork.Database.GetData();
 
             foreach (var datasetRuntime in AzureResources.DatasetRuntimes)
             {
@@ -535,7 +535,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
                                     if (tableInDb != null)
                                     {
-                                        var columns = StaticData.UnitOfWork.Column.GetDataByTable(tableInDb.Id);
+                                        var columns = App.StaticData.UnitOfWork.Column.GetDataByTable(tableInDb.Id);
 
                                         foreach (ColumnObject column in columns)
                                         {
@@ -609,7 +609,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                                     // dataset that points at the same database.
                                     if (!proceduresByDatabaseId.TryGetValue(sourceDatabase.DatabaseId, out var procedures))
                                     {
-                                        procedures = StaticData.UnitOfWork.Procedure.GetProceduresByDatabase(sourceDatabase.DatabaseId, SharedObjectTypeEnum.ObjectType.Procedure);
+                                        procedures = App.StaticData.UnitOfWork.Procedure.GetProceduresByDatabase(sourceDatabase.DatabaseId, SharedObjectTypeEnum.ObjectType.Procedure);
                                         proceduresByDatabaseId[sourceDatabase.DatabaseId] = procedures;
                                     }
                                     var procedureName = ExtractSchemaAndProcedure(datasetRuntime.SourceQuery.Value,
@@ -671,7 +671,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                             {
                                 if (!tablesByDatabaseId.TryGetValue(SynchronizeParameters.DatabaseId, out var tables))
                                 {
-                                    tables = StaticData.UnitOfWork.Table.GetTablesByDatabase(SynchronizeParameters.DatabaseId,
+                                    tables = App.StaticData.UnitOfWork.Table.GetTablesByDatabase(SynchronizeParameters.DatabaseId,
                                         SharedObjectTypeEnum.ObjectType.ADFSourceDataset);
                                     tablesByDatabaseId[SynchronizeParameters.DatabaseId] = tables;
                                 }
@@ -720,7 +720,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
                                         if (tableInDb != null)
                                         {
-                                            var columns = StaticData.UnitOfWork.Column.GetDataByTable(tableInDb.Id);
+                                            var columns = App.StaticData.UnitOfWork.Column.GetDataByTable(tableInDb.Id);
 
                                             foreach (ColumnObject column in columns)
                                             {
@@ -808,7 +808,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
                                 if (tableInDb != null)
                                 {
-                                    var columns = StaticData.UnitOfWork.Column.GetDataByTable(tableInDb.Id);
+                                    var columns = App.StaticData.UnitOfWork.Column.GetDataByTable(tableInDb.Id);
 
                                     foreach (ColumnObject column in columns)
                                     {
@@ -1051,7 +1051,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
             // One unit of work is shared by all parallel workers, and the returned lineage is
             // gathered in a concurrent bag, so the order of the results is not fixed.
-            using var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create();
+            using var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
             {
 
                 var allTablesForLineage = unitOfWork.Value.Column.GetColumnsForLineageByDatabaseId(
@@ -1239,7 +1239,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                 foreach (var tableInDb in customColumnsFlowTables)
                 {
                     var syncObject = new SynchronizationDataProcessObject(currentObjectRow, "Default process");
-                    var sourceTable = StaticData.UnitOfWork.Table.GetDataById(tableInDb.Id);
+                    var sourceTable = App.StaticData.UnitOfWork.Table.GetDataById(tableInDb.Id);
                     DataProcessRow dataProcessRow = new DataProcessRow(syncObject)
                     {
                         LineageSource = LineageSourceEnum.LineageSource.LinkedSource
@@ -1270,10 +1270,10 @@ namespace Brivitro.App.Data.AzureDataFactory
                                 LineageSource = dataProcessRow.LineageSource
                             };
                             columnsIn =
-                                StaticData.UnitOfWork.Column.GetDataByTable(sourceTable
+                                App.StaticData.UnitOfWork.Column.GetDataByTable(sourceTable
                                     .Id);
                             columnsOut =
-                                StaticData.UnitOfWork.Column.GetDataByTable(
+                                App.StaticData.UnitOfWork.Column.GetDataByTable(
                                     currentObjectRow.ObjectId);
                             break;
 
@@ -1296,9 +1296,9 @@ namespace Brivitro.App.Data.AzureDataFactory
                                 LineageSource = dataProcessRow.LineageSource
                             };
                             columnsIn =
-                                StaticData.UnitOfWork.Column.GetDataByTable(
+                                App.StaticData.UnitOfWork.Column.GetDataByTable(
                                     currentObjectRow.ObjectId);
-                            columnsOut = StaticData.UnitOfWork.Column.GetDataByTable(
+                            columnsOut = App.StaticData.UnitOfWork.Column.GetDataByTable(
                                 sourceTable.Id);
                             break;
                     }
@@ -1355,7 +1355,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                     foreach (var tableInDb in customColumnsFlowTables)
                     {
                         var syncObject = new SynchronizationDataProcessObject(currentObjectRow, "Default process");
-                        var sourceTable = StaticData.UnitOfWork.Table.GetDataById(tableInDb.Id);
+                        var sourceTable = App.StaticData.UnitOfWork.Table.GetDataById(tableInDb.Id);
 
                         DataProcessRow dataProcessRow = new DataProcessRow(syncObject)
                         {
@@ -1386,10 +1386,10 @@ namespace Brivitro.App.Data.AzureDataFactory
                                     LineageSource = dataProcessRow.LineageSource
                                 };
                                 columnsIn =
-                                    StaticData.UnitOfWork.Column.GetDataByTable(sourceTable
+                                    App.StaticData.UnitOfWork.Column.GetDataByTable(sourceTable
                                         .Id);
                                 columnsOut =
-                                    StaticData.UnitOfWork.Column.GetDataByTable(
+                                    App.StaticData.UnitOfWork.Column.GetDataByTable(
                                         currentObjectRow.ObjectId);
                                 break;
 
@@ -1412,9 +1412,9 @@ namespace Brivitro.App.Data.AzureDataFactory
                                     LineageSource = dataProcessRow.LineageSource
                                 };
                                 columnsIn =
-                                    StaticData.UnitOfWork.Column.GetDataByTable(
+                                    App.StaticData.UnitOfWork.Column.GetDataByTable(
                                         currentObjectRow.ObjectId);
-                                columnsOut = StaticData.UnitOfWork.Column.GetDataByTable(
+                                columnsOut = App.StaticData.UnitOfWork.Column.GetDataByTable(
                                     sourceTable.Id);
                                 break;
                         }
@@ -1466,7 +1466,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                         {
                             if (!proceduresByDatabaseId.TryGetValue(sourceDatabase.DatabaseId, out var procedures))
                             {
-                                procedures = StaticData.UnitOfWork.Procedure.GetProceduresByDatabase(sourceDatabase.DatabaseId, SharedObjectTypeEnum.ObjectType.Procedure);
+                                procedures = App.StaticData.UnitOfWork.Procedure.GetProceduresByDatabase(sourceDatabase.DatabaseId, SharedObjectTypeEnum.ObjectType.Procedure);
                                 proceduresByDatabaseId[sourceDatabase.DatabaseId] = procedures;
                             }
                             var procedureName = ExtractSchemaAndProcedure(datasetRuntime.SourceQuery.Value,
@@ -1506,7 +1506,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
                                         var inputData = DataFlowHelper
                                             .LoadDataForLineage(
-                                                StaticData.UnitOfWork.Table.GetDataById(currentObjectRow.ObjectId));
+                                                App.StaticData.UnitOfWork.Table.GetDataById(currentObjectRow.ObjectId));
 
                                         string defaultSchema = null;
                                         DocumentationObject documentation = null;
@@ -1519,7 +1519,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                                                     out var linkedSource))
                                             {
                                                 linkedSource =
-                                                    StaticData.UnitOfWork.LinkedSources.GetLinkedSource(
+                                                    App.StaticData.UnitOfWork.LinkedSources.GetLinkedSource(
                                                         linkedSourceId.Value);
                                                 linkedSourcesById[linkedSourceId.Value] = linkedSource;
                                             }
@@ -1531,7 +1531,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                                                         linkedSource.SourceDatabaseId.Value,
                                                         out documentation))
                                                 {
-                                                    documentation = StaticData.UnitOfWork.Database.GetDataById(
+                                                    documentation = App.StaticData.UnitOfWork.Database.GetDataById(
                                                         linkedSource.SourceDatabaseId.Value);
                                                     documentationObjectByDatabaseId[
                                                             linkedSource.SourceDatabaseId.Value] =
@@ -1585,7 +1585,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                     {
                         if (!tablesByDatabaseId.TryGetValue(SynchronizeParameters.DatabaseId, out var datasetTables))
                         {
-                            datasetTables = StaticData.UnitOfWork.Table.GetTablesByDatabase(SynchronizeParameters.DatabaseId,
+                            datasetTables = App.StaticData.UnitOfWork.Table.GetTablesByDatabase(SynchronizeParameters.DatabaseId,
                                 SharedObjectTypeEnum.ObjectType.ADFSourceDataset);
                             tablesByDatabaseId[SynchronizeParameters.DatabaseId] = datasetTables;
                         }
@@ -1622,7 +1622,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                                     if (tableInDb != null)
                                     {
                                         var syncObject = new SynchronizationDataProcessObject(currentObjectRow, "Default process");
-                                        var sourceTable = StaticData.UnitOfWork.Table.GetDataById(tableInDb.Id);
+                                        var sourceTable = App.StaticData.UnitOfWork.Table.GetDataById(tableInDb.Id);
 
                                         DataProcessRow dataProcessRow = new DataProcessRow(syncObject)
                                         {
@@ -1646,10 +1646,10 @@ namespace Brivitro.App.Data.AzureDataFactory
                                             LineageSource = dataProcessRow.LineageSource
                                         };
                                         List<ColumnObject> columnsIn =
-                                            StaticData.UnitOfWork.Column.GetDataByTable(
+                                            App.StaticData.UnitOfWork.Column.GetDataByTable(
                                                 tableInDb.Id);
                                         List<ColumnObject> columnsOut =
-                                            StaticData.UnitOfWork.Column.GetDataByTable(
+                                            App.StaticData.UnitOfWork.Column.GetDataByTable(
                                                 currentObjectRow.ObjectId);
 
                                         dataProcessRow.InflowRows.Add(leftSideFlowRow);
@@ -1712,7 +1712,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
                                     var inputData = DataFlowHelper
                                         .LoadDataForLineage(
-                                            StaticData.UnitOfWork.Table.GetDataById(currentObjectRow.ObjectId));
+                                            App.StaticData.UnitOfWork.Table.GetDataById(currentObjectRow.ObjectId));
 
                                     string defaultSchema = null;
                                     DocumentationObject documentation = null;
@@ -1725,7 +1725,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                                                 out var linkedSource))
                                         {
                                             linkedSource =
-                                                StaticData.UnitOfWork.LinkedSources.GetLinkedSource(
+                                                App.StaticData.UnitOfWork.LinkedSources.GetLinkedSource(
                                                     linkedSourceId.Value);
                                             linkedSourcesById[linkedSourceId.Value] = linkedSource;
                                         }
@@ -1737,7 +1737,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                                                     linkedSource.SourceDatabaseId.Value,
                                                     out documentation))
                                             {
-                                                documentation = StaticData.UnitOfWork.Database.GetDataById(
+                                                documentation = App.StaticData.UnitOfWork.Database.GetDataById(
                                                     linkedSource.SourceDatabaseId.Value);
                                                 documentationObjectByDatabaseId[
                                                         linkedSource.SourceDatabaseId.Value] =
@@ -2255,7 +2255,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                 return linkedSources;
             }
             var dbContext = new ExtendedDataLineageContext();
-            dbContext.DatabasesList = StaticData.UnitOfWork.Database.GetData();
+            dbContext.DatabasesList = App.StaticData.UnitOfWork.Database.GetData();
 
             foreach (var runtimeLinkedService in AzureResources.LinkedServiceRuntimes)
             {

@@ -38,7 +38,7 @@ using Brivitro.Shared.Helpers;
 using Brivitro.Model.Enums;
 using Brivitro.Model.Data.Procedures.Parameters;
 using Brivitro.Shared.Enums.Loggers;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Data.MetadataServer;
 using Autofac.Features.OwnedInstances;
 using Brivitro.App.Helpers.LinkedSources;

@@ -7,7 +7,7 @@ using Brivitro.App.Helpers.AzureDataFactorySynapse;
 using Brivitro.App.Helpers.AzureDataFactorySynapse.Models;
 using Brivitro.App.Helpers.AzureDataFactorySynapse.Models.Runtime;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.DataProcessing.Classes;

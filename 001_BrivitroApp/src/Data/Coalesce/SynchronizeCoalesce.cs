@@ -16,7 +16,7 @@ using Brivitro.Shared.Enums;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Helpers.DataLineage;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.UserControls.DataLineage;
 using System;
 using System.Collections.Generic;

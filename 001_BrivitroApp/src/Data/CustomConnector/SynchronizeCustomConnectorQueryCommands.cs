@@ -6,7 +6,7 @@ using Brivitro.Import.Tools;
 using System.Collections.Generic;
 using System.Linq;
 using Brivitro.App.Helpers.CustomConnectors;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.Model.Enums;
 
 namespace Brivitro.App.Data.CustomConnector

@@ -2,7 +2,7 @@ using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Helpers.Extensions;

@@ -577,7 +577,7 @@ namespace Brivitro.App.Data.Fivetran
             int databaseId = intersectionOfObjectRowIds
                 .Select(objectRowId => fivetranObjectRowIdToTargetTable[objectRowId])
                 .Select(table => table.DatabaseId).FirstOrDefault();
-            var targetColumns = StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(databaseId, null)
+            var targetColumns = App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(databaseId, null)
                 .ToArray();
 
             return intersectionOfObjectRowIds.ToDictionary(
@@ -598,7 +598,7 @@ namespace Brivitro.App.Data.Fivetran
                 .Select(table => table.DatabaseId).Distinct();
             var sourceColumns = distinctDatabaseIds.ToDictionary(
                 databaseId => databaseId,
-                databaseId => StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(databaseId, null).ToArray()
+                databaseId => App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(databaseId, null).ToArray()
             );
 
             return intersectionOfObjectRowIds.ToDictionary(

@@ -38,7 +38,7 @@ namespace Brivitro.App.Data.General
             this.singleProcessSynchronization = singleProcessSynchronization;
             this.reThrow = reThrow;
             this.defaultSchema = defaultSchema;
-            this.unitOfWork = unitOfWork ?? StaticData.UnitOfWork;
+            this.unitOfWork = unitOfWork ?? App.StaticData.UnitOfWork;
         }
         #region Methods
         public DataLineageSyncResult Synchronize(List<DataProcessRow> dataLineage, DatabaseRow databaseRow, 

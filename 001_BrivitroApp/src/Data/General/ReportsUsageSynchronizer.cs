@@ -1,5 +1,5 @@
 using Brivitro.App.Classes.Synchronize.Tools;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Common.Objects;

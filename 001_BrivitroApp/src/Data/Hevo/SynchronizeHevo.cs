@@ -20,7 +20,7 @@ using Brivitro.Model.Data.Common.Interfaces;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Enums;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.Shared.Enums;
 using static Brivitro.Shared.Enums.SharedObjectTypeEnum;
 using static Brivitro.Shared.Enums.SharedObjectSubtypeEnum;

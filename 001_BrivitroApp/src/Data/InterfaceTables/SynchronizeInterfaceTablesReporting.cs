@@ -37,7 +37,7 @@ namespace Brivitro.App.Data.InterfaceTables
         {
             try
             {
-                return StaticData.UnitOfWork.InterfaceTables.ValidateAllImportTablesForReportingImport(
+                return App.StaticData.UnitOfWork.InterfaceTables.ValidateAllImportTablesForReportingImport(
                     DatabaseNameToImport, ExceptionHandler);
             }
             catch (Exception ex)

@@ -12,7 +12,7 @@ namespace Brivitro.App.Data.MetadataServer
             this.lifetimeScope = lifetimeScope;
             // Registers this instance statically on each construction; the last factory built
             // wins.
-            StaticData.ConcurrentUnitOfWorkFactory = this;
+            App.StaticData.ConcurrentUnitOfWorkFactory = this;
         }
 
         public Owned<IConcurrentUnitOfWork> Create()

@@ -526,10 +526,10 @@ namespace Brivitro.App.Data.MetadataServer
             {
                 if (customField == null)
                 {
-                    // StaticData.Commands is read once, when the repository is built.
+                    // App.StaticData.Commands is read once, when the repository is built.
                     // ReloadClasses nulls this field so that a connection change builds it again
                     // with the current commands and context.
-                    customField = new CustomFieldDB(StaticData.Commands, DbContext);
+                    customField = new CustomFieldDB(App.StaticData.Commands, DbContext);
                 }
 
                 return customField;
@@ -1556,12 +1556,12 @@ namespace Brivitro.App.Data.MetadataServer
             // The connection switch is attempted only when the shared connection string has
             // visible content. Null, empty or whitespace-only values leave the manager on whatever
             // connection it already holds.
-            if (!string.IsNullOrWhiteSpace(StaticData.BrivitroConnectionDetails.BrivitroConnectionString))
+            if (!string.IsNullOrWhiteSpace(App.StaticData.BrivitroConnectionDetails.BrivitroConnectionString))
             {
                 // This goes through ChangeConnection rather than calling Reconnect directly, so
                 // the repositories it resets are also cleared. At this point they are still null,
                 // so only the reconnect itself has an effect here.
-                ChangeConnection(StaticData.BrivitroConnectionDetails.BrivitroConnectionString);
+                ChangeConnection(App.StaticData.BrivitroConnectionDetails.BrivitroConnectionString);
             }
 
             // The timeout is applied after the possible reconnect, so it targets the DbContext the
@@ -1588,7 +1588,7 @@ namespace Brivitro.App.Data.MetadataServer
 
         /// <summary>
         /// Nulling a cached repository makes its getter build a new one from the current DbContext
-        /// on next access. CustomField also re-reads StaticData.Commands at that point.
+        /// on next access. CustomField also re-reads App.StaticData.Commands at that point.
         /// </summary>
         private void ReloadClasses()
         {

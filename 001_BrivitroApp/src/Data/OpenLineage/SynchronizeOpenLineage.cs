@@ -88,7 +88,7 @@ public class SynchronizeOpenLineage : SynchronizeDatabaseQuery
             return true;
         }
 
-        using var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create();
+        using var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
         var namespaces = unitOfWork.Value.OpenLineageEvents.GetDistinctNamespaces(LastDays);
         foreach (var @namespace in namespaces)
         {
@@ -176,7 +176,7 @@ public class SynchronizeOpenLineage : SynchronizeDatabaseQuery
 
     private ProcessedOpenLineageData LoadProcessedOpenLineageData(int lastDays)
     {
-        using var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create();
+        using var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
         // Only completed runs are read, grouped by run id, so each group gives one run's inputs
         // and outputs to the processor.
         var runEventsGroupedByRunId = unitOfWork.Value.OpenLineageEvents.GetCompletedRunEventsGroupedByRunId(lastDays);
@@ -297,7 +297,7 @@ public class SynchronizeOpenLineage : SynchronizeDatabaseQuery
         List<LinkedSourceRow> linkedSources = new List<LinkedSourceRow>();
         var context = new ExtendedDataLineageContext
         {
-            DatabasesList = StaticData.UnitOfWork.Database.GetData()
+            DatabasesList = App.StaticData.UnitOfWork.Database.GetData()
         };
         foreach (var dataset in ProcessedOpenLineageData.LinkedSources)
         {
@@ -380,7 +380,7 @@ public class SynchronizeOpenLineage : SynchronizeDatabaseQuery
     /// </summary>
     public override List<DataProcessRow> GetDataLineage(DataLineageCache dataLineageCache, CancellationToken cancellationToken)
     {
-        using var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create();
+        using var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
         List<DataProcessRow> synchronizeProcessRows = new List<DataProcessRow>();
 
         var jobs = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue.GetValueOrDefault() == SharedObjectTypeEnum.ObjectType.Job && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
@@ -784,8 +784,8 @@ public class SynchronizeOpenLineage : SynchronizeDatabaseQuery
     private List<DataLineageColumnsFlowRow> GetColumnFlowRows(DataFlowRow dataFlowRowIn, DataFlowRow dataFlowRowOut, DataProcessRow dataProcess)
     {
         List<DataLineageColumnsFlowRow> columnsFlowRows = new List<DataLineageColumnsFlowRow>();
-        var inflowColumns = StaticData.UnitOfWork.Column.GetDataByTable(dataFlowRowIn.ObjectId, true);
-        var outflowColumns = StaticData.UnitOfWork.Column.GetDataByTable(dataFlowRowOut.ObjectId, true);
+        var inflowColumns = App.StaticData.UnitOfWork.Column.GetDataByTable(dataFlowRowIn.ObjectId, true);
+        var outflowColumns = App.StaticData.UnitOfWork.Column.GetDataByTable(dataFlowRowOut.ObjectId, true);
 
         foreach (var inColumn in inflowColumns)
         {

@@ -638,7 +638,7 @@ namespace Brivitro.App.Data.PowerBi
             IEnumerable<ObjectRow> datasetFlows = datasets.Where(datasetObject =>
                 Dataflows.Any(dataflow => string.Equals(dataflow.ObjectId.ToString(), datasetObject.ExternalId)));
 
-            DataLineageContext dataLineageContext = new DataLineageContext() { DatabasesList = StaticData.UnitOfWork.Database.GetData() };
+            DataLineageContext dataLineageContext = new DataLineageContext() { DatabasesList = App.StaticData.UnitOfWork.Database.GetData() };
 
             powerBiLinkedSourcesProcessor = new PowerBiLinkedSourcesProcessor(this, SynchronizeParameters);
             foreach (ObjectRow datasetObject in datasetObjects)
@@ -730,13 +730,13 @@ namespace Brivitro.App.Data.PowerBi
                 foreach (var column in powerBiReportColumns)
                 {
                     ColumnSynchronizationForPowerBiReportObject columnSynchronizationObject = new ColumnSynchronizationForPowerBiReportObject(column, GetCustomFieldsData(),
-                        SynchronizeParameters.ImportDatabaseRow.Name, StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                        SynchronizeParameters.ImportDatabaseRow.Name, App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                     outColumns.Add(columnSynchronizationObject);
                 }
                 foreach (var column in rdlReportColumns)
                 {
                     ColumnSynchronizationForPowerBiReportObject columnSynchronizationObject = new ColumnSynchronizationForPowerBiReportObject(column, GetCustomFieldsData(),
-                        SynchronizeParameters.ImportDatabaseRow.Name, StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                        SynchronizeParameters.ImportDatabaseRow.Name, App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                     outColumns.Add(columnSynchronizationObject);
                 }
 

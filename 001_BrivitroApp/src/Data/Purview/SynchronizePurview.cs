@@ -14,7 +14,7 @@ using Brivitro.App.Extensions;
 using Brivitro.App.Helpers.Catalogs;
 using Brivitro.App.Helpers.Catalogs.Purview.Enums;
 using Brivitro.App.Licences;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;

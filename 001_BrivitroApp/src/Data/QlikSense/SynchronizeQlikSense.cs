@@ -370,7 +370,7 @@ namespace Brivitro.App.Data.QlikSense
         {
             var linkedSourcesRows = new List<LinkedSourceRow>();
 
-            var databases = StaticData.UnitOfWork.Database.GetData();
+            var databases = App.StaticData.UnitOfWork.Database.GetData();
             foreach (var source in Sources)
             {
                 // Folder and data-file connections are skipped as they do not point to a database
@@ -515,7 +515,7 @@ namespace Brivitro.App.Data.QlikSense
 
             // Only level-3 columns of the report are used as app fields; in GetColumns those are
             // the dimensions and measures under a cell, below sheets and cells.
-            var appFields = StaticData.UnitOfWork.Column.GetDataByReport(app.ObjectId, true).Where(x => x.Level == 3).ToList();
+            var appFields = App.StaticData.UnitOfWork.Column.GetDataByReport(app.ObjectId, true).Where(x => x.Level == 3).ToList();
 
             var defaultDataProcessRow =
                 new DataProcessRow(
@@ -540,7 +540,7 @@ namespace Brivitro.App.Data.QlikSense
                 var fieldMatches = new List<string>();
                 var datasetTableColumnsFlowRows = new List<DataLineageColumnsFlowRow>();
 
-                var datasetTableColumns = StaticData.UnitOfWork.Column.GetDataByTable(datasetTable.ObjectId, false);
+                var datasetTableColumns = App.StaticData.UnitOfWork.Column.GetDataByTable(datasetTable.ObjectId, false);
 
                 var inflowDataFlowRow =
                     new DataFlowRow(defaultDataProcessRow, new SynchronizationDataFlowObject(datasetTable,
@@ -644,7 +644,7 @@ namespace Brivitro.App.Data.QlikSense
             // The concurrent unit of work is disposed on leaving the block, and the Where filter
             // is lazy. Each parallel iteration enumerates it again inside the block, so the query
             // runs per dataset table while the unit of work is still alive.
-            using (Owned<IConcurrentUnitOfWork> concurrentUnitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create())
+            using (Owned<IConcurrentUnitOfWork> concurrentUnitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
             {
                 var datasetTablesWithLinkedSourcesFromDatabase = concurrentUnitOfWork.Value?.Table
                     ?.GetObjectsByDatabaseAndObjectType(SynchronizeParameters.DatabaseId, SharedObjectTypeEnum.ObjectType.Table)

@@ -46,7 +46,7 @@ namespace Brivitro.App.Data.Redash
         /// This is read once per process. When it is true, column synchronization objects are built
         /// for the 900-byte non-clustered index limit.
         /// </summary>
-        private static readonly bool isDbVersionWithLimit = StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit;
+        private static readonly bool isDbVersionWithLimit = App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit;
         private readonly SynchronizeRedashQueryCommands commands;
 
         // Parallel options
@@ -291,7 +291,7 @@ namespace Brivitro.App.Data.Redash
             List<LinkedSourceRow> linkedSources = new();
 
             var dbHostPairs = RedashSynchronizationHelper.GetDbHostPairs(dbNames, hosts);
-            DataLineageContext context = new() { DatabasesList = StaticData.UnitOfWork.Database.GetData() };
+            DataLineageContext context = new() { DatabasesList = App.StaticData.UnitOfWork.Database.GetData() };
 
             foreach (var redashLinkedSource in LinkedSources)
             {
@@ -834,7 +834,7 @@ namespace Brivitro.App.Data.Redash
                 return dataProcessRows;
             }
 
-            using (var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 if (!ConfigHelper.BlockParallelDataLineageImport())
                 {
@@ -982,7 +982,7 @@ namespace Brivitro.App.Data.Redash
                 return dataProcessRows;
             }
 
-            using (var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 if (!ConfigHelper.BlockParallelDataLineageImport())
                 {
@@ -1143,7 +1143,7 @@ namespace Brivitro.App.Data.Redash
                 return dataProcessRows;
             }
 
-            using (var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 var dataLineageCache = new DataLineageCache(unitOfWork);
 

@@ -113,7 +113,7 @@ namespace Brivitro.App.Data.Redshift
             {
                 if (unitOfWork == null)
                 {
-                    unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create();
+                    unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
                 }
 
                 return unitOfWork;
@@ -128,7 +128,7 @@ namespace Brivitro.App.Data.Redshift
         {
             if (!databaseObjectsCache.TryGetValue(databaseId, out var cachedObjects))
             {
-                cachedObjects = StaticData.UnitOfWork.Table.GetObjectsByDatabaseExtended(databaseId);
+                cachedObjects = App.StaticData.UnitOfWork.Table.GetObjectsByDatabaseExtended(databaseId);
                 databaseObjectsCache[databaseId] = cachedObjects;
             }
             return cachedObjects;
@@ -460,7 +460,7 @@ namespace Brivitro.App.Data.Redshift
 
             var addedSources = new List<string>();
             var externalSchemasSources = new List<string>();
-            var databasesList = StaticData.UnitOfWork.Database.GetData();
+            var databasesList = App.StaticData.UnitOfWork.Database.GetData();
 
             if (SynchronizeParameters.ImportCopyHistory)
             {

@@ -13,7 +13,7 @@ using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.FileImports;
 using Brivitro.App.Helpers.DataLineage;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;

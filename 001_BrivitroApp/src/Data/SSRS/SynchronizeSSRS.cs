@@ -329,7 +329,7 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
                                     if (nested != null)
                                     {
                                         ColumnSynchronizationForSSRSObject columnSynchronizationSSRSObject = new ColumnSynchronizationForSSRSObject(
-                                           nested, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                                           nested, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
 
                                         synchronizationColumns.Add(columnSynchronizationSSRSObject);
                                     }
@@ -645,8 +645,8 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
 
         var counter = 0;
 
-        var columns = StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.ImportDatabaseRow.IdValue).ToList();
-        var sqlDialect = StaticData.UnitOfWork.Database.GetDatabaseSqlDialect(SynchronizeParameters.ImportDatabaseRow.IdValue);
+        var columns = App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.ImportDatabaseRow.IdValue).ToList();
+        var sqlDialect = App.StaticData.UnitOfWork.Database.GetDatabaseSqlDialect(SynchronizeParameters.ImportDatabaseRow.IdValue);
 
         foreach (var dataset in datasets)
         {
@@ -739,7 +739,7 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
         {
             if (!procedureCache.TryGetValue(documentation.DatabaseId, out var procedures))
             {
-                procedures = StaticData.UnitOfWork.Procedure.GetProceduresByDatabase(documentation.DatabaseId, SharedObjectTypeEnum.ObjectType.Procedure).ToList();
+                procedures = App.StaticData.UnitOfWork.Procedure.GetProceduresByDatabase(documentation.DatabaseId, SharedObjectTypeEnum.ObjectType.Procedure).ToList();
                 procedureCache[documentation.DatabaseId] = procedures ?? new List<Model.Data.Common.Objects.BaseDataObject>();
             }
 
@@ -787,7 +787,7 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
 
                 if (!tableSourceColumnsCache.TryGetValue(datasourceObject.Id, out var tableSourceColumns))
                 {
-                    tableSourceColumns = StaticData.UnitOfWork.Column.GetColumnsByTableId(datasourceObject.Id).ToList();
+                    tableSourceColumns = App.StaticData.UnitOfWork.Column.GetColumnsByTableId(datasourceObject.Id).ToList();
                     tableSourceColumnsCache[datasourceObject.Id] = tableSourceColumns;
                 }
 
@@ -826,7 +826,7 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
     {
         if (!datasourceObjectsCache.TryGetValue(databaseId, out var datasourceObjects))
         {
-            datasourceObjects = StaticData.UnitOfWork.Table.GetTablesByDatabase(databaseId, SharedObjectTypeEnum.ObjectType.Table);
+            datasourceObjects = App.StaticData.UnitOfWork.Table.GetTablesByDatabase(databaseId, SharedObjectTypeEnum.ObjectType.Table);
             datasourceObjectsCache[databaseId] = datasourceObjects;
         }
 
@@ -988,8 +988,8 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
     private List<DataLineageColumnsFlowRow> GetReportColumnFlows(DataFlowRow dataFlowRowIn, DataFlowRow dataFlowRowOut,
         DataProcessRow dataProcess, List<SSRSReportColumn> reportColumns, KeyValuePair<string, DataSetCatalogItemBase> referencedDataSet)
     {
-        var allDataFlowColumns = StaticData.UnitOfWork.Column.GetDataByTable(dataFlowRowIn.ObjectId, true);
-        var allReportColumns = StaticData.UnitOfWork.Report.GetColumns(dataFlowRowOut.ObjectId, true);
+        var allDataFlowColumns = App.StaticData.UnitOfWork.Column.GetDataByTable(dataFlowRowIn.ObjectId, true);
+        var allReportColumns = App.StaticData.UnitOfWork.Report.GetColumns(dataFlowRowOut.ObjectId, true);
         var addedColumnFlows = new List<DataLineageColumnsFlowRow>();
 
         foreach (var reportColumn in reportColumns)
@@ -1043,7 +1043,7 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
     {
         var dataLineageContext = new DataLineageContext
         {
-            DatabasesList = StaticData.UnitOfWork.Database.GetData()
+            DatabasesList = App.StaticData.UnitOfWork.Database.GetData()
         };
 
         var allDataSources = new List<DataSourceCatalogItemBase>();

@@ -446,7 +446,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
 
                 foreach (var column in universeColumns)
                 {
-                    var synchronizationColumn = new ColumnSynchronizationForSapBusinessObjectsObject(column, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                    var synchronizationColumn = new ColumnSynchronizationForSapBusinessObjectsObject(column, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                     columns.Add(synchronizationColumn);
                 }
             }
@@ -479,7 +479,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
 
                     foreach (var column in datasetColumns)
                     {
-                        var synchronizationColumn = new ColumnSynchronizationForSapBusinessObjectsObject(column, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                        var synchronizationColumn = new ColumnSynchronizationForSapBusinessObjectsObject(column, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                         columns.Add(synchronizationColumn);
                     }
                 }
@@ -504,7 +504,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
 
                 foreach (var column in documentColumns)
                 {
-                    var synchronizationColumn = new ColumnSynchronizationForSapBusinessObjectsObject(column, document, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                    var synchronizationColumn = new ColumnSynchronizationForSapBusinessObjectsObject(column, document, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                     columns.Add(synchronizationColumn);
                 }
             }
@@ -531,7 +531,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
 
                     foreach (var column in reportColumns)
                     {
-                        var synchronizationColumn = new ColumnSynchronizationForSapBusinessObjectsObject(column, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                        var synchronizationColumn = new ColumnSynchronizationForSapBusinessObjectsObject(column, GetCustomFieldsData(), SynchronizeParameters.ImportDatabaseRow.Name, App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                         columns.Add(synchronizationColumn);
                     }
                 }
@@ -627,13 +627,13 @@ namespace Brivitro.App.Data.SapBusinessObjects
                 // Later sync changes to those objects within the same run are not seen.
                 if (!datasetColumnCache.TryGetValue(sourceDatasetObject.ObjectId, out var sourceDatasetColums))
                 {
-                    sourceDatasetColums = StaticData.UnitOfWork.Column.GetDataByTable(sourceDatasetObject.ObjectId, true);
+                    sourceDatasetColums = App.StaticData.UnitOfWork.Column.GetDataByTable(sourceDatasetObject.ObjectId, true);
                     datasetColumnCache[sourceDatasetObject.ObjectId] = sourceDatasetColums;
                 }
 
                 if (!reportColumnCache.TryGetValue(destinationReportObject.ObjectId, out var destinationReportColumns))
                 {
-                    destinationReportColumns = StaticData.UnitOfWork.Report.GetColumns(destinationReportObject.ObjectId, true);
+                    destinationReportColumns = App.StaticData.UnitOfWork.Report.GetColumns(destinationReportObject.ObjectId, true);
                     reportColumnCache[destinationReportObject.ObjectId] = destinationReportColumns;
                 }
 
@@ -732,13 +732,13 @@ namespace Brivitro.App.Data.SapBusinessObjects
 
                 if (!datasetColumnCache.TryGetValue(sourceDatasetObject.ObjectId, out var sourceDatasetColums))
                 {
-                    sourceDatasetColums = StaticData.UnitOfWork.Column.GetDataByTable(sourceDatasetObject.ObjectId, true);
+                    sourceDatasetColums = App.StaticData.UnitOfWork.Column.GetDataByTable(sourceDatasetObject.ObjectId, true);
                     datasetColumnCache[sourceDatasetObject.ObjectId] = sourceDatasetColums;
                 }
 
                 if (!reportColumnCache.TryGetValue(destinationReportObject.ObjectId, out var destinationReportColumns))
                 {
-                    destinationReportColumns = StaticData.UnitOfWork.Report.GetColumns(destinationReportObject.ObjectId, true);
+                    destinationReportColumns = App.StaticData.UnitOfWork.Report.GetColumns(destinationReportObject.ObjectId, true);
                     reportColumnCache[destinationReportObject.ObjectId] = destinationReportColumns;
                 }
 
@@ -832,8 +832,8 @@ namespace Brivitro.App.Data.SapBusinessObjects
 
                             if (connection != null)
                             { 
-                                var columns = StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.ImportDatabaseRow.IdValue).ToList();
-                                var generator = new DataFlowGenerator("SQL Process", columns, connection.DefaultSchema, SynchronizeParameters.ImportDatabaseRow, null, universeDatabases, null, StaticData.UnitOfWork);
+                                var columns = App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.ImportDatabaseRow.IdValue).ToList();
+                                var generator = new DataFlowGenerator("SQL Process", columns, connection.DefaultSchema, SynchronizeParameters.ImportDatabaseRow, null, universeDatabases, null, App.StaticData.UnitOfWork);
 
                                 DataFlowGenerationResult results = null;
 
@@ -930,13 +930,13 @@ namespace Brivitro.App.Data.SapBusinessObjects
 
                         if (!datasetColumnCache.TryGetValue(sourceDataset.ObjectId, out var sourceDatasetColumns))
                         {
-                            sourceDatasetColumns = StaticData.UnitOfWork.Column.GetDataByTable(sourceDataset.ObjectId, true);
+                            sourceDatasetColumns = App.StaticData.UnitOfWork.Column.GetDataByTable(sourceDataset.ObjectId, true);
                             datasetColumnCache[sourceDataset.ObjectId] = sourceDatasetColumns;
                         }
 
                         if (!reportColumnCache.TryGetValue(destinationDocumentObject.ObjectId, out var destinationDocumentColumns))
                         {
-                            destinationDocumentColumns = StaticData.UnitOfWork.Report.GetColumns(destinationDocumentObject.ObjectId, true);
+                            destinationDocumentColumns = App.StaticData.UnitOfWork.Report.GetColumns(destinationDocumentObject.ObjectId, true);
                             reportColumnCache[destinationDocumentObject.ObjectId] = destinationDocumentColumns;
                         }
                         //Columns
@@ -1061,13 +1061,13 @@ namespace Brivitro.App.Data.SapBusinessObjects
 
                             if (!datasetColumnCache.TryGetValue(sourceDataset.ObjectId, out var sourceDatasetColums))
                             {
-                                sourceDatasetColums = StaticData.UnitOfWork.Column.GetDataByTable(sourceDataset.ObjectId, true);
+                                sourceDatasetColums = App.StaticData.UnitOfWork.Column.GetDataByTable(sourceDataset.ObjectId, true);
                                 datasetColumnCache[sourceDataset.ObjectId] = sourceDatasetColums;
                             }
 
                             if (!reportColumnCache.TryGetValue(destinationDocumentObject.ObjectId, out var destinationDocumentColumns))
                             {
-                                destinationDocumentColumns = StaticData.UnitOfWork.Report.GetColumns(destinationDocumentObject.ObjectId, true);
+                                destinationDocumentColumns = App.StaticData.UnitOfWork.Report.GetColumns(destinationDocumentObject.ObjectId, true);
                                 reportColumnCache[destinationDocumentObject.ObjectId] = destinationDocumentColumns;
                             }
 

@@ -1261,7 +1261,7 @@ WHERE
 		{
 			List<DataProcessRow> dataProcessesList = new List<DataProcessRow>();
 
-			List<DocumentationObject> databasesList = StaticData.UnitOfWork.Database.GetData();
+			List<DocumentationObject> databasesList = App.StaticData.UnitOfWork.Database.GetData();
 			// Shared across all lineage sources, so each documentation's objects are read from
 			// storage at most once per call.
 			var objectsInDatabaseCache = new ConcurrentDictionary<int, List<TableObject>>();
@@ -1467,7 +1467,7 @@ WHERE
 			if (!objectsInDatabaseCache.ContainsKey(databaseId))
 			{
 				using Owned<IConcurrentUnitOfWork> databaseContainerBuilder =
-					StaticData.ConcurrentUnitOfWorkFactory.Create();
+					App.StaticData.ConcurrentUnitOfWorkFactory.Create();
 				var cache = databaseContainerBuilder.Value.Table.GetObjectsByDatabaseExtended(databaseId);
 				objectsInDatabaseCache.TryAdd(databaseId, cache);
 			}
@@ -1543,7 +1543,7 @@ WHERE
 				if (!objectsInDatabaseCache.ContainsKey(databaseId))
 				{
 					using Owned<IConcurrentUnitOfWork> databaseContainerBuilder =
-						StaticData.ConcurrentUnitOfWorkFactory.Create();
+						App.StaticData.ConcurrentUnitOfWorkFactory.Create();
 					objectsInDatabaseCache.TryAdd(databaseId, databaseContainerBuilder.Value.Table.GetObjectsByDatabaseExtended(databaseId));
 				}
 
@@ -2143,7 +2143,7 @@ WHERE
 				if (!objectsInDatabaseCache.ContainsKey(databaseId))
 				{
 					using Owned<IConcurrentUnitOfWork> databaseContainerBuilder =
-						StaticData.ConcurrentUnitOfWorkFactory.Create();
+						App.StaticData.ConcurrentUnitOfWorkFactory.Create();
 					objectsInDatabaseCache.TryAdd(databaseId, databaseContainerBuilder.Value.Table.GetObjectsByDatabaseExtended(databaseId));
 				}
 
@@ -2407,7 +2407,7 @@ WHERE
 			// are dropped. This lets column flows be built for source tables outside the current
 			// database.
 			var columns = databasesList
-				.SelectMany(database => StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(database.DatabaseId))
+				.SelectMany(database => App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(database.DatabaseId))
 				.GroupBy(column => column.TableId)
 				.Where(columnGrouped => columnGrouped.Key!=null)
 				.ToDictionary(columnGrouped => columnGrouped.Key.Value, columnGrouped => columnGrouped.ToList());
@@ -2418,7 +2418,7 @@ WHERE
 				if (!objectsInDatabaseCache.ContainsKey(database.DatabaseId))
 				{
 					using Owned<IConcurrentUnitOfWork> databaseContainerBuilder =
-						StaticData.ConcurrentUnitOfWorkFactory.Create();
+						App.StaticData.ConcurrentUnitOfWorkFactory.Create();
 					objectsInDatabaseCache.TryAdd(database.DatabaseId,
 						databaseContainerBuilder.Value.Table.GetObjectsByDatabaseExtended(database.DatabaseId));
 				}

@@ -4,7 +4,7 @@ using Brivitro.App.Data.Snowflake;
 using Brivitro.App.Data.SnowflakeEnterpriseLineage.Helpers;
 using Brivitro.App.Data.SnowflakeEnterpriseLineage.Models;
 using Brivitro.App.Data.SnowflakeEnterpriseLineage.Models.AccessHistoryJsonModels;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces;

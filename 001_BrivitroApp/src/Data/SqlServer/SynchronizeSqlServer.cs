@@ -4,7 +4,7 @@ using Brivitro.App.DatabasesSupport.DatabaseTypes;
 using Brivitro.App.Data.SqlServer.Models;
 using Brivitro.App.Data.SqlServer.Polybase;
 using Brivitro.App.Helpers.Synonyms;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Data.Queries.Synchronize;

@@ -7,7 +7,7 @@ using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Data.MetadataServer.Repositories;
 using Brivitro.App.Data.SsasMultidimensional.Helpers;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools;
 using Brivitro.Helpers.Threading;
 using Brivitro.Import.Interfaces;
@@ -87,7 +87,7 @@ namespace Brivitro.App.Data.SsasMultidimensional
         {
             // Each call owns its own unit of work, disposed at the end, so parallel workers do not
             // share one.
-            using (Owned<IConcurrentUnitOfWork> concurrentUnitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create())
+            using (Owned<IConcurrentUnitOfWork> concurrentUnitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
             {
                 var dataProcess = SsasMultidimensionalLineageHelper.CreateDataProcessRow(cube.Key, LineageSourceEnum.LineageSource.SSAS_Multidimensional);
                 var outDataFlow = new DataFlowRow(dataProcess, new Model.Data.DataLineage.SynchronizationDataFlowObject(cube.Key, outDirection)) { LineageSource = dataProcess.LineageSource };

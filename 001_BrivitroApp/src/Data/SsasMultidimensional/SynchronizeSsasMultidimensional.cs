@@ -273,7 +273,7 @@ namespace Brivitro.App.Data.SsasMultidimensional
                 // On a first import the list stays empty and no external ids are updated.
                 if (SynchronizeParameters.ImportDatabaseRow.Id.HasValue)
                 {
-                    currentSourceTables = StaticData.UnitOfWork.Table.GetObjectsByDatabaseAndObjectType(
+                    currentSourceTables = App.StaticData.UnitOfWork.Table.GetObjectsByDatabaseAndObjectType(
                     SynchronizeParameters.ImportDatabaseRow.IdValue, SharedObjectTypeEnum.ObjectType.SsasDataTable);
                 }
 
@@ -292,7 +292,7 @@ namespace Brivitro.App.Data.SsasMultidimensional
                             // now on.
                             potentialOldMatchingTable.ExternalId = table.DataSet?.DataSetName + "." + table.TableName;
 
-                            StaticData.UnitOfWork.Table.UpdateTableExternalId(potentialOldMatchingTable.Id, potentialOldMatchingTable.ExternalId, ExceptionHandler);
+                            App.StaticData.UnitOfWork.Table.UpdateTableExternalId(potentialOldMatchingTable.Id, potentialOldMatchingTable.ExternalId, ExceptionHandler);
                         }
                     }
 
@@ -442,7 +442,7 @@ namespace Brivitro.App.Data.SsasMultidimensional
             // against existing documentations.
             var context = new DataLineageContext()
             {
-                DatabasesList = StaticData.UnitOfWork.Database.GetData().ToList()
+                DatabasesList = App.StaticData.UnitOfWork.Database.GetData().ToList()
             };
             List<LinkedSourceRow> result = new List<LinkedSourceRow>();
             try
@@ -542,12 +542,12 @@ namespace Brivitro.App.Data.SsasMultidimensional
                     return result;
                 }
 
-                var targetTables = StaticData.UnitOfWork.Database.GetData();
+                var targetTables = App.StaticData.UnitOfWork.Database.GetData();
 
                 // Id.Value is read without a check, so this step expects the database row to have
                 // been saved already.
-                var sourceCurrentColumns = StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.ImportDatabaseRow.Id.Value);
-                var sourceCurrentTables = StaticData.UnitOfWork.Table.GetTablesAndViewsWithSchemaByDatabase(
+                var sourceCurrentColumns = App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.ImportDatabaseRow.Id.Value);
+                var sourceCurrentTables = App.StaticData.UnitOfWork.Table.GetTablesAndViewsWithSchemaByDatabase(
                     SynchronizeParameters.ImportDatabaseRow.Id.Value);
                 // Only stored objects of type SOURCE are passed to dimension and cube lineage,
                 // which link to those objects.

@@ -424,7 +424,7 @@ namespace Brivitro.App.Data.SsasTabular
             // source that follows.
             DataLineageContext context = new DataLineageContext()
             {
-                DatabasesList = StaticData.UnitOfWork.Database.GetData(),
+                DatabasesList = App.StaticData.UnitOfWork.Database.GetData(),
             };
 
             // This checks Database.DataSources, while the loops below read
@@ -621,7 +621,7 @@ namespace Brivitro.App.Data.SsasTabular
             var tables = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Table
             && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
             // Lineage columns are loaded once and shared read-only by all the parallel workers.
-            List<ColumnRowSummary> columns = StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.DatabaseId).ToList();
+            List<ColumnRowSummary> columns = App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.DatabaseId).ToList();
 
             // Tables run in parallel unless configuration blocks it. The ConcurrentBag collects
             // results from the workers without extra locking.
@@ -809,7 +809,7 @@ namespace Brivitro.App.Data.SsasTabular
             }
 
             // Each call gets its own unit of work, because this runs on parallel threads.
-            using (var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 var databasesListForGenerator = LinkedSourcesHelper.GetDatabasesForLinkedSourceId(table.LinkedSourceId, unitOfWork);
 
@@ -906,7 +906,7 @@ namespace Brivitro.App.Data.SsasTabular
         {
             List<DataLineageColumnsFlowRow> result = new List<DataLineageColumnsFlowRow>();
 
-            using (var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create())
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
             {
                 List<ColumnObject> inflowColumns = unitOfWork.Value.Column.GetDataByTable(dataFlowRowIn.ObjectId, true);
                 List<ColumnObject> outflowColumns = unitOfWork.Value.Column.GetDataByTable(dataFlowRowOut.ObjectId, true);

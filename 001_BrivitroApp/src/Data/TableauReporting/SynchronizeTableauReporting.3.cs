@@ -232,7 +232,7 @@ namespace Brivitro.App.Data.TableauReporting
                     column.Position = position++;
 
                     var columnSynchronizationObject = new ColumnSynchronizationForTableauReportingObject(column,
-                        GetCustomFieldsData(), StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                        GetCustomFieldsData(), App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                     objectsSynchronizationObjects.Add(columnSynchronizationObject);
                 }
 
@@ -265,7 +265,7 @@ namespace Brivitro.App.Data.TableauReporting
                 column.TableId = tableId;
 
                 var columnSynchronizationObject = new ColumnSynchronizationForTableauReportingObject(column,
-                    GetCustomFieldsData(), StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                    GetCustomFieldsData(), App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                 objectsSynchronizationObjects.Add(columnSynchronizationObject);
                 position++;
             }

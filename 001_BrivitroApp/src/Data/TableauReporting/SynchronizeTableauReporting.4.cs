@@ -62,7 +62,7 @@ namespace Brivitro.App.Data.TableauReporting
                     field.Id = sheetId + "_" + field.Id;
                 }
 
-                var synchronizationColumn = new ColumnSynchronizationForTableauReportingObject(field, GetCustomFieldsData(), StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                var synchronizationColumn = new ColumnSynchronizationForTableauReportingObject(field, GetCustomFieldsData(), App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                 synchronizationColumns.Add(synchronizationColumn);
                 position++;
             }
@@ -96,7 +96,7 @@ namespace Brivitro.App.Data.TableauReporting
                 sheet.ParentId = dashboardId;
                 sheet.Position = position++;
 
-                var synchronizationColumn = new ColumnSynchronizationForTableauReportingObject(sheet, GetCustomFieldsData(), StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                var synchronizationColumn = new ColumnSynchronizationForTableauReportingObject(sheet, GetCustomFieldsData(), App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                 synchronizationColumns.Add(synchronizationColumn);
 
                 // Fields sit one level below their sheet and their path extends the dashboard path
@@ -154,7 +154,7 @@ namespace Brivitro.App.Data.TableauReporting
                             sheet.TableId = workbook.Id;
                             sheet.Level = 1;
 
-                            var synchronizationColumn = new ColumnSynchronizationForTableauReportingObject(sheet, GetCustomFieldsData(), StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                            var synchronizationColumn = new ColumnSynchronizationForTableauReportingObject(sheet, GetCustomFieldsData(), App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                             synchronizationColumns.Add(synchronizationColumn);
 
                             // Workbook-level sheets pass an empty dashboard id, so their field ids
@@ -172,7 +172,7 @@ namespace Brivitro.App.Data.TableauReporting
                             // three sheets the first dashboard gets position 4.
                             dashboard.Position = position++;
 
-                            var synchronizationColumn = new ColumnSynchronizationForTableauReportingObject(dashboard, GetCustomFieldsData(), StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
+                            var synchronizationColumn = new ColumnSynchronizationForTableauReportingObject(dashboard, GetCustomFieldsData(), App.StaticData.IsDbVersionWith900BytesNonClusteredIndexLimit);
                             synchronizationColumns.Add(synchronizationColumn);
 
                             synchronizationColumns.AddRange(AddSheetsInDashboardToReportColumns(dashboard.Id, workbook.Id, 2, dashboard.Name, ((SheetsConnection)dashboard.SheetsConnection).Nodes).SynchronizationColumns);
@@ -221,7 +221,7 @@ namespace Brivitro.App.Data.TableauReporting
             try
             {
                 var result = new List<LinkedSourceRow>();
-                var linkedSources = StaticData.UnitOfWork.Database.GetData();
+                var linkedSources = App.StaticData.UnitOfWork.Database.GetData();
                 List<Database> databases = new List<Database>();
                 List<string> distinctIds = new List<string>();
 
@@ -260,7 +260,7 @@ namespace Brivitro.App.Data.TableauReporting
                         int? databaseIdInBrivitroRepository = databases_id.FirstOrDefault();
                         var sqlDialect = databaseIdInBrivitroRepository.HasValue ?
                             SqlDialectHelper.GetSqlDialectByDatabaseId(databaseIdInBrivitroRepository.Value) : null;
-                        string defaultSchema = databaseIdInBrivitroRepository.HasValue ? StaticData.UnitOfWork.Database.Query()
+                        string defaultSchema = databaseIdInBrivitroRepository.HasValue ? App.StaticData.UnitOfWork.Database.Query()
                             .Where(x => x.DatabaseId == databaseIdInBrivitroRepository.Value).Select(x => x.DefaultSchema).FirstOrDefault() : null;
 
                         var source = new LinkedSourceRow(database?.Name,

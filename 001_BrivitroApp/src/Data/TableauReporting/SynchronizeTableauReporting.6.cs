@@ -227,7 +227,7 @@ internal partial class SynchronizeTableauReporting : SynchronizeDatabaseQuery, I
         var process = new SynchronizationDataProcessObject(dataset, "Default process");
         // The flow points at the stored table looked up by id, not at the matched cache entry, so
         // it refers to the persisted object.
-        var tableObject = StaticData.UnitOfWork.Table.GetDataById(tableMatchedWithCustomSql.Id);
+        var tableObject = App.StaticData.UnitOfWork.Table.GetDataById(tableMatchedWithCustomSql.Id);
         var processRow = new DataProcessRow(process)
         {
             LineageSource = LineageSourceEnum.LineageSource.TableauReporting
@@ -289,27 +289,27 @@ internal partial class SynchronizeTableauReporting : SynchronizeDatabaseQuery, I
     private List<DataProcessRow> DocumentationToTableLineageFromParsing(
         IEnumerable<ObjectRow> datasets, int linkedSourceId, CancellationToken cancellationToken)
     {
-        var database = StaticData.UnitOfWork.LinkedSources.GetLinkedSource(linkedSourceId);
+        var database = App.StaticData.UnitOfWork.LinkedSources.GetLinkedSource(linkedSourceId);
         if (database is null)
         {
             return new List<DataProcessRow>();
         }
 
         DatabaseRow databaseRow =
-            new(StaticData.UnitOfWork.Database.GetDataById(SynchronizeParameters.ImportDatabaseRow.IdValue),
+            new(App.StaticData.UnitOfWork.Database.GetDataById(SynchronizeParameters.ImportDatabaseRow.IdValue),
                 null);
         List<DocumentationObject> documentationConnections = new()
         {
-            StaticData.UnitOfWork.Database.GetDataById(database.DatabaseId)
+            App.StaticData.UnitOfWork.Database.GetDataById(database.DatabaseId)
         };
         (string defaultSchemaName, _) = DataFlowHelper.GetDefaultSchema(databaseRow);
         List<ColumnRowSummary> columns =
-            StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.ImportDatabaseRow
+            App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(SynchronizeParameters.ImportDatabaseRow
                 .IdValue).ToList();
         var dataFlowGenerator =
             new DataFlowGenerator("SQL Process", columns, defaultSchemaName, databaseRow,
                 connections: documentationConnections);
-        string sqlDialect = StaticData.UnitOfWork.Database.GetDatabaseSqlDialect(databaseRow.IdValue);
+        string sqlDialect = App.StaticData.UnitOfWork.Database.GetDatabaseSqlDialect(databaseRow.IdValue);
 
         List<DataProcessRow> result = new();
         foreach (ObjectRow dataset in datasets)

@@ -12,7 +12,7 @@ using Brivitro.App.DataLineage;
 using Brivitro.App.Import.BusinessProcesses;
 using Brivitro.App.Module;
 using Brivitro.App.Plugins; 
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools.CommandLineProcess; 
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.Helpers.Extensions.CollectionExtension;

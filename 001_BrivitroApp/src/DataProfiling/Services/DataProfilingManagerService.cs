@@ -5,6 +5,7 @@ using static Brivitro.App.DataProfiling.Enums.ConfigurationKillerSwitchEnum;
 
 namespace Brivitro.App.DataProfiling.Services
 {
+    using Configuration = Brivitro.Repository.EntityFrameworkModel.Models.Configuration;
     public class DataProfilingManagerService : IDataProfilingManagerService
     {
         public const string SAMPLE_DATA = "S";//"S" STANDS FOR SAMPLE DATA!

@@ -3,6 +3,7 @@ using Brivitro.Repository.EntityFrameworkModel.Models;
 
 namespace Brivitro.App.DataProfiling.Services
 {
+    using Configuration = Brivitro.Repository.EntityFrameworkModel.Models.Configuration;
     public interface IDataProfilingManagerService
     {
         /// <summary>

@@ -16,6 +16,7 @@ using System;
 
 namespace Brivitro.App.Databases.Services
 {
+    using Databases = Brivitro.Repository.EntityFrameworkModel.Models.Databases;
 	public class DatabaseUpdateService : IDatabaseUpdateService
 	{
 		private readonly IUnitOfWork unitOfWork;

@@ -128,7 +128,7 @@ namespace Brivitro.App.Helpers.FileImport
 
 			// One Excel file can yield several structures, so the one with a matching NameWithType
 			// is picked, or null if none matches. Other types use the first result.
-			return dataLakeType == DataLakeTypeEnum.DataLakeType.ExcelType
+			return dataLakeType == DataLakeTypeEnum.DataLakeType.EXCEL
 				? structureObjectsRow.FirstOrDefault(structure => structure.NameWithType == nameWithType)
 				: structureObjectsRow.First();
 		}
@@ -161,7 +161,7 @@ namespace Brivitro.App.Helpers.FileImport
 				// Delta Lake sources are folders and every other type is a file. An IOException
 				// from building the items is shown only when requested, and the method then
 				// returns null.
-				importList = dataLakeType == DataLakeTypeEnum.DataLakeType.DeltaLakeType
+				importList = dataLakeType == DataLakeTypeEnum.DataLakeType.DELTA
 					? paths.Select(x => (ImportItem)new LocalFolderImportItem(x)).ToList()
 					: paths.Select(x => (ImportItem)new LocalFileImportItem(x)).ToList();
 			}

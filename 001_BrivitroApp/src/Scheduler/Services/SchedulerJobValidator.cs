@@ -47,7 +47,7 @@ public class SchedulerJobValidator : ISchedulerJobValidator
         Exception fileException = null;
         // Runs even when the path is empty or missing, so a bad path also ends in
         // InvalidCommandFileException if no commands can be read.
-        var commandsBase = BrivitroCommandsBase.GetCommands(filePath, ref fileException);
+        var commandsBase = BrivitroCommandsBase.GetCommands(filePath, out fileException);
         if (commandsBase == null)
         {
             throw new InvalidCommandFileException(filePath);

@@ -6,6 +6,20 @@ using DevExpress.XtraBars.Ribbon.ViewInfo;
 namespace Brivitro.App.UserControls.OverriddenControls
 {
     /// <summary>
+    /// Ribbon whose page groups can show an image with a tooltip next to their caption; the
+    /// images are kept by group Name.
+    /// </summary>
+    public class RibbonControlWithGroupIcons : RibbonControl
+    {
+        public System.Collections.Generic.Dictionary<string, ImageData> GroupImages { get; } = new System.Collections.Generic.Dictionary<string, ImageData>();
+
+        protected override RibbonViewInfo CreateViewInfo()
+        {
+            return new MyRibbonViewInfo(this);
+        }
+    }
+
+    /// <summary>
     /// Ribbon view info that creates MyRibbonPanelViewInfo, which in turn creates a
     /// MyRibbonPageGroupViewInfo for each group.
     /// </summary>

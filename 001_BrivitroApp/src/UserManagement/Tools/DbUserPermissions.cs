@@ -1,4 +1,4 @@
-using StaticData = Brivitro.App.Helpers.StaticData;
+using StaticData = Brivitro.App.StaticData;
 
 namespace Brivitro.App.UserManagement.Tools
 {

@@ -20,10 +20,10 @@ namespace Brivitro.Import.Models.Synonyms
         public string Datatype { get; set; }
         public string Description { get; set; }
         public string ConstraintType { get; set; }
-        public bool Nullable { get; set; }
+        public bool? Nullable { get; set; }
         public string DefaultValue { get; set; }
-        public bool IsIdentity { get; set; }
-        public bool IsComputed { get; set; }
+        public bool? IsIdentity { get; set; }
+        public bool? IsComputed { get; set; }
         public string ComputedFormula { get; set; }
         public string DataLength { get; set; }
         

@@ -17,7 +17,7 @@ namespace Brivitro.Import.Models.Synonyms
         public string ProcedureName { get; set; }
         public string ProcedureSchema { get; set; }
         public string Name { get; set; }
-        public int Position { get; set; }
+        public int? Position { get; set; }
         public string ParameterMode { get; set; }
         public string Datatype { get; set; }
         public string DataLength { get; set; }

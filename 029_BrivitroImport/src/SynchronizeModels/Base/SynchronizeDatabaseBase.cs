@@ -102,7 +102,7 @@ public abstract class SynchronizeDatabaseBase
     public abstract DependenciesSynchronizationResult GetDependencies(string query);
     public virtual void PrepareQueriesForGettingProcedureDefinitions()
     { }
-    public virtual string GetDefinitionForProcedureObject(ObjectRow row, List<Model.Data.Procedures.Parameters.ParameterSynchronizationObject> parameters = null)
+    public virtual string GetDefinitionForProcedureObject(ObjectRow row, List<Brivitro.Model.Data.Procedures.Parameters.ParameterSynchronizationObject> parameters = null)
     {
         return null;
     }

@@ -24,7 +24,7 @@ namespace Brivitro.Import.Tools.SSL
                             else
                                 return "NO";
                         }
-                    case DatabaseType.PostreSQL:
+                    case DatabaseType.PostgreSql:
                     case DatabaseType.Databricks_SQL:
                     case DatabaseType.GreenplumPostgreSQL:
                         {
@@ -35,7 +35,7 @@ namespace Brivitro.Import.Tools.SSL
                             else
                                 return "YES";
                         }
-                    case DatabaseType.SQLServer:
+                    case DatabaseType.SqlServer:
                         {
                             return sslTypeValue;
                         }

@@ -93,6 +93,37 @@ namespace Brivitro.Model.Data.Object
         }
 
         /// <summary>
+        /// Takes custom field values by one-based field id, then finishes with Initialize(). Only the
+        /// fields to load are filled when a list of them was given. A later dictionary fills only the
+        /// fields an earlier one left empty (for example values taken from child objects).
+        /// </summary>
+        public void Initialize(params Dictionary<int, string>[] customFieldValuesById)
+        {
+            HashSet<int> allowed = ObjectsToLoadCustomFields != null || FieldsToLoadCodes != null
+                ? new HashSet<int>(GetFieldIdList())
+                : null;
+            foreach (Dictionary<int, string> values in customFieldValuesById ?? new Dictionary<int, string>[0])
+            {
+                if (values == null)
+                {
+                    continue;
+                }
+                foreach (KeyValuePair<int, string> item in values)
+                {
+                    if (item.Key < 1 || item.Key > FIELDS_COUNT || (allowed != null && !allowed.Contains(item.Key)))
+                    {
+                        continue;
+                    }
+                    if (string.IsNullOrEmpty(Fields[item.Key - 1]))
+                    {
+                        Fields[item.Key - 1] = item.Value;
+                    }
+                }
+            }
+            Initialize();
+        }
+
+        /// <summary>
         /// Reads the standard columns of the row (those present), then the custom field columns
         /// (named by the field codes), then finishes with Initialize().
         /// </summary>

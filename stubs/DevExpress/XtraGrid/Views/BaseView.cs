@@ -389,6 +389,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public override object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? GridControl.Rows[rowHandle].DataBoundItem : null; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
+        public object FocusedRowObject { get { return GetFocusedRow(); } }
+        public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(FocusedRowHandle, column); }
+        public string GetFocusedRowCellDisplayText(string fieldName) { return GetRowCellDisplayText(FocusedRowHandle, fieldName); }
         public virtual bool IsValidRowHandle(int rowHandle) { return GridControl != null && rowHandle >= 0 && rowHandle < GridControl.Rows.Count; }
         public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
         public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }

@@ -92,7 +92,7 @@ namespace Brivitro.App.Classes.Synchronize.DataLineage
                 return;
             }
 
-            ParentId = parentObject.Id;
+            ParentId = parentObject.ObjectId;
             ParentName = parentObject.Name;
             ParentSchema = parentObject.Schema;
             ParentObjectType = parentObject.ObjectTypeValue;

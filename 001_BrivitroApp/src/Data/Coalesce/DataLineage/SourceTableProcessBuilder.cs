@@ -1,5 +1,5 @@
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.CoalesceConnector;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Models;

@@ -58,7 +58,7 @@ namespace Brivitro.App.Data.General.DataLineage
             this.saveToDb = saveToDb;
             this.reThrow = reThrow;
             // A null unit of work falls back to the shared one.
-            this.unitOfWork = unitOfWork ?? StaticData.UnitOfWork;
+            this.unitOfWork = unitOfWork ?? App.StaticData.UnitOfWork;
         }
 
         public bool MergeDataProcesses(List<DataProcessRow> dataProcessRows, Form owner = null)

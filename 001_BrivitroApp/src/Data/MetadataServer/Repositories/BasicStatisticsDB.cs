@@ -6,6 +6,7 @@ using System.Data.Common;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories
 {
+    using Repository = Brivitro.Data.DataAccess.LocalDatabase.Base.Repository;
     /// <summary>
     /// Writes table row-count statistics through the shared command layer of the repository
     /// context.

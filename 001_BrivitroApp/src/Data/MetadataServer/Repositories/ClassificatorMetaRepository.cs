@@ -156,7 +156,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                     }
                 }
 
-                StaticData.UnitOfWork.CustomField.UpdateCustomFields(fields.ToArray());
+                App.StaticData.UnitOfWork.CustomField.UpdateCustomFields(fields.ToArray());
 
                 Commands.Manipulation.Classificator.UpdateClassificator(classificatorModelRow,
                     classificatorModelRow.Rules.Where(x => x.RowState == ManagingRowsEnum.ManagingRows.ChangedManagingRow && x.Id == 0).ToArray(),
@@ -170,7 +170,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             // first, and only then is the classificator row deleted.
             var fields = CustomFieldDB.GetConvertedCustomFieldWithOpenGeneralTypeChange(GetCustomFields(customFieldsSupport, classificatorModelRow.Fields));
             fields.ForEach(x => x.IsToDelete = true);
-            StaticData.UnitOfWork.CustomField.UpdateCustomFields(fields.ToArray());
+            App.StaticData.UnitOfWork.CustomField.UpdateCustomFields(fields.ToArray());
             Commands.Manipulation.Classificator.DeleteClassificator(classificatorModelRow.Id);
         }
 
@@ -259,11 +259,11 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
 
         /// <summary>
         /// The transaction argument is not used here. History is written through
-        /// StaticData.UnitOfWork.
+        /// App.StaticData.UnitOfWork.
         /// </summary>
         private void SaveClassificationHistory(Brivitro.Data.Base.Commands.Parameters.Types.ClassificatorUpdateModel classificatorUpdateModel, DbTransaction transaction)
         {
-            HistoryInserterService historyInserter = new HistoryInserterService(StaticData.UnitOfWork);
+            HistoryInserterService historyInserter = new HistoryInserterService(App.StaticData.UnitOfWork);
             var history = HistoryColumnsParametersLookupValuesHelper.GetClassificatorHistoryModels(classificatorUpdateModel);
             historyInserter.InsertHistoryModels(history);
         }

@@ -120,7 +120,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         {
             // The list is built from report columns, so the same tree and order rules apply to
             // reports as to tables.
-            var groupedColumns = StaticData.UnitOfWork.Report.GetColumns(reportId, notDeletedOnly)?
+            var groupedColumns = App.StaticData.UnitOfWork.Report.GetColumns(reportId, notDeletedOnly)?
                 .Select(x => new ColumnObjectExtended<ColumnObject>(x)).ToList();
             PrepareTreeStructure(groupedColumns);
             return groupedColumns.Where(x => !x.ColumnObject.ParentId.HasValue)
@@ -275,15 +275,15 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                 // The column values are written first. Term links, following, notifications and
                 // custom fields all use the column ids of these saved rows.
                 var columns = UpdateColumns(rows);
-                (new ColumnsService(StaticData.UnitOfWork)).UpdateTermLinks(rows);
-                var followingService = new FollowingService(StaticData.UnitOfWork);
+                (new ColumnsService(App.StaticData.UnitOfWork)).UpdateTermLinks(rows);
+                var followingService = new FollowingService(App.StaticData.UnitOfWork);
                 foreach (var column in columns)
                 {
                     // The editing user starts following every edited column before the followers
                     // are notified.
                     followingService.StartFollowingObject(SharedObjectTypeEnum.ObjectType.Column, column.ColumnId);
                 }
-                new NotificationsSenderService(StaticData.ConcurrentUnitOfWorkFactory).SendManyObjectsEditedNotificationToFollowersAsync(
+                new NotificationsSenderService(App.StaticData.ConcurrentUnitOfWorkFactory).SendManyObjectsEditedNotificationToFollowersAsync(
                     columns.Select(column => column.ColumnId).ToList(), SharedObjectTypeEnum.ObjectType.Column);
 
                 // Custom field containers must carry the row's id and object type before they are
@@ -293,7 +293,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                     row.CustomFields.SetObjectId(row.Id);
                     row.CustomFields.SetObjectType(row.ObjectType);
                 }
-                CustomFieldContainer.SaveValuesForDefinition(rows.Select(x => x.CustomFields), StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
+                CustomFieldContainer.SaveValuesForDefinition(rows.Select(x => x.CustomFields), App.StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
             }
             catch (Exception ex)
             {
@@ -334,12 +334,12 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             {
                 var columns = rows.Select(x => ConvertRowToColumnWithSolmeTra(x)).ToArray();
                 Commands.Manipulation.Columns.UpdateColumnsWithSolmeTra(columns);
-                var followingService = new FollowingService(StaticData.UnitOfWork);
+                var followingService = new FollowingService(App.StaticData.UnitOfWork);
                 foreach (var column in columns)
                 {
                     followingService.StartFollowingObject(SharedObjectTypeEnum.ObjectType.Column, column.Column.ColumnId);
                 }
-                new NotificationsSenderService(StaticData.ConcurrentUnitOfWorkFactory).SendManyObjectsEditedNotificationToFollowersAsync(
+                new NotificationsSenderService(App.StaticData.ConcurrentUnitOfWorkFactory).SendManyObjectsEditedNotificationToFollowersAsync(
                     columns.Select(column => column.Column.ColumnId).ToList(), SharedObjectTypeEnum.ObjectType.Column);
 
                 foreach (var row in rows.Where(x => x.CustomFields is not null))
@@ -347,7 +347,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                     row.CustomFields.SetObjectId(row.Id);
                     row.CustomFields.SetObjectType(row.ObjectType);
                 }
-                CustomFieldContainer.SaveValuesForDefinition(rows.Select(x => x.CustomFields), StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
+                CustomFieldContainer.SaveValuesForDefinition(rows.Select(x => x.CustomFields), App.StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
                 return true;
             }
             catch (Exception ex)
@@ -366,7 +366,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                 return true;
             try
             {
-                var updated = StaticData.UnitOfWork.Column.Update(owner, rowsToUpdateArray);
+                var updated = App.StaticData.UnitOfWork.Column.Update(owner, rowsToUpdateArray);
                 // History is recorded only when the update reported success. The rows are then
                 // marked unchanged so that a later save does not write them again.
                 if (updated)
@@ -385,7 +385,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                     row.CustomFields.SetObjectId(row.Id);
                     row.CustomFields.SetObjectType(row.ObjectType);
                 }
-                CustomFieldContainer.SaveValuesForDefinition(rowsToUpdateArray.Select(x => x.CustomFields), StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
+                CustomFieldContainer.SaveValuesForDefinition(rowsToUpdateArray.Select(x => x.CustomFields), App.StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
                 // After the values are saved, the definitions are refreshed from the same custom
                 // field data.
                 CustomFieldContainer.UpdateDefinitionValues(rowsToUpdateArray.Where(x => x.CustomFields is not null).SelectMany(x => x.CustomFields.CustomFieldsData));
@@ -407,7 +407,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                 var rowsToUpdateArray = columns?.Where(x => x.RowState != RowState.UnChanged).ToArray();
                 if (rowsToUpdateArray is not null && rowsToUpdateArray.Any())
                 {
-                    var updated = StaticData.UnitOfWork.Column.UpdateWithSolmeTra(owner, rowsToUpdateArray);
+                    var updated = App.StaticData.UnitOfWork.Column.UpdateWithSolmeTra(owner, rowsToUpdateArray);
                     if (updated)
                     {
                         HistoryColumnsParametersLookupValuesHelper.SaveTitleDescriptionCustomFieldsHistory(oldCustomFields, titleAndDescriptionParametersForHistory, rowsToUpdateArray, SharedObjectTypeEnum.ObjectType.Column, historyInserterService, databaseId);
@@ -422,7 +422,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                         row.CustomFields.SetObjectId(row.Id);
                         row.CustomFields.SetObjectType(row.ObjectType);
                     }
-                    CustomFieldContainer.SaveValuesForDefinition(rowsToUpdateArray.Select(x => x.CustomFields), StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
+                    CustomFieldContainer.SaveValuesForDefinition(rowsToUpdateArray.Select(x => x.CustomFields), App.StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
                 }
 
                 return true;
@@ -444,7 +444,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                     // parent, level, position and the report or table owner.
                     Commands.Manipulation.Columns.UpdateManualColumns(rows.Select(x => ConvertRowToManualItem(x)).ToArray());
                     CustomFieldContainer.UpdateDefinitionValues(rows.SelectMany(x => x.CustomFields.CustomFieldsData));
-                    CustomFieldContainer.SaveValuesForDefinition(rows.Select(x => x.CustomFields), StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
+                    CustomFieldContainer.SaveValuesForDefinition(rows.Select(x => x.CustomFields), App.StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
                 }
                 catch (Exception ex)
                 {
@@ -532,7 +532,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                             row.CustomFields.SetObjectType(row.ObjectType);
                         }
                     }
-                    CustomFieldContainer.SaveValuesForDefinition(rows.Where(x => x.CustomFields is not null).Select(x => x.CustomFields), StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
+                    CustomFieldContainer.SaveValuesForDefinition(rows.Where(x => x.CustomFields is not null).Select(x => x.CustomFields), App.StaticData.UnitOfWork.CustomField.UpdateCustomFieldValues);
                     CustomFieldContainer.UpdateDefinitionValues(rows.Where(x => x.CustomFields is not null).SelectMany(x => x.CustomFields.CustomFieldsData));
                 }
                 catch (Exception ex)

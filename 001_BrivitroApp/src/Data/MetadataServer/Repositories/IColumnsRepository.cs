@@ -20,6 +20,7 @@ using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories;
+using Columns = Brivitro.Repository.EntityFrameworkModel.Models.Columns;
 
 /// <summary>
 /// Data access for columns; each row is a Columns entity through IRepository&lt;Columns&gt;.

@@ -15,6 +15,7 @@ using Brivitro.Repository.EntityFrameworkModel.Models;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories
 {
+    using Lookups = Brivitro.Repository.EntityFrameworkModel.Models.Lookups;
     /// <summary>
     /// Repository contract for lookups, their values, and the columns linked to them.
     /// </summary>

@@ -27,6 +27,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories
 {
+    using Lookups = Brivitro.Repository.EntityFrameworkModel.Models.Lookups;
     public sealed partial class LookupsDB : Repository<Lookups>, ILookupsDB
     {
         private const string SQLFILE_GET_LOOKUPS_WITHOUT_ASSIGNED_CF = "Select.Lookups.GetLookupObjectsWithoutAssignedCF.sql";

@@ -300,11 +300,11 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
 
                 // Editing an object makes the current user follow it, and followers are then
                 // notified.
-                new FollowingService(StaticData.UnitOfWork).StartFollowingObject(objectType, id);
+                new FollowingService(App.StaticData.UnitOfWork).StartFollowingObject(objectType, id);
 
                 // The notification task is not awaited. Its failures therefore do not reach the
                 // catch block below, and Update returns true without waiting for it.
-                new NotificationsSenderService(StaticData.ConcurrentUnitOfWorkFactory).SendObjectEditedNotificationToFollowersAsync(id, objectType);
+                new NotificationsSenderService(App.StaticData.ConcurrentUnitOfWorkFactory).SendObjectEditedNotificationToFollowersAsync(id, objectType);
 
                 return true;
             }

@@ -174,7 +174,7 @@ public static class PowerBiHelper
 
         // The owned unit of work is disposed on exit, so the returned list must not rely on it
         // afterwards.
-        using (var connectedRepositoriesBundleOwned = StaticData.ConcurrentUnitOfWorkFactory.Create())
+        using (var connectedRepositoriesBundleOwned = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
         {
             List<TableByDatabaseIdObject> tableList = connectedRepositoriesBundleOwned.Value.Table.GetTablesByDatabaseHostAndName(serverDetail, connectionDetails.Database, null, false);
             if (tableList.Count == 0)

@@ -55,7 +55,7 @@ namespace Brivitro.App.Data.SSIS.Processors
             this.cancellationToken = cancellationToken;
             // Loaded once per processor for the synchronized database and reused by every SQL
             // command component in the package.
-            columns = StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(this.synchronizeParameters.DatabaseId).ToList();
+            columns = App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(this.synchronizeParameters.DatabaseId).ToList();
             this.progressManager = progressManager;
         }
 
@@ -346,7 +346,7 @@ namespace Brivitro.App.Data.SSIS.Processors
             }
 
             // Owned disposes the unit of work and its lifetime scope when the using block ends.
-            using (Owned<IConcurrentUnitOfWork> unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create())
+            using (Owned<IConcurrentUnitOfWork> unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
             {
                 var lookupTableColumns = unitOfWork.Value.Column.GetDataByTable(tableDbObject.Id, true);
 
@@ -490,7 +490,7 @@ namespace Brivitro.App.Data.SSIS.Processors
                 return;
             }
 
-            using (Owned<IConcurrentUnitOfWork> unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create())
+            using (Owned<IConcurrentUnitOfWork> unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
             {
                 // Column summaries are read for the import database row's id on every call,
                 // separately from the columns loaded in the constructor.
@@ -568,7 +568,7 @@ namespace Brivitro.App.Data.SSIS.Processors
                 return;
             }
 
-            using (Owned<IConcurrentUnitOfWork> unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create())
+            using (Owned<IConcurrentUnitOfWork> unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
             {
                 // Queried separately from the input pass, so each pass sees the column rows as
                 // stored at that moment.

@@ -4,7 +4,7 @@ using Autofac.Features.OwnedInstances;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Data.SSIS.Helpers;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.SSISConnector.DtsxParser.XmlModels.Tasks;

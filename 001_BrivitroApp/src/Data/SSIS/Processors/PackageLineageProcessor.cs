@@ -6,7 +6,7 @@ using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Data.SSIS.Helpers;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import;

@@ -63,7 +63,7 @@ namespace Brivitro.App.Data.SqlServer.Polybase
                         importDataSource);
                     // assuming that first has the most particular details, other one are just server name related
                     var defaultSchema = documentationsIds.Any()
-                        ? StaticData.UnitOfWork.Database.Query()
+                        ? App.StaticData.UnitOfWork.Database.Query()
                             .Where(x => x.DatabaseId == documentationsIds.FirstOrDefault())
                             .Select(x => x.DefaultSchema).FirstOrDefault()
                         : null;
@@ -132,7 +132,7 @@ namespace Brivitro.App.Data.SqlServer.Polybase
                     }
                     else
                     {
-                        var existingLinkedSourceInDatabase = StaticData.UnitOfWork.LinkedSources.Query()
+                        var existingLinkedSourceInDatabase = App.StaticData.UnitOfWork.LinkedSources.Query()
                             .Where(ls => ls.DatabaseId == databaseId && ls.SourceDatabaseId == sourceDatabase.Id).Select(db => (int?)db.LinkedSourceId)
                             .FirstOrDefault();
                         if(existingLinkedSourceInDatabase != null)
@@ -180,7 +180,7 @@ namespace Brivitro.App.Data.SqlServer.Polybase
             // Keyed by linked source id so tables are loaded from the store once per linked source
             // rather than once per external table.
             var tablesAndViewsByLinkedSourceIdCache = new Dictionary<int, List<TableObject>>();
-            using (var unitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create())
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
             {
                 foreach (var server in servers)
                 {

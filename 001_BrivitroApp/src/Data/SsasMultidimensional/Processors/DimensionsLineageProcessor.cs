@@ -49,7 +49,7 @@ public class DimensionsLineageProcessor
 
         // Loaded once and shared read-only by every dimension, so each worker need not query the
         // column rows itself.
-        var dimColumnRows = StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(synchronizeParameters.ImportDatabaseRow.Id!.Value, null);
+        var dimColumnRows = App.StaticData.UnitOfWork.Column.GetColumnsForLineageByDatabaseId(synchronizeParameters.ImportDatabaseRow.Id!.Value, null);
         if (!ConfigHelper.BlockParallelDataLineageImport())
         {
             // ConfigHelper.BlockParallelDataLineageImport switches to the sequential loop below;
@@ -79,7 +79,7 @@ public class DimensionsLineageProcessor
         var dimensionInfo = dimension.Value;
         // Each call gets its own unit of work, since the shared one is not used across parallel
         // workers; disposing it here ends its lifetime with the dimension.
-        using (var ownedUnitOfWork = StaticData.ConcurrentUnitOfWorkFactory.Create())
+        using (var ownedUnitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
         {
             var dimensionColumn = new ColumnDataProvider(ownedUnitOfWork.Value)
                 .GetTableColumnsWithSolmeTra(dimensionObject,

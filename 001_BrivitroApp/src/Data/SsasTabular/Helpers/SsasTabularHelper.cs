@@ -1,4 +1,4 @@
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools.MdConvert;
 using Brivitro.Log.Error;
 using Brivitro.Model.Data.LinkedSources;

@@ -1,3 +1,4 @@
+using System;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.Shared.DatabasesSupport;
@@ -63,6 +64,29 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Base
         /// projects) that are imported first.
         /// </summary>
         public virtual bool HasParentObjects => false;
+
+        /// <summary>
+        /// The range of source versions this support accepts, from the connector version list.
+        /// </summary>
+        protected ConnectorVersionInfo VersionInfo => ConnectorsVersion.ConnectorsVersionInfo[DatabaseType];
+
+        /// <summary>
+        /// The supported versions as shown to the user; by default the range from VersionInfo.
+        /// </summary>
+        protected virtual string GetSupportedVersionsText()
+        {
+            return VersionInfo.ToString();
+        }
+
+        /// <summary>
+        /// The message shown for a source version outside the supported range. When
+        /// isNotApplicable is set the import may still go on, so the text asks whether to continue.
+        /// </summary>
+        protected string GetNotSupportedText(bool isNotApplicable)
+        {
+            string text = $"This version of {FriendlyDisplayName} is not supported. Brivitro supports {GetSupportedVersionsText()}.";
+            return isNotApplicable ? text + Environment.NewLine + Environment.NewLine + "Do you want to continue anyway?" : text;
+        }
 
         /// <summary>
         /// Makes the synchronization model of this source for one import.

@@ -33,8 +33,13 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
         bool CanImportToCustomFields { get; }
         bool CanImportRowCountAndStatistics { get; }
         bool CanImportReportsUsage { get; }
-        string ChooseObjectPageDescriptionText { get; }
-        string ExportToDatabaseButtonDescription { get; }
+        /// <summary>
+        /// The members with a body below are what a source that offers no export to the database,
+        /// no extended properties and no validation of its own answers; a support overrides them
+        /// by declaring its own.
+        /// </summary>
+        string ChooseObjectPageDescriptionText => throw new NotSupportedException();
+        string ExportToDatabaseButtonDescription => throw new NotSupportedException();
         string EmptyScriptMessage { get; }
         bool HasExtendedPropertiesExport { get; }
         bool HasImportUsingCustomFields { get; }
@@ -48,7 +53,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
         bool SupportsReadingDefinitionsFromSeparateQueries { get; }
         Image TypeImage { get; }
         Image TypeUserImage { get; }
-        LoadObjectTypeEnum TypeOfExportToDatabase { get; }
+        LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
         bool CanGenerateDDLScript { get; }
         bool IsImportingTriggers { get; }
         bool IsImportingRelations { get; }
@@ -69,17 +74,17 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
 
         void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString,
             int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl,
-            ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null);
+            ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null) => throw new NotSupportedException();
 
-        List<string> GetDatabases(string connectionString, SplashScreenManager splashScreenManager, string name, string warehouse, IImportExceptionHandler exceptionHandler);
+        List<string> GetDatabases(string connectionString, SplashScreenManager splashScreenManager, string name, string warehouse, IImportExceptionHandler exceptionHandler) => new List<string>();
 
         string GetDbmsVersion(object connection);
 
-        List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null);
+        List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null) => new List<string>();
 
         IEnumerable<string> GetExtendedPropertiesOrCommentsScriptLines(BackgroundProcessingWorker exportWorker,
             string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl,
-            ChooseObjectTypesUserControl chooseObjectTypesUserControl);
+            ChooseObjectTypesUserControl chooseObjectTypesUserControl) => Array.Empty<string>();
 
         string GetFriendlyDisplayNameForImport(bool isLite);
 
@@ -95,14 +100,15 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
 
         bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements,
             ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl,
-            IExceptionHandler exceptionHandler);
+            IExceptionHandler exceptionHandler) => true;
 
-        void ProcessException(Exception ex, string name, string warehouse, Form owner = null);
+        void ProcessException(Exception ex, string name, string warehouse, Form owner = null)
+            => Brivitro.App.Tools.MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
 
-        bool ShouldSynchronizeComputedFormula(object connection);
+        bool ShouldSynchronizeComputedFormula(object connection) => false;
 
         bool ShouldSynchronizeParameters(object connection);
 
-        bool ValidateDatabase(string connectionString, string name, ref string message);
+        bool ValidateDatabase(string connectionString, string name, ref string message) => true;
     }
 }

@@ -31,7 +31,7 @@ namespace Brivitro.App.Scheduler.Jobs.ImportConnector
 
             Exception exception = null;
 
-            var commands = BrivitroCommandsBase.GetCommands(filePath, ref exception);
+            var commands = BrivitroCommandsBase.GetCommands(filePath, out exception);
 
             // A null result from GetCommands means parsing failed; return at once because the
             // later checks need the command list.
@@ -86,7 +86,7 @@ namespace Brivitro.App.Scheduler.Jobs.ImportConnector
             {
                 Exception exception = null;
 
-                var commands = BrivitroCommandsBase.GetCommands(stream, fileName, null, ref exception);
+                var commands = BrivitroCommandsBase.GetCommands(stream, fileName, null, out exception);
 
                 if (commands == null)
                 {

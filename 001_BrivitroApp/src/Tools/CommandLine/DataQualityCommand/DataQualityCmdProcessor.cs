@@ -23,7 +23,7 @@ namespace Brivitro.App.Tools.CommandLine.DataQualityCommand;
 
 internal class DataQualityCmdProcessor : ProcessorBase
 {
-    public DataQualityCmdProcessor(Log log, string commandsFilePath)
+    public DataQualityCmdProcessor(Tools.Log log, string commandsFilePath)
         : base(log, commandsFilePath)
     {
     }

@@ -43,7 +43,7 @@ public class DataQualityProcessor
         this.dataQualityRuleRunSaveService = dataQualityRuleRunSaveService;
     }
 
-    public void ProcessDataQuality(Xml.DataQuality command, Log log)
+    public void ProcessDataQuality(Xml.DataQuality command, Tools.Log log)
     {
         var repositoryDatabase = command.RepositoryDatabaseRow;
         var ruleInstanceIds = command.RuleInstanceIds;
@@ -57,7 +57,7 @@ public class DataQualityProcessor
     /// keeps all instances.
     /// </summary>
     void ProcessDataQualityTask(DatabaseRow databaseRow, IUnitOfWork unitOfWork, long? executionId
-        , List<int> ruleInstanceIds = null, Log log = null, HashSet<int> severity = null)
+        , List<int> ruleInstanceIds = null, Tools.Log log = null, HashSet<int> severity = null)
     {
         DataQualityPrerequisites prerequisites = dataQualityPrerequisitesProvider.PreparePrerequisites(databaseRow);
         IEnumerable<DqRuleInstances> ruleInstances = unitOfWork.DataQualityRuleInstances.GetRuleInstances(databaseRow.Id.Value, severity);
@@ -101,7 +101,7 @@ public class DataQualityProcessor
         }
     }
 
-    void SubscribeToRuleRunExecutorEvents(Log log = null)
+    void SubscribeToRuleRunExecutorEvents(Tools.Log log = null)
     {
         var stopwatch = new Stopwatch();
 

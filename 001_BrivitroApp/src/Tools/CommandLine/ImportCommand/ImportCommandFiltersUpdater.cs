@@ -18,7 +18,7 @@ namespace Brivitro.App.Tools.CommandLine.ImportCommand
         /// whether the command needs saving again. Source types not listed fall through unchanged
         /// with false.
         /// </summary>
-        public static bool UpdateFilters(Import command)
+        public static bool UpdateFilters(Xml.Import command)
         {
             if (command?.FilterRules == null || command?.SourceDatabaseConnection == null)
             {
@@ -214,7 +214,7 @@ namespace Brivitro.App.Tools.CommandLine.ImportCommand
             return isChanged;
         }
 
-        public static bool UpdateSchemaFilter(Import command, string generatedInVersion)
+        public static bool UpdateSchemaFilter(Xml.Import command, string generatedInVersion)
         {
             bool isChanged = false;
             if (command == null)

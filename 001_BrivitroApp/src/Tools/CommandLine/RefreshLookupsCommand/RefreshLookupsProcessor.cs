@@ -22,7 +22,7 @@ namespace Brivitro.App.Tools.CommandLine.RefreshLookupsCommand
 {
     internal class RefreshLookupsProcessor : ProcessorBase
     {
-        public RefreshLookupsProcessor(Log log, string commandsFilePath)
+        public RefreshLookupsProcessor(Tools.Log log, string commandsFilePath)
             : base(log, commandsFilePath)
         {
         }

@@ -57,7 +57,7 @@ namespace Brivitro.App.Tools.CommandLine.RefreshProfilingCommand
         private readonly ProfilingPerformanceLog profilingPerformanceLog;
 
 
-        public RefreshProfilingProcessor(Log log, string commandsFilePath)
+        public RefreshProfilingProcessor(Tools.Log log, string commandsFilePath)
             : base(log, commandsFilePath)
         {
             refreshProfilingStatistics = new RefreshProfilingStatistics();

@@ -4,6 +4,15 @@ namespace Brivitro.Model.Data.Procedures.Parameters
 {
     public class ParameterObject : IInitializable
     {
+        public int ParameterId { get; set; }
+        public string DatabaseName { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string Datatype { get; set; }
+        public string DataLength { get; set; }
+        public string ParameterMode { get; set; }
+        public int? OrdinalPosition { get; set; }
+
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

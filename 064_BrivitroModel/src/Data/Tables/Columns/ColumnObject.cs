@@ -4,6 +4,23 @@ namespace Brivitro.Model.Data.Tables.Columns
 {
     public class ColumnObject : IInitializable
     {
+        public int? ColumnId { get; set; }
+        public string Name { get; set; }
+        /// <summary>
+        /// Column type code (SharedObjectSubtypeEnum).
+        /// </summary>
+        public string ItemType { get; set; }
+        public int? OrdinalPosition { get; set; }
+        public string Datatype { get; set; }
+        public string Description { get; set; }
+        public bool PrimaryKey { get; set; }
+        public bool Nullable { get; set; }
+        public string DefaultValue { get; set; }
+        public bool IsIdentity { get; set; }
+        public bool IsComputed { get; set; }
+        public string ComputedFormula { get; set; }
+        public string DataLength { get; set; }
+
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

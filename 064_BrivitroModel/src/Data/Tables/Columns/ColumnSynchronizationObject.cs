@@ -39,6 +39,11 @@ namespace Brivitro.Model.Data.Tables.Columns
         public string TableName { get; set; }
         public string TableExternalId { get; set; }
         public string TableType { get; set; }
+        /// <summary>
+        /// Object type code (SharedObjectTypeEnum.TypeToString) of the column's owner when the source
+        /// gives it; preferred to TableType.
+        /// </summary>
+        public string ObjectObjectType { get; set; }
         public string Name { get; set; }
         public string Title { get; set; }
         public string Type { get; set; }
@@ -73,6 +78,7 @@ namespace Brivitro.Model.Data.Tables.Columns
             record.ReadString(value => TableName = value, "table_name");
             record.ReadString(value => TableExternalId = value, "table_external_id");
             record.ReadString(value => TableType = value, "table_type");
+            record.ReadString(value => ObjectObjectType = value, "object_object_type");
             record.ReadString(value => Name = value, "name", "column_name");
             record.ReadString(value => Title = value, "title");
             record.ReadString(value => Type = value, "item_type");

@@ -40,6 +40,12 @@ namespace Brivitro.Model.Data.Tables.Constraints
         public bool? Disabled { get; set; }
         public string Description { get; set; }
 
+        /// <summary>
+        /// Identifies the constraint (not its column): equal for every column row of one constraint
+        /// within a run.
+        /// </summary>
+        public int Hash => System.HashCode.Combine(DatabaseName, TableSchema, TableName, Name);
+
         internal override void ReadStandardColumns(SynchronizationRecord record)
         {
             record.ReadString(value => DatabaseName = value, "database_name");

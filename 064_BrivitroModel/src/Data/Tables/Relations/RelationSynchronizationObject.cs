@@ -44,6 +44,12 @@ namespace Brivitro.Model.Data.Tables.Relations
         public string UpdateRule { get; set; }
         public string DeleteRule { get; set; }
 
+        /// <summary>
+        /// Identifies the relation (not its column pair): equal for every column row of one
+        /// relation within a run.
+        /// </summary>
+        public int Hash => System.HashCode.Combine(Name, FkTableDatabaseName, FkTableSchema, FkTableName, RefTableDatabaseName, RefTableSchema, RefTableName);
+
         internal override void ReadStandardColumns(SynchronizationRecord record)
         {
             record.ReadString(value => Name = value, "name");

@@ -13,6 +13,7 @@ using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Microsoft.EntityFrameworkCore;
 namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub;
+using Lookups = Brivitro.Repository.EntityFrameworkModel.Models.Lookups;
 
 public interface ISuggestedObjectRepository<T> : IRepository<T>, ISuggestedObjectRepository
     where T : ApprovableSuggestion

@@ -15,6 +15,7 @@ using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Data.Sql.SqlServer.Helpers;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub;
+using Lookups = Brivitro.Repository.EntityFrameworkModel.Models.Lookups;
 
 public sealed class LookupsTermsSuggestionsRepository : Repository<SuggestionsLookupsTermLinks>,
     ILookupsTermsSuggestionsRepository

@@ -17,6 +17,8 @@ using System.Threading.Tasks;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub
 {
+    using Lookups = Brivitro.Repository.EntityFrameworkModel.Models.Lookups;
+    using Repository = Brivitro.Data.DataAccess.LocalDatabase.Base.Repository;
 
 
     /// <summary>

@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub
 {
+    using Repository = Brivitro.Data.DataAccess.LocalDatabase.Base.Repository;
 
     public class NotAssignedToCFRepository : Repository, INotAssignedToCFRepository
     {

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub
 {
+    using Repository = Brivitro.Data.DataAccess.LocalDatabase.Base.Repository;
     public partial class NotLinkedToDomainsAreasRepository : Repository, INotLinkedToDomainsAreasRepository
     {
         private const string SQLFILE_COUNT_LINKED_TO_DOMAINS_AND_AREAS = "Select.StewardHub.CountLinkedToDomainsAndAreas.sql";

@@ -10,6 +10,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub
 {
+    using Repository = Brivitro.Data.DataAccess.LocalDatabase.Base.Repository;
     /// <summary>
     /// Groups the steward-area repositories over one shared context, so changes made through any of
     /// them are saved together.

@@ -165,7 +165,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Columns
                 {
                     // Duplicate table names are collapsed to the first match so the same table is
                     // not emitted twice.
-                    var tables = StaticData.UnitOfWork.Table.GetTablesByDatabaseHostAndName(datasource.ConnectionDetails?.Server, datasource.ConnectionDetails?.Database, null, false).GroupBy(table => table.Name).Select(group => group.First());
+                    var tables = App.StaticData.UnitOfWork.Table.GetTablesByDatabaseHostAndName(datasource.ConnectionDetails?.Server, datasource.ConnectionDetails?.Database, null, false).GroupBy(table => table.Name).Select(group => group.First());
                     if (!tables.IsNullOrEmpty())
                     {
                         foreach (var table in tables)
@@ -276,7 +276,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Columns
             {
                 return;
             }
-            var columnsFromRepo = StaticData.UnitOfWork.Column.GetColumnsByTableId(table.Id).Select(column => new ColumnRow(column, customFieldsSupport: null));
+            var columnsFromRepo = App.StaticData.UnitOfWork.Column.GetColumnsByTableId(table.Id).Select(column => new ColumnRow(column, customFieldsSupport: null));
             if(columnsFromRepo == null)
             {
                 return;

@@ -1,7 +1,7 @@
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Data.PowerBi;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools;
 using Brivitro.Model.Data.Documentations;

@@ -8,7 +8,7 @@ using Brivitro.App.Data.PowerBi;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.App.Helpers.DataLineage;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces;

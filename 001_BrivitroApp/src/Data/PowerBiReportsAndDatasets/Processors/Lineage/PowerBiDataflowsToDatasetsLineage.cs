@@ -288,7 +288,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
             }
 
             List<ColumnObject> columnsDatasetTable = GetColumnsDatasetTable(matchingDatasetTableRow, matchedDatasourceTableRow.Schema, matchedDatasourceTableRow.Name);
-            List<ColumnObject> columnsDataflowTable = StaticData.UnitOfWork.Column.GetDataByTable(matchedDatasourceTableRow.ObjectId, true);
+            List<ColumnObject> columnsDataflowTable = App.StaticData.UnitOfWork.Column.GetDataByTable(matchedDatasourceTableRow.ObjectId, true);
 
             if (columnsDatasetTable != null && columnsDataflowTable != null)
             {
@@ -375,16 +375,16 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
             // With a null schema this becomes " name" with a leading space.
             var datasourcePath = matchedDatasourceTableSchema + " " + matchedDatasourceTableName;
 
-            List<ColumnObject> columnsDatasetTable = StaticData.UnitOfWork.Column.GetTableColumnsByTableIdAndColumnPath(datasetTable.ObjectId, datasourcePath, true);
+            List<ColumnObject> columnsDatasetTable = App.StaticData.UnitOfWork.Column.GetTableColumnsByTableIdAndColumnPath(datasetTable.ObjectId, datasourcePath, true);
 
             if (columnsDatasetTable.Count == 0)
             {
-                columnsDatasetTable = StaticData.UnitOfWork.Column.GetTableColumnsByTableIdAndColumnPath(datasetTable.ObjectId, matchedDatasourceTableName, true);
+                columnsDatasetTable = App.StaticData.UnitOfWork.Column.GetTableColumnsByTableIdAndColumnPath(datasetTable.ObjectId, matchedDatasourceTableName, true);
             }
 
             if (columnsDatasetTable.Count == 0)
             {
-                columnsDatasetTable = StaticData.UnitOfWork.Column.GetDataByTable(datasetTable.ObjectId, true);
+                columnsDatasetTable = App.StaticData.UnitOfWork.Column.GetDataByTable(datasetTable.ObjectId, true);
             }
 
             return columnsDatasetTable;

@@ -8,7 +8,7 @@ using Brivitro.App.Data.PowerBiReportsAndDatasets.Models;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage;
 using Brivitro.App.Helpers.DataSources;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;

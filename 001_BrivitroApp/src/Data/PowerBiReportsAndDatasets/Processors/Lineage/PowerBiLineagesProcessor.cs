@@ -4,7 +4,7 @@ using Brivitro.App.Data.PowerBi;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.App.Extensions;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.DataProcessing;

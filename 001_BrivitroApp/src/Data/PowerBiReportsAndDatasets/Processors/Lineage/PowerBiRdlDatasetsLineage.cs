@@ -3,7 +3,7 @@ using Brivitro.App.Classes.Synchronize.Helpers.Datasets;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.App.Helpers.DataLineage;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
@@ -45,7 +45,7 @@ internal class PowerBiRdlDatasetsLineage
         // source.
         this.dataLineageContext = new DataLineageContext()
         {
-            DatabasesList = StaticData.UnitOfWork.Database.GetData()
+            DatabasesList = App.StaticData.UnitOfWork.Database.GetData()
         };
     }
 
@@ -341,6 +341,6 @@ internal class PowerBiRdlDatasetsLineage
         // Only the first matching documentation id is used; with none, FirstOrDefault passes 0.
         var docsIds = PowerBiLineagesHelper.GetDocumentationsIds(dataLineageContext.DatabasesList, connectionDetails);
 
-        return StaticData.UnitOfWork.Table.GetObjectIdByName(docsIds.FirstOrDefault(), table.Identifier?.Schema, table.Identifier?.Name, SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Table));
+        return App.StaticData.UnitOfWork.Table.GetObjectIdByName(docsIds.FirstOrDefault(), table.Identifier?.Schema, table.Identifier?.Name, SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Table));
     }
 }

@@ -1,7 +1,7 @@
 using Autofac.Features.OwnedInstances;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools;
 using Brivitro.Helpers.Threading;
 using Brivitro.Import.Interfaces;

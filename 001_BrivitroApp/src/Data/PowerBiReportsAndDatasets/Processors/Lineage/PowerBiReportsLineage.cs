@@ -4,7 +4,7 @@ using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Data.PowerBi;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Models;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.Tools;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Helpers.Extensions;

@@ -259,7 +259,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Objects
 
                 // The lookup receives the full server string, not the value truncated at the colon
                 // used in the check above.
-                var databaseTablesTemp = StaticData.UnitOfWork.Table.GetTablesByDatabaseHostAndName(
+                var databaseTablesTemp = App.StaticData.UnitOfWork.Table.GetTablesByDatabaseHostAndName(
                     datasource.ConnectionDetails?.Server, 
                     datasource.ConnectionDetails?.Database);
 

@@ -10,7 +10,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
     /// local object type the kind becomes and the external attribute names read from it. The class
     /// holds no state: every list is created fresh when it is asked for.
     /// </summary>
-    internal class AwsModel : Interfaces.ICatalogServiceModel
+    internal class AwsModel : Brivitro.App.Helpers.Catalogs.Interfaces.ICatalogServiceModel
     {
         /// <summary>
         /// Returns string.Empty for this model rather than a type code.

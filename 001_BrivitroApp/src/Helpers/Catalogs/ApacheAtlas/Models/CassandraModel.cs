@@ -18,7 +18,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
     {
         /// <summary>
         /// This must match the ExternalName of the cluster entry in GetModel, which maps to
-        /// ObjectTypeEnum.Project. If only one of the two is renamed, this code names no entry of
+        /// ObjectTypeEnum.PROJECT. If only one of the two is renamed, this code names no entry of
         /// the model.
         /// </summary>
         public string MainObjectTypeCode { get => "cassandra_cluster"; }
@@ -83,7 +83,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Cassandra",
                     IsImported = true,
                     AttributesMapping = CassandraClusterattributes,
-                    ObjectTypeValue = ObjectTypeEnum.Project,
+                    ObjectTypeValue = ObjectTypeEnum.PROJECT,
                 },
                 new CatalogModel
                 {

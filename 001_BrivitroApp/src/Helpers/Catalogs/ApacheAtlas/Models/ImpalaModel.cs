@@ -11,7 +11,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
     /// process execution. Each becomes one CatalogModel with service type "impala", marked for
     /// import.
     /// </summary>
-    internal class ImpalaModel : Interfaces.ICatalogServiceModel
+    internal class ImpalaModel : Brivitro.App.Helpers.Catalogs.Interfaces.ICatalogServiceModel
     {
         /// <summary>
         /// This returns a fixed empty string rather than one of the type names listed below. Leave

@@ -9,7 +9,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
     /// Fixed, code-defined catalog mapping for two lineage object kinds; nothing is read from the
     /// catalog at runtime to build it.
     /// </summary>
-    internal class OpenlineageModel : Interfaces.ICatalogServiceModel
+    internal class OpenlineageModel : Brivitro.App.Helpers.Catalogs.Interfaces.ICatalogServiceModel
     {
 		/// <summary>
 		/// Empty string, not null: this model declares no main object type, and consumers comparing

@@ -12,7 +12,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
     /// Declares the object kinds this catalog service provides and, for each kind, the catalog
     /// attributes it brings in. The model is static data with no state of its own.
     /// </summary>
-    internal class PurviewDataModel : Interfaces.ICatalogServiceModel
+    internal class PurviewDataModel : Brivitro.App.Helpers.Catalogs.Interfaces.ICatalogServiceModel
     {
         public string MainObjectTypeCode { get => string.Empty; }
 

@@ -1,0 +1,11 @@
+using Brivitro.App.Containers.Interfaces;
+
+namespace Brivitro.App.Areas.Services
+{
+    /// <summary>
+    /// Generates the title of a new area.
+    /// </summary>
+    public interface IAreaTitleGenerator : ITitleGeneratorService
+    {
+    }
+}

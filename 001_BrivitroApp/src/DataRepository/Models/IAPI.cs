@@ -1,0 +1,11 @@
+using Brivitro.App.DataRepository.Models.Base;
+
+namespace Brivitro.App.DataRepository.Models
+{
+    /// <summary>
+    /// An exported API, with the parameters and dependencies of a procedure-like object.
+    /// </summary>
+    public interface IAPI : IProcedureLikeObject
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Brivitro.App.DataRepository.Models.Base;
+
+namespace Brivitro.App.DataRepository.Models
+{
+    /// <summary>
+    /// An exported SQL query, with the columns, relations, keys, triggers and dependencies of a table-like object.
+    /// </summary>
+    public interface ISqlQuery : ITableLikeObject
+    {
+    }
+}

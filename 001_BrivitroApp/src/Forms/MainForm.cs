@@ -1,0 +1,355 @@
+using AutoMapper;
+using Brivitro.App.LoginFormTools;
+using Brivitro.App.LoginFormTools.Tools.Enums;
+using Brivitro.App.MenuTree;
+using Brivitro.App.MenuTree.Controllers;
+using Brivitro.App.NavigationControl;
+using Brivitro.App.Tools.URLProtocol;
+using Brivitro.App.UserControls.WindowControls;
+using Brivitro.CustomControls;
+using Brivitro.LicenseShared.Licenses.Enums;
+using Brivitro.Model.Data.OtherObjects;
+using Brivitro.Shared.RecentProjectsLibrary;
+using DevExpress.XtraBars;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace Brivitro.App.Forms
+{
+    /// <summary>
+    /// Main window: the ribbon with the add and module buttons, the path of the open object and
+    /// the main metadata control. Which buttons are on follows the licence's functionalities.
+    /// </summary>
+    public partial class MainForm : BaseRibbonForm, IMainForm, IBreadCrumbsController
+    {
+        public delegate void AddContainer();
+
+        private readonly INavigationController navigationController;
+        private readonly INavigationDataLayerController navigationDataLayerController;
+        private readonly INavigationHistoryController navigationHistoryController;
+        private StartForm startForm;
+        private IUrlProtocolService urlProtocolService;
+        private IMetaselvaTixtorUserControl mainControl;
+        private readonly List<string> messages = new List<string>();
+
+        public MainForm(INavigationController navigationController, INavigationDataLayerController navigationDataLayerController,
+            INavigationHistoryController navigationHistoryController)
+        {
+            this.navigationController = navigationController;
+            this.navigationDataLayerController = navigationDataLayerController;
+            this.navigationHistoryController = navigationHistoryController;
+            InitializeComponent();
+            BrivitroDesktop.MainForm = this;
+        }
+
+        public event AddContainer AddDataDomain;
+        public event AddContainer AddBusinessDomain;
+        public event AddContainer AddGlossary;
+        public event AddContainer AddManualDatabase;
+        public event AddContainer AddManualReporting;
+
+        private static bool HasFunctionality(FunctionalityEnum.Functionality functionality)
+        {
+            return StaticData.License?.IsValid == true && StaticData.License.HasFunctionality(functionality);
+        }
+
+        public void SetParameters(StartForm startForm, IUrlProtocolService urlProtocolService, IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IMapper mapper)
+        {
+            this.startForm = startForm;
+            this.urlProtocolService = urlProtocolService;
+            mainControl = metaselvaTixtorUserControl;
+            if (mainControl is Control control)
+            {
+                control.Dock = DockStyle.Fill;
+                contentPanel.Controls.Add(control);
+            }
+
+            ribbonControl.SetParameters(navigationController, navigationDataLayerController, mainControl, urlProtocolService);
+            mainControl.Setup(this, navigationHistoryController, this, mapper);
+        }
+
+        public void SetBreadCrumb(DBTreeNode dbTreeNode)
+        {
+            List<string> names = new List<string>();
+            for (DBTreeNode node = dbTreeNode; node != null; node = node.ParentNode)
+            {
+                names.Insert(0, node.TreeDisplayName);
+            }
+
+            breadCrumbLabelControl.Text = string.Join(" > ", names);
+        }
+
+        public void CloseAfterError()
+        {
+            StaticData.ClosingMainFormAfterErrorInProgress = true;
+            Close();
+        }
+
+        public void RefreshDataSource()
+        {
+            mainControl?.RebuildHomePage(true);
+        }
+
+        public void RefreshView()
+        {
+            mainControl?.Refresh();
+        }
+
+        public void ResetOnboardings()
+        {
+            mainControl?.ResetOnboardings();
+        }
+
+        /// <summary>
+        /// Opens the repository of a recent project through the login form; the window is
+        /// refreshed after a successful sign-in.
+        /// </summary>
+        public async Task RunRecentProjectAsync(RecentProject project)
+        {
+            if (mainControl?.ContinueAfterPossibleChanges() == false)
+            {
+                return;
+            }
+
+            using (LoginFormNew loginForm = startForm.GetLoginForm())
+            {
+                loginForm.OpenRecent(project);
+                if (loginForm.ShowDialog(this) == DialogResult.OK)
+                {
+                    await startForm.AfterLoginFormAsync();
+                }
+            }
+        }
+
+        public void SaveVisibleControl()
+        {
+            mainControl?.SaveVisibleControl();
+        }
+
+        public void SetFunctionality()
+        {
+            addGlossaryBarButtonItem.Enabled = HasFunctionality(FunctionalityEnum.Functionality.Glossary);
+            addBusinessDomainBarButtonItem.Enabled = HasFunctionality(FunctionalityEnum.Functionality.BusinessDomains);
+            addManualReportingBarButtonItem.Enabled = HasFunctionality(FunctionalityEnum.Functionality.ReportCatalog);
+            mainControl?.SetBannerFunctionality();
+        }
+
+        public void SetRecentDropDownMenu()
+        {
+            recentBarSubItem.ClearLinks();
+            recentBarSubItem.ItemLinks.Add(openRecentBarButtonItem);
+        }
+
+        public void SetAddTermDropDownMenu(bool loadTermTypes, bool forceReloadTermTypes)
+        {
+            if (loadTermTypes && forceReloadTermTypes)
+            {
+                mainControl?.ReloadTermTypes();
+            }
+
+            addTermBarSubItem.Enabled = HasFunctionality(FunctionalityEnum.Functionality.Glossary);
+        }
+
+        public void SetSuggestedDescriptions()
+        {
+            bool available = HasFunctionality(FunctionalityEnum.Functionality.AIAutoDocumentation);
+            suggestedDescriptionsBarButtonItem.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
+            if (mainControl != null)
+            {
+                mainControl.ShowSuggestions = available;
+            }
+        }
+
+        public void SetCustomFieldsButtonEnableByLicense()
+        {
+            customFieldsBarButtonItem.Enabled = HasFunctionality(FunctionalityEnum.Functionality.CustomFields);
+        }
+
+        /// <summary>
+        /// User management is for members of the repository's admins role.
+        /// </summary>
+        public void SetUserManagementButtonEnability()
+        {
+            string connectionString = StaticData.BrivitroConnectionDetails?.BrivitroConnectionString;
+            userManagementBarButtonItem.Enabled = !string.IsNullOrEmpty(connectionString)
+                && StaticData.LicenseHelper.HasUserAdminsRole(connectionString);
+        }
+
+        public void SetWaitFormVisibility(bool visible)
+        {
+            mainControl?.SetWaitFormVisibility(visible);
+        }
+
+        public async Task ShowLoginFormAsync(LoginFormPageEnum.LoginFormPage loginFormPage)
+        {
+            using (LoginFormNew loginForm = startForm.GetLoginForm())
+            {
+                switch (loginFormPage)
+                {
+                    case LoginFormPageEnum.LoginFormPage.Licenses:
+                    case LoginFormPageEnum.LoginFormPage.FileLicenses:
+                        loginForm.ChangeLicense();
+                        break;
+                    case LoginFormPageEnum.LoginFormPage.ConnectToServerRepository:
+                        loginForm.OpenConnectToServerRepositoryPage();
+                        break;
+                    case LoginFormPageEnum.LoginFormPage.CreateNewServerRepository:
+                    case LoginFormPageEnum.LoginFormPage.CreateOrReuseServerRepository:
+                        loginForm.OpenCreateRepositoryPage();
+                        break;
+                    case LoginFormPageEnum.LoginFormPage.Recent:
+                        loginForm.OpenRecentPage();
+                        break;
+                    default:
+                        loginForm.SignInWithDifferentAccount();
+                        break;
+                }
+
+                if (loginForm.ShowDialog(this) == DialogResult.OK)
+                {
+                    await startForm.AfterLoginFormAsync();
+                }
+            }
+        }
+
+        public void ShowOnboardings()
+        {
+            mainControl?.GoHome();
+        }
+
+        /// <summary>
+        /// Opens the object behind a hyperlink's popup in the navigation.
+        /// </summary>
+        public void ShowLinkFormFromPopup(NodeData nodeData, string displayName)
+        {
+            navigationController.OpenNodeByNodeData(nodeData);
+        }
+
+        public void OpenInWebActionFromPopup(NodeData nodeData, string displayName)
+        {
+            navigationController.OpenNodeByNodeData(nodeData);
+        }
+
+        public void SetProfilingButtonVisibility()
+        {
+            SetVisibility(profilingBarButtonItem, HasFunctionality(FunctionalityEnum.Functionality.DataProfiling));
+        }
+
+        public void SetWorkflowsButtonVisibility()
+        {
+            SetVisibility(workflowsBarButtonItem, HasFunctionality(FunctionalityEnum.Functionality.Workflows));
+        }
+
+        public void SetStewardHubButtonVisibility()
+        {
+            SetVisibility(stewardHubBarButtonItem, HasFunctionality(FunctionalityEnum.Functionality.StewardHub));
+            mainControl?.RefreshStewardHubButtonVisibility();
+        }
+
+        public void SetSchedulerButtonVisibility()
+        {
+            SetVisibility(schedulerBarButtonItem, HasFunctionality(FunctionalityEnum.Functionality.Scheduler));
+        }
+
+        public Task ShowUpdateMessageAsync()
+        {
+            if (!string.IsNullOrEmpty(StaticData.ProductVersion))
+            {
+                AddMessage($"{StaticData.ApplicationName} {StaticData.ProductVersion}");
+            }
+
+            return Task.CompletedTask;
+        }
+
+        public void ShowPortalNotConfiguredWarningMessage()
+        {
+            if (HasFunctionality(FunctionalityEnum.Functionality.WebPortal) && string.IsNullOrEmpty(StaticData.CurrentRepository))
+            {
+                AddMessage("The web portal is not configured for this repository.");
+            }
+        }
+
+        public void ClearMessages()
+        {
+            messages.Clear();
+            RefreshMessages();
+        }
+
+        public void ShowAgentsWarningsMessage()
+        {
+            RefreshMessages();
+        }
+
+        public void ShowSchedulerWillBeRemovedInfo()
+        {
+            if (HasFunctionality(FunctionalityEnum.Functionality.Scheduler))
+            {
+                AddMessage("The desktop scheduler will be removed in a future version.");
+            }
+        }
+
+        private void AddMessage(string message)
+        {
+            if (!messages.Contains(message))
+            {
+                messages.Add(message);
+            }
+
+            RefreshMessages();
+        }
+
+        private void RefreshMessages()
+        {
+            messageLabelControl.Text = string.Join(Environment.NewLine, messages);
+            messageLabelControl.Visible = messages.Any();
+        }
+
+        private static void SetVisibility(BarItem item, bool visible)
+        {
+            item.Visibility = visible ? BarItemVisibility.Always : BarItemVisibility.Never;
+        }
+
+        private void AddDataDomainBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddDataDomain?.Invoke();
+
+        private void AddBusinessDomainBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddBusinessDomain?.Invoke();
+
+        private void AddGlossaryBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddGlossary?.Invoke();
+
+        private void AddManualDatabaseBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddManualDatabase?.Invoke();
+
+        private void AddManualReportingBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddManualReporting?.Invoke();
+
+        private void AddDatabaseBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.AddDatabase();
+
+        private void CustomFieldsBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.EditCustomFields();
+
+        private void SearchBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.ShowSearchPanel();
+
+        private void StewardHubBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.OpenStewardHub();
+
+        private void SaveBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.Save(false);
+
+        private void ProfilingBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.OpenProfileForm();
+
+        private async void OpenRecentBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            await ShowLoginFormAsync(LoginFormPageEnum.LoginFormPage.Recent);
+        }
+
+        private async void SignInBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            await ShowLoginFormAsync(LoginFormPageEnum.LoginFormPage.SignIn);
+        }
+
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (mainControl?.ContinueAfterPossibleChanges() == false)
+            {
+                e.Cancel = true;
+            }
+        }
+    }
+}

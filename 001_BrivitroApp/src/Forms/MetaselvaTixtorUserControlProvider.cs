@@ -1,0 +1,11 @@
+using Brivitro.App.UserControls.WindowControls;
+
+namespace Brivitro.App.Forms;
+
+/// <summary>
+/// Holds the main metadata control of the open main window for services that outlive it.
+/// </summary>
+public class MetaselvaTixtorUserControlProvider : IMetaselvaTixtorUserControlProvider
+{
+    public IMetaselvaTixtorUserControl MainControl { get; set; }
+}

@@ -1,0 +1,11 @@
+using Brivitro.App.Containers.Interfaces;
+
+namespace Brivitro.App.Glossaries
+{
+    /// <summary>
+    /// Adds glossaries.
+    /// </summary>
+    public interface IGlossaryAddingService : IContainerAddingService
+    {
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Brivitro.App.Tools.CommandLine.Tools;
+using Brivitro.App.Tools.CommandLine.Xml.Commands.Base;
+using Brivitro.Shared.Tools.Exceptions;
+
+namespace Brivitro.App.Tools.CommandLine
+{
+    /// <summary>
+    /// Runs one kind of command of a commands file and writes what happens to the run's log. A
+    /// processor returns the number of failures it met, so 0 means success.
+    /// </summary>
+    public abstract class ProcessorBase
+    {
+        protected Tools.Log Log { get; }
+
+        /// <summary>
+        /// The commands file; paths in a command are taken from its folder.
+        /// </summary>
+        protected string CommandsFilePath { get; }
+
+        protected ProcessorBase(Tools.Log log, string commandsFilePath)
+        {
+            Log = log;
+            CommandsFilePath = commandsFilePath;
+        }
+
+        public int Process(CommandBase command, Brivitro.App.Core.Tools.Exceptions.IExceptionHandler exceptionHandler, string importFileGeneratedVersion, Form owner = null)
+        {
+            return ProcessInternal(command, exceptionHandler, importFileGeneratedVersion, owner);
+        }
+
+        protected abstract int ProcessInternal(CommandBase command, Brivitro.App.Core.Tools.Exceptions.IExceptionHandler exceptionHandler, string importFileGeneratedVersion, Form owner = null);
+
+        /// <summary>
+        /// Connects the program to the repository the command names and checks that the
+        /// repository's version fits the program. Each failure is written to the log and gives
+        /// false.
+        /// </summary>
+        protected bool InitializeRepository(RepositoryDocumentationCommandBase command, Form owner = null)
+        {
+            if (command?.RepositoryConnection == null)
+            {
+                Log.Write("Unable to connect to the repository.", "The repository connection (\"RepositoryConnection\" element in command file) is not set.");
+                return false;
+            }
+
+            try
+            {
+                var connectionString = command.RepositoryConnection.GetConnectionString(true, false, false);
+                StaticData.Initialize(command.RepositoryConnection.GetConnectionCommandType(), connectionString, new ConsoleMessageBoxProvider());
+                StaticData.BrivitroConnectionDetails = new ConnectionDetails(connectionString);
+                if (!StaticData.LicenseHelper.CheckRepositoryVersion(ProgramVersion.Major, ProgramVersion.Minor, ProgramVersion.Build, out var message, out _))
+                {
+                    Log.Write("Unable to connect to the repository " + command.RepositoryConnection.GetDatabaseFull() + ".", message);
+                    return false;
+                }
+
+                return true;
+            }
+            catch (Exception exception)
+            {
+                Log.Write("Unable to connect to the repository " + command.RepositoryConnection.GetDatabaseFull() + ".", exception.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Writes each stored handling result to the log and returns how many there were.
+        /// </summary>
+        protected int LogHandlingResults(IEnumerable<IHandlingResult> handlingResults)
+        {
+            var results = handlingResults?.Where(result => result != null).ToList() ?? new List<IHandlingResult>();
+            foreach (var result in results)
+            {
+                Log.Write(result.ToString());
+            }
+
+            return results.Count;
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System.IO;
+using System.Xml.Serialization;
+using Brivitro.Import.Tools.CommandLine.Xml.Connections;
+using Xunit;
+
+namespace Brivitro.Import.Tests
+{
+    public class CommandLineConnectionTests
+    {
+        [Fact]
+        public void ConnectionIsReadFromTheImportFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            File.WriteAllText(path, @"<?xml version=""1.0"" encoding=""utf-8""?>
+<AmazonQuickSightConnection>
+  <Timeout>120</Timeout>
+  <ParseSQL>true</ParseSQL>
+  <Host>quicksight.eu-west-1</Host>
+  <Database>sales</Database>
+  <Password IsEncrypted=""false"">secret</Password>
+  <User>reader</User>
+  <AccessKeyId>AKIA1</AccessKeyId>
+  <Region>eu-west-1</Region>
+</AmazonQuickSightConnection>");
+            try
+            {
+                AmazonQuickSightConnection connection;
+                using (var stream = File.OpenRead(path))
+                {
+                    connection = (AmazonQuickSightConnection)new XmlSerializer(typeof(AmazonQuickSightConnection)).Deserialize(stream);
+                }
+
+                Assert.Equal(120, connection.Timeout);
+                Assert.True(connection.GetParseSQL());
+                Assert.Equal("AmazonQuickSight@quicksight.eu-west-1", connection.GetDatabaseFull());
+                Assert.Equal("sales", connection.GetDatabase());
+                Assert.Equal("reader", connection.GetLogin());
+                Assert.Equal("secret", connection.GetPassword());
+                Assert.False(connection.Password.IsEncrypted);
+                Assert.Equal("eu-west-1", connection.Region);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
