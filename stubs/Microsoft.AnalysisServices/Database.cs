@@ -4,5 +4,7 @@ namespace Microsoft.AnalysisServices
     public class Database
     {
         public string Name { get; set; }
+
+        public Tabular.Model Model { get; set; }
     }
 }

@@ -7,6 +7,9 @@ namespace Sap.Data.Hana
     {
         public HanaException(string message) : base(message)
         {
+            Errors.Add(new HanaError(0, message));
         }
+
+        public HanaErrorCollection Errors { get; } = new HanaErrorCollection();
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using Brivitro.Model.Data.CustomFields;
 using Brivitro.Model.Data.Object;
 using Brivitro.Shared.Enums;
+using Brivitro.Shared.ObjectTypesSupport;
 using Brivitro.Shared.Tools;
 using Brivitro.Shared.Tools.Utils;
 using Xunit;
@@ -67,6 +68,16 @@ namespace Brivitro.Shared.Tests
             Assert.Equal("BUSINESS", SharedDatabaseClassEnum.GetManualTypeIdentificator(SharedDatabaseClassEnum.DatabaseClass.BusinessArea));
             Assert.Equal(SharedDatabaseClassEnum.DatabaseClass.BusinessArea, SharedDatabaseClassEnum.StringToType("BUSINESS" + "_AREA", true));
             Assert.Null(SharedDatabaseClassEnum.StringToType("NOPE", true));
+        }
+
+        [Fact]
+        public void ObjectTypeSupportKnowsRepositoryTableAndKey()
+        {
+            IObjectTypeSupportShared table = ObjectTypeSupportFactoryShared.GetObjectTypeSupportShared(SharedObjectTypeEnum.ObjectType.Table);
+            Assert.Equal("tables", table.TableName);
+            Assert.Equal("table_id", table.KeyFieldName);
+            Assert.Equal(1, table.TreeOrderNumber);
+            Assert.Null(ObjectTypeSupportFactoryShared.GetObjectTypeSupportShared(SharedObjectTypeEnum.ObjectType.Area).KeyFieldName);
         }
 
         [Fact]

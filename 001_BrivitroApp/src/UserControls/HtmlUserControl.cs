@@ -182,7 +182,7 @@ namespace Brivitro.App.UserControls
             HashSet<Table> codeBlockTables = new HashSet<Table>(CodeBlocks.Select(x => x.Table));
             return richEditControl.Document.Tables
                 .Where(x => !codeBlockTables.Contains(x))
-                .Any(x => x.Range.Start.ToInt <= selection.End.ToInt && x.Range.End.ToInt >= selection.Start.ToInt);
+                .Any(x => x.Range.Start.ToInt() <= selection.End.ToInt() && x.Range.End.ToInt() >= selection.Start.ToInt());
         }
 
         private void RichEditControl_ContentChanged(object sender, EventArgs e)

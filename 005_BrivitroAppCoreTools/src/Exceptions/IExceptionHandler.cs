@@ -1,4 +1,5 @@
 using Brivitro.Import.Interfaces;
+using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Interfaces.Tracking;
 using Brivitro.Shared.Enums.DailogEnums;
 using Brivitro.Shared.Tools.Exceptions;
@@ -6,7 +7,10 @@ using System;
 
 namespace Brivitro.App.Core.Tools.Exceptions
 {
-    public interface IExceptionHandler
+    /// <summary>
+    /// Extends the import's exception handler, so one handler serves both the application and the import.
+    /// </summary>
+    public interface IExceptionHandler : Brivitro.Import.Interfaces.Exceptions.IExceptionHandler
     {
         void Handle(Exception ex, object owner = null);
         void Handle(Exception ex, string info, object owner = null);

@@ -37,6 +37,17 @@ namespace Brivitro.Import.Models
         /// <summary>
         /// Success form: no exception and no message.
         /// </summary>
+        /// <summary>
+        /// A failed connection whose message the caller shows in a form (showMessageInAForm) or
+        /// that lets the caller offer an interactive sign-in (canShowLoginTab).
+        /// </summary>
+        public ConnectionResult(Exception exception = null, string message = null, bool showMessageInAForm = false, bool canShowLoginTab = false)
+            : this(exception, message, true)
+        {
+            ShowMessageInAForm = showMessageInAForm;
+            CanShowLoginTab = canShowLoginTab;
+        }
+
         public ConnectionResult(object connection)
         {
             Exception = null;
@@ -58,6 +69,10 @@ namespace Brivitro.Import.Models
             } }
 
         public bool IsWarning { get; set; }
+
+        public bool ShowMessageInAForm { get; set; }
+
+        public bool CanShowLoginTab { get; set; }
 
         public string Message { get; set; }
 

@@ -1,7 +1,6 @@
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools;
-using Brivitro.Import.Tools.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 using static Brivitro.Shared.Enums.FilterObjectTypeEnum;

@@ -183,17 +183,18 @@ namespace DevExpress.XtraRichEdit.API.Native
 {
     public class DocumentPosition : IComparable<DocumentPosition>
     {
-        public DocumentPosition(int position) { ToInt = position; }
-        public int ToInt { get; }
-        int IntValue { get { return ToInt; } }
-        public int CompareTo(DocumentPosition other) { return ToInt.CompareTo(other?.ToInt ?? 0); }
-        public override string ToString() { return ToInt.ToString(); }
-        public static DocumentPosition operator +(DocumentPosition a, int offset) { return new DocumentPosition(a.ToInt + offset); }
-        public static DocumentPosition operator -(DocumentPosition a, int offset) { return new DocumentPosition(a.ToInt - offset); }
-        public static bool operator <(DocumentPosition a, DocumentPosition b) { return a.ToInt < b.ToInt; }
-        public static bool operator >(DocumentPosition a, DocumentPosition b) { return a.ToInt > b.ToInt; }
-        public static bool operator <=(DocumentPosition a, DocumentPosition b) { return a.ToInt <= b.ToInt; }
-        public static bool operator >=(DocumentPosition a, DocumentPosition b) { return a.ToInt >= b.ToInt; }
+        public DocumentPosition(int position) { this.position = position; }
+        private readonly int position;
+        public int ToInt() { return position; }
+        int IntValue { get { return ToInt(); } }
+        public int CompareTo(DocumentPosition other) { return ToInt().CompareTo(other?.ToInt() ?? 0); }
+        public override string ToString() { return ToInt().ToString(); }
+        public static DocumentPosition operator +(DocumentPosition a, int offset) { return new DocumentPosition(a.ToInt() + offset); }
+        public static DocumentPosition operator -(DocumentPosition a, int offset) { return new DocumentPosition(a.ToInt() - offset); }
+        public static bool operator <(DocumentPosition a, DocumentPosition b) { return a.ToInt() < b.ToInt(); }
+        public static bool operator >(DocumentPosition a, DocumentPosition b) { return a.ToInt() > b.ToInt(); }
+        public static bool operator <=(DocumentPosition a, DocumentPosition b) { return a.ToInt() <= b.ToInt(); }
+        public static bool operator >=(DocumentPosition a, DocumentPosition b) { return a.ToInt() >= b.ToInt(); }
     }
 
     public class DocumentRange
@@ -202,7 +203,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public DocumentPosition Start { get; }
         public DocumentPosition End { get; }
         public int Length { get; }
-        public bool Contains(DocumentPosition position) { return position != null && position.ToInt >= Start.ToInt && position.ToInt <= End.ToInt; }
+        public bool Contains(DocumentPosition position) { return position != null && position.ToInt() >= Start.ToInt() && position.ToInt() <= End.ToInt(); }
         public SubDocument BeginUpdateDocument() { return null; }
     }
 
@@ -250,7 +251,7 @@ namespace DevExpress.XtraRichEdit.API.Native
     public class ParagraphCollection : List<Paragraph>
     {
         public Paragraph Get(DocumentPosition position) { return Find(p => p.Range.Contains(position)); }
-        public IList<Paragraph> Get(DocumentRange range) { return FindAll(p => p.Range.End.ToInt >= range.Start.ToInt && p.Range.Start.ToInt <= range.End.ToInt); }
+        public IList<Paragraph> Get(DocumentRange range) { return FindAll(p => p.Range.End.ToInt() >= range.Start.ToInt() && p.Range.Start.ToInt() <= range.End.ToInt()); }
         public void RemoveNumberingFromParagraphs(IEnumerable<Paragraph> paragraphs) { }
         public void RemoveNumberingFromParagraphs(DocumentRange range) { }
     }
@@ -317,7 +318,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public Table Create(DocumentPosition position, int rowCount, int columnCount) { return Create(position, rowCount, columnCount, AutoFitBehaviorType.AutoFitToWindow); }
         public Table Create(DocumentPosition position, int rowCount, int columnCount, AutoFitBehaviorType autoFit)
         {
-            Table table = new Table { Range = new DocumentRange(position.ToInt, 0) };
+            Table table = new Table { Range = new DocumentRange(position.ToInt(), 0) };
             for (int r = 0; r < rowCount; r++)
             {
                 TableRow row = new TableRow();
@@ -342,7 +343,7 @@ namespace DevExpress.XtraRichEdit.API.Native
 
     public class DocumentImageCollection : List<DocumentImage>
     {
-        public DocumentImage Insert(DocumentPosition position, Image image) { DocumentImage item = new DocumentImage { Range = new DocumentRange(position.ToInt, 1), Image = image, Size = image?.Size ?? SizeF.Empty }; Add(item); return item; }
+        public DocumentImage Insert(DocumentPosition position, Image image) { DocumentImage item = new DocumentImage { Range = new DocumentRange(position.ToInt(), 1), Image = image, Size = image?.Size ?? SizeF.Empty }; Add(item); return item; }
         public IList<DocumentImage> Get(DocumentRange range) { return FindAll(i => range.Contains(i.Range.Start)); }
     }
 
@@ -381,16 +382,16 @@ namespace DevExpress.XtraRichEdit.API.Native
         }
 
         public DocumentRange CreateRange(int start, int length) { return new DocumentRange(Clamp(start), Math.Max(0, Math.Min(length, box.TextLength - Clamp(start)))); }
-        public DocumentRange CreateRange(DocumentPosition start, int length) { return CreateRange(start.ToInt, length); }
+        public DocumentRange CreateRange(DocumentPosition start, int length) { return CreateRange(start.ToInt(), length); }
         public DocumentPosition CreatePosition(int position) { return new DocumentPosition(Clamp(position)); }
 
-        public string GetText(DocumentRange range) { return range == null ? string.Empty : box.Text.Substring(Clamp(range.Start.ToInt), Math.Min(range.Length, box.TextLength - Clamp(range.Start.ToInt))); }
-        public string GetRtfText(DocumentRange range) { box.Select(range.Start.ToInt, range.Length); return box.SelectedRtf; }
+        public string GetText(DocumentRange range) { return range == null ? string.Empty : box.Text.Substring(Clamp(range.Start.ToInt()), Math.Min(range.Length, box.TextLength - Clamp(range.Start.ToInt()))); }
+        public string GetRtfText(DocumentRange range) { box.Select(range.Start.ToInt(), range.Length); return box.SelectedRtf; }
         public string GetHtmlText(DocumentRange range, object provider) { return RichEditHtml.FromText(GetText(range)); }
 
         public DocumentRange InsertText(DocumentPosition position, string text)
         {
-            int at = Clamp(position.ToInt);
+            int at = Clamp(position.ToInt());
             box.Select(at, 0);
             box.SelectedText = text ?? string.Empty;
             return new DocumentRange(at, (text ?? string.Empty).Length);
@@ -400,7 +401,7 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public DocumentRange InsertRtfText(DocumentPosition position, string rtf)
         {
-            int at = Clamp(position.ToInt);
+            int at = Clamp(position.ToInt());
             int before = box.TextLength;
             box.Select(at, 0);
             box.SelectedRtf = rtf ?? string.Empty;
@@ -434,13 +435,13 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public void Delete(DocumentRange range)
         {
-            box.Select(Clamp(range.Start.ToInt), range.Length);
+            box.Select(Clamp(range.Start.ToInt()), range.Length);
             box.SelectedText = string.Empty;
         }
 
         public void Replace(DocumentRange range, string text)
         {
-            box.Select(Clamp(range.Start.ToInt), range.Length);
+            box.Select(Clamp(range.Start.ToInt()), range.Length);
             box.SelectedText = text ?? string.Empty;
         }
 
@@ -460,7 +461,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         }
 
         public DocumentRange[] FindAll(Regex regex) { List<DocumentRange> found = new List<DocumentRange>(); foreach (Match m in regex.Matches(box.Text)) { found.Add(new DocumentRange(m.Index, m.Length)); } return found.ToArray(); }
-        public DocumentRange[] FindAll(Regex regex, DocumentRange range) { return Array.FindAll(FindAll(regex), r => r.Start.ToInt >= range.Start.ToInt && r.End.ToInt <= range.End.ToInt); }
+        public DocumentRange[] FindAll(Regex regex, DocumentRange range) { return Array.FindAll(FindAll(regex), r => r.Start.ToInt() >= range.Start.ToInt() && r.End.ToInt() <= range.End.ToInt()); }
 
         public CharacterProperties BeginUpdateCharacters(DocumentRange range) { return new CharacterProperties(); }
         public void EndUpdateCharacters(CharacterProperties properties) { }
@@ -484,13 +485,13 @@ namespace DevExpress.XtraRichEdit.API.Native
         public DocumentRange Selection
         {
             get { return new DocumentRange(Box.SelectionStart, Box.SelectionLength); }
-            set { if (value != null) { Box.Select(Clamp(value.Start.ToInt), value.Length); } }
+            set { if (value != null) { Box.Select(Clamp(value.Start.ToInt()), value.Length); } }
         }
 
         public DocumentPosition CaretPosition
         {
             get { return new DocumentPosition(Box.SelectionStart); }
-            set { if (value != null) { Box.Select(Clamp(value.ToInt), 0); } }
+            set { if (value != null) { Box.Select(Clamp(value.ToInt()), 0); } }
         }
 
         public SubDocument Parent { get { return null; } }

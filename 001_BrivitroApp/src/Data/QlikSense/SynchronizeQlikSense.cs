@@ -39,6 +39,7 @@ using Brivitro.QlikSenseConnector.Models.QlikSenseObjects;
 using Brivitro.Shared.Enums;
 using Parsers.Domain;
 using Brivitro.App.Data.QlikSense.QlikSenseHelpers;
+using Stream = Brivitro.QlikSenseConnector.Models.QlikSenseObjects.Stream;
 
 namespace Brivitro.App.Data.QlikSense
 {

@@ -16,10 +16,10 @@ namespace Brivitro.App.Data.StaticData
             dataSource.Columns.Add("type", typeof(string));
             dataSource.Columns.Add("name", typeof(string));
             dataSource.Rows.Add(ElasticsearchAuthenticationType
-                    .TypeToString(ElasticsearchAuthenticationType.ElasticsearchAuthenticationTypeEnum.UsernamePassword),
+                    .TypeToString(ElasticsearchAuthenticationType.ElasticsearchAuthenticationTypeEnum.UsernameAndPassword),
                 ElasticsearchAuthenticationType
                     .TypeToStringForDisplay(ElasticsearchAuthenticationType.ElasticsearchAuthenticationTypeEnum
-                        .UsernamePassword));
+                        .UsernameAndPassword));
             dataSource.Rows.Add(
                 ElasticsearchAuthenticationType.TypeToString(ElasticsearchAuthenticationType
                     .ElasticsearchAuthenticationTypeEnum.ApiKey),

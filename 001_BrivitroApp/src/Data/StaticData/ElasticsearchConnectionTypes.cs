@@ -16,10 +16,10 @@ namespace Brivitro.App.Data.StaticData
             dataSource.Columns.Add("type", typeof(string));
             dataSource.Columns.Add("name", typeof(string));
             dataSource.Rows.Add(ElasticsearchConnectionType
-                    .TypeToString(ElasticsearchConnectionType.ElasticsearchConnectionTypeEnum.ElasticCloud),
+                    .TypeToString(ElasticsearchConnectionType.ElasticsearchConnectionTypeEnum.CloudId),
                 ElasticsearchConnectionType
                     .TypeToStringForDisplay(ElasticsearchConnectionType.ElasticsearchConnectionTypeEnum
-                        .ElasticCloud));
+                        .CloudId));
             dataSource.Rows.Add(
                 ElasticsearchConnectionType.TypeToString(ElasticsearchConnectionType
                     .ElasticsearchConnectionTypeEnum.Url),

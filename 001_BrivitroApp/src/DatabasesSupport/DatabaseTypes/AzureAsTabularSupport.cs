@@ -18,7 +18,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// no server query runs here.
         /// </summary>
         public override Shared.Enums.SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, System.Windows.Forms.Form owner = null) => Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.AzureAsTabular;
-        public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands() => Brivitro.Data.Commands.Enums.DatabaseType.AZURE_AS_TABULAR;
+        public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands() => Brivitro.Data.Commands.Enums.DatabaseType.AzureAsTabular;
         public override string GetFriendlyDisplayNameForImport(bool isLite)
         {
             return "Azure Analysis Services Tabular";

@@ -19,6 +19,6 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// </summary>
         public override Shared.Enums.SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, Brivitro.Import.Models.DatabaseVersionUpdate version, System.Windows.Forms.Form owner = null) => Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.AzureBlobStorage;
 
-        public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands() => Brivitro.Data.Commands.Enums.DatabaseType.AZURE_BLOB_STORAGE;
+        public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands() => Brivitro.Data.Commands.Enums.DatabaseType.AzureBlobStorage;
     }
 }

@@ -22,6 +22,7 @@ using Brivitro.Shared.Enums;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using Parsers.Domain;
+using Brivitro.App.Data.Manual;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 {

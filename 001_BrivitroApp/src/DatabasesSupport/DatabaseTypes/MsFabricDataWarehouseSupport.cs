@@ -23,7 +23,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MsFabricDataWarehouse;
 
         public override DatabaseType GetTypeForCommands() {
-            return Brivitro.Data.Commands.Enums.DatabaseType.MS_FABRIC_DATA_WAREHOUSE;
+            return Brivitro.Data.Commands.Enums.DatabaseType.MsFabricDataWarehouse;
         }
 
         /// <summary>

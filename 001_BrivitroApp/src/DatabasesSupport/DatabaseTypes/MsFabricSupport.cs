@@ -130,7 +130,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         }
 
         public DatabaseType GetTypeForCommands() {
-            return Brivitro.Data.Commands.Enums.DatabaseType.MS_FABRIC;
+            return Brivitro.Data.Commands.Enums.DatabaseType.MsFabric;
         }
 
         /// <summary>

@@ -172,7 +172,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         }
 
         public virtual DatabaseType GetTypeForCommands() {
-            return Brivitro.Data.Commands.Enums.DatabaseType.MYSQL;
+            return Brivitro.Data.Commands.Enums.DatabaseType.MySQLCore;
         }
 
         /// <summary>

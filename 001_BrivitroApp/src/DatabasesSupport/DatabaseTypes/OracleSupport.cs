@@ -178,9 +178,14 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             {
                 if (splashScreenManager != null && splashScreenManager.IsSplashFormVisible)
                     splashScreenManager.CloseWaitForm();
-                exceptionHandler?.ShowMessageBox(ex.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
+                exceptionHandler?.ShowMessageBox(OracleExceptionHandler.GetExceptionMessage(ex), "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
             }
             return null;
+        }
+
+        public virtual void ProcessException(Exception ex, string name, string warehouse, Form owner = null)
+        {
+            GeneralMessageBoxesHandling.Show(OracleExceptionHandler.GetExceptionMessage(ex), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, null, 1, owner);
         }
 
         /// <summary>
@@ -193,11 +198,6 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                 object value = command.ExecuteScalar();
                 return value == null || value is DBNull ? null : value.ToString();
             }
-        }
-
-        public virtual void ProcessException(Exception ex, string name, string warehouse, Form owner = null)
-        {
-            GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, null, 1, owner);
         }
     }
 }

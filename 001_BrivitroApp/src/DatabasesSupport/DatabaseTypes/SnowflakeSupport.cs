@@ -23,6 +23,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using Parsers.Domain;
 using Snowflake.Data.Client;
+using Brivitro.App.Data.Snowflake;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 {

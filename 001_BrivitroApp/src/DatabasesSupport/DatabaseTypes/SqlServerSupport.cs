@@ -23,6 +23,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using Parsers.Domain;
 using Microsoft.Data.SqlClient;
+using Brivitro.App.Data.SqlServer;
 using Brivitro.Import.Helpers.SqlServer;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes

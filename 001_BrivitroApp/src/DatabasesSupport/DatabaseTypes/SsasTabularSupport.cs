@@ -22,6 +22,8 @@ using Brivitro.Shared.Enums;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using Parsers.Domain;
+using System.Linq;
+using Brivitro.App.Data.SsasTabular;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 {
@@ -149,14 +151,49 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return (connection as Microsoft.AnalysisServices.Server)?.Version;
         }
 
+        /// <summary>
+        /// The model itself (its whole content) and then its perspectives. An open server
+        /// connection is used when given; otherwise one is opened for the call. Returns null
+        /// after showing the error when the server cannot be read.
+        /// </summary>
+        public virtual List<string> GetPerspectiveNames(string connectionString, object connection, string databaseName, Form owner)
+        {
+            try
+            {
+                Microsoft.AnalysisServices.Server server = connection as Microsoft.AnalysisServices.Server;
+                bool ownServer = server == null;
+                if (ownServer)
+                {
+                    server = new Microsoft.AnalysisServices.Server();
+                    server.Connect(connectionString);
+                }
+                try
+                {
+                    List<string> names = new List<string>();
+                    Microsoft.AnalysisServices.Tabular.Model model = server.Databases.FindByName(databaseName)?.Model;
+                    if (model != null)
+                    {
+                        names.Add(model.Name);
+                        names.AddRange(model.Perspectives.Select(perspective => perspective.Name));
+                    }
+                    return names;
+                }
+                finally
+                {
+                    if (ownServer)
+                        server.Dispose();
+                }
+            }
+            catch (Exception ex)
+            {
+                ProcessException(ex, databaseName, null, owner);
+                return null;
+            }
+        }
+
         public virtual List<string> GetDatabases(string connectionString, SplashScreenManager splashScreenManager, string name, string warehouse, IImportExceptionHandler exceptionHandler)
         {
             return new List<string>();
-        }
-
-        public virtual void ProcessException(Exception ex, string name, string warehouse, Form owner = null)
-        {
-            GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, null, 1, owner);
         }
     }
 }

@@ -808,7 +808,7 @@ namespace Brivitro.App.Forms.Lookups
             }
             catch (Exception ex)
             {
-                GeneralExceptionHandling.Handle(ex, HandlingMethodEnumeration.HandlingMethod.SHOW_MESSAGE_BOX, true, owner);
+                GeneralExceptionHandling.Handle(ex, HandlingMethodEnumeration.HandlingMethod.ShowMessageBox, true, owner);
             }
 
             return linkedColumn;
@@ -918,7 +918,7 @@ namespace Brivitro.App.Forms.Lookups
             }
             catch (Exception ex)
             {
-                GeneralExceptionHandling.Handle(ex, HandlingMethodEnumeration.HandlingMethod.SHOW_MESSAGE_BOX, true, owner);
+                GeneralExceptionHandling.Handle(ex, HandlingMethodEnumeration.HandlingMethod.ShowMessageBox, true, owner);
             }
 
             return databaseRow;

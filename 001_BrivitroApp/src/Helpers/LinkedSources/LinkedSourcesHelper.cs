@@ -25,6 +25,7 @@ using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Interfaces;
 using Brivitro.Model.Data.LinkedSources;
 using Brivitro.Shared.Enums;
+using ConnectionDetails = Brivitro.Model.Data.DataLineage.ConnectionDetails;
 
 namespace Brivitro.App.Helpers.LinkedSources
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Brivitro.App.Scheduler.Common;
 using Brivitro.Model.Data.Scheduler;
 using Brivitro.Scheduler.Enums;
 using Brivitro.Scheduler.JsonConverterAttributes;

@@ -1,7 +1,6 @@
 using System;
 using Brivitro.App.Presenters;
 using Brivitro.App.Scheduler.Controls;
-using Brivitro.App.Scheduler.Shared;
 using Brivitro.Scheduler.Models.JobRepeatability;
 using Brivitro.Shared.Tools.Utils;
 

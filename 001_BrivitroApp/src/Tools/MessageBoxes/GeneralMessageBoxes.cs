@@ -58,7 +58,7 @@ namespace Brivitro.App.Tools.MessageBoxes
             var handlingResult = new HandlingResult(title, message, details) { MessageSimple = messageSimple };
             // An override handling method, when set, replaces the plain message box, for example
             // to collect results into a summary.
-            var dialogResult = handlingResult.Process(GeneralHandlingSupport.OverrideHandlingMethod ?? HandlingMethodEnumeration.HandlingMethod.MESSAGE_BOX, messageBoxButtons, messageBoxIcon, numberOfSelectedButton, updateUI: null, owner, parameters: parameters);
+            var dialogResult = handlingResult.Process(GeneralHandlingSupport.OverrideHandlingMethod ?? HandlingMethodEnumeration.HandlingMethod.ShowMessageBox, messageBoxButtons, messageBoxIcon, numberOfSelectedButton, updateUI: null, owner, parameters: parameters);
 
             StoreHandlingResultIfNeeded(handlingResult);
 

@@ -49,6 +49,26 @@ namespace Brivitro.Import.Interfaces.Exceptions
             /// Log in the application's error log.
             /// </summary>
             LogInErrorLog,
+
+            /// <summary>
+            /// Show no dialog; the result is stored and shown later in a summary.
+            /// </summary>
+            SHOW_SUMMARY,
+
+            /// <summary>
+            /// Log in the application's error log and display message box with error.
+            /// </summary>
+            All,
+
+            /// <summary>
+            /// Prepare the result (title, message, details) and log it without showing it, so the desktop can show it later.
+            /// </summary>
+            PrepareHandlingDesktop,
+
+            /// <summary>
+            /// For runs without a user (command line): an error message box is turned into an exception, other messages are logged.
+            /// </summary>
+            ShowErrorMessageBoxException,
         }
     }
 }

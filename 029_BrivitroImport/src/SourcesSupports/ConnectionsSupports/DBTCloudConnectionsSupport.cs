@@ -1,6 +1,5 @@
 using Brivitro.DBTConnector;
 using Brivitro.DBTConnector.DBTCloud;
-using Brivitro.Import.Common;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.Interfaces;
 using System;

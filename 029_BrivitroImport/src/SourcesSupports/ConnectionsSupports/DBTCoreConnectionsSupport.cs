@@ -1,5 +1,4 @@
 using Brivitro.DBTConnector;
-using Brivitro.Import.Common;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.Interfaces;
 using System.Data.Common;

@@ -1,4 +1,3 @@
-using Brivitro.Import.Common;
 using Brivitro.Shared.Enums;
 using Microsoft.Crm.Sdk.Messages;
 using Microsoft.PowerPlatform.Dataverse.Client;

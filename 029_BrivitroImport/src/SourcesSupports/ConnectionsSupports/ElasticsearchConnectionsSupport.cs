@@ -95,8 +95,8 @@ public class ElasticsearchConnectionsSupport : IConnectionsSupport
         {
             client = GetElasticClient(tryConnectionParameters.ConnectionStringBuilder());
 
-            await client.PingAsync(null, tryConnectionParameters.CancellationToken);
-            var result = await client.RootNodeInfoAsync(null, tryConnectionParameters.CancellationToken);
+            await client.PingAsync(ct: tryConnectionParameters.CancellationToken);
+            var result = await client.RootNodeInfoAsync(ct: tryConnectionParameters.CancellationToken);
             if (!result.IsValid)
             {
                 throw result.OriginalException;

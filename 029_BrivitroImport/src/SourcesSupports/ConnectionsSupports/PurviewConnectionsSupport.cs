@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 using System.Linq;
 using Brivitro.Import.ConnectionHelpers;
-using Brivitro.Import.Helpers.Qlik;
 using Brivitro.Import.Models;
 using Brivitro.Import.Enums;
 using Brivitro.Import.SourcesSupports.Interfaces;

@@ -1,9 +1,6 @@
 using Brivitro.Import.ConnectionHelpers;
-using Brivitro.QlikSenseConnector.Responses;
 using Brivitro.Import.Enums;
-using Brivitro.Import.MiddleLayer;
 using Brivitro.Import.Models;
-using Brivitro.Import.Helpers.Qlik;
 using Brivitro.Import.SourcesSupports.Interfaces;
 using Brivitro.Log.Error;
 using Brivitro.QlikSenseConnector;

@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using Brivitro.Import.ConnectionHelpers;
-using Brivitro.Import.MiddleLayer;
 using Brivitro.Import.Models;
 using Brivitro.Import.Enums;
 using Brivitro.Import.SourcesSupports.Interfaces;

@@ -18,7 +18,7 @@ public static class Connections
     {
         string connectionString= databaseType switch
         {
-            DatabaseType.PowerBI or DatabaseType.PowerPlatformDataverse or DatabaseType.PowerPlatformDataverseWithoutDataverse => StaticDataStrategy.BrivitroConnectionString,
+            DatabaseType.PowerBi or DatabaseType.Dataverse or DatabaseType.PowerPlatformDataverseWithoutDataverse => StaticDataStrategy.BrivitroConnectionString,
             _ => ConnectionsSupportFactory
                 .GetConnectionsSupport(databaseType.AsDatabaseType()).GetConnectionString(parameters)
         };

@@ -41,5 +41,71 @@ namespace Brivitro.Model.Data.DataProfiling
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
         }
+
+        /// <summary>
+        /// Clears the distribution section: the row counts by kind of value and the value and
+        /// text-length statistics.
+        /// </summary>
+        public void NullDistributionSectionOfProfilingData()
+        {
+            ValuesNullRowCount = null;
+            ValuesEmptyRowCount = null;
+            ValuesDistinctRowCount = null;
+            ValuesNondistinctRowCount = null;
+            ValuesDefaultRowCount = null;
+            ValuesUniqueValues = null;
+            ValueMin = null;
+            ValueMax = null;
+            ValueAvg = null;
+            ValueStddev = null;
+            ValueVar = null;
+            ValueMinString = null;
+            ValueMaxString = null;
+            ValueMinDate = null;
+            ValueMaxDate = null;
+            StringLengthMin = null;
+            StringLengthMax = null;
+            StringLengthAvg = null;
+            StringLengthStddev = null;
+            StringLengthVar = null;
+            DistributionProfiledWithQueryFilter = null;
+        }
+
+        /// <summary>
+        /// Clears the values section: the list of most common values and how it was taken.
+        /// </summary>
+        public void NullValueSectionOfProfilingData()
+        {
+            ColumnProfile = null;
+            ValuesListMode = null;
+            ValuesListRowsCount = null;
+            ValuesProfiledWithQueryFilter = null;
+        }
+
+        /// <summary>
+        /// Clears both sections and the date, data type and row count of the profiling.
+        /// </summary>
+        public void NullAllProfilingData()
+        {
+            NullDistributionSectionOfProfilingData();
+            NullValueSectionOfProfilingData();
+            ProfilingDate = null;
+            ProfilingDataType = null;
+            RowCount = null;
+        }
+
+        /// <summary>
+        /// Whether neither section holds any profiling result.
+        /// </summary>
+        public bool ThereIsNoProfiling()
+        {
+            return ValuesNullRowCount == null && ValuesEmptyRowCount == null && ValuesDistinctRowCount == null
+                && ValuesNondistinctRowCount == null && ValuesDefaultRowCount == null && ValuesUniqueValues == null
+                && ValueMin == null && ValueMax == null && ValueAvg == null && ValueStddev == null && ValueVar == null
+                && ValueMinString == null && ValueMaxString == null && ValueMinDate == null && ValueMaxDate == null
+                && StringLengthMin == null && StringLengthMax == null && StringLengthAvg == null
+                && StringLengthStddev == null && StringLengthVar == null
+                && (ColumnProfile == null || ColumnProfile.Count == 0) && ValuesListMode == null && ValuesListRowsCount == null;
+        }
     }
 }

@@ -4,7 +4,10 @@ namespace Brivitro.Model.Data.Documentations
 {
     public class DocumentationForMenuObject : IInitializable
     {
+        public int DatabaseId { get; set; }
         public string Title { get; set; }
+        public string Type { get; set; }
+        public string Class { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

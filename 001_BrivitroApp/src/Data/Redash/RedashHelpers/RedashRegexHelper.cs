@@ -6,6 +6,7 @@ using Parsers.Domain.Statements;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Query = Brivitro.RedashConnector.Models.Query;
 
 namespace Brivitro.App.Data.Redash.RedashHelpers;
 

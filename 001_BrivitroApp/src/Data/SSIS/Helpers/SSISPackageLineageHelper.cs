@@ -7,6 +7,7 @@ using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
 using Brivitro.SSISConnector.DtsxParser;
+using Task = Brivitro.SSISConnector.DtsxParser.Task;
 
 namespace Brivitro.App.Data.SSIS.Helpers
 {

@@ -24,6 +24,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Task = Brivitro.SSISConnector.DtsxParser.Task;
 
 namespace Brivitro.App.Data.SSIS.Processors
 {

@@ -4,6 +4,7 @@ using Brivitro.App.Data.SSIS.Helpers;
 using Brivitro.SSISConnector.DtsxParser;
 using Brivitro.SSISConnector.DtsxParser.XmlModels.Tasks;
 using Microsoft.IdentityModel.Tokens;
+using Task = Brivitro.SSISConnector.DtsxParser.Task;
 
 namespace Brivitro.App.Data.SSIS.Processors;
 

@@ -68,7 +68,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
                 }
             }
 
-            return Connections.GetConnectionString(
+            return SourcesSupports.Helpers.Connections.GetConnectionString(
                 new ConnectionStringParameters
                 {
                     ApplicationName = StaticDataStrategy.ApplicationName,

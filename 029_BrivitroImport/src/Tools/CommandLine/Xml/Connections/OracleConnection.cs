@@ -97,7 +97,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
             // IsDirectConnect is true only when ConnectionType maps to Direct. The raw
             // ConnectionType, WalletLocation and DataSource text goes through as Param1, Param2
             // and Param3.
-            return Connections.GetConnectionString(
+            return SourcesSupports.Helpers.Connections.GetConnectionString(
                 new ConnectionStringParameters
                 {
                     ApplicationName = StaticDataStrategy.ApplicationName,

@@ -48,7 +48,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
         #endregion
 
         #region Methods
-        public override DatabaseType GetConnectionCommandType() => DatabaseType.Percona;
+        public override DatabaseType GetConnectionCommandType() => DatabaseType.PerconaMySQL;
 
         public override string GetConnectionString(bool withPooling, bool encrypt, bool trustServerCertificate)
         {
@@ -67,7 +67,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
                 }
             }
 
-            return Connections.GetConnectionString(
+            return SourcesSupports.Helpers.Connections.GetConnectionString(
                 new ConnectionStringParameters
                 {
                     ApplicationName = StaticDataStrategy.ApplicationName,
