@@ -261,7 +261,7 @@ namespace Brivitro.App
         private static void IsAgentAlreadyRunning(IHost app)
         {
             var trackingService = app.Services.GetService(typeof(ISchedulerHangfireRepository)) as ISchedulerHangfireRepository;
-            var currentAgent = trackingService.GetAgents().FirstOrDefault(a => a.Status == Brivitro.Scheduler.Enums.AgentStatus.Idle);
+            var currentAgent = trackingService.GetAgents().FirstOrDefault(a => a.Status == Brivitro.Scheduler.Enums.AgentStatus.Active);
             if (currentAgent != null)
             {
                 throw new ActiveAgentAlreadyExistsException(currentAgent);

@@ -26,6 +26,17 @@ namespace Google.Cloud.BigQuery.V2
             return new BigQueryClient(projectId, credential);
         }
 
+        /// <summary>Creates a client for the given project; no request is made until the client is used.</summary>
+        public static Task<BigQueryClient> CreateAsync(string projectId, GoogleCredential credential = null)
+        {
+            return Task.FromResult(Create(projectId, credential));
+        }
+
+        public virtual BigQueryResults ExecuteQuery(string sql, IEnumerable<BigQueryParameter> parameters, QueryOptions queryOptions = null, GetQueryResultsOptions resultsOptions = null)
+        {
+            throw NotReachable();
+        }
+
         public virtual BigQueryTable GetTable(string projectId, string datasetId, string tableId)
         {
             throw NotReachable();

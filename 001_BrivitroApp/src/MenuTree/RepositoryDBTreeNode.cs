@@ -1,4 +1,4 @@
-using Brivitro.App.Tools.LastConnectionInfo;
+using static Brivitro.App.Tools.LastConnectionInfo;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.MenuTree

@@ -1,4 +1,3 @@
-using Brivitro.Model.Data.Permissions;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.Permissions

@@ -34,6 +34,28 @@ namespace Brivitro.LicenseShared.Licenses.Enums
 			Scheduler = 16,
 			DataQuality = 17,
 			Badges = 18,
+			// The members below are named by the program's checks, but no module code maps to them
+			// in GetValue(string), so no licence grants them: a check for one of them refuses.
+			ReportsToDatabase = 19,
+			LineageReader = 20,
+			SqlLineage = 21,
+			Reporting = 22,
+			Glossaries = 23,
+			Databases = 24,
+			DataCatalog = 25,
+			AdvancedDataLineage = 26,
+			Terms = 27,
+			Term = 28,
+			SchedulerInTheApp = 29,
+			SQLEndpoints = 30,
+			ReportUnits = 31,
+			LookupsValues = 32,
+			Lookup = 33,
+			LfpdDesktopAccess = 34,
+			GlossaryDataCatalog = 35,
+			GlossaryAccess = 36,
+			Copilot = 37,
+			AgentDatabaseConnector = 38,
 		}
 
 		/// <summary>

@@ -44,6 +44,10 @@ namespace Brivitro.Shared.ObjectTypesSupport
         int? TreeOrderNumber { get; }
         bool IsCoreObject { get; }
         string WebCatalogFolder { get; }
+        /// <summary>
+        /// The shared support behind this one; the shared support itself for a shared one.
+        /// </summary>
+        IObjectTypeSupportShared SharedObjectTypeSupport { get; }
         bool HasLinkedSource { get; }
         bool HasWorkflow { get; }
         bool HasDataLineage { get; }

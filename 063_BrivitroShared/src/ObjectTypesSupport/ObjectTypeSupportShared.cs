@@ -117,6 +117,7 @@ namespace Brivitro.Shared.ObjectTypesSupport
         public int? TreeOrderNumber { get; }
         public bool IsCoreObject { get; }
         public string WebCatalogFolder { get; }
+        public IObjectTypeSupportShared SharedObjectTypeSupport => this;
         public bool HasLinkedSource { get; }
         public bool HasWorkflow { get; }
         public bool HasDataLineage { get; }

@@ -40,6 +40,16 @@ namespace DevExpress.XtraEditors
         public event HyperlinkClickEventHandler HyperlinkClick;
 
         protected virtual void OnHyperlinkClick(HyperlinkClickEventArgs e) { HyperlinkClick?.Invoke(this, e); }
+
+        // A click on a label that shows a <href> link counts as a click on that link.
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (AllowHtmlString && Text != null && Text.Contains("<href"))
+            {
+                OnHyperlinkClick(new HyperlinkClickEventArgs { Text = Text });
+            }
+        }
     }
 
     public class LabelImageOptions

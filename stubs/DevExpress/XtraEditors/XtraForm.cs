@@ -14,5 +14,7 @@ namespace DevExpress.XtraEditors
     {
         /// <summary>The suite delays showing; the stand-in keeps the value only.</summary>
         protected virtual FormShowMode ShowMode { get { return FormShowMode.Default; } }
+
+        public FormIconOptions IconOptions { get; } = new FormIconOptions();
     }
 }

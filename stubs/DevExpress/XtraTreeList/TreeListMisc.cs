@@ -35,6 +35,7 @@ namespace DevExpress.XtraTreeList.Columns
         public string Name { get; set; }
         public string FieldName { get; set; }
         public string Caption { get; set; }
+        public string ToolTip { get; set; }
         public int Width { get; set; } = 75;
         public int MinWidth { get; set; } = 20;
         public object Tag { get; set; }

@@ -1,4 +1,3 @@
-using Brivitro.App.Security.Authorization;
 using Brivitro.Shared.Enums;
 using System.Drawing;
 

@@ -1,4 +1,3 @@
-using Brivitro.App.Classes.Scheduler;
 using Brivitro.Scheduler.Enums;
 using Brivitro.Shared.Tools.Utils;
 using System.Collections.Generic;

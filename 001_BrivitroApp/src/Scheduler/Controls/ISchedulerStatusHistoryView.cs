@@ -1,4 +1,3 @@
-using Brivitro.App.Classes.Scheduler;
 using Brivitro.App.Scheduler.Models;
 using System.Collections.Generic;
 

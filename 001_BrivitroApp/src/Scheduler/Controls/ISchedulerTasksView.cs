@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Brivitro.App.Classes.Scheduler;
 using Brivitro.App.Scheduler.Forms;
 using Brivitro.App.Scheduler.Models;
 

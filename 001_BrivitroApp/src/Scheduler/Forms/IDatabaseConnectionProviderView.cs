@@ -1,6 +1,5 @@
 using Brivitro.App.Classes;
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Classes.Scheduler;
 using Brivitro.Shared.Enums;
 using System;
 using System.Threading;

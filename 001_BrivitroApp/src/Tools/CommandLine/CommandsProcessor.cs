@@ -130,6 +130,7 @@ namespace Brivitro.App.Tools.CommandLine
                 Xml.DataQuality => new DataQualityCmdProcessor(log, commandsFilePath),
                 RefreshLookups => new RefreshLookupsProcessor(log, commandsFilePath),
                 RefreshProfiling => new RefreshProfilingProcessor(log, commandsFilePath),
+                TestConnection => new TestConnectionCommand.TestConnectionProcessor(log, commandsFilePath),
                 _ => null
             };
         }

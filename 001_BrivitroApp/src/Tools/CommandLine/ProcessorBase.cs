@@ -27,12 +27,12 @@ namespace Brivitro.App.Tools.CommandLine
             CommandsFilePath = commandsFilePath;
         }
 
-        public int Process(CommandBase command, Brivitro.App.Core.Tools.Exceptions.IExceptionHandler exceptionHandler, string importFileGeneratedVersion, Form owner = null)
+        public int Process(CommandBase command, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler, string importFileGeneratedVersion, Form owner = null)
         {
             return ProcessInternal(command, exceptionHandler, importFileGeneratedVersion, owner);
         }
 
-        protected abstract int ProcessInternal(CommandBase command, Brivitro.App.Core.Tools.Exceptions.IExceptionHandler exceptionHandler, string importFileGeneratedVersion, Form owner = null);
+        protected abstract int ProcessInternal(CommandBase command, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler, string importFileGeneratedVersion, Form owner = null);
 
         /// <summary>
         /// Connects the program to the repository the command names and checks that the

@@ -466,7 +466,7 @@ namespace Brivitro.App.UserControls.DataLineage
         public ParameterRow FindOutputParameter(BaseDataObject function)
         {
             // Returns the first parameter in Out mode, or null when the function has none.
-            return DataLineageCache.GetParameters(function.Id, textWriter).FirstOrDefault(x => x.Mode.GetValueOrDefault() == ParameterRow.ModeEnum.Out);
+            return DataLineageCache.GetParameters(function.Id, textWriter).FirstOrDefault(x => x.Mode.GetValueOrDefault() == ParameterRow.ModeEnum.OUTPUT);
         }
 
         private static bool CheckIfDirect(int recursionLevel, DataLineageColumnsFlowRow columnFlow)

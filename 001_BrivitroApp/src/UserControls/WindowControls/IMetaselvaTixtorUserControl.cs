@@ -6,7 +6,6 @@ using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.Tools.Search;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
-using Brivitro.App.UserControls.PanelControls.Base.DataLineage;
 using Brivitro.App.UserControls.PanelControls.BaseControls;
 using Brivitro.App.UserControls.SchemaImportsAndChanges.Model;
 using Brivitro.App.UserControls.SummaryControls;

@@ -1,4 +1,3 @@
-using Brivitro.Import.Common;
 using Brivitro.Import.Helpers.Databricks;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.Interfaces;

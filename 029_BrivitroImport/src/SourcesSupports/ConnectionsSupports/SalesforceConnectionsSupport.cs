@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using System.Threading.Tasks;
-using Brivitro.DataProcessing.Helpers.RetryHandlers.DbConnection;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.Import.Enums;

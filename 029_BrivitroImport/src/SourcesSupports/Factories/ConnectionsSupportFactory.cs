@@ -85,16 +85,15 @@ namespace Brivitro.Import.SourcesSupports.Factories
                 {
                     SharedDatabaseTypeEnum.DatabaseType.AzureInnoDb, () =>
                     {
-                        // AzureInnoDb, MariaDb, MySql, Redshift, PostgreSql and
-                        // PostgreSqlEnterpriseLineage all resolve to MySqlConnectionsSupport.
+                        // AzureInnoDb, MariaDb and MySql resolve to MySqlConnectionsSupport.
                         return new MySqlConnectionsSupport();
                     }
                 },
                 {
                     SharedDatabaseTypeEnum.DatabaseType.AzurePgSql, () =>
                     {
-                        // AzurePgSql, Redshift_OdbcPostgreSql and Redshift_OdbcMySql resolve to
-                        // PostgreSqlConnectionsSupport.
+                        // AzurePgSql, Redshift, PostgreSql, PostgreSqlEnterpriseLineage,
+                        // Redshift_OdbcPostgreSql and Redshift_OdbcMySql resolve to PostgreSqlConnectionsSupport.
                         return new PostgreSqlConnectionsSupport();
                     }
                 },
@@ -461,7 +460,7 @@ namespace Brivitro.Import.SourcesSupports.Factories
                 {
                     SharedDatabaseTypeEnum.DatabaseType.Redshift, () =>
                     {
-                        return new MySqlConnectionsSupport();
+                        return new PostgreSqlConnectionsSupport();
                     }
                 },
                 {
@@ -523,13 +522,13 @@ namespace Brivitro.Import.SourcesSupports.Factories
                 {
                     SharedDatabaseTypeEnum.DatabaseType.PostgreSql, () =>
                     {
-                        return new MySqlConnectionsSupport();
+                        return new PostgreSqlConnectionsSupport();
                     }
                 },
                 {
                     SharedDatabaseTypeEnum.DatabaseType.PostgreSqlEnterpriseLineage, () =>
                     {
-                        return new MySqlConnectionsSupport();
+                        return new PostgreSqlConnectionsSupport();
                     }
                 },
                 {

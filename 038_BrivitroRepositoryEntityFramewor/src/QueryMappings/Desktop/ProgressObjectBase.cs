@@ -5,7 +5,7 @@ namespace Brivitro.Repository.EntityFrameworkModel.QueryMappings.Desktop;
 /// ColumnsPoints 3 of TotalColumnsPoints 4. Every value is nullable, so a category that does not
 /// apply can stay null.
 /// </summary>
-public abstract class ProgressObjectBase
+public abstract class ProgressObjectBase : Brivitro.Model.Data.Progress.INodeProgress
 {
     /// <summary>
     /// Overall points earned and the overall total they are measured against.

@@ -2,7 +2,7 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Areas
 {
-    public class AreaForMenuObject : IInitializable
+    public class AreaForMenuObject : Progress.NavigationObjectWithProgress, IInitializable
     {
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {

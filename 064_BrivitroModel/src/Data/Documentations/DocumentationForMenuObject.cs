@@ -2,7 +2,7 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Documentations
 {
-    public class DocumentationForMenuObject : IInitializable
+    public class DocumentationForMenuObject : Progress.NavigationObjectWithProgress, IInitializable
     {
         public int DatabaseId { get; set; }
         public string Title { get; set; }

@@ -1,6 +1,6 @@
 namespace Brivitro.Model.Data.Domain
 {
-    public class DomainForMenuObject
+    public class DomainForMenuObject : Progress.NavigationObjectWithProgress
     {
         public int Id { get; set; }
         public string Type { get; set; }

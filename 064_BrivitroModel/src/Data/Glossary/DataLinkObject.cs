@@ -10,6 +10,7 @@ namespace Brivitro.Model.Data.Glossary
         public string ObjectNameWithTitle { get; set; }
         public string ElementName { get; set; }
         public int TermTypeSort { get; set; }
+        public int? TermId { get; set; }
         public string TermTitle { get; set; }
         public string LinkedObjectType { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)

@@ -3,7 +3,7 @@ using Brivitro.Model.Data.CustomFields;
 using System.Collections.Generic;
 namespace Brivitro.Model.Data.Glossary
 {
-    public class TermObject : ICustomFieldsDataAccess
+    public class TermObject : ICustomFieldsDataAccess, StewardHub.Interfaces.IObjectWithNodesForHyperlinkEdit
     {
         public string[] Fields { get; set; } = new string[100];
         public Dictionary<string, CustomFieldWithValue> CustomFields { get; set; }

@@ -2,9 +2,9 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Reports
 {
-    public class ColumnWithSolmeTraObject : IInitializable
+    public class ColumnWithSolmeTraObject : Brivitro.Model.Data.Tables.Columns.ColumnObject, IInitializable
     {
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
+        public new void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
         }

@@ -1,3 +1,4 @@
+using Brivitro.App.Data.MetadataServer.Model;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools;

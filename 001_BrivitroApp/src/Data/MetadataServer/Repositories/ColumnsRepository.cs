@@ -361,7 +361,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         {
             // Only rows whose state is not UnChanged are written. A null or empty input, or one
             // with only unchanged rows, returns true and writes nothing.
-            var rowsToUpdateArray = columns?.Where(x => x.RowState != RowState.UnChanged).ToArray();
+            var rowsToUpdateArray = columns?.Where(x => x.RowState != Brivitro.Model.Enums.ManagingRowsEnum.ManagingRows.Unchanged).ToArray();
             if (rowsToUpdateArray is null || !rowsToUpdateArray.Any())
                 return true;
             try
@@ -404,7 +404,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             {
                 // Same rules as UpdateColumns: unchanged rows are skipped, history is written only
                 // after a successful update, and then the rows are marked unchanged.
-                var rowsToUpdateArray = columns?.Where(x => x.RowState != RowState.UnChanged).ToArray();
+                var rowsToUpdateArray = columns?.Where(x => x.RowState != Brivitro.Model.Enums.ManagingRowsEnum.ManagingRows.Unchanged).ToArray();
                 if (rowsToUpdateArray is not null && rowsToUpdateArray.Any())
                 {
                     var updated = App.StaticData.UnitOfWork.Column.UpdateWithSolmeTra(owner, rowsToUpdateArray);

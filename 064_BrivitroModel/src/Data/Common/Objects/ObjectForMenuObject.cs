@@ -2,7 +2,7 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Common.Objects
 {
-    public class ObjectForMenuObject : IInitializable
+    public class ObjectForMenuObject : Progress.NavigationObjectWithProgress, IInitializable
     {
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace Brivitro.Model.Data.Common.Objects
 {
-    public class TermForMenuObject
+    public class TermForMenuObject : Progress.NavigationObjectWithProgress
     {
         public string BaseName { get; set; }
         public string DatabaseClass { get; set; }

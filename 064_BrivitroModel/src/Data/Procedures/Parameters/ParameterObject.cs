@@ -12,6 +12,12 @@ namespace Brivitro.Model.Data.Procedures.Parameters
         public string DataLength { get; set; }
         public string ParameterMode { get; set; }
         public int? OrdinalPosition { get; set; }
+        public string Title { get; set; }
+        public string ExternalId { get; set; }
+        /// <summary>
+        /// Who created the parameter (UserTypeEnum code).
+        /// </summary>
+        public string Source { get; set; }
 
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {

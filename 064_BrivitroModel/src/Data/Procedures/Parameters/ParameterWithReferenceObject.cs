@@ -2,9 +2,9 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Procedures.Parameters
 {
-    public class ParameterWithReferenceObject : IInitializable
+    public class ParameterWithReferenceObject : ParameterObject, IInitializable
     {
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
+        public new void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
         }

@@ -20,6 +20,20 @@ namespace Brivitro.Model.Data.Tables.Columns
         public bool IsComputed { get; set; }
         public string ComputedFormula { get; set; }
         public string DataLength { get; set; }
+        public int? TableId { get; set; }
+        public int? ReportId { get; set; }
+        public string Title { get; set; }
+        public int? Sort { get; set; }
+        public int? ParentId { get; set; }
+        public string Path { get; set; }
+        public int Level { get; set; }
+        public string ExternalId { get; set; }
+        /// <summary>
+        /// Who created the column (UserTypeEnum code).
+        /// </summary>
+        public string Source { get; set; }
+        public string TableName { get; set; }
+        public string TableSchema { get; set; }
 
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {

@@ -2,9 +2,9 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Tables.Columns
 {
-    public class ColumnViewObject : IInitializable
+    public class ColumnViewObject : ColumnObject, IInitializable
     {
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
+        public new void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
         }

@@ -2,9 +2,9 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Tables.Columns
 {
-    public class ColumnWithReferenceObject : IInitializable
+    public class ColumnWithReferenceObject : ColumnObject, IInitializable
     {
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
+        public new void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
         }

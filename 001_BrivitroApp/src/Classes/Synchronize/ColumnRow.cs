@@ -1,0 +1,245 @@
+using Brivitro.App.Classes.Synchronize.Tools;
+using Brivitro.DataProcessing.CustomFields;
+using Brivitro.DataProcessing.Synchronize;
+using Brivitro.Import.Models;
+using Brivitro.Model.Data.Reports;
+using Brivitro.Model.Data.Tables.Columns;
+using Brivitro.Shared.Enums;
+using System.ComponentModel;
+
+namespace Brivitro.App.Classes.Synchronize
+{
+    /// <summary>
+    /// One column of a table, view or report as the import and the columns grid see it: what was
+    /// read from the source or the repository, its place in the column tree (nested columns of
+    /// JSON/struct types) and what links it carries (references, keys, terms, lookup).
+    /// </summary>
+    public class ColumnRow : BaseRow
+    {
+        public ColumnRow()
+        {
+            ObjectType = SharedObjectTypeEnum.ObjectType.Column;
+            ElementTypeForLinking = SharedObjectTypeEnum.ObjectType.Column;
+            UniqueConstraintsDataContainer = new ColumnUniqueConstraintWithFkDataContainer();
+        }
+
+        /// <summary>
+        /// A row for a column read from the source during an import. The custom field values read
+        /// with the column are kept when a custom fields support is given.
+        /// </summary>
+        public ColumnRow(ColumnSynchronizationObject synchronizationObject, BaseCustomFieldsSupport customFieldsSupport)
+            : this()
+        {
+            Name = synchronizationObject.Name;
+            Title = synchronizationObject.Title;
+            Description = synchronizationObject.Description;
+            Type = synchronizationObject.Type;
+            Position = synchronizationObject.Position;
+            DataType = synchronizationObject.Datatype;
+            DataLength = synchronizationObject.DataLength;
+            Nullable = synchronizationObject.Nullable ?? false;
+            DefaultValue = synchronizationObject.DefaultValue;
+            IsIdentity = synchronizationObject.IsIdentity ?? false;
+            ComputedFormula = synchronizationObject.ComputedFormula;
+            ExternalId = synchronizationObject.ExternalId;
+            ParentExternalId = synchronizationObject.ParentExternalId;
+            Path = synchronizationObject.Path;
+            Level = synchronizationObject.Level;
+            DatabaseName = synchronizationObject.DatabaseName;
+            TableSchema = synchronizationObject.TableSchema;
+            TableName = synchronizationObject.TableName;
+            TableExternalId = synchronizationObject.TableExternalId;
+            TableType = synchronizationObject.TableType;
+            ConstraintType = synchronizationObject.ConstraintType;
+            DbmsLastModificationDate = synchronizationObject.ModifyDate;
+            Source = UserTypeEnum.UserType.Database;
+
+            if (customFieldsSupport != null)
+            {
+                CustomFields = new CustomFieldContainer(customFieldsSupport);
+                CustomFields.RetrieveCustomFields(synchronizationObject);
+            }
+        }
+
+        /// <summary>
+        /// A row for a column stored in the repository. The stored row carries no custom field
+        /// values, so CustomFields stays null and saving the row leaves them as they are.
+        /// </summary>
+        public ColumnRow(ColumnObject column, BaseCustomFieldsSupport customFieldsSupport)
+            : this()
+        {
+            Id = column.ColumnId ?? 0;
+            Name = column.Name;
+            Title = column.Title;
+            Description = column.Description;
+            Type = column.ItemType;
+            Position = column.OrdinalPosition;
+            DataType = column.Datatype;
+            DataLength = column.DataLength;
+            Nullable = column.Nullable;
+            DefaultValue = column.DefaultValue;
+            IsIdentity = column.IsIdentity;
+            ComputedFormula = column.ComputedFormula;
+            IsPrimaryKey = column.PrimaryKey;
+            TableId = column.TableId;
+            ReportId = column.ReportId;
+            Sort = column.Sort;
+            ParentId = column.ParentId;
+            Path = column.Path;
+            Level = column.Level;
+            ExternalId = column.ExternalId;
+            TableName = column.TableName;
+            TableSchema = column.TableSchema;
+            Source = UserTypeEnum.ObjectToType(column.Source) ?? UserTypeEnum.UserType.Database;
+            CustomFieldsSupport = customFieldsSupport;
+        }
+
+        /// <summary>
+        /// A table column shown in the columns grid of <paramref name="objectRow"/>.
+        /// </summary>
+        public ColumnRow(ObjectRow objectRow, ColumnWithReferenceObject column, BaseCustomFieldsSupport customFieldsSupport, bool contextShowSchema = false)
+            : this(column, customFieldsSupport)
+        {
+            SetParentObject(objectRow);
+            ContextShowSchema = contextShowSchema;
+        }
+
+        /// <summary>
+        /// A report column shown in the columns grid of <paramref name="objectRow"/>.
+        /// </summary>
+        public ColumnRow(ObjectRow objectRow, ColumnWithSolmeTraObject column, BaseCustomFieldsSupport customFieldsSupport)
+            : this(column, customFieldsSupport)
+        {
+            SetParentObject(objectRow);
+        }
+
+        public int UniqueId { get; set; }
+
+        public int? TableId { get; set; }
+
+        public int? ReportId { get; set; }
+
+        public SharedObjectTypeEnum.ObjectType ObjectType { get; set; }
+
+        /// <summary>
+        /// Column type code (SharedObjectSubtypeEnum).
+        /// </summary>
+        public string Type { get; set; }
+
+        public int? Position { get; set; }
+
+        public int? Sort { get; set; }
+
+        public string DataType { get; set; }
+
+        public string DataLength { get; set; }
+
+        /// <summary>
+        /// The data type without a length in brackets ("varchar(50)" gives "varchar").
+        /// </summary>
+        public string DataTypeWithoutLength
+        {
+            get
+            {
+                int bracket = DataType?.IndexOf('(') ?? -1;
+                return bracket > 0 ? DataType.Substring(0, bracket).TrimEnd() : DataType;
+            }
+        }
+
+        public bool Nullable { get; set; }
+
+        public string DefaultValue { get; set; }
+
+        public bool IsIdentity { get; set; }
+
+        public bool IsPrimaryKey { get; set; }
+
+        public string ComputedFormula { get; set; }
+
+        public bool IsComputed => !string.IsNullOrEmpty(ComputedFormula);
+
+        public string ExternalId { get; set; }
+
+        public string ParentExternalId { get; set; }
+
+        public string Path { get; set; }
+
+        public int Level { get; set; }
+
+        public int? ParentId { get; set; }
+
+        public ColumnRow ParentColumn { get; set; }
+
+        public BindingList<ColumnRow> Subcolumns { get; set; }
+
+        public string DatabaseName { get; set; }
+
+        public string TableSchema { get; set; }
+
+        public string TableName { get; set; }
+
+        public string TableExternalId { get; set; }
+
+        public string TableType { get; set; }
+
+        public string ConstraintType { get; set; }
+
+        public System.DateTime? DbmsLastModificationDate { get; set; }
+
+        /// <summary>
+        /// Whether names of other objects shown with this column carry their schema.
+        /// </summary>
+        public bool ContextShowSchema { get; set; }
+
+        /// <summary>
+        /// The custom fields support the row was read with; null when none was given.
+        /// </summary>
+        public BaseCustomFieldsSupport CustomFieldsSupport { get; set; }
+
+        /// <summary>
+        /// The table or report that holds the column.
+        /// </summary>
+        public ObjectRow ParentObject { get; set; }
+
+        /// <summary>
+        /// Type of the object that owns the column in term links (table-like or report-like).
+        /// </summary>
+        public SharedObjectTypeEnum.ObjectType DataLinkObjectType { get; set; } = SharedObjectTypeEnum.ObjectType.Table;
+
+        public SharedObjectTypeEnum.ObjectType ParentObjectTypeForLinking => DataLinkObjectType;
+
+        /// <summary>
+        /// Id of the owner used in term links: the report for report-like owners, the table
+        /// otherwise.
+        /// </summary>
+        public int ParentObjectIdForLinking => (SharedObjectTypeEnum.IsReportLikeObject(DataLinkObjectType) ? ReportId : TableId) ?? 0;
+
+        public SharedObjectTypeEnum.ObjectType ElementTypeForLinking { get; set; }
+
+        public ColumnUniqueConstraintWithFkDataContainer UniqueConstraintsDataContainer { get; set; }
+
+        public DataLinkDataContainer LinkedTermsDataContainer { get; set; }
+
+        public int? LookupId { get; set; }
+
+        public int? LookupDatabaseId { get; set; }
+
+        public string LookupName { get; set; }
+
+        public string LookupDescriptionPlain { get; set; }
+
+        /// <summary>
+        /// Name shown for the column: its title when it has one, else its name.
+        /// </summary>
+        public string DisplayName => string.IsNullOrEmpty(Title) ? Name : Title;
+
+        private void SetParentObject(ObjectRow objectRow)
+        {
+            ParentObject = objectRow;
+            if (objectRow?.Type != null)
+            {
+                DataLinkObjectType = objectRow.Type.Value;
+            }
+        }
+    }
+}

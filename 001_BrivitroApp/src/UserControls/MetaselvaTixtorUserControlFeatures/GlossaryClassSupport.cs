@@ -1,0 +1,93 @@
+using Brivitro.App.Forms;
+using Brivitro.App.UserControls.WindowControls;
+using Brivitro.Model.Data.Glossary;
+using Brivitro.Repository.EntityFrameworkModel.Models;
+using DevExpress.XtraBars;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
+{
+    /// <summary>
+    /// The glossary's term types and term relationship types as loaded from the repository, and
+    /// the icons that stand for terms.
+    /// </summary>
+    public class GlossaryClassSupport
+    {
+        private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+
+        public List<GlossaryTermTypes> TermTypes { get; private set; } = new List<GlossaryTermTypes>();
+
+        public List<TermRelationshipTypeObject> TermRelationshipTypes { get; private set; } = new List<TermRelationshipTypeObject>();
+
+        /// <summary>Small term icons; a term type's icon index is its IconId - 1.</summary>
+        public static ImageList TermIconsSmall { get; } = CreateTermIcons();
+
+        public GlossaryClassSupport(IMetaselvaTixtorUserControl metaselvaTixtorUserControl)
+        {
+            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+        }
+
+        private static ImageList CreateTermIcons()
+        {
+            var imageList = new ImageList();
+            imageList.Images.Add(Resources.Resources.term_16);
+            return imageList;
+        }
+
+        /// <summary>Reads the term types and the term relationship types again.</summary>
+        public void LoadTermRelationshipTypes()
+        {
+            TermTypes = StaticData.UnitOfWork.GlossaryTermTypes.GetAll().OrderBy(x => x.Sort).ToList();
+            TermRelationshipTypes = StaticData.UnitOfWork.TermRelationship.GetTermRelationshipTypes();
+        }
+
+        /// <summary>One "Add" button per term type; the button's Tag holds its term type.</summary>
+        public List<BarButtonItem> GetTermTypesBarButtonItems(BarManager barManager, ItemClickEventHandler itemClickEventHandler)
+        {
+            var items = new List<BarButtonItem>();
+            foreach (var termType in TermTypes)
+            {
+                var item = new BarButtonItem(barManager, TermTypeObject.GetTitleAsSuffixWord(termType.Title))
+                {
+                    Tag = termType,
+                    Glyph = GetAddTermIcon(termType.IconId, true)
+                };
+                item.ItemClick += itemClickEventHandler;
+                items.Add(item);
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Starts adding a term related to the given term: the new term is added to the glossary of
+        /// the open node through the editor, which asks for the relationship.
+        /// </summary>
+        public void StartAddingTermRelatedTerm(int termId, int? relatedTermId, Form owner)
+        {
+            if (metaselvaTixtorUserControl?.ContinueAfterPossibleChanges() == false)
+            {
+                return;
+            }
+            metaselvaTixtorUserControl?.AddGlossary();
+        }
+
+        public static Bitmap GetTermIcon(int? iconId, bool small)
+        {
+            return small ? Resources.Resources.term_16 : Resources.Resources.term_32;
+        }
+
+        public static Bitmap GetTermIcon(string termTypeTitle, bool small)
+        {
+            var termType = BrivitroDesktop.GlossarySupport?.TermTypes.FirstOrDefault(x => x.Title == termTypeTitle);
+            return GetTermIcon(termType?.IconId, small);
+        }
+
+        public static Bitmap GetAddTermIcon(int? iconId, bool small)
+        {
+            return small ? Resources.Resources.term_add_16 : Resources.Resources.term_add_32;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the Microsoft.Azure.Databricks.Client 2.x package (only 1.x is served here): only the members the project uses.
+using Microsoft.Azure.Databricks.Client.Models.UnityCatalog;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Microsoft.Azure.Databricks.Client
+{
+    public class ExternalLocationsApiClient
+    {
+        private readonly DatabricksClient client;
+
+        internal ExternalLocationsApiClient(DatabricksClient client) => this.client = client;
+
+        public Task<IEnumerable<ExternalLocation>> List(CancellationToken cancellationToken = default)
+            => Task.FromException<IEnumerable<ExternalLocation>>(client.NotReachable());
+    }
+}

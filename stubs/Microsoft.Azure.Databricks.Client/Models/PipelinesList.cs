@@ -1,0 +1,12 @@
+// Stand-in for the Microsoft.Azure.Databricks.Client 2.x package (only 1.x is served here): only the members the project uses.
+using System.Collections.Generic;
+
+namespace Microsoft.Azure.Databricks.Client.Models
+{
+    public class PipelinesList
+    {
+        public IEnumerable<Pipeline> Pipelines { get; set; }
+
+        public string NextPageToken { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Microsoft.Azure.Databricks.Client 2.x package (only 1.x is served here): only the members the project uses.
+
+namespace Microsoft.Azure.Databricks.Client.Models.UnityCatalog
+{
+    public class ExternalLocation
+    {
+        public string Name { get; set; }
+
+        public string Url { get; set; }
+    }
+}

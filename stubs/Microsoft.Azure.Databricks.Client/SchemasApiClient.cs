@@ -1,0 +1,18 @@
+// Stand-in for the Microsoft.Azure.Databricks.Client 2.x package (only 1.x is served here): only the members the project uses.
+using Microsoft.Azure.Databricks.Client.Models.UnityCatalog;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Microsoft.Azure.Databricks.Client
+{
+    public class SchemasApiClient
+    {
+        private readonly DatabricksClient client;
+
+        internal SchemasApiClient(DatabricksClient client) => this.client = client;
+
+        public Task<IEnumerable<Schema>> List(string catalogName, CancellationToken cancellationToken = default)
+            => Task.FromException<IEnumerable<Schema>>(client.NotReachable());
+    }
+}
