@@ -28,6 +28,7 @@ using Microsoft.Azure.Databricks.Client.Models;
 using Microsoft.Azure.Databricks.Client.Models.UnityCatalog;
 using ColumnInfo = Microsoft.Azure.Databricks.Client.Models.UnityCatalog.ColumnInfo;
 using FileInfo = Microsoft.Azure.Databricks.Client.Models.UnityCatalog.FileInfo;
+using Table = Microsoft.Azure.Databricks.Client.Models.UnityCatalog.Table;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -62,16 +62,12 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
         }
 
         /// <summary>
-        /// Starts adding a term related to the given term: the new term is added to the glossary of
-        /// the open node through the editor, which asks for the relationship.
+        /// Starts adding a term related to the given term once unsaved changes are settled. The
+        /// term relationship editor is not part of the program yet, so nothing opens after that.
         /// </summary>
         public void StartAddingTermRelatedTerm(int termId, int? relatedTermId, Form owner)
         {
-            if (metaselvaTixtorUserControl?.ContinueAfterPossibleChanges() == false)
-            {
-                return;
-            }
-            metaselvaTixtorUserControl?.AddGlossary();
+            metaselvaTixtorUserControl?.ContinueAfterPossibleChanges();
         }
 
         public static Bitmap GetTermIcon(int? iconId, bool small)

@@ -166,7 +166,7 @@ namespace Brivitro.App.UserControls.WindowControls
         }
 
         public void AddBusinessDomain() => AddContainer(BusinessDomainSupport);
-        public void AddGlossary() => AddContainer(BusinessDomainSupport);
+        public void AddGlossary() { }
         public void AddDataDomain() => AddContainer(DataDomainSupport);
         public void AddManualDatabase() => AddContainer(ManualDatabaseSupport);
         public void AddManualReporting() => AddContainer(ManualReportingSupport);
@@ -202,13 +202,7 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void AddDatabase() => AddDatabase(false, null);
 
-        public void AddDatabase(bool isCopyingConnection = false, DBTreeNode dbTreeNode = null)
-        {
-            if (ContinueAfterPossibleChanges())
-            {
-                DatabaseAddedEvent?.Invoke(this, EventArgs.Empty);
-            }
-        }
+        public void AddDatabase(bool isCopyingConnection = false, DBTreeNode dbTreeNode = null) { }
 
         public void AddConstraintHandler() { }
         public void AddNewPostIt() { }
@@ -294,8 +288,8 @@ namespace Brivitro.App.UserControls.WindowControls
         public void DesignSelectedObject() { }
         public void EditConstraintHandler() { }
         public void EditCustomFields() => ForceRefreshCustomFieldsControlsOnNextLoading();
-        public void EditCustomConnectors() => CustomConnectorsClosedEvent?.Invoke(this, null);
-        public void AddCustomConnector() => CustomConnectorsClosedEvent?.Invoke(this, null);
+        public void EditCustomConnectors() { }
+        public void AddCustomConnector() { }
         public void EditDisplayOptionsOnERD() { }
         public void EditLookupValues(DBTreeNode node) { }
         public void EditProcedure(DBTreeNode node) { }
@@ -447,7 +441,7 @@ namespace Brivitro.App.UserControls.WindowControls
         public void SetHideLineageButtonVisibility(BoolEventArgs visibility) => HideLineageButtonVisibilityEvent?.Invoke(this, visibility);
         public void SetAddRelationButtonVisibility(BoolEventArgs visibility) => AddRelationVisibilityEvent?.Invoke(this, visibility);
         public void SetAddUniqueKeyButtonVisibility(BoolEventArgs visibility) => AddUniqueKeyVisibilityEvent?.Invoke(this, visibility);
-        public void SetBannerFunctionality() => WebDependentButtonsVisibilityEvent?.Invoke(this, EventArgs.Empty);
+        public void SetBannerFunctionality() { }
         public void SetEditConstraintButtonVisibility(BoolEventArgs visibility) => EditConstraintVisibilityEvent?.Invoke(this, visibility);
         public void SetEditRelationButtonVisibility(BoolEventArgs visibility) => EditRelationVisibilityEvent?.Invoke(this, visibility);
         public void SetERDGroupVisibility(BoolEventArgs visibility) => ERDGroupVisibilityEvent?.Invoke(this, visibility);
@@ -468,10 +462,10 @@ namespace Brivitro.App.UserControls.WindowControls
             UseWaitCursor = visible;
         }
 
-        public void ShowSolmeTraButtons(SharedObjectTypeEnum.ObjectType objectType) => RefreshBarButtonText?.Invoke(this, EventArgs.Empty);
+        public void ShowSolmeTraButtons(SharedObjectTypeEnum.ObjectType objectType) { }
         public void ShowDocCreator(DBTreeNode dbTreeNode) => GenerateDocumentation(dbTreeNode);
         public void ShowDocReportForm() { }
-        public void ShowRelationAndConstraintButtons() => RefreshBarButtonText?.Invoke(this, EventArgs.Empty);
+        public void ShowRelationAndConstraintButtons() { }
 
         public void ShowSearchPanel()
         {
@@ -494,10 +488,7 @@ namespace Brivitro.App.UserControls.WindowControls
         public void Synchronize(DBTreeNode dBTreeNode, bool manualDatabaseImportChanges = false) { }
         public void SynchronizeSchema(DBTreeNode dbTreeNode, bool manualDatabaseImportChanges = false) => Synchronize(dbTreeNode, manualDatabaseImportChanges);
 
-        public void OpenProfileForm(DBTreeNode selectedNode = null, int? selectedColumnId = null, IEnumerable<int> selectedTablesId = null, DBTreeNode focusedNode = null)
-        {
-            ProfileTableVisibilityEvent?.Invoke(this, EventArgs.Empty);
-        }
+        public void OpenProfileForm(DBTreeNode selectedNode = null, int? selectedColumnId = null, IEnumerable<int> selectedTablesId = null, DBTreeNode focusedNode = null) { }
 
         public void AfterRemovingNode()
         {
@@ -535,6 +526,6 @@ namespace Brivitro.App.UserControls.WindowControls
         public void RestoreGridColumnsOrder() => RestoreDefaultTabView();
 
         public void OpenStewardHub() { }
-        public void RefreshStewardHubButtonVisibility() => RefreshBarButtonText?.Invoke(this, EventArgs.Empty);
+        public void RefreshStewardHubButtonVisibility() { }
     }
 }

@@ -1,0 +1,11 @@
+// Stand-in for the Azure.Analytics.Synapse.Artifacts package: a source step of a data flow.
+using System;
+using System.Collections.Generic;
+
+namespace Azure.Analytics.Synapse.Artifacts.Models
+{
+    public class DataFlowSource : Transformation
+    {
+
+    }
+}
