@@ -44,6 +44,10 @@ namespace Brivitro.App
     {
         protected override void Load(ContainerBuilder builder)
         {
+            // Every start-up (desktop, command-line import, scheduler agent) builds its container
+            // from this module first, so the desktop object type supports are installed here.
+            Brivitro.Shared.ObjectTypesSupport.ObjectTypesStrategy.Strategy = new ObjectTypesSupport.DesktopObjectTypesStrategy();
+
             // Each extension call adds one feature area's registrations; with Autofac, when a
             // service is registered more than once the last registration wins for single resolves,
             // so moving these calls can change which implementation is injected.

@@ -3,9 +3,11 @@ namespace Brivitro.Import.Enums
     public static class QlikSenseOnPremConnectionTypeEnum
     {
         /// <summary>
-        /// Values start at 1, so default(ConnectionType) is 0 and matches no member.
+        /// Values start at 1, so default(ConnectionType) is 0 and matches no member. The program's
+        /// names for the same three ways (certificate, username/password, QRS header) stand for the
+        /// same values, so they are stored with the same codes.
         /// </summary>
-        public enum ConnectionType { Direct = 1, NTLM = 2, ExistingSession = 3};
+        public enum ConnectionType { Direct = 1, NTLM = 2, ExistingSession = 3, Certificate = Direct, UsernamePassword = NTLM, Qrs = ExistingSession };
 
         /// <summary>
         /// Matching is exact and case-sensitive. Null, empty or unknown text falls back to Direct

@@ -409,6 +409,10 @@ namespace DevExpress.XtraEditors.Repository
         protected internal virtual void RaiseTokenAdded(TokenEditTokenAddedEventArgs e) { TokenAdded?.Invoke(OwnerEdit ?? (object)this, e); }
         protected internal virtual void RaiseTokenRemoved(TokenEditTokenRemovedEventArgs e) { TokenRemoved?.Invoke(OwnerEdit ?? (object)this, e); }
         public TokenEditTokenCollection Tokens { get; } = new TokenEditTokenCollection();
+        /// <summary>Own drop-down control shown instead of the token list.</summary>
+        public DevExpress.XtraEditors.Popup.CustomTokenEditDropDownControlBase CustomDropDownControl { get; set; }
+        /// <summary>Objects the tokens are taken from.</summary>
+        public object DataSource { get; set; }
         public TokenEditMode EditMode { get; set; }
         public TokenEditCheckMode CheckMode { get; set; }
         public string EditValueSeparatorChar { get; set; } = ",";

@@ -38,6 +38,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Parsers.Domain;
+using PipelineRun = Azure.Analytics.Synapse.Artifacts.Models.PipelineRun;
 
 namespace Brivitro.App.Data.AzureSynapsePipelines
 {

@@ -1,5 +1,4 @@
 using System;
-using Brivitro.App.Models;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.DataRepository.Models

@@ -1,5 +1,4 @@
 using Brivitro.App.DataRepository.Models.Aggregates;
-using Brivitro.App.Models;
 using System;
 
 namespace Brivitro.App.DataRepository.Models

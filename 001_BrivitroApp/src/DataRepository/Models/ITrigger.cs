@@ -1,5 +1,4 @@
 using Brivitro.App.DataRepository.Models.Aggregates;
-using Brivitro.App.Models;
 using Brivitro.Shared.Enums;
 using System;
 

@@ -1,5 +1,4 @@
 using Brivitro.App.DataRepository.Naming;
-using Brivitro.App.Models;
 
 namespace Brivitro.App.DataRepository.Naming
 {

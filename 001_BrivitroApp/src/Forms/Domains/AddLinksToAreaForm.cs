@@ -12,7 +12,6 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Brivitro.Tracking.Helpers.Tracking.CRUD;
 using Brivitro.Tracking.Helpers.Tracking;
 using Brivitro.App.Permissions;
 

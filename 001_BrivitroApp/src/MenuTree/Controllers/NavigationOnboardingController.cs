@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using Brivitro.Helpers.Extensions;
-using Brivitro.App.Forms.BrivitroDesktop;
+using static Brivitro.App.Forms.BrivitroDesktop;
 using Brivitro.App.MenuTree.Controllers.Interfaces;
 
 namespace Brivitro.App.MenuTree.Controllers;

@@ -10,7 +10,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.ViewInfo;
 using Brivitro.App.Configuration;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Data.MetadataServer.Model.DependencyRow;
+using static Brivitro.App.Data.MetadataServer.Model.DependencyRow;
 using Brivitro.App.DataProfiling.Services;
 using Brivitro.App.Domains;
 using Brivitro.App.Exceptions;

@@ -53,7 +53,7 @@ namespace Brivitro.App.Scheduler.Filters
                     // gives 5 seconds.
                     perfomanceTime = startedAt - enqueuedTimeDictionary[jobId];
                 }
-                this.schedulerTrackingService.TrackSchedulerExecutionStarted(jobType: jobType, perfomanceTime: perfomanceTime);
+                this.schedulerTrackingService.TrackSchedulerExecutionStarted(taskType: jobType, processingDelay: perfomanceTime);
             }
             catch (Exception ex)
             {
@@ -89,7 +89,7 @@ namespace Brivitro.App.Scheduler.Filters
                     var scheduledJob = context.BackgroundJob.Job.Args[0] as IParams;
                     var jobType = scheduledJob.JobType;
                     var performanceDuration = TimeSpan.FromMilliseconds(succeededState.PerformanceDuration);
-                    this.schedulerTrackingService.TrackSchedulerExecutionFinished(jobType: jobType, perfomanceTime: performanceDuration, status: succeededState.Name, errorMessage: string.Empty, retryCount: retryCount);
+                    this.schedulerTrackingService.TrackSchedulerExecutionFinished(taskType: jobType, executionTime: performanceDuration, state: succeededState.Name, additionalInfo: string.Empty, retryCount: retryCount);
                     enqueuedTimeDictionary.Remove(jobId);
                 }
                 else if (context.NewState is FailedState failedState)
@@ -98,7 +98,7 @@ namespace Brivitro.App.Scheduler.Filters
                     var jobType = scheduledJob.JobType;
                     string errorMessage = failedState?.Exception?.Message;
                     // A failed run reports zero duration because FailedState gives none here.
-                    this.schedulerTrackingService.TrackSchedulerExecutionFinished(jobType: jobType, perfomanceTime: TimeSpan.Zero, status: failedState.Name, errorMessage: errorMessage, retryCount: retryCount);
+                    this.schedulerTrackingService.TrackSchedulerExecutionFinished(taskType: jobType, executionTime: TimeSpan.Zero, state: failedState.Name, additionalInfo: errorMessage, retryCount: retryCount);
                     enqueuedTimeDictionary.Remove(jobId);
                 }
             }

@@ -41,7 +41,7 @@ namespace Brivitro.App.Scheduler.Models
             !string.IsNullOrEmpty(DocumentationType) &&
             !string.IsNullOrEmpty(DocumentationClass);
 
-        public SchedulerExecutionRow(Job hangfireJob, Job repositoryJob)
+        public SchedulerExecutionRow(Hangfire.Common.Job hangfireJob, Brivitro.Repository.EntityFrameworkModel.Models.Job repositoryJob)
         {
             ExecutionId = repositoryJob.Id;
             // Only the first job argument is read as parameters; when it is not IParams, Type and

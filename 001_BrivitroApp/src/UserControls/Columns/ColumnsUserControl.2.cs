@@ -44,7 +44,6 @@ using Brivitro.Model.Data.Exceptions;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.References;
 using Brivitro.Tracking;
-using Brivitro.Tracking.Tracking;
 
 #endregion
 

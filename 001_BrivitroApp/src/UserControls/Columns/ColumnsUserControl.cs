@@ -84,7 +84,7 @@ namespace Brivitro.App.UserControls.Columns
 		private GridHitInfo clickHitInfo;
 		private readonly ColumnsDragDropManager elementsDragDropManager;
 
-		private IContainer components;
+		private System.ComponentModel.IContainer components;
 		private PopupMenu columnsPopupMenu;
 		private BarButtonItem addRelationColumnsBarButtonItem;
 		private BarButtonItem profileColumnBarButtonItem;

@@ -4,7 +4,7 @@ using Brivitro.App.Classes;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.DatabasesSupport;
 using Brivitro.App.DatabasesSupport.DatabaseTypes;
-using Brivitro.App.DatabasesSupport.PanelTypeEnum;
+using static Brivitro.App.DatabasesSupport.PanelTypeEnum;
 using Brivitro.App.Forms;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.Shared.Enums;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.StaticData;
+using static Brivitro.App.StaticData;
 using Brivitro.App.UserControls.DataLineage.Models;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Documentations;

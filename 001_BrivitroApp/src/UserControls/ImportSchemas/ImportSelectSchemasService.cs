@@ -13,7 +13,7 @@ using Brivitro.App.DatabasesSupport.DatabaseUISupport;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.App.Enums;
 using Brivitro.App.Forms.ConnectionForms;
-using Brivitro.App.Forms.BrivitroDesktop;
+using static Brivitro.App.Forms.BrivitroDesktop;
 using Brivitro.App.Forms.IgnoredObjects;
 using Brivitro.App.Helpers.Enums;
 using Brivitro.App.Tools;

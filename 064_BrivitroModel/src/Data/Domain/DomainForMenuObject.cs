@@ -1,11 +1,43 @@
+using System;
+using Brivitro.Model.Data.Interfaces;
+using Brivitro.Shared.Enums;
+
 namespace Brivitro.Model.Data.Domain
 {
-    public class DomainForMenuObject : Progress.NavigationObjectWithProgress
+    public class DomainForMenuObject : Progress.NavigationObjectWithProgress, IBaseMenuObject, IReloadableObject
     {
         public int Id { get; set; }
         public string Type { get; set; }
         public string Title { get; set; }
         public string DescriptionPlain { get; set; }
         public int WorkflowStatusId { get; set; }
+
+        /// <summary>
+        /// The domain's class, read from Type; null when Type names no known class.
+        /// </summary>
+        public SharedDatabaseClassEnum.DatabaseClass? DatabaseClass => SharedDatabaseClassEnum.StringToType(Type, true);
+        public SharedObjectTypeEnum.ObjectType ObjectTypeEnum => SharedObjectTypeEnum.ObjectType.Domain;
+        public string DisplayName => Title;
+        public string ParentName => null;
+
+        public bool MatchesSearch(string searchString)
+        {
+            return !string.IsNullOrWhiteSpace(searchString)
+                && DisplayName?.IndexOf(searchString, StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        public void Reload(IBaseMenuObject reloadedObject)
+        {
+            if (reloadedObject is not DomainForMenuObject domain)
+            {
+                return;
+            }
+
+            Id = domain.Id;
+            Type = domain.Type;
+            Title = domain.Title;
+            DescriptionPlain = domain.DescriptionPlain;
+            WorkflowStatusId = domain.WorkflowStatusId;
+        }
     }
 }

@@ -2,7 +2,7 @@ namespace Brivitro.Model.Data.Interfaces
 {
     public interface IObjectIdAndType
     {
-        int ObjectId { get; set; }
-        string ObjectType { get; set; }
+        int ObjectId { get; }
+        string ObjectType { get; }
     }
 }

@@ -2,9 +2,9 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.LinkedSources
 {
-    public class LinkedSourceObjectForMenuObject : IInitializable
+    public class LinkedSourceObjectForMenuObject : Common.Objects.ObjectForMenuObject, IInitializable
     {
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
+        public new void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
         }

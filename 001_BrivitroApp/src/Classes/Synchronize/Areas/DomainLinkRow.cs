@@ -15,6 +15,13 @@ namespace Brivitro.App.Classes.Synchronize.Areas
         public string Type { get; set; }
         public string DescriptionPlain { get; set; }
 
+        /// <summary>
+        /// A selected row without a link record is to be linked; a deselected row with one is to
+        /// be unlinked.
+        /// </summary>
+        public bool IsForAdding => IsSelected && LinkId == null;
+        public bool IsForRemoving => !IsSelected && LinkId != null;
+
         public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.Domain;
         public override SharedObjectTypeEnum.ObjectType? ObjectTypeValue => ObjectType;
 

@@ -24,6 +24,8 @@ using Brivitro.Import.Interfaces;
 using Brivitro.App.Helpers.LinkedSources;
 using Brivitro.App.Tools;
 using Parsers.Domain;
+using Server = Brivitro.Model.Data.SqlServerPolybase.Server;
+using Table = Brivitro.Model.Data.SqlServerPolybase.Table;
 
 
 namespace Brivitro.App.Data.SqlServer.Polybase

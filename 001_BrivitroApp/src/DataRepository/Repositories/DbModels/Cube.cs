@@ -3,10 +3,6 @@ using Brivitro.Model.Data.Repository;
 using Brivitro.App.DataRepository.Models;
 using Brivitro.App.DataRepository.Models.Aggregates;
 using Brivitro.App.DataRepository.Models.Base;
-using Brivitro.App.DataRepository.Extensions;
-using Brivitro.App.Plugins.Repository;
-using Brivitro.Plugins.Repository2.Features;
-using Brivitro.Plugins.Repository2.Models;
 
 namespace Brivitro.App.DataRepository.Repositories.DbModels
 {

@@ -1,4 +1,3 @@
-using Brivitro.App.DataRepository.Converters;
 using Brivitro.App.DataRepository.Models;
 using Brivitro.App.DataRepository.Models.Base;
 using Brivitro.Model.Data.Procedures.Procedures;

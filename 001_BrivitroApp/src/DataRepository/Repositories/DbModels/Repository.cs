@@ -9,11 +9,6 @@ using Brivitro.DataProcessing.CustomFields;
 using Brivitro.DataProcessing.CustomFields.Identifiers;
 using Brivitro.DataProcessing.Synchronize.Classes;
 using Brivitro.Model.Data.Repository.Tables;
-using Brivitro.Repository.Dapper.CustomFields;
-using Brivitro.Repository.Dapper.SolmeTra;
-using Brivitro.Repository.Dapper.Documentations;
-using Brivitro.Repository.Dapper.Domains;
-using Brivitro.Repository.Dapper.Glossaries;
 using static Brivitro.Shared.Enums.SharedDatabaseClassEnum;
 
 namespace Brivitro.App.DataRepository.Repositories.DbModels

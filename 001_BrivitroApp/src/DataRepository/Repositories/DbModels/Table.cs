@@ -1,4 +1,3 @@
-using Brivitro.App.DataRepository.Factories;
 using Brivitro.App.DataRepository.Models;
 using Brivitro.App.DataRepository.Models.Aggregates;
 using Brivitro.Model.Data.Tables.Tables;

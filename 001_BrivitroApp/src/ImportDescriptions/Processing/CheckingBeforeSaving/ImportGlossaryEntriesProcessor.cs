@@ -3,7 +3,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using System.Collections.Generic;
 using Brivitro.App.ImportDescriptions.Tools;
 using Brivitro.App.ImportDescriptions.Tools.Fields;
-using Brivitro.App.ImportDescriptions.Tools.Fields.Checkboxes;
 
 namespace Brivitro.App.ImportDescriptions.Processing.CheckingBeforeSaving {
     public class ImportGlossaryEntriesProcessor : ImportProcessorBase<GlossaryEntryImportDataModel> {

@@ -18,7 +18,7 @@ using DevExpress.XtraGrid.Columns;
 using Brivitro.App.UserControls;
 using Brivitro.Helpers.Extensions;
 using Brivitro.App.Tools;
-using static Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
 
 namespace Brivitro.App.ImportDescriptions.Processing.DataToImport
 {

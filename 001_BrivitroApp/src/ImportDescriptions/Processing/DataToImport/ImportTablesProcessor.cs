@@ -1,8 +1,6 @@
 using Brivitro.App.Helpers.Enums;
 using Brivitro.App.ImportDescriptions.Tools;
 using Brivitro.App.ImportDescriptions.Tools.Fields;
-using Brivitro.App.ImportDescriptions.Tools.Fields.Keys;
-using Brivitro.App.Merge.Tools;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls;
 using Brivitro.Helpers.Extensions;

@@ -10,7 +10,6 @@ using Brivitro.CustomControls;
 using Brivitro.DataProcessing.Classes;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Model.Data.History;
-using Brivitro.Model.Data.Tables.NativeTables;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 

@@ -1,6 +1,6 @@
 using System.Linq;
 using Brivitro.App.Configuration;
-using Brivitro.App.Forms.BrivitroDesktop;
+using static Brivitro.App.Forms.BrivitroDesktop;
 using Brivitro.App.Helpers.Enums;
 using Brivitro.App.Helpers.PopupMenuButtons;
 using Brivitro.App.LoginFormTools.Tools.Enums;

@@ -17,10 +17,10 @@ namespace Brivitro.App.Tools.Export.Universal
             TemplatesManager templatesManager = new TemplatesManager();
 
             // Bundled templates are registered before the user templates folder.
-            var localTemplatesExplorer = new LocalTemplatesExplorer(Documentation.DocTemplateFile.GetTemplatesPath(DocFormatEnum.DocFormat.Html, owner));
+            var localTemplatesExplorer = new LocalTemplatesExplorer(Documentation.DocTemplateFile.GetTemplatesPath(DocFormatEnum.DocFormat.HTML, owner));
             templatesManager.RegisterTemplateExplorer(localTemplatesExplorer);
 
-            var userTemplatesExplorer = new LocalTemplatesExplorer(Paths.GetUserTemplatesPath(DocFormatEnum.DocFormat.Html));
+            var userTemplatesExplorer = new LocalTemplatesExplorer(Paths.GetUserTemplatesPath(DocFormatEnum.DocFormat.HTML));
             templatesManager.RegisterTemplateExplorer(userTemplatesExplorer);
 
             var vueTransformer = new VueTransformer(new JsonTransformer());

@@ -1,6 +1,6 @@
 namespace Brivitro.Model.Data.StewardHub.Models
 {
-    public class ColumnForLinkingSuggestion
+    public class ColumnForLinkingSuggestion : Interfaces.IObjectForLinkingSuggestion
     {
         public int Id { get; set; }
         public string ObjectDocumentationClass { get; set; }
@@ -18,5 +18,16 @@ namespace Brivitro.Model.Data.StewardHub.Models
         public string ObjectTitle { get; set; }
         public string ObjectType { get; set; }
         public string Subtype { get; set; }
+        /// <summary>Name of the suggested column.</summary>
+        public string Name { get; set; }
+        public string Title { get; set; }
+        /// <summary>Kind of the suggested element (column and its kin), as stored.</summary>
+        public string Type { get; set; }
+        public int SuggestionId { get; set; }
+        public bool IsSelected { get; set; }
+        public bool IsApproved { get; set; }
+        public bool IsRejected { get; set; }
+        /// <summary>False once the suggestion was approved or rejected.</summary>
+        public bool CanBeSelected => !IsApproved && !IsRejected;
     }
 }

@@ -2,8 +2,9 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Tables.Columns
 {
-    public class ColumnObject : IInitializable
+    public class ColumnObject : IInitializable, Brivitro.Model.Data.Common.Interfaces.ICustomFieldsDataAccess
     {
+        public System.Collections.Generic.Dictionary<string, Brivitro.Model.Data.CustomFields.CustomFieldWithValue> CustomFields { get; set; }
         public int? ColumnId { get; set; }
         public string Name { get; set; }
         /// <summary>

@@ -3,8 +3,9 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Tables.Tables
 {
-    public class TableObject : IInitializable
+    public class TableObject : IInitializable, Brivitro.Model.Data.Common.Interfaces.ICustomFieldsDataAccess
     {
+        public System.Collections.Generic.Dictionary<string, Brivitro.Model.Data.CustomFields.CustomFieldWithValue> CustomFields { get; set; }
         public int Id { get; set; }
         public string Name { get; set; }
         public string Schema { get; set; }

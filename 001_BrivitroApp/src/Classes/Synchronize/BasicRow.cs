@@ -1,0 +1,36 @@
+using Brivitro.DataProcessing.CustomFields;
+using Brivitro.DataProcessing.Synchronize;
+using Brivitro.Shared.Enums;
+
+namespace Brivitro.App.Classes.Synchronize
+{
+    /// <summary>
+    /// Base of the rows of the program's grids (areas, domains, lookups, procedures, reports ...):
+    /// a BaseRow that knows the type of the object it stands for.
+    /// </summary>
+    public class BasicRow : BaseRow, ISupportsCustomFields
+    {
+        /// <summary>
+        /// The type of the object; rows of a fixed type override the getter.
+        /// </summary>
+        public virtual SharedObjectTypeEnum.ObjectType ObjectType { get; set; }
+
+        public virtual SharedObjectTypeEnum.ObjectType? ObjectTypeValue => ObjectType;
+
+        /// <summary>
+        /// What the suggested descriptions of the row are matched by: its name, or its title when
+        /// it has no name.
+        /// </summary>
+        public virtual string IdentifierForSuggestedDescriptions
+            => string.IsNullOrEmpty(Name) ? Title : Name;
+
+        /// <summary>
+        /// Only rows added by a user can be deleted; rows read from the source come back with the
+        /// next import.
+        /// </summary>
+        public virtual bool CanBeDeleted()
+        {
+            return Source != UserTypeEnum.UserType.Database;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Brivitro.App.DataRepository.Models.Base;
+
+namespace Brivitro.App.DataRepository.Models
+{
+    /// <summary>
+    /// An exported dashboard, with the columns, parameters and links of a report-like object.
+    /// </summary>
+    public interface IDashboard : IReportLikeObject
+    {
+    }
+}
