@@ -5,7 +5,6 @@ using Brivitro.App.Helpers.AzureDataFactorySynapse;
 using Brivitro.App.Helpers.AzureDataFactorySynapse.Enums;
 using Brivitro.App.Helpers.AzureDataFactorySynapse.Models;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.Plugins;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.CustomControls.CustomMessageBox;

@@ -5,7 +5,6 @@ using Brivitro.App.Data.Synchronization;
 using Brivitro.App.Enums;
 using Brivitro.App.Exceptions;
 using Brivitro.App.Helpers.LinkedSources;
-using Brivitro.App.Plugins.Base;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Importing;
 using Brivitro.App.UserControls.DataLineage;

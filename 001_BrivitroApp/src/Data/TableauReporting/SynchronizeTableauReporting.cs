@@ -11,7 +11,6 @@ using Brivitro.App.DatabasesSupport.DatabaseTypes;
 using Brivitro.App.DataLineage;
 using Brivitro.App.Import.BusinessProcesses;
 using Brivitro.App.Module;
-using Brivitro.App.Plugins; 
 using static Brivitro.App.StaticData;
 using Brivitro.App.Tools.CommandLineProcess; 
 using Brivitro.App.Tools.Exceptions;

@@ -1,4 +1,3 @@
-using Brivitro.Model.Data.Base;
 
 namespace Brivitro.App.DataRepository.Models
 {

@@ -1,4 +1,3 @@
-using Brivitro.App.Classes.SchemaSupport;
 using System.Collections.Generic;
 
 namespace Brivitro.App.DataRepository.Models

@@ -1,5 +1,4 @@
 using Brivitro.App.DataRepository.Models.Aggregates;
-using Brivitro.App.UserNotes;
 using System;
 using System.Collections.Generic;
 

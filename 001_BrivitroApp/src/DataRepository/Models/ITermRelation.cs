@@ -1,5 +1,4 @@
 using Brivitro.App.Enums;
-using Brivitro.Model.Data.Tables.TableRow;
 using System;
 
 namespace Brivitro.App.DataRepository.Models

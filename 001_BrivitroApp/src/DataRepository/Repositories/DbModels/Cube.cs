@@ -1,5 +1,3 @@
-using Brivitro.Model.Data.Authorization;
-using Brivitro.Model.Data.Repository;
 using Brivitro.App.DataRepository.Models;
 using Brivitro.App.DataRepository.Models.Aggregates;
 using Brivitro.App.DataRepository.Models.Base;

@@ -1,6 +1,5 @@
 using Brivitro.App.DataRepository.Models;
 using Brivitro.App.DataRepository.Models.Aggregates;
-using Brivitro.Model.Data.Base;
 using Brivitro.Model.Data.Procedures.Procedures;
 
 namespace Brivitro.App.DataRepository.Repositories.DbModels

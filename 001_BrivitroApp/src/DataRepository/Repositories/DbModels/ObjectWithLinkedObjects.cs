@@ -1,6 +1,5 @@
 using Brivitro.App.DataRepository.Models;
 using Brivitro.DataProcessing.Classes;
-using Brivitro.Model.Data.Trees;
 using Brivitro.Shared.Enums;
 using System;
 using System.Collections.Generic;

@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brivitro.App.DataRepository.Models;
-using Brivitro.App.DataRepository.Models.EntityModels.Aggregates;
 using Brivitro.App.DataRepository.Models.Aggregates;
-using Brivitro.App.DataRepository.Models.Identifiers.Enums;
 using Brivitro.DataProcessing.CustomFields;
-using Brivitro.DataProcessing.CustomFields.Identifiers;
 using Brivitro.DataProcessing.Synchronize.Classes;
-using Brivitro.Model.Data.Repository.Tables;
 using static Brivitro.Shared.Enums.SharedDatabaseClassEnum;
 
 namespace Brivitro.App.DataRepository.Repositories.DbModels

@@ -1,6 +1,5 @@
 using Brivitro.App.DataRepository.Models;
 using Brivitro.Model.Data.Reports;
-using Brivitro.Model.Helpers;
 
 namespace Brivitro.App.DataRepository.Repositories.DbModels;
 

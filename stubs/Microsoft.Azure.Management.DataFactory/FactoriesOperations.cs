@@ -1,0 +1,18 @@
+// Stand-in for the Microsoft.Azure.Management.DataFactory package (only the members the project uses).
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Azure.Management.DataFactory.Models;
+using Microsoft.Rest.Azure;
+
+namespace Microsoft.Azure.Management.DataFactory
+{
+    internal class FactoriesOperations : IFactoriesOperations
+    {
+        public FactoriesOperations(DataFactoryManagementClient client)
+        {
+            Client = client;
+        }
+
+        public DataFactoryManagementClient Client { get; private set; }
+    }
+}

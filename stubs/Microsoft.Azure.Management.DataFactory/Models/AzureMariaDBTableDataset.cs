@@ -1,0 +1,12 @@
+// Stand-in for the Microsoft.Azure.Management.DataFactory package (only the members the project uses).
+using System;
+using System.Collections.Generic;
+
+namespace Microsoft.Azure.Management.DataFactory.Models
+{
+    /// <summary>Type "AzureMariaDBTable" in the service's JSON.</summary>
+    public class AzureMariaDBTableDataset : Dataset
+    {
+        public object TableName { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the Microsoft.Azure.Management.DataFactory package (only the members the project uses).
+using System;
+using System.Collections.Generic;
+
+namespace Microsoft.Azure.Management.DataFactory.Models
+{
+    public class PipelineResource : SubResource
+    {
+        public IDictionary<string, object> AdditionalProperties { get; set; }
+
+        public string Description { get; set; }
+
+        public IList<Activity> Activities { get; set; }
+
+        public IDictionary<string, ParameterSpecification> Parameters { get; set; }
+
+        public PipelineFolder Folder { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Microsoft.Azure.Management.DataFactory package (only the members the project uses).
+using System;
+using System.Collections.Generic;
+
+namespace Microsoft.Azure.Management.DataFactory.Models
+{
+    public class SubResource
+    {
+        public string Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string Type { get; set; }
+    }
+}
