@@ -33,9 +33,10 @@ namespace Brivitro.SQLServerExpressInstaller.Tests
                     RedirectStandardError = true,
                     RedirectStandardOutput = true
                 });
-                for (int i = 0; i < 50 && !File.Exists($"/tmp/.X11-unix/X{display}") && !xvfb.HasExited; i++)
+                // Under load (the test assemblies start side by side) the server can take several seconds to listen.
+                for (int i = 0; i < 300 && !File.Exists($"/tmp/.X11-unix/X{display}") && !xvfb.HasExited; i++)
                     Thread.Sleep(100);
-                if (!xvfb.HasExited)
+                if (!xvfb.HasExited && File.Exists($"/tmp/.X11-unix/X{display}"))
                 {
                     Environment.SetEnvironmentVariable("DISPLAY", $":{display}");
                     NativeSetEnv("DISPLAY", $":{display}", 1);
