@@ -111,7 +111,7 @@ namespace Brivitro.App.DataRepository.Repositories.DbModels
                 true, true, true, repository.OtherFields, row?.ErdShowNullable);
 
             // Returns null rather than an empty SVG when the diagram has no nodes.
-            return erd.diagram.Elements.HasAnyNodes ? diagram.ToSvg(Canvas.CanvasObject.Output.Image).OuterXml : null;
+            return erd.diagram.Elements.HasAnyNodes ? diagram.ToSvg(Brivitro.App.Tools.ERD.Canvas.CanvasObject.Output.Image).OuterXml : null;
         }
 
         public object Clone()
