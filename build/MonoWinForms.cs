@@ -37,6 +37,8 @@ internal static class MonoWinForms
         {
             Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
         }
+        // Mono's RichTextBox reads and writes RTF in code page 1252, which .NET provides only through this provider.
+        System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
         foreach (var assembly in new[] { typeof(System.Windows.Forms.Form).Assembly, typeof(System.Drawing.Graphics).Assembly })
         {
             NativeLibrary.SetDllImportResolver(assembly, Resolve);

@@ -46,8 +46,6 @@ namespace Brivitro.SQLServerExpressInstaller
         static void Main()
         {
             MonoWinForms.Init();
-            // Mono's RichTextBox reads RTF in code page 1252, which .NET provides only through this provider.
-            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
 
             Log("Preparing arguments: start");
 

@@ -20,7 +20,6 @@ namespace Brivitro.SQLServerExpressInstaller.Tests
         public XvfbDisplay()
         {
             MonoWinForms.Init();
-            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
 
             for (int display = 91; display < 120; display++)
             {
