@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Runtime.InteropServices;
-using System.Threading;
 
 namespace Brivitro.SQLServerExpressInstaller.Tests
 {
@@ -21,26 +19,21 @@ namespace Brivitro.SQLServerExpressInstaller.Tests
         {
             MonoWinForms.Init();
 
-            for (int display = 91; display < 120; display++)
+            // -displayfd: Xvfb picks a free display itself and writes its number once it accepts connections.
+            xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1024x800x24 -nolisten tcp")
             {
-                if (File.Exists($"/tmp/.X11-unix/X{display}") || File.Exists($"/tmp/.X{display}-lock"))
-                    continue;
-
-                xvfb = Process.Start(new ProcessStartInfo("Xvfb", $":{display} -screen 0 1024x800x24 -nolisten tcp")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardError = true,
-                    RedirectStandardOutput = true
-                });
-                // Under load (the test assemblies start side by side) the server can take several seconds to listen.
-                for (int i = 0; i < 300 && !File.Exists($"/tmp/.X11-unix/X{display}") && !xvfb.HasExited; i++)
-                    Thread.Sleep(100);
-                if (!xvfb.HasExited && File.Exists($"/tmp/.X11-unix/X{display}"))
-                {
-                    Environment.SetEnvironmentVariable("DISPLAY", $":{display}");
-                    NativeSetEnv("DISPLAY", $":{display}", 1);
-                    return;
-                }
+                UseShellExecute = false,
+                RedirectStandardError = true,
+                RedirectStandardOutput = true
+            });
+            xvfb.ErrorDataReceived += (_, _) => { };
+            xvfb.BeginErrorReadLine();
+            var display = xvfb.StandardOutput.ReadLine();
+            if (!string.IsNullOrWhiteSpace(display) && !xvfb.HasExited)
+            {
+                Environment.SetEnvironmentVariable("DISPLAY", $":{display.Trim()}");
+                NativeSetEnv("DISPLAY", $":{display.Trim()}", 1);
+                return;
             }
             throw new InvalidOperationException("Could not start Xvfb.");
         }
