@@ -11,7 +11,6 @@ using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.CommandLine.Tools;
-using Brivitro.App.Tools.WebApp;
 using Brivitro.Model.Tools;
 using Brivitro.Scheduler;
 using Brivitro.Settings.Cryptography;

@@ -19,7 +19,18 @@ namespace Brivitro.ConfigurationFileHelperLibrary
         public string BrivitroRealLogin { get; set; }
         public string AuthenticationType { get; set; }
         public int RepositoryTimeout { get; set; } = DEFAULT_REPOSITORY_TIMEOUT;
+
+        /// <summary>
+        /// Timeout of the commands that read a source, in seconds; 0 means no limit.
+        /// </summary>
+        public int ConnectionTimeout { get; set; }
         public string SpellCheckDictionary { get; set; } = DEFAULT_SPELL_CHECK_DICTIONARY;
+
+        /// <summary>
+        /// How long the SQL parser may work on one script, in seconds; null keeps the parser's
+        /// default.
+        /// </summary>
+        public int? ParserTimeout { get; set; }
 
         /// <summary>
         /// The file this login information was read from and is written back to.
@@ -72,6 +83,7 @@ namespace Brivitro.ConfigurationFileHelperLibrary
             AuthenticationType = stored.AuthenticationType;
             RepositoryTimeout = stored.RepositoryTimeout;
             SpellCheckDictionary = stored.SpellCheckDictionary;
+            ParserTimeout = stored.ParserTimeout;
         }
     }
 }

@@ -16,5 +16,20 @@ namespace Azure.Analytics.Purview.DataMap
         public Uri Endpoint { get; }
 
         internal TokenCredential Credential { get; }
+
+        public virtual Entity GetEntityClient(string apiVersion = "2023-09-01")
+        {
+            return new Entity(this);
+        }
+
+        public virtual TypeDefinition GetTypeDefinitionClient(string apiVersion = "2023-09-01")
+        {
+            return new TypeDefinition(this);
+        }
+
+        internal RequestFailedException Unreachable()
+        {
+            return new RequestFailedException($"The Purview data map at {Endpoint} cannot be reached.");
+        }
     }
 }

@@ -16,5 +16,8 @@ namespace Microsoft.Azure.Databricks.Client
 
         public Task<PipelinesList> List(int maxResults = 25, string pageToken = null, CancellationToken cancellationToken = default)
             => Task.FromException<PipelinesList>(client.NotReachable());
+
+        public Task<Pipeline> Get(string pipelineId, CancellationToken cancellationToken = default)
+            => Task.FromException<Pipeline>(client.NotReachable());
     }
 }

@@ -9,7 +9,7 @@ namespace Microsoft.PowerBI.Api
     {
         public static Groups GetGroups(this IGroupsOperations operations, string filter = null, int? top = null, int? skip = null)
         {
-            throw new HttpOperationException($"The Power BI service at {operations.Client.BaseUri} is not reachable: this build carries a stand-in for the Microsoft.PowerBI.Api client.");
+            throw PowerBIService.NotReachable(operations.Client);
         }
     }
 }

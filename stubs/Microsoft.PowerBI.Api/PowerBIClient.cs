@@ -7,9 +7,10 @@ namespace Microsoft.PowerBI.Api
 {
     public class PowerBIClient : IDisposable
     {
-        private sealed class GroupsOperations : IGroupsOperations
+        private sealed class Operations : IGroupsOperations, IReportsOperations, IDatasetsOperations, IDashboardsOperations,
+            IDataflowsOperations, IAdminOperations
         {
-            public GroupsOperations(PowerBIClient client)
+            public Operations(PowerBIClient client)
             {
                 Client = client;
             }
@@ -26,7 +27,13 @@ namespace Microsoft.PowerBI.Api
         {
             BaseUri = baseUri;
             Credentials = credentials;
-            Groups = new GroupsOperations(this);
+            var operations = new Operations(this);
+            Groups = operations;
+            Reports = operations;
+            Datasets = operations;
+            Dashboards = operations;
+            Dataflows = operations;
+            Admin = operations;
         }
 
         public Uri BaseUri { get; set; }
@@ -34,6 +41,16 @@ namespace Microsoft.PowerBI.Api
         public ServiceClientCredentials Credentials { get; }
 
         public IGroupsOperations Groups { get; }
+
+        public IReportsOperations Reports { get; }
+
+        public IDatasetsOperations Datasets { get; }
+
+        public IDashboardsOperations Dashboards { get; }
+
+        public IDataflowsOperations Dataflows { get; }
+
+        public IAdminOperations Admin { get; }
 
         public void Dispose()
         {

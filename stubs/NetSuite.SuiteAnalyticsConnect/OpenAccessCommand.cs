@@ -44,6 +44,11 @@ namespace NetSuite.SuiteAnalyticsConnect
         {
         }
 
+        public new OpenAccessDataReader ExecuteReader()
+        {
+            throw NotOpen();
+        }
+
         protected override DbParameter CreateDbParameter()
         {
             return new OpenAccessParameter();

@@ -1,3 +1,4 @@
+using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Classes.Synchronize.Tools;
 using Brivitro.App.UserControls.DataLineage;

@@ -1,5 +1,4 @@
 using Autofac;
-using Brivitro.DataProcessing.Models.Databases;
 using Brivitro.DataQuality;
 using Brivitro.DataQuality.Interfaces;
 

@@ -1,6 +1,5 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.Lookups;
-using Brivitro.App.Data.General.Queries.Core;
 using Brivitro.App.Data.General.Results;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Import.Interfaces.Exceptions;

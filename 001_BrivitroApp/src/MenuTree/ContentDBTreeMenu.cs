@@ -43,7 +43,7 @@ namespace Brivitro.App.MenuTree
         /// exceptionHandler and are not rethrown. In that case the tree is returned as far as it
         /// was filled before the failure.
         /// </summary>
-        public DBTree LoadDBData(ViewType viewType, DBTreeNode containerNode, bool includeSubcontainers, Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
+        public DBTree LoadDBData(ViewType viewType, DBTreeNode containerNode, bool includeSubcontainers, Brivitro.Import.Interfaces.Exceptions.IExceptionHandler exceptionHandler)
         {
             try
             {

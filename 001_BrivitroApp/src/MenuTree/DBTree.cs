@@ -42,6 +42,28 @@ namespace Brivitro.App.MenuTree
         }
 
         /// <summary>
+        /// The nodes of this level and all nodes below them, each node followed by its descendants.
+        /// </summary>
+        public IEnumerable<DBTreeNode> Flatten(Func<DBTreeNode, IEnumerable<DBTreeNode>> childrenSelector)
+        {
+            foreach (var node in this)
+            {
+                yield return node;
+
+                var children = childrenSelector(node);
+                if (children == null)
+                {
+                    continue;
+                }
+
+                foreach (var child in children is DBTree tree ? tree.Flatten(childrenSelector) : children)
+                {
+                    yield return child;
+                }
+            }
+        }
+
+        /// <summary>
         /// Number of nodes on this level and on all levels below it.
         /// </summary>
         public int CountAllNodes()

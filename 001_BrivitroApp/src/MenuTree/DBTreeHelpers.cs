@@ -6,7 +6,6 @@ using Brivitro.Model.Data.Areas;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Domain;
-using Brivitro.Model.Data.Term;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.MenuTree

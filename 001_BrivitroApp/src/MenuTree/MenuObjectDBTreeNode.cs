@@ -1,4 +1,3 @@
-using Brivitro.App.Tools.Configuration;
 using Brivitro.Helpers;
 using Brivitro.Model.Data.Common.Interfaces.DragDrop;
 using Brivitro.Model.Data.Common.Objects;

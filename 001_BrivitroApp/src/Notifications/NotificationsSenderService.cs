@@ -2,7 +2,6 @@ using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Helpers.Notifications;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Notifications;
-using Brivitro.Model.Data.Objects;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
 using System.Collections.Generic;

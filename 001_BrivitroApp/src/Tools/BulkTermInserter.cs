@@ -18,7 +18,6 @@ using Brivitro.DataProcessing.Synchronize;
 using Brivitro.Model.Data.Catalogs;
 using Brivitro.Model.Data.Glossary;
 using Brivitro.Model.Data.History;
-using Brivitro.Model.Data.Objects;
 using Brivitro.Model.Data.OtherObjects;
 using Brivitro.Resources;
 using Brivitro.Shared.Enums;
@@ -78,7 +77,7 @@ namespace Brivitro.App.Tools
                 var cancellationTokenSource = new CancellationTokenSource();
                 ProgressWaitFormInvoker.ShowProgressWaitForm(dataSource.Count, owner, new ProgressWaitFormSettings
                 {
-                    FormTitle = ResourcesTools.LoadString("Resources.TextResources.TermForms.AddingTermsPleaseWait")
+                    FormTitle = ResourcesTools.ResourcesExtensions.LoadString("Resources.TextResources.TermForms.AddingTermsPleaseWait")
                         .TrimEnd('.'),
                     CancellationTokenSource = cancellationTokenSource
                 });
@@ -88,7 +87,7 @@ namespace Brivitro.App.Tools
                 {
                     try
                     {
-                        ProgressWaitFormInvoker.ChangeWaitFormLabel(ResourcesTools.LoadString("ResourcesCommon.Messages.AddingTerm") +
+                        ProgressWaitFormInvoker.ChangeWaitFormLabel(ResourcesTools.ResourcesExtensions.LoadString("ResourcesCommon.Messages.AddingTerm") +
                                                                     ": " + item.EntryTitle);
                         // Checked before the insert; the finally block still steps the progress
                         // for the row that breaks.

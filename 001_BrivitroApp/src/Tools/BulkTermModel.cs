@@ -47,7 +47,7 @@ namespace Brivitro.App.Tools
         /*
          * Red "X" for invalid rows, green checkmark for valid
          */
-        public Image Image => IsNotValid ? DXErrorProvider.GetErrorIconInternal(ErrorType.Critical) : Resources.ok_16;
+        public Image Image => IsNotValid ? DXErrorProvider.GetErrorIconInternal(ErrorType.Critical) : Resources.Resources.ok_16;
 
         public int? InsertedId { get; set; }
 

@@ -7,7 +7,6 @@ using Brivitro.DataProcessing;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.DataProcessing.Synchronize.Classes;
 using Brivitro.Model.Data.OtherObjects;
-using Brivitro.Model.Queries.Objects;
 using Brivitro.Resources;
 using Brivitro.Shared.Enums;
 using Brivitro.Tracking.Helpers.Tracking;

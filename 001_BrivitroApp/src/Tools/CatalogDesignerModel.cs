@@ -16,7 +16,7 @@ namespace Brivitro.App.Tools
         public string ParentExternalName { get; set; }
         public bool IsImported { get; set; }
         public int Level { get; set; }
-        public Image ArrowImage => Resources.flow_direction_16;
+        public Image ArrowImage => Resources.Resources.flow_direction_16;
         public List<CatalogAttributesModel> AttributesMapping { get; set; }
         public int AttributesMappingPercentage { get; set; }
         public SharedObjectTypeEnum.ObjectType ObjectTypeValue { get; set; }

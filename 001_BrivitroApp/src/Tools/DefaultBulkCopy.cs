@@ -1,18 +1,8 @@
 using DevExpress.XtraGrid.Views.Base;
-using Brivitro.CustomControls.CustomControls;
-using Brivitro.Repository.Data.Enums;
-using Brivitro.Repository.Data.Managers.Entities;
-using Brivitro.Repository.Data.Managers.Entities.Connections;
-using Brivitro.Repository.Data.Managers.Entities.Pane;
-using Brivitro.Repository.Data.Managers.Entities.Relations;
-using Brivitro.App.Database;
 using Brivitro.App.Classes;
 using Brivitro.App.Enums;
 using Brivitro.App.Tools.MessageBoxes;
-using Brivitro.App.UserControls.Lineages;
 using Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
-using Brivitro.App.UserControls.Templates;
-using Brivitro.App.UserControls.Universal;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -67,7 +57,7 @@ namespace Brivitro.App.Tools
                         "Unlinking confirmation",
                         MessageBoxButtons.YesNo,
                         MessageBoxIcon.Warning,
-                        parentForm: grid?.GridControl?.FindForm()).DialogResult != DialogResult.Yes)
+                        owner: grid?.GridControl?.FindForm()).DialogResult != DialogResult.Yes)
                     {
                         CellSelector.SelectCells(selectedCells, grid);
                         return;

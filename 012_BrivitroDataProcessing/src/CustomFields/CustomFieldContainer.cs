@@ -74,6 +74,14 @@ namespace Brivitro.DataProcessing.CustomFields
             this.ObjectType = objectType;
         }
 
+        /// <summary>
+        /// Clears the values added to open definitions for the container's own object type.
+        /// </summary>
+        public void ClearAddedDefinitionValues()
+        {
+            ClearAddedDefinitionValues(ObjectType);
+        }
+
         public void ClearAddedDefinitionValues(SharedObjectTypeEnum.ObjectType? objectType)
         {
             foreach (var customFieldRowExtended in CustomFields.GetVisibleFields(objectType).Where(x => x.IsOpenDefinitionType))

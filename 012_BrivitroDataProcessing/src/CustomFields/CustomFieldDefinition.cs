@@ -22,6 +22,11 @@ namespace Brivitro.DataProcessing.CustomFields
 
         public string FieldValue { get; set; }
 
+        /// <summary>
+        /// The name of the custom field's column (e.g. field1); null without a custom field.
+        /// </summary>
+        public string ColumnName => CustomField?.FieldName;
+
         public string FieldValueFormatted
         {
             get

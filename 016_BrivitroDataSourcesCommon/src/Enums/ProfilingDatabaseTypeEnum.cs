@@ -25,7 +25,9 @@ namespace Brivitro.DataSources.Common.Enums
             GoogleBigQuery = 13,
             CustomConnector = 14,
             Odbc = 15,
-            MsFabricDataWarehouse=16
+            MsFabricDataWarehouse=16,
+            BigQuery = GoogleBigQuery,
+            SqlServerOnAzureDedicatedSqlPool = AzureSqlDataWarehouse
         }
 
         /// <summary>

@@ -2,7 +2,9 @@ namespace Brivitro.Import.Enums
 {
     public class ImportProgressStatusEnum
     {
-        public enum ImportProgressStatus { None, InProgress, OK, Warning, Error, Cancel, Canceling, Canceled};
+        public enum ImportProgressStatus { None, InProgress, OK, Warning, Error, Cancel, Canceling, Canceled,
+            // The desktop program's progress-row states (StatusToString gives an empty string for them).
+            NotStarted, Done, DoneWithWarnings, NotRequired, NotImported, CancellationInProgress, Success};
 
         /// <summary>
         /// None and null give an empty string, and InProgress gets a space. Every other status uses

@@ -28,6 +28,61 @@ namespace Brivitro.Import.ImportFilter
         public List<FilterRule> Rules { get; set; } = new List<FilterRule>();
 
         /// <summary>
+        /// The rules as stored with a documentation:
+        /// &lt;Filter&gt;&lt;Rule ObjectType="Table" RuleType="Include" RuleSource="User" Schema="dbo" Name="%"/&gt;&lt;/Filter&gt;.
+        /// </summary>
+        public string GetRulesXml()
+        {
+            var root = new System.Xml.Linq.XElement("Filter",
+                (Rules ?? new List<FilterRule>()).Where(rule => rule != null).Select(rule => new System.Xml.Linq.XElement("Rule",
+                    new System.Xml.Linq.XAttribute("ObjectType", rule.ObjectType),
+                    new System.Xml.Linq.XAttribute("RuleType", rule.RuleType),
+                    new System.Xml.Linq.XAttribute("RuleSource", rule.RuleSource),
+                    new System.Xml.Linq.XAttribute("Schema", rule.Schema ?? string.Empty),
+                    new System.Xml.Linq.XAttribute("Name", rule.Name ?? string.Empty))));
+            return root.ToString(System.Xml.Linq.SaveOptions.DisableFormatting);
+        }
+
+        /// <summary>
+        /// Replaces the rules with those of a filter written by <see cref="GetRulesXml"/>. An empty
+        /// text leaves no rules; rules with an unknown object or rule type are skipped.
+        /// </summary>
+        public void SetRulesFromXml(string xml)
+        {
+            Rules = new List<FilterRule>();
+            if (string.IsNullOrWhiteSpace(xml))
+            {
+                return;
+            }
+            foreach (var element in System.Xml.Linq.XElement.Parse(xml).Elements("Rule"))
+            {
+                if (!System.Enum.TryParse((string)element.Attribute("ObjectType"), true, out FilterObjectTypeEnum.FilterObjectType objectType)
+                    || !System.Enum.TryParse((string)element.Attribute("RuleType"), true, out FilterRuleType ruleType))
+                {
+                    continue;
+                }
+                System.Enum.TryParse((string)element.Attribute("RuleSource"), true, out FilterRuleSource ruleSource);
+                Rules.Add(new FilterRule
+                {
+                    ObjectType = objectType,
+                    RuleType = ruleType,
+                    RuleSource = ruleSource,
+                    Schema = (string)element.Attribute("Schema"),
+                    Name = (string)element.Attribute("Name")
+                });
+            }
+        }
+
+        /// <summary>
+        /// Whether a value matches a prepared (upper-cased) pattern, with SQL LIKE wildcards:
+        /// "_" one character, "%" any run. A null value is compared as empty text.
+        /// </summary>
+        public static bool IsMatching(string value, string preparedPattern)
+        {
+            return FiltersHelper.Like(value ?? string.Empty, preparedPattern ?? "%");
+        }
+
+        /// <summary>
         /// Rules of the type; for All, every rule.
         /// </summary>
         public IEnumerable<FilterRule> GetRulesByObjectType(FilterObjectTypeEnum.FilterObjectType objectType)

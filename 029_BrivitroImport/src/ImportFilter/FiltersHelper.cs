@@ -11,7 +11,7 @@ namespace Brivitro.Import.ImportFilter
         /// that matches none of them is filtered out. With no include rules, everything not
         /// excluded is kept.
         /// </summary>
-        public static bool IsObjectFilteredOut(string objectName, IEnumerable<FilterRule> filterRules)
+        public static bool IsObjectFilteredOut(this string objectName, IEnumerable<FilterRule> filterRules)
         {
             bool include = false;
             foreach (FilterRule rule in filterRules.Where(rule => rule.RuleType == FilterRuleType.Exclude))
@@ -68,7 +68,7 @@ namespace Brivitro.Import.ImportFilter
         /// the searched text is upper-cased, so toFind must already be upper case to match
         /// mixed-case names.
         /// </summary>
-        private static bool Like(string toSearch, string toFind)
+        internal static bool Like(string toSearch, string toFind)
         {
             toSearch = toSearch?.ToUpper();
             var escapedSpecialSymbols = new Regex(@"\.|\$|\^|\{|\[|\(|\||\)|\*|\+|\?|\\");

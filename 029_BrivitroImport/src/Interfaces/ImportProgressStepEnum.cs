@@ -77,6 +77,27 @@ namespace Brivitro.Import.Interfaces
             RetrievingReportsUsage, // Retrieving reports usage data (this may take a while)
             ReportsUsageInternalOperation, // Processing reports usage data
             ReportsUsageLoadingDone, // Done
+
+            // Desktop program's progress rows:
+            SynchronizeObjectsBeginning, // Preparing objects synchronization
+            SynchronizeObjectsStored, // Objects stored
+            StartSynchronizationHistory, // Saving synchronization history
+            SynchronizeObjectsStarted, // Synchronizing objects
+            SynchronizeObjectsFinished, // Done
+            SynchronizeParsingSqlStarted, // Parsing SQL
+            SynchronizeParsingSqlFinished, // Done
+            SynchronizeDataLineageStarted, // Retrieving data lineage (this may take a while)
+            SynchronizeDataLineageStep2Started, // Saving data lineage
+            SynchronizeLineagePrepareDeletion, // Preparing lineage deletion
+            SynchronizeLineageProcessesPrepare, // Building data processes
+            SynchronizeLineageObjectFlows, // Building data flows
+            SynchronizeLineageColumnFlows, // Building columns lineage
+            SynchronizeReportsUsageStarted, // Retrieving reports usage data (this may take a while)
+            UpdateReportsParserStarted, // Updating reports
+            SynchronizeReportsUsageFinished, // Done
+            GetRowCount, // Counting object rows
+            GetRowCountCancelled, // Canceled
+            GetRowCountCompleted, // Done
         }
 
         /// <summary>
@@ -164,7 +185,28 @@ namespace Brivitro.Import.Interfaces
             // Reports Usage
             { ImportProgressStep.RetrievingReportsUsage, "Retrieving reports usage data (this may take a while)" },
             { ImportProgressStep.ReportsUsageInternalOperation, "Processing reports usage data" },
-            { ImportProgressStep.ReportsUsageLoadingDone, "Done" }
+            { ImportProgressStep.ReportsUsageLoadingDone, "Done" },
+
+            // Desktop program's progress rows
+            { ImportProgressStep.SynchronizeObjectsBeginning, "Preparing objects synchronization" },
+            { ImportProgressStep.SynchronizeObjectsStored, "Objects stored" },
+            { ImportProgressStep.StartSynchronizationHistory, "Saving synchronization history" },
+            { ImportProgressStep.SynchronizeObjectsStarted, "Synchronizing objects" },
+            { ImportProgressStep.SynchronizeObjectsFinished, "Done" },
+            { ImportProgressStep.SynchronizeParsingSqlStarted, "Parsing SQL" },
+            { ImportProgressStep.SynchronizeParsingSqlFinished, "Done" },
+            { ImportProgressStep.SynchronizeDataLineageStarted, "Retrieving data lineage (this may take a while)" },
+            { ImportProgressStep.SynchronizeDataLineageStep2Started, "Saving data lineage" },
+            { ImportProgressStep.SynchronizeLineagePrepareDeletion, "Preparing lineage deletion" },
+            { ImportProgressStep.SynchronizeLineageProcessesPrepare, "Building data processes" },
+            { ImportProgressStep.SynchronizeLineageObjectFlows, "Building data flows" },
+            { ImportProgressStep.SynchronizeLineageColumnFlows, "Building columns lineage" },
+            { ImportProgressStep.SynchronizeReportsUsageStarted, "Retrieving reports usage data (this may take a while)" },
+            { ImportProgressStep.UpdateReportsParserStarted, "Updating reports" },
+            { ImportProgressStep.SynchronizeReportsUsageFinished, "Done" },
+            { ImportProgressStep.GetRowCount, "Counting object rows" },
+            { ImportProgressStep.GetRowCountCancelled, "Canceled" },
+            { ImportProgressStep.GetRowCountCompleted, "Done" }
         };
 
         /// <summary>
@@ -247,6 +289,43 @@ namespace Brivitro.Import.Interfaces
                     ImportProgressTaskEnum.ImportProgressTask.Finalizing, [
                         ImportProgressStep.RebuildingDictionaries,
                         ImportProgressStep.FinalizingDone]
+                },
+                {
+                    ImportProgressTaskEnum.ImportProgressTask.TaskSynchronizeHistory, [
+                        ImportProgressStep.SynchronizeObjectsBeginning,
+                        ImportProgressStep.SynchronizeObjectsStored,
+                        ImportProgressStep.StartSynchronizationHistory,
+                        ImportProgressStep.SynchronizeObjectsStarted,
+                        ImportProgressStep.SynchronizeObjectsFinished]
+                },
+                {
+                    ImportProgressTaskEnum.ImportProgressTask.TaskSynchronizeParsingSql, [
+                        ImportProgressStep.SynchronizeParsingSqlStarted,
+                        ImportProgressStep.SynchronizeParsingSqlFinished]
+                },
+                {
+                    ImportProgressTaskEnum.ImportProgressTask.TaskSynchronizeLineage, [
+                        ImportProgressStep.SynchronizeDataLineageStarted,
+                        ImportProgressStep.SynchronizeDataLineageStep2Started]
+                },
+                {
+                    ImportProgressTaskEnum.ImportProgressTask.TaskSynchronizeBuildingLineage, [
+                        ImportProgressStep.SynchronizeLineagePrepareDeletion,
+                        ImportProgressStep.SynchronizeLineageProcessesPrepare,
+                        ImportProgressStep.SynchronizeLineageObjectFlows,
+                        ImportProgressStep.SynchronizeLineageColumnFlows]
+                },
+                {
+                    ImportProgressTaskEnum.ImportProgressTask.TaskImportReportsUsage, [
+                        ImportProgressStep.SynchronizeReportsUsageStarted,
+                        ImportProgressStep.UpdateReportsParserStarted,
+                        ImportProgressStep.SynchronizeReportsUsageFinished]
+                },
+                {
+                    ImportProgressTaskEnum.ImportProgressTask.TableStatistics, [
+                        ImportProgressStep.GetRowCount,
+                        ImportProgressStep.GetRowCountCancelled,
+                        ImportProgressStep.GetRowCountCompleted]
                 }
             };
     };

@@ -13,7 +13,7 @@ namespace Brivitro.Import.Models
     /// read from the source, how it stands against the repository (SynchronizeState) and whether it
     /// is synchronized in this run (ToSynchronize).
     /// </summary>
-    public class ObjectRow
+    public class ObjectRow : Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow
     {
         public ObjectRow()
         {
@@ -54,6 +54,34 @@ namespace Brivitro.Import.Models
         }
 
         /// <summary>
+        /// A row for an object read from the repository database (a table, view, function ...);
+        /// its custom field values are kept when a custom fields support is given.
+        /// </summary>
+        public ObjectRow(Brivitro.Model.Data.Common.Objects.BaseDataObject dataObject, BaseCustomFieldsSupport customFieldsSupport = null,
+            bool? multipleSchemasDatabase = null, bool toSynchronize = false)
+        {
+            ObjectId = dataObject.Id;
+            DatabaseId = dataObject.DatabaseId;
+            MultipleSchemasDatabase = multipleSchemasDatabase;
+            ToSynchronize = toSynchronize;
+            Name = dataObject.Name;
+            Schema = dataObject.Schema;
+            Title = dataObject.Title;
+            Type = SharedObjectTypeEnum.StringToType(dataObject.ObjectType);
+            Description = dataObject.Description;
+            Definition = dataObject.Definition;
+            ExternalId = dataObject.ExternalId;
+            DbmsCreationDate = dataObject.DbmsCreationDate;
+            DbmsLastModificationDate = dataObject.DbmsLastModificationDate;
+
+            if (customFieldsSupport != null && dataObject is Brivitro.Model.Data.Common.Interfaces.ICustomFieldsDataAccess withCustomFields)
+            {
+                CustomFields = new CustomFieldContainer(customFieldsSupport);
+                CustomFields.RetrieveCustomFields(withCustomFields);
+            }
+        }
+
+        /// <summary>
         /// A row for an object stored in the repository.
         /// </summary>
         public ObjectRow(BaseDatabaseObject databaseObject)
@@ -78,6 +106,17 @@ namespace Brivitro.Import.Models
         public string DatabaseName { get; set; }
 
         public bool? MultipleSchemasDatabase { get; set; }
+
+        /// <summary>
+        /// Set when the object belongs to another documentation than the one being exported (a
+        /// module can hold objects of several documentations).
+        /// </summary>
+        public bool? IsFromAnotherDatabase { get; set; }
+
+        /// <summary>
+        /// Set on every object of an exported module that holds objects of several documentations.
+        /// </summary>
+        public bool IsInMultipleDatabaseModule { get; set; }
 
         public SharedDatabaseTypeEnum.DatabaseType? DatabaseType { get; set; }
 
@@ -137,7 +176,12 @@ namespace Brivitro.Import.Models
 
         public string EmbedUrl { get; set; }
 
-        public string Tag { get; set; }
+        public object Tag { get; set; }
+
+        /// <summary>
+        /// For a job, the database its step runs in, when the source tells it.
+        /// </summary>
+        public string JobStepDatabase { get; set; }
 
         public DateTime? DbmsCreationDate { get; set; }
 
@@ -160,6 +204,11 @@ namespace Brivitro.Import.Models
         public SynchronizeStateEnum.SynchronizeState SynchronizeState { get; set; }
 
         /// <summary>
+        /// True until the object has been synchronized in this import.
+        /// </summary>
+        public bool IsNotSynchronized => SynchronizeState != SynchronizeStateEnum.SynchronizeState.Synchronized;
+
+        /// <summary>
         /// The state the import decided for the row, before later steps changed it.
         /// </summary>
         public SynchronizeStateEnum.SynchronizeState StateBeforeSynchronization { get; set; }
@@ -167,5 +216,35 @@ namespace Brivitro.Import.Models
         public bool ToSynchronize { get; set; }
 
         public bool FullImport { get; set; }
+
+        /// <summary>
+        /// Who made the object (e.g. a user added it by hand); null when not known.
+        /// </summary>
+        public UserTypeEnum.UserType? Source { get; set; }
+
+        /// <summary>
+        /// Title of the documentation the object belongs to, when it is known.
+        /// </summary>
+        public string DocumentationTitle { get; set; }
+
+        /// <summary>
+        /// The name with its schema, e.g. "dbo.Customers".
+        /// </summary>
+        public string ObjectName => string.IsNullOrEmpty(Schema) ? Name : Schema + "." + Name;
+
+        /// <summary>
+        /// The name with schema and type, e.g. "dbo.Customers (TABLE)", for logs and messages.
+        /// </summary>
+        public string NameWithType => $"{ObjectName} ({TypeAsString})";
+
+        /// <summary>
+        /// The title when there is one, else the name with schema.
+        /// </summary>
+        public string DisplayName => string.IsNullOrEmpty(Title) ? ObjectName : Title;
+
+        /// <summary>
+        /// The type, or UnresolvedEntity when the type is not known.
+        /// </summary>
+        public SharedObjectTypeEnum.ObjectType? ObjectTypeValueOrUnresolved => Type ?? SharedObjectTypeEnum.ObjectType.UnresolvedEntity;
     }
 }

@@ -12,6 +12,15 @@ namespace Brivitro.QlikSenseConnector.Models;
 /// </summary>
 public class ColumnSynchronizationForQlikSenseObject : ReportColumnSynchronizationObject, IReportTruncateDataObject
 {
+    /// <summary>
+    /// The kind of a sheet cell (visualization, table or other), kept as the column's type code.
+    /// </summary>
+    public string CellType
+    {
+        get => Type;
+        set => Type = value;
+    }
+
     public ColumnSynchronizationForQlikSenseObject(SheetItem sheet,string AppName, string AppId, string databaseName, IEnumerable<SynchronizeCustomFieldData> objectsToLoadCustomFields, int position, bool isDbVersionWith900BytesNonClusteredIndexLimit = false)
     {
         this.ObjectsToLoadCustomFields = objectsToLoadCustomFields;

@@ -5,6 +5,11 @@ namespace Brivitro.Scheduler.Enums;
 public static class TaskTypes
 {
     /// <summary>
+    /// The profiling task, left out where profiling is not available.
+    /// </summary>
+    public static JobType PROFILING_TASK => JobType.RefreshDataProfiling;
+
+    /// <summary>
     /// The user-schedulable types; ExportDocumentation is not listed.
     /// </summary>
     public static IEnumerable<JobType> AllowedTypes { get; } =

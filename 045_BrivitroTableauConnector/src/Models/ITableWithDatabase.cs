@@ -5,6 +5,8 @@ namespace Brivitro.TableauConnector.Models
     /// </summary>
     public interface ITableWithDatabase
     {
+        string Id { get; }
+
         Database Database { get; set; }
     }
 }

@@ -5,6 +5,17 @@ namespace Brivitro.TableauConnector.Models
     /// </summary>
     public class ProjectRest
     {
+        public ProjectRest()
+        {
+        }
+
+        public ProjectRest(string id, string name, string parentProjectId)
+        {
+            Id = id;
+            Name = name;
+            ParentProjectId = parentProjectId;
+        }
+
         public string Id { get; set; }
         public string Name { get; set; }
         public string Description { get; set; }

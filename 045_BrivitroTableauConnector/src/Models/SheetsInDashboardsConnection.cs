@@ -1,13 +1,9 @@
-using System.Collections.Generic;
-
 namespace Brivitro.TableauConnector.Models
 {
     /// <summary>
-    /// The sheets placed on a dashboard.
+    /// The sheets placed on a dashboard: a sheets connection, read from the dashboard's own field.
     /// </summary>
-    public class SheetsInDashboardsConnection
+    public class SheetsInDashboardsConnection : SheetsConnection
     {
-        public List<Sheet> Nodes { get; set; }
-        public PageInfo PageInfo { get; set; }
     }
 }

@@ -13,6 +13,11 @@ namespace Brivitro.TableauConnector.Models
         public string Description { get; set; }
         public string ConnectionType { get; set; }
         public string ProcessedName { get; set; }
+
+        /// <summary>
+        /// "schema.name", or only the name when the table has no schema.
+        /// </summary>
+        public string NameWithSchema => string.IsNullOrEmpty(Schema) ? Name : $"{Schema}.{Name}";
         public ColumnsConnection ColumnsConnection { get; set; }
         public bool IsFilteredOut { get; set; }
     }

@@ -9,6 +9,13 @@ namespace Brivitro.Helpers.Extensions
         {
             return SharedDatabaseClassEnum.TypeToString(containerClass);
         }
+        /// <summary>
+        /// The class's code; null for no class.
+        /// </summary>
+        public static string ClassToString(this SharedDatabaseClassEnum.DatabaseClass? containerClass)
+        {
+            return containerClass.HasValue ? SharedDatabaseClassEnum.TypeToString(containerClass.Value) : null;
+        }
         public static SharedObjectTypeEnum.ObjectType? ClassToType(this SharedDatabaseClassEnum.DatabaseClass containerClass)
         {
             // The result is nullable; callers must handle a class with no object type.

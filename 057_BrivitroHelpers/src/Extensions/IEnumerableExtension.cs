@@ -103,6 +103,14 @@ namespace Brivitro.Helpers.Extensions
             return collection == null || !collection.Any();
         }
 
+        /// <summary>
+        /// True when the list is null or has no elements.
+        /// </summary>
+        public static bool IsListNullOrEmpty<T>(this ICollection<T> list)
+        {
+            return list == null || list.Count == 0;
+        }
+
         public static T GetCurrentOrDefault<T>(this IEnumerator<T> enumerator, T defaultValue = default)
         {
             // Advances before reading, so each call consumes one element; an exhausted enumerator

@@ -9,6 +9,14 @@ namespace Brivitro.Helpers.Extensions
             return SharedObjectTypeEnum.TypeToString(objectType);
         }
 
+        /// <summary>
+        /// The type's code; null for no type.
+        /// </summary>
+        public static string TypeToString(this SharedObjectTypeEnum.ObjectType? objectType)
+        {
+            return SharedObjectTypeEnum.TypeToString(objectType);
+        }
+
         public static bool IsAreaOrDomain(this SharedObjectTypeEnum.ObjectType objectType)
         {
             return objectType == SharedObjectTypeEnum.ObjectType.Area || objectType == SharedObjectTypeEnum.ObjectType.Domain;

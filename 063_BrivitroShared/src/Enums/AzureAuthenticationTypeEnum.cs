@@ -22,7 +22,8 @@ namespace Brivitro.Shared.Enums
             NewTokenCredentialProvider,
             ServicePrincipal,
             ServicePrincipalAuthentication,
-            User
+            User,
+            Password
         }
 
         public static string TypeToString(AzureAuthenticationType? type)

@@ -227,5 +227,10 @@ namespace Brivitro.Shared.Enums
         {
             return subtype != null && subtype.Trim().EndsWith("SYNONYM", StringComparison.OrdinalIgnoreCase);
         }
+
+        public static bool IsSynonym(ObjectSubtype? subtype)
+        {
+            return subtype.HasValue && IsSynonym(EnumCodes.ToCode(subtype.Value));
+        }
     }
 }

@@ -8,5 +8,10 @@ namespace Brivitro.Model.ObjectTypesSupport
     public interface IObjectTypeNodeTypeSupport
     {
         NodeTypeEnum.NodeType? NodeType { get; }
+
+        /// <summary>
+        /// Whether objects of this type are named with a schema.
+        /// </summary>
+        bool HasSchema { get; }
     }
 }

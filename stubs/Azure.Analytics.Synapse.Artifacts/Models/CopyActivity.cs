@@ -9,5 +9,7 @@ namespace Azure.Analytics.Synapse.Artifacts.Models
         public IList<DatasetReference> Inputs { get; set; } = new List<DatasetReference>();
         public IList<DatasetReference> Outputs { get; set; } = new List<DatasetReference>();
         public object Translator { get; set; }
+        public CopySource Source { get; set; }
+        public CopySink Sink { get; set; }
     }
 }

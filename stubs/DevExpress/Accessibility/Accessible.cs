@@ -24,6 +24,11 @@ namespace DevExpress.Accessibility
         public ComboBoxEditAccessible(Control owner) : base(owner) { }
     }
 
+    public class CheckedComboBoxEditAccessible : ButtonEditAccessible
+    {
+        public CheckedComboBoxEditAccessible(Control owner) : base(owner) { }
+    }
+
     public class TokenEditAccessible : BaseEditAccessible
     {
         public TokenEditAccessible(Control owner) : base(owner) { }

@@ -30,6 +30,7 @@ namespace DevExpress.XtraDiagram.ViewInfo
     {
         public DiagramControlViewInfo(DevExpress.XtraDiagram.DiagramControl owner) { Owner = owner; }
         public DevExpress.XtraDiagram.DiagramControl Owner { get; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return DevExpress.LookAndFeel.UserLookAndFeel.Default; } }
         protected virtual DevExpress.XtraDiagram.DiagramDefaultAppearances CreateDefaultAppearances() { return new DevExpress.XtraDiagram.DiagramDefaultAppearances(DevExpress.LookAndFeel.UserLookAndFeel.Default); }
     }
 }

@@ -6,6 +6,15 @@ using System.Windows.Forms;
 
 namespace DevExpress.Office.Utils
 {
+    /// <summary>A picture held by a document; NativeImage is the picture itself.</summary>
+    public class OfficeImage
+    {
+        public OfficeImage(System.Drawing.Image nativeImage) { NativeImage = nativeImage; }
+        public System.Drawing.Image NativeImage { get; }
+        public System.Drawing.Size Size { get { return NativeImage?.Size ?? System.Drawing.Size.Empty; } }
+        public static implicit operator OfficeImage(System.Drawing.Image image) { return image == null ? null : new OfficeImage(image); }
+    }
+
     /// <summary>Document units are twips (1/1440 inch), as in the suite's default unit.</summary>
     public static class Units
     {

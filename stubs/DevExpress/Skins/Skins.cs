@@ -31,7 +31,16 @@ namespace DevExpress.Skins
         public SkinImage Image { get; } = new SkinImage();
         public SkinImage Glyph { get; } = new SkinImage();
         public SkinColor Color { get; } = new SkinColor();
-        public Dictionary<string, object> Properties { get; } = new Dictionary<string, object>();
+        public SkinProperties Properties { get; } = new SkinProperties();
+    }
+
+    /// <summary>A skin element's named values.</summary>
+    public class SkinProperties : Dictionary<string, object>
+    {
+        public int GetInteger(string name, int defaultValue)
+        {
+            return TryGetValue(name, out object value) && value is int number ? number : defaultValue;
+        }
     }
 
     public class Skin

@@ -84,6 +84,17 @@ namespace DevExpress.Utils
             return format;
         }
 
+        /// <summary>The string format of these text options, where they are set, else of the given defaults.</summary>
+        public StringFormat GetStringFormat(TextOptions defaultOptions)
+        {
+            StringFormat format = GetStringFormat();
+            if (defaultOptions != null && TextOptions.HAlignment == HorzAlignment.Default)
+            {
+                format.Alignment = defaultOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center : defaultOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near;
+            }
+            return format;
+        }
+
         public Brush GetForeBrush(DevExpress.Utils.Drawing.GraphicsCache cache) { return cache.GetSolidBrush(GetForeColor()); }
 
         public void FillRectangle(DevExpress.Utils.Drawing.GraphicsCache cache, Rectangle bounds) { cache.FillRectangle(GetBackColor(), bounds); }
@@ -96,6 +107,11 @@ namespace DevExpress.Utils
         public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds, StringFormat format)
         {
             cache.Graphics.DrawString(text, GetFont(), GetForeBrush(cache), bounds, format);
+        }
+
+        public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds, Font font, Brush foreBrush, StringFormat format)
+        {
+            cache.Graphics.DrawString(text ?? string.Empty, font ?? Font, foreBrush, bounds, format);
         }
 
         public void DrawString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Rectangle bounds)

@@ -29,6 +29,12 @@ namespace DevExpress.Utils.Drawing
             return brush;
         }
 
+        public Pen GetPen(Color color, int width)
+        {
+            Pen pen = GetPen(color);
+            return pen.Width == width ? pen : new Pen(color, width);
+        }
+
         public Pen GetPen(Color color)
         {
             if (!pens.TryGetValue(color, out Pen pen))
@@ -47,6 +53,7 @@ namespace DevExpress.Utils.Drawing
         public void DrawImage(Image image, Rectangle rect) { if (image != null) { Graphics.DrawImage(image, rect); } }
         public void DrawImage(Image image, int x, int y) { if (image != null) { Graphics.DrawImage(image, x, y); } }
         public void DrawLine(Pen pen, Point a, Point b) { Graphics.DrawLine(pen, a, b); }
+        public void DrawLine(Point a, Point b, Color color, int width) { using (Pen pen = new Pen(color, width)) { Graphics.DrawLine(pen, a, b); } }
         public void FillRoundedRectangle(Color color, Rectangle rect, CornerRadius radius)
         {
             using (System.Drawing.Drawing2D.GraphicsPath path = radius.CreatePath(rect))
@@ -69,8 +76,10 @@ namespace DevExpress.Utils.Drawing
         public void FillEllipse(int x, int y, int width, int height, Color color) { Graphics.FillEllipse(GetSolidBrush(color), x, y, width, height); }
         public void FillPolygon(Point[] points, Color color) { Graphics.FillPolygon(GetSolidBrush(color), points); }
         public void DrawImageUnscaled(Image image, Point location) { if (image != null) { Graphics.DrawImageUnscaled(image, location); } }
+        public void DrawImageUnscaled(Image image, Rectangle rect) { if (image != null) { Graphics.DrawImageUnscaled(image, rect); } }
         public void DrawImageUnscaled(Image image, int x, int y) { if (image != null) { Graphics.DrawImageUnscaled(image, x, y); } }
         public void DrawString(string text, Font font, Brush brush, Rectangle rect) { Graphics.DrawString(text, font, brush, rect); }
+        public void DrawString(string text, Font font, Brush brush, float x, float y, StringFormat format) { Graphics.DrawString(text, font, brush, x, y, format); }
         public void DrawString(string text, Font font, Brush brush, Rectangle rect, StringFormat format) { Graphics.DrawString(text, font, brush, rect, format); }
         public SizeF CalcTextSize(string text, Font font, StringFormat format, int maxWidth) { return Graphics.MeasureString(text, font, maxWidth, format); }
         public SizeF CalcTextSize(string text, Font font) { return Graphics.MeasureString(text, font); }
@@ -116,7 +125,8 @@ namespace DevExpress.Utils.Drawing
         public ObjectInfoArgs() { }
         public ObjectInfoArgs(GraphicsCache cache) { Cache = cache; }
         public GraphicsCache Cache { get; set; }
-        public Graphics Graphics { get { return Cache?.Graphics; } }
+        /// <summary>The surface drawn on; setting it draws through a cache made for it.</summary>
+        public Graphics Graphics { get { return Cache?.Graphics; } set { Cache = value == null ? null : new GraphicsCache(value); } }
         public Rectangle Bounds { get; set; }
         public ObjectState State { get; set; }
         public virtual void OffsetContent(int x, int y) { Bounds = new Rectangle(Bounds.X + x, Bounds.Y + y, Bounds.Width, Bounds.Height); }

@@ -15,10 +15,25 @@ namespace DevExpress.Utils.Extensions
         public static Rectangle WithOffset(this Rectangle rect, int x, int y) { rect.Offset(x, y); return rect; }
         public static Rectangle WithInflate(this Rectangle rect, int width, int height) { rect.Inflate(width, height); return rect; }
 
+        /// <summary>The rectangle shrunk by the padding on each side.</summary>
+        public static Rectangle ApplyPadding(this Rectangle rect, System.Windows.Forms.Padding padding)
+        {
+            return new Rectangle(rect.X + padding.Left, rect.Y + padding.Top, rect.Width - padding.Horizontal, rect.Height - padding.Vertical);
+        }
+
         /// <summary>A rectangle of the given size centred in this one.</summary>
         public static Rectangle GetCenterRect(this Rectangle rect, Size size)
         {
             return new Rectangle(rect.X + (rect.Width - size.Width) / 2, rect.Y + (rect.Height - size.Height) / 2, size.Width, size.Height);
+        }
+    }
+
+    public static class SizeExtensions
+    {
+        /// <summary>A rectangle of this size centred in the bounds.</summary>
+        public static Rectangle AlignWith(this Size size, Rectangle bounds)
+        {
+            return new Rectangle(bounds.X + (bounds.Width - size.Width) / 2, bounds.Y + (bounds.Height - size.Height) / 2, size.Width, size.Height);
         }
     }
 

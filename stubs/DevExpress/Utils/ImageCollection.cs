@@ -10,11 +10,29 @@ namespace DevExpress.Utils
         public ImageCollection() { }
         public ImageCollection(IContainer container) : this() { container?.Add(this); }
 
-        public List<Image> Images { get; } = new List<Image>();
+        public ImageCollectionImages Images { get; } = new ImageCollectionImages();
         public Size ImageSize { get; set; } = new Size(16, 16);
 
         public void AddImage(Image image) { Images.Add(image); }
-        public void AddImage(Image image, string name) { Images.Add(image); }
+        public void AddImage(Image image, string name) { Images.Add(image, name); }
+    }
+
+    /// <summary>The images of an image collection, each optionally under a name.</summary>
+    public class ImageCollectionImages : List<Image>
+    {
+        private readonly Dictionary<string, Image> byName = new Dictionary<string, Image>();
+
+        public void Add(Image image, string name)
+        {
+            Add(image);
+            if (name != null)
+            {
+                byName[name] = image;
+            }
+        }
+
+        /// <summary>The image stored under the name; null when there is none.</summary>
+        public Image this[string name] { get { return name != null && byName.TryGetValue(name, out Image image) ? image : null; } }
     }
 
     public class FormatInfo

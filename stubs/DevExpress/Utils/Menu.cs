@@ -98,6 +98,8 @@ namespace DevExpress.Utils.Menu
     public class DXMenuItemCollection : List<DXMenuItem>
     {
         public new void Insert(int index, DXMenuItem item) { base.Insert(index, item); }
+        /// <summary>The item with the given caption; null when there is none.</summary>
+        public DXMenuItem this[string caption] { get { return Find(x => x.Caption == caption); } }
     }
 
     public class DXSubMenuItem : DXMenuItem

@@ -35,6 +35,8 @@ namespace DevExpress.Utils.Svg
 
         /// <summary>A blank bitmap of the requested size, since the stand-in has no SVG renderer.</summary>
         public Image Render(Size size) { return new Bitmap(System.Math.Max(1, size.Width), System.Math.Max(1, size.Height)); }
+        /// <summary>Renders the image at its own size; the palette is not used by the stand-in.</summary>
+        public Image Render(object palette) { return Render(new Size((int)Width, (int)Height)); }
 
         public static implicit operator SvgImage(byte[] data) { return data == null ? null : new SvgImage(new MemoryStream(data)); }
     }
@@ -64,5 +66,18 @@ namespace DevExpress.Utils
         public int IndexOf(string name) { return images.FindIndex(i => i.Key == name); }
         public void Clear() { images.Clear(); }
         public Image GetImage(int index) { return this[index]?.Render(ImageSize); }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    /// <summary>Reads images embedded as resources of an assembly.</summary>
+    public static class ResourceImageHelperCore
+    {
+        /// <summary>The SVG image stored under the name in the assembly; null when it has none.</summary>
+        public static DevExpress.Utils.Svg.SvgImage CreateSvgImageFromResources(string name, System.Reflection.Assembly assembly)
+        {
+            return DevExpress.Utils.Svg.SvgImage.FromStream(assembly?.GetManifestResourceStream(name));
+        }
     }
 }

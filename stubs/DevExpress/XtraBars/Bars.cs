@@ -290,6 +290,8 @@ namespace DevExpress.XtraBars
         public event CollectionChangeEventHandler CollectionChanged;
 
         public BarItemLink Add(BarItem item) { return Add(item, false); }
+        /// <summary>Index of the first link that matches; -1 when none does.</summary>
+        public int IndexOf(Predicate<BarItemLink> match) { return FindIndex(match); }
 
         public BarItemLink Add(BarItem item, bool beginGroup)
         {

@@ -39,6 +39,9 @@ namespace DevExpress.XtraBars.Docking
             set { visibility = value; Visible = value != DockVisibility.Hidden; }
         }
 
+        /// <summary>Slides an auto-hidden panel back; the stand-in has no sliding panels, so nothing moves.</summary>
+        public void HideSliding() { }
+
     }
 
     public class DockManager : Component

@@ -232,6 +232,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
         public bool Activate(BaseDocument document) { if (document?.Control != null) { View.ActivateDocument(document.Control); } return document != null; }
         public bool Dock(BaseDocument document) { if (document != null) { document.IsFloating = false; } return document != null; }
         public bool Float(BaseDocument document) { return false; }
+        public bool Select(BaseDocument document) { return Activate(document); }
         public void CloseAll() { foreach (BaseDocument document in View.Documents.ToList()) { Close(document); } }
     }
 }
@@ -250,6 +251,8 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
         public int MaxTabWidth { get; set; }
     }
 
+    public class DocumentGroupCollection : List<DocumentGroup> { }
+
     public class DocumentGroup
     {
         public List<Document> Items { get; } = new List<Document>();
@@ -263,7 +266,7 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
         public TabbedView() { }
         public TabbedView(IContainer container) : this() { container?.Add(this); }
 
-        public List<DocumentGroup> DocumentGroups { get; } = new List<DocumentGroup>();
+        public DocumentGroupCollection DocumentGroups { get; } = new DocumentGroupCollection();
         public DocumentGroupProperties DocumentGroupProperties { get; } = new DocumentGroupProperties();
         public DocumentProperties DocumentProperties { get; } = new DocumentProperties();
         public DefaultBoolean EnableFreeLayoutMode { get; set; }

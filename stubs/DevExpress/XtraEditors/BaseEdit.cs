@@ -567,6 +567,9 @@ namespace DevExpress.XtraEditors
     {
         public new RepositoryItemCheckedComboBoxEdit Properties { get { return (RepositoryItemCheckedComboBoxEdit)base.Properties; } }
         public override string EditorTypeName { get { return "CheckedComboBoxEdit"; } }
+        /// <summary>Lets the owner draw the items of the drop-down list.</summary>
+        public event ListBoxDrawItemEventHandler DrawListBoxItem;
+        protected internal void RaiseDrawListBoxItem(ListBoxDrawItemEventArgs e) { DrawListBoxItem?.Invoke(this, e); }
 
         protected override RepositoryItem CreateRepositoryItem()
         {

@@ -172,6 +172,7 @@ namespace DevExpress.XtraEditors.Drawing
 
     public class SkinBreadCrumbNodePainter : BaseBreadCrumbNodePainter
     {
+        public SkinBreadCrumbNodePainter() { }
         public SkinBreadCrumbNodePainter(DevExpress.Skins.ISkinProvider provider) { Provider = provider; }
         public DevExpress.Skins.ISkinProvider Provider { get; }
     }

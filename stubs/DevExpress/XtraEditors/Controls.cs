@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors.Controls
         public Image Image { get; set; }
         public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
         public Size SvgImageSize { get; set; }
-        public ImageAlignToText Location { get; set; }
+        public ImageLocation Location { get; set; }
         public DefaultBoolean AllowGlyphSkinning { get; set; }
     }
 

@@ -37,6 +37,7 @@ namespace DevExpress.XtraEditors
         public SuperToolTip SuperTip { get; set; }
         public string ToolTip { get; set; }
         public LabelImageOptions ImageOptions { get; } = new LabelImageOptions();
+        public ImageAlignToText ImageAlignToText { get; set; }
         public event HyperlinkClickEventHandler HyperlinkClick;
 
         protected virtual void OnHyperlinkClick(HyperlinkClickEventArgs e) { HyperlinkClick?.Invoke(this, e); }
@@ -64,7 +65,7 @@ namespace DevExpress.XtraEditors
         public Image Image { get; set; }
         public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
         public Size SvgImageSize { get; set; }
-        public ImageAlignToText Location { get; set; }
+        public ImageLocation Location { get; set; }
         public ContentAlignment ImageToTextAlignment { get; set; }
     }
 

@@ -60,3 +60,28 @@ namespace DevExpress.XtraEditors.Drawing
         public EditorButton Button { get; }
     }
 }
+
+namespace DevExpress.XtraEditors.Drawing
+{
+    /// <summary>Draws an editor button as a plain Windows Forms button frame.</summary>
+    public class EditorButtonPainter : DevExpress.Utils.Drawing.ObjectPainter
+    {
+        public override void DrawObject(DevExpress.Utils.Drawing.ObjectInfoArgs e)
+        {
+            if (e?.Graphics == null)
+            {
+                return;
+            }
+
+            System.Windows.Forms.ControlPaint.DrawButton(e.Graphics, e.Bounds, System.Windows.Forms.ButtonState.Normal);
+        }
+    }
+
+    public static class EditorButtonHelper
+    {
+        public static DevExpress.Utils.Drawing.ObjectPainter GetPainter(DevExpress.XtraEditors.Controls.BorderStyles borderStyle, DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, bool useSkin)
+        {
+            return new EditorButtonPainter();
+        }
+    }
+}

@@ -194,6 +194,8 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get; set; }
         public Color LinkColor { get; set; }
         public bool SingleClick { get; set; }
+        /// <summary>Whether a click on the editor's empty space (not on the text) opens the link too.</summary>
+        public bool StartLinkOnClickingEmptySpace { get; set; } = true;
         protected internal virtual void RaiseOpenLink(OpenLinkEventArgs e) { OpenLink?.Invoke(OwnerEdit ?? (object)this, e); }
     }
 
@@ -390,6 +392,9 @@ namespace DevExpress.XtraEditors.Repository
         public string ValueMember { get; set; }
         public bool SelectAllItemVisible { get; set; } = true;
         public bool ShowButtons { get; set; } = true;
+        public int DropDownRows { get; set; } = 7;
+        /// <summary>Images the items' HTML text and owner drawing use.</summary>
+        public object HtmlImages { get; set; }
     }
 
     public class RepositoryItemTokenEdit : RepositoryItemTextEdit
@@ -398,6 +403,13 @@ namespace DevExpress.XtraEditors.Repository
         public event TokenEditTokenAddedEventHandler TokenAdded;
         public event TokenEditTokenRemovedEventHandler TokenRemoved;
         public event EventHandler SelectedItemsChanged;
+        public event EventHandler<TokenEditTokenClickEventArgs> TokenClick;
+        public event EventHandler<TokenEditTokenMouseLeaveEventArgs> TokenMouseLeave;
+        public event EventHandler<TokenEditCustomDrawTokenBackgroundEventArgs> CustomDrawTokenBackground;
+        /// <summary>Raised when the token drop-down closes.</summary>
+        public event DevExpress.XtraEditors.Controls.ClosedEventHandler Closed;
+        protected internal virtual void RaiseTokenClick(TokenEditTokenClickEventArgs e) { TokenClick?.Invoke(OwnerEdit ?? (object)this, e); }
+        protected internal virtual void RaiseClosed(DevExpress.XtraEditors.Controls.ClosedEventArgs e) { Closed?.Invoke(OwnerEdit ?? (object)this, e); }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
         public TokenEditGlyphLocation TokenGlyphLocation { get; set; }

@@ -63,6 +63,12 @@ namespace DevExpress.XtraEditors
 
     public delegate void TokenEditTokenRemovedEventHandler(object sender, TokenEditTokenRemovedEventArgs e);
 
+    public class TokenEditTokenClickEventArgs : EventArgs
+    {
+        public TokenEditTokenClickEventArgs(TokenEditToken token) { Token = token; }
+        public TokenEditToken Token { get; }
+    }
+
     public class TokenEditTokenMouseLeaveEventArgs : EventArgs
     {
         public TokenEditTokenMouseLeaveEventArgs(TokenEditToken token) { Token = token; }
@@ -114,6 +120,9 @@ namespace DevExpress.XtraEditors
         }
 
         protected override bool TextDrivesEditValue { get { return false; } }
+
+        /// <summary>Opens the token drop-down (the stand-in has none to show).</summary>
+        public void ShowPopup() { }
 
         public TokenEditSelectedItemCollection SelectedItems { get; } = new TokenEditSelectedItemCollection();
         public TokenEditSelectedItemCollection CheckedItems { get; } = new TokenEditSelectedItemCollection();

@@ -46,6 +46,9 @@ namespace DevExpress.XtraEditors.ViewInfo
 
         public BaseEditViewInfo(RepositoryItem item) { Item = item; }
 
+        /// <summary>Whether the editor lays its text out right to left.</summary>
+        public bool RightToLeft { get; set; }
+
         public DevExpress.XtraEditors.Controls.InplaceType InplaceType { get { return OwnerEdit != null ? DevExpress.XtraEditors.Controls.InplaceType.Standalone : DevExpress.XtraEditors.Controls.InplaceType.Grid; } }
         public GraphicsInfo GInfo { get; } = new GraphicsInfo();
         public bool IsPrinting { get; set; }

@@ -56,6 +56,13 @@ namespace DevExpress.XtraGrid.Columns
 
     public enum FilterPopupMode { Default, List, CheckedList, Excel, DateSmart, Date, DateAlt }
 
+    /// <summary>The image a column header shows and where it stands.</summary>
+    public class GridColumnImageOptions
+    {
+        public System.Drawing.Image Image { get; set; }
+        public System.Drawing.StringAlignment Alignment { get; set; }
+    }
+
     public class GridColumn
     {
         private string caption;
@@ -98,7 +105,7 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnView View { get; internal set; }
         public Type ColumnType { get; set; } = typeof(object);
         public string FilterInfo { get; set; }
-        public object ImageOptions { get; set; }
+        public GridColumnImageOptions ImageOptions { get; } = new GridColumnImageOptions();
 
         public bool Visible
         {

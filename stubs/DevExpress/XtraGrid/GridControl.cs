@@ -131,7 +131,17 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>Handles a navigation key as the grid does.</summary>
-        public bool ProcessGridKey(Keys keyData) { return ProcessDataGridViewKey(new KeyEventArgs(keyData)); }
+        /// <summary>Raised for each key pressed in the grid before the grid handles it; a handler
+        /// that sets Handled keeps the grid from handling the key.</summary>
+        public event KeyEventHandler ProcessGridKey;
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            ProcessGridKey?.Invoke(this, e);
+            if (!e.Handled)
+            {
+                base.OnKeyDown(e);
+            }
+        }
     }
 }

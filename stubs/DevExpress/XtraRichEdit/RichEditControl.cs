@@ -20,6 +20,13 @@ namespace DevExpress.XtraRichEdit
 
     public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
 
+    /// <summary>Process-wide switches of the rich edit controls.</summary>
+    public static class RichEditControlCompatibility
+    {
+        /// <summary>Whether a table created next to another table is merged into it.</summary>
+        public static bool MergeSuccessiveTables { get; set; } = true;
+    }
+
     public interface IRichEditDocumentServer
     {
         Document Document { get; }
@@ -75,9 +82,15 @@ namespace DevExpress.XtraRichEdit
 
     public enum RichEditViewType { Simple, Draft, PrintLayout }
 
-    public class RichEditControl : RichTextBox, IRichEditControl, IServiceProvider
+    public class RichEditControl : RichTextBox, IRichEditControl, IServiceProvider, DevExpress.Utils.Commands.ICommandAwareControl<DevExpress.XtraRichEdit.Commands.RichEditCommandId>
     {
         private readonly ServiceContainer services = new ServiceContainer();
+
+        /// <summary>The stand-in has no input method editor, so there is nothing to commit.</summary>
+        public void CommitImeContent() { }
+
+        /// <summary>Exceptions of commands are not handled by the control.</summary>
+        public bool HandleException(Exception e) { return false; }
 
         public event EventHandler ContentChanged;
         public event EventHandler DocumentLoaded;
@@ -305,7 +318,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public float PreferredWidth { get; set; }
         public float Indent { get; set; }
         public TableCell Cell(int row, int column) { return this[row, column]; }
-        public List<TableRow> Rows { get; } = new List<TableRow>();
+        public TableRowCollection Rows { get; } = new TableRowCollection();
         public TableCell this[int row, int column] { get { return Rows[row].Cells[column]; } }
         public void BeginUpdate() { }
         public void EndUpdate() { }
@@ -334,10 +347,17 @@ namespace DevExpress.XtraRichEdit.API.Native
         public IList<Table> Get(DocumentRange range) { return FindAll(t => range.Contains(t.Range.Start) || t.Range.Contains(range.Start)); }
     }
 
+    /// <summary>The rows of a table; First and Last are null for a table without rows.</summary>
+    public class TableRowCollection : List<TableRow>
+    {
+        public TableRow First { get { return Count > 0 ? this[0] : null; } }
+        public TableRow Last { get { return Count > 0 ? this[Count - 1] : null; } }
+    }
+
     public class DocumentImage
     {
         public DocumentRange Range { get; set; }
-        public Image Image { get; set; }
+        public DevExpress.Office.Utils.OfficeImage Image { get; set; }
         public SizeF Size { get; set; }
     }
 
@@ -387,6 +407,8 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public string GetText(DocumentRange range) { return range == null ? string.Empty : box.Text.Substring(Clamp(range.Start.ToInt()), Math.Min(range.Length, box.TextLength - Clamp(range.Start.ToInt()))); }
         public string GetRtfText(DocumentRange range) { box.Select(range.Start.ToInt(), range.Length); return box.SelectedRtf; }
+        /// <summary>The RTF of the range; the text box writes lists one way only, so the options change nothing.</summary>
+        public string GetRtfText(DocumentRange range, DevExpress.XtraRichEdit.Export.RtfDocumentExporterOptions options) { return GetRtfText(range); }
         public string GetHtmlText(DocumentRange range, object provider) { return RichEditHtml.FromText(GetText(range)); }
 
         public DocumentRange InsertText(DocumentPosition position, string text)

@@ -41,6 +41,8 @@ namespace DevExpress.XtraTab
         public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel(null);
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStylePage { get; set; }
+        /// <summary>Border around the whole tab control.</summary>
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public DefaultBoolean ShowTabHeader { get; set; }
     }
 }
@@ -51,7 +53,8 @@ namespace DevExpress.XtraTab.ViewInfo
     {
         public BaseTabPageViewInfo(IXtraTabPage page) { Page = page; }
         public IXtraTabPage Page { get; }
-        public string Text { get { return Page?.Text; } }
+        /// <summary>Bounds of the page header's text.</summary>
+        public Rectangle Text { get; set; }
         public Rectangle Bounds { get; set; }
     }
 

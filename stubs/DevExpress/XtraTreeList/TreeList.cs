@@ -138,6 +138,19 @@ namespace DevExpress.XtraTreeList
         public void UnselectAll() { Clear(); }
     }
 
+    /// <summary>Draws a tree list; holds the images shown while nodes are dragged.</summary>
+    public class TreeListPainter
+    {
+        public TreeListPainter()
+        {
+            NodeDragSvgImages.Add("insertBefore", new DevExpress.Utils.Svg.SvgImage());
+            NodeDragSvgImages.Add("insertAfter", new DevExpress.Utils.Svg.SvgImage());
+            NodeDragSvgImages.Add("addChild", new DevExpress.Utils.Svg.SvgImage());
+        }
+
+        public DevExpress.Utils.SvgImageCollection NodeDragSvgImages { get; } = new DevExpress.Utils.SvgImageCollection();
+    }
+
     public class TreeList : TreeView, ISupportInitialize
     {
         /// <summary>A data source that builds its nodes on demand.</summary>
@@ -177,6 +190,7 @@ namespace DevExpress.XtraTreeList
         public event EventHandler SelectionChanged;
         public event CalcNodeDragImageIndexEventHandler CalcNodeDragImageIndex;
         public event CustomDrawRowEventHandler CustomDrawRow;
+        public event CustomDrawEmptyAreaEventHandler CustomDrawEmptyArea;
         public event RowCellClickEventHandler RowCellClick;
         public event CreateCustomNodeEventHandler CreateCustomNode;
         public event EventHandler TopVisibleNodeIndexChanged;
@@ -218,7 +232,8 @@ namespace DevExpress.XtraTreeList
         public bool IsUpdating { get { return updateCount > 0; } }
         public int AllNodesCount { get { return GetNodeList().Count; } }
         public ViewInfo.TreeListViewInfo ViewInfo { get { return new ViewInfo.TreeListViewInfo(this); } }
-        public object Painter { get { return null; } }
+        public TreeListPainter Painter { get; } = new TreeListPainter();
+        public object GetRowCellValue(TreeListNode node, TreeListColumn column) { return node?.GetValue(column); }
         public TreeListColumn[] VisibleColumns { get { return Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray(); } }
 
         public int TopVisibleNodeIndex
@@ -283,6 +298,7 @@ namespace DevExpress.XtraTreeList
         public void BestFitColumns() { }
         public void ClearNodes() { base.Nodes.Clear(); }
         public void RefreshNode(TreeListNode node) { node?.Refresh(); }
+        public void RefreshCell(TreeListNode node, TreeListColumn column) { RefreshNode(node); }
         public void InvalidateNode(TreeListNode node) { Invalidate(); }
         public void MakeNodeVisible(TreeListNode node) { node?.EnsureVisible(); }
         public void SetFocusedNode(TreeListNode node) { FocusedNode = node; }

@@ -251,6 +251,18 @@ namespace DevExpress.XtraTreeList
 
     public delegate void CustomDrawRowEventHandler(object sender, CustomDrawRowEventArgs e);
 
+    public class CustomDrawEmptyAreaEventArgs : EventArgs
+    {
+        public CustomDrawEmptyAreaEventArgs(GraphicsCache cache, Rectangle bounds, List<Rectangle> emptyRectangles) { Cache = cache; Bounds = bounds; EmptyRectangles = emptyRectangles; }
+        public GraphicsCache Cache { get; }
+        public Rectangle Bounds { get; }
+        /// <summary>The parts of the tree below and beside the nodes.</summary>
+        public List<Rectangle> EmptyRectangles { get; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void CustomDrawEmptyAreaEventHandler(object sender, CustomDrawEmptyAreaEventArgs e);
+
     public class GetCustomNodeCellEditEventArgs : NodeEventArgs
     {
         public GetCustomNodeCellEditEventArgs(TreeListNode node, TreeListColumn column, RepositoryItem item) : base(node) { Column = column; RepositoryItem = item; }

@@ -137,6 +137,8 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public void Refresh() { UpdateText(); }
         public void CollapseAll() { Collapse(false); }
+        /// <summary>Expands the node; with expandAllChildren its whole subtree.</summary>
+        public void Expand(bool expandAllChildren) { if (expandAllChildren) { ExpandAll(); } else { Expand(); } }
         public void ExpandAllParents() { for (TreeNode parent = Parent; parent != null; parent = parent.Parent) { parent.Expand(); } }
         public void Select(bool select) { Selected = select; }
         public bool HasAsParent(TreeListNode node) { for (TreeListNode parent = ParentNode; parent != null; parent = parent.ParentNode) { if (parent == node) { return true; } } return false; }

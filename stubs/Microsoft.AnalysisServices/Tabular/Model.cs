@@ -5,6 +5,7 @@ namespace Microsoft.AnalysisServices.Tabular
     public class Model : NamedMetadataObject
     {
         public string Description { get; set; }
+        public Microsoft.AnalysisServices.Database Database { get; set; }
         public TableCollection Tables { get; } = new TableCollection();
         public NamedMetadataObjectCollection<Perspective> Perspectives { get; } = new NamedMetadataObjectCollection<Perspective>();
         public NamedMetadataObjectCollection<DataSource> DataSources { get; } = new NamedMetadataObjectCollection<DataSource>();

@@ -5,6 +5,7 @@ namespace Microsoft.AnalysisServices.Tabular
     public class PerspectiveColumn : NamedMetadataObject
     {
         public Column Column { get; set; }
+        public PerspectiveTable PerspectiveTable { get; set; }
         public override ObjectType ObjectType => ObjectType.PerspectiveColumn;
     }
 }

@@ -5,6 +5,7 @@ namespace Microsoft.AnalysisServices.Tabular
     public class PerspectiveMeasure : NamedMetadataObject
     {
         public Measure Measure { get; set; }
+        public PerspectiveTable PerspectiveTable { get; set; }
         public override ObjectType ObjectType => ObjectType.PerspectiveMeasure;
     }
 }

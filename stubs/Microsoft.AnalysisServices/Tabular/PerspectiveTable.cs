@@ -5,6 +5,7 @@ namespace Microsoft.AnalysisServices.Tabular
     public class PerspectiveTable : NamedMetadataObject
     {
         public Table Table { get; set; }
+        public Perspective Perspective { get; set; }
         public NamedMetadataObjectCollection<PerspectiveColumn> PerspectiveColumns { get; } = new NamedMetadataObjectCollection<PerspectiveColumn>();
         public NamedMetadataObjectCollection<PerspectiveMeasure> PerspectiveMeasures { get; } = new NamedMetadataObjectCollection<PerspectiveMeasure>();
         public override ObjectType ObjectType => ObjectType.PerspectiveTable;

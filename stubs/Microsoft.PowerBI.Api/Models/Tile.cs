@@ -7,5 +7,8 @@ namespace Microsoft.PowerBI.Api.Models
     {
         public Guid Id { get; set; }
         public string Title { get; set; }
+        public Guid? ReportId { get; set; }
+        public string DatasetId { get; set; }
+        public string EmbedUrl { get; set; }
     }
 }

@@ -20,7 +20,7 @@ namespace Brivitro.App.Areas.Services {
 
             return FindingNewName.GetNewName(unitOfWork.Area.GetAreaByTitle(title) == null,
                 title,
-                unitOfWork.Area.GetTitleExistingNumbers(title));
+                unitOfWork.Area.GetTitleExistingNumbers(title, null));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Brivitro.App.Areas.Services {
         /// failure is reported against owner and returns null, not an empty list, so callers must
         /// check for null.
         /// </summary>
-        public List<AreaDomainLinkedObjectExtended> GetAreaLinkedObjects(int areaId, SharedDatabaseClassEnum.DatabaseClass areaClass, bool includeNestedAreas, Form owner) {
+        public List<AreaDomainLinkedObjectExtended> GetAreaLinkedObjects(int areaId, SharedDatabaseClassEnum.DatabaseClass areaClass, bool includeNestedAreas, Form owner = null) {
             try {
                 // includeNestedAreas only chooses which repository query runs. The mapping is the
                 // same for both.
@@ -41,7 +41,7 @@ namespace Brivitro.App.Areas.Services {
                 /// Mirrors GetAreaLinkedObjects for domains. Rows carry the domain id and the
                 /// Domain object type, and an error returns null after being shown against owner.
                 /// </summary>
-                public List<AreaDomainLinkedObjectExtended> GetDomainLinkedObjects(int domainId, SharedDatabaseClassEnum.DatabaseClass domainClass, bool includeNestedAreas, Form owner) {
+                public List<AreaDomainLinkedObjectExtended> GetDomainLinkedObjects(int domainId, SharedDatabaseClassEnum.DatabaseClass domainClass, bool includeNestedAreas, Form owner = null) {
             try {
                 if (includeNestedAreas) {
                     return unitOfWork.DomainLinks.GetDomainLinkedObjectsWithNestedAreas(domainId).Select(o => {

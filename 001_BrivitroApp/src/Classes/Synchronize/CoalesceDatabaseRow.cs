@@ -1,6 +1,5 @@
 using Brivitro.DataProcessing.Classes;
 using Brivitro.DataProcessing.CustomFields;
-using Brivitro.Model.Data.Databases;
 using Brivitro.Shared.Enums;
 using System.Data.SqlClient;
 

@@ -14,13 +14,15 @@ namespace Brivitro.App.Classes.Synchronize
     /// read from the source or the repository, its place in the column tree (nested columns of
     /// JSON/struct types) and what links it carries (references, keys, terms, lookup).
     /// </summary>
-    public class ColumnRow : BaseRow
+    public class ColumnRow : BaseRow, IObjectWithLinkedTerms
     {
         public ColumnRow()
         {
             ObjectType = SharedObjectTypeEnum.ObjectType.Column;
             ElementTypeForLinking = SharedObjectTypeEnum.ObjectType.Column;
             UniqueConstraintsDataContainer = new ColumnUniqueConstraintWithFkDataContainer();
+            LinkedTermsDataContainer = new DataLinkDataContainer();
+            ReferencesDataContainer = new ColumnReferenceDataContainer();
         }
 
         /// <summary>
@@ -65,11 +67,12 @@ namespace Brivitro.App.Classes.Synchronize
         /// A row for a column stored in the repository. The stored row carries no custom field
         /// values, so CustomFields stays null and saving the row leaves them as they are.
         /// </summary>
-        public ColumnRow(ColumnObject column, BaseCustomFieldsSupport customFieldsSupport)
+        public ColumnRow(ColumnObject column, BaseCustomFieldsSupport customFieldsSupport = null)
             : this()
         {
             Id = column.ColumnId ?? 0;
             Name = column.Name;
+            Status = SynchronizeStateEnum.DBStringToState(column.Status);
             Title = column.Title;
             Description = column.Description;
             Type = column.ItemType;
@@ -209,6 +212,18 @@ namespace Brivitro.App.Classes.Synchronize
         public SharedObjectTypeEnum.ObjectType ParentObjectTypeForLinking => DataLinkObjectType;
 
         /// <summary>
+        /// The column's synchronization state as stored (e.g. Deleted when it was dropped in the
+        /// source).
+        /// </summary>
+        public SynchronizeStateEnum.SynchronizeState Status { get; set; }
+
+        /// <summary>
+        /// The type of the object the column belongs to (table, view ...), from its type code or
+        /// else from the parent object row; null when neither is known.
+        /// </summary>
+        public SharedObjectTypeEnum.ObjectType? ParentObjectType => SharedObjectTypeEnum.StringToType(TableType) ?? ParentObject?.Type;
+
+        /// <summary>
         /// Id of the owner used in term links: the report for report-like owners, the table
         /// otherwise.
         /// </summary>
@@ -219,6 +234,29 @@ namespace Brivitro.App.Classes.Synchronize
         public ColumnUniqueConstraintWithFkDataContainer UniqueConstraintsDataContainer { get; set; }
 
         public DataLinkDataContainer LinkedTermsDataContainer { get; set; }
+
+        public ColumnReferenceDataContainer ReferencesDataContainer { get; set; }
+
+        /// <summary>
+        /// A few approved values of the lookup the column is linked to, comma separated; set by
+        /// <see cref="GetLinkedLookupSampleValues"/>.
+        /// </summary>
+        public string LinkedLookupSampleValues { get; private set; }
+
+        /// <summary>
+        /// How many values of the linked lookup <see cref="LinkedLookupSampleValues"/> shows.
+        /// </summary>
+        public const int LookupSampleValuesCount = 5;
+
+        /// <summary>
+        /// Reads sample values of the linked lookup; none for a column without a lookup.
+        /// </summary>
+        public void GetLinkedLookupSampleValues()
+        {
+            LinkedLookupSampleValues = LookupId == null
+                ? null
+                : string.Join(", ", App.StaticData.Commands.Select.Lookups.GetLookupApprovedValues(LookupId.Value, LookupSampleValuesCount));
+        }
 
         public int? LookupId { get; set; }
 

@@ -1,4 +1,5 @@
 using System;
+using Brivitro.DataProcessing.CustomFields;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -9,7 +10,15 @@ using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.Factories;
 using Brivitro.Import.Tools.SSL;
+using Brivitro.Import.Interfaces.Exceptions;
+using Brivitro.Import.Interfaces.SSH;
+using Brivitro.Import.Interfaces.Synchronize;
+using Brivitro.Model.Data.Documentations;
+using Brivitro.Model.Data.PersonalSettings;
 using Brivitro.Shared.Enums;
+using Brivitro.Shared.Tools.SSH;
+using System.Threading;
+using System.Threading.Tasks;
 using static Brivitro.Shared.Enums.AuthenticationType;
 
 namespace Brivitro.App.Classes.Synchronize
@@ -18,7 +27,7 @@ namespace Brivitro.App.Classes.Synchronize
     /// One documented source as the desktop program holds it: its connection settings, the
     /// filter and schemas of the import, the open connection and the objects read into it.
     /// </summary>
-    public class DatabaseRow : DatabaseRowBase, IImportDatabaseRow
+    public class DatabaseRow : DatabaseRowBase, IImportDatabaseRow, IDatabaseRow
     {
         private DatabaseVersionUpdate databaseVersionUpdate;
 
@@ -29,6 +38,375 @@ namespace Brivitro.App.Classes.Synchronize
         public DatabaseRow(SharedDatabaseTypeEnum.DatabaseType? databaseType)
         {
             Type = databaseType;
+        }
+
+        /// <summary>
+        /// A row for a source given by its connection settings; <paramref name="filter"/> is the
+        /// import filter as stored (see FilterRulesCollection.GetRulesXml) and
+        /// <paramref name="port"/> the port as entered.
+        /// </summary>
+        public DatabaseRow(SharedDatabaseTypeEnum.DatabaseType? databaseType, string name, string title, string host, string user,
+            string password, bool windowsAuthentication, int? id, string filter, string dbmsVersion, string port = null,
+            AuthenticationTypeEnum? sqlAuthentication = null, string perspective = null, string serviceName = null, string sslType = null)
+            : this(databaseType)
+        {
+            Name = name;
+            Title = title;
+            Host = host;
+            User = user;
+            Password = password;
+            WindowsAutentication = windowsAuthentication;
+            Id = id;
+            Filter.SetRulesFromXml(filter);
+            DbmsVersion = dbmsVersion;
+            Port = int.TryParse(port, out int portNumber) ? portNumber : null;
+            SelectedAuthenticationType = sqlAuthentication
+                ?? (windowsAuthentication ? AuthenticationTypeEnum.WindowsAuthentication : AuthenticationTypeEnum.SQL);
+            Perspective = perspective;
+            ServiceName = serviceName;
+            SSLType = sslType;
+        }
+
+        /// <summary>
+        /// A row for a documentation as the repository stores it.
+        /// </summary>
+        public DatabaseRow(DocumentationObject documentation, App.Tools.CustomFields.CustomFieldsSupport customFieldsSupport = null)
+            : this(SharedDatabaseTypeEnum.StringToType(documentation?.Type))
+        {
+            if (documentation == null)
+            {
+                return;
+            }
+            Id = documentation.DatabaseId;
+            Name = documentation.Name;
+            Title = documentation.Title;
+            Description = documentation.Description;
+            Host = documentation.Host;
+            Port = documentation.Port;
+            User = documentation.User;
+            Password = documentation.Password;
+            WindowsAutentication = documentation.WindowsAuthentication ?? false;
+            SelectedAuthenticationType = AuthenticationType.StringToType(documentation.ConnectionType);
+            ServiceName = documentation.ServiceName;
+            DbmsVersion = documentation.DbmsVersion;
+            SSLType = documentation.SslType;
+            OracleSid = documentation.OracleSid;
+            DatabaseClass = SharedDatabaseClassEnum.StringToType(documentation.Class);
+            MultiHost = documentation.Multihost;
+            MongoDBAuthenticationDatabase = documentation.AuthenticationDatabase;
+            MongoDBReplicaSet = documentation.ReplicaSet;
+            ConnectionRole = documentation.ConnectionRole;
+            Perspective = documentation.PerspectiveName;
+            HasMultipleSchemas = documentation.MultipleSchemas;
+            UseDifferentSchema = documentation.DifferentSchema;
+            DefaultSchema = documentation.DefaultSchema;
+            DocumentationGuid = documentation.Guid == Guid.Empty ? null : documentation.Guid.ToString();
+            ImportAutomaticLineage = documentation.ImportAutomaticLineage;
+            ImportCopyHistory = documentation.ImportCopyHistory;
+            ImportBasicStatistics = documentation.ImportBasicStatistics;
+            ImportReportsUsage = documentation.ImportReportsUsage;
+            SqlDialect = documentation.SqlDialect;
+            IsCustomConnector = documentation.IsCustomConnector;
+            CustomConnectorFilePath = documentation.CustomConnectorFilePath;
+            CustomConnectorId = documentation.CustomConnectorId;
+            ParseSQL = documentation.ParseSql;
+            AppendOnlyImport = documentation.AppendOnlyImport;
+            SSHConnectionDetailsJson = documentation.SshConnectionDetails;
+            Filter.SetRulesFromXml(documentation.Filter);
+            Param1 = documentation.Param1;
+            Param2 = documentation.Param2;
+            Param3 = documentation.Param3;
+            Param4 = documentation.Param4;
+            Param5 = documentation.Param5;
+            Param6 = documentation.Param6;
+            Param7 = documentation.Param7;
+            Param8 = documentation.Param8;
+            Param9 = documentation.Param9;
+            Param10 = documentation.Param10;
+            if (customFieldsSupport != null)
+            {
+                CustomFields = new CustomFieldContainer(SharedObjectTypeEnum.ObjectType.Database, Id, customFieldsSupport);
+                CustomFields.RetrieveCustomFields(documentation);
+            }
+        }
+
+        /// <summary>
+        /// A row for a documentation with the current user's own connection settings (personal
+        /// profile). With <paramref name="withConnectionSettings"/> the settings of the connection
+        /// (host, login, filter ...) are taken from the profile too, otherwise only the
+        /// documentation's import options.
+        /// </summary>
+        public DatabaseRow(PersonalSettingsObject settings, bool withConnectionSettings = true)
+            : this(SharedDatabaseTypeEnum.StringToType(settings?.Type))
+        {
+            if (settings == null)
+            {
+                return;
+            }
+            Id = settings.DatabaseId;
+            Name = settings.Name;
+            Title = settings.Title;
+            Description = settings.Description;
+            DatabaseClass = SharedDatabaseClassEnum.StringToType(settings.Class);
+            DbmsVersion = settings.DbmsVersion;
+            Perspective = settings.Perspective;
+            AppendOnlyImport = settings.AppendOnlyImport;
+            ImportAutomaticLineage = settings.ImportAutomaticLineage;
+            ImportBasicStatistics = settings.ImportBasicStatistics;
+            ImportCopyHistory = settings.ImportCopyHistory;
+            ImportReportsUsage = settings.ImportReportsUsage;
+            IsCustomConnector = settings.IsCustomConnector;
+            CustomConnectorFilePath = settings.CustomConnectorFilePath;
+            CustomConnectorId = settings.CustomConnectorId;
+            ParseSQL = settings.ParseSQL;
+            SSHConnectionDetailsJson = settings.SSHConnectionDetailsJson;
+            if (!withConnectionSettings)
+            {
+                return;
+            }
+            Host = settings.Host;
+            Port = settings.Port;
+            User = settings.User;
+            Password = settings.Password;
+            WindowsAutentication = settings.WindowsAuthentication ?? false;
+            SelectedAuthenticationType = AuthenticationType.StringToType(settings.ConnectionType);
+            ServiceName = settings.ServiceName;
+            SSLType = settings.SslType;
+            OracleSid = settings.OracleSid;
+            MultiHost = settings.Multihost;
+            MongoDBAuthenticationDatabase = settings.AuthenticationDatabase;
+            MongoDBReplicaSet = settings.ReplicaSet;
+            ConnectionRole = settings.ConnectionRole;
+            HasMultipleSchemas = settings.MultipleSchemas;
+            UseDifferentSchema = settings.DifferentSchema;
+            DefaultSchema = settings.DefaultSchema;
+            if (!string.IsNullOrEmpty(settings.SshConnectionDetails))
+            {
+                SSHConnectionDetailsJson = settings.SshConnectionDetails;
+            }
+            Filter.SetRulesFromXml(settings.Filter);
+            Param1 = settings.Param1;
+            Param2 = settings.Param2;
+            Param3 = settings.Param3;
+            Param4 = settings.Param4;
+            Param5 = settings.Param5;
+            Param6 = settings.Param6;
+            Param7 = settings.Param7;
+            Param8 = settings.Param8;
+            Param9 = settings.Param9;
+            Param10 = settings.Param10;
+        }
+
+        public ConnectionTypeEnum.ConnectionType ConnectionType { get; set; }
+        public string DocumentationGuid { get; set; }
+        public SharedDatabaseClassEnum.DatabaseClass? DatabaseClass { get; set; }
+        public bool IsCustomConnector { get; set; }
+
+        /// <summary>
+        /// The name of the custom connector's file, without folder and extension.
+        /// </summary>
+        public string CustomConnectorName => string.IsNullOrEmpty(CustomConnectorFilePath) ? null : System.IO.Path.GetFileNameWithoutExtension(CustomConnectorFilePath);
+
+        public bool ForceFullReimport { get; set; }
+        public bool? ImportAutomaticLineage { get; set; }
+        public bool? ImportBasicStatistics { get; set; }
+        public bool? ImportReportsUsage { get; set; }
+        public bool? ImportCopyHistory { get; set; }
+
+        /// <summary>
+        /// The SQL dialect the documentation's scripts are parsed with.
+        /// </summary>
+        public string SqlDialect { get; set; }
+
+        /// <summary>
+        /// The schemas offered in the import's schema filter tree.
+        /// </summary>
+        public List<Brivitro.Import.Models.Synchronization.ImportSchema> ImportSchemas { get; } = new List<Brivitro.Import.Models.Synchronization.ImportSchema>();
+
+        /// <summary>
+        /// The state of the last connection or import of the row.
+        /// </summary>
+        public Enums.SynchConnectStateEnum.SynchConnectStateType? ConnectAndSynchronizeState { get; set; }
+
+        public SSHConnection SSHConnectionDetails { get; set; }
+
+        /// <summary>
+        /// The tunnel opened for the connection; one is made when the SSH settings ask for it.
+        /// </summary>
+        public ISSHConnectionObject SSHConnectionObject { get; set; }
+
+        /// <summary>
+        /// The SSH settings as stored with the documentation (JSON); empty text clears them.
+        /// </summary>
+        public string SSHConnectionDetailsJson
+        {
+            get => SSHConnectionDetails == null ? null : Newtonsoft.Json.JsonConvert.SerializeObject(SSHConnectionDetails);
+            set => SSHConnectionDetails = string.IsNullOrWhiteSpace(value) ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<SSHConnection>(value);
+        }
+
+        /// <summary>
+        /// Whether the schema is shown with object names: the documentation's own setting when it
+        /// overrides the default (<paramref name="showSchemaOverride"/>), else the default
+        /// (<paramref name="showSchema"/>), else <paramref name="defaultValue"/>.
+        /// </summary>
+        public static bool GetShowSchema(bool? showSchema, bool? showSchemaOverride, bool defaultValue = true)
+        {
+            return showSchemaOverride ?? showSchema ?? defaultValue;
+        }
+
+        /// <summary>
+        /// Whether the schema is shown with object names of a documentation, from its settings.
+        /// </summary>
+        public static bool GetShowSchemaByDatabase(bool? databaseShowSchema, bool? databaseShowSchemaOverride)
+        {
+            return GetShowSchema(databaseShowSchema, databaseShowSchemaOverride);
+        }
+
+        /// <summary>
+        /// The import filter as stored with the documentation; null when it is not to be saved.
+        /// </summary>
+        public string GetFilter(bool saveFilter)
+        {
+            return saveFilter ? Filter.GetRulesXml() : null;
+        }
+
+        /// <summary>
+        /// Interactive sign-in (Azure AD integrated) needs a user at the screen.
+        /// </summary>
+        public bool IsUsingInteractiveAuthentication()
+        {
+            return SelectedAuthenticationType == AuthenticationTypeEnum.AzureADIntegrated;
+        }
+
+        /// <summary>
+        /// Opens the SSH tunnel when the settings ask for one, then tests the connection with the
+        /// support of the row's source type. On success the open connection is kept in
+        /// <see cref="Connection"/>.
+        /// </summary>
+        public virtual ConnectionResult TryConnection(IExceptionHandler exceptionHandler, bool useOnlyRequiredFields = false)
+        {
+            if (!OpenSSHConnectionIfNeeded(out ConnectionResult failure))
+            {
+                return failure;
+            }
+            ConnectionResult result = ConnectionsSupportFactory.GetConnectionsSupport(Type).TryConnection(GetTryConnectionParameters(useOnlyRequiredFields, CancellationToken.None));
+            KeepConnection(result);
+            return result;
+        }
+
+        /// <summary>
+        /// As <see cref="TryConnection(IExceptionHandler, bool)"/>; an action of the scheduler
+        /// agent (<paramref name="isAgentAction"/>) has no user at the screen, so a row with
+        /// interactive sign-in fails without trying.
+        /// </summary>
+        public ConnectionResult TryConnection(IExceptionHandler exceptionHandler, bool isAgentAction, bool useOnlyRequiredFields = false)
+        {
+            if (isAgentAction && IsUsingInteractiveAuthentication())
+            {
+                return new ConnectionResult(null, "Interactive sign-in cannot be used by the scheduler agent.", failedConnection: true);
+            }
+            return TryConnection(exceptionHandler, useOnlyRequiredFields);
+        }
+
+        public async Task<ConnectionResult> TryConnectionAsync(IExceptionHandler exceptionHandler, CancellationToken cancellationToken, bool useOnlyRequiredFields = false)
+        {
+            if (!OpenSSHConnectionIfNeeded(out ConnectionResult failure))
+            {
+                return failure;
+            }
+            ConnectionResult result = await ConnectionsSupportFactory.GetConnectionsSupport(Type).TryConnectionAsync(GetTryConnectionParameters(useOnlyRequiredFields, cancellationToken));
+            KeepConnection(result);
+            return result;
+        }
+
+        /// <summary>
+        /// Closes the open connection, if any, with the support of the row's source type.
+        /// </summary>
+        public void CloseConnection()
+        {
+            if (Connection != null)
+            {
+                ConnectionsSupportFactory.GetConnectionsSupport(Type).CloseConnection(Connection);
+                Connection = null;
+            }
+        }
+
+        public void CloseSSHConnection()
+        {
+            SSHConnectionObject?.CloseSSHConnection();
+        }
+
+        private bool OpenSSHConnectionIfNeeded(out ConnectionResult failure)
+        {
+            failure = null;
+            if (SSHConnectionDetails?.UseSSH != true)
+            {
+                return true;
+            }
+            SSHConnectionObject ??= new App.Tools.SSH.SSHConnectionObject();
+            if (!SSHConnectionObject.OpenSSHConnection(Host, SSHConnectionDetails))
+            {
+                failure = new ConnectionResult(null, App.Tools.SSH.SSHConnectionObject.CONNECTION_FAIL_MESSAGE, failedConnection: true);
+                return false;
+            }
+            return true;
+        }
+
+        private TryConnectionParameters GetTryConnectionParameters(bool useOnlyRequiredFields, CancellationToken cancellationToken)
+        {
+            return new TryConnectionParameters
+            {
+                ConnectionStringBuilder = () => ConnectionString,
+                Host = Host,
+                Port = Port,
+                User = User,
+                Password = Password,
+                DatabaseName = Name,
+                SSLType = SSLType,
+                Param1 = Param1,
+                Param2 = Param2,
+                Param3 = Param3,
+                Param4 = Param4,
+                Param5 = Param5,
+                Param6 = Param6,
+                Param7 = Param7,
+                ImportReportsUsage = ImportReportsUsage,
+                UseOnlyRequiredFields = useOnlyRequiredFields,
+                Connection = Connection,
+                CancellationToken = cancellationToken
+            };
+        }
+
+        private void KeepConnection(ConnectionResult result)
+        {
+            if (result?.IsSuccess == true && result.Connection != null)
+            {
+                Connection = result.Connection;
+            }
+        }
+
+        /// <summary>
+        /// The row of a documentation as the repository stores it; its custom field values are
+        /// kept when a custom fields support is given.
+        /// </summary>
+        public DatabaseRow(Brivitro.Model.Data.Documentations.DocumentationObject documentation, Brivitro.DataProcessing.CustomFields.BaseCustomFieldsSupport customFieldsSupport)
+            : this(SharedDatabaseTypeEnum.StringToType(documentation?.Type))
+        {
+            if (documentation == null)
+            {
+                return;
+            }
+
+            Id = documentation.DatabaseId;
+            Name = documentation.Name;
+            Title = documentation.Title;
+            Host = documentation.Host;
+            DefaultSchema = documentation.DefaultSchema;
+            if (customFieldsSupport != null)
+            {
+                CustomFields = new Brivitro.DataProcessing.CustomFields.CustomFieldContainer(customFieldsSupport);
+                CustomFields.RetrieveCustomFields(documentation);
+            }
         }
 
         public override string Name { get; set; }

@@ -1,8 +1,5 @@
 using Brivitro.Data;
-using Brivitro.Model.Data.Common.Enums;
-using Brivitro.Model.Data.Common.Enums.History;
 using Brivitro.Model.Data.Common.Interfaces;
-using Brivitro.Model.Data.Databases;
 using Brivitro.Model.Data.Tables;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;

@@ -101,6 +101,11 @@ namespace Brivitro.App.Classes.Synchronize
 
         public ModeEnum? Mode => GetMode(ParameterMode);
 
+        /// <summary>
+        /// The type of the object the parameter belongs to (procedure, function ...).
+        /// </summary>
+        public SharedObjectTypeEnum.ObjectType? ParentObjectType => SharedObjectTypeEnum.StringToType(ObjectObjectType);
+
         public BaseCustomFieldsSupport CustomFieldsSupport { get; set; }
 
         /// <summary>

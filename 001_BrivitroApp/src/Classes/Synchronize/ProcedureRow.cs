@@ -1,14 +1,9 @@
-using Brivitro.App.Classes.HistoryTools;
-using Brivitro.App.Classes.HistoryTools.BasicProperties;
-using Brivitro.App.Classes.Synchronize.Comparer;
 using Brivitro.App.Common;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.Model.Data.Common;
 using Brivitro.Model.Data.Common.Interfaces;
-using Brivitro.Model.Data.ObjectDetails.Routines;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Interfaces;
 using System.Collections.Generic;
 
 namespace Brivitro.App.Classes.Synchronize

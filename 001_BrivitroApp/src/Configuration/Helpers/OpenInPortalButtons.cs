@@ -24,7 +24,7 @@ namespace Brivitro.App.Configuration.Helpers
 			popupMenu.ItemLinks.Add(openInPortalBarButtonItem);
 		}
 
-		public static void BeginGroupAfterOpenInPortal(PopupMenu popupMenu)
+		public static void BeginGroupAfterOpenInPortal(this PopupMenu popupMenu)
 		{
 			if (popupMenu.ItemLinks.Count < 2)
 				return;

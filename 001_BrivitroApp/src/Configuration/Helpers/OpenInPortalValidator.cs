@@ -1,4 +1,3 @@
-using Brivitro.Shared.Validation;
 using System;
 
 namespace Brivitro.App.Configuration.Helpers

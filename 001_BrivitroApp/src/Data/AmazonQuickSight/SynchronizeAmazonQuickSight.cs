@@ -673,11 +673,11 @@ namespace Brivitro.App.Data.AmazonQuickSight
                 var linkedSource = new LinkedSourceRow(
                     name: dataSource.Name,
                     databaseId: this.SynchronizeParameters.ImportDatabaseRow.IdValue,
-                    userType: UserTypeEnum.UserType.Default,
-                    sqlLanguage: sqlLanguage,
+                    source: UserTypeEnum.UserType.Default,
+                    sqlDialect: sqlLanguage,
                     connectionDetails: properties,
                     externalId: dataSource.Id,
-                    documentationId: documentationIds?.FirstOrDefault());
+                    sourceDatabaseId: documentationIds?.FirstOrDefault());
 
                 linkedSourceRows.Add(linkedSource);
             }

@@ -1,8 +1,8 @@
+using Brivitro.App.Data.Cassandra;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cassandra;
-using Brivitro.App.Data.Cassandra;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.Import.Models.SynchronizationResults;

@@ -5,13 +5,9 @@ using System.Linq;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables;
-using Brivitro.Model.Queries.Tables;
 using Brivitro.Shared.Enums;
 using System.Data;
-using Brivitro.Shared.Providers;
-using Brivitro.Model.Queries.Columns;
 using System.Data.Common;
-using Brivitro.Model.Data.DatabaseConnections;
 
 namespace Brivitro.App.Data.AzureDataFactory
 {

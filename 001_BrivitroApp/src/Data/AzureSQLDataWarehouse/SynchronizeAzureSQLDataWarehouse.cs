@@ -14,12 +14,12 @@ using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.App.UserControls;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;
-using Brivitro.Helpers.SQL.CopyIntoParser;
 using Brivitro.Helpers.Threading;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.QueryCommands;
 using Brivitro.Model.Data.DataLineage;
+using ConnectionDetails = Brivitro.Model.Data.DataLineage.ConnectionDetails;
 using Brivitro.Import.Helpers.SqlServer;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Object;
@@ -34,10 +34,8 @@ using Microsoft.Data.SqlClient;
 using Brivitro.App.Data.SqlServer.Polybase;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Model.Data.Dependencies;
-using Brivitro.Shared.Helpers;
 using Brivitro.Model.Enums;
 using Brivitro.Model.Data.Procedures.Parameters;
-using Brivitro.Shared.Enums.Loggers;
 using static Brivitro.App.StaticData;
 using Brivitro.App.Data.MetadataServer;
 using Autofac.Features.OwnedInstances;
@@ -343,7 +341,7 @@ internal class SynchronizeAzureSQLDataWarehouse : SynchronizeDatabaseQuery, ISyn
             // object.
             if (DatabaseSupportFactory.GetDatabaseSupport(this.SynchronizeParameters.ImportDatabaseRow.Type) is AzureSqlDataWarehouseSupport supportType && supportType.GetPoolType(this.SynchronizeParameters.ImportDatabaseRow.Connection) is AzureSqlDataWarehouseSupport.PoolType.Dedicated && this.SynchronizeParameters.ImportCopyHistory)
             {
-                dataProcesses.AddRange(GetCopyIntoQueriesLineage(UnitOfWork.Database.GetData()));
+                dataProcesses.AddRange(GetCopyIntoQueriesLineage(App.StaticData.UnitOfWork.Database.GetData()));
             }
 
             logWriter.WriteLine("Generated lineage from COPY INTO queries");
@@ -390,7 +388,7 @@ internal class SynchronizeAzureSQLDataWarehouse : SynchronizeDatabaseQuery, ISyn
         // never stops the import.
         try
         {
-            return PolybaseHelper.GetLinkedSources(SynchronizeParameters.ImportDatabaseRow.IdValue, UnitOfWork.Database.GetData(), ServersAndDataSources);
+            return PolybaseHelper.GetLinkedSources(SynchronizeParameters.ImportDatabaseRow.IdValue, App.StaticData.UnitOfWork.Database.GetData(), ServersAndDataSources);
         }
         catch
         {
@@ -453,7 +451,7 @@ internal class SynchronizeAzureSQLDataWarehouse : SynchronizeDatabaseQuery, ISyn
                 statementModels.AddRange(CopyIntoParser.ExtractCopyIntoStatementModelsFromQuery(commandsQuery));
             }
 
-            using Owned<IConcurrentUnitOfWork> unitOfWork = ConcurrentUnitOfWorkFactory.Create();
+            using Owned<IConcurrentUnitOfWork> unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
             if (!ConfigHelper.BlockParallelDataLineageImport())
             {
                 var options = new ParallelOptions()

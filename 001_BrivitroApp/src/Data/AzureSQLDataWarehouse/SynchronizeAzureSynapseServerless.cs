@@ -1,12 +1,8 @@
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.Import.Models.ObjectsFilter;
 using Brivitro.Import.Models.SynchronizationResults;
-using Brivitro.Model.Queries.DataLineage;
 using Brivitro.Shared.Enums;
 using System.Collections.Generic;
 using Brivitro.Import.Models;
-using Brivitro.Import.Models.Entities;
-using Brivitro.Model.Data.Synonyms;
 using Brivitro.Model.Enums;
 
 namespace Brivitro.App.Data.AzureSQLDataWarehouse
@@ -27,7 +23,7 @@ namespace Brivitro.App.Data.AzureSQLDataWarehouse
         /// </summary>
         public override TriggersSynchronizationResult GetTriggers(string query, in IEnumerable<ObjectRow> objectsToSynchronize)
         {
-            return new TriggersSynchronizationResult(isOperationSupportedForACurrentServerType: true);
+            return new TriggersSynchronizationResult(wasSuccessful: true);
         }
         /// <summary>
         /// Same as triggers: the query is ignored and an empty, supported result is returned.

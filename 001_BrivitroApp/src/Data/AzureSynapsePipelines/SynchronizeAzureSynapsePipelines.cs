@@ -13,7 +13,6 @@ using Brivitro.App.UserControls.DataLineage;
 using Brivitro.DataProcessing.Classes;
 using Brivitro.Import.ConnectionHelpers;
 using Brivitro.Import.Enums;
-using Brivitro.Import.Exceptions;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.SynchronizationResults;
@@ -31,6 +30,7 @@ using Brivitro.Helpers.Threading;
 using Brivitro.Model.Enums;
 using Brivitro.Model.Helpers;
 using Brivitro.Shared.Enums;
+using DailogEnums = Brivitro.Shared.Enums.DailogEnums;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -530,7 +530,7 @@ namespace Brivitro.App.Data.AzureSynapsePipelines
 			// Only runtime sources and sinks already imported in this run can be linked to
 			// documented tables.
 			var tables = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => (x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Source || x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Sink) && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Imported);
-			var unitOfWork = ConcurrentUnitOfWorkFactory.Create();
+			var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
 			try
 			{
 				// Configuration can force sequential processing. Both branches add the same rows,

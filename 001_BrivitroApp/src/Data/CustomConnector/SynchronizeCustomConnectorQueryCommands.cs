@@ -3,6 +3,7 @@ using Brivitro.Import.Models;
 using Brivitro.Model.Data.CustomConnectors;
 using Brivitro.Shared.Enums;
 using Brivitro.Import.Tools;
+using Brivitro.Import.DatabaseProvider;
 using System.Collections.Generic;
 using System.Linq;
 using Brivitro.App.Helpers.CustomConnectors;

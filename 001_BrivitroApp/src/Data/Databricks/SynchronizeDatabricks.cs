@@ -800,7 +800,7 @@ namespace Brivitro.App.Data.Databricks
 
             // One unit of work serves the whole run, and the column and catalog caches read
             // through it.
-            using var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value;
+            using var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value;
             try
             {
                 foreach (var objectRow in tableObjectRows)
@@ -1214,7 +1214,7 @@ namespace Brivitro.App.Data.Databricks
         {
             try
             {
-                var documentations = UnitOfWork.Database.GetData();
+                var documentations = App.StaticData.UnitOfWork.Database.GetData();
                 var linkedSources = new List<LinkedSourceRow>();
                 var databrics = CommandsWithTimeout.Databricks(SynchronizeParameters.Connection);
                 foreach (var externalLocation in Task.Run(() => databrics.UnityCatalog.ExternalLocations.List()).Result)

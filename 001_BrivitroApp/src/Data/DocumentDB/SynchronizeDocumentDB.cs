@@ -1,6 +1,6 @@
+using Brivitro.Model.Data.MongoDB;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.QueryCommands;
-using Brivitro.Model.Data.MongoDB;
 using Brivitro.Model.Data.Object;
 using Brivitro.Shared.Enums;
 using MongoDB.Driver;

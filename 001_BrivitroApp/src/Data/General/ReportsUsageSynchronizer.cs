@@ -1,3 +1,4 @@
+using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.Tools;
 using static Brivitro.App.StaticData;
 using Brivitro.Data.Base.Commands.Parameters.Types;

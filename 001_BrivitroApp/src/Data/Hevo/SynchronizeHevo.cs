@@ -644,7 +644,7 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
             .ToList<IConnectionDetailRow>();
         // When a documented database matches the config, its id is attached so that lineage can
         // reach its tables.
-        var sourceLinkedSource = new LinkedSourceRow(sourceName, sourceId, UserTypeEnum.UserType.HevoJobs, connectionDetailRows: sourceDetails, documentationDatabaseId: GetDocumentationForSourceConfig(source.Config)?.DatabaseId);
+        var sourceLinkedSource = new LinkedSourceRow(sourceName, sourceId, UserTypeEnum.UserType.HevoJobs, connectionDetails: sourceDetails, sourceDatabaseId: GetDocumentationForSourceConfig(source.Config)?.DatabaseId);
         result.Add(sourceLinkedSource);
 
         var destinationName = destination.Name;
@@ -652,7 +652,7 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
         var destinationDetails = destination.Config?.Select(row => new ConnectionDetailRow { Property = row.Key, Value = row.Value })
             .ToList<IConnectionDetailRow>();
         var destinationLinkedSource
-            = new LinkedSourceRow(destinationName, destinationId, UserTypeEnum.UserType.HevoJobs, connectionDetailRows: destinationDetails, documentationDatabaseId: GetDocumentationForSourceConfig(destination.Config)?.DatabaseId);
+            = new LinkedSourceRow(destinationName, destinationId, UserTypeEnum.UserType.HevoJobs, connectionDetails: destinationDetails, sourceDatabaseId: GetDocumentationForSourceConfig(destination.Config)?.DatabaseId);
         result.Add(destinationLinkedSource);
         return result;
     }

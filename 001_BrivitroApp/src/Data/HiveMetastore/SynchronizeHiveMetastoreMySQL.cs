@@ -1,6 +1,5 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.MySQL;
-using Brivitro.App.Model.MySQL;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.Data.HiveMetastore

@@ -1,7 +1,5 @@
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Classes.Tokens;
 using Brivitro.App.Data.SqlServer;
-using Brivitro.App.Model.SqlServer;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.Data.HiveMetastore

@@ -1,5 +1,4 @@
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Classes.Tokens;
 using Brivitro.App.Data.DB2;
 using Brivitro.Shared.Enums;
 

@@ -1,5 +1,4 @@
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.Data.Base.Database;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Model.Data.Object;
 using Brivitro.Model.Tools;

@@ -2,6 +2,7 @@ using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.QueryCommands;
+using ImportFilter = Brivitro.Import.ImportFilter;
 using Brivitro.Shared.Enums;
 using System;
 using System.Collections.Generic;

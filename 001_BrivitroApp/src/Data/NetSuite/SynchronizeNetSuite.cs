@@ -181,6 +181,15 @@ namespace Brivitro.App.Data.NetSuite
             return new TriggersSynchronizationResult(true);
         }
 
+        /// <summary>
+        /// The data source keeps no dependencies; like parameters and triggers they are reported as
+        /// an empty success.
+        /// </summary>
+        public override DependenciesSynchronizationResult GetDependencies(string query)
+        {
+            return new DependenciesSynchronizationResult(true);
+        }
+
         public override UniqueConstraintsSynchronizationResult GetUniqueConstraints(string query, in IEnumerable<ObjectRow> objectsToSynchronize)
         {
             List<UniqueConstraintSynchronizationObject> constraints = new();

@@ -1,10 +1,10 @@
+using RazorEngine;
+using RazorEngine.Configuration;
+using RazorEngine.Templating;
 using Brivitro.App.Drivers.ODBC;
 using Brivitro.App.Drivers.ODBC.Repositories;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Tools;
-using RazorEngine;
-using RazorEngine.Configuration;
-using RazorEngine.Templating;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;

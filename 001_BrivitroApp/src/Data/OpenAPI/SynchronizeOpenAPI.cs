@@ -1,15 +1,10 @@
-using Brivitro.App.Classes.DbContext;
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.Import.Classes.DatabaseVersionRecognition;
-using Brivitro.Import.Classes.Filters;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.QueryCommands;
-using Brivitro.Model.Classes.Dependency;
 using Brivitro.Model.Data.Object;
 using Brivitro.Model.Data.Tables.Columns;
-using Brivitro.Model.Data.Tables.Parameters;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.OpenApi.Models;

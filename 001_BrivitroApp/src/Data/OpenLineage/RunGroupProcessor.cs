@@ -40,7 +40,7 @@ public class RunGroupProcessor
     /// Each group is one run; only its first COMPLETE event is used, so runs without one contribute
     /// nothing.
     /// </summary>
-    public static ProcessedOpenLineageData ProcessRunGroups(IEnumerable<IGrouping<string, OpenLineageEvents>> eventsByRunId, CancellationToken cancellationToken)
+    public static ProcessedOpenLineageData ProcessRunGroups(IEnumerable<IGrouping<string, OpenLineageEvents>> eventsByRunId, CancellationToken cancellationToken = default)
     {
         ProcessedOpenLineageData processedOpenLineageData = new ProcessedOpenLineageData();
         foreach (var eventGroup in eventsByRunId)

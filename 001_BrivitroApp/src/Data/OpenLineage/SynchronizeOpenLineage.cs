@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Data.OpenLineage.Helpers;
 using Brivitro.App.Helpers.LinkedSources;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;
@@ -313,7 +312,7 @@ public class SynchronizeOpenLineage : SynchronizeDatabaseQuery
             linkedSources.Add(new LinkedSourceRow(
                 dataset.Key,
                 SynchronizeParameters.ImportDatabaseRow.IdValue,
-                createdSource: UserTypeEnum.UserType.Script,
+                source: UserTypeEnum.UserType.Script,
                 SqlLanguageEnum.StringToType(documentation?.SqlDialect),
                 null,
                 null,

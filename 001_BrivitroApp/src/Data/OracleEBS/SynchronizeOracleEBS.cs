@@ -1,12 +1,10 @@
+using Brivitro.App.Data.Oracle;
 using System.Collections.Concurrent;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Classes.Synchronize.Objects;
-using Brivitro.App.Data.Oracle;
 using Brivitro.Model.Data.Tables.Columns;
-using Brivitro.Model.Data.Tables.Key;
 using Brivitro.App.Enums;
 using Brivitro.App.Tools;
 using Brivitro.Import.Models;
@@ -16,9 +14,6 @@ using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.Model.Data.Object;
 using Brivitro.Model.Data.Tables.Triggers;
 using Brivitro.Shared.Enums;
-using Brivitro.App.Classes.Synchronize.Relations;
-using Brivitro.Import.Exceptions;
-using Brivitro.Model.Data.Tables.Indexes;
 using Brivitro.Shared.Tools;
 
 namespace Brivitro.App.Data.OracleEBS

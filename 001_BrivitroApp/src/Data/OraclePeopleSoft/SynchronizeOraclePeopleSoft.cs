@@ -1,8 +1,8 @@
+using Brivitro.App.Data.Oracle;
 using System.Collections.Generic;
 using System.Data.Common;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Data.Oracle;
 using Brivitro.App.Enums;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;

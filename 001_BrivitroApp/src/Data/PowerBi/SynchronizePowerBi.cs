@@ -13,7 +13,6 @@ using Newtonsoft.Json.Linq;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.Tools;
 using Brivitro.Import.Interfaces;
-using Brivitro.App.Classes.Synchronize.SynchronizationResults;
 using System.Data.Common;
 using System.Data;
 using System.Threading;
@@ -44,7 +43,6 @@ using Brivitro.Log.Error;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Services;
 using Brivitro.App.Helpers.LinkedSources;
 using Brivitro.App.Helpers.DataLineage;
-using Brivitro.App.Data.Helpers;
 using Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI;
 using Brivitro.Import.Tools;
 using Brivitro.Helpers.Extensions;
@@ -53,6 +51,7 @@ using Tables = Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI.Tabl
 
 namespace Brivitro.App.Data.PowerBi
 {
+    using Columns = Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI.Columns;
     public class SynchronizePowerBi : SynchronizeDatabaseQuery, ISynchronizeDatabase
     {
         #region Cache

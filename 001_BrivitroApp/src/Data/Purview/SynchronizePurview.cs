@@ -544,7 +544,7 @@ namespace Brivitro.App.Data.Purview
 
         private TableObject FindDestinationObjectForLineageByGuid(string guid)
         {
-            using (IConcurrentUnitOfWork unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (IConcurrentUnitOfWork unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 // Rows from the current synchronization are checked first, then the per-guid
                 // cache, and finally the repository. Repository hits are cached by guid so that

@@ -201,7 +201,7 @@ namespace Brivitro.App.Data.QlikSense
             }
             catch (Exception exception)
             {
-                ExceptionHandler?.Handle(exception, errorMessageHeader: null, errorMessageCaption, ProgressManager);
+                ExceptionHandler?.Handle(exception, prefixMessage: null, errorMessageCaption, ProgressManager);
                 return new ObjectsSynchronizationResult(false);
             }
 

@@ -6,6 +6,7 @@ using Brivitro.QlikSenseConnector;
 using Brivitro.QlikSenseConnector.Models.QlikSenseObjects;
 using Brivitro.Shared.Enums;
 using System;
+using Stream = Brivitro.QlikSenseConnector.Models.QlikSenseObjects.Stream;
 
 namespace Brivitro.App.Data.QlikSenseOnPrem
 {

@@ -1,7 +1,5 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Classes.Synchronize.ObjectDependantCollections.PropertiesSynchronization;
-using Brivitro.App.Classes.Synchronize.ObjectDependantCollections.StructureSynchronization;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Data.Redash.RedashHelpers;
 using Brivitro.App.Helpers.DataLineage;
@@ -13,7 +11,6 @@ using Brivitro.DataProcessing;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Helpers.Threading;
-using Brivitro.Import.Data;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.SynchronizationResults;
@@ -197,7 +194,7 @@ namespace Brivitro.App.Data.Redash
             }
             catch (Exception ex)
             {
-                ExceptionHandler?.Handle(ex, errorMessageCaption: errorMessageCaption, progressManager: ProgressManager);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, caption: errorMessageCaption, progressManager: ProgressManager);
 
                 return false;
             }
@@ -230,7 +227,7 @@ namespace Brivitro.App.Data.Redash
             }
             catch (Exception ex)
             {
-                ExceptionHandler?.Handle(ex, errorMessageCaption: errorMessageCaption, progressManager: ProgressManager);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, caption: errorMessageCaption, progressManager: ProgressManager);
 
                 return new ObjectsSynchronizationResult(false);
             }
@@ -249,7 +246,7 @@ namespace Brivitro.App.Data.Redash
             }
             catch (Exception ex)
             {
-                ExceptionHandler?.Handle(ex, errorMessageCaption: errorMessageCaption, progressManager: ProgressManager);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, caption: errorMessageCaption, progressManager: ProgressManager);
 
                 return new ColumnsSynchronizationResult(false);
             }
@@ -309,8 +306,8 @@ namespace Brivitro.App.Data.Redash
                     RedashSynchronizationHelper.DeleteEmptyProperties(redashLinkedSource);
                     LinkedSourceRow linkedSourceRow = new(redashLinkedSource.Name,
                         SynchronizeParameters.ImportDatabaseRow.IdValue, UserTypeEnum.UserType.Automatic,
-                        sqlLanguage: RedashSynchronizationHelper.GetSqlLanguage(redashLinkedSource.Type),
-                        properties: RedashSynchronizationHelper.GetPropertiesOfDataSource(redashLinkedSource.Options),
+                        sqlDialect: RedashSynchronizationHelper.GetSqlLanguage(redashLinkedSource.Type),
+                        connectionDetails: RedashSynchronizationHelper.GetPropertiesOfDataSource(redashLinkedSource.Options),
                         externalId: redashLinkedSource.Id.ToString(),
                         sourceDatabaseId: documentationIds.FirstOrDefault());
                     // Sensitive properties are removed before the row is returned.
@@ -779,10 +776,10 @@ namespace Brivitro.App.Data.Redash
                                 name: name1,
                                 type: visualization.Type,
                                 subtype: visualization.Subtype,
-                                rank: 1,
+                                level: 1,
                                 externalId: visualizationId,
-                                parentExternalId: parentExternalId,
-                                order: rank++
+                                dashboardId: parentExternalId,
+                                position: rank++
                                 ),
                             GetCustomFieldsData(),
                             name,

@@ -10,7 +10,6 @@ using System.Text;
 using System.Text.Json;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Data.FileImports;
 using Brivitro.App.Helpers.DataLineage;
 using Brivitro.App.Helpers.LinkedSources;
 using static Brivitro.App.StaticData;
@@ -24,12 +23,10 @@ using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.QueryCommands;
 using Brivitro.Import.Tools;
 using Brivitro.Import.Tools.SqlCommands;
-using Brivitro.Model.Data.Columns;
 using Brivitro.Model.Data.DataLineage;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.LinkedSources;
 using Brivitro.Model.Data.Object;
-using Brivitro.Model.Data.Parameters;
 using Brivitro.Model.Data.Procedures.Parameters;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables.Tables;
@@ -41,6 +38,7 @@ using Brivitro.SSISConnector.DtsxParser.XmlModels.Tasks;
 using Brivitro.SSISConnector.Model;
 using Microsoft.Data.SqlClient;
 using Parsers.Domain;
+using Task = Brivitro.SSISConnector.DtsxParser.Task;
 
 namespace Brivitro.App.Data.SSIS
 {

@@ -1,21 +1,19 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Data.Interfaces;
 using Brivitro.App.Helpers.DataLineage;
 using Brivitro.App.Helpers.LinkedSources;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;
-using Brivitro.App.UserControls.QueryPreview;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Helpers.Threading;
 using Brivitro.Import;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
+using Models = Brivitro.Import.Models;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.QueryCommands;
 using Brivitro.Import.Tools;
 using Brivitro.Import.Tools.SqlCommands;
-using Brivitro.Model.Data.Columns;
 using Brivitro.Model.Data.Common.Interfaces;
 using Brivitro.Model.Data.DataLineage;
 using Brivitro.Model.Data.Documentations;
@@ -43,6 +41,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Brivitro.App.Data.MetadataServer;
 using DataProcess = Brivitro.Shared.Enums.UserTypeEnum;
+using Query = Parsers.Domain.Statements.Query;
 
 namespace Brivitro.App.Data.SSRS;
 
@@ -162,8 +161,8 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
                         ExceptionHandler.ShowMessageBox($"There are {reportsWithoutPages} Power BI reports that have not been imported. " +
                             $"Please check if you have provided the correct path to the Web Portal URL.",
                                                         "Information",
-                                                        DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
-                                                        DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Information);
+                                                        Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
+                                                        Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Information);
                     }
 
                     break;
@@ -229,16 +228,16 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
         {
             ExceptionHandler?.ShowMessageBox(MESSAGE_LACK_OF_PERMISSIONS + Environment.NewLine + datasets + Environment.NewLine + reports,
                 "Information",
-                DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
-                DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Information);
+                Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
+                Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Information);
         }
 
         if (!string.IsNullOrEmpty(datasetContentExceptions) || !string.IsNullOrEmpty(reportContentExceptions))
         {
             ExceptionHandler?.ShowMessageBox(MESSAGE_XML_EXCEPTION + Environment.NewLine + reportContentExceptions + Environment.NewLine + datasetContentExceptions,
                 "Information",
-                DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
-                DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Information);
+                Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
+                Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Information);
         }
     }
 
@@ -1080,7 +1079,7 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
                 var linkedSource = new LinkedSourceRow(dataSource.Name,
                     SynchronizeParameters.ImportDatabaseRow.IdValue,
                     DataProcess.UserType.Database,
-                    properties: LinkedSourcesHelper.GetPropertiesOfDataSource(dataSource.ConnectionString),
+                    connectionDetails: LinkedSourcesHelper.GetPropertiesOfDataSource(dataSource.ConnectionString),
                     externalId: dataSource.Id);
                 result.Add(LinkedSourcesHelper.RemoveSensitiveData(linkedSource));
             }

@@ -9,7 +9,6 @@ using Brivitro.Import.QueryCommands;
 using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.Import.Models;
-using Brivitro.Model.Data.Columns.SynchronizationObject;
 using Brivitro.Model.Data.CustomFields;
 using Brivitro.Model.Data.Dependencies;
 using Brivitro.Model.Data.Object;

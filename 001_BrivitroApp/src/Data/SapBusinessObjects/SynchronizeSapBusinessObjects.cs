@@ -1,8 +1,6 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Data.LinkedSources.CloudAgent;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Exceptions;
 using Brivitro.App.Extensions;
 using Brivitro.App.Helpers;
 using Brivitro.App.Helpers.LinkedSources;
@@ -407,7 +405,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
                     SynchronizeParameters.ImportDatabaseRow.IdValue,
                     UserTypeEnum.UserType.CloudAgent,
                     sqlDialect: null,
-                    properties: properties,
+                    connectionDetails: properties,
                     externalId: connection.Id.ToString()));
             }
 

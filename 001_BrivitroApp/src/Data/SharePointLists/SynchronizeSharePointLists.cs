@@ -1,7 +1,6 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.ConnectionHelpers;
-using Brivitro.Import.Helpers.Connection.SharePoint;
 using Brivitro.Import.Helpers.Sharepoint;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;

@@ -1,4 +1,3 @@
-using Brivitro.App.Helpers.SscImport;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.SnowflakeEnterpriseLineage;

@@ -1,5 +1,6 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
+using Brivitro.App.DatabasesSupport;
 using Brivitro.App.DatabasesSupport.DatabaseTypes;
 using Brivitro.App.Data.SqlServer.Models;
 using Brivitro.App.Data.SqlServer.Polybase;
@@ -7,7 +8,7 @@ using Brivitro.App.Helpers.Synonyms;
 using static Brivitro.App.StaticData;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls.DataLineage;
-using Brivitro.Data.Queries.Synchronize;
+using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Helpers.SqlServer;
 using Brivitro.Import.Interfaces;
@@ -16,7 +17,7 @@ using Brivitro.Import.Models.Synonyms;
 using Brivitro.Import.QueryCommands;
 using Brivitro.Import.Tools;
 using Brivitro.Import.Tools.SqlCommands;
-using Brivitro.Model.Data.Constraints;
+using Brivitro.Model.Data.Tables.Constraints;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.LinkedSources;
 using Brivitro.Model.Data.Object;
@@ -26,7 +27,7 @@ using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables.Relations;
 using Brivitro.Model.Data.Tables.Triggers;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Extensions;
+using DailogEnums = Brivitro.Shared.Enums.DailogEnums;
 using Microsoft.Data.SqlClient;
 using Parsers.Domain;
 using System;
@@ -233,7 +234,7 @@ public class SynchronizeSqlServer : SynchronizeDatabaseQuery, ISynchronizeDataba
         }
         catch (System.Exception ex)
         {
-            ExceptionHandler?.Handle(ex: ex, processName: null, errorMessageCaption, ProgressManager);
+            ExceptionHandler?.Handle(ex: ex, prefixMessage: null, errorMessageCaption, ProgressManager);
             return new ObjectsSynchronizationResult(false);
         }
         return new ObjectsSynchronizationResult(true, synchronizationObjects);

@@ -37,7 +37,7 @@ namespace Brivitro.App.Data.SsasMultidimensional
             // first. A null query result yields an empty cache, but a missing import database row
             // makes .Value throw here.
             cubeColumnRowsCache =
-               UnitOfWork.Column
+               App.StaticData.UnitOfWork.Column
                    .GetColumnsForLineageByDatabaseId((this.synchronizeParameters.ImportDatabaseRow?.Id).Value)
                    ?.Where(c => c.DataLinkObjectType == SharedObjectTypeEnum.ObjectType.Cube &&
                                 c.ExternalId != null &&
@@ -90,7 +90,7 @@ namespace Brivitro.App.Data.SsasMultidimensional
             using (Owned<IConcurrentUnitOfWork> concurrentUnitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
             {
                 var dataProcess = SsasMultidimensionalLineageHelper.CreateDataProcessRow(cube.Key, LineageSourceEnum.LineageSource.SSAS_Multidimensional);
-                var outDataFlow = new DataFlowRow(dataProcess, new Model.Data.DataLineage.SynchronizationDataFlowObject(cube.Key, outDirection)) { LineageSource = dataProcess.LineageSource };
+                var outDataFlow = new DataFlowRow(dataProcess, new Brivitro.Model.Data.DataLineage.SynchronizationDataFlowObject(cube.Key, outDirection)) { LineageSource = dataProcess.LineageSource };
                 dataProcess.OutflowRows.Add(outDataFlow);
 
                 var sourceTableAndMetadataColumns = new Dictionary<TableWithSchemaByDatabaseObject, List<(ColumnObject Column, ColumnRowSummary ColumnRowSummary)>>();
@@ -154,7 +154,7 @@ namespace Brivitro.App.Data.SsasMultidimensional
 
                 foreach (var sourceTable in sourceTableAndMetadataColumns)
                 {
-                    var inDataFlow = new DataFlowRow(dataProcess, new Model.Data.DataLineage.SynchronizationDataFlowObject(sourceTable.Key, inDirection)) { LineageSource = dataProcess.LineageSource };
+                    var inDataFlow = new DataFlowRow(dataProcess, new Brivitro.Model.Data.DataLineage.SynchronizationDataFlowObject(sourceTable.Key, inDirection)) { LineageSource = dataProcess.LineageSource };
                     dataProcess.InflowRows.Add(inDataFlow);
 
                     // Null flows from the helper are filtered out; the query is lazy and runs

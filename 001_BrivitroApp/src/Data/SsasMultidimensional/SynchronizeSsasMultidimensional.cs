@@ -4,7 +4,6 @@ using Brivitro.App.Data.SsasMultidimensional.Processors;
 using Brivitro.App.Enums;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;
-using Brivitro.Import.Classes.Queries;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.SynchronizationResults;
@@ -16,7 +15,6 @@ using Brivitro.Model.Data.Object;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Data.SSAS;
-using Brivitro.Model.Data.SsasMultidimensional;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -496,8 +494,8 @@ namespace Brivitro.App.Data.SsasMultidimensional
                                 dataSource.Name,
                                 SynchronizeParameters.ImportDatabaseRow.IdValue,
                                 UserTypeEnum.UserType.Ssas,
-                                properties: LinkedSourcesHelper.GetPropertiesOfDataSource(dataSource.ConnectionString),
-                                externalItemId: dataSource.ID
+                                connectionDetails: LinkedSourcesHelper.GetPropertiesOfDataSource(dataSource.ConnectionString),
+                                externalId: dataSource.ID
                                 );
                             result.Add(LinkedSourcesHelper.RemoveSensitiveData(linkedSource));
                         }

@@ -32,11 +32,9 @@ using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.Interfaces;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.Model.Data.Documentations;
-using Brivitro.Model.Data.LinkedStructuredSources;
 using Brivitro.Shared.Enums;
 using Brivitro.Model.Data.Object;
 using Brivitro.Model.Data.SSAS;
-using Brivitro.Shared.CommonQueries;
 using Microsoft.AnalysisServices.Tabular;
 using Table = Microsoft.AnalysisServices.Tabular.Table;
 using Database = Microsoft.AnalysisServices.Database;
@@ -44,7 +42,6 @@ using Measure = Microsoft.AnalysisServices.Tabular.Measure;
 using PerspectiveMeasure = Microsoft.AnalysisServices.Tabular.PerspectiveMeasure;
 using Relationship = Microsoft.AnalysisServices.Tabular.Relationship;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
-using Brivitro.Shared.Helpers;
 
 namespace Brivitro.App.Data.SsasTabular
 {
@@ -160,8 +157,8 @@ namespace Brivitro.App.Data.SsasTabular
             }
             catch (Exception ex)
             {
-                ExceptionHandler?.Handle(ex, errorMessage: null, errorMessageCaption: errorMessageCaption,
-                    progressManager: ProgressManager, errorReportDetails: null);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, caption: errorMessageCaption,
+                    progressManager: ProgressManager);
                 return new ObjectsSynchronizationResult(false);
             }
             return new ObjectsSynchronizationResult(true, objects);
@@ -286,12 +283,17 @@ namespace Brivitro.App.Data.SsasTabular
             }
             catch (Exception ex)
             {
-                ExceptionHandler?.Handle(ex, errorMessage: null, errorMessageCaption: errorMessageCaption,
-                    progressManager: ProgressManager, errorReportDetails: null);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, caption: errorMessageCaption,
+                    progressManager: ProgressManager);
                 return new ColumnsSynchronizationResult(false);
             }
             return new ColumnsSynchronizationResult(true, columns);
         }
+
+        /// <summary>
+        /// The model is not counted ahead of the import, as for a multidimensional database.
+        /// </summary>
+        public override bool CountObjects(ImportQuery query) => false;
 
         public override DependenciesSynchronizationResult GetDependencies(string query)
         {
@@ -331,8 +333,8 @@ namespace Brivitro.App.Data.SsasTabular
             }
             catch (Exception ex)
             {
-                ExceptionHandler?.Handle(ex, ex.Message, errorMessageCaption: errorMessageCaption,
-                    progressManager: ProgressManager, errorReportDetails: null);
+                ExceptionHandler?.Handle(ex, ex.Message, caption: errorMessageCaption,
+                    progressManager: ProgressManager);
                 return new RelationsSynchronizationResult(false);
             }
             return new RelationsSynchronizationResult(true, relations);
@@ -400,7 +402,7 @@ namespace Brivitro.App.Data.SsasTabular
             }
             catch (Exception ex)
             {
-                ExceptionHandler?.Handle(ex, ex.Message, errorMessageCaption, progressManager: ProgressManager, errorReportDetails: null);
+                ExceptionHandler?.Handle(ex, ex.Message, errorMessageCaption, progressManager: ProgressManager);
                 return new UniqueConstraintsSynchronizationResult(false);
             }
             return new UniqueConstraintsSynchronizationResult(true, uniqueConstraints);
@@ -1057,7 +1059,7 @@ namespace Brivitro.App.Data.SsasTabular
             // Every process is named "Default process" and tagged as XMLA lineage.
             DataProcessRow dataProcessRow = new DataProcessRow(
                 processObject: new SynchronizationDataProcessObject(table, "Default process"),
-                 selectedObjectRow: table)
+                 parentObject: table)
             {
                 Script = script,
                  LineageSource = LineageSourceEnum.LineageSource.Xmla

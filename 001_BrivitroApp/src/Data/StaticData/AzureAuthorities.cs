@@ -16,12 +16,12 @@ namespace Brivitro.App.Data.StaticData
             var dataSource = new DataTable();
             dataSource.Columns.Add("type", typeof(string));
             dataSource.Columns.Add("name", typeof(string));
-            dataSource.Rows.Add(AuthorityEnum.TypeToString(Authority.AzurePublicCloud),
-                AuthorityEnum.TypeToStringForDisplay(Authority.AzurePublicCloud));
-            dataSource.Rows.Add(AuthorityEnum.TypeToString(Authority.MicrosoftAttestationServiceCommon),
-                AuthorityEnum.TypeToStringForDisplay(Authority.MicrosoftAttestationServiceCommon));
-            dataSource.Rows.Add(AuthorityEnum.TypeToString(Authority.Brivitro),
-                AuthorityEnum.TypeToStringForDisplay(Authority.Brivitro));
+            dataSource.Rows.Add(AuthorityEnum.TypeToString(Authority.AzureCloud),
+                AuthorityEnum.TypeToStringForDisplay(Authority.AzureCloud));
+            dataSource.Rows.Add(AuthorityEnum.TypeToString(Authority.B2C),
+                AuthorityEnum.TypeToStringForDisplay(Authority.B2C));
+            dataSource.Rows.Add(AuthorityEnum.TypeToString(Authority.ADFS),
+                AuthorityEnum.TypeToStringForDisplay(Authority.ADFS));
             return dataSource;
         }
 

@@ -108,13 +108,13 @@ namespace Brivitro.App.Data.TableauReporting
             {
                 // Tableau errors are shown together with the failing query; the method then
                 // reports failure.
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
                 return new ObjectsSynchronizationResult(false);
             }
             catch (System.Exception ex)
             {
                 // Any other exception goes to the general handler and also yields a failed result.
-                ExceptionHandler?.Handle(ex, errorMessage: null, errorMessageCaption, ProgressManager);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, errorMessageCaption, ProgressManager);
                 return new ObjectsSynchronizationResult(false);
             }
             return new ObjectsSynchronizationResult(true, objectsSynchronizationObjects);
@@ -203,12 +203,12 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (TableauException ex)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
                 return new ObjectsSynchronizationResult(false);
             }
             catch (System.Exception ex)
             {
-                ExceptionHandler?.Handle(ex, errorMessage: null, errorMessageCaption, ProgressManager);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, errorMessageCaption, ProgressManager);
                 return new ObjectsSynchronizationResult(false);
             }
             return new ObjectsSynchronizationResult(true, objectsSynchronizationObjects);
@@ -240,12 +240,12 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (TableauException ex)
             {
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok, Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Stop, ex.Query);
                 return new ColumnsSynchronizationResult(false);
             }
             catch (System.Exception ex)
             {
-                ExceptionHandler?.Handle(ex, errorMessage: null, errorMessageCaption, ProgressManager);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, errorMessageCaption, ProgressManager);
                 return new ColumnsSynchronizationResult(false);
             }
         }

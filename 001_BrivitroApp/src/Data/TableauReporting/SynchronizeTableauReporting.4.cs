@@ -1,23 +1,14 @@
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Data.Projects;
-using Brivitro.App.Data.SQLServer;
-using Brivitro.App.Data.Synchronization;
 using Brivitro.App.Enums;
-using Brivitro.App.Exceptions;
 using Brivitro.App.Helpers.LinkedSources;
 using Brivitro.App.Tools;
-using Brivitro.App.Tools.Importing;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
-using Brivitro.Documentation.Localization;
 using Brivitro.Helpers.Extensions;
-using Brivitro.Helpers.Messaging;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.Tools;
-using Brivitro.Import.Tools.Database;
-using Brivitro.Model.Data.Connections;
 using Brivitro.Model.Data.LinkedSources;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Tools;
@@ -31,6 +22,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Table = Brivitro.TableauConnector.Models.Table;
 
 namespace Brivitro.App.Data.TableauReporting
 {
@@ -206,7 +198,7 @@ namespace Brivitro.App.Data.TableauReporting
                 }
                 else
                 {
-                    ExceptionHandler?.Handle(exception, errorMessageCaption: errorMessageCaption, guiElement: ProgressManager);
+                    ExceptionHandler?.Handle(exception, prefixMessage: null, caption: errorMessageCaption, progressManager: ProgressManager);
                 }
 
                 return new ColumnsSynchronizationResult(false);
@@ -289,7 +281,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (Exception exception)
             {
-                ExceptionHandler?.Handle(exception, errorMessageCaption: errorMessageCaption, guiElement: ProgressManager);
+                ExceptionHandler?.Handle(exception, prefixMessage: null, caption: errorMessageCaption, progressManager: ProgressManager);
                 return null;
             }
         }
@@ -363,7 +355,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (Exception exception)
             {
-                ExceptionHandler?.Handle(exception, errorMessageCaption: errorMessageCaption, guiElement: ProgressManager);
+                ExceptionHandler?.Handle(exception, prefixMessage: null, caption: errorMessageCaption, progressManager: ProgressManager);
                 return null;
             }
         }

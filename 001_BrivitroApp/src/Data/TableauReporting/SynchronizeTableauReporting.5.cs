@@ -3,12 +3,9 @@ using static Brivitro.App.StaticData;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
-using Brivitro.Import.Models.SpecialDataTypes;
-using Brivitro.Log.Enums;
 using Brivitro.Log.Error;
 using Brivitro.Model.Data;
 using Brivitro.Model.Data.DataLineage;
-using Brivitro.Model.Data.XmlDocumentation;
 using Brivitro.Model.Enums;
 using Brivitro.TableauConnector;
 using DevExpress.XtraEditors;
@@ -18,12 +15,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Brivitro.App.Classes.Data;
-using Brivitro.App.Data.Repositories;
 using Brivitro.App.Tools;
-using Brivitro.App.UserControls.Synchronize;
-using Brivitro.Import.Data;
-using Brivitro.Model.Data.Import;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.Enums.DailogEnums;
 using Brivitro.TableauConnector.Models;
@@ -385,7 +377,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             ExceptionHandler?.Handle(
                 ex,
-                errorMessageCaption: errorMessageCaption,
+                prefixMessage: null, caption: errorMessageCaption,
                 progressManager: ProgressManager);
         }
     }

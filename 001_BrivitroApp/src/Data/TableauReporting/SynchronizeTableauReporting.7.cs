@@ -1,19 +1,10 @@
 using Autofac;
-using Brivitro.App.Classes.Tracking;
-using Brivitro.App.Data.Repositories.DataLineage;
-using Brivitro.App.Data.Repositories.Repository;
-using Brivitro.App.Data.Repositories.Sites;
-using Brivitro.App.Tools.HelpfulLinks;
-using Brivitro.App.Classes.Connectors.ETLLineage.Providers;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Tools;
-using Brivitro.Data.Repository;
 using Brivitro.Import.Interfaces;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Data.DataLineage;
 using Brivitro.Model.Data.Repository;
-using Brivitro.Model.Data.Connections;
-using Brivitro.Model.Queries.Imports;
 using Brivitro.Shared.Enums;
 using Brivitro.Model.Enums;
 using System;
@@ -21,15 +12,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Brivitro.Import;
-using Brivitro.Shared.Exceptions;
-using Brivitro.Import.Providers.Tableau;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.TableauConnector;
-using Brivitro.App.Classes.PowerBI;
-using Brivitro.App.Data.Repositories.Table;
 using Brivitro.TableauConnector.Models;
 using Brivitro.Model.Data.Tables.Columns;
-using Brivitro.Model.Data.DataLineage.Queries;
 
 namespace Brivitro.App.Data.TableauReporting
 {
@@ -218,8 +204,8 @@ namespace Brivitro.App.Data.TableauReporting
             catch (TableauException ex)
             {
                 // Tableau errors are shown together with the query that failed.
-                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
-                DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error, ex.Query);
+                ExceptionHandler?.ShowMessageBox(ProgressManager, ex.Message, "Error", Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
+                Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error, ex.Query);
             }
             catch (Exception ex)
             {

@@ -10,51 +10,24 @@ using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.Tools;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.Interfaces;
-using Microsoft.VisualBasic.Logging;
-using Brivitro.App.Classes.Synchronize.DependenciesModels;
-using Brivitro.Import.Models.Scripts;
-using Brivitro.App.Data.Scripts;
-using Brivitro.Model.Data.Constraints;
-using Brivitro.App.Data.Constraints;
 using Parsers.Domain;
 using Brivitro.Model.Data.LinkedSources;
 using Brivitro.Model.Data.Common.Objects;
-using Brivitro.App.DTO;
 using Brivitro.Helpers.Extensions;
-using Brivitro.ApiRestClientAdvanced.Models.Responses;
 using Brivitro.Import.Tools;
-using Brivitro.App.MetadataServer;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Import.Helpers;
 using Brivitro.Import.Helpers.Files;
 using System.ComponentModel.Design;
-using Brivitro.Import.Helpers.Exceptions;
 using Brivitro.App.Tools.Notifications;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
-using Brivitro.Model.Data.ErrorsAndWarnings;
-using Brivitro.App.Helpers.Models;
-using Brivitro.UtilityHelper.Model.Integrations;
-using Brivitro.UtilityHelper.Model.Integrations.Scheduler.SynchronizationSchedules;
 using Brivitro.App.Helpers.Enums;
 using Brivitro.Shared.Enums.DailogEnums;
-using Brivitro.Analytics.Tracking.TelemetryEvents;
 using CsvHelper;
-using Brivitro.Model.Data.Columns;
 using Brivitro.Model.Data.Tables.Columns;
 using Humanizer;
-using Brivitro.Model.Data.ReportColumns;
-using Brivitro.Model.Data.References;
-using Brivitro.ApiRestClientAdvanced;
-using Brivitro.ApiRestClientAdvanced.Models;
-using MetadataCatalog.Salesforce;
-using Brivitro.ApiRestClientAdvanced.Models.Collections;
-using Brivitro.UtilityHelper.Ad.People;
-using Brivitro.ApiRestClientAdvanced.Models.Exceptions;
-using SwaggerClient;
-using Brivitro.TableauConnector.Models.RestApi;
 using Brivitro.TableauConnector.Models;
-using Brivitro.Import.Services;
 using Brivitro.TableauConnector;
 
 namespace Brivitro.App.Data.TableauReporting
@@ -271,27 +244,27 @@ namespace Brivitro.App.Data.TableauReporting
         /// </summary>
         public override ParametersSynchronizationResult GetParameters(string query, in IEnumerable<ObjectRow> objectsToSynchronize, bool canReadParameters = true)
         {
-            return new ParametersSynchronizationResult(true, errors: null);
+            return new ParametersSynchronizationResult(true);
         }
 
         public override RelationsSynchronizationResult GetRelations(string query, in IEnumerable<ObjectRow> objectsToSynchronize)
         {
-            return new RelationsSynchronizationResult(true, errors: null);
+            return new RelationsSynchronizationResult(true);
         }
 
         public override TriggersSynchronizationResult GetTriggers(string query, in IEnumerable<ObjectRow> objectsToSynchronize)
         {
-            return new TriggersSynchronizationResult(true, errors: null);
+            return new TriggersSynchronizationResult(true);
         }
 
         public override UniqueConstraintsSynchronizationResult GetUniqueConstraints(string query, in IEnumerable<ObjectRow> objectsToSynchronize)
         {
-            return new UniqueConstraintsSynchronizationResult(true, errors: null);
+            return new UniqueConstraintsSynchronizationResult(true);
         }
 
         public override DependenciesSynchronizationResult GetDependencies(string query)
         {
-            return new DependenciesSynchronizationResult(true, errors: null);
+            return new DependenciesSynchronizationResult(true);
         }
 
         public IList<IConnectionDetailRow> GetPropertiesOfDataSource(DatabaseServer dataSource)

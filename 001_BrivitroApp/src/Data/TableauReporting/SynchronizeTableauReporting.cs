@@ -1,20 +1,13 @@
 using DevExpress.XtraEditors;
 using Autofac;
 using AutoMapper;
-using ConfigurationFileHelperLibrary;
+using Brivitro.ConfigurationFileHelperLibrary;
 using Brivitro.App.Classes;
-using Brivitro.App.Classes.BrokenRules;
 using Brivitro.App.Classes.Synchronize; 
-using Brivitro.App.Controls.SynchronizeDatabaseControls.ConnectionParametersControls_New; 
-using Brivitro.App.Data.DataLineage;
 using Brivitro.App.DatabasesSupport.DatabaseTypes;
-using Brivitro.App.DataLineage;
-using Brivitro.App.Import.BusinessProcesses;
-using Brivitro.App.Module;
 using static Brivitro.App.StaticData;
-using Brivitro.App.Tools.CommandLineProcess; 
 using Brivitro.App.Tools.Exceptions;
-using Brivitro.Helpers.Extensions.CollectionExtension;
+using Brivitro.Helpers.Extensions;
 using Brivitro.Import;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
@@ -22,22 +15,16 @@ using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.QueryCommands;
 using Brivitro.Model.Data.Object;
 using Brivitro.Model.Data.Tables.Columns;
-using Brivitro.Model.Databases; 
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.Enums.DailogEnums;
-using Brivitro.App.Services.Interface;
 using Brivitro.TableauConnector;
 using Brivitro.TableauConnector.Models;
-using Brivitro.TableauConnector.Models.RestApi;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Brivitro.Import.Tools.SqlCommands;
-using Brivitro.TableauConnector.Models.LineageQueryModel;
-using Brivitro.App.Data.FileReader;
-using Brivitro.App.Data.FileReader.FileProperties;
 
 namespace Brivitro.App.Data.TableauReporting
 {

@@ -1,12 +1,9 @@
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Data.TableauReporting.SQL;
 using Brivitro.Import.Enums;
 using Brivitro.Import.Helpers;
 using Brivitro.Import.Models;
 using Brivitro.Model.Data.Common.Interfaces;
 using Brivitro.Model.Data.DataLineage;
-using Brivitro.Model.Data.Synchronization;
-using Brivitro.Model.Data.Synchronization.Interfaces;
 using Brivitro.Shared.Enums;
 using Brivitro.TableauConnector;
 using System;
@@ -14,13 +11,11 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using FlowDirection = Brivitro.Shared.Enums.FlowDirectionEnum.Direction;
-using Brivitro.TableauConnector.Enums;
 using Brivitro.TableauConnector.Models;
 using Brivitro.Shared.Enums.DailogEnums;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces;
 using Brivitro.Model.Enums;
-using Brivitro.Shared.CustomFields;
 
 namespace Brivitro.App.Data.TableauReporting
 {
@@ -192,7 +187,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (Exception ex)
             {
-                ExceptionHandler?.Handle(ex, errorMessageCaption: errorMessageCaption, progressManager: ProgressManager);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, caption: errorMessageCaption, progressManager: ProgressManager);
             }
         }
 
@@ -343,7 +338,7 @@ namespace Brivitro.App.Data.TableauReporting
             }
             catch (Exception ex)
             {
-                ExceptionHandler?.Handle(ex, errorMessageCaption: errorMessageCaption, progressManager: ProgressManager);
+                ExceptionHandler?.Handle(ex, prefixMessage: null, caption: errorMessageCaption, progressManager: ProgressManager);
             }
         }
     }

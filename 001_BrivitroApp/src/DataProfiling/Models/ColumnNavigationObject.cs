@@ -4,6 +4,8 @@ using Brivitro.App.DataProfiling.Services;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Model.Data.DataProfiling;
+using Brivitro.DataSources.Base.DataProfiling.Model;
+using System.Collections.Generic;
 using ColumnsEntity = Brivitro.Repository.EntityFrameworkModel.Models.Columns;
 
 namespace Brivitro.App.DataProfiling.Models
@@ -49,6 +51,71 @@ namespace Brivitro.App.DataProfiling.Models
         public int DatabaseId { get; }
 
         public CustomFieldContainer CustomFields { get; set; }
+
+        /// <summary>
+        /// The column's most frequent values read in this run, with how often each occurs.
+        /// </summary>
+        public IEnumerable<StringValueWithCount> FieldMostCommonlyUsedValues { get; set; }
+
+        /// <summary>
+        /// Set when profiling the column failed in this run; ErrorMessage tells why.
+        /// </summary>
+        public bool ErrorOccurred { get; set; }
+
+        public string ErrorMessage { get; set; }
+
+        /// <summary>
+        /// Takes the results of a profiling run into the column's stored results: the
+        /// distribution statistics for Full, Distribution and Refresh, the values list for Full,
+        /// Values and Refresh. The other part keeps its stored results.
+        /// </summary>
+        public void UpdateProfilingData(ColumnProfiledDataObject result, ProfilingType profilingType)
+        {
+            if (result == null || Column == null)
+            {
+                return;
+            }
+
+            Column.ProfilingDate = result.ProfilingDate;
+            Column.ProfilingDataType = result.ProfilingDataType ?? Column.ProfilingDataType;
+            if (profilingType != ProfilingType.Values)
+            {
+                Column.RowCount = result.RowCount;
+                Column.ValuesNullRowCount = result.ValuesNullRowCount;
+                Column.ValuesEmptyRowCount = result.ValuesEmptyRowCount;
+                Column.ValuesDistinctRowCount = result.ValuesDistinctRowCount;
+                Column.ValuesNondistinctRowCount = result.ValuesNondistinctRowCount;
+                Column.ValuesDefaultRowCount = result.ValuesDefaultRowCount;
+                Column.ValuesUniqueValues = result.ValuesUniqueValues;
+                Column.ValueMin = result.ValueMin;
+                Column.ValueMax = result.ValueMax;
+                Column.ValueAvg = result.ValueAvg;
+                Column.ValueStddev = result.ValueStddev;
+                Column.ValueVar = result.ValueVar;
+                Column.ValueMinDate = result.ValueMinDate;
+                Column.ValueMaxDate = result.ValueMaxDate;
+                Column.ValueMinString = result.ValueMinString;
+                Column.ValueMaxString = result.ValueMaxString;
+                Column.StringLengthMin = result.StringLengthMin;
+                Column.StringLengthMax = result.StringLengthMax;
+                Column.StringLengthAvg = result.StringLengthAvg;
+                Column.StringLengthStddev = result.StringLengthStddev;
+                Column.StringLengthVar = result.StringLengthVar;
+                Column.DistributionProfiledWithQueryFilter = result.DistributionProfiledWithQueryFilter;
+            }
+            if (profilingType != ProfilingType.Distribution)
+            {
+                Column.ValuesListMode = result.ValuesListMode ?? Column.ValuesListMode;
+                Column.ValuesListRowsCount = result.ValuesListRowsCount ?? Column.ValuesListRowsCount;
+                Column.ValuesProfiledWithQueryFilter = result.ValuesProfiledWithQueryFilter;
+            }
+            ExactCompletion = 100;
+        }
+
+        /// <summary>
+        /// Sample rows of the column read in this run (one value per row).
+        /// </summary>
+        public SampleData ObjectSampleData { get; set; }
 
         /// <summary>
         /// What profiling the column gets in this run.
@@ -123,9 +190,9 @@ namespace Brivitro.App.DataProfiling.Models
             }
         }
 
-        public string DistributionProfiledWithQueryFilter => Column?.DistributionProfiledWithQueryFilter;
+        public bool DistributionProfiledWithQueryFilter => Column?.DistributionProfiledWithQueryFilter == true;
 
-        public string ValuesProfiledWithQueryFilter => Column?.ValuesProfiledWithQueryFilter;
+        public bool ValuesProfiledWithQueryFilter => Column?.ValuesProfiledWithQueryFilter == true;
 
         public bool DistributionProfilingIsDisabledByClassification { get; set; }
 

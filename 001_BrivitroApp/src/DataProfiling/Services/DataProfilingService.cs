@@ -22,6 +22,9 @@ using Brivitro.Data.Base.Tools;
 
 namespace Brivitro.App.DataProfiling.Services;
 
+using Columns = Brivitro.Repository.EntityFrameworkModel.Models.Columns;
+using Configuration = Brivitro.Repository.EntityFrameworkModel.Models.Configuration;
+
 public class DataProfilingService : IDataProfilingService
 {
 	private IUnitOfWork unitOfWork;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.DataProfiling.Factories;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.DataProfiling;
@@ -81,6 +80,31 @@ namespace Brivitro.App.DataProfiling.Services
             };
             unitOfWork.TablesStats.Insert(tablesStatsModel);
             // Save commits the insert immediately; callers do not need to save separately.
+            unitOfWork.Save();
+        }
+
+        /// <summary>
+        /// Rewrites the table's newest profiling row with the new counts and filter; a table
+        /// without a profiling row gets one as InsertTablesStatsProfiling adds it.
+        /// </summary>
+        public void UpdateTableProfiling(int tableId, long? rowCountTotal, long? rowCountFiltered, string statsWhereFilter)
+        {
+            TablesStats tablesStatsModel = unitOfWork.TablesStats.Query()
+                .Where(tableStats => tableStats.TableId == tableId && tableStats.StatsSource == "Profiling")
+                .OrderByDescending(tableStats => tableStats.StatsDatetime)
+                .FirstOrDefault();
+            if (tablesStatsModel == null)
+            {
+                InsertTablesStatsProfiling(tableId, rowCountTotal, rowCountFiltered, statsWhereFilter);
+                return;
+            }
+
+            tablesStatsModel.RowCount = rowCountTotal;
+            tablesStatsModel.StatsRowCountFiltered = rowCountFiltered;
+            tablesStatsModel.StatsWhereFilter = statsWhereFilter;
+            tablesStatsModel.ModifiedBy = LoginStrategy.GetUserName();
+            tablesStatsModel.StatsDatetime = DateTime.UtcNow;
+            unitOfWork.TablesStats.Update(tablesStatsModel);
             unitOfWork.Save();
         }
     }

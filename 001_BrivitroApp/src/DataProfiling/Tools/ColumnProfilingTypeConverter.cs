@@ -1,5 +1,4 @@
 using Brivitro.App.DataProfiling.Enums;
-using Brivitro.DataProcessing.ConnectionString;
 using Brivitro.Model.Data.DataProfiling;
 
 namespace Brivitro.App.DataProfiling.Tools

@@ -26,6 +26,14 @@ namespace Brivitro.App.DataProfiling.Tools
             Subtype = subtype;
         }
 
+        /// <summary>
+        /// The table a tree node stands for, with its bare name (without schema or title).
+        /// </summary>
+        public TableSimpleData(Brivitro.Model.Data.DataLineage.IFlowDraggable node)
+            : this(node.Id, node.BaseName, node.Title, node.Schema, node.ObjectType, node.Subtype)
+        {
+        }
+
         public int Id { get; set; }
 
         public int TableId => Id;

@@ -2,21 +2,16 @@ using System;
 using System.Linq;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Enums.ObjectImageTypes;
 using Brivitro.Data.Base.Tools;
-using Brivitro.DataProcessing.Models.DatabaseConnections;
 using Brivitro.DataQuality.Models;
 using Brivitro.DataSources.Common.Enums;
 using Brivitro.DataSources.Common.Helpers;
-using Brivitro.DataSources.Common.Models.Connectors;
 using Brivitro.DataSources.Factories;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Tools;
 using Brivitro.Repository.EntityFrameworkModel.Customization;
 using Brivitro.Repository.EntityFrameworkModel.Models;
-using Brivitro.Shared.AdditionalExtensions;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Enums.ObjectImageTypes;
 using Brivitro.Shared.Tools;
 using Brivitro.Shared.Tools.Utils;
 using Microsoft.EntityFrameworkCore;
@@ -40,7 +35,7 @@ namespace Brivitro.App.DataQuality.Services
 			SharedDatabaseTypeEnum.DatabaseType databaseType, bool isCustomConnector = false)
 		{
 			// Parsed value is not used below; the lookup is always by column ID.
-			SharedObjectTypeEnum.Type type = SharedObjectTypeEnum.StringToType(objectType);
+			SharedObjectTypeEnum.ObjectType? type = SharedObjectTypeEnum.StringToType(objectType);
 
 			Brivitro.Repository.EntityFrameworkModel.Models.Columns model = unitOfWork.Column
 				.Query()

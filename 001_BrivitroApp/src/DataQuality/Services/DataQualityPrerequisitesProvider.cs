@@ -2,17 +2,8 @@ using System;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.DataProfiling.Tools;
 using Brivitro.App.Enums;
-using Brivitro.DataProcessing.Models.DatabaseConnections;
 using Brivitro.DataQuality.Interfaces;
 using Brivitro.DataQuality.Models;
-using Brivitro.DataQuality.Services.QueryBuilderHelpers.BigQuery;
-using Brivitro.DataQuality.Services.QueryBuilderHelpers.Databricks;
-using Brivitro.DataQuality.Services.QueryBuilderHelpers.Denodo;
-using Brivitro.DataQuality.Services.QueryBuilderHelpers.MySql;
-using Brivitro.DataQuality.Services.QueryBuilderHelpers.Oracle;
-using Brivitro.DataQuality.Services.QueryBuilderHelpers.Postgres;
-using Brivitro.DataQuality.Services.QueryBuilderHelpers.Snowflake;
-using Brivitro.DataQuality.Services.QueryBuilderHelpers.SqlServer;
 using Brivitro.DataSources.Common.Enums;
 using Brivitro.DataSources.Factories;
 

@@ -5,7 +5,6 @@ using Brivitro.DataQuality.Models.FailedRows.Executors;
 using Brivitro.DataQuality.Models.JsonParsers;
 using Brivitro.DataQuality.Services.JsonParsers;
 using Brivitro.Repository.EntityFrameworkModel.Models;
-using Brivitro.Repository.EntityFrameworkModel.Models.Views;
 using Brivitro.Shared.Tools.Utils;
 using Brivitro.DataQuality.Services;
 using System;
@@ -179,7 +178,7 @@ namespace Brivitro.App.DataQuality.Services
 
                 // Updates, inserts and deletes are committed together by the single Save.
                 _unitOfWork.DataQualityFailedRows.UpdateRange(failedRowsToUpdate);
-                _unitOfWork.DataQualityFailedRows.BulkInsert(failedRowsToAdd);
+                _unitOfWork.DataQualityFailedRows.BulkInsert(failedRowsToAdd, false);
                 _unitOfWork.DataQualityFailedRows.Delete(failedRowsToRemove);
                 _unitOfWork.Save();
             }

@@ -34,7 +34,7 @@ namespace Brivitro.App.DataQuality.Services
         public List<string> GetLookupApprovedValues(int lookupId)
         {
             return unitOfWork.LookupValues.Query()
-                .Where(lookupValue => lookupValue.LookupId == lookupId && lookupValue.Status == LookupValuesStatus.StatusEnum.Approved.ToString())
+                .Where(lookupValue => lookupValue.LookupId == lookupId && lookupValue.Status == Brivitro.Model.Enums.LookupValueStatusEnum.LookupValueStatus.Approved.ToString())
                 .Select(lookupValue => lookupValue.Value)
                 .ToList();
         }

@@ -7,7 +7,7 @@ namespace Brivitro.App.DataRepository.Models
     /// Areas nest because Areas holds subareas of the same type, so walking them recursively can go
     /// to any depth.
     /// </summary>
-    public interface IArea : IObjectWithLinkedObjects, ICustomFieldsContainer
+    public interface IArea : IModel, IObjectWithLinkedObjects, ICustomFieldsContainer
     {
         public string Title { get; }
         public string Description { get; }

@@ -17,6 +17,10 @@ namespace Brivitro.App.DataRepository.Models
         string DataType { get; }
         IList<IColumn> Children { get; }
         /// <summary>
+        /// The column's name without the path of the columns it is nested in.
+        /// </summary>
+        string DisplayNameWithoutPath { get; }
+        /// <summary>
         /// Data links of the owning object, set by the owner when its columns are loaded.
         /// </summary>
         public IList<DataLinkObjectExtended> TableDataLinkObjects { get; set; }

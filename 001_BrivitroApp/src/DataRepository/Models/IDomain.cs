@@ -8,7 +8,7 @@ namespace Brivitro.App.DataRepository.Models
     /// Domain that groups linked objects of every kind. Unlike most objects here, its ObjectType
     /// and DatabaseClass are not nullable.
     /// </summary>
-    public interface IDomain : IObjectWithLinkedObjects, ICustomFieldsContainer
+    public interface IDomain : IModel, IObjectWithLinkedObjects, ICustomFieldsContainer
     {
         string Title { get; }
         string Description { get; }

@@ -32,6 +32,15 @@ namespace Brivitro.App.DataRepository.Naming
         }
 
         /// <summary>
+        /// The name with its schema.
+        /// </summary>
+        public NameBuilder WithSchema()
+        {
+            options.Schema = true;
+            return this;
+        }
+
+        /// <summary>
         /// The name with its documentation, schema and title.
         /// </summary>
         public NameBuilder Full()

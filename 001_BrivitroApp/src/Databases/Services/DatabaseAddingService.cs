@@ -1,15 +1,12 @@
 using Autofac.Features.OwnedInstances;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Databases.Interfaces.Services;
 using Brivitro.App.Permissions;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.CustomMessageBox;
-using Brivitro.DataProcessing.Model;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Interfaces.Synchronize;
 using Brivitro.LicenseShared;
-using Brivitro.Model.Data.Databases;
 using Brivitro.Shared.Enums;
 using System;
 using Brivitro.App.UserControls.DataLineage;

@@ -1,12 +1,10 @@
 using Autofac.Features.OwnedInstances;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Databases.Interfaces.Services;
 using Brivitro.App.History.Helpers;
 using Brivitro.App.Permissions;
 using static Brivitro.App.Tools.Licenses;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Helpers.Extensions;
-using Brivitro.Model.Data.Versions;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Scheduler.Services;
 

@@ -1,6 +1,5 @@
 using Autofac.Features.OwnedInstances;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Databases.Interfaces.Services;
 using Brivitro.App.Permissions;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
@@ -42,7 +41,7 @@ namespace Brivitro.App.Databases.Services
 
                 schedulerTasksDeleteService.DeleteByDatabaseIds(databaseIds);
 
-                permissionsService.RecalculateCacheForDatabasesAsync();
+                permissionsService.RecalculateCacheForDatabasesAsync(System.Threading.CancellationToken.None);
 
                 return true;
             }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Autofac.Features.OwnedInstances;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Databases.Interfaces.Services;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Scripts;

@@ -159,7 +159,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         /// </summary>
         public Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
         {
-            return Brivitro.Data.Commands.Enums.DatabaseType.FileSystem;
+            return Brivitro.Data.Commands.Enums.DatabaseType.AmazonS3;
         }
 
         /// <summary>

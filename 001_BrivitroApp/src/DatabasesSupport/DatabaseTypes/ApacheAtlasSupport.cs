@@ -123,8 +123,8 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                     CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false, null);
                 }
 
-                exceptionHandler?.ShowMessageBox(ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
-                    DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
+                exceptionHandler?.ShowMessageBox(ex.Message, "Error", Brivitro.Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
+                    Brivitro.Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
             }
             // On failure the result is an empty list, never null, so callers can enumerate it
             // without a check.

@@ -82,8 +82,8 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                     CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
                 }
 
-                exceptionHandler?.ShowMessageBox(ex.Message, "Error", DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
-                    DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
+                exceptionHandler?.ShowMessageBox(ex.Message, "Error", Brivitro.Shared.Enums.DailogEnums.MessageBoxButtonsEnum.MessageBoxButtons.Ok,
+                    Brivitro.Shared.Enums.DailogEnums.MessageBoxIconEnum.MessageBoxIcon.Error);
             }
             // On failure this returns null, not an empty list, so callers must check for null.
             return null;

@@ -6,10 +6,7 @@ using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls;
 using Brivitro.CustomMessageBox;
-using Brivitro.Data.Enums;
-using Brivitro.Import.Classes.CredentialsFactory;
 using Brivitro.Import.ConnectionHelpers.AzureAuthentication;
-using Brivitro.Import.Data.Models.AzureDataFactory;
 using Brivitro.Import.Helpers;
 using Brivitro.Import.Helpers.AzureAuthentication;
 using Brivitro.Import.Interfaces;
@@ -173,7 +170,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                 // behind it. The finally block hides it again, so hiding must tolerate being
                 // called twice.
                 CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
-                MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
+                Tools.MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
             }
             finally
             {
@@ -209,7 +206,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             catch (Exception ex)
             {
                 CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
-                MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
+                Tools.MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
             }
             finally
             {
@@ -248,7 +245,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             catch (Exception ex)
             {
                 CommonFunctionsDatabase.SetWaitFormVisibility(splashScreenManager, false);
-                MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
+                Tools.MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
             }
 
             return null;
@@ -312,7 +309,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public void ProcessException(Exception ex, string name, string warehouse, Form owner = null)
         {
-            MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
+            Tools.MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
         }
 
         public bool ShouldSynchronizeComputedFormula(object connection)

@@ -11,17 +11,14 @@ using Brivitro.App.Tools;
 using Brivitro.App.Tools.Export;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.App.UserControls;
-using Brivitro.CustomControls.CustomControls.ToolTips;
 using Brivitro.Data.Commands.Enums;
 using Brivitro.Import.ConnectionHelpers;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
-using Brivitro.Model.Data.Enums;
 using Brivitro.Resources;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Helpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -149,9 +146,9 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return new SynchronizeAzureSynapsePipelines(synchronizeParameters);
         }
 
-        public Data.Commands.Enums.DatabaseType GetTypeForCommands()
+        public Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
         {
-            return Data.Commands.Enums.DatabaseType.AzureSynapsePipelines;
+            return Brivitro.Data.Commands.Enums.DatabaseType.AzureSynapsePipelines;
         }
 
         /// <summary>

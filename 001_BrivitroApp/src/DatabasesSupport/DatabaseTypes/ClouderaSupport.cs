@@ -6,7 +6,6 @@ using Brivitro.Data.Commands.Enums;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Import.Interfaces;
-using Brivitro.Model.Data.Enums;
 using Brivitro.Resources;
 using DevExpress.XtraSplashScreen;
 using System.Collections.Generic;
@@ -73,9 +72,9 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return new SynchronizeCloudera(synchronizeParameters);
         }
 
-        public override Data.Commands.Enums.DatabaseType GetTypeForCommands()
+        public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
         {
-            return Data.Commands.Enums.DatabaseType.Cloudera;
+            return Brivitro.Data.Commands.Enums.DatabaseType.Cloudera;
         }
 
 

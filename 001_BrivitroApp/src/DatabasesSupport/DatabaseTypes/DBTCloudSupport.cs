@@ -5,7 +5,6 @@ using System.Numerics;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.App.Panels.Import._OneDatabase;
 using Brivitro.DBTConnector.DBTCloud;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
@@ -61,7 +60,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
         {
-            return Brivitro.Data.Commands.Enums.DatabaseType.DbtCloud;
+            return Brivitro.Data.Commands.Enums.DatabaseType.DBTCloud;
         }
 
         public override ConnectionBase GetXmlConnectionModel()

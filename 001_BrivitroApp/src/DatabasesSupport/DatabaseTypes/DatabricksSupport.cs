@@ -13,14 +13,10 @@ using Microsoft.Azure.Databricks.Client;
 using Microsoft.Azure.Databricks.Client.Models.UnityCatalog;
 using Brivitro.App.Classes;
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Classes.UnhandledExceptions;
 using Brivitro.App.Data;
 using Brivitro.App.Data.Databricks;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Base;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.App.Generators;
-using Brivitro.App.MVC;
-using Brivitro.App.Repositories.EntityFramework;
 using Brivitro.Repository.EntityFrameworkModel;
 using Brivitro.Resources;
 using Brivitro.App.Tools;
@@ -30,18 +26,14 @@ using Brivitro.App.UserControls;
 using Brivitro.CustomMessageBox;
 using Brivitro.Data.Commands;
 using Brivitro.Data.Commands.Enums;
-using Brivitro.Data.Model.Enums;
 using Brivitro.Import.Helpers.Databricks;
-using Brivitro.Import.Helpers.Dates;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
-using Brivitro.LicenseShared.Api.v2;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.Enums.DailogEnums;
 using Task = System.Threading.Tasks.Task;
-using Brivitro.App.Services;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 {

@@ -2,7 +2,6 @@ using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Base;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.App.Misc;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Export;
 using Brivitro.App.UserControls;

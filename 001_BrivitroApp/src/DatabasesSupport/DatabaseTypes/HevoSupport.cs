@@ -24,7 +24,6 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using PanelTypeEnum = Brivitro.Shared.Enums.PanelTypeEnum;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes;
 
@@ -200,7 +199,7 @@ internal class HevoSupport : DatabaseSupportBase, IDatabaseSupport
 
     public Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
     {
-        return Brivitro.Data.Commands.Enums.DatabaseType.HEVO;
+        return Brivitro.Data.Commands.Enums.DatabaseType.Hevo;
     }
 
     public DatabaseVersionUpdate GetVersion(dynamic connection)

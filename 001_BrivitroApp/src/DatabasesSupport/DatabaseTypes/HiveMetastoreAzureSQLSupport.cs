@@ -47,7 +47,7 @@ internal class HiveMetastoreAzureSQLSupport : HiveMetastoreSQLServerSupport
 
     public override DatabaseTypeEnum GetTypeForCommands()
     {
-        return DatabaseTypeEnum.HIVE_METASTORE_AZURE_SQL;
+        return DatabaseTypeEnum.HiveMetastoreAzureSQL;
     }
 
     protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)
@@ -88,7 +88,7 @@ internal class HiveMetastoreMariaDBSupport : HiveMetastoreMySQLSupport
 
     public override DatabaseTypeEnum GetTypeForCommands()
     {
-        return DatabaseTypeEnum.HIVE_METASTORE_MARIA_DB;
+        return DatabaseTypeEnum.HiveMetastoreMariaDB;
     }
 
     protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)

@@ -3,15 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Brivitro.App.Classes;
-using Brivitro.App.Classes.Databases;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.LocalFile;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Base;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.App.Exceptions;
-using Brivitro.App.MappingSettings;
-using Brivitro.App.MappingSettings.DatabaseToModel;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Export;
 using Brivitro.App.UserControls;
@@ -19,9 +15,6 @@ using Brivitro.Import;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
-using Brivitro.Model.Data.Databases;
-using Brivitro.Model.Helpers;
-using Brivitro.Repository.EntityFrameworkModel.Model;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using Brivitro.Data.Commands.Enums;
@@ -148,7 +141,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public DatabaseType GetTypeForCommands()
         {
-            return Brivitro.Data.Commands.Enums.DatabaseType.FileInputTables;
+            return Brivitro.Data.Commands.Enums.DatabaseType.LocalFile;
         }
 
         /// <summary>

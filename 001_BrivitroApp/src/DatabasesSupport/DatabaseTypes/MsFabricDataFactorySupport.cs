@@ -1,16 +1,7 @@
 using System.Drawing;
-using Brivitro.App.Controls.ConnectionParameters;
-using Brivitro.App.Controls.ConnectionParameters.Database;
-using Brivitro.App.Controls.ConnectionParameters.SourceDatabase;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.App.ProductTour;
-using Brivitro.App.ProductTour.DatabaseSettingsPage;
-using Brivitro.App.Tools.DataSource;
-using Brivitro.Model.Impls.SqlServer;
-using Brivitro.Shared.Connections;
 using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
-using IDatabaseConnectionParameters = Brivitro.App.Controls.ConnectionParameters.Database.IDatabaseConnectionParameters;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 {

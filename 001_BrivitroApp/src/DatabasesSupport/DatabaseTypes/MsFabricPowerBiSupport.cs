@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.App.Tools.FormUrlDefinitions;
 using Brivitro.Import.Models;
 using Brivitro.Shared.Enums;
 

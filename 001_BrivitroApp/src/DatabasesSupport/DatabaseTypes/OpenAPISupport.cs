@@ -8,7 +8,6 @@ using Brivitro.App.Data;
 using Brivitro.App.Data.OpenAPI;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Base;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.App.Properties;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Export;
 using Brivitro.App.UserControls;

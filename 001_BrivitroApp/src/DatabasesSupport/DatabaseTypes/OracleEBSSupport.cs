@@ -8,7 +8,6 @@ using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.OracleEBS;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.App.Properties;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Export;
 using Brivitro.App.Tools.MessageBoxes;
@@ -106,11 +105,11 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                 // connection's aliases cannot be resolved.
                 if (connectionType == ConnectionTypeEnum.ConnectionType.WalletFiles)
                 {
-                    connection = new OracleConnection(connectionString) { TnsAdmin = OracleWalletHelper.UnpackedWalletPath };
+                    connection = new Oracle.ManagedDataAccess.Client.OracleConnection(connectionString) { TnsAdmin = OracleWalletHelper.UnpackedWalletPath };
                 }
                 else
                 {
-                    connection = new OracleConnection(connectionString);
+                    connection = new Oracle.ManagedDataAccess.Client.OracleConnection(connectionString);
                 }
 
                 using (connection)

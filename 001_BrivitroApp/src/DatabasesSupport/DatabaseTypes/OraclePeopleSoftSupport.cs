@@ -8,7 +8,6 @@ using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.OraclePeopleSoft;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
-using Brivitro.App.Properties;
 using Brivitro.App.Tools;
 using Brivitro.Data.Commands.Enums;
 using Brivitro.Import.Enums;
@@ -125,11 +124,11 @@ internal class OraclePeopleSoftSupport : OracleSupport
         // is opened.
         if (connectionType == ConnectionTypeEnum.ConnectionType.WalletFiles)
         {
-            connection = new OracleConnection(connectionString) { TnsAdmin = OracleWalletHelper.UnpackedWalletPath };
+            connection = new Oracle.ManagedDataAccess.Client.OracleConnection(connectionString) { TnsAdmin = OracleWalletHelper.UnpackedWalletPath };
         }
         else
         {
-            connection = new OracleConnection(connectionString);
+            connection = new Oracle.ManagedDataAccess.Client.OracleConnection(connectionString);
         }
 
         using (connection)

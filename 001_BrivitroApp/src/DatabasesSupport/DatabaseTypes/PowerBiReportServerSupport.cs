@@ -142,7 +142,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public DatabaseType GetTypeForCommands()
         {
-            return Brivitro.Data.Commands.Enums.DatabaseType.PowerBI;
+            return Brivitro.Data.Commands.Enums.DatabaseType.PowerBiReportServer;
         }
 
         public DatabaseVersionUpdate GetVersion(object connection)

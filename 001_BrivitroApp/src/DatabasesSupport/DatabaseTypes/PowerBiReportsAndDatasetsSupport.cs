@@ -139,7 +139,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters) => new SynchronizePowerBi(synchronizeParameters);
 
-        public Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands() => Brivitro.Data.Commands.Enums.DatabaseType.PowerBiReportsAndDataset;
+        public Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands() => Brivitro.Data.Commands.Enums.DatabaseType.PowerBi;
 
         /// <summary>
         /// Fixed version 1, update 1, whatever the connection.

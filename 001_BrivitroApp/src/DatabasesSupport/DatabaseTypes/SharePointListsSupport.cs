@@ -1,6 +1,4 @@
-using Brivitro.Agent.Worker.ExportSupport;
 using Brivitro.App.Classes;
-using Brivitro.App.Classes.MessageBoxes.OverridableMessageBoxes;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.SharePointLists;
@@ -10,7 +8,6 @@ using Brivitro.App.Tools;
 using Brivitro.App.Tools.Export;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.App.UserControls;
-using Brivitro.App.UserControls.SpecificUserControls;
 using Brivitro.CustomMessageBox;
 using Brivitro.Data.Commands.Enums;
 using Brivitro.Import.ConnectionHelpers.AzureAuthentication;
@@ -19,8 +16,6 @@ using Brivitro.Import.Interfaces;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
-using Brivitro.Shared.Databases;
-using Brivitro.Shared.DatabaseTypes;
 using Brivitro.Shared.DatabasesSupport;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraEditors;
@@ -130,7 +125,7 @@ internal class SharePointListsSupport : DatabaseSupportBase, IDatabaseSupport, I
 
     protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters) => new SynchronizeSharePointLists(synchronizeParameters);
 
-    public Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands() => Brivitro.Data.Commands.Enums.DatabaseType.SharePoint;
+    public Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands() => Brivitro.Data.Commands.Enums.DatabaseType.SharePointLists;
 
     /// <summary>
     /// A fixed version of 1.1 whatever the connection is. GetDbmsVersion likewise always returns

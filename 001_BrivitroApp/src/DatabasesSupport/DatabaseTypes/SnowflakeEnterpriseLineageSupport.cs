@@ -1,4 +1,3 @@
-using Brivitro.Agent.Worker.ExportSupport;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.SnowflakeEnterpriseLineage;

@@ -1,8 +1,8 @@
 using Brivitro.App.Data;
 using Brivitro.App.Data.TableauReporting;
 using Brivitro.App.Tools;
-using Brivitro.App.Tools.CatalogScripts;
 using Brivitro.App.Tools.ExtendedPropertiesExport;
+using Brivitro.App.Tools.ExtendedPropertiesExport.Exporters;
 using Brivitro.App.Tools.Export;
 using Brivitro.App.UserControls;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using Brivitro.Shared.DatabasesSupport;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.Data.Commands.Enums;
-using Brivitro.App.Tools.Import;
 using Brivitro.Import.Interfaces;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.Import.Models;

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using Brivitro.App.Tools.ERD.Diagram;
 using Brivitro.App.Tools.ERD;
-using Brivitro.Shared.Helpers;
-using Brivitro.Shared.Tools.Logging;
 
 namespace Brivitro.App.Erd.Services;
 

@@ -1,6 +1,5 @@
 using DevExpress.LookAndFeel;
 using Brivitro.Shared.Enums;
-using Brivitro.App.AppConfiguration;
 using Brivitro.App.Data;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Tools;

@@ -20,7 +20,6 @@ using Brivitro.App.DataProfiling.Models;
 using System.Collections.Generic;
 using Brivitro.Model.Data.Classificator;
 using Brivitro.Repository.EntityFrameworkModel.Models;
-using Brivitro.Data.Common.Extensions;
 using Brivitro.Helpers.CustomConnectors;
 using Brivitro.Helpers.Extensions;
 using System.Diagnostics.CodeAnalysis;
@@ -221,17 +220,17 @@ namespace Brivitro.App.Forms.Lookups
                 SharedObjectTypeEnum.StringToType(((Model.Data.Common.Objects.BaseDataObjectFromDatabaseWithCustomFields)parent).DatabaseClass));
             TableTextEdit.Text = parent.NameWithSchema;
             TableTextEdit.Properties.ContextImageOptions.Alignment = ContextImageAlignment.Near;
-            TableTextEdit.Properties.ContextImageOptions.Image = Tools.IconsSupport.GetObjectIcon(parent.ObjectType, parent.Subtype, parent.Source);
+            TableTextEdit.Properties.ContextImageOptions.Image = App.Tools.IconsSupport.GetObjectIcon(parent.ObjectType, parent.Subtype, parent.Source);
             ColumnTextEdit.Text = columnRow.FullName;
             ColumnTextEdit.Properties.ContextImageOptions.Alignment = ContextImageAlignment.Near;
-            ColumnTextEdit.Properties.ContextImageOptions.Image = Tools.IconsSupport.GetObjectIcon(columnRow.ObjectType, columnRow.ObjectSubtype, columnRow.Source);
+            ColumnTextEdit.Properties.ContextImageOptions.Image = App.Tools.IconsSupport.GetObjectIcon(columnRow.ObjectType, columnRow.ObjectSubtype, columnRow.Source);
             if (LookupTextEdit != null)
             {
                 // The suggested lookup name comes from the column name and is cut to 250
                 // characters. A null name leaves the field empty.
                 LookupTextEdit.Text = columnRow?.FullName?.PrepareHumanFriendlyName()?.Truncate(250);
                 LookupTextEdit.Properties.ContextImageOptions.Alignment = ContextImageAlignment.Near;
-                LookupTextEdit.Properties.ContextImageOptions.Image = Tools.IconsSupport.GetObjectIcon(SharedObjectTypeEnum.ObjectType.Lookup);
+                LookupTextEdit.Properties.ContextImageOptions.Image = App.Tools.IconsSupport.GetObjectIcon(SharedObjectTypeEnum.ObjectType.Lookup);
             }
         }
 

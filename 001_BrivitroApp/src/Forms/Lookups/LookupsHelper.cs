@@ -781,7 +781,7 @@ namespace Brivitro.App.Forms.Lookups
                     var convertedValues = ConvertToLookupValues(columnId, getValuesResult);
 
                     var lookupService = new App.Lookups.LookupsService(StaticData.UnitOfWork, dataProfilingService, dataProfilingManagerService);
-                    var linkColumnToLookupResult = System.Threading.Tasks.Task.Run(() => lookupService.LinkColumnAndAddValuesAsync(lookupId, columnId, convertedValues, currentCancellationTokenSource.Token)).Result;
+                    var linkColumnToLookupResult = System.Threading.Tasks.Task.Run(() => lookupService.LinkColumnAndAddValuesAsync(lookupId, columnId, convertedValues, currentCancellationTokenSource.Token, 0)).Result;
 
                     if (linkColumnToLookupResult.Exception != null)
                     {

@@ -2,7 +2,6 @@ using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Permissions;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.Data.Base.Commands.Parameters.Types;
-using Brivitro.Shared.Providers;
 using System;
 using System.Threading;
 using System.Windows.Forms;

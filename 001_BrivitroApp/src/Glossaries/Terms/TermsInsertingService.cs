@@ -1,6 +1,5 @@
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.DataProcessing.CustomFields;
-using Brivitro.Model.Data.Class;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using System;
 

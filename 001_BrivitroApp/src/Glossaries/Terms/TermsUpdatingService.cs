@@ -4,7 +4,6 @@ using Brivitro.App.Notifications;
 using Brivitro.App.Permissions;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.Data.Base.Commands.Parameters.Types;
-using Brivitro.Data.Base.Entity;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces.Exceptions;

@@ -1,6 +1,5 @@
 using Brivitro.Import.Enums;
 using Brivitro.Import.Helpers.AzureAuthentication;
-using Brivitro.Import.Helpers.ConnectionString;
 using Brivitro.Shared.Enums;
 using System;
 

@@ -5,7 +5,6 @@ using Brivitro.Model.Data.CustomFields;
 using Brivitro.Model.Data.OtherObjects;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Enums.OtherObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -28,7 +28,7 @@ namespace Brivitro.App.Helpers.Controls
 
       int cell_height = bounds.Height;
 
-      int img_height = Math.Min(cell_height, defaultImgHeight);
+      int img_height = System.Math.Min(cell_height, defaultImgHeight);
       // With a 20-pixel cell and a 16-pixel image, the offset is 2.
       int y_offset = (cell_height - img_height) / 2;
 

@@ -1,5 +1,5 @@
 using System.Text.RegularExpressions;
-using System.Windows;
+using System.Windows.Forms;
 using Brivitro.App.UserControls;
 using DevExpress.Utils.Commands;
 using DevExpress.XtraRichEdit;

@@ -1,6 +1,5 @@
 using Brivitro.Model.Data.CustomConnectors;
 using Brivitro.Model.Enums;
-using Brivitro.Shared.Data;
 using Brivitro.Shared.Enums;
 using System;
 using System.Collections.Generic;
@@ -375,7 +374,7 @@ namespace Brivitro.App.Helpers.CustomConnectors
             else if (customConnectorId != null)
             {
                 var customConnector = new CustomConnector(
-                    content: StaticData.UnitOfWork.CustomConnector.GetCustomConnectorById(customConnectorId.Value).Document,
+                    document: StaticData.UnitOfWork.CustomConnector.GetCustomConnectorById(customConnectorId.Value).Document,
                     customConnectorId: customConnectorId,
                     customConnectorStorageType: CustomConnectorStorageTypeEnum.CustomConnectorStorageType.Repository);
                 queriesFromXMLFile = LoadQueriesFromXmlFile(customConnector.Document);

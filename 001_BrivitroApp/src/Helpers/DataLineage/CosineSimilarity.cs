@@ -174,10 +174,10 @@ namespace Brivitro.App.Helpers.DataLineage
             for (int i = 0; i < n; i++)
             {
                 sum += vectorFrom[i] * vectorTo[i];
-                x2 += Math.Pow(vectorFrom[i], 2);
-                y2 += Math.Pow(vectorTo[i], 2);
+                x2 += System.Math.Pow(vectorFrom[i], 2);
+                y2 += System.Math.Pow(vectorTo[i], 2);
             }
-            return sum / (Math.Sqrt(x2) * Math.Sqrt(y2));
+            return sum / (System.Math.Sqrt(x2) * System.Math.Sqrt(y2));
         }
 
         /// <summary>

@@ -1,6 +1,4 @@
-using Brivitro.App.ObjectTypesSupport.Attributes;
 using Brivitro.Model.Data.Documentations;
-using Brivitro.Model.Data.Tables.Attributes;
 using Brivitro.Model.Data.Tables.Tables;
 using System.Collections.Generic;
 

@@ -1,10 +1,6 @@
-using Brivitro.App.Helpers.Tools;
-using Brivitro.App.Helpers.UI;
 using Brivitro.App.ObjectTypesSupport;
 using Brivitro.App.ObjectTypesSupport.Interfaces;
 using Brivitro.App.ObjectTypesSupport.ObjectTypes;
-using Brivitro.App.Properties;
-using Brivitro.DataProcessing.Columns;
 using Brivitro.Model.ObjectTypesSupport;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.ObjectTypesSupport;

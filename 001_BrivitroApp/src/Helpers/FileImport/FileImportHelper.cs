@@ -212,7 +212,7 @@ namespace Brivitro.App.Helpers.FileImport
 			/// Source is not existing in DataLake
 			var notExistingStructures = dataLakeSources
 				.Where(x => !string.IsNullOrEmpty(x.Location)
-				&& !File.Exists(x.Location) && !x.Status.Equals(CommonDBSupport.GetNotStatusValue()));
+				&& !File.Exists(x.Location) && !x.Status.Equals(CommonDBSupport.GetNotStatusValue(true)));
 
 			objectsRows.AddRange(SetNotExistingDataLakeStructuresSynchronizationStatus(notExistingStructures, databaseId));
 
@@ -254,7 +254,7 @@ namespace Brivitro.App.Helpers.FileImport
 				}
 
 				// A source with the "not" status is Hooked regardless of timestamps.
-				if (source.Status.Equals(CommonDBSupport.GetNotStatusValue()))
+				if (source.Status.Equals(CommonDBSupport.GetNotStatusValue(true)))
 				{
 					exitingStructuresObjectRows.Add(new StructureObjectRow(source, SynchronizeStateEnum.SynchronizeState.Hooked, databaseId));
 				}

@@ -3,7 +3,6 @@ using Brivitro.App.Helpers.CloudStorage.AzureStorage;
 using Brivitro.App.Helpers.CloudStorage.CloudflareStorage;
 using Brivitro.App.Helpers.CloudStorage.GcpStorage;
 using Brivitro.Model.Data.Interfaces;
-using Brivitro.Shared.Extensions;
 using System;
 using Brivitro.Model.Data.LinkedSources;
 

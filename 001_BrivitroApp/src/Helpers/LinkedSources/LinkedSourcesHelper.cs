@@ -1,4 +1,5 @@
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.Utils.Extensions;
 using DevExpress.XtraSpellChecker.Parser;
 using Newtonsoft.Json.Linq;
 using System;
@@ -11,8 +12,6 @@ using System.Windows.Forms;
 using Brivitro.App;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Helpers.Controls;
-using Brivitro.App.Helpers.Documentation;
-using Brivitro.App.Helpers.Reading;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.Tools;
@@ -165,7 +164,7 @@ namespace Brivitro.App.Helpers.LinkedSources
         {
             if (string.IsNullOrWhiteSpace(dbType) || string.IsNullOrWhiteSpace(dbClass))
             {
-                return Resources.Resources.linked_source_default_db_16;
+                return Brivitro.Resources.Resources.linked_source_default_db_16;
             }
             return IconsSupport.GetDatabaseIconByName16(
                 Shared.Enums.SharedDatabaseTypeEnum.StringToType(dbType),
@@ -552,7 +551,7 @@ namespace Brivitro.App.Helpers.LinkedSources
 
                 var hostName = hostWithPort.Any() ? hostWithPort[0] : string.Empty;
 
-                var databaseData = StaticData.UnitOfWork.Database.GetDataByName(CleanValue(dbNameProperty.Value), hostName);
+                IEnumerable<DocumentationObject> databaseData = StaticData.UnitOfWork.Database.GetDataByName(CleanValue(dbNameProperty.Value), hostName);
                 if (!databaseData.Any())
                     return default;
                 // The type filter applies only when the type property has a value; an empty result
@@ -692,7 +691,7 @@ namespace Brivitro.App.Helpers.LinkedSources
             edit.Items.AddRange(comboItems);
             // The drop-down shows at most 10 rows, counting the blank item; with 3 documentations
             // and the blank item it shows 4.
-            edit.DropDownRows = Math.Min(10, documentations.Count() + (addEmptyItem ? 1 : 0));
+            edit.DropDownRows = System.Math.Min(10, documentations.Count() + (addEmptyItem ? 1 : 0));
             edit.SmallImages = images;
         }
 

@@ -7,6 +7,7 @@ using DevExpress.XtraEditors.Repository;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Parsers.Domain;
 using DevExpress.Utils.Extensions;
+using Brivitro.Helpers.Extensions;
 
 namespace Brivitro.App.Helpers.LinkedSources
 {

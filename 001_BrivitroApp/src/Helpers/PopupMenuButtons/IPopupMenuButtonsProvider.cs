@@ -1,9 +1,7 @@
-using Brivitro.App.UserControls.CommonPopups;
 using DevExpress.XtraBars;
 using Brivitro.App.UserControls;
 using Brivitro.Model.Data.Catalogs;
 using Brivitro.Model.Data.Common.Objects;
-using Brivitro.Model.Data.Manual;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Shared.Enums;
 
@@ -21,7 +19,7 @@ public interface IPopupMenuButtonsProvider
     BarButtonItem GetAddDomainButton(BarManager barManager, SharedDatabaseClassEnum.DatabaseClass? databaseClass);
     BarButtonItem GetAddGlossaryButton(BarManager barManager);
     BarItem GetAddObjectButton(BarManager barManager, MenuTree.DBTreeNode dbTreeNode);
-    BarItem GetAddTermButton(BarManager barManager, MenuTree.DBTreeNode dbTreeNode, int? termTypeId);
+    BarItem GetAddTermButton(BarManager barManager, MenuTree.DBTreeNode dbTreeNode, int? termTypeId = null);
     BarItem GetDesignRegularObjectButton(BarManager barManager, MenuTree.DBTreeNode dbTreeNode);
     BarSubItem GetAddSourceButton(BarManager barManager);
     BarSubItem GetAddSourceForRepositoryButton(BarManager barManager);

@@ -1124,7 +1124,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                            objectType,
                            parentId,
                            parentClass,
-                           aiDescriptionPopUp: true);
+                           showAiDescriptionModal: true);
                 }
                 catch (Exception ex)
                 {
@@ -2059,7 +2059,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
         /// <param name="termTypeId">The unique identifier of the term type, if provided, for which the button will be created.</param>
         /// <returns>A BarItem representing the functionality to add a term based on the provided parameters.</returns>
         /// <exception cref="ArgumentNullException">Thrown if barManager or dbTreeNode is null.</exception>
-        public BarItem GetAddTermButton(BarManager barManager, DBTreeNode dbTreeNode, int? termTypeId)
+        public BarItem GetAddTermButton(BarManager barManager, DBTreeNode dbTreeNode, int? termTypeId = null)
         {
             ArgumentNullException.ThrowIfNull(barManager, nameof(barManager));
             ArgumentNullException.ThrowIfNull(dbTreeNode, nameof(dbTreeNode));

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Brivitro.App.Data.Repositories.Base;
 using System.Linq;
-using Brivitro.Repository.Data.SQL;
 using Brivitro.Repository.RepositoryAccess;
 using Brivitro.Repository.Scripts;
 using System.Data;
 using System.Reflection;
-using Brivitro.DataProcessing.Shared.Helpers;
 
 namespace Brivitro.App.Helpers.RepositoryHelpers;
 

@@ -27,7 +27,7 @@ namespace Brivitro.App.History.Helpers
         public const string DESCRIPTION_FIELD = "description";
         public const string TITLE_LINK_FIELD = "objectnode";
         public const string PRODUCT = "DESKTOP";
-        public static Configuration HistoryConfigurationModel { get; set; }
+        public static Brivitro.Repository.EntityFrameworkModel.Models.Configuration HistoryConfigurationModel { get; set; }
         /// <summary>
         /// Null when no configuration is loaded or its value maps to no known mode.
         /// </summary>

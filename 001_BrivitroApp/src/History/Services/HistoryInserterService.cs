@@ -1,6 +1,5 @@
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.History.Helpers;
-using Brivitro.App.Static;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Helpers.Extensions;
@@ -36,7 +35,7 @@ namespace Brivitro.App.History.Services
             HistoryGeneralHelper.SetSelectKillerSwitchMode(GetSelectKillerSwitchMode());
         }
 
-        public Configuration GetSelectKillerSwitchMode()
+        public Brivitro.Repository.EntityFrameworkModel.Models.Configuration GetSelectKillerSwitchMode()
         {
             return unitOfWork.Configuration.GetConfigurationByKey(ConfigurationKey.TypeToString(ConfigurationKey.ConfigurationKeyEnum.SelectKillerSwitchMode));
         }

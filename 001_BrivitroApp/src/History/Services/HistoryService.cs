@@ -29,7 +29,7 @@ namespace Brivitro.App.History.Services
             HistoryGeneralHelper.SetSelectKillerSwitchMode(GetSelectKillerSwitchMode());
         }
 
-        public Configuration GetSelectKillerSwitchMode()
+        public Brivitro.Repository.EntityFrameworkModel.Models.Configuration GetSelectKillerSwitchMode()
         {
 
             return unitOfWork.Configuration.GetConfigurationByKey(ConfigurationKey.TypeToString(ConfigurationKey.ConfigurationKeyEnum.SelectKillerSwitchMode));

@@ -3,7 +3,6 @@ using Brivitro.Model.Data.History;
 using Brivitro.Shared.Enums;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Brivitro.Controls.SQL;
 
 namespace Brivitro.App.History.Services;
 

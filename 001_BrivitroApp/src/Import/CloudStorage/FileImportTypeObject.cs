@@ -40,7 +40,7 @@ namespace Brivitro.App.Import.CloudStorage
                 var cloudStorageType = FileImportTypeEnum.ToCloudStorageType(Value);
                 if (cloudStorageType == null)
                     return string.Empty;
-                if (!Licences.Connectors.HasCloudStorageTypeConnector(cloudStorageType))
+                if (!Licences.Connectors.HasCloudStorageTypeConnector(cloudStorageType.Value))
                     return "<href=https://account.product.example?utm_source=App&utm_medium=App>(upgrade to connect)</href>";
                 return string.Empty;
             }

@@ -144,7 +144,7 @@ namespace Brivitro.App.ImportDescriptions.Tools
         public virtual bool IsValid => IdProperty.HasValue;
 
         [Browsable(false)]
-        public bool IsAnySelected => Title.IsSelected || Description.IsSelected || Fields.Any(field => field.IsSelected);
+        public bool IsAnySelected => Title.IsSelected || Description.IsSelected || Fields.Any(@field => @field.IsSelected);
 
         public virtual Image StatusImage => IsValid ? Brivitro.Resources.Resources.ok_16 : Brivitro.Resources.Resources.question_16;
 

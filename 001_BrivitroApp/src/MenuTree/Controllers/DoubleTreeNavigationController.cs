@@ -8,14 +8,11 @@ using Brivitro.App.Forms;
 using Brivitro.App.Helpers.Enums;
 using Brivitro.App.Licences;
 using Brivitro.App.MenuTree.Views;
-using Brivitro.App.MenuTree.Views.Folders;
-using Brivitro.App.MenuTree.Views.TreeNodes;
 using Brivitro.App.ObjectViewer;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.PanelControls.Appearance;
 using Brivitro.App.UserControls.PanelControls.BaseControls;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.SearchPanel;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Domain;
@@ -889,7 +886,7 @@ namespace Brivitro.App.MenuTree.Controllers
             {
                 if (objectRow.Type != null && objectRow.ObjectId > 0)
                 {
-                    var dataObject = navigationDataLayerController.GetOrAddObjectToDataLayer(objectRow.ObjectId, objectRow.Type.Value);
+                    var dataObject = navigationDataLayerController.GetOrAddObjectToDataLayer(objectRow.ObjectId.Value, objectRow.Type.Value);
                     // DatabaseId.Value assumes an ObjectRow with a type and a positive id always
                     // has a database id.
                     var databaseObject = navigationDataLayerController.GetDatabaseMenuObjects().GetValueOrDefault(objectRow.DatabaseId.Value);

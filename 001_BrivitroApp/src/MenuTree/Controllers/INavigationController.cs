@@ -32,8 +32,8 @@ namespace Brivitro.App.MenuTree.Controllers
         /// </summary>
         void ReloadWholeNavigation(bool showWaitForm, bool refreshProgress = false, ProgressTypeModel progressType = null, bool rememberOpenedContainerNode = true, bool rememberFocusedNode = true, bool rememberExpandedNodes = true);
         void ReloadObjectLinks(int objectId, SharedObjectTypeEnum.ObjectType objectType);
-        void ReloadDataFromDataLayer(bool showWaitForm, bool rememberOpenedNode, bool rememberFocusedNode, bool rememberExpandedNode);
-        void ReloadOpenedContainerContent(bool rememberFocusedNode, bool rememberExpandedNode);
+        void ReloadDataFromDataLayer(bool showWaitForm = true, bool rememberOpenedNode = true, bool rememberFocusedNode = true, bool rememberExpandedNode = true);
+        void ReloadOpenedContainerContent(bool rememberFocusedNode = true, bool rememberExpandedNode = true);
         /// <summary>
         /// Returns the DevExpress TreeListNode rather than a DBTreeNode.
         /// </summary>

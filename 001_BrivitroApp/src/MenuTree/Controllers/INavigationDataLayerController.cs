@@ -64,7 +64,7 @@ namespace Brivitro.App.MenuTree.Controllers
         void DeleteLink(LinkedObject linkedObject);
         void DeleteObjectFromMenuDataLayer(int objectId, SharedObjectTypeEnum.ObjectType objectType);
         void ReloadAllLinks();
-        bool ReloadDataInNode(DBTreeNode dbTreeNode, bool showWaitForm);
+        bool ReloadDataInNode(DBTreeNode dbTreeNode, bool showWaitForm = true);
         void ReloadData(SharedObjectTypeEnum.ObjectType objectType);
         void RefreshObjectInDataLayer(int objectId, SharedObjectTypeEnum.ObjectType objectType);
         void ReloadObjectInDataLayer(int objectId, SharedObjectTypeEnum.ObjectType objectType);
@@ -80,7 +80,7 @@ namespace Brivitro.App.MenuTree.Controllers
         void ReloadDomainAreaTreeData(DBTreeNode containerNode, DBTree containerNodes, Dictionary<SharedObjectTypeEnum.ObjectType, HashSet<int>> objectsDictionary);
 
         // Progress
-        void ReloadProgress(bool showWaitForm, ProgressTypeModel progressType, bool clearDataBeforeLoad);
+        void ReloadProgress(bool showWaitForm, ProgressTypeModel progressType, bool clearDataBeforeLoad = true);
         void ReloadProgressForTerms(bool showWaitForm, ProgressTypeModel progressType, bool clearDataBeforeLoad);
 
         /// <summary>

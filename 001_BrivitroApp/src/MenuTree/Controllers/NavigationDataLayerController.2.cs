@@ -5,9 +5,6 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Brivitro.App.Data;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
-using Brivitro.App.Data.MetadataServer.Exceptions;
-using Brivitro.App.Data.Repositories;
-using Brivitro.App.Data.UnitOfWorks.Interfaces;
 using Brivitro.App.Forms.Lookups;
 using Brivitro.App.Licences;
 using Brivitro.LicenseShared.Licenses.Enums;
@@ -16,7 +13,6 @@ using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.LinkedSources;
-using Brivitro.Model.Models.LoadModels.Interfaces;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 
@@ -73,9 +69,9 @@ namespace Brivitro.App.MenuTree.Controllers
         {
             // Both link maps are built from all links on first use and then reused, so later link
             // changes are not seen while these fields stay set.
-            allMenuDomainLinks ??= ftb.Map<IEnumerable<LinkedObject>>(StaticData.UnitOfWork.DomainLinks.GetAll())
+            allMenuDomainLinks ??= mapper.Map<IEnumerable<LinkedObject>>(StaticData.UnitOfWork.DomainLinks.GetAll())
                 .GroupBy(x => x.ParentId).ToDictionary(y => y.Key, y => y.ToHashSet());
-            allMenuAreaLinks ??= ftb.Map<IEnumerable<LinkedObject>>(StaticData.UnitOfWork.AreaLinks.GetAll())
+            allMenuAreaLinks ??= mapper.Map<IEnumerable<LinkedObject>>(StaticData.UnitOfWork.AreaLinks.GetAll())
                 .GroupBy(x => x.ParentId).ToDictionary(y => y.Key, y => y.ToHashSet());
             
             // An area or domain without links gets a new empty set, which is not stored in the

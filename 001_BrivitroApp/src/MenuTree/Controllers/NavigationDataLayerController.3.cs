@@ -64,7 +64,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
         public async Task<Dictionary<int, DocumentationForMenuObject>> GetDatabaseMenuObjectsAsync()
         {
-            return allMenuDatabases ?? (allMenuDatabases = await ftf());
+            return allMenuDatabases ?? (allMenuDatabases = await GetAllMenuDatabasesAsync());
         }
 
         #endregion
@@ -96,7 +96,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
         public async Task<Dictionary<int, DomainForMenuObject>> GetDomainMenuObjectsAsync()
         {
-            return allMenuDomains ?? (allMenuDomains = await ftg());
+            return allMenuDomains ?? (allMenuDomains = await GetAllMenuDomainsAsync());
         }
 
         #endregion
@@ -110,7 +110,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
         public async Task<IndexedDictionary<int, AreaForMenuObject, int>> GetAreaMenuObjectsAsync()
         {
-            return allMenuAreas ?? (allMenuAreas = await fth());
+            return allMenuAreas ?? (allMenuAreas = await GetMenuAreas());
         }
 
         #endregion MenuAreas
@@ -167,7 +167,7 @@ namespace Brivitro.App.MenuTree.Controllers
                     result = StaticData.UnitOfWork.Term.GetTermForMenu(objectId);
                     break;
                 case SharedObjectTypeEnum.ObjectType.Lookup:
-                    result = new LookupsService(StaticData.UnitOfWork, fsz, fta).GetLookupForMenuObject(objectId);
+                    result = new LookupsService(StaticData.UnitOfWork, dataProfilingService, dataProfilingManagerService).GetLookupForMenuObject(objectId);
                     break;
                 default:
                     if (SharedObjectTypeEnum.IsTableLikeObject(objectType))

@@ -7,15 +7,12 @@ using Brivitro.Model.Data.Areas;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Domain;
-using Brivitro.Model.Data.Exceptions;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brivitro.Model.Data.Interfaces;
 using static Brivitro.Shared.Enums.SharedObjectTypeEnum;
-using Brivitro.App.MenuTree.Helpers;
 using Brivitro.Model.Data.Progress;
 
 namespace Brivitro.App.MenuTree.Controllers
@@ -38,7 +35,7 @@ namespace Brivitro.App.MenuTree.Controllers
             if (typeDictionary == null)
                 typeDictionary = new Dictionary<int, HashSet<LinkedObject>>();
 
-            if (typeDictionary != null && typeDictionary.TryGetValue(linkedObject.ParentId, out HashSet<LinkedObject> objectLinks) == false)
+            if (typeDictionary.TryGetValue(linkedObject.ParentId, out HashSet<LinkedObject> objectLinks) == false)
             {
                 // On the first link for a parent, the whole link set is loaded from the store,
                 // which already includes this link if it has been saved, so linkedObject itself is

@@ -15,8 +15,6 @@ using Brivitro.App.DataProfiling.Services;
 using Brivitro.App.Lookups;
 using Brivitro.App.Forms.Lookups;
 using Brivitro.App.Helpers.Enums;
-using Brivitro.App.Tools.Licence;
-using Brivitro.App.Tools.Nodes;
 using Brivitro.Helpers.Extensions;
 using Brivitro.LicenseShared.Licenses.Enums;
 using Brivitro.Model.Data.Areas;
@@ -45,24 +43,24 @@ namespace Brivitro.App.MenuTree.Controllers
                 // removed this id. If the entry were still present, Add would throw.
                 allMenuDatabases.Add(databaseId, database);
 
-                foreach (var table in StaticData.UnitOfWork.Table.GetByDatabaseForMenu(databaseId))
+                foreach (var table in StaticData.UnitOfWork.Table.GetByDatabaseForMenu(databaseId, null))
                 {
                     allMenuObjects.GetOrAddObject(table.ObjectTypeEnum, table.Id, idx => table);
                 }
 
-                foreach (var procedure in StaticData.UnitOfWork.Procedure.GetObjectsByDatabaseForMenu(databaseId))
+                foreach (var procedure in StaticData.UnitOfWork.Procedure.GetObjectsByDatabaseForMenu(databaseId, null))
                 {
                     allMenuObjects.GetOrAddObject(procedure.ObjectTypeEnum, procedure.Id, idx => procedure);
                 }
 
-                foreach (var report in StaticData.UnitOfWork.Report.GetByDatabaseForMenu(databaseId))
+                foreach (var report in StaticData.UnitOfWork.Report.GetByDatabaseForMenu(databaseId, null))
                 {
                     allMenuObjects.GetOrAddObject(report.ObjectTypeEnum, report.Id, idx => report);
                 }
 
-                // Lookups are loaded through the service with fsz and fta instead of the unit of
+                // Lookups are loaded through the service with the data profiling services instead of the unit of
                 // work's lookup repository used by ReloadData.
-                LookupsService lookupService = new LookupsService(StaticData.UnitOfWork, fsz, fta);
+                LookupsService lookupService = new LookupsService(StaticData.UnitOfWork, dataProfilingService, dataProfilingManagerService);
 
                 foreach (var lookup in lookupService.GetLookupsByDatabaseForMenu(databaseId))
                 {

@@ -101,7 +101,7 @@ namespace Brivitro.App.MenuTree.Controllers
                             allMenuObjects.RemoveByIndex(containerId, SharedObjectTypeEnum.ObjectType.Lookup);
                         }
                         // A new service is built on each reload, using the shared unit of work.
-                        var lookupsService = new LookupsService(StaticData.UnitOfWork, fsz, fta);
+                        var lookupsService = new LookupsService(StaticData.UnitOfWork, dataProfilingService, dataProfilingManagerService);
                         lookupsService.GetLookupsByDatabaseForMenu(containerId).ForEach(lookupForMenuObject =>
                         {
                             allMenuObjects.GetOrAddObject(objectsType, lookupForMenuObject.Id, idx => lookupForMenuObject);
@@ -176,7 +176,7 @@ namespace Brivitro.App.MenuTree.Controllers
         /// Refreshes the progress of every loaded menu node. allMenuObjects and allMenuTerms must
         /// already exist, because both are read without a null check.
         /// </summary>
-        public void ReloadProgress(bool showWaitForm, ProgressTypeModel progressType, bool clearDataBeforeLoad)
+        public void ReloadProgress(bool showWaitForm, ProgressTypeModel progressType, bool clearDataBeforeLoad = true)
         {
             if (showWaitForm)
             {
@@ -199,7 +199,7 @@ namespace Brivitro.App.MenuTree.Controllers
                 ClearAllProgress();
             }
 
-            var progresses = fsy.GetDocumentationProgress(progressType, objectsTypes);
+            var progresses = progressService.GetDocumentationProgress(progressType, objectsTypes);
 
             foreach (var progress in progresses)
             {
@@ -302,7 +302,7 @@ namespace Brivitro.App.MenuTree.Controllers
                 });
             }
 
-            var progresses = fsy.GetTermsProgress(progressType);
+            var progresses = progressService.GetTermsProgress(progressType);
 
             foreach (var progress in progresses)
             {

@@ -6,10 +6,8 @@ using Brivitro.Model.Data.Areas;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Domain;
-using Brivitro.Model.Data.Extensions;
 using Brivitro.Model.Data.Interfaces;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -36,7 +34,7 @@ namespace Brivitro.App.MenuTree.Controllers
         /// then terms. Enumeration stops with OperationCanceledException once the token passed
         /// through WithCancellation or directly is cancelled.
         /// </summary>
-        internal async IAsyncEnumerable<IBaseMenuObject> SearchAsync([EnumeratorCancellation] CancellationToken cancellationToken, string searchString)
+        public async IAsyncEnumerable<IBaseMenuObject> SearchAsync(string searchString, [EnumeratorCancellation] CancellationToken cancellationToken)
         {
             foreach (var menuDatabase in allMenuDatabases.Values)
             {

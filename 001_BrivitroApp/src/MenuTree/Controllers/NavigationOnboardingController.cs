@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using Brivitro.Helpers.Extensions;
 using static Brivitro.App.Forms.BrivitroDesktop;
-using Brivitro.App.MenuTree.Controllers.Interfaces;
 
 namespace Brivitro.App.MenuTree.Controllers;
 public class NavigationOnboardingController

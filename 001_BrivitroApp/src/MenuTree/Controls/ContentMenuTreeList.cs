@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brivitro.App.Classes.Extension;
 using Brivitro.App.Forms.Tools.Tooltips;
-using Brivitro.App.MenuTree.Context;
-using Brivitro.App.MenuTree.Helpers;
-using Brivitro.App.MenuTree.Nodes.Base;
 using Brivitro.App.Onboarding;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.UI;
 using Brivitro.Model.Data.OtherObjects;
-using Brivitro.Model.Data.Tree;
 using Brivitro.Shared.Enums;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;

@@ -18,5 +18,11 @@ namespace Brivitro.App.MenuTree.Models
             Points = points;
             TotalPoints = totalPoints;
         }
+
+        public void Deconstruct(out int points, out int totalPoints)
+        {
+            points = Points;
+            totalPoints = TotalPoints;
+        }
     }
 }

@@ -14,17 +14,17 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
     {
         #region Overriden methods, properties
         public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.Cube;
-        public override Image AddNewObjectLargeImage => Resources.cube_add_32;
-        public override Image AddNewObjectImage => Resources.cube_add_16;
-        public override Image BulkAddObjectsLargeImage => Resources.bulk_add_cube_32;
-        public override Image BulkAddObjectsImage => Resources.bulk_add_cube_16;
-        public override Image DesignObjectLargeImage => Resources.design_cube_32;
-        public override Image DesignObjectImage => Resources.design_cube_16;
-        public override Image ObjectTypeImage => Resources.cube_16;
-        public override Image ObjectTypeDeletedImage => Resources.cube_deleted_16;
-        public override Image ObjectTypeNewImage => Resources.cube_new_16;
-        public override Image ObjectTypeUpdatedImage => Resources.cube_updated_16;
-        public override Image ObjectTypeUserImage => Resources.cube_user_16;
+        public override Image AddNewObjectLargeImage => Resources.Resources.cube_add_32;
+        public override Image AddNewObjectImage => Resources.Resources.cube_add_16;
+        public override Image BulkAddObjectsLargeImage => Resources.Resources.bulk_add_cube_32;
+        public override Image BulkAddObjectsImage => Resources.Resources.bulk_add_cube_16;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_cube_32;
+        public override Image DesignObjectImage => Resources.Resources.design_cube_16;
+        public override Image ObjectTypeImage => Resources.Resources.cube_16;
+        public override Image ObjectTypeDeletedImage => Resources.Resources.cube_deleted_16;
+        public override Image ObjectTypeNewImage => Resources.Resources.cube_new_16;
+        public override Image ObjectTypeUpdatedImage => Resources.Resources.cube_updated_16;
+        public override Image ObjectTypeUserImage => Resources.Resources.cube_user_16;
         public override bool CanEditScriptInDesign => true;
         /// <summary>
         /// Only the captions change; the columns tab and the new-column behaviour are otherwise

@@ -13,15 +13,15 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
     {
         #region Overriden methods, properties
         public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.Dashboard;
-        public override Image AddNewObjectLargeImage => Resources.dashboard_add_32;
-        public override Image AddNewObjectImage => Resources.dashboard_add_16;
-        public override Image DesignObjectLargeImage => Resources.design_dashboard_32;
-        public override Image DesignObjectImage => Resources.design_dashboard_16;
-        public override Image ObjectTypeImage => Resources.dashboard_16;
-        public override Image ObjectTypeDeletedImage => Resources.dashboard_deleted_16;
-        public override Image ObjectTypeNewImage => Resources.dashboard_new_16;
-        public override Image ObjectTypeUpdatedImage => Resources.dashboard_updated_16;
-        public override Image ObjectTypeUserImage => Resources.dashboard_user_16;
+        public override Image AddNewObjectLargeImage => Resources.Resources.dashboard_add_32;
+        public override Image AddNewObjectImage => Resources.Resources.dashboard_add_16;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_dashboard_32;
+        public override Image DesignObjectImage => Resources.Resources.design_dashboard_16;
+        public override Image ObjectTypeImage => Resources.Resources.dashboard_16;
+        public override Image ObjectTypeDeletedImage => Resources.Resources.dashboard_deleted_16;
+        public override Image ObjectTypeNewImage => Resources.Resources.dashboard_new_16;
+        public override Image ObjectTypeUpdatedImage => Resources.Resources.dashboard_updated_16;
+        public override Image ObjectTypeUserImage => Resources.Resources.dashboard_user_16;
         /// <summary>
         /// The columns tab holds visualizations and their fields, not table columns.
         /// </summary>

@@ -24,18 +24,18 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
         /// </summary>
         public override string AddNewObjectCaption => "Data Change Tracking";
 
-        public override Image AddNewObjectLargeImage => Resources.data_change_tracking_add_32;
+        public override Image AddNewObjectLargeImage => Resources.Resources.data_change_tracking_add_32;
 
-        public override Image AddNewObjectImage => Resources.data_change_tracking_add_16;
+        public override Image AddNewObjectImage => Resources.Resources.data_change_tracking_add_16;
 
-        public override Image DesignObjectLargeImage => Resources.design_data_change_tracking_32;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_data_change_tracking_32;
 
-        public override Image DesignObjectImage => Resources.design_data_change_tracking_16;
+        public override Image DesignObjectImage => Resources.Resources.design_data_change_tracking_16;
 
-        public override Image ObjectTypeImage => Resources.data_change_tracking_16;
-        public override Image BulkAddObjectsImage => Resources.bulk_add_data_change_tracking_16;
+        public override Image ObjectTypeImage => Resources.Resources.data_change_tracking_16;
+        public override Image BulkAddObjectsImage => Resources.Resources.bulk_add_data_change_tracking_16;
 
-        public override Image BulkAddObjectsLargeImage => Resources.bulk_add_data_change_tracking_32;
+        public override Image BulkAddObjectsLargeImage => Resources.Resources.bulk_add_data_change_tracking_32;
 
         /// <summary>
         /// Allows the script of this type to be edited in the designer.

@@ -14,17 +14,17 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
     {
         #region Overriden methods, properties
         public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.DataType;
-        public override Image AddNewObjectLargeImage => Resources.user_type_add_32;
-        public override Image AddNewObjectImage => Resources.user_type_add_16;
-        public override Image BulkAddObjectsLargeImage => Resources.bulk_add_user_type_32;
-        public override Image BulkAddObjectsImage => Resources.bulk_add_user_type_16;
-        public override Image DesignObjectLargeImage => Resources.design_user_type_32;
-        public override Image DesignObjectImage => Resources.design_user_type_16;
-        public override Image ObjectTypeImage => Resources.user_type_16;
-        public override Image ObjectTypeDeletedImage => Resources.user_type_deleted_16;
-        public override Image ObjectTypeNewImage => Resources.user_type_new_16;
-        public override Image ObjectTypeUpdatedImage => Resources.user_type_updated_16;
-        public override Image ObjectTypeUserImage => Resources.user_type_user_16;
+        public override Image AddNewObjectLargeImage => Resources.Resources.user_type_add_32;
+        public override Image AddNewObjectImage => Resources.Resources.user_type_add_16;
+        public override Image BulkAddObjectsLargeImage => Resources.Resources.bulk_add_user_type_32;
+        public override Image BulkAddObjectsImage => Resources.Resources.bulk_add_user_type_16;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_user_type_32;
+        public override Image DesignObjectImage => Resources.Resources.design_user_type_16;
+        public override Image ObjectTypeImage => Resources.Resources.user_type_16;
+        public override Image ObjectTypeDeletedImage => Resources.Resources.user_type_deleted_16;
+        public override Image ObjectTypeNewImage => Resources.Resources.user_type_new_16;
+        public override Image ObjectTypeUpdatedImage => Resources.Resources.user_type_updated_16;
+        public override Image ObjectTypeUserImage => Resources.Resources.user_type_user_16;
         public override NodeTypeEnum.NodeType? NodeType => NodeTypeEnum.NodeType.UDT;
         public override string ExportMenuType => "data_types";
         /// <summary>

@@ -17,15 +17,15 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
         #region Overriden methods, properties
         public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.Dataset;
         public override bool CanAddNewObject => true;
-        public override Image AddNewObjectLargeImage => Resources.dataset_add_32;
-        public override Image AddNewObjectImage => Resources.dataset_add_16;
+        public override Image AddNewObjectLargeImage => Resources.Resources.dataset_add_32;
+        public override Image AddNewObjectImage => Resources.Resources.dataset_add_16;
         /// <summary>
         /// A non-null button style is given only here; the other types leave it null.
         /// </summary>
         public override BarButtonStyle? AddNewObjectButtonStyle => BarButtonStyle.Default;
         public override bool CanBeDesignedManually => true;
-        public override Image DesignObjectLargeImage => Resources.design_dataset_32;
-        public override Image DesignObjectImage => Resources.design_dataset_16;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_dataset_32;
+        public override Image DesignObjectImage => Resources.Resources.design_dataset_16;
         public override bool CanAddNewProcess => true;
         public override bool CanRemoveProcess => true;
         public override bool HasExternalId => true;
@@ -39,7 +39,7 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
         public override bool CanEditScriptInDesign => true;
         public override string NewColumnDefaultName => "column";
         public override string ExportMenuType => "datasets";
-        public override Image ObjectTypeImage => Resources.dataset_16;
+        public override Image ObjectTypeImage => Resources.Resources.dataset_16;
         public override NodeTypeEnum.NodeType? NodeType => NodeTypeEnum.NodeType.Dataset;
 
         public override string ProcessInfoText

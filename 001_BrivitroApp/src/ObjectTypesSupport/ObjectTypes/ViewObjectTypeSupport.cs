@@ -1,4 +1,3 @@
-using Brivitro.App.Forms.BulkAddTableLikeObjects;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
 using System.Drawing;
@@ -30,21 +29,21 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
         /// These replace the table images from the base so the add, bulk-add and design buttons
         /// show view icons.
         /// </summary>
-        public override Image AddNewObjectLargeImage => Resources.view_add_32;
-        public override Image AddNewObjectImage => Resources.view_add_16;
+        public override Image AddNewObjectLargeImage => Resources.Resources.view_add_32;
+        public override Image AddNewObjectImage => Resources.Resources.view_add_16;
         public override BarButtonStyle? AddNewObjectButtonStyle => BarButtonStyle.DropDown;
 
         public override bool HasBulkAddObjects => true;
-        public override Image BulkAddObjectsLargeImage => Resources.bulk_add_views_32;
-        public override Image BulkAddObjectsImage => Resources.bulk_add_views_16;
+        public override Image BulkAddObjectsLargeImage => Resources.Resources.bulk_add_views_32;
+        public override Image BulkAddObjectsImage => Resources.Resources.bulk_add_views_16;
 
         public override bool CanBeDesignedManually => true;
-        public override Image DesignObjectLargeImage => Resources.design_view_32;
-        public override Image DesignObjectImage => Resources.design_view_16;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_view_32;
+        public override Image DesignObjectImage => Resources.Resources.design_view_16;
 
         public override bool HasPasteDocument => true;
         public override string PasteDocumentButtonCaption => "Paste Script";
-        public override Image PasteDocumentButtonImage => Resources.paste_document_32;
+        public override Image PasteDocumentButtonImage => Resources.Resources.paste_document_32;
         public override bool CanEditScriptInDesign => true;
         public override bool CanGetTableIDsOnScript => true;
         /// <summary>
@@ -58,7 +57,7 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
         public override string ExportTypeLabel => "v";
         public override string ExportMenuType => "views";
         public override bool ShouldCreateLineageAfterManualAdding => true;
-        public override Image ObjectTypeImage => Resources.view_16;
+        public override Image ObjectTypeImage => Resources.Resources.view_16;
         public override bool CanParseScript => true;
 
 

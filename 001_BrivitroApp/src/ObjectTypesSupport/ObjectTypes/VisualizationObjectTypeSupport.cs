@@ -13,17 +13,17 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
     {
         public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.Visualization;
 
-        public override Image AddNewObjectLargeImage => Resources.visualization_add_32;
-        public override Image AddNewObjectImage => Resources.visualization_add_16;
+        public override Image AddNewObjectLargeImage => Resources.Resources.visualization_add_32;
+        public override Image AddNewObjectImage => Resources.Resources.visualization_add_16;
 
-        public override Image DesignObjectLargeImage => Resources.design_visualization_32;
-        public override Image DesignObjectImage => Resources.design_visualization_16;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_visualization_32;
+        public override Image DesignObjectImage => Resources.Resources.design_visualization_16;
 
-        public override Image ObjectTypeImage => Resources.visualization_16;
-        public override Image ObjectTypeDeletedImage => Resources.visualization_deleted_16;
-        public override Image ObjectTypeNewImage => Resources.visualization_new_16;
-        public override Image ObjectTypeUpdatedImage => Resources.visualization_updated_16;
-        public override Image ObjectTypeUserImage => Resources.visualization_user_16;
+        public override Image ObjectTypeImage => Resources.Resources.visualization_16;
+        public override Image ObjectTypeDeletedImage => Resources.Resources.visualization_deleted_16;
+        public override Image ObjectTypeNewImage => Resources.Resources.visualization_new_16;
+        public override Image ObjectTypeUpdatedImage => Resources.Resources.visualization_updated_16;
+        public override Image ObjectTypeUserImage => Resources.Resources.visualization_user_16;
 
         /// <summary>
         /// Columns are presented as fields here, matching the base's "field" default name for new

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Brivitro.Model.Data.Scheduler;
 using Brivitro.Scheduler.Enums;
-using Brivitro.Scheduler.JsonConverterAttributes;
 using Brivitro.Scheduler.Models;
 using Brivitro.Scheduler.Jobs;
 using Brivitro.Shared.Tools.Utils;

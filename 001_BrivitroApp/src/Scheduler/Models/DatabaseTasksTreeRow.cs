@@ -29,11 +29,11 @@ namespace Brivitro.App.Scheduler.Models
         /// Each flag reports whether at least one task of that type is scheduled for this data
         /// source; they are never null here.
         /// </summary>
-        public bool? ImportTaskScheduled => ScheduledTasks.Any(schedulerTaskRow => schedulerTaskRow.Type == JobType.TemplateCallImporter);
+        public bool? ImportTaskScheduled => ScheduledTasks.Any(schedulerTaskRow => schedulerTaskRow.Type == JobType.ImportConnector);
 
-        public bool? DataProfilingTaskScheduled => ScheduledTasks.Any(schedulerTaskRow => schedulerTaskRow.Type == JobType.DataProfiler);
+        public bool? DataProfilingTaskScheduled => ScheduledTasks.Any(schedulerTaskRow => schedulerTaskRow.Type == JobType.RefreshDataProfiling);
 
-        public bool? LookupsReimportTaskScheduled => ScheduledTasks.Any(schedulerTaskRow => schedulerTaskRow.Type == JobType.CalculateDynamicLookups);
+        public bool? LookupsReimportTaskScheduled => ScheduledTasks.Any(schedulerTaskRow => schedulerTaskRow.Type == JobType.RefreshLookupsByDatabaseId);
 
         public bool? DataQualityTaskScheduled => ScheduledTasks.Any(schedulerTaskRow => schedulerTaskRow.Type == JobType.DataQuality);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Brivitro.Model.Data.Documentations;
-using Brivitro.Repository.Access.Scheduler.Models;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Scheduler.Enums;
 using Brivitro.Scheduler.Jobs;

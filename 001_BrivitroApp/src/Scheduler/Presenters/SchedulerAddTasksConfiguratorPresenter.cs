@@ -399,7 +399,7 @@ namespace Brivitro.App.Scheduler.Presenters
                 focusedRow.SchedulerDatabaseModel.Title,
                 focusedRow.SchedulerDatabaseModel.DatabaseType,
                 focusedRow.DatabaseRow,
-                focusedRow.ContainsTask(JobType.Synchronization)
+                focusedRow.ContainsTask(JobType.ImportConnector)
                 );
             presenter.ShowForm();
             var connection = presenter.GetDatabaseRow();

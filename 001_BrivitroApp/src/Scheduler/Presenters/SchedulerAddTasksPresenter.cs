@@ -154,7 +154,7 @@ public sealed class SchedulerAddTasksPresenter : BasePresenter<ISchedulerAddTask
             .Where(schedulerAddTasksRow =>
                 schedulerAddTasksRow.IsSelected && schedulerAddTasksRow.ConfigurationCompleted &&
                 schedulerAddTasksRow.SelectedTasks.Any(schedulerAddTasksValidatorRow =>
-                    schedulerAddTasksValidatorRow.Type == JobType.DataQualityJob)
+                    schedulerAddTasksValidatorRow.Type == JobType.DataQuality)
             ).ToList();
         schedulerAddTasksDataQualityPresenter.SetParameters(selectedRows, cancellationTokenSource);
     }

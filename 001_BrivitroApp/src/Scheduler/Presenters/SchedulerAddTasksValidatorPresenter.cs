@@ -202,7 +202,7 @@ namespace Brivitro.App.Scheduler.Presenters
 
             var taskType = task.Type switch
             {
-                JobType.DatabaseDataProfiling => new DataQualityJobParameters(row.Severity),
+                JobType.RefreshDataProfiling => new DataQualityJobParameters(row.Severity),
                 _ => null
             };
 

@@ -38,7 +38,7 @@ namespace Brivitro.App.Scheduler.Presenters
 				.ToList();
 
 			// An empty agent list also sets the warning.
-			View.AnyWarnings = agents is null || !agents.Any(x => x.Status == AgentStatus.Ok);
+			View.AnyWarnings = agents is null || !agents.Any(x => x.Status == AgentStatus.Active);
 			View.SetupDataSource(agents);
 			View.IsRefreshRequired = false;
 		}

@@ -135,7 +135,7 @@ namespace Brivitro.App.Scheduler.Presenters {
 				schedulerHangfireRepositoryProvider.GetRepository().GetAgents();
 
 			// An empty agent list also shows the no-agents message.
-			if (!agents.Any(x => x.Status == AgentStatus.Available))
+			if (!agents.Any(x => x.Status == AgentStatus.Active))
 				View.ShowNoAgentsMessage();
 			else
 				View.HideNoAgentsMessage();

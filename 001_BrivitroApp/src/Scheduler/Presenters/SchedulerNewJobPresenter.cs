@@ -2,8 +2,6 @@ using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Data.Providers.IDConnection;
-using Brivitro.App.Data.Scheduler.Mapping.Profiles;
 using Brivitro.App.Forms.Tools;
 using Brivitro.App.Helpers;
 using Brivitro.App.Presenters;
@@ -15,7 +13,6 @@ using Brivitro.App.Tools.CommandLine.Xml;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Interfaces.Synchronize;
-using Brivitro.Model.Data.Databases;
 using Brivitro.Model.Data.Scheduler;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Resources;
@@ -24,7 +21,6 @@ using Brivitro.Scheduler.Enums;
 using Brivitro.Scheduler.Jobs;
 using Brivitro.Scheduler.Models;
 using Brivitro.Scheduler.Models.JobRepeatability;
-using Brivitro.Scheduler.Providers.PackageData;
 using Brivitro.Scheduler.Services;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.Tools.Utils;
@@ -233,7 +229,7 @@ public sealed class SchedulerNewJobPresenter : BasePresenter<ISchedulerNewJobVie
         // seed is null.
         var databaseRow = ParseDatabaseRowFromCmdFileContent();
         idProviderPresenter.SetParameters(
-            databaseData.DatabaseId, databaseData.Title, SharedDatabaseTypeEnum.StringToType(databaseData.Type), databaseRow, jobType == JobType.DataProfiling);
+            databaseData.DatabaseId, databaseData.Title, SharedDatabaseTypeEnum.StringToType(databaseData.Type), databaseRow, jobType == JobType.RefreshDataProfiling);
 
         idProviderPresenter.ShowForm();
         var connectionRow = idProviderPresenter.GetDatabaseRow();

@@ -1,11 +1,9 @@
-using Brivitro.Model.Data.Databases;
 using Brivitro.App.Presenters;
 using Brivitro.App.Scheduler.Controls;
 using Brivitro.App.Scheduler.Models;
 using Brivitro.Scheduler;
 using Brivitro.Scheduler.Enums;
 using Brivitro.Scheduler.Jobs;
-using Brivitro.Scheduler.Providers.PackageData;
 using System.Collections.Generic;
 
 namespace Brivitro.App.Scheduler.Presenters;

@@ -1,4 +1,3 @@
-using Brivitro.Model.Data.Databases;
 using Brivitro.App.Presenters;
 using Brivitro.App.Scheduler.Controls;
 using Brivitro.App.Scheduler.Models;
@@ -7,7 +6,6 @@ using Brivitro.App.Tools.CommandLine.Xml;
 using Brivitro.Scheduler;
 using Brivitro.Scheduler.Jobs;
 using Brivitro.Scheduler.Jobs.CommandBased;
-using Brivitro.Scheduler.Providers.PackageData;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.Scheduler.Presenters;

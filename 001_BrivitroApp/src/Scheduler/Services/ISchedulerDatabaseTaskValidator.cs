@@ -1,5 +1,4 @@
 using Brivitro.Scheduler.Enums;
-using Brivitro.Data.Services;
 using Brivitro.Model.Data.Scheduler;
 using System.Collections.Generic;
 

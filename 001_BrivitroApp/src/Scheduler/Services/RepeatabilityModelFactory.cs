@@ -61,7 +61,7 @@ public class RepeatabilityModelFactory : IRepeatabilityModelFactory
                 {
                     // All 31 days checked in every single month is the same as every day, so it
                     // becomes a daily model with an interval of one.
-                    if (repeatabilityRawData.DaysDeclarationTypeForMonthlyRepeatability == DaysDeclarationType.SpecificDays
+                    if (repeatabilityRawData.DaysDeclarationTypeForMonthlyRepeatability == DaysDeclarationType.DaysOfMonth
                         && repeatabilityRawData.CheckedDaysForMonthlyRepeatability?.Count() == 31
                         && repeatabilityRawData.MonthsRecurForMonthlyRepeatability == 1 &&
                         repeatabilityRawData.StartDateLocal.HasValue)
@@ -72,7 +72,7 @@ public class RepeatabilityModelFactory : IRepeatabilityModelFactory
 
                     // Also reached for 31 checked days when the month interval is not one, e.g.
                     // every 2 months.
-                    if (repeatabilityRawData.DaysDeclarationTypeForMonthlyRepeatability == DaysDeclarationType.SpecificDays
+                    if (repeatabilityRawData.DaysDeclarationTypeForMonthlyRepeatability == DaysDeclarationType.DaysOfMonth
                         && repeatabilityRawData.CheckedDaysForMonthlyRepeatability?.Any() == true &&
                         repeatabilityRawData.MonthsRecurForMonthlyRepeatability.HasValue &&
                         repeatabilityRawData.StartDateLocal.HasValue)

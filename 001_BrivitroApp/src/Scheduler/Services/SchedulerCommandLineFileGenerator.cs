@@ -39,16 +39,16 @@ public class SchedulerCommandLineFileGenerator : ISchedulerCommandLineFileGenera
         // Job types not listed here leave the flag false, so the method returns false.
         switch (jobType)
         {
-            case JobType.RefreshProfiling:
+            case JobType.RefreshDataProfiling:
                 commandCreatedForScheduler =
                     RefreshProfilingCommandBuilder.CreateRefreshProfilingCommandLineFileForScheduler(
                     connectedDatabaseRow, handler, fileProvider, SchedulerConfigurator.SchedulerLogDirPath);
                 break;
-            case JobType.Synchronize:
+            case JobType.ImportConnector:
                 commandCreatedForScheduler = ImportCommandBuilder.CreateImportCommandLineFileForScheduler(
                     connectedDatabaseRow, unitOfWork, handler, fileProvider, SchedulerConfigurator.SchedulerLogDirPath);
                 break;
-            case JobType.RefreshLookups:
+            case JobType.RefreshLookupsByDatabaseId:
                 commandCreatedForScheduler =
                     RefreshLookupsCommandBuilder.CreateRefreshLookupsCommandLineFileForScheduler(connectedDatabaseRow,
                         handler, fileProvider, SchedulerConfigurator.SchedulerLogDirPath);

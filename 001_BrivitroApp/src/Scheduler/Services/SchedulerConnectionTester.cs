@@ -2,7 +2,6 @@ using System.Linq.Expressions;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Scheduler.Jobs.TestConnection;
 using Brivitro.CustomControls;
-using Brivitro.Data.DataAccess.LocalDatabase.Core;
 using Brivitro.Import.Interfaces.Synchronize;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Scheduler;

@@ -20,11 +20,11 @@ public class SchedulerDatabaseTaskValidator : ISchedulerDatabaseTaskValidator
         {
             return taskType switch
             {
-                JobType.Synchronize => database.ObjectTypeEnum == SharedObjectTypeEnum.ObjectType.DataSource &&
+                JobType.ImportConnector => database.ObjectTypeEnum == SharedObjectTypeEnum.ObjectType.DataSource &&
                                        !SharedDatabaseTypeEnum.IsManualDatabase(database.DatabaseType) &&
                                        DatabaseSupportFactory.GetDatabaseSupport(database.DatabaseType, false)
                                            ?.CanCreateImportCommand == true,
-                JobType.RefreshLookups or JobType.RefreshProfiling =>
+                JobType.RefreshLookupsByDatabaseId or JobType.RefreshDataProfiling =>
                     ProfilingDatabaseTypeEnum.IsDatabaseTypeSupportedForDataProfiling(database.DatabaseType,
                         CustomConnectorHelper.CheckIfUsedCustomConnectorSupportsProfilingByDatabaseId(
                             database.IsCustomConnector, database.CustomConnectorFilePath, database.CustomConnectorId)),

@@ -1,6 +1,5 @@
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Scheduler.Models;
-using Brivitro.Core.Extensions;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Repository.EntityFrameworkModel.Models;

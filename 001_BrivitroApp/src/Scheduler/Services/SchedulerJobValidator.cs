@@ -66,10 +66,10 @@ public class SchedulerJobValidator : ISchedulerJobValidator
             var requiredType = schedulerJob?.JobType switch
             {
                 JobType.CsvFileAi => null,
-                JobType.Synchronize => typeof(Tools.CommandLine.Xml.Import),
-                JobType.Export => typeof(Tools.CommandLine.Xml.ExportBase),
-                JobType.RefreshProfiling => typeof(Tools.CommandLine.Xml.RefreshProfiling),
-                JobType.RefreshLookups => typeof(Tools.CommandLine.Xml.RefreshLookups),
+                JobType.ImportConnector => typeof(Tools.CommandLine.Xml.Import),
+                JobType.ExportDocumentation => typeof(Tools.CommandLine.Xml.ExportBase),
+                JobType.RefreshDataProfiling => typeof(Tools.CommandLine.Xml.RefreshProfiling),
+                JobType.RefreshLookupsByDatabaseId => typeof(Tools.CommandLine.Xml.RefreshLookups),
                 JobType.DataQuality => typeof(Tools.CommandLine.Xml.DataQuality),
                 _ => null
             };

@@ -1,14 +1,11 @@
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Tools.Exceptions;
-using Brivitro.App.Data.MetadataServer.Base;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using System.Net.NetworkInformation;
 using System.Net;
 using Brivitro.App.Tools;
 using System.Net.Http;
-using Brivitro.Model.Data.License;
 using Brivitro.Shared.Enums;
-using Brivitro.Model.Data.LogIn;
 using System.Linq;
 using System;
 using System.Windows.Forms;

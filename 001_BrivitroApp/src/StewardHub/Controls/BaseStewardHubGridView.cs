@@ -41,7 +41,7 @@ namespace Brivitro.App.StewardHub.Controls
                 {
                     // The column name plus row handle gives each cell image its own tooltip
                     // identity.
-                    e.Info = Forms.Tools.Tooltips.ToolTips.GetToolTipControlInfoForImage(nodeData, $"{ hitInfo?.Column?.Name }_{ hitInfo?.RowHandle }");
+                    e.Info = App.Forms.Tools.Tooltips.ToolTips.GetToolTipControlInfoForImage(nodeData, $"{ hitInfo?.Column?.Name }_{ hitInfo?.RowHandle }");
                 }
             }
             catch { }

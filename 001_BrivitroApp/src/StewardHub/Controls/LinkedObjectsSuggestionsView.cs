@@ -19,7 +19,7 @@ using Brivitro.App.Forms.Tools.Tooltips;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.Helpers;
 using Brivitro.App.Tools.UI;
-using Brivitro.App.Tools.UI.Grids;
+using static Brivitro.App.Tools.UI.Grids;
 using Brivitro.App.UserControls.Base;
 using Brivitro.App.UserControls.ConnectorsControls;
 using Brivitro.App.UserControls.Lookups;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Brivitro.App.Forms.Lookups.Tools;
 using Brivitro.App.Tools.Exceptions;
-using Brivitro.Model.Data.Suggestions;
 using Brivitro.CustomControls;
 using Brivitro.Shared.Enums;
 using Brivitro.App.Data.MetadataServer;

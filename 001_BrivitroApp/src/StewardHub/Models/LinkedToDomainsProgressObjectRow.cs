@@ -18,21 +18,21 @@ public class LinkedToDomainsProgressObjectRow : IStewardHubDashboardProgressRow
     public const string LINK = "Link";
     public const string CREATE = "Create";
     
-    public LinkedToDomainsProgressObjectRow(int databaseId, SharedObjectTypeEnum.ObjectType objectType, SharedObjectTypeEnum.ObjectType databaseObjectType, string displayName, string linkActionText)
+    public LinkedToDomainsProgressObjectRow(int databaseId, SharedObjectTypeEnum.ObjectType objectTypeEnum, SharedObjectTypeEnum.ObjectType parentTypeEnum, string description, string linkText)
     {
         DatabaseId = databaseId;
-        this.UniqueId = $"{databaseId}_{objectType.TypeToString()}";
-        this.UniqueParentId = objectType == SharedObjectTypeEnum.ObjectType.Database ? string.Empty : $"{databaseId}_{databaseObjectType.TypeToString()}";
-        this.ObjectDisplayName = displayName;
-        this.ObjectType = objectType;
-        LinkActionText = linkActionText;
+        this.UniqueId = $"{databaseId}_{objectTypeEnum.TypeToString()}";
+        this.UniqueParentId = objectTypeEnum == SharedObjectTypeEnum.ObjectType.Database ? string.Empty : $"{databaseId}_{parentTypeEnum.TypeToString()}";
+        this.ObjectDisplayName = description;
+        this.ObjectType = objectTypeEnum;
+        LinkActionText = linkText;
         this.ImageIndex = IconsSupport.GetFolderImageIndex();
     }
 
-    public LinkedToDomainsProgressObjectRow(int databaseId, SharedObjectTypeEnum.ObjectType objectType, SharedObjectTypeEnum.ObjectType databaseObjectType, string displayName, SharedDatabaseTypeEnum.DatabaseType? databaseType, string linkActionText)
-        : this(databaseId, objectType, databaseObjectType, displayName, linkActionText)
+    public LinkedToDomainsProgressObjectRow(int databaseId, SharedObjectTypeEnum.ObjectType objectTypeEnum, SharedObjectTypeEnum.ObjectType parentTypeEnum, string description, SharedDatabaseTypeEnum.DatabaseType? databaseType, string linkText)
+        : this(databaseId, objectTypeEnum, parentTypeEnum, description, linkText)
     {
-        this.ImageIndex = IconsSupport.GetDatabaseNodeImageIndex(databaseType, objectType);
+        this.ImageIndex = IconsSupport.GetDatabaseNodeImageIndex(databaseType, objectTypeEnum);
     }
     
     /// <summary>

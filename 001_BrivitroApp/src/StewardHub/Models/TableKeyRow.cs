@@ -1,5 +1,5 @@
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Enums;
+using Brivitro.App.Enums.UniqueConstraintType;
 using Brivitro.App.Forms;
 using Brivitro.Model.Data.Interfaces;
 using Brivitro.Model.Data.OtherObjects;
@@ -44,7 +44,7 @@ namespace Brivitro.App.StewardHub.Models
                 IsPK = true,
                 Name = "pk_" + primaryKeyBaseObjectWithLink.ObjectName,
                 UniqueConstraintTypeInt = 0,
-                ConstraintType = UniqueConstraintType.UniqueConstraintTypeEnum.PK_user
+                ConstraintType = UniqueConstraintTypeEnum.PK_user
             };
         }
     }

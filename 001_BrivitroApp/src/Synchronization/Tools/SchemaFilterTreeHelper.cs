@@ -15,7 +15,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static Brivitro.Shared.Enums.FilterObjectTypeEnum;
-using static Brivitro.Shared.Enums.SynchronizeTypeEnum;
 
 namespace Brivitro.App.Synchronization.Tools
 {

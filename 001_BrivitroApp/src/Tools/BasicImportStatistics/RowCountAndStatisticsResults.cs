@@ -81,7 +81,7 @@ internal static class RowCountAndStatisticsResults
         // Both fetches can report this step, so it may appear twice for one cancellation.
         if (cancellationTokenSource.Token.IsCancellationRequested)
         {
-            progressManager?.UpdateRowProgress(ImportProgressStepEnum.ImportProgressStep.GetRowCount_Cancelled);
+            progressManager?.UpdateRowProgress(ImportProgressStepEnum.ImportProgressStep.GetRowCountCancelled);
             return Task.FromResult<IEnumerable<RowCountData>>(null);
         }
 
@@ -119,7 +119,7 @@ internal static class RowCountAndStatisticsResults
             {
                 result.Add(new ObjectForBasicStatistics
                     {
-                        TableId = objectRow.ObjectId,
+                        TableId = objectRow.ObjectId.Value,
                         StatSource = ObjectStatsSourceEnum.ValueToString(ObjectStatsSourceEnum.ObjectStatsSource.Dictionary),
                         RowCount = obj.RowCount,
                         StatsRowCountFiltered = null,
@@ -143,7 +143,7 @@ internal static class RowCountAndStatisticsResults
     {
         if (cancellationTokenSource.Token.IsCancellationRequested)
         {
-            progressManager?.UpdateRowProgress(ImportProgressStepEnum.ImportProgressStep.GetRowCount_Cancelled);
+            progressManager?.UpdateRowProgress(ImportProgressStepEnum.ImportProgressStep.GetRowCountCancelled);
             return Task.FromResult<IEnumerable<QueryTimeStampsData>>(null);
         }
 

@@ -8,7 +8,6 @@ using Brivitro.App.Tools.XmlExportTools.Model;
 using Brivitro.App.Tools.XmlExportTools.Tools;
 using Brivitro.App.UserControls.ObjectBrowser;
 using Brivitro.Data.Base.Commands.Parameters.Types;
-using Brivitro.Data.DataViews;
 using Brivitro.DataProcessing.Classes;
 using Brivitro.Model.Data.Erd;
 using Brivitro.Model.Enums;
@@ -303,7 +302,7 @@ namespace Brivitro.App.Tools.ERD
             ExportDataWithDatabaseRow? foundingDatabase = null;
             if (setLinks)
             {
-                if (databaseExportData == null || ObjectExporter.IsObjectForExport(allDocumentationsData, databaseExportData, node.ObjectType, node.TableId, out foundingDatabase))
+                if (databaseExportData == null || ObjectExporter.IsObjectForExport(allDocumentationsData, databaseExportData, node.ObjectType.Value, node.TableId, out foundingDatabase))
                 {
                     SetLinkFor(foundingDatabase, node);
                 }

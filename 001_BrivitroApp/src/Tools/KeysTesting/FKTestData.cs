@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Brivitro.DataSources.Common.Enums.ConnectionTypes;
 
-using Brivitro.App.Tools.Synchronize;
 using Brivitro.DataSources.Commands;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Providers.ConnectionData;
 using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.App.DataProfiling.Tools;
 using DevExpress.XtraSplashScreen;
@@ -46,7 +43,7 @@ namespace Brivitro.App.Tools.KeysTesting
                 // The profiling type depends on both the database type and whether a custom
                 // connector is used.
                 ProfilingDatabaseTypeEnum.ProfilingDatabaseType profilingDatabaseType = ProfilingDatabaseTypeEnum.GetProfilingDatabaseTypeEnum(databaseRow.Type, databaseRow.IsCustomConnector);
-                ConnectionData connectionData = ConnectionDataHelper.Get(profilingDatabaseType, databaseRow);
+                IConnectionData connectionData = ConnectionDataHelper.Get(profilingDatabaseType, databaseRow);
                 CommandsSet commandsSet = CommandsFactory.GetDbConnectionCommands(profilingDatabaseType, connectionData, CommandsWithTimeout.Timeout, databaseRow?.Connection);
                 this.commandsSet = commandsSet;
             }

@@ -1,8 +1,6 @@
 using Brivitro.App.Tools.CustomFields;
-using Brivitro.CustomControls.Helpers.PasteTableBuilder.Helpers;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Model.Data.OtherObjects;
-using Brivitro.Model.Plugins.CustomField;
 using Brivitro.Shared.Enums;
 using System.Linq;
 using System.Text;

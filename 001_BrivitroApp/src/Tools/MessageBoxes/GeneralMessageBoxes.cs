@@ -3,10 +3,8 @@ using Brivitro.App.Common;
 using Brivitro.App.Forms;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.GeneralHandling;
-using Brivitro.App.UI.Forms.Scripts;
 using Brivitro.CustomControls;
 using Brivitro.CustomMessageBox;
-using Brivitro.Import.Exceptions;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Interfaces.Tracking;
 using Brivitro.Model.Tools;
@@ -68,6 +66,14 @@ namespace Brivitro.App.Tools.MessageBoxes
                 BrivitroDesktop.MainControl?.SetWaitFormVisibility(true);
             }
             return new HandlingDialogResult(handlingResult, dialogResult);
+        }
+
+        /// <summary>
+        /// A message with an icon, and an OK button unless other buttons are given.
+        /// </summary>
+        public static HandlingDialogResult Show(string message, string title, MessageBoxIcon icon, Form owner = null, MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK)
+        {
+            return Show(message, title, messageBoxButtons, icon, details: null, owner: owner);
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Brivitro.App.Notifications;
-using Brivitro.App.Tools.Notifications.Types;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.Tools.Notifications

@@ -10,29 +10,42 @@ namespace Brivitro.App.Tools.UI
     {
         /// <summary>
         /// Adds the item at the end, or at the given position (clamped to the menu's length); a
-        /// null item adds nothing.
+        /// null item adds nothing. Returns the position the item was inserted at, or -1 when
+        /// nothing was added.
         /// </summary>
-        public static void InsertButtonIfNotNull(PopupMenu popupMenu, BarItem item, int? position = null)
+        public static int InsertButtonIfNotNull(this PopupMenu popupMenu, BarItem item, int? position = null)
         {
             if (popupMenu == null || item == null)
             {
-                return;
+                return -1;
             }
 
             if (position.HasValue)
             {
-                popupMenu.ItemLinks.Insert(Math.Max(0, Math.Min(position.Value, popupMenu.ItemLinks.Count)), item);
+                int index = Math.Max(0, Math.Min(position.Value, popupMenu.ItemLinks.Count));
+                popupMenu.ItemLinks.Insert(index, item);
+                return index;
             }
-            else
+
+            popupMenu.ItemLinks.Add(item);
+            return popupMenu.ItemLinks.Count - 1;
+        }
+
+        /// <summary>
+        /// Draws a separator before the item at the given position.
+        /// </summary>
+        public static void StartGroupBefore(this PopupMenu popupMenu, int position)
+        {
+            if (popupMenu != null && position >= 0 && position < popupMenu.ItemLinks.Count)
             {
-                popupMenu.ItemLinks.Add(item);
+                popupMenu.ItemLinks[position].BeginGroup = true;
             }
         }
 
         /// <summary>
         /// Draws a separator before the menu's last item.
         /// </summary>
-        public static void StartGroupBeforeLastItem(PopupMenu popupMenu)
+        public static void StartGroupBeforeLastItem(this PopupMenu popupMenu)
         {
             if (popupMenu?.ItemLinks.Count > 0)
             {
@@ -44,7 +57,7 @@ namespace Brivitro.App.Tools.UI
         /// Draws the separator only the first time for one flag, so a run of items added one by
         /// one gets a single separator before the first of them.
         /// </summary>
-        public static void StartGroupBeforeLastItem(PopupMenu popupMenu, ref bool isSeparatorSet)
+        public static void StartGroupBeforeLastItem(this PopupMenu popupMenu, ref bool isSeparatorSet)
         {
             if (isSeparatorSet)
             {

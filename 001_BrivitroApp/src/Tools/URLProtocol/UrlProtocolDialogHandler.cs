@@ -1,5 +1,4 @@
 using Brivitro.App.Tools.MessageBoxes;
-using Brivitro.Model.Other;
 using Brivitro.Shared.Enums;
 using System;
 using System.Windows.Forms;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Brivitro.Model.Other;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Linq;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Triggers.Services.Interfaces;
 using Brivitro.Data.Base.Tools;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Helpers.Extensions;

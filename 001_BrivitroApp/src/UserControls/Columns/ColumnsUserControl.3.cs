@@ -2,21 +2,13 @@ using Brivitro.App.Classes;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Columns.Providers;
 using Brivitro.App.Columns.Services;
-using Brivitro.App.Data.Repository.Databases;
 using Brivitro.App.Enums;
-using Brivitro.App.Factories.Repository;
 using Brivitro.App.Forms;
 using Brivitro.App.Forms.Data;
-using Brivitro.App.Forms.EndToEndLineage.Services;
-using Brivitro.App.Forms.ProfilingSettings;
-using Brivitro.App.Forms.SqlEditor;
 using Brivitro.App.Helpers.Controls;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.Helpers;
-using Brivitro.App.Tools.Icons;
-using Brivitro.App.Tools.Pannels;
-using Brivitro.App.UserControls.DesignerControls;
 using Brivitro.App.UserControls.OverriddenControls;
 using Brivitro.App.UserControls.OverriddenControls.GridViewExtension;
 using Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
@@ -46,12 +38,10 @@ using Brivitro.DataProcessing.Synchronize.Classes;
 using Brivitro.Shared.Enums;
 using Brivitro.Model.Enums;
 using Brivitro.Import.Models;
-using Brivitro.Shared.Referencing;
 using Brivitro.App.History.Helpers;
 using Brivitro.App.History.Services;
 using Brivitro.App.Onboarding;
 using static Brivitro.App.Onboarding.OnboardingSupport;
-using Brivitro.Shared.FeatureAccess;
 
 namespace Brivitro.App.UserControls.Columns
 {

@@ -1,4 +1,3 @@
-using Brivitro.Data.Enums;
 using Brivitro.Resources;
 using System.Drawing;
 

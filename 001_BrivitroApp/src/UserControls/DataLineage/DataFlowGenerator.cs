@@ -1,7 +1,6 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Tools;
-using Brivitro.Data.Enums;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Helpers.Threading;
 using Brivitro.Import.Interfaces;
@@ -62,7 +61,7 @@ public class DataFlowGenerator
         );
     }
 
-    public DataFlowGenerationResult Generate(List<ObjectRow> rows, SqlLanguage sqlLanguage, CancellationToken cancellationToken, IImportProgressManager progressManager)
+    public DataFlowGenerationResult Generate(List<ObjectRow> rows, SqlLanguage sqlLanguage, CancellationToken cancellationToken = default, IImportProgressManager progressManager = null)
     {
         var result = new DataFlowGenerationResult();
         LineageLoggerManager.TextWriterWrapper writer = LineageLoggerManager.GetLogWriter();
@@ -159,7 +158,7 @@ public class DataFlowGenerator
         return result;
     }
 
-    public DataFlowGenerationResult Generate(string script, ObjectRow processorObject, SqlLanguage sqlLanguage, CancellationToken cancellationToken, IImportProgressManager progressManager)
+    public DataFlowGenerationResult Generate(string script, ObjectRow processorObject, SqlLanguage sqlLanguage, CancellationToken cancellationToken = default, IImportProgressManager progressManager = null)
     {
         var result = new DataFlowGenerationResult();
         // A null or empty script returns an empty result without taking a log writer.

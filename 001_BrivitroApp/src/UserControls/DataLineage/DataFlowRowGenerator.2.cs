@@ -1,29 +1,17 @@
 using AutoMapper;
-using Brivitro.App.Data.SQLLineage;
-using Brivitro.App.UserControls.DataLineage.MissingLineageWarningBox;
-using Brivitro.Data.Classes.Database;
-using Brivitro.Data.Customizations;
-using Brivitro.Data.Databases;
 using Brivitro.Helpers.Extensions;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brivitro.App.Classes.Linker;
-using Brivitro.App.Classes.LineageDetails;
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.Data.Data.Repositories;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Import;
 using Brivitro.Model.Data.Common.Interfaces;
-using Brivitro.Model.Data.DataProcesses;
-using Brivitro.Model.Data.DataProcesses.InputOutput;
-using Brivitro.Model.Data.Databases;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.LinkedSources;
 using Brivitro.Model.Data.Tables.Tables;
-using ConstraintType = Brivitro.Model.Data.Constraints.ConstraintType;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Shared.Enums;
@@ -355,7 +343,7 @@ public partial class DataFlowRowGenerator
     /// it returns them in the statement's order, with null where a listed name is not declared.
     /// </summary>
     private List<DeclaredColumnWrapper> GetColumnsToInsert(List<DeclaredColumnWrapper> outflowColumnsFromDeclaration,
-        IEnumerable<Column> outflowColumns)
+        IEnumerable<Column> outflowColumns = null)
     {
         if (outflowColumns.IsNullOrEmpty())
         {

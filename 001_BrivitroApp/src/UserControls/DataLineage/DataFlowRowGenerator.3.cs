@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.Model.Data.Columns.Columns;
 using Brivitro.Model.Data.Procedures.Procedures;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Shared.Enums;
@@ -11,7 +10,6 @@ using Brivitro.Model.Data.Documentations;
 using Parsers.Domain.Statements;
 using Brivitro.App.Tools;
 using Brivitro.Helpers.Extensions;
-using LineageLoggerManager.Loggers;
 using Brivitro.Import.Models;
 
 namespace Brivitro.App.UserControls.DataLineage;
@@ -103,7 +101,7 @@ public partial class DataFlowRowGenerator {
     /// </summary>
     private List<IMissingLineageObject> AddFromColumnsByOrder(IObjectLevelObject outputRow, DataProcessRow dataProcess, 
         IList<Column> parsedColumns,
-        List<IColumnLevelObject> orderedColumnsForObject, int recursionLevel, bool namePriority)
+        List<IColumnLevelObject> orderedColumnsForObject, int recursionLevel, bool namePriority = false)
     {
         var missingObjects = new List<IMissingLineageObject>();
         int currentColumnIndex = 0;
@@ -291,7 +289,7 @@ public partial class DataFlowRowGenerator {
     }
     
     private List<IMissingLineageObject> AddFromColumnsByOrderForOutput(ObjectRow outputRow, DataProcessRow dataProcess, Output output,
-        List<IColumnLevelObject> orderedColumnsForObject, int recursionLevel, bool namePriority) {
+        List<IColumnLevelObject> orderedColumnsForObject, int recursionLevel, bool namePriority = false) {
         var missingObjects = new List<IMissingLineageObject>(); 
         int currentColumnIndex = 0;
         

@@ -4,15 +4,11 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.Helpers.Extensions;
-using Brivitro.Model.Data.Columns;
 using Brivitro.Model.Data.Common.Objects;
-using Brivitro.Model.Data.Database;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.LinkedSources;
-using Brivitro.Model.Data.Objects;
 using Brivitro.Model.Data.Tables;
 using Brivitro.Model.Data.Tables.Columns;
-using Brivitro.Model.Data.Tags;
 using Parsers.Domain;
 
 namespace Brivitro.App.UserControls.DataLineage

@@ -2,11 +2,7 @@ using System;
 using Brivitro.Model.Data.Documentations;
 using System.Collections.Generic;
 using System.Linq;
-using Brivitro.DataProcessing.CustomFields.Columns;
-using Brivitro.Import.BaseColumnsRows;
 using Brivitro.Import.Interfaces;
-using Brivitro.Importer.DatabaseImport.Objects;
-using Brivitro.LineageHelpers.Base.Enums;
 using BaseDataObject = Brivitro.Model.Data.Common.Objects.BaseDataObject;
 using Brivitro.Shared.Enums;
 using Brivitro.Model.Data.Common.Objects;
@@ -19,7 +15,6 @@ using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Data.Tables;
 using TableObject = Brivitro.Model.Data.Tables.Tables.TableObject;
-using Brivitro.Logging;
 
 namespace Brivitro.App.UserControls.DataLineage
 {
@@ -292,7 +287,7 @@ namespace Brivitro.App.UserControls.DataLineage
             return inputDatabaseColumns;
         }
 
-        private IEnumerable<IMissingLineageObject> AddFromColumn(ObjectRow row, DataProcessRow dataProcess, Parsers.Domain.Column resultColumn, IColumnLevelObject dbColumnOnPosition, int recursionLevel)
+        private IEnumerable<IMissingLineageObject> AddFromColumn(ObjectRow row, DataProcessRow dataProcess, Parsers.Domain.Column resultColumn, IColumnLevelObject dbColumnOnPosition, int recursionLevel = 0)
         {
             var returnMissingObjects = new List<IMissingLineageObject>();
             // This hard limit stops runaway recursion through previous statements and

@@ -3,20 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Tools;
-using Brivitro.Data.Enums;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Helpers.Extensions;
-using Brivitro.Import.Models.Base;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Enums;
-using Brivitro.Model.Repository;
-using Brivitro.Repository.Classes.DocumentationDatabase;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Helpers;
 using Parsers;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
-using Brivitro.Model.External.Documentations;
 
 namespace Brivitro.App.UserControls.DataLineage;
 
@@ -91,7 +85,7 @@ public partial class DataFlowRowGenerator
                 // fallback so the in-flow is created without a database.
                 if (!foundInSource && (foundColumns.IsNullOrEmpty() || foundDatabases.IsNullOrEmpty()))
                 {
-                    missingObjects.Add(new MissingObjects($"Couldn't find columns for {table}", isSource: true));
+                    missingObjects.Add(new MissingObjects($"Couldn't find columns for {table}", isColumn: true));
                     continue;
                 }
 

@@ -1,6 +1,5 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.DataCache.Queries.Tables;
 using Brivitro.App.Tools;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.DataProcessing.Synchronize;
@@ -8,20 +7,15 @@ using Brivitro.Helpers.Extensions;
 using Brivitro.Import;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
-using Brivitro.Model.Data.Columns;
 using Brivitro.Model.Data.Common;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Documentations;
-using Brivitro.Model.Data.Repositories;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Enums;
-using Brivitro.Model.Helpers;
 using Brivitro.Shared.Enums;
-using LineageLoggerManager;
+using static Brivitro.App.UserControls.DataLineage.LineageLoggerManager;
 using Parsers.Domain;
-using Parsers.Domain.DataFlow;
-using Parsers.Domain.SpPlArgs;
 using Parsers.Domain.Statements;
 using System;
 using System.Collections.Generic;
@@ -224,7 +218,7 @@ namespace Brivitro.App.UserControls.DataLineage
         /// <summary>
         /// Gets FlowRow from data process or creates one and adds it to Process
         /// </summary>
-        private DataFlowRow GetOrCreateDataFlowRow(DataProcessRow dataProcess, ObjectRow objectRow, FlowDirectionEnum.Direction flowDirection)
+        private DataFlowRow GetOrCreateDataFlowRow(DataProcessRow dataProcess, ObjectRow objectRow, FlowDirectionEnum.Direction flowDirection = FlowDirectionEnum.Direction.Inflow)
         {
             if (dataProcess == null || objectRow == null)
             {
@@ -272,7 +266,7 @@ namespace Brivitro.App.UserControls.DataLineage
         /// <summary>
         /// Gets FlowRow from data process or creates one and adds it to Process
         /// </summary>
-        private DataFlowRow GetOrCreateDataFlowRow(DataProcessRow dataProcess, ParserTableWrapper table, DocumentationObject foundDatabase, FlowDirectionEnum.Direction flowDirection)
+        private DataFlowRow GetOrCreateDataFlowRow(DataProcessRow dataProcess, ParserTableWrapper table, DocumentationObject foundDatabase = null, FlowDirectionEnum.Direction flowDirection = FlowDirectionEnum.Direction.Inflow)
         {
             if (dataProcess == null || table == null)
             {

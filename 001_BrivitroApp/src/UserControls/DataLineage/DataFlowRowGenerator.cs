@@ -10,7 +10,7 @@ using Brivitro.Import.Models;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Shared.Enums;
-using LineageLoggerManager;
+using static Brivitro.App.UserControls.DataLineage.LineageLoggerManager;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
 using Column = Parsers.Domain.Column;

@@ -5,7 +5,6 @@ using System.Linq;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.MetadataServer;
 using static Brivitro.App.StaticData;
-using Brivitro.App.UserControls.DataLineage.Models;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.LinkedSources;
@@ -28,11 +27,11 @@ namespace Brivitro.App.UserControls.DataLineage
         public bool IsParsingCancelled => isParsingCancelled;
 
         private readonly ConcurrentDictionary<
-            (SharedObjectTypeEnum.ObjectType objectType, int objectId), List<IStatement>>
+            (SharedObjectTypeEnum.ObjectType objectType, int? objectId), List<IStatement>>
             dataCacheForObjectIds = new();
         
         private readonly ConcurrentDictionary<
-            Import.Models.ObjectRow, List<IStatement>>
+            Brivitro.Import.Models.ObjectRow, List<IStatement>>
             dataCacheForObjectRows = new();
 
         private readonly ConcurrentDictionary<int, List<TableObject>>
@@ -78,7 +77,7 @@ namespace Brivitro.App.UserControls.DataLineage
             this.isParsingCancelled = true;
         }
 
-        public List<IStatement> GetDataIfCached(Import.Models.ObjectRow objectRow)
+        public List<IStatement> GetDataIfCached(Brivitro.Import.Models.ObjectRow objectRow)
         {
             if (this.dataCacheForObjectRows.TryGetValue(objectRow, out List<IStatement> statements))
             {
@@ -90,7 +89,7 @@ namespace Brivitro.App.UserControls.DataLineage
             }
         }
 
-        public ParsingResultExtended GetParsedData(Import.Models.ObjectRow objectRow, SqlLanguage sqlLanguage, bool saveInCacheEvenIfNotParsed = false)
+        public ParsingResultExtended GetParsedData(Brivitro.Import.Models.ObjectRow objectRow, SqlLanguage sqlLanguage, bool saveInCacheEvenIfNotParsed = false)
         {
             try
             {
@@ -142,7 +141,7 @@ namespace Brivitro.App.UserControls.DataLineage
             }
         }
 
-        public void RemoveParsedData(Import.Models.ObjectRow objectRow)
+        public void RemoveParsedData(Brivitro.Import.Models.ObjectRow objectRow)
         {
             if (objectRow == null)
             {

@@ -37,6 +37,11 @@ public class DeclarationWithLineage
     private Table Table { get; init; }
     public string Name => Table?.Identifier?.Name;
 
+    /// <summary>
+    /// A declared table is not a documented object, so it has no object id.
+    /// </summary>
+    public int? Id => null;
+
     public void AddColumn(string columnName)
     {
         Columns.Add(new DeclaredColumnWrapper(columnName));

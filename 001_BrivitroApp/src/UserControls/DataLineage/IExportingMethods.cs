@@ -2,12 +2,6 @@ using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.UserControls.DataLineage;
 
-public interface IMissingLineageObject
-{
-    string Message { get; }
-
-    bool IsColumn { get; }
-}
 /// <summary>
 /// Every member is read-only; Type and ObjectId may be null.
 /// </summary>

@@ -23,7 +23,7 @@ public class RecursionLevelExceeded : IMissingLineageObject
 /// </summary>
 public class UnexpectedValue : IMissingLineageObject
 {
-    public UnexpectedValue(string message, bool isColumn)
+    public UnexpectedValue(string message, bool isColumn = false)
     {
         Message = message;
         IsColumn = isColumn;
@@ -35,7 +35,7 @@ public class UnexpectedValue : IMissingLineageObject
 
 public class MissingObjects : IMissingLineageObject
 {
-    public MissingObjects(string message, bool isColumn)
+    public MissingObjects(string message, bool isColumn = false)
     {
         Message = message;
         IsColumn = isColumn;

@@ -111,7 +111,7 @@ namespace Brivitro.App.UserControls.DataLineage
             if (parsedColumns == null)
                 yield break;
 
-            progressManager?.UpdateRowObjects(Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.ParseObductColumn, 1);
+            progressManager?.UpdateRowObjects(Brivitro.Import.Interfaces.ImportProgressTaskEnum.ImportProgressTask.ParseObductColumn, 1);
 
             foreach (var column in dbColumns)
             {

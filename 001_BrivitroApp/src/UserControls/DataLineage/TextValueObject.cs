@@ -155,7 +155,7 @@ namespace Brivitro.App.UserControls.DataLineage
                 case FlowTextValueTypeEnum.FlowTextValueType.ColumnName:
                     // Parts are read from the right, so "srv.db.dbo.t.c" gives column c, object t,
                     // schema dbo, database db, and the rest is joined back as Server.
-                    var parts = TextValue.Split(".").Reverse().GetEnumerator();
+                    var parts = TextValue.Split(".").AsEnumerable().Reverse().GetEnumerator();
                     this.ColumnName = parts.GetCurrentOrDefault(null);
                     this.ObjectName = parts.GetCurrentOrDefault(null);
                     this.Schema = parts.GetCurrentOrDefault(null);

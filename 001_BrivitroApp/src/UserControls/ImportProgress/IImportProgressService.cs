@@ -10,7 +10,7 @@ public interface IImportProgressService
     /// <summary>
     /// Returns an Int32 and Boolean pair, the same shape UpdateRowProgress returns.
     /// </summary>
-    ValueTuple<Int32, Boolean> AddProgressSteps(ImportProgressTaskEnum.ImportProgressTask task, Int32 steps);
+    (int rowNumber, bool statusChanged) AddProgressSteps(ImportProgressTaskEnum.ImportProgressTask task, Int32 steps);
     Int32 GetRowIndex(ImportProgressStepEnum.ImportProgressStep step);
     /// <summary>
     /// Rows can be looked up either by step or by task.
@@ -35,7 +35,7 @@ public interface IImportProgressService
     void UpdateProgressWhenImportNotRequiredButImportReportsUsage();
     Int32 UpdateRowDetails(ImportProgressTaskEnum.ImportProgressTask task, String details);
     Int32 UpdateRowObjects(ImportProgressTaskEnum.ImportProgressTask task, int objectsCount);
-    ValueTuple<Int32, Boolean> UpdateRowProgress(ImportProgressStepEnum.ImportProgressStep step, String details);
+    (int rowNumber, bool statusChanged) UpdateRowProgress(ImportProgressStepEnum.ImportProgressStep step, String details);
     void UpdateRowTrackingData(ImportProgressTaskEnum.ImportProgressTask task, TrackingImportProgressSqlParsingStartedParameters trackingParameters);
     void SynchronizationCompleted();
 }

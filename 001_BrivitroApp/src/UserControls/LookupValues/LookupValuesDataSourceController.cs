@@ -25,6 +25,7 @@ using Brivitro.App.Tools.Lookups;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.DataProcessing.Synchronize;
 using Brivitro.Helpers.EnumHelpers;
+using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.DataProfiling;
 using Brivitro.Model.Enums;
 using Brivitro.DataProcessing.Synchronize.Classes;

@@ -43,7 +43,7 @@ namespace Brivitro.App.UserControls.OverriddenControls
 
                 var rowBounds = lastRow.Bounds;
                 // Placed directly below the last row, using the column row height.
-                ControlsUtils.AddInfoText(e.Cache, rowBounds.WithY(rowBounds.Y + rowBounds.Height), infoText, lastRow.ViewInfo?.ColumnRowHeight ?? 0);
+                ControlsUtils.AddInfoText(e.Cache, ControlsUtils.WithY(rowBounds, rowBounds.Y + rowBounds.Height), infoText, lastRow.ViewInfo?.ColumnRowHeight ?? 0);
             };
         }
 

@@ -41,7 +41,7 @@ namespace Brivitro.App.UserControls.OverriddenControls
                         return;
                     }
                     var bounds = lastItem.ItemInfo.Bounds;
-                    e.Cache.AddInfoText(bounds.WithY(bounds.Y + bounds.Height), infoText, lastItem.ItemInfo.Size.Height);
+                    e.Cache.AddInfoText(ControlsUtils.WithY(bounds, bounds.Y + bounds.Height), infoText, lastItem.ItemInfo.Size.Height);
                 }
                 catch
                 {

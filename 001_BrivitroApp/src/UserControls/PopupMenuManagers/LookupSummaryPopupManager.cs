@@ -9,7 +9,6 @@ using Brivitro.Model.Data.Lookups;
 using System;
 using Brivitro.Resources;
 using Brivitro.Shared.Enums;
-using Brivitro.App.Classes.TermsLinkable;
 using Brivitro.App.Tools.UI;
 using System.ComponentModel;
 using Brivitro.App.Helpers.PopupMenuButtons;

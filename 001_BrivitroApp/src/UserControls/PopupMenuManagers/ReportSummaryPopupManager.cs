@@ -7,7 +7,6 @@ using Brivitro.App.UserControls.SummaryControls;
 using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Shared.Enums;
-using Brivitro.App.Classes.TermsLinkable;
 using Brivitro.Resources;
 using System;
 using System.ComponentModel;

@@ -217,7 +217,7 @@ namespace Brivitro.App.UserControls.WindowControls
             {
                 dataLineageControl.ShowColumns = showColumns;
             }
-            DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs { Value = showColumns });
+            DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs(showColumns));
         }
 
         public void ChangeLineageDiagramZoom(bool zoomIn) =>
@@ -277,13 +277,13 @@ namespace Brivitro.App.UserControls.WindowControls
         public void CopyDescriptions(DBTreeNode focusedNode) { }
 
         public void DataLineageColumnsVisibilityChanged(bool areColumnsVisible) =>
-            DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs { Value = areColumnsVisible });
+            DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs(areColumnsVisible));
 
         public void DataLineageModeChanged(bool isDiagramVisible) =>
-            DataLineageDiagramVisibilityEvent?.Invoke(this, new BoolEventArgs { Value = isDiagramVisible });
+            DataLineageDiagramVisibilityEvent?.Invoke(this, new BoolEventArgs(isDiagramVisible));
 
         public void DataLineageTabVisibilityChanged(bool showFlowsColumnButton, bool showZoomButtons, DataLineageUserControl dataLineageUserControl) =>
-            DataLineageTabVisibilityEvent?.Invoke(this, new DoubleBoolEventArgs { Value1 = showFlowsColumnButton, Value2 = showZoomButtons });
+            DataLineageTabVisibilityEvent?.Invoke(this, new DoubleBoolEventArgs(showFlowsColumnButton, showZoomButtons));
 
         public void DesignSelectedObject() { }
         public void EditConstraintHandler() { }
@@ -338,7 +338,22 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void HideHistoryPanelOnEscapeKey(Keys key) { }
         public void ImportDescription(DBTreeNode invokingNode) { }
-        public void ImportLookupValues(DBTreeNode dbTreeNode) { }
+        /// <summary>
+        /// Opens the dialog that imports the lookup's values from its linked columns.
+        /// </summary>
+        public void ImportLookupValues(DBTreeNode dbTreeNode)
+        {
+            if (dbTreeNode == null)
+            {
+                return;
+            }
+
+            var dataProfilingManagerService = new DataProfilingManagerService();
+            var dataProfilingService = new DataProfilingService(StaticData.UnitOfWork, dataProfilingManagerService, new DataProfiling.Tools.ColumnProfilingTypeConverter());
+            dataProfilingService.RefreshDataProfilingKillerSwitchMode();
+            Forms.Lookups.LookupsHelper.ShowImportLookupValuesForm(dbTreeNode.Id, dbTreeNode.Name, this, dataProfilingService, dataProfilingManagerService);
+        }
+
 
         public void InvokeSaveButtonChangeEvent() => SaveButtonChangeEvent?.Invoke(this, EventArgs.Empty);
         public void InvokeHideDeletedLineageChangedEvent() => HideDeletedLineageChanged?.Invoke(this, EventArgs.Empty);
@@ -357,7 +372,19 @@ namespace Brivitro.App.UserControls.WindowControls
             objectPanel.Visible = showControl;
         }
 
-        public void PreviewLookup(DBTreeNode dbTreeNode) { }
+        /// <summary>
+        /// Shows the lookup's values in the preview window.
+        /// </summary>
+        public void PreviewLookup(DBTreeNode dbTreeNode)
+        {
+            if (dbTreeNode == null)
+            {
+                return;
+            }
+
+            Forms.Lookups.LookupsHelper.ShowPreviewLookupValuesForm(dbTreeNode.Id, dbTreeNode.ContainerId, dbTreeNode.Name, this);
+        }
+
         public void ProfileMultipleTables(DBTreeNode dbTreeNode) => OpenProfileForm(dbTreeNode);
         public void ProfileSingleTable(DBTreeNode dbTreeNode) => OpenProfileForm(dbTreeNode);
 
@@ -430,8 +457,8 @@ namespace Brivitro.App.UserControls.WindowControls
         public void SelectObjectAndShowDataLineageTab(SharedObjectTypeEnum.ObjectType objectType, ObjectEventArgs databaseEventArgs, int? processId,
             bool selectDiagramTab = false, bool showColumns = false)
         {
-            DataLineageDiagramVisibilityEvent?.Invoke(this, new BoolEventArgs { Value = selectDiagramTab });
-            DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs { Value = showColumns });
+            DataLineageDiagramVisibilityEvent?.Invoke(this, new BoolEventArgs(selectDiagramTab));
+            DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs(showColumns));
         }
 
         public void SelectSchemaImportsAndChangesObject(SchemaImportsAndChangesObjectModel schemaImportsAndChangesObjectModel) { }

@@ -13,7 +13,10 @@ public interface IImportProgressManager
     /// </summary>
     event EventHandler TaskCanceled;
     void SetError(string message);
-    void UpdateRowObjects(ImportProgressTaskEnum.ImportProgressTask task, int objectsCount);
+    /// <summary>
+    /// Counts objects done in the task's row; without a count, one more object.
+    /// </summary>
+    void UpdateRowObjects(ImportProgressTaskEnum.ImportProgressTask task, int objectsCount = 1);
     void UpdateRowProgress(ImportProgressStepEnum.ImportProgressStep step);
     void UpdateProgressWhenImportNotRequiredAndImportStatistics();
     void UpdateProgressWhenImportNotRequiredAndImportReportsUsage();

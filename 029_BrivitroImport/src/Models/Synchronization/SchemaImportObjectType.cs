@@ -7,6 +7,21 @@ namespace Brivitro.Import.Models.Synchronization
     {
         Schema,
         ServerLevelObjects,
-        FutureSchemasObjects
+        FutureSchemasObjects,
+        /// <summary>
+        /// An ordinary schema entry of the schema picker.
+        /// </summary>
+        NoType,
+        /// <summary>
+        /// The picker's entry for the types read at server level.
+        /// </summary>
+        ServerLevel,
+        /// <summary>
+        /// The picker's entry for schemas created after the import was set up.
+        /// </summary>
+        FutureSchemas,
+        Default,
+        Documentation,
+        DataLakeInputDocumentation
     }
 }

@@ -70,6 +70,23 @@ public abstract class SynchronizeDatabaseBase
         ObjectsCounter.AddObjectCounter(SharedObjectTypeEnum.TypeToString(type), schemaName, count);
     }
 
+    /// <summary>
+    /// Registers the type as present in the server-level bucket, counted once; for sources that
+    /// report which object types they hold without counting the objects.
+    /// </summary>
+    public void ReadCount(SharedObjectTypeEnum.ObjectType type)
+    {
+        ReadCount(type, 1);
+    }
+
+    /// <summary>
+    /// Registers the type as present in the given schema, counted once.
+    /// </summary>
+    public void ReadCount(SharedObjectTypeEnum.ObjectType type, string schemaName)
+    {
+        ReadCount(type, schemaName, 1);
+    }
+
     public void ReadCount(SharedObjectTypeEnum.ObjectType type, Dictionary<string, int> schemasCounter)
     {
         // Each schema entry adds a separate counter under the same object type.

@@ -1,20 +1,29 @@
+using AdoNetCore.AseClient;
 using Amazon.Athena;
+using Brivitro.ApacheAtlasCatalog;
 using Brivitro.CoalesceConnector;
 using Brivitro.Import.ConnectionHelpers;
 using Brivitro.Import.Model.Neo4j;
 using Brivitro.Import.Models.Athena;
+using Brivitro.Import.Models.AzureDataFactory;
 using Brivitro.TableauConnector;
 using Cassandra;
 using Google.Cloud.BigQuery.V2;
 using Microsoft.Azure.Cosmos;
+using Microsoft.Azure.Databricks.Client;
+using Microsoft.Azure.Management.DataFactory;
 using Microsoft.Data.SqlClient;
 using Microsoft.Graph;
 using MongoDB.Driver;
+using Microsoft.PowerPlatform.Dataverse.Client;
+using Microsoft.Rest;
 using MySqlConnector;
+using NetSuite.SuiteAnalyticsConnect;
 using Npgsql;
 using Oracle.ManagedDataAccess.Client;
 using Snowflake.Data.Client;
 using System;
+using System.Data.Odbc;
 
 namespace Brivitro.Import.Tools.SqlCommands
 {
@@ -97,6 +106,67 @@ namespace Brivitro.Import.Tools.SqlCommands
             return new CoalesceObjectsClient(baseUrl, token, Timeout);
         }
 
+        public static CoalesceObjectsClient Coalesce(object connection)
+        {
+            return connection as CoalesceObjectsClient;
+        }
+
+        public static Brivitro.AmazonQuickSightConnector.QuickSightClientWrapper AmazonQuickSight(object connection)
+        {
+            return connection as Brivitro.AmazonQuickSightConnector.QuickSightClientWrapper;
+        }
+
+        public static Brivitro.QlikSenseConnector.IQlikSenseClient QlikSenseCloud(object connection)
+        {
+            return connection as Brivitro.QlikSenseConnector.QlikSenseCloudClient;
+        }
+
+        public static Brivitro.QlikSenseConnector.IQlikSenseClient QlikSenseOnPrem(object connection)
+        {
+            return connection as Brivitro.QlikSenseConnector.QlikSenseClient;
+        }
+
+        public static Brivitro.RedashConnector.RedashClient Redash(object connection)
+        {
+            return connection as Brivitro.RedashConnector.RedashClient;
+        }
+
+        public static Microsoft.PowerBI.Api.PowerBIClient PowerBiService(object connection)
+        {
+            return (connection as PowerBiConnectionObject)?.PowerBIClient;
+        }
+
+        /// <summary>
+        /// A workspace-level XMLA connection of a Power BI connection, opened with the timeout.
+        /// </summary>
+        public static Microsoft.AnalysisServices.AdomdClient.AdomdConnection AdomdService(object connection, string workspaceName)
+        {
+            return (connection as PowerBiConnectionObject)?.GetAdomdClient(workspaceName, Timeout);
+        }
+
+        /// <summary>
+        /// A dataset-level XMLA connection of a Power BI connection, opened with the timeout.
+        /// </summary>
+        public static Microsoft.AnalysisServices.AdomdClient.AdomdConnection AdomdService(object connection, string workspaceName, string datasetName)
+        {
+            return (connection as PowerBiConnectionObject)?.GetAdomdClient(workspaceName, datasetName, Timeout);
+        }
+
+        public static Microsoft.AnalysisServices.Server SSAS(object connection)
+        {
+            return connection as Microsoft.AnalysisServices.Server;
+        }
+
+        public static Brivitro.SSRSConnector.WcfApiClient SSRS(object connection)
+        {
+            return connection as Brivitro.SSRSConnector.WcfApiClient;
+        }
+
+        public static Brivitro.SapBusinessObjectsConnector.SapBusinessObjectsClient SapBusinessObjects(object connection)
+        {
+            return connection as Brivitro.SapBusinessObjectsConnector.SapBusinessObjectsClient;
+        }
+
         public static ISession Cassandra(object connection)
         {
             return connection as ISession;
@@ -125,6 +195,91 @@ namespace Brivitro.Import.Tools.SqlCommands
         public static GraphServiceClient GraphServiceClient(object connection)
         {
             return (connection as SharePointConnectionObject)?.GraphServiceClient;
+        }
+    
+
+        /// <summary>
+        /// The warehouse speaks the PostgreSQL protocol, so its commands are Npgsql commands.
+        /// </summary>
+        public static NpgsqlCommand Redshift(string query, object connection)
+        {
+            return new NpgsqlCommand(query, connection as NpgsqlConnection) { CommandTimeout = Timeout };
+        }
+
+        public static AseCommand SapAse(string query, object connection)
+        {
+            return new AseCommand { CommandText = query, Connection = connection as AseConnection, CommandTimeout = Timeout };
+        }
+
+        public static OdbcCommand Odbc(string query, object connection)
+        {
+            return new OdbcCommand(query, connection as OdbcConnection) { CommandTimeout = Timeout };
+        }
+
+        public static OpenAccessCommand NetSuiteCommand(string query, object connection)
+        {
+            return new OpenAccessCommand { CommandText = query, Connection = connection as OpenAccessConnection, CommandTimeout = Timeout };
+        }
+
+        public static DatabricksClient Databricks(object connection)
+        {
+            return connection as DatabricksClient;
+        }
+
+        public static ServiceClient Dataverse(object connection)
+        {
+            return connection as ServiceClient;
+        }
+
+        public static AtlasClient ApacheAtlas(object connection)
+        {
+            return connection as AtlasClient;
+        }
+
+        public static PurviewConnectionObject Purview(object connection)
+        {
+            return connection as PurviewConnectionObject;
+        }
+
+        public static AzureSynapsePipelinesConnectionObject AzureSynapsePipelines(object connection)
+        {
+            return connection as AzureSynapsePipelinesConnectionObject;
+        }
+
+        /// <summary>
+        /// A management client for the subscription of the connection, signed in with a fresh token
+        /// of its authenticator; null when the connection is of another kind.
+        /// </summary>
+        public static DataFactoryManagementClient AzureDataFactory(object connection)
+        {
+            if (connection is not AzureDataFactoryAzureAuthWrapper wrapper || wrapper.AzureAuthenticator == null)
+            {
+                return null;
+            }
+
+            return new DataFactoryManagementClient(new TokenCredentials(wrapper.AzureAuthenticator.GetToken()))
+            {
+                SubscriptionId = wrapper.SubscriptionId
+            };
+        }
+
+        /// <summary>
+        /// The current bearer token of a Power BI connection, renewed when it is close to expiry;
+        /// null when the connection is of another kind.
+        /// </summary>
+        public static string AzureToken(object connection)
+        {
+            if (connection is not PowerBiConnectionObject powerBiConnection || powerBiConnection.AzureAuthenticator == null)
+            {
+                return null;
+            }
+
+            if (powerBiConnection.AzureAuthenticator.IsTokenCloseToExpire || string.IsNullOrEmpty(powerBiConnection.Token))
+            {
+                powerBiConnection.Token = powerBiConnection.AzureAuthenticator.GetToken();
+            }
+
+            return powerBiConnection.Token;
         }
     }
 }

@@ -11,4 +11,11 @@ public record Variable(
     [property: JsonPropertyName("@dataType")] string DataType,
     [property: JsonPropertyName("@qualification")] string Qualification,
     [property: JsonPropertyName("definition")] string Definition,
-    [property: JsonPropertyName("dimensionId")] string DimensionId);
+    [property: JsonPropertyName("dimensionId")] string DimensionId)
+{
+    /// <summary>
+    /// The data provider whose objects the variable is built from.
+    /// </summary>
+    [JsonPropertyName("dataProviderId")]
+    public string DataProviderId { get; init; }
+}

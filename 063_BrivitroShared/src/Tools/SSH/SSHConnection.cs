@@ -23,5 +23,13 @@ namespace Brivitro.Shared.Tools.SSH
         public string LocalPort { get; set; }
         public string ServiceHost { get; set; }
         public string ServicePort { get; set; }
+        /// <summary>
+        /// Whether the password is stored with the settings, so a job run without a user can use it.
+        /// </summary>
+        public bool IsPasswordSaved { get; set; }
+        /// <summary>
+        /// Whether the private key is stored with the settings, so a job run without a user can use it.
+        /// </summary>
+        public bool IsCertSaved { get; set; }
     }
 }

@@ -18,9 +18,28 @@ namespace Brivitro.Model.Data.Areas
         public int DomainId { get; set; }
         public string DomainTitle { get; set; }
         public int? ParentAreaId { get; set; }
+        public string DescriptionPlain { get; set; }
+        public int? WorkflowStatusId { get; set; }
+
+        /// <summary>
+        /// The area's class, read from Type; null when Type names no known class.
+        /// </summary>
+        public SharedDatabaseClassEnum.DatabaseClass? DatabaseClass => SharedDatabaseClassEnum.StringToType(Type, true);
 
         public SharedObjectTypeEnum.ObjectType ObjectTypeEnum => SharedObjectTypeEnum.ObjectType.Area;
         public string DisplayName => Title;
+
+        /// <summary>
+        /// A link to the area's node in its domain, shown under its title.
+        /// </summary>
+        public OtherObjects.NodeForHyperLinkEdit ObjectNode => new OtherObjects.NodeForHyperLinkEdit(new OtherObjects.NodeData
+        {
+            Id = Id,
+            Type = SharedObjectTypeEnum.ObjectType.Area,
+            Class = DatabaseClass,
+            ContainerId = DomainId,
+            ContainerType = SharedObjectTypeEnum.ObjectType.Domain
+        }, Title);
         public string ParentName => DomainTitle;
 
         public bool MatchesSearch(string searchString)
@@ -42,6 +61,8 @@ namespace Brivitro.Model.Data.Areas
             DomainId = area.DomainId;
             DomainTitle = area.DomainTitle;
             ParentAreaId = area.ParentAreaId;
+            DescriptionPlain = area.DescriptionPlain;
+            WorkflowStatusId = area.WorkflowStatusId;
         }
     }
 }

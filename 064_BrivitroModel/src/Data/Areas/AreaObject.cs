@@ -4,23 +4,46 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Areas
 {
-    public class AreaObject : IInitializable
+    public class AreaObject : AreaObjectWithoutDescription, IInitializable, Brivitro.Model.Data.Common.Interfaces.IDescription
     {
-        public Dictionary<string, CustomFieldWithValue> CustomFields { get; set; }
-        public string Title { get; set; }
         public string Description { get; set; }
         public string DescriptionPlain { get; set; }
         public string DescriptionSearch { get; set; }
-        public int? DomainId { get; set; }
-        public int? ParentAreaId { get; set; }
-        public string ErdLinkStyle { get; set; }
-        public bool? ErdShowNullable { get; set; }
-        public bool? ErdShowTypes { get; set; }
-        public int? WorkflowStatusId { get; set; }
+        public int AreaId
+        {
+            get => Id;
+            set => Id = value;
+        }
+
+        public AreaObject()
+        {
+        }
+
+        /// <summary>
+        /// A copy of an area placed in another domain or under another parent area with another
+        /// title; the id is left for the caller to set once the copy is saved.
+        /// </summary>
+        public AreaObject(AreaObject source, int domainId, int? parentAreaId, string title)
+        {
+            DomainId = domainId;
+            ParentAreaId = parentAreaId;
+            Title = title;
+            Name = source.Name;
+            Type = source.Type;
+            Description = source.Description;
+            DescriptionPlain = source.DescriptionPlain;
+            DescriptionSearch = source.DescriptionSearch;
+            ErdShowTypes = source.ErdShowTypes;
+            ErdShowNullable = source.ErdShowNullable;
+            ErdLinkStyle = source.ErdLinkStyle;
+            WorkflowStatusId = source.WorkflowStatusId;
+            DatabaseClass = source.DatabaseClass;
+            CustomFields = source.CustomFields;
+        }
+        public Brivitro.Shared.Enums.SharedDatabaseClassEnum.DatabaseClass? DatabaseClass { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
         }
-        public string Type { get; set; }
     }
 }

@@ -35,14 +35,15 @@ namespace Brivitro.Model.Data.Classificator
         }
 
         /// <summary>
-        /// False when the classificator has no field with the number.
+        /// The field's comma-separated values for which that kind of profiling is disabled; null
+        /// when the classificator has no field with the number.
         /// </summary>
-        public bool GetFieldProfilingDisabled(int fieldNumber, ProfilingDisabledType profilingDisabledType)
+        public string GetFieldProfilingDisabled(int fieldNumber, ProfilingDisabledType profilingDisabledType)
         {
             ClassificatorCustomField field = GetField(fieldNumber);
             if (field == null)
             {
-                return false;
+                return null;
             }
             return profilingDisabledType == ProfilingDisabledType.Distribution ? field.ProfilingDistributionDisabled : field.ProfilingValuesDisabled;
         }

@@ -11,6 +11,6 @@ namespace Brivitro.Model.Data.Classificator
         int? GetFieldClassId(int fieldNumber);
         string GetFieldName(int fieldNumber);
         string GetFieldDefinition(int fieldNumber);
-        bool GetFieldProfilingDisabled(int fieldNumber, ProfilingDisabledType profilingDisabledType);
+        string GetFieldProfilingDisabled(int fieldNumber, ProfilingDisabledType profilingDisabledType);
     }
 }

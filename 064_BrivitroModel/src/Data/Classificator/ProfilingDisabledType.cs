@@ -7,6 +7,8 @@ namespace Brivitro.Model.Data.Classificator
     public enum ProfilingDisabledType
     {
         Distribution,
-        Values
+        Values,
+        ProfilingDistributionDisabled = Distribution,
+        ProfilingValuesDisabled = Values
     }
 }

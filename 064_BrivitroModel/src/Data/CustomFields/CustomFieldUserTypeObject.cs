@@ -6,6 +6,10 @@ namespace Brivitro.Model.Data.CustomFields
     {
         public string Id { get; set; }
         public string Name { get; set; }
+        /// <summary>
+        /// The name the user is shown by (the same as Name).
+        /// </summary>
+        public string DisplayName => Name;
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

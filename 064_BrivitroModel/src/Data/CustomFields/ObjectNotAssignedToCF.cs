@@ -1,3 +1,6 @@
+using Brivitro.Model.Data.OtherObjects;
+using Brivitro.Shared.Enums;
+
 namespace Brivitro.Model.Data.CustomFields
 {
     public class ObjectNotAssignedToCF
@@ -13,5 +16,25 @@ namespace Brivitro.Model.Data.CustomFields
         public bool? ObjectDocumentationShowSchema { get; set; }
         public bool? ObjectDocumentationShowSchemaOverride { get; set; }
         public int ObjectDocumentationId { get; set; }
+        public string ObjectSchema { get; set; }
+        public string ObjectStatus { get; set; }
+        public string ObjectSource { get; set; }
+        public SharedObjectTypeEnum.ObjectType? ObjectTypeEnum => SharedObjectTypeEnum.StringToType(ObjectType);
+
+        /// <summary>Code of the term type when the object is a glossary term.</summary>
+        public string TermTypeCode { get; set; }
+        public SharedObjectSubtypeEnum.ObjectSubtype ObjectSubtypeEnum => SharedObjectSubtypeEnum.StringToType(ObjectTypeEnum, ObjectSubtype);
+        public string ObjectNameWithSchemaAndTitle => DocumentedObjectNodes.GetNameWithSchemaAndTitle(ObjectSchema, ObjectName, ObjectTitle,
+            ObjectDocumentationShowSchema, ObjectDocumentationShowSchemaOverride);
+
+        public NodeForHyperLinkEdit CreateObjectNode()
+        {
+            return DocumentedObjectNodes.CreateObjectNode(ObjectId, ObjectTypeEnum, ObjectDocumentationId, ObjectDocumentationClass, ObjectNameWithSchemaAndTitle);
+        }
+
+        public NodeForHyperLinkEdit CreateDocumentationNode()
+        {
+            return DocumentedObjectNodes.CreateDocumentationNode(ObjectDocumentationId, ObjectDocumentationType, ObjectDocumentationClass, ObjectDocumentationTitle);
+        }
     }
 }

@@ -4,7 +4,7 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.DataProfiling
 {
-    public class ColumnProfiledDataObject : IInitializable
+    public class ColumnProfiledDataObject : Brivitro.Model.Data.Common.CustomFields.CustomFieldsData, IInitializable
     {
         public int TableId { get; set; }
         public int ColumnId { get; set; }
@@ -14,8 +14,8 @@ namespace Brivitro.Model.Data.DataProfiling
         public bool? RefreshAtImport { get; set; }
         public long? RowCount { get; set; }
         public double? StringLengthAvg { get; set; }
-        public double? StringLengthMax { get; set; }
-        public double? StringLengthMin { get; set; }
+        public long? StringLengthMax { get; set; }
+        public long? StringLengthMin { get; set; }
         public double? StringLengthStddev { get; set; }
         public double? StringLengthVar { get; set; }
         public double? ValueAvg { get; set; }
@@ -35,8 +35,55 @@ namespace Brivitro.Model.Data.DataProfiling
         public long? ValuesNondistinctRowCount { get; set; }
         public long? ValuesNullRowCount { get; set; }
         public long? ValuesUniqueValues { get; set; }
-        public string ValuesProfiledWithQueryFilter { get; set; }
-        public string DistributionProfiledWithQueryFilter { get; set; }
+        public bool ValuesProfiledWithQueryFilter { get; set; }
+        public bool DistributionProfiledWithQueryFilter { get; set; }
+        /// <summary>
+        /// Set when a classification value of the column switches off its profiling.
+        /// </summary>
+        public bool IsDisabledByClassification { get; set; }
+
+        /// <summary>
+        /// The label over the row distribution chart when one kind of row fills the whole column
+        /// ("100% NULL", "100% EMPTY", "100% DISTINCT"); null otherwise or without a row count.
+        /// </summary>
+        public string TextForSparkLine
+        {
+            get
+            {
+                if (RowCount is not > 0)
+                {
+                    return null;
+                }
+
+                if (ValuesNullRowCount == RowCount)
+                {
+                    return "100% NULL";
+                }
+
+                if (ValuesEmptyRowCount == RowCount)
+                {
+                    return "100% EMPTY";
+                }
+
+                return ValuesDistinctRowCount == RowCount ? "100% DISTINCT" : null;
+            }
+        }
+
+        /// <summary>
+        /// Whether any distribution result (counts, minimum, maximum, averages, lengths) is stored.
+        /// </summary>
+        public bool DistributionProfileDataExists => ValuesNullRowCount != null || ValuesEmptyRowCount != null || ValuesDistinctRowCount != null
+            || ValuesNondistinctRowCount != null || ValuesDefaultRowCount != null || ValuesUniqueValues != null
+            || ValueMin != null || ValueMax != null || ValueAvg != null || ValueStddev != null || ValueVar != null
+            || ValueMinString != null || ValueMaxString != null || ValueMinDate != null || ValueMaxDate != null
+            || StringLengthMin != null || StringLengthMax != null || StringLengthAvg != null
+            || StringLengthStddev != null || StringLengthVar != null;
+
+        /// <summary>
+        /// Whether a values list is stored.
+        /// </summary>
+        public bool ValueProfileDataExists => (ColumnProfile != null && ColumnProfile.Count > 0) || ValuesListMode != null || ValuesListRowsCount != null;
+
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
@@ -68,7 +115,7 @@ namespace Brivitro.Model.Data.DataProfiling
             StringLengthAvg = null;
             StringLengthStddev = null;
             StringLengthVar = null;
-            DistributionProfiledWithQueryFilter = null;
+            DistributionProfiledWithQueryFilter = false;
         }
 
         /// <summary>
@@ -79,7 +126,7 @@ namespace Brivitro.Model.Data.DataProfiling
             ColumnProfile = null;
             ValuesListMode = null;
             ValuesListRowsCount = null;
-            ValuesProfiledWithQueryFilter = null;
+            ValuesProfiledWithQueryFilter = false;
         }
 
         /// <summary>

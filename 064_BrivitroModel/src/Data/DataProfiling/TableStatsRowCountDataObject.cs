@@ -12,6 +12,12 @@ namespace Brivitro.Model.Data.DataProfiling
         public string StatsWhereFilter { get; set; }
         public DateTime? CreationDate { get; set; }
         public DateTime? LastModificationDate { get; set; }
+        public DateTime? LastQueryDatetime { get; set; }
+        public int? NumberOfUserQueries { get; set; }
+        public DateTime? LastUserUpdate { get; set; }
+        public int? NumberOfUserUpdates { get; set; }
+        public DateTime? LastLoadTime { get; set; }
+        public DateTime? StatsDatetime { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

@@ -4,6 +4,7 @@ namespace Brivitro.Model.Data.Dependencies
 {
     public class UsedByDependencyObject : IInitializable
     {
+        public int? ObjectId { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

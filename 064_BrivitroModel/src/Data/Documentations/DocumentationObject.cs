@@ -2,8 +2,68 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Documentations
 {
-    public class DocumentationObject : IInitializable
+    public class DocumentationObject : Brivitro.Model.Data.Common.CustomFields.CustomFieldsData, IInitializable
     {
+        public int DatabaseId { get; set; }
+        public string Name { get; set; }
+        public string Title { get; set; }
+        public string Host { get; set; }
+        public string DefaultSchema { get; set; }
+
+        /// <summary>
+        /// A documentation is identified by its database id.
+        /// </summary>
+        public int Id => DatabaseId;
+
+        public string Type { get; set; }
+        public bool? ShowSchema { get; set; }
+        public bool? ShowSchemaOverride { get; set; }
+
+        /// <summary>
+        /// The SQL dialect set for the documentation (a SqlLanguage name), or null for its type's.
+        /// </summary>
+        public string SqlDialect { get; set; }
+        public string User { get; set; }
+        public string Password { get; set; }
+        public bool? WindowsAuthentication { get; set; }
+        public bool? DifferentSchema { get; set; }
+        public string ConnectionType { get; set; }
+        public int? Port { get; set; }
+        public string ServiceName { get; set; }
+        public string Description { get; set; }
+        public System.Guid Guid { get; set; }
+        public bool? MultipleSchemas { get; set; }
+        public string DbmsVersion { get; set; }
+        public string SslType { get; set; }
+        public string InstanceIdentifier { get; set; }
+        public string OracleSid { get; set; }
+        public string Class { get; set; }
+        public string Multihost { get; set; }
+        public string AuthenticationDatabase { get; set; }
+        public string ReplicaSet { get; set; }
+        public string ConnectionRole { get; set; }
+        public string PerspectiveName { get; set; }
+        public bool? ImportAutomaticLineage { get; set; }
+        public bool? ImportCopyHistory { get; set; }
+        public bool? ImportBasicStatistics { get; set; }
+        public bool? ImportReportsUsage { get; set; }
+        public string Filter { get; set; }
+        public bool IsCustomConnector { get; set; }
+        public string CustomConnectorFilePath { get; set; }
+        public int? CustomConnectorId { get; set; }
+        public bool? ParseSql { get; set; }
+        public bool AppendOnlyImport { get; set; }
+        public string SshConnectionDetails { get; set; }
+        public string Param1 { get; set; }
+        public string Param2 { get; set; }
+        public string Param3 { get; set; }
+        public string Param4 { get; set; }
+        public string Param5 { get; set; }
+        public string Param6 { get; set; }
+        public string Param7 { get; set; }
+        public string Param8 { get; set; }
+        public string Param9 { get; set; }
+        public string Param10 { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

@@ -4,20 +4,26 @@ using Brivitro.Shared.Enums;
 
 namespace Brivitro.Model.Data.Domain
 {
-    public class DomainForMenuObject : Progress.NavigationObjectWithProgress, IBaseMenuObject, IReloadableObject
+    public class DomainForMenuObject : Progress.NavigationObjectWithProgress, IBaseMenuObject, IReloadableObject, IDocumentationMenuObject
     {
+
         public int Id { get; set; }
         public string Type { get; set; }
         public string Title { get; set; }
         public string DescriptionPlain { get; set; }
-        public int WorkflowStatusId { get; set; }
+        public int? WorkflowStatusId { get; set; }
 
         /// <summary>
-        /// The domain's class, read from Type; null when Type names no known class.
+        /// The domain's class, read from Type; Database when Type names no known class.
         /// </summary>
-        public SharedDatabaseClassEnum.DatabaseClass? DatabaseClass => SharedDatabaseClassEnum.StringToType(Type, true);
+        public SharedDatabaseClassEnum.DatabaseClass DatabaseClass => SharedDatabaseClassEnum.StringToType(Type).Value;
         public SharedObjectTypeEnum.ObjectType ObjectTypeEnum => SharedObjectTypeEnum.ObjectType.Domain;
         public string DisplayName => Title;
+
+        /// <summary>
+        /// A link to the domain's node, shown under its title.
+        /// </summary>
+        public OtherObjects.NodeForHyperLinkEdit ObjectNode => new OtherObjects.NodeForHyperLinkEdit(OtherObjects.NodeData.Factory.GetDomainNodeData(Id, DatabaseClass), Title);
         public string ParentName => null;
 
         public bool MatchesSearch(string searchString)

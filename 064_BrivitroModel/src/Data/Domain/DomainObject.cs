@@ -1,6 +1,8 @@
 namespace Brivitro.Model.Data.Domain
 {
-    public class DomainObject : DomainObjectWithoutDescription
+    public class DomainObject : DomainObjectWithoutDescription, Brivitro.Model.Data.Common.Interfaces.IDescription
     {
+        public string Description { get; set; }
+        public string DescriptionPlain { get; set; }
     }
 }

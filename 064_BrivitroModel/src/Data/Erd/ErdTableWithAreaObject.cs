@@ -2,12 +2,12 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Erd
 {
-    public class ErdTableWithAreaObject : IInitializable
+    /// <summary>
+    /// A table that can be put on a diagram, with the area it is already on.
+    /// </summary>
+    public class ErdTableWithAreaObject : ErdTableObject
     {
-        public int TableId { get; set; }
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
-        {
-            DbDataReaderInitializer.Initialize(this, dbDataReader);
-        }
+        public int? AreaId { get; set; }
+        public string AreaTitle { get; set; }
     }
 }

@@ -3,11 +3,24 @@ using Brivitro.Model.Data.CustomFields;
 using System.Collections.Generic;
 namespace Brivitro.Model.Data.Glossary
 {
-    public class TermObject : ICustomFieldsDataAccess, StewardHub.Interfaces.IObjectWithNodesForHyperlinkEdit
+    public class TermObject : Brivitro.Model.Data.Common.CustomFields.CustomFieldsData, ICustomFieldsDataAccess, StewardHub.Interfaces.IObjectWithNodesForHyperlinkEdit
     {
         public string[] Fields { get; set; } = new string[100];
-        public Dictionary<string, CustomFieldWithValue> CustomFields { get; set; }
+        public int Id { get; set; }
         public int? TermId { get; set; }
+        /// <summary>
+        /// Object type code of terms (SharedObjectTypeEnum).
+        /// </summary>
+        public string ObjectType { get; set; } = Brivitro.Shared.Enums.SharedObjectTypeEnum.TypeToString(Brivitro.Shared.Enums.SharedObjectTypeEnum.ObjectType.Term);
+        /// <summary>
+        /// The parent entry in the glossary's hierarchy; null for a top-level entry.
+        /// </summary>
+        public int? ParentId { get; set; }
+
+        /// <summary>
+        /// Whether a description of this term can be generated with AI in the web catalog.
+        /// </summary>
+        public bool GenerateDescriptionAIIsSupported { get; set; }
         public int? TypeId { get; set; }
         public string Title { get; set; }
         public string Description { get; set; }
@@ -22,5 +35,6 @@ namespace Brivitro.Model.Data.Glossary
         public int? TypeIconId { get; set; }
         public int TypeSort { get; set; }
         public string TypeTitle { get; set; }
+        public System.Collections.Generic.IEnumerable<Brivitro.Model.Data.Common.Interfaces.IDomainsAreasLinkSelectable> UpdatedLinkedDomainsAndAreas { get; set; }
     }
 }

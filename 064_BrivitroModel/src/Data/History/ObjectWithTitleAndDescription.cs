@@ -2,5 +2,9 @@ namespace Brivitro.Model.Data.History
 {
     public class ObjectWithTitleAndDescription
     {
+        public int ObjectId { get; set; }
+        public string Name { get; set; }
+        public string Title { get; set; }
+        public string Description { get; set; }
     }
 }

@@ -9,7 +9,11 @@ namespace Brivitro.Model.Data.Interfaces
     {
         int Id { get; }
         SharedObjectTypeEnum.ObjectType ObjectTypeEnum { get; }
-        string Title { get; }
+        string Title { get; set; }
+        /// <summary>
+        /// Workflow status of the object; null when it has none.
+        /// </summary>
+        int? WorkflowStatusId { get; set; }
         /// <summary>
         /// Name shown in search results.
         /// </summary>

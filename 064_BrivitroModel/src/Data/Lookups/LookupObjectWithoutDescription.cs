@@ -2,8 +2,14 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Lookups
 {
-    public class LookupObjectWithoutDescription : IInitializable
+    public class LookupObjectWithoutDescription : Brivitro.Model.Data.Common.CustomFields.CustomFieldsData, IInitializable
     {
+        public int Id { get; set; }
+        public int DatabaseId { get; set; }
+        public string Name { get; set; }
+        public string Title { get; set; }
+        public string ObjectType { get; set; }
+        public int? WorkflowStatusId { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

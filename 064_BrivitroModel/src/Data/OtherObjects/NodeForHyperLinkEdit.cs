@@ -15,6 +15,17 @@ namespace Brivitro.Model.Data.OtherObjects
             DisplayText = displayText;
         }
 
+        public NodeForHyperLinkEdit(NodeData nodeData, string displayText, string parentDisplayText) : this(nodeData, displayText)
+        {
+            ParentDisplayText = parentDisplayText;
+        }
+
+        /// <summary>Text of the node's parent (e.g. the domain of an area); null when it has none.</summary>
+        public string ParentDisplayText { get; }
+
+        /// <summary>"parent / text", or the text alone when there is no parent.</summary>
+        public string DisplayTextWithParent => string.IsNullOrEmpty(ParentDisplayText) ? DisplayText : ParentDisplayText + " / " + DisplayText;
+
         public override string ToString()
         {
             return DisplayText;

@@ -25,6 +25,26 @@ namespace Brivitro.Model.Data.Progress
             ProgressValue = null;
         }
 
+        /// <summary>
+        /// Takes over the progress points and value of another object; null leaves the progress
+        /// empty.
+        /// </summary>
+        public void CopyNodeProgress(INavigationObjectWithProgress source)
+        {
+            if (source == null)
+            {
+                SetEmptyNodeProgress();
+                return;
+            }
+            Points = source.Points;
+            TotalPoints = source.TotalPoints;
+            ObjectPoints = source.ObjectPoints;
+            TotalObjectPoints = source.TotalObjectPoints;
+            PointsSum = source.PointsSum;
+            TotalPointsSum = source.TotalPointsSum;
+            ProgressValue = source.ProgressValue;
+        }
+
         public void SetNodeProgress(INodeProgress progress)
         {
             if (progress == null)

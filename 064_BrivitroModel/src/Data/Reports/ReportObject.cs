@@ -2,11 +2,10 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Reports
 {
-    public class ReportObject : IInitializable
+    public class ReportObject : Brivitro.Model.Data.Common.Objects.ExtendedBaseDataObjectWithCustomFields, IInitializable
     {
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
-        {
-            DbDataReaderInitializer.Initialize(this, dbDataReader);
-        }
+        public string ExternalId { get; set; }
+        public string Url { get; set; }
+        public string EmbedUrl { get; set; }
     }
 }

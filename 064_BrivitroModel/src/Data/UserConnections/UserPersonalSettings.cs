@@ -8,5 +8,8 @@ namespace Brivitro.Model.Data.UserConnections
         public string Perspective { get; set; }
         public string SSHConnectionDetailsJson { get; set; }
         public string SSLType { get; set; }
+        public int LicenseId { get; set; }
+        public int DatabaseId { get; set; }
+        public string Filter { get; set; }
     }
 }

@@ -338,7 +338,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public GridColumnCollection Columns { get; }
-        public ColumnViewOptionsBehavior OptionsBehavior { get; } = new ColumnViewOptionsBehavior();
+        public ColumnViewOptionsBehavior OptionsBehavior { get; protected set; } = new ColumnViewOptionsBehavior();
         public ColumnViewOptionsSelection OptionsSelection { get; } = new ColumnViewOptionsSelection();
         public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
         public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
@@ -347,7 +347,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public string ActiveFilterString { get; set; }
         public bool ActiveFilterEnabled { get; set; } = true;
         public string FindFilterText { get; private set; }
-        public BaseEdit ActiveEditor { get { return GridControl?.EditingControl as BaseEdit; } }
+        /// <summary>The editor open in the focused cell (any control: check boxes are not text editors here).</summary>
+        public System.Windows.Forms.Control ActiveEditor { get { return GridControl?.EditingControl; } }
         public object EditingValue { get { return GridControl?.EditingControl?.Text; } set { if (GridControl?.EditingControl != null) { GridControl.EditingControl.Text = Convert.ToString(value); } } }
         public bool IsEditing { get { return GridControl != null && GridControl.IsCurrentCellInEditMode; } }
         public bool IsInitialized { get { return true; } }
@@ -538,6 +539,11 @@ namespace DevExpress.XtraGrid.Views.Base
             if (row is DataRowView view)
             {
                 return view.Row.Table.Columns.Contains(fieldName) ? view[fieldName] : null;
+            }
+            // Rows built at run time (an ExpandoObject) hold their fields by name.
+            if (row is System.Collections.Generic.IDictionary<string, object> fields)
+            {
+                return fields.TryGetValue(fieldName, out object fieldValue) ? fieldValue : null;
             }
             PropertyDescriptor property = TypeDescriptor.GetProperties(row).Find(fieldName, true);
             return property?.GetValue(row);

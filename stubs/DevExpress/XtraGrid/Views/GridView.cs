@@ -135,7 +135,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowEventHandler GroupRowCollapsed;
         public int RowHeight { get; set; } = -1;
         public int IndicatorWidth { get; set; } = -1;
-        public int GroupCount { get { return 0; } }
+        /// <summary>How many columns the rows are grouped by (the stand-in shows no groups).</summary>
+        public int GroupCount { get; set; }
         public int LevelIndent { get; set; }
         public int ColumnPanelRowHeight { get; set; } = -1;
         public int GroupRowHeight { get; set; } = -1;
@@ -248,6 +249,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void SelectCell(int rowHandle, GridColumn column) { Cell(rowHandle, column, c => c.Selected = true); }
         public void UnselectCell(int rowHandle, GridColumn column) { Cell(rowHandle, column, c => c.Selected = false); }
         public void SelectCell(GridCell cell) { SelectCell(cell.RowHandle, cell.Column); }
+        public void UnselectCell(GridCell cell) { UnselectCell(cell.RowHandle, cell.Column); }
         public void SelectCells(int startRowHandle, GridColumn startColumn, int endRowHandle, GridColumn endColumn) { for (int i = Math.Min(startRowHandle, endRowHandle); i <= Math.Max(startRowHandle, endRowHandle); i++) { SelectCell(i, startColumn); SelectCell(i, endColumn); } }
         public bool IsCellSelected(int rowHandle, GridColumn column) { bool selected = false; Cell(rowHandle, column, c => selected = c.Selected); return selected; }
 

@@ -93,7 +93,16 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public new GridView View { get { return (GridView)base.View; } }
         public List<GridRowInfo> RowsInfo { get; } = new List<GridRowInfo>();
-        public Rectangle ViewRects { get { return View.GridControl?.ClientRectangle ?? Rectangle.Empty; } }
+        /// <summary>The view's areas: the whole client area and the column header strip at its top.</summary>
+        public GridViewRects ViewRects
+        {
+            get
+            {
+                Rectangle client = View.GridControl?.ClientRectangle ?? Rectangle.Empty;
+                int headerHeight = View.GridControl?.ColumnHeadersVisible == true ? View.GridControl.ColumnHeadersHeight : 0;
+                return new GridViewRects(client, new Rectangle(client.X, client.Y, client.Width, headerHeight));
+            }
+        }
         public int ColumnRowHeight { get { return View.GridControl?.ColumnHeadersHeight ?? 0; } }
 
         public GridCellInfo GetGridCellInfo(int rowHandle, GridColumn column)
@@ -110,5 +119,18 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public GridCellInfo GetGridCellInfo(GridHitInfo hitInfo) { return GetGridCellInfo(hitInfo.RowHandle, hitInfo.Column); }
         public GridRowInfo GetGridRowInfo(int rowHandle) { return RowsInfo.Find(r => r.RowHandle == rowHandle); }
+    }
+
+    /// <summary>Areas of a grid view.</summary>
+    public class GridViewRects
+    {
+        public GridViewRects(Rectangle client, Rectangle columnPanelActual)
+        {
+            Client = client;
+            ColumnPanelActual = columnPanelActual;
+        }
+
+        public Rectangle Client { get; }
+        public Rectangle ColumnPanelActual { get; }
     }
 }

@@ -81,8 +81,18 @@ namespace DevExpress.XtraGrid.Views.Tile
         public event TileViewItemClickEventHandler ItemClick;
         public event TileViewItemCustomizeEventHandler ItemCustomize;
 
+        public TileView()
+        {
+            base.OptionsBehavior = new TileViewOptionsBehavior();
+        }
+
         public TileViewOptionsTiles OptionsTiles { get; } = new TileViewOptionsTiles();
         public new TileViewOptionsView OptionsView { get; } = new TileViewOptionsView();
+        public new TileViewOptionsBehavior OptionsBehavior { get { return (TileViewOptionsBehavior)base.OptionsBehavior; } }
+        /// <summary>The area the tiles are drawn in.</summary>
+        public Rectangle ViewRect { get { return Grid?.ClientRectangle ?? Rectangle.Empty; } }
+
+        public override DevExpress.XtraGrid.Views.Base.ViewInfo.BaseViewInfo GetViewInfo() { return new ViewInfo.TileViewInfo(this); }
         public object TileTemplate { get; set; }
         public object TileHtmlTemplate { get; set; }
         public ColumnViewAppearances AppearanceItem { get { return Appearance; } }

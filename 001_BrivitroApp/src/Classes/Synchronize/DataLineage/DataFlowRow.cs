@@ -42,8 +42,22 @@ namespace Brivitro.App.Classes.Synchronize.DataLineage
         public string Caption { get; set; }
         public Image Icon { get; set; }
 
-        public string ObjectName => Name;
-        public string ProcessName => Process?.Name;
+        public string ObjectName
+        {
+            get => Name;
+            set => Name = value;
+        }
+
+        /// <summary>
+        /// The process's name; the name set here is shown only while the row has no process.
+        /// </summary>
+        public string ProcessName
+        {
+            get => Process?.Name ?? processName;
+            set => processName = value;
+        }
+
+        private string processName;
 
         public DataFlowRow()
         {

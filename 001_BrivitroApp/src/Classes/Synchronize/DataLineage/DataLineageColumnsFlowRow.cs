@@ -38,6 +38,12 @@ namespace Brivitro.App.Classes.Synchronize.DataLineage
         public TextValueObject OutflowTextValueObject { get; set; }
 
         public string Transformation { get; set; }
+        public string Description { get; set; }
+
+        /// <summary>
+        /// The flow was made by the program and the user may not edit it.
+        /// </summary>
+        public bool BlockEdit { get; set; }
         public bool IsDirect { get; set; }
         public int? LineFrom { get; set; }
         public int? LineTo { get; set; }

@@ -7,7 +7,6 @@ using Brivitro.Import.ConnectionHelpers;
 using Brivitro.Import.ConnectionHelpers.AzureAuthentication;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
-using Brivitro.Repository.Data.Repositories.Models;
 using Brivitro.DataProcessing.Synchronize.Classes;
 using Brivitro.Shared.Enums;
 using static Brivitro.Shared.Enums.AuthenticationType;

@@ -196,7 +196,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         {
             return new ColumnRow(Commands.Select.Columns.GetColumnById(columnId), customFieldsSupport);
         }
-        public IEnumerable<ColumnRowSummary> GetColumnsForLineageByDatabaseId(int databaseId, CustomFieldsSupport customFieldsSupport)
+        public IEnumerable<ColumnRowSummary> GetColumnsForLineageByDatabaseId(int databaseId, CustomFieldsSupport customFieldsSupport = null)
         {
             return Commands.Select.Columns.GetColumnsForLineageByDatabaseId(databaseId).Select(x => new ColumnRowSummary(x, customFieldsSupport));
         }

@@ -1,7 +1,6 @@
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Model.Data.CustomConnectors;
-using Brivitro.Data.Queries.LocalDatabase.Core;
 using Brivitro.App.Data.General.Results;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Windows.Forms;
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Data.MetadataRepository;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.App.Data.MetadataServer.Model;
 using Brivitro.App.History.Services;
@@ -30,7 +29,7 @@ public interface IColumnsRepository : IRepository<Columns>
     ColumnRow GetColumnById(int columnId, CustomFieldsSupport customFieldsSupport);
     IEnumerable<ColumnRowSummary> GetColumnsByName(string name, CustomFieldsSupport customFieldsSupport);
     IEnumerable<ColumnObject> GetColumnsByTableId(int tableId);
-    IEnumerable<ColumnRowSummary> GetColumnsForLineageByDatabaseId(int databaseId, CustomFieldsSupport customFieldsSupport);
+    IEnumerable<ColumnRowSummary> GetColumnsForLineageByDatabaseId(int databaseId, CustomFieldsSupport customFieldsSupport = null);
     List<ColumnWithTableAndDatabaseObject> GetDataByExternalId(int databaseId, string externalId);
     ColumnWithTableAndDatabaseObject GetDataByName(int databaseId, string schema, string tableName, string objectTypes, string columnName, string path);
     List<ColumnObject> GetDataByReport(int reportId, bool notDeletedOnly = false);

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Brivitro.App.Classes;
-using Brivitro.App.Data.LocalDatabase.DataAccess.Base;
-using Brivitro.App.Data.MetadataRepository;
 using Brivitro.App.Documentation;
 using Brivitro.App.Tools;
 using Brivitro.Data.Base.Commands.Parameters.Types;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Brivitro.App.Classes;
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Data.LocalDatabase.DataAccess.Base;
 using Brivitro.App.Tools;
 using Brivitro.Data.Base.Commands.Parameters.Types.Synchronization;
 using Brivitro.App.Tools.CustomFields;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Brivitro.App.Classes;
-using Brivitro.App.Criterias;
-using Brivitro.App.Data.LocalDatabase.DataAccess.Base;
 using Brivitro.App.Tools;
 using Brivitro.Data.Base.Commands.Parameters.Types.Synchronization;
 using Brivitro.Model.Data.DataLineage;

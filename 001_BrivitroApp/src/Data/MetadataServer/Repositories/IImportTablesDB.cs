@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Brivitro.App.Classes;
-using Brivitro.App.Data.MetadataRepository;
 using Brivitro.Import.Enums;
 using Brivitro.Import.Models;
 using Brivitro.Data.Base.Commands.Parameters.Types.Synchronization;

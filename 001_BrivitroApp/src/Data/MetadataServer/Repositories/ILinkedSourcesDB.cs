@@ -1,11 +1,9 @@
-using Brivitro.App.Data.Documentation;
 using Brivitro.Shared.Enums;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Brivitro.Data.Base.Commands.Parameters.Types;
-using Brivitro.App.Data.LocalDatabase.DataAccess.Base;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.Data.Base.Commands.Parameters.Types.Synchronization;
 using Brivitro.App.Classes.Synchronize;
@@ -18,7 +16,6 @@ using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Domain;
 using Brivitro.Model.Data.LinkedSources;
 using Brivitro.Model.Data.Tables.Columns;
-using Brivitro.Model.Data.Triggers;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Parsers.Domain;
 

@@ -64,7 +64,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         /// When notDeletedOnly is false, objects marked as deleted are included as well.
         /// </summary>
         List<int> GetLookupsIdsByDatabase(int databaseId, bool notDeletedOnly = false);
-        List<Model.Data.DataProfiling.LookupValueCountObject> GetLookupValueCountObjects(int lookupId);
+        List<LookupValueCountObject> GetLookupValueCountObjects(int lookupId);
 		List<ExtendedBaseDataObjectWithHost> GetObjectsByIDsForExport(List<int> objectIDs);
 		List<ObjectForMenuObject> GetObjectsForMenu();
         /// <summary>
@@ -72,7 +72,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         /// overload returns a list.
         /// </summary>
         Task<Dictionary<int, ObjectForMenuObject>> GetObjectsForMenuAsync();
-        List<Model.Data.Tables.Tables.SuggestedDescriptionObject> GetSuggestedDescriptionsByColumnName(int objecId, string fieldName, string tableName,
+        List<SuggestedDescriptionObject> GetSuggestedDescriptionsByColumnName(int objecId, string fieldName, string tableName,
             string objectIdName, string joinTableName, string joinColumnName);
         /// <summary>
         /// The minorActionStep argument is passed through for progress reporting while values are

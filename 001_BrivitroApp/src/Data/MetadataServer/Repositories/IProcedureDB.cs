@@ -78,7 +78,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         Task<Dictionary<int, ObjectForMenuObject>> GetObjectsByTypeForMenuAsync(SharedObjectTypeEnum.ObjectType objectType);
         List<ObjectDocObject> GetObjectsForExportDoc(int databaseId, SharedObjectTypeEnum.ObjectType objectType);
         List<int> GetObjectsIdsByDatabase(int databaseId, SharedObjectTypeEnum.ObjectType objectType, bool notDeletedOnly = false);
-        List<BaseDataObject> GetProceduresByDatabase(int databaseId, SharedObjectTypeEnum.ObjectType? objectType);
+        List<BaseDataObject> GetProceduresByDatabase(int databaseId, SharedObjectTypeEnum.ObjectType? objectType = null);
         int? InsertManualProcedure(ObjectRow procedure, Form owner = null);
         /// <summary>
         /// A history inserter service is required so that changes to title, description and custom

@@ -114,7 +114,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         BindingList<ParameterRow> GetParametersWithCustomFieldsSupport(int reportId, bool notDeletedOnly = false, CustomFieldsSupport customFieldsSupport = null);
         List<ParameterWithReferenceObject> GetParametersWithSolmeTra(int reportId, bool notDeletedOnly = false);
         List<ExtendedBaseDataObjectWithHost> GetReportLikeObjectsByDatabaseForExport(int databaseId, SharedObjectTypeEnum.ObjectType objectType);
-        List<BaseDataObject> GetReportsByDatabase(int databaseId, SharedObjectTypeEnum.ObjectType? objectType);
+        List<BaseDataObject> GetReportsByDatabase(int databaseId, SharedObjectTypeEnum.ObjectType? objectType = null);
         List<string> GetReportsVisualFieldsSourceTableColumnExternalId(int reportId);
         /// <summary>
         /// Returns a nullable id, so callers must handle a null result.

@@ -5,7 +5,7 @@ using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.Base;
 using Brivitro.App.Enums;
 using Brivitro.App.UserControls.SchemaImportsAndChanges.Model;
-using Brivitro.Import.Interfaces.ImportProgressTaskEnum;
+using static Brivitro.Import.Interfaces.ImportProgressTaskEnum;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 using Brivitro.Import.Enums;

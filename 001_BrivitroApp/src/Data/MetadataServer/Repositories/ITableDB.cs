@@ -137,10 +137,10 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         /// <summary>
         /// contextShowSchema is nullable.
         /// </summary>
-        List<TableWithSchemaByDatabaseObject> GetTablesAndViewsWithSchemaByDatabase(int databaseId, bool? contextShowSchema);
-        List<TableObject> GetTableObjects(int databaseId, bool? contextShowSchema);
-        List<TableByDatabaseIdObject> GetTablesByDatabase(int databaseId, SharedObjectTypeEnum.ObjectType? objectType, bool notDeletedOnly = false);
-        List<TableByDatabaseIdObject> GetTablesByDatabaseHostAndName(string host, string databaseName, SharedObjectTypeEnum.ObjectType? objectType, bool notDeletedOnly = false);
+        List<TableWithSchemaByDatabaseObject> GetTablesAndViewsWithSchemaByDatabase(int databaseId, bool? contextShowSchema = null);
+        List<TableObject> GetTableObjects(int databaseId, bool? contextShowSchema = null);
+        List<TableByDatabaseIdObject> GetTablesByDatabase(int databaseId, SharedObjectTypeEnum.ObjectType? objectType = null, bool notDeletedOnly = false);
+        List<TableByDatabaseIdObject> GetTablesByDatabaseHostAndName(string host, string databaseName, SharedObjectTypeEnum.ObjectType? objectType = null, bool notDeletedOnly = false);
         List<ObjectDocObject> GetTablesForExportDoc(int databaseId);
         List<int> GetTablesIdsByDatabase(int databaseId, bool notDeletedOnly = false);
         List<ErdTableObject> GetTablesWithInterAreaRelation(int areaId, List<int> tableIds);

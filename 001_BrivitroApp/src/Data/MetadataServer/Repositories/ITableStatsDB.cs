@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Data.Base;
 using Brivitro.App.Tools;
-using Brivitro.App.Tools.TableUsage;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Model.Enums;
 using Brivitro.Repository.EntityFrameworkModel.Models;

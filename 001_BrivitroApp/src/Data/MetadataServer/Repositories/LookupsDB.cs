@@ -19,6 +19,7 @@ using Brivitro.Model.Data.Domain;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Lookups;
 using Brivitro.Model.Data.Tables.Tables;
+using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
@@ -57,12 +58,12 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                         .Where(l => l.DatabaseId == databaseId);
         }
 
-        public List<Model.Data.Common.Objects.ObjectForMenuObject> GetObjectsForMenu()
+        public List<Brivitro.Model.Data.Common.Objects.ObjectForMenuObject> GetObjectsForMenu()
         {
             return Commands.Select.Lookups.GetObjectsForMenu();
         }
 
-        public async Task<Dictionary<int, Model.Data.Common.Objects.ObjectForMenuObject>> GetObjectsForMenuAsync()
+        public async Task<Dictionary<int, Brivitro.Model.Data.Common.Objects.ObjectForMenuObject>> GetObjectsForMenuAsync()
         {
             // ToDictionary throws if two menu objects share the same Id, so ids from the command
             // must be unique.
@@ -286,12 +287,12 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             Commands.Manipulation.Lookups.BulkCopyLookupsUpdate(ids, value, fieldName);
         }
 
-        public List<Model.Data.Common.Objects.ExtendedBaseDataObjectWithHost> GetLookupsByDatabaseForExport(int databaseId)
+        public List<Brivitro.Model.Data.Common.Objects.ExtendedBaseDataObjectWithHost> GetLookupsByDatabaseForExport(int databaseId)
         {
             return Commands.Select.Lookups.GetLookupsByDatabaseForExport(databaseId);
         }
 
-        public List<Model.Data.Common.Objects.ExtendedBaseDataObjectWithHost> GetObjectsByIDsForExport(List<int> objectIDs)
+        public List<Brivitro.Model.Data.Common.Objects.ExtendedBaseDataObjectWithHost> GetObjectsByIDsForExport(List<int> objectIDs)
         {
             return Commands.Select.Lookups.GetObjectsByIDsForExport(objectIDs);
         }

@@ -21,7 +21,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         [System.Obsolete("DEV-9910 Export")]
         public List<ModuleObject> GetDataByDatabase(int databaseId)
         {
-            return Commands.Select.Modules.GetModules(databaseId);
+            return Commands.Select.Modules.GetModules(databaseId, null);
         }
 
         [System.Obsolete("DEV-9910 Export")]

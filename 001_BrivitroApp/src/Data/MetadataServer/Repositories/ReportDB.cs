@@ -1,4 +1,5 @@
 using DevExpress.Utils.Extensions;
+using Brivitro.Helpers.Extensions;
 using Brivitro.App.Classes;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Community.Services;

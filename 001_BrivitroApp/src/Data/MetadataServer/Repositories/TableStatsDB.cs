@@ -1,5 +1,4 @@
 using System.Linq;
-using Brivitro.App.Data.MetadataServer.Repositories.Interfaces;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;

@@ -3,7 +3,6 @@ using Brivitro.App.Tools.Exceptions;
 using System;
 using System.Windows.Forms;
 using System.Linq;
-using Brivitro.App.Data.Repositories.LocalDatabase;
 
 namespace Brivitro.App.Data.MetadataServer.Services
 {

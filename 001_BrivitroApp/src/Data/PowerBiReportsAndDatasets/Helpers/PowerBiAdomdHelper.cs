@@ -10,6 +10,8 @@ using Microsoft.AnalysisServices.AdomdClient;
 
 namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 
+
+using Columns = Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI.Columns;
 /// <summary>
 /// Runs DMV queries against datasets and maps each row to a model object.
 /// </summary>

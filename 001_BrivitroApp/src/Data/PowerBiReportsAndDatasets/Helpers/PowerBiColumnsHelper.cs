@@ -8,6 +8,7 @@ using Microsoft.PowerBI.Api.Models;
 
 namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers
 {
+    using Columns = Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI.Columns;
     public static class PowerBiColumnsHelper
     {
         /// <summary>

@@ -12,7 +12,7 @@ using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
-using Microsoft.IdentityModel.Tokens;
+using Brivitro.Helpers.Extensions;
 using Parsers;
 using Parsers.Domain;
 using Parsers.Domain.Statements;

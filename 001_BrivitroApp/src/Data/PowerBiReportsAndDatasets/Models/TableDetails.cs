@@ -4,6 +4,8 @@ using Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI;
 
 namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Models;
 
+
+using Columns = Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI.Columns;
 /// <summary>
 /// Columns are keyed by their numeric model ID.
 /// </summary>

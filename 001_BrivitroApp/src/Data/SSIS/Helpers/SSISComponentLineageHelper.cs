@@ -2,7 +2,6 @@ using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.Import.Models;
 using Brivitro.Model.Data.Tables.Columns;
-using Brivitro.Model.Data.Tables.Packages;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;

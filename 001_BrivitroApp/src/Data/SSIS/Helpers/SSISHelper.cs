@@ -297,9 +297,9 @@ namespace Brivitro.App.Data.SSIS.Helpers
             switch (type?.ToUpper())
             {
                 case "SOURCE":
-                    return ConnectionTypeEnum.Source;
+                    return ConnectionTypeEnum.SOURCE;
                 case "DESTINATION":
-                    return ConnectionTypeEnum.Destination;
+                    return ConnectionTypeEnum.DESTINATION;
                 default:
                     return null;
             }

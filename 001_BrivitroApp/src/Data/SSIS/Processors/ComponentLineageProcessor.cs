@@ -5,7 +5,6 @@ using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Data.MetadataServer.Repositories;
 using Brivitro.App.Data.SSIS.Helpers;
-using Brivitro.App.Data.SSIS.Models;
 using Brivitro.App.Helpers.LinkedSources;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;
@@ -25,6 +24,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Task = Brivitro.SSISConnector.DtsxParser.Task;
+using Variable = Brivitro.SSISConnector.DtsxParser.Variable;
 
 namespace Brivitro.App.Data.SSIS.Processors
 {
@@ -337,11 +337,11 @@ namespace Brivitro.App.Data.SSIS.Processors
             // as the flow on the component side. Source returns them as (table, component) and
             // destination as (component, table), so the deconstruction order differs between the
             // two branches.
-            if (connectionType == ConnectionTypeEnum.Source)
+            if (connectionType == ConnectionTypeEnum.SOURCE)
             {
                 (lookupFlow, processFlow) = ProcessSourceConnection(dataProcess, tableDbObject, component);
             }
-            else if (connectionType == ConnectionTypeEnum.Destination)
+            else if (connectionType == ConnectionTypeEnum.DESTINATION)
             {
                 (processFlow, lookupFlow) = ProcessDestinationConnection(dataProcess, tableDbObject, component);
             }
@@ -642,8 +642,8 @@ namespace Brivitro.App.Data.SSIS.Processors
             // Both directions are tried, but only the one that matches the component's kind does
             // any work. A component that is neither a source nor a destination gets a process row
             // with no column lineage.
-            ProcessForComponentLineage(ConnectionTypeEnum.Source, rowComponent, dataProcess, component, schema, table);
-            ProcessForComponentLineage(ConnectionTypeEnum.Destination, rowComponent, dataProcess, component, schema, table);
+            ProcessForComponentLineage(ConnectionTypeEnum.SOURCE, rowComponent, dataProcess, component, schema, table);
+            ProcessForComponentLineage(ConnectionTypeEnum.DESTINATION, rowComponent, dataProcess, component, schema, table);
         }
 
         /// <summary>
@@ -671,15 +671,15 @@ namespace Brivitro.App.Data.SSIS.Processors
 
             // Each of the two calls returns after at most one branch, so a component is linked to
             // the table in only one direction per call.
-            if (SSISComponentLineageHelper.IsComponentSource(component) && connectionType == ConnectionTypeEnum.Source)
+            if (SSISComponentLineageHelper.IsComponentSource(component) && connectionType == ConnectionTypeEnum.SOURCE)
             {
-                ProcessComponentForColumnLineage(ConnectionTypeEnum.Source, dataProcess, tableObject, component);
+                ProcessComponentForColumnLineage(ConnectionTypeEnum.SOURCE, dataProcess, tableObject, component);
                 return;
             }
 
-            if (SSISComponentLineageHelper.IsComponentDestination(component) && connectionType == ConnectionTypeEnum.Destination)
+            if (SSISComponentLineageHelper.IsComponentDestination(component) && connectionType == ConnectionTypeEnum.DESTINATION)
             {
-                ProcessComponentForColumnLineage(ConnectionTypeEnum.Destination, dataProcess, tableObject, component);
+                ProcessComponentForColumnLineage(ConnectionTypeEnum.DESTINATION, dataProcess, tableObject, component);
             }
         }
     }

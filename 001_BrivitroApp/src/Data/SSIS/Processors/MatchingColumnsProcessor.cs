@@ -3,7 +3,7 @@ using System.Linq;
 using Brivitro.App.Data.SSIS.Helpers;
 using Brivitro.SSISConnector.DtsxParser;
 using Brivitro.SSISConnector.DtsxParser.XmlModels.Tasks;
-using Microsoft.IdentityModel.Tokens;
+using Brivitro.Helpers.Extensions;
 using Task = Brivitro.SSISConnector.DtsxParser.Task;
 
 namespace Brivitro.App.Data.SSIS.Processors;

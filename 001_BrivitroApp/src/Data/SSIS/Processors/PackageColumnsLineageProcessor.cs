@@ -26,7 +26,7 @@ namespace Brivitro.App.Data.SSIS.Processors
         {
             // Both column loads share one unit of work, which is disposed when this block ends,
             // including on the early return.
-            using (Owned<IConcurrentUnitOfWork> unitOfWork = ConcurrentUnitOfWorkFactory.Create())
+            using (Owned<IConcurrentUnitOfWork> unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
             {
                 // With no sources or no targets, no pair can form, so the step is returned
                 // unchanged with no column lookups.

@@ -13,10 +13,8 @@ using Brivitro.Import;
 using Brivitro.Import.Enums;
 using Brivitro.Import.Models;
 using Brivitro.Model.Data.Common.Objects;
-using Brivitro.Model.Data.Common.Projects;
 using Brivitro.Model.Data.DataLineage;
 using Brivitro.Model.Data.Documentations;
-using Brivitro.Model.Data.SSIS;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Enums;
@@ -26,6 +24,7 @@ using Brivitro.SSISConnector.DtsxParser.XmlModels;
 using Brivitro.SSISConnector.DtsxParser.XmlModels.Tasks;
 using Brivitro.Shared.Enums;
 using Task = Brivitro.SSISConnector.DtsxParser.Task;
+using ConnectionTypeEnum = Brivitro.SSISConnector.DtsxParser.ConnectionTypeEnum;
 
 namespace Brivitro.App.Data.SSIS.Processors
 {
@@ -121,7 +120,7 @@ namespace Brivitro.App.Data.SSIS.Processors
         {
             if (databasesList == null || tables == null || task?.Connections == null || dataProcess == null) return;
 
-            using Autofac.Features.OwnedInstances.Owned<IConcurrentUnitOfWork> concurrentUnitOfWork = ConcurrentUnitOfWorkFactory.Create();
+            using Autofac.Features.OwnedInstances.Owned<IConcurrentUnitOfWork> concurrentUnitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
             // Loads every structure (file) object once per call. The flat-file host lookup below
             // reuses this list for every connection.
             List<TableObject> allTables = concurrentUnitOfWork.Value.Table.GetObjectsByObjectType(SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Structure));
@@ -407,7 +406,7 @@ namespace Brivitro.App.Data.SSIS.Processors
             Parsers.Domain.Statements.Call call)
         {
             using IConcurrentUnitOfWork concurrentUnitOfWork =
-                ConcurrentUnitOfWorkFactory.Create().Value;
+                App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value;
             if (!proceduresDictionary.TryGetValue(documentationId, out var databaseProcedures))
             {
                 databaseProcedures = concurrentUnitOfWork.Procedure.GetProceduresByDatabase(documentationId,
@@ -437,7 +436,7 @@ namespace Brivitro.App.Data.SSIS.Processors
             ConcurrentDictionary<int, List<TableObject>> tables, string schema, string tableName, FlowDirectionEnum.Direction direction)
         {
             using Autofac.Features.OwnedInstances.Owned<IConcurrentUnitOfWork> concurrentUnitOfWork =
-                ConcurrentUnitOfWorkFactory.Create();
+                App.StaticData.ConcurrentUnitOfWorkFactory.Create();
             if (!tables.TryGetValue(documentationId, out List<TableObject> dbTables))
             {
                 dbTables = concurrentUnitOfWork.Value.Table.GetTableObjects(documentationId);
@@ -502,7 +501,7 @@ namespace Brivitro.App.Data.SSIS.Processors
 
             List<DocumentationObject> matchedComponents = new List<DocumentationObject>();
             using Autofac.Features.OwnedInstances.Owned<IConcurrentUnitOfWork> concurrentUnitOfWork =
-                ConcurrentUnitOfWorkFactory.Create();
+                App.StaticData.ConcurrentUnitOfWorkFactory.Create();
             foreach (var componentConnection in connection.ComponentConnections)
             {
                 var matchedDocs = SSISHelper.GetMatchingDocumentationObjects(package, componentConnection, databasesList, projectConnectionManagers);
@@ -556,7 +555,7 @@ namespace Brivitro.App.Data.SSIS.Processors
             var databases = databasesList.Where(db => CloudStorageTypeEnum.IsValidDatabaseString(db.Type));
             List<TableByDatabaseIdObject> tables = new List<TableByDatabaseIdObject>();
             using Autofac.Features.OwnedInstances.Owned<IConcurrentUnitOfWork> concurrentUnitOfWork =
-                ConcurrentUnitOfWorkFactory.Create();
+                App.StaticData.ConcurrentUnitOfWorkFactory.Create();
             foreach (var database in databases)
             {
                 var structures = concurrentUnitOfWork.Value.Table.GetStructuresByDatabase(database.DatabaseId, false);
@@ -598,7 +597,7 @@ namespace Brivitro.App.Data.SSIS.Processors
                 CloudStorageTypeEnum.IsValidDatabaseString(db.Type) || db.Type == "MANUAL");
             List<TableByDatabaseIdObject> tables = new List<TableByDatabaseIdObject>();
             using Autofac.Features.OwnedInstances.Owned<IConcurrentUnitOfWork> concurrentUnitOfWork =
-                ConcurrentUnitOfWorkFactory.Create();
+                App.StaticData.ConcurrentUnitOfWorkFactory.Create();
 
             foreach (var database in databases)
             {
@@ -660,7 +659,7 @@ namespace Brivitro.App.Data.SSIS.Processors
             List<ColumnObject> inColumns = new List<ColumnObject>();
             List<ColumnObject> outColumns = new List<ColumnObject>();
             using Autofac.Features.OwnedInstances.Owned<IConcurrentUnitOfWork> concurrentUnitOfWork =
-                ConcurrentUnitOfWorkFactory.Create();
+                App.StaticData.ConcurrentUnitOfWorkFactory.Create();
             foreach (var structure in inStructures)
             {
                 inColumns.AddRange(concurrentUnitOfWork.Value.Column.GetDataByTable(structure.Id, true));

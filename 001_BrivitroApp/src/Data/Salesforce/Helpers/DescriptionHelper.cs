@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Brivitro.App.Data.Salesforce.Models;
 using Brivitro.Import.Helpers.Salesforce;
 using Salesforce.Common.Models.Json;
 

@@ -25,6 +25,7 @@ using Brivitro.App.Helpers.LinkedSources;
 using Brivitro.App.Tools;
 using Parsers.Domain;
 using Server = Brivitro.Model.Data.SqlServerPolybase.Server;
+using ConnectionDetails = Brivitro.Model.Data.DataLineage.ConnectionDetails;
 using Table = Brivitro.Model.Data.SqlServerPolybase.Table;
 
 

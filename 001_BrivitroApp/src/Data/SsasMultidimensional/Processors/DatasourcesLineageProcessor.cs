@@ -15,7 +15,7 @@ using Brivitro.App.Tools;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Helpers.Threading;
-using Brivitro.Import.Interfaces.ImportProgressTaskEnum;
+using static Brivitro.Import.Interfaces.ImportProgressTaskEnum;
 using Brivitro.Model.Data.DataLineage;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Tables.Columns;
@@ -82,7 +82,7 @@ public class DatasourcesLineageProcessor
         var datasourceMulti = datasource.Key;
         var dictSources = datasource.Value;
 
-        using Owned<IConcurrentUnitOfWork> unit = ConcurrentUnitOfWorkFactory.Create();
+        using Owned<IConcurrentUnitOfWork> unit = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
         List<DataProcessRow> processesFromDB = unit.Value
             .DataProcess
             .GetProcessesByProcessorId(datasourceMulti.ObjectId, datasourceMulti.Type)

@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Exceptions;
-using Brivitro.Model.Data.SsasMultidimensional;
+using Brivitro.App.Data.SsasMultidimensional.Model;
 using Microsoft.AnalysisServices;
 
 namespace Brivitro.App.Data.SsasMultidimensional.Processors

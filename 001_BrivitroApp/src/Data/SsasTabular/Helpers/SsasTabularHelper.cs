@@ -1,5 +1,4 @@
 using static Brivitro.App.StaticData;
-using Brivitro.App.Tools.MdConvert;
 using Brivitro.Log.Error;
 using Brivitro.Model.Data.LinkedSources;
 using Newtonsoft.Json;

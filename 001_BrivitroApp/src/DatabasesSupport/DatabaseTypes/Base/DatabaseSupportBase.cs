@@ -1,4 +1,6 @@
 using System;
+using System.Windows.Forms;
+using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.Shared.DatabasesSupport;
@@ -97,5 +99,14 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Base
         }
 
         protected abstract SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters);
+
+        /// <summary>
+        /// Shows a failed connection or read in a message box; supports with their own messages
+        /// declare their own ProcessException.
+        /// </summary>
+        public virtual void ProcessException(Exception ex, string name, string warehouse, Form owner = null)
+        {
+            GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
+        }
     }
 }

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Brivitro.App.Classes.SplashScreen;
 using DevExpress.XtraSplashScreen;
 using Azure.ResourceManager.Resources;
 using Azure;
 using Azure.Core;
 using Azure.ResourceManager.Synapse;
-using Brivitro.Import.Connections.Interfaces.ConnectionObjects;
 using Brivitro.Shared.DatabasesSupport;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces

@@ -24,7 +24,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
     /// how to list its databases, read its version, export comments to it and make its
     /// synchronization model.
     /// </summary>
-    interface IDatabaseSupport
+    public interface IDatabaseSupport
     {
         bool CanCreateImportCommand { get; }
         bool CanExportExtendedPropertiesOrComments { get; }
@@ -106,6 +106,29 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
             => Brivitro.App.Tools.MessageBoxes.GeneralMessageBoxesHandling.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, owner: owner);
 
         bool ShouldSynchronizeComputedFormula(object connection) => false;
+
+        /// <summary>
+        /// Whether the schema picker shows how many objects of each type a schema holds.
+        /// </summary>
+        bool CanShowObjectCounter => false;
+
+        /// <summary>
+        /// The object types the import filter offers per schema: tables, views, stored procedures and
+        /// functions unless the source names others.
+        /// </summary>
+        FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[]
+        {
+            FilterObjectTypeEnum.FilterObjectType.Table,
+            FilterObjectTypeEnum.FilterObjectType.View,
+            FilterObjectTypeEnum.FilterObjectType.StoredProcedure,
+            FilterObjectTypeEnum.FilterObjectType.Function
+        };
+
+        /// <summary>
+        /// The object types read once for the whole server rather than per schema; none unless
+        /// the source names them.
+        /// </summary>
+        FilterObjectTypeEnum.FilterObjectType[] GetServerLevelFilterObjectTypes() => Array.Empty<FilterObjectTypeEnum.FilterObjectType>();
 
         bool ShouldSynchronizeParameters(object connection);
 

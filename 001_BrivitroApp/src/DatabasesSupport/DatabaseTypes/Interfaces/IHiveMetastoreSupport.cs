@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Brivitro.App.Classes.SplashScreen;
 using DevExpress.XtraSplashScreen;
 using Brivitro.Import.ConnectionHelpers;
 using Brivitro.Shared.DatabasesSupport;

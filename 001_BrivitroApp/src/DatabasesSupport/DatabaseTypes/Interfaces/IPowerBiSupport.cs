@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.ConnectionHelpers.AzureAuthentication;
 using System.Windows.Forms;
-using Brivitro.App.Classes.SplashScreen;
 using DevExpress.XtraSplashScreen;
 using Brivitro.Import.ConnectionHelpers;
 using Brivitro.Shared.DatabasesSupport;

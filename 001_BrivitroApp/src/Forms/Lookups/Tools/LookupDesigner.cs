@@ -17,7 +17,7 @@ using Brivitro.CustomControls;
 using Brivitro.DataProcessing.Synchronize;
 using Brivitro.Helpers;
 using Brivitro.Helpers.EnumHelpers;
-using Brivitro.Helpers.WinForms;
+using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.History;
 using Brivitro.Model.Data.Lookups;
 using Brivitro.Model.Enums;

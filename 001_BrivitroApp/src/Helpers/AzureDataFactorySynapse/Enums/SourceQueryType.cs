@@ -8,4 +8,6 @@ public enum SourceQueryType
     Table = 0,
     StoredProcedure,
     Query,
+    Unknown,
+    None,
 }

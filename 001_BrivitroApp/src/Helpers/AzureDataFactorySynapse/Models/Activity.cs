@@ -1,7 +1,6 @@
 using Brivitro.App.Helpers.AzureDataFactorySynapse.Enums;
 using Brivitro.App.Helpers.AzureDataFactorySynapse.Models.AzureConnectionDetails;
 using Brivitro.App.Helpers.AzureDataFactorySynapse.Models.Runtime;
-using Brivitro.Data.Managers.DataLineageManager;
 using Brivitro.Model.Data.DataLineage;
 using Microsoft.Azure.Management.DataFactory.Models;
 using Newtonsoft.Json.Linq;

@@ -1,4 +1,3 @@
-using Brivitro.App.Helpers.AzureDataFactorySynapse.Services.Validators;
 using Microsoft.Azure.Management.DataFactory.Models;
 using Newtonsoft.Json.Linq;
 using System;

@@ -3,7 +3,6 @@ using Brivitro.ApacheAtlasCatalog.Models.TypeModels;
 using Brivitro.ApacheAtlasCatalog.Models.TypeModels.ModelsForDeserialization;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Helpers.Catalogs.Interfaces;
-using Brivitro.App.Helpers.CatalogsHelpers;
 using Brivitro.Import.Helpers.Catalogs.ApacheAtlas;
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Classes.Synchronize.Databases;
 
 namespace Brivitro.App.Helpers.Catalogs.Interfaces
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Brivitro.Import.Services.Interfaces;
 
 namespace Brivitro.App.Helpers.Catalogs.Interfaces
 {

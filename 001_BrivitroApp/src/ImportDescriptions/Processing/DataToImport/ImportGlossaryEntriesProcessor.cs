@@ -143,7 +143,7 @@ namespace Brivitro.App.ImportDescriptions.Processing.DataToImport
                     suggestedParentsPopupMenu.ItemLinks.Add(barButtonItem);
                 }
                 
-                UI.Grids.ShowPopupMenu(suggestedParentsPopupMenu, DataGridView.GridControl.FocusedView, popupMenuShowPoint);
+                Brivitro.App.Tools.UI.Grids.ShowPopupMenu(suggestedParentsPopupMenu, DataGridView.GridControl.FocusedView, popupMenuShowPoint);
             }
             catch
             {

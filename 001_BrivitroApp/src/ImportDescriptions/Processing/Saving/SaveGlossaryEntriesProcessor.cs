@@ -95,7 +95,7 @@ namespace Brivitro.App.ImportDescriptions.Processing.Saving
                     }
 
                     ProgressWaitFormInvoker.ChangeWaitFormLabel("Updating data");
-                    var term = new Data.Base.Commands.Parameters.Types.Term
+                    var term = new Brivitro.Data.Base.Commands.Parameters.Types.Term
                     {
                         Id = termId,
                         DatabaseId = glossaryId,
@@ -126,7 +126,7 @@ namespace Brivitro.App.ImportDescriptions.Processing.Saving
                         model.EntryTitle,
                         description,
                         descriptionPlain,
-                        isCommentedOut: false, 
+                        titleWasChanged: false, 
                         wasChangedDescription,
                         wasCustomField: false,
                         objectType,
@@ -145,7 +145,7 @@ namespace Brivitro.App.ImportDescriptions.Processing.Saving
                             name: null,
                             field?.OverwriteValue,
                             descriptionPlain: null,
-                            isCommentedOut: false,
+                            titleWasChanged: false,
                             descriptionWasChanged: false,
                             wasCustomField: true,
                             SharedObjectTypeEnum.ObjectType.GlossaryEntry,

@@ -2,31 +2,18 @@ using Brivitro.App.Domains;
 using Brivitro.App.Glossaries;
 using Brivitro.App.Glossaries.Terms;
 using Brivitro.App.History.Services;
-using Brivitro.App.Labels;
 using Brivitro.App.Lookups;
 using Brivitro.App.MenuTree.Controls;
-using Brivitro.App.MenuTree.Renders;
 using Brivitro.App.MenuTree.Views;
 using Brivitro.App.ObjectViewer;
-using Brivitro.App.Properties;
-using Brivitro.App.Services.Disposal;
 using Brivitro.App.Tools;
-using Brivitro.App.Tools.Models;
 using Brivitro.App.UserControls;
 using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.Data;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
-using Brivitro.Data.Tables.ADF;
-using Brivitro.Data.Tables.AS;
-using Brivitro.Data.Tables.Measures;
-using Brivitro.Data.Tables.OBI;
-using Brivitro.Data.Tables.Procedures;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Model.Data;
-using Brivitro.Model.Data.Tables.ADF;
-using Brivitro.Model.Data.Tables.Measures;
-using Brivitro.Model.Data.Tables.OBI;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraTreeList.Dragging;
 using DevExpress.XtraTreeList.Nodes;
@@ -39,15 +26,8 @@ using Brivitro.Model.Data.Common.Interfaces.DragDrop;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.App.Columns;
-using Brivitro.App.Tables;
-using Brivitro.App.OBITabularModels;
-using Brivitro.App.Packages;
 using AutoMapper;
 using Brivitro.App.DataProfiling.Services;
-using Brivitro.App.ObjectViewer.Controllers.Interfaces;
-using Brivitro.Model.Data.Tables.Dashboards;
-using Brivitro.Model.Data.Tables.AS.Tabular;
-using Brivitro.Model.Data.DynamicData.DataTransferObjects;
 
 namespace Brivitro.App.MenuTree.Controllers.DragDrop
 {
@@ -120,6 +100,21 @@ namespace Brivitro.App.MenuTree.Controllers.DragDrop
                      && targetArea.AreaLevel + ((AreaDBTreeNode)draggedObject).MaximumRelativeChildAreaLevel < 3
                      && menuTreeList.CurrentViewType != ViewType.FlatView
                     );
+        }
+
+        /// <summary>
+        /// A term dropped in tree view onto a term-type folder of its own glossary whose type
+        /// (the folder's CustomInfo) differs from the term's, so the term changes its type.
+        /// </summary>
+        private bool IsTermToSameGlossaryFolderInTreeView(INavigationDraggable draggedObject)
+        {
+            return draggedObject is IDraggableTerm draggedTerm
+                && draggedObject.ObjectType == SharedObjectTypeEnum.ObjectType.Term
+                && this.TargetDBNode?.ObjectType == SharedObjectTypeEnum.ObjectType.Folder
+                && this.TargetDBNode.ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Term
+                && draggedObject.ContainerId == this.TargetDBNode.ContainerId
+                && this.menuTreeList.CurrentViewType == ViewType.TreeView
+                && this.TargetDBNode.CustomInfo?.Equals(draggedTerm.TypeId) != true;
         }
 
         /// <summary>

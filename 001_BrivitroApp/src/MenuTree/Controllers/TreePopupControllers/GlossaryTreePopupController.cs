@@ -4,7 +4,6 @@ using Brivitro.App.Configuration.Helpers;
 using Brivitro.App.Helpers.Enums;
 using Brivitro.App.Helpers.Glossary;
 using Brivitro.App.Helpers.PopupMenuButtons;
-using Brivitro.App.MenuTree.Nodes;
 using Brivitro.App.Tools.UI;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraTreeList.Nodes;

@@ -1,7 +1,6 @@
 using DevExpress.XtraBars;
 using Brivitro.App.Helpers.Enums;
 using Brivitro.App.Helpers.PopupMenuButtons;
-using Brivitro.App.MenuTree.Nodes;
 using Brivitro.App.Tools.UI;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraTreeList.Nodes;

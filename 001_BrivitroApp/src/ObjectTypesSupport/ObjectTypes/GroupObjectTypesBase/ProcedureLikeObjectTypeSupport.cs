@@ -40,16 +40,16 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes.GroupObjectTypesBase
         public override Color DiagramObjectColorDarkMode => ColorTranslator.FromHtml("#832121");
         public override Color DiagramObjectBorderColor => ColorTranslator.FromHtml("#c62d2d");
 
-        public override Image AddNewObjectLargeImage => Resources.procedure_add_32;
-        public override Image AddNewObjectImage => Resources.procedure_add_16;
+        public override Image AddNewObjectLargeImage => Resources.Resources.procedure_add_32;
+        public override Image AddNewObjectImage => Resources.Resources.procedure_add_16;
         /// <summary>
         /// Default style means a plain button, whereas table-like types use a drop-down for the add
         /// action.
         /// </summary>
         public override BarButtonStyle? AddNewObjectButtonStyle => BarButtonStyle.Default;
 
-        public override Image DesignObjectLargeImage => Resources.design_procedure_32;
-        public override Image DesignObjectImage => Resources.design_procedure_16;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_procedure_32;
+        public override Image DesignObjectImage => Resources.Resources.design_procedure_16;
 
         public override bool IsTypeAllowedForDragging => true;
         public override bool SupportsSearch => true;

@@ -40,13 +40,13 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes.GroupObjectTypesBase
         public override Color DiagramObjectBorderColor => ColorTranslator.FromHtml("#C48099");
 
         public override bool CanAddNewObject => true;
-        public override Image AddNewObjectLargeImage => Resources.report_add_32;
-        public override Image AddNewObjectImage => Resources.report_add_16;
+        public override Image AddNewObjectLargeImage => Resources.Resources.report_add_32;
+        public override Image AddNewObjectImage => Resources.Resources.report_add_16;
         public override BarButtonStyle? AddNewObjectButtonStyle => BarButtonStyle.Default;
 
         public override bool CanBeDesignedManually => true;
-        public override Image DesignObjectLargeImage => Resources.design_report_32;
-        public override Image DesignObjectImage => Resources.design_report_16;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_report_32;
+        public override Image DesignObjectImage => Resources.Resources.design_report_16;
 
         public override bool IsTypeAllowedForDragging => true;
         public override bool SupportsSearch => true;

@@ -1,4 +1,3 @@
-using Brivitro.App.Forms.BulkAddTableLikeObjects;
 using Brivitro.Model.Enums;
 using Brivitro.Resources;
 using Brivitro.Shared.Enums;
@@ -26,20 +25,20 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes.GroupObjectTypesBase
         public override bool CanBeRenamedOnTree => true;
         public override bool HasTablesAndColumnsProgress => true;
         public override bool CanAddNewObject => true;
-        public override Image AddNewObjectLargeImage => Resources.table_add_32;
-        public override Image AddNewObjectImage => Resources.table_add_16;
+        public override Image AddNewObjectLargeImage => Resources.Resources.table_add_32;
+        public override Image AddNewObjectImage => Resources.Resources.table_add_16;
         /// <summary>
         /// Drop-down style lets the add button offer more than one way to add an object.
         /// </summary>
         public override BarButtonStyle? AddNewObjectButtonStyle => BarButtonStyle.DropDown;
 
         public override bool HasBulkAddObjects => true;
-        public override Image BulkAddObjectsLargeImage => Resources.bulk_add_tables_32;
-        public override Image BulkAddObjectsImage => Resources.bulk_add_tables_16;
+        public override Image BulkAddObjectsLargeImage => Resources.Resources.bulk_add_tables_32;
+        public override Image BulkAddObjectsImage => Resources.Resources.bulk_add_tables_16;
 
         public override bool CanBeDesignedManually => true;
-        public override Image DesignObjectLargeImage => Resources.design_table_32;
-        public override Image DesignObjectImage => Resources.design_table_16;
+        public override Image DesignObjectLargeImage => Resources.Resources.design_table_32;
+        public override Image DesignObjectImage => Resources.Resources.design_table_16;
         public override bool HasDefaultProcess => true;
         public override bool IsDesignTableBarButtonVisible => true;
 

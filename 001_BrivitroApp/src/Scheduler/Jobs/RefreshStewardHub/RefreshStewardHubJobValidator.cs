@@ -14,7 +14,7 @@ namespace Brivitro.App.Scheduler.Jobs.RefreshStewardHub
     /// </summary>
     public class RefreshStewardHubJobValidator : IJobParamsValidator
     {
-        public JobType JobType => JobType.StewardHub;
+        public JobType JobType => JobType.RefreshStewardHub;
 
         public Result Validate(SchedulerJobParametersRawData jobParams)
         {

@@ -1,7 +1,6 @@
 using System;
 using Brivitro.App.Scheduler.Services;
 using Brivitro.Import.Interfaces.Synchronize;
-using Brivitro.Import.Services.TemplateBased;
 using Brivitro.Scheduler.Enums;
 using Brivitro.Scheduler.Jobs.TestConnection;
 using Brivitro.Scheduler.Models;
@@ -47,7 +46,7 @@ namespace Brivitro.App.Scheduler.Jobs.TestConnection
             // to have an id.
             var schedulerJobData = new SchedulerJobRawData(null, jobType,
                 new SchedulerJobParametersRawData(database.Id.Value, null), new SchedulerJobRepeatabilityRawData(
-                    JobRepeatability.Once,
+                    JobRepeatability.OneTime,
                     null,
                     null,
                     null,

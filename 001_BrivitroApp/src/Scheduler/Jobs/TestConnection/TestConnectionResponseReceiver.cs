@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using Brivitro.Scheduler;
 using Brivitro.Scheduler.Enums;
 using Brivitro.Scheduler.Jobs.TestConnection;
-using Brivitro.Scheduler.Resources;
 using Brivitro.Shared.Tools.Utils;
 using Brivitro.Helpers.Extensions;
 

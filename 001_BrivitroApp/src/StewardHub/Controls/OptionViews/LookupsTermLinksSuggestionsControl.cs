@@ -60,7 +60,7 @@ namespace Brivitro.App.StewardHub.Controls.OptionViews
                 foreach (int sourceObjectId in linkedObjectsSuggestionsView.SelectedObjectsIds)
                 {
                     GlossaryMappingService glossaryMappingService = new(unitOfWork);
-                    glossaryMappingService.InsertDataLink(new DataLinkObjectBase(objectId: sourceObjectId, objectType: "LOOKUP", termId: lookup.Id));
+                    glossaryMappingService.InsertDataLink(new DataLinkObjectBase(objectId: lookup.Id, objectType: "LOOKUP", termId: sourceObjectId));
                 }
 
                 // Links are re-read after inserting, so only suggestions whose term is now linked

@@ -5,7 +5,6 @@ using Brivitro.App.StewardHub.Enums;
 using Brivitro.App.StewardHub.Helpers;
 using Brivitro.App.StewardHub.Interfaces;
 using Brivitro.App.StewardHub.Models.Nodes.BaseNodes;
-using Brivitro.App.StewardHub.Models.Nodes.BaseNodes.NavigationNodeStructure;
 using Brivitro.Model.Data.StewardHub.Models;
 using System.Collections.Generic;
 using System.Threading;

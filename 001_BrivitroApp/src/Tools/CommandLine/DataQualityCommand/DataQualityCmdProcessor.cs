@@ -15,7 +15,6 @@ using Brivitro.App.Tools.GeneralHandling;
 using Brivitro.DataQuality.Services;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
-using Brivitro.Import.Tools.DocumentationObtainers.DataProcessing;
 using Brivitro.Import.Tools.SqlCommands;
 using Log = Brivitro.App.Tools.CommandLine.Tools.Log;
 

@@ -3,15 +3,9 @@ using System.Collections.Generic;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.DataProfiling.Tools;
 using Brivitro.App.DatabasesSupport;
-using Brivitro.App.Tools.CommandLine.Enums;
-using Brivitro.App.Tools.CommandLine.TasksProcessing;
 using Brivitro.App.Tools.CommandLine.Xml;
 using Brivitro.App.Tools.CommandLine.Xml.Commands.Base;
-using Brivitro.App.Tools.CommandLine.Xml.CommonProperties;
-using Brivitro.App.Tools.CommandLine.Xml.Script;
-using Brivitro.App.Tools.CommandLine.Xml.Script.PropertyValues;
 using Brivitro.ConfigurationFileHelperLibrary;
-using Brivitro.Import.Implementation.Helpers;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Interfaces.Synchronize;
@@ -22,10 +16,6 @@ using Brivitro.Shared.Enums;
 using DevExpress.XtraSplashScreen;
 using System.IO;
 using System.Windows.Forms;
-using Brivitro.App.Tools.CommandLine.Extensions;
-using Brivitro.Shared.AppSpecificHelpers;
-using Brivitro.Model.Data.Description;
-using Brivitro.Shared.ShiftedModels;
 
 namespace Brivitro.App.Tools.CommandLine.DataQualityCommand
 {

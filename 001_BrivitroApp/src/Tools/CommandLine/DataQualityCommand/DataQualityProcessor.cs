@@ -119,10 +119,10 @@ public class DataQualityProcessor
             string queryTypeText = queryType switch
 
             {
-                DataQualityQueryType.RowCount => "Number of failed rows",
-                DataQualityQueryType.NullRowCount => "Number of null rows",
-                DataQualityQueryType.TotalRowCount => "Number of tested rows",
-                DataQualityQueryType.AllRowsCount => "Number of all rows",
+                DataQualityQueryType.NumberOfFailedRows => "Number of failed rows",
+                DataQualityQueryType.NumberOfNullRows => "Number of null rows",
+                DataQualityQueryType.NumberOfTestedRows => "Number of tested rows",
+                DataQualityQueryType.NumberOfAllRows => "Number of all rows",
                 DataQualityQueryType.FailedRows => "Failed rows",
                 _ => null,
             };

@@ -3,7 +3,6 @@ using Brivitro.ConfigurationFileHelperLibrary;
 using Brivitro.App.Documentation;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.Tools.Export;
-using Brivitro.App.Forms.Support.DocWizardForm;
 using Brivitro.Model.Enums;
 using System;
 using System.Linq;

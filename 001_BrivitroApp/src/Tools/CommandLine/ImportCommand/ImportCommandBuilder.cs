@@ -188,7 +188,7 @@ namespace Brivitro.App.Tools.CommandLine.ImportCommand
         }
 
         static Xml.Import CreateImportCommandObject(DatabaseType repositoryType, LoginInfo loginInfo,
-            Import.Interfaces.Synchronize.IDatabaseRow sourceDatabase, int timeout, bool fullReimport,
+            Brivitro.Import.Interfaces.Synchronize.IDatabaseRow sourceDatabase, int timeout, bool fullReimport,
             bool updateEntireDocumentation, FilterRulesCollection filterRulesCollection, List<DocumentationCustomFieldRow> customFields
             , bool? importAutomaticLineage, bool? importBasicStatistics, bool? importReportsUsage)
         {
@@ -220,7 +220,7 @@ namespace Brivitro.App.Tools.CommandLine.ImportCommand
             return importCommand;
         }
 
-        private static void SetSourceDatabaseConnection(Xml.Import importCommand, Import.Interfaces.Synchronize.IDatabaseRow sourceDatabase, int? timeout)
+        private static void SetSourceDatabaseConnection(Xml.Import importCommand, Brivitro.Import.Interfaces.Synchronize.IDatabaseRow sourceDatabase, int? timeout)
         {
             importCommand.SourceDatabaseConnection = DatabaseSupportFactory.GetDatabaseSupport(sourceDatabase.Type, sourceDatabase.IsCustomConnector).GetXmlConnectionModel();
             // The "as" cast passes null when the row is not a Classes.Synchronize.DatabaseRow.

@@ -1,10 +1,8 @@
 using Brivitro.App.Tools.CommandLine.Xml;
-using Brivitro.Data.AppManager;
 using Brivitro.Data.Commands.Enums;
 using Brivitro.Import.ImportFilter;
 using Brivitro.Repository.RepositoryAccess;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,7 +41,7 @@ namespace Brivitro.App.Tools.CommandLine.ImportCommand
             {
                 isChanged = UpdateRedashFilter(command.FilterRules);
             }
-            else if (sourceType == DatabaseType.SSASMultidimensional)
+            else if (sourceType == DatabaseType.SsasMultidimensional)
             {
                 isChanged = UpdateSsasMultidimensionalFilter(command.FilterRules);
             }

@@ -12,10 +12,8 @@ using Brivitro.App.Tools.CommandLine.Xml;
 using Brivitro.App.Tools.CommandLine.Xml.Commands.Base;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.GeneralHandling;
-using Brivitro.App.Tools.OperationResults;
 using Brivitro.Import.Interfaces.Exceptions;
 using IExceptionHandler = Brivitro.Import.Interfaces.Exceptions.IExceptionHandler;
-using Brivitro.Import.Tools.Results;
 using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.Shared.Tools.Utils;
 

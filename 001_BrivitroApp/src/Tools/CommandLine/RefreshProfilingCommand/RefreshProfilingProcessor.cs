@@ -76,7 +76,7 @@ namespace Brivitro.App.Tools.CommandLine.RefreshProfilingCommand
             columnProfileService = new ColumnProfileService(StaticData.UnitOfWork);
             columnValuesService = new ColumnValuesService(StaticData.UnitOfWork);
             dataProfilingRemoveService = new DataProfilingDeletingService(StaticData.UnitOfWork, columnProfileService, tablesStatsService, columnValuesService);
-            new Mapper(new MapperConfiguration(cfg =>
+            new AutoMapper.Mapper(new MapperConfiguration(cfg =>
             {
                 cfg.AddProfile<MapperProfile>();
                 cfg.AddProfile<StewardHubProfile>();

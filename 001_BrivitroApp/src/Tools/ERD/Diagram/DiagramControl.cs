@@ -1,5 +1,8 @@
 using Brivitro.Shared.Enums;
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Brivitro.App.Tools.ERD.Diagram
@@ -98,6 +101,47 @@ namespace Brivitro.App.Tools.ERD.Diagram
         /// <summary>
         /// Converts a point on the control to diagram coordinates.
         /// </summary>
+        /// <summary>
+        /// The domain whose area the diagram shows.
+        /// </summary>
+        public int? CurrentDomainId { get; set; }
+
+        public IEnumerable<Node> SelectedNodes => diagram.Elements.Nodes.Where(node => node.Selected);
+
+        /// <summary>
+        /// Raised with the nodes that DeleteSelectedNodes took off the diagram, when asked to.
+        /// </summary>
+        public event EventHandler<IEnumerable<Node>> NodesDeleted;
+
+        public void SelectAllNodes()
+        {
+            foreach (var node in diagram.Elements.Nodes)
+            {
+                node.Selected = true;
+            }
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Takes the selected nodes and their links off the diagram. With notifyDeleted the
+        /// NodesDeleted event reports them, so they are deleted from the area when it is saved;
+        /// without it they only leave the view (as when the diagram is reloaded).
+        /// </summary>
+        public void DeleteSelectedNodes(bool notifyDeleted)
+        {
+            var deleted = SelectedNodes.ToList();
+            foreach (var node in deleted)
+            {
+                node.Selected = false;
+                diagram.Elements.RemoveNode(node);
+            }
+            if (notifyDeleted && deleted.Count > 0)
+            {
+                NodesDeleted?.Invoke(this, deleted);
+            }
+            Invalidate();
+        }
+
         public Point ToLocal(int x, int y)
         {
             return new Point(x - StartPoint.X, y - StartPoint.Y);

@@ -47,6 +47,15 @@ namespace Brivitro.App.Tools.ERD.Diagram
             return nodes.FirstOrDefault(x => x.Key == key);
         }
 
+        /// <summary>
+        /// Takes a node off the diagram together with the links that end at it.
+        /// </summary>
+        public void RemoveNode(Node node)
+        {
+            nodes.Remove(node);
+            links.RemoveAll(link => link.FromNode == node || link.ToNode == node);
+        }
+
         public void ClearLinks()
         {
             links.Clear();

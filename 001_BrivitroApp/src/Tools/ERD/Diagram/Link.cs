@@ -67,7 +67,7 @@ namespace Brivitro.App.Tools.ERD.Diagram
         /// selected in otherFieldsSupport (always without one); for HTML it is HTML-encoded. With
         /// formatted false, the name and title are trimmed of surrounding white space.
         /// </summary>
-        public void GetDataFromRelationRow(RelationLinkObject relation, int areaId, bool formatted, bool forHtml, OtherFieldsSupport otherFieldsSupport)
+        public void GetDataFromRelationRow(RelationLinkObject relation, int areaId, bool formatted = false, bool forHtml = false, OtherFieldsSupport otherFieldsSupport = null)
         {
             Id = relation.LinkId;
             AreaId = areaId;

@@ -29,6 +29,11 @@ namespace Brivitro.App.Tools.ERD.Diagram
 
         public string Text { get; set; }
 
+        /// <summary>
+        /// Set while a new note is being placed and not yet saved.
+        /// </summary>
+        public bool IsInAddingMode { get; set; }
+
         public PostItLayerEnum.PostItLayer Layer { get; set; }
 
         public PostItTextPositionEnum.PostItTextPosition? TextPosition { get; set; }

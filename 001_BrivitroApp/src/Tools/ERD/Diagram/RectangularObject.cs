@@ -19,6 +19,11 @@ namespace Brivitro.App.Tools.ERD.Diagram
 
         public int Width { get; set; }
 
+        /// <summary>
+        /// Whether the element is selected on the diagram.
+        /// </summary>
+        public bool Selected { get; set; }
+
         public Color Color { get; set; }
 
         /// <summary>

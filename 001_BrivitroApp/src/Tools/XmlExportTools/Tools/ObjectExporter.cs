@@ -6,7 +6,6 @@ using DevExpress.XtraTreeList.Nodes;
 using System.Collections.Generic;
 using System.Linq;
 using static Brivitro.Shared.Enums.SharedObjectTypeEnum;
-using Label = Brivitro.App.Tools.XmlExportTools.Model.Label;
 
 namespace Brivitro.App.Tools.XmlExportTools.Tools
 {
@@ -84,7 +83,7 @@ namespace Brivitro.App.Tools.XmlExportTools.Tools
         /// <summary>
         /// False when either the list or the id is null.
         /// </summary>
-        private static bool IsObjectIn(List<Import.Models.ObjectRow> list, int? objectId)
+        private static bool IsObjectIn(List<Brivitro.Import.Models.ObjectRow> list, int? objectId)
         {
             return list != null && objectId != null && list.Any(t => t.ObjectId == objectId);
         }

@@ -86,13 +86,13 @@ public static class DataLineageLogHelper
 			{
 				return;
 			}
-			IEnumerable<(int ObjID, SharedObjectTypeEnum.ObjectType?)> addedProcessObjects = lineageSynchronizeResult.ProcessesToAdd.Select((DataProcessRow x) => (x.ParentId, x.ParentObjectType));
-			IEnumerable<(int ObjID, SharedObjectTypeEnum.ObjectType?)> updatedProcessObjects = lineageSynchronizeResult.ProcessesToUpdate.Select((DataProcessRow x) => (x.ParentId, x.ParentObjectType));
-			IEnumerable<(int ObjID, SharedObjectTypeEnum.ObjectType?)> deletedProcessObjects = lineageSynchronizeResult.ProcessesToDelete.Select((DataProcessRow x) => (x.ParentId, x.ParentObjectType));
+			IEnumerable<(int? ObjID, SharedObjectTypeEnum.ObjectType?)> addedProcessObjects = lineageSynchronizeResult.ProcessesToAdd.Select((DataProcessRow x) => (x.ParentId, x.ParentObjectType));
+			IEnumerable<(int? ObjID, SharedObjectTypeEnum.ObjectType?)> updatedProcessObjects = lineageSynchronizeResult.ProcessesToUpdate.Select((DataProcessRow x) => (x.ParentId, x.ParentObjectType));
+			IEnumerable<(int? ObjID, SharedObjectTypeEnum.ObjectType?)> deletedProcessObjects = lineageSynchronizeResult.ProcessesToDelete.Select((DataProcessRow x) => (x.ParentId, x.ParentObjectType));
 			// Each parent object appears once even if it has processes in several of the add,
 			// update and delete lists. For example, parents (5, Procedure), (5, Procedure) and (7,
 			// View) give two entries.
-			List<(int, SharedObjectTypeEnum.ObjectType?)> lineageObjects = (from x in addedProcessObjects.Concat(updatedProcessObjects).Concat(deletedProcessObjects)
+			List<(int?, SharedObjectTypeEnum.ObjectType?)> lineageObjects = (from x in addedProcessObjects.Concat(updatedProcessObjects).Concat(deletedProcessObjects)
 				select x).Distinct().ToList();
 			IEnumerable<DataFlowRow> flowsToSave = lineageSynchronizeResult.FlowsToAdd.Concat(lineageSynchronizeResult.FlowsToUpdate);
 			// Restored column flows are counted together with added ones, so they show up under

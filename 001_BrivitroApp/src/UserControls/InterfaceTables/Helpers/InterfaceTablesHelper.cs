@@ -37,7 +37,7 @@ namespace Brivitro.App.UserControls.InterfaceTables.Helpers
         /// Keeps at most one entry per property name so messages merge. Throws if propertyErrors is
         /// null.
         /// </summary>
-        public static PropertyError GetOrCreatePropertyError(List<PropertyError> propertyErrors, string propertyName)
+        public static PropertyError GetOrCreatePropertyError(this List<PropertyError> propertyErrors, string propertyName)
         {
             var propertyError = propertyErrors.FirstOrDefault(x => x.PropertyName == propertyName);
             if (propertyError != null)

@@ -7,6 +7,11 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
 {
     public class InterfaceTablesPasteBaseService
     {
+        /// <summary>Longest text the repository keeps in a name-like interface table column.</summary>
+        protected const int MAX_COLUMN_SIZE_500 = 500;
+        /// <summary>Longest text the repository keeps in a type-like interface table column.</summary>
+        protected const int MAX_COLUMN_SIZE_100 = 100;
+
         protected static bool IsFirstRowATemplate(string template, List<string> data)
         {
             string firstRow = data?.FirstOrDefault();

@@ -1,12 +1,9 @@
-using Brivitro.App.Data.Repositories;
 using Brivitro.App.UserControls.InterfaceTables.Model;
 using Brivitro.App.UserControls.InterfaceTables.Model.Interfaces;
 using Brivitro.Data.DataAccess.LocalDatabase.Repositories;
 using Brivitro.Helpers.Extensions;
-using Brivitro.Model.Models.Import;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Extensions;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System;
 using System.Collections.Generic;

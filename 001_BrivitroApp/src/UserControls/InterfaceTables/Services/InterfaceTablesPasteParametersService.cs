@@ -1,14 +1,9 @@
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.UserControls.ImportImage.MapperImport.Models;
 using Brivitro.App.UserControls.InterfaceTables.Model;
 using Brivitro.App.UserControls.InterfaceTables.Model.Interfaces;
 using Brivitro.App.UserControls.InterfaceTables.Services.Interfaces;
-using Brivitro.App.UserControls.ProcedureParameterEditor;
-using Brivitro.App.UserControls.ReportParameterEditor;
-using Brivitro.Data.ImportExport.Helpers;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Repository.EntityFrameworkModel.Models;
-using Brivitro.Shared.Helpers;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System;
 using System.Collections.Generic;

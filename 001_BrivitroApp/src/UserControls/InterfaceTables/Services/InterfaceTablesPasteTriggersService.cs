@@ -189,7 +189,7 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
         /// </summary>
         private static bool ValidateObjectType(ImportTriggersModel dataObject)
         {
-            Interfaces.IPropertyErrors dataObjectWithErrors = dataObject;
+            Model.Interfaces.IPropertyErrors dataObjectWithErrors = dataObject;
             string propertyName = nameof(ImportTriggersModel.TableObjectType);
             if (string.IsNullOrWhiteSpace(dataObject.TableObjectType))
             {
@@ -211,7 +211,7 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
         /// </summary>
         private static bool ValidateTriggerType(ImportTriggersModel dataObject)
         {
-            Interfaces.IPropertyErrors dataObjectWithErrors = dataObject;
+            Model.Interfaces.IPropertyErrors dataObjectWithErrors = dataObject;
             string propertyName = nameof(ImportTriggersModel.TriggerType);
             if (string.IsNullOrWhiteSpace(dataObject.TriggerType))
             {
@@ -245,7 +245,7 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
         /// </summary>
         private static bool ValidateObjectNameAndIfExists(ImportTriggersModel dataObject, List<ImportTablesModel> tablesData)
         {
-            Interfaces.IPropertyErrors dataObjectWithErrors = dataObject;
+            Model.Interfaces.IPropertyErrors dataObjectWithErrors = dataObject;
             string triggerNameProperty = nameof(ImportTriggersModel.TriggerName);
             string tableNameProperty = nameof(ImportTriggersModel.TableName);
             if (string.IsNullOrWhiteSpace(dataObject.TriggerName))

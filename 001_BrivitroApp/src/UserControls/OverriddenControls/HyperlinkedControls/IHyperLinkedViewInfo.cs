@@ -2,7 +2,6 @@ using System.Drawing;
 
 namespace Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
 
-public delegate void HyperlinkClickedHandler(object editValue);
 
 /// <summary>
 /// Internal, so only this assembly can implement it.

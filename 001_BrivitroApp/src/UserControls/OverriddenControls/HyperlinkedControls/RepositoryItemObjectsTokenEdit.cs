@@ -180,8 +180,8 @@ public class RepositoryItemObjectsTokenEdit : RepositoryItemTokenEdit {
     private void RepositoryItemObjectsTokenEdit_TokenRemoving(object sender, TokenEditTokenRemovingEventArgs e) {
         // The cast assumes every token value is a NodeData. Answering No cancels the removal.
         var message = $"Are you sure you want remove link to the <b>{e.Token.Description}</b> {SharedObjectTypeEnum.TypeToSingleObject((e.Token.Value as NodeData).Type)}?";
-        var result = App.Tools.MessageBoxes.GeneralMessageBoxesHandling.Show(description: message, title: "Unlinking confirmation",
-                                                                   buttons: MessageBoxButtons.YesNo, icon: MessageBoxIcon.Question,
+        var result = App.Tools.MessageBoxes.GeneralMessageBoxesHandling.Show(message: message, title: "Unlinking confirmation",
+                                                                   messageBoxButtons: MessageBoxButtons.YesNo, messageBoxIcon: MessageBoxIcon.Question,
                                                                    owner: OwnerEdit?.FindForm()).DialogResult ==
                      DialogResult.Yes;
 

@@ -5,7 +5,6 @@ using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Forms;
 using Brivitro.App.History.Services;
 using Brivitro.App.MenuTree.Controllers;
-using Brivitro.App.TabPages;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.App.Workflows.Services;

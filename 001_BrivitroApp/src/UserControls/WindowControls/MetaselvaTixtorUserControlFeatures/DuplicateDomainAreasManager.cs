@@ -12,7 +12,6 @@ using Brivitro.App.History.Helpers;
 using Brivitro.App.History.Services;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
-using Brivitro.App.Model;
 using Brivitro.App.Permissions;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.CustomFields;

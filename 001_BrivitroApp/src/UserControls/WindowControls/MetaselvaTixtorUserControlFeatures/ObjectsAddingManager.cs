@@ -1,5 +1,6 @@
 using Brivitro.App.Community.Services;
 using Brivitro.App.DataProfiling.Services;
+using Brivitro.App.DataProfiling.Tools;
 using Brivitro.App.Forms;
 using Brivitro.App.Forms.Lookups;
 using Brivitro.App.Helpers.Forms;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Data.Objects.References;
 using Brivitro.App.Forms;
 using Brivitro.App.History.Services;
 using Brivitro.App.MenuTree;

@@ -12,9 +12,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 using Brivitro.App.Classes;
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Data.Exceptions;
-using Brivitro.App.Data.Objects.Relations;
-using Brivitro.App.Data.Objects.Tables.Columns;
 using Brivitro.App.Extensions;
 using Brivitro.App.Forms;
 using Brivitro.App.Helpers;
@@ -22,7 +19,6 @@ using Brivitro.App.Helpers.Enums;
 using Brivitro.App.Helpers.LinkedSources;
 using Brivitro.App.History;
 using Brivitro.App.History.Services;
-using Brivitro.App.Model.Data.Tables;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.NavigationControl;
@@ -30,13 +26,10 @@ using Brivitro.App.ObjectViewer;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.ObjectDeletion;
-using Brivitro.App.UserControls.ObjectEditor;
 using Brivitro.App.UserControls.PanelControls;
 using Brivitro.Helpers.Extensions;
-using Brivitro.Model.Data.Association;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.LinkedSources;
-using Brivitro.Model.Data.Sharing;
 using Brivitro.Model.Tools;
 using Brivitro.Shared.Enums;
 
@@ -159,7 +152,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
                     dbTreeNodes.Select(x => new ObjectWithIdAndType(x.Id, x.ObjectType.TypeToString())));
             });
             navigationDataLayerController.ReloadAllLinks();
-            navigationController.ReloadDataFromDataLayer(softReload: false, withoutExpandedNodes: true);
+            navigationController.ReloadDataFromDataLayer(rememberFocusedNode: false, rememberExpandedNode: false);
             // Containers feed the search database list, so that list is rebuilt only when they
             // were deleted.
             if (dbTreeNodes[0].IsContainer)

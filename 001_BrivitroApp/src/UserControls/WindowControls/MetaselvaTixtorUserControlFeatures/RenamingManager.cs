@@ -201,7 +201,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 				return;
 			}
 			// Areas are loaded, changed and saved directly through the shared unit of work.
-			Areas area = StaticData.UnitOfWork.Area.Get(dbTreeNode.Id);
+			Brivitro.Repository.EntityFrameworkModel.Models.Areas area = StaticData.UnitOfWork.Area.Get(dbTreeNode.Id);
 			area.Title = newTitle;
 			StaticData.UnitOfWork.Area.Update(area);
 			StaticData.UnitOfWork.Save();

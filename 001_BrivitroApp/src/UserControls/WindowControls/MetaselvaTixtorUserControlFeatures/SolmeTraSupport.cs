@@ -7,7 +7,6 @@ using Brivitro.App.Forms;
 using Brivitro.App.Forms.Domains;
 using Brivitro.App.Forms.Lookups;
 using Brivitro.App.MenuTree;
-using Brivitro.App.Model.Helpers;
 using Brivitro.App.ObjectViewer;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Exceptions;

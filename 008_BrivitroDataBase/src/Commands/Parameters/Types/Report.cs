@@ -5,5 +5,7 @@ namespace Brivitro.Data.Base.Commands.Parameters.Types
         public string Title { get; set; }
         public string Description { get; set; }
         public string DescriptionPlain { get; set; }
+        public string ExternalId { get; set; }
+        public string FolderExternalId { get; set; }
     }
 }

@@ -1,6 +1,8 @@
 using Azure.Analytics.Purview.DataMap;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Models.Catalogs;
+using Brivitro.Model.Data.Catalogs;
+using static Brivitro.Model.Enums.CatalogAttributeOrigin;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -14,6 +16,22 @@ namespace Brivitro.Import.Helpers.Catalogs.Purview
         /// The attribute's value as text, with the JSON string quotes removed; defaultValue when
         /// the attributes are missing or hold no such attribute.
         /// </summary>
+        /// <summary>
+        /// One mapping entry per attribute the entity types define, each name once in the order
+        /// the types are given; the Brivitro field is left for the user to choose.
+        /// </summary>
+        public static List<CatalogAttributesModel> GetAttributes(List<AtlasEntityDef> entities, object connection)
+        {
+            return (entities ?? new List<AtlasEntityDef>())
+                .Where(entity => entity != null)
+                .SelectMany(entity => entity.AttributeDefs)
+                .Where(attribute => !string.IsNullOrEmpty(attribute?.Name))
+                .Select(attribute => attribute.Name)
+                .Distinct()
+                .Select(name => new CatalogAttributesModel(name, CatalogAttributeOriginEnum.PurviewAttribute))
+                .ToList();
+        }
+
         public static string GetAttribute(IDictionary<string, BinaryData> attributes, string attributeName, string defaultValue = null)
         {
             if (attributes == null || !attributes.TryGetValue(attributeName, out var value) || value == null)

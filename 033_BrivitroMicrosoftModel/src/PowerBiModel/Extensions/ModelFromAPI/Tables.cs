@@ -10,5 +10,6 @@ namespace Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI
 		public string Description { get; set; }
 		public string ParentName { get; set; }
 		public string ExternalId { get; set; }
+		public string ParentExternalId { get; set; }
 	}
 }

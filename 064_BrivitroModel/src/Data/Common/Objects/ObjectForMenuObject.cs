@@ -8,7 +8,7 @@ namespace Brivitro.Model.Data.Common.Objects
     /// <summary>
     /// An object of a documentation (table, procedure, report, term ...) as the navigation holds it.
     /// </summary>
-    public class ObjectForMenuObject : Progress.NavigationObjectWithProgress, IInitializable, IBaseMenuObject, IReloadableObject
+    public class ObjectForMenuObject : Progress.NavigationObjectWithProgress, IInitializable, IBaseMenuObject, IReloadableObject, IIndexedDictionaryObject, IMenuObject
     {
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
@@ -48,6 +48,25 @@ namespace Brivitro.Model.Data.Common.Objects
         /// </summary>
         public virtual string DisplayName => string.IsNullOrEmpty(Schema) ? Name : $"{Schema}.{Name}";
         public string ParentName => DatabaseTitle;
+
+        /// <summary>
+        /// The subtype read from Subtype for the object's kind.
+        /// </summary>
+        public SharedObjectSubtypeEnum.ObjectSubtype SubtypeEnum => SharedObjectSubtypeEnum.StringToType(ObjectTypeEnum, Subtype);
+
+        /// <summary>
+        /// The key objects are ordered by in a folder of the navigation: the shown name.
+        /// </summary>
+        public virtual string SortValue => DisplayName;
+
+        /// <summary>
+        /// The navigation data of the object, inside its documentation.
+        /// </summary>
+        public OtherObjects.NodeData GetNodeData()
+        {
+            return new OtherObjects.NodeData(Id, ObjectTypeEnum, null, null, null, null, DatabaseId,
+                SharedObjectTypeEnum.ObjectType.Database, SharedDatabaseClassEnum.StringToType(DatabaseClass, true), null, DatabaseType);
+        }
 
         public bool MatchesSearch(string searchString)
         {

@@ -2,7 +2,7 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Procedures.Parameters
 {
-    public class ParameterObject : IInitializable
+    public class ParameterObject : Brivitro.Model.Data.Common.CustomFields.CustomFieldsData, IInitializable, Brivitro.Model.Data.Common.Interfaces.IDescription
     {
         public int ParameterId { get; set; }
         public string DatabaseName { get; set; }
@@ -19,6 +19,8 @@ namespace Brivitro.Model.Data.Procedures.Parameters
         /// </summary>
         public string Source { get; set; }
 
+        public int? ProcedureId { get; set; }
+        public int? ReportId { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

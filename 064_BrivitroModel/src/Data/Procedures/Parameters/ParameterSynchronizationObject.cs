@@ -28,6 +28,14 @@ namespace Brivitro.Model.Data.Procedures.Parameters
             Initialize(dataRow);
         }
 
+        /// <summary>
+        /// A shallow copy (custom field values are shared with the original).
+        /// </summary>
+        public ParameterSynchronizationObject Clone()
+        {
+            return (ParameterSynchronizationObject)MemberwiseClone();
+        }
+
         public string DatabaseName { get; set; }
         public string ProcedureSchema { get; set; }
         public string ProcedureName { get; set; }

@@ -2,11 +2,8 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Procedures.Procedures
 {
-    public class ProcedureObject : IInitializable
+    public class ProcedureObject : Brivitro.Model.Data.Common.Objects.ExtendedBaseDataObjectWithCustomFields, IInitializable, Brivitro.Model.Data.Common.Interfaces.IDefinition
     {
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
-        {
-            DbDataReaderInitializer.Initialize(this, dbDataReader);
-        }
+        public string Definition { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace Brivitro.Model.Data.StewardHub.Models
         public bool? ObjectDocumentationShowSchemaOverride { get; set; }
         public string ObjectDocumentationTitle { get; set; }
         public string ObjectDocumentationType { get; set; }
-        public int? ObjectId { get; set; }
+        public int ObjectId { get; set; }
         public string ObjectName { get; set; }
         public string ObjectSchema { get; set; }
         public string ObjectSource { get; set; }

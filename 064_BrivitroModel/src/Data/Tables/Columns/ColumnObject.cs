@@ -29,6 +29,11 @@ namespace Brivitro.Model.Data.Tables.Columns
         public string Path { get; set; }
         public int Level { get; set; }
         public string ExternalId { get; set; }
+        public string ParentExternalId { get; set; }
+        /// <summary>
+        /// Synchronization state code (SynchronizeStateEnum).
+        /// </summary>
+        public string Status { get; set; }
         /// <summary>
         /// Who created the column (UserTypeEnum code).
         /// </summary>

@@ -66,6 +66,14 @@ namespace Brivitro.Model.Data.Tables.Columns
         /// <summary>
         /// Item type stored for the column: its Type code, or COLUMN when it has none.
         /// </summary>
+        /// <summary>
+        /// A shallow copy (custom field values are shared with the original).
+        /// </summary>
+        public ColumnSynchronizationObject Clone()
+        {
+            return (ColumnSynchronizationObject)MemberwiseClone();
+        }
+
         public string GetItemTypeForSynchronization()
         {
             return string.IsNullOrWhiteSpace(Type) ? SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column) : Type;

@@ -15,5 +15,10 @@ namespace Brivitro.Model.Data.Tables.Columns
         public string Path { get; set; }
         public string ParentId { get; set; }
         public string TableId { get; set; }
+
+        /// <summary>
+        /// The data source the field is read from.
+        /// </summary>
+        public SheetFieldInstanceDatasource Datasource { get; set; }
     }
 }

@@ -1,14 +1,15 @@
-using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
+using Brivitro.Model.Data.Common.Objects;
 
 namespace Brivitro.Model.Data.Tables.Tables
 {
-    public class TableByDatabaseIdObject : IInitializable
+    public class TableByDatabaseIdObject : BaseDataObject, Brivitro.Model.Data.Common.Interfaces.IDataLineageTableObject
     {
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
-        {
-            DbDataReaderInitializer.Initialize(this, dbDataReader);
-        }
-        public string Name { get; set; }
-        public string Description { get; set; }
+        public string Subtype { get; set; }
+        public string Location { get; set; }
+
+        int? Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.ObjectId => Id;
+        int? Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.DatabaseId => DatabaseId;
+        string Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.TypeAsString => ObjectType;
+        string Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.SubtypeAsString => Subtype;
     }
 }

@@ -3,26 +3,24 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Tables.Tables
 {
-    public class TableObject : IInitializable, Brivitro.Model.Data.Common.Interfaces.ICustomFieldsDataAccess
+    public class TableObject : Brivitro.Model.Data.Common.Objects.ExtendedBaseDataObjectWithCustomFields, IInitializable, Brivitro.Model.Data.Common.Interfaces.ICustomFieldsDataAccess, Brivitro.Model.Data.Common.Interfaces.IDefinition, Brivitro.Model.Data.Common.Interfaces.IDataLineageTableObject
     {
-        public System.Collections.Generic.Dictionary<string, Brivitro.Model.Data.CustomFields.CustomFieldWithValue> CustomFields { get; set; }
-        public int Id { get; set; }
-        public string Name { get; set; }
-        public string Schema { get; set; }
-        public string Title { get; set; }
-        /// <summary>
-        /// Object type code (SharedObjectTypeEnum.TypeToString).
-        /// </summary>
-        public string ObjectType { get; set; }
-        public string Subtype { get; set; }
-        public string Location { get; set; }
         public string Language { get; set; }
-        public string ExternalId { get; set; }
+        /// <summary>
+        /// The description as plain text (Description holds it formatted).
+        /// </summary>
+        public string DescriptionPlain { get; set; }
+        /// <summary>
+        /// When the object was last changed at its source (for a file, its last write time).
+        /// </summary>
+        public System.DateTime? LastModificationDate { get; set; }
         public SharedObjectTypeEnum.ObjectType? ObjectTypeEnum => SharedObjectTypeEnum.StringToType(ObjectType);
 
-        public void Initialize(System.Data.Common.DbDataReader dbDataReader)
-        {
-            DbDataReaderInitializer.Initialize(this, dbDataReader);
-        }
+        public string Definition { get; set; }
+
+        int? Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.ObjectId => Id;
+        int? Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.DatabaseId => DatabaseId;
+        string Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.TypeAsString => ObjectType;
+        string Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.SubtypeAsString => Subtype;
     }
 }

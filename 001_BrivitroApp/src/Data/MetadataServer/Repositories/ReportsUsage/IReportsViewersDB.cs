@@ -1,17 +1,11 @@
 using Brivitro.Data.Base.Commands.Parameters.Types;
-using Brivitro.Data.Base.Commands.Results.Types;
-using Brivitro.Data.Base.Commands.Results.Types.StewardHub;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Repository.EntityFrameworkModel;
-using Brivitro.Repository.EntityFrameworkModel.DataAccess;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using System.Windows.Forms;
 using Brivitro.Shared.Enums;
 using Microsoft.EntityFrameworkCore;
 using System.Data.Common;
-using Brivitro.Repository.EntityFrameworkModel.Extensions;
-using Brivitro.Repository.EntityFrameworkModel.Helpers;
-using Brivitro.App.Classes.BulkCopy;
 using Brivitro.App.Tools;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories.ReportsUsage

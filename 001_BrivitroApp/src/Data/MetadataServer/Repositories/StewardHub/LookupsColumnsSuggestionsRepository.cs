@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using Brivitro.App.Data.MetadataServer.Repositories.Interfaces.StewardHub.Suggestions;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Data.Sql.SqlServer.Helpers;
 using Brivitro.Model.Data.StewardHub.Models;

@@ -1,6 +1,4 @@
 using AutoMapper;
-using Brivitro.App.Data.MetadataServer.Repositories.StewardHub.Interfaces;
-using Brivitro.Model.Data.StewardHub.Mappings;
 using Brivitro.Model.Data.StewardHub.Models;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;

@@ -1,9 +1,6 @@
-using Brivitro.App.Data.MetadataServer.Repositories.StewardHub.Models;
-using Brivitro.App.Data.MetadataServer.Repositories.StewardHub.Queries;
 using Brivitro.App.StewardHub.Models;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
-using Brivitro.Model.Data.StewardHub.Enums;
 using Brivitro.Model.Data.StewardHub.Models;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Customization;

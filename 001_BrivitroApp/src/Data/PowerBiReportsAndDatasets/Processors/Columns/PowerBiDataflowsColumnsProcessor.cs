@@ -1,6 +1,5 @@
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.Import.Interfaces;
-using Brivitro.Import.PowerBiReportsAndDatasets.Processors;
 using Brivitro.MicrosoftModel.PowerBiModel;
 using Brivitro.MicrosoftModel.PowerBiModel.Models;
 using Brivitro.Shared.Enums;

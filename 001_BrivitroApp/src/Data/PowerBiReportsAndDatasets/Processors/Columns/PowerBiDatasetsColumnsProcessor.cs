@@ -1,11 +1,8 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Models;
-using Brivitro.App.Data.PowerBiReportsAndDatasets.Tools;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces;
-using Brivitro.Import.PowerBiReportsAndDatasets.Processors;
-using Brivitro.Import.PowerBiReportsAndDatasets.Tools;
 using Brivitro.MicrosoftModel.PowerBiModel.Extensions;
 using Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI;
 using Brivitro.MicrosoftModel.PowerBiModel.Models;
@@ -23,6 +20,7 @@ using Brivitro.Import.Tools.SqlCommands;
 
 namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Columns
 {
+    using Columns = Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI.Columns;
     /// <summary>
     /// Builds column and measure entries for datasets; results accumulate in a field, so each call
     /// to GetDatasetColumns adds to the same list.

@@ -4,7 +4,6 @@ using System.Linq;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Data.PowerBi;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
-using Brivitro.App.Data.PowerBiReportsAndDatasets.Mapper.LinkedSources;
 using Brivitro.App.Helpers.LinkedSources;
 using static Brivitro.App.StaticData;
 using Brivitro.App.Tools.Exceptions;
@@ -132,7 +131,7 @@ internal class LinkedSourcesForObjectsDataflowsProcessor
         if (dataflow?.Pbimashup?.Document is null)
             return;
 
-        using var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value;
+        using var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value;
         var document = dataflow.Pbimashup.Document;
 
         // For each table in the dataflow, try to match it with specific datasource

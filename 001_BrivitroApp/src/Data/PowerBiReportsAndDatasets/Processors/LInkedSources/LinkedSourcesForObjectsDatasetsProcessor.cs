@@ -7,7 +7,7 @@ using Brivitro.Import.Tools;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI;
-using Microsoft.IdentityModel.Tokens;
+using Brivitro.Helpers.Extensions;
 using Microsoft.PowerBI.Api;
 using Microsoft.PowerBI.Api.Models;
 using Parsers.Domain.Statements;
@@ -99,7 +99,7 @@ internal class LinkedSourcesForObjectsDatasetsProcessor
 
         // A single unit of work serves every table and datasource of this dataset, so cache misses
         // are loaded through it.
-        using var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value;
+        using var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value;
 
         foreach (var filteredDatasetTable in filteredDatasetTables)
         {
@@ -161,7 +161,7 @@ internal class LinkedSourcesForObjectsDatasetsProcessor
         // partition is matched through its origin table name and file instead.
         if (partition?.QueryDefinition != null && partition.QueryDefinition.Contains("[Query="))
         {
-            using var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value;
+            using var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value;
             var parsedTableResult = PowerBiLineagesHelper.ParseSqlQuery(partition.QueryDefinition, datasetTable, unitOfWork, linkedSource);
 
             // When the query does not parse into statements, the table stays unlinked for this

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
-using Brivitro.App.Data.MetadataServer.Repositories.Interfaces;
 using Brivitro.App.Data.PowerBi;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.App.Helpers.DataLineage;

@@ -17,7 +17,7 @@ using Microsoft.PowerBI.Api;
 using Microsoft.PowerBI.Api.Models;
 using Brivitro.Helpers.Extensions;
 using Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI;
-using Brivitro.MicrosoftModel.PowerBiModel.PBIDataflowFromApi;
+using static Brivitro.MicrosoftModel.PowerBiModel.PBIDataflowFromApi;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Models;
 using Tables = Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI.Tables;
 

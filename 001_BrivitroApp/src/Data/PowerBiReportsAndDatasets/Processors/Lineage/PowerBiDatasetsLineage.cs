@@ -1,12 +1,10 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Data.Parsers;
 using Brivitro.App.Data.PowerBi;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Models;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage;
-using Brivitro.App.Helpers.DataSources;
 using Brivitro.App.Helpers.LinkedSources;
 using static Brivitro.App.StaticData;
 using Brivitro.App.Tools;
@@ -25,7 +23,7 @@ using Brivitro.Model.Data.Tables.Tables;
 using Brivitro.Model.Enums;
 using Brivitro.MicrosoftModel.PowerBiModel;
 using Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI;
-using Brivitro.MicrosoftModel.PowerBiModel.PBIDataflowFromApi;
+using static Brivitro.MicrosoftModel.PowerBiModel.PBIDataflowFromApi;
 using Brivitro.PowerBiConnector;
 using Brivitro.Shared.Enums;
 using Microsoft.PowerBI.Api;
@@ -161,7 +159,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
 
             // One unit of work covers all tables of this dataset and is disposed when the method
             // returns.
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 foreach (KeyValuePair<double, ObjectRow> filteredListDatasetTable in filteredListDatasetTables)
                 {
@@ -391,7 +389,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
             if (dataProcessRows == null || dataflowMainObject is null || filtredListDatasetTables is null)
                 return;
 
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 foreach (var dataflowTable in filtredListDatasetTables)
                 {
@@ -465,7 +463,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
             if (dataProcessRows == null || datasetMainObject is null || filtredDictionaryDatasetTables is null)
                 return;
 
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 foreach (var originTable in filtredDictionaryDatasetTables)
                 {
@@ -589,7 +587,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
             // Case of SQL Source
             if (partition?.QueryDefinition != null && partition.QueryDefinition.Contains("[Query="))
             {
-                using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+                using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
                 {
                     var statementList =
                     PowerBiLineagesHelper.ParseSqlQuery(partition.QueryDefinition, datasetTable, unitOfWork, null, datasetTable.LinkedSourceId);
@@ -625,7 +623,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
 
         private void ProcessQueryStatement(DocumentationObject datasourceDatabase, ObjectRow datasetTable, Partitions partition, ConcurrentBag<DataProcessRow> dataProcessRows)
         {
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 var renamedColumns = new Dictionary<string, string>();
 
@@ -704,7 +702,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
         }
         private void ProcessCallStatement(DocumentationObject datasourceDatabase, ObjectRow datasetTable, Call call, ConcurrentBag<DataProcessRow> dataProcessRows)
         {
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 var databaseId = datasourceDatabase.DatabaseId;
                 // load procedures once per database
@@ -790,7 +788,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
             DocumentationObject datasourceDatabase, ObjectRow datasetTable,
             string datasetTableName, PowerBiDatasetMetadata datasetMetadata, bool isLiveConnection, bool isTabular)
         {
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 List<DataLineageColumnsFlowRow> dataLineageColumnsFlowRows = new List<DataLineageColumnsFlowRow>();
 
@@ -904,7 +902,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
                 return null;
             }
 
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 var lookupTable = new Dictionary<string, (TableObject table, ColumnObject column)>();
 
@@ -948,7 +946,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
                 return null;
             }
 
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 var lookupTable = new Dictionary<string, (TableObject Table, ColumnObject Column)>();
 
@@ -999,7 +997,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
                 return null;
             }
 
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 var lookupTable = new Dictionary<string, (TableObject table, ColumnObject column)>();
 
@@ -1044,7 +1042,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
         {
             var dataLineageColumnsFlowRows = new List<DataLineageColumnsFlowRow>();
 
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 if (matchedDatasourceTable is null || datasetTable is null)
                 {
@@ -1142,7 +1140,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
                 return new List<ColumnObject>();
             }
 
-            using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create().Value)
+            using (var unitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create().Value)
             {
                 if (matchedDatasourceTableSchema is null)
                 {

@@ -1,5 +1,4 @@
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Classes.Synchronize.Helpers.Datasets;
 using Brivitro.App.Data.PowerBi;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.App.Extensions;
@@ -16,8 +15,6 @@ using Brivitro.Model.Data.DataLineage;
 using Brivitro.Model.Data.Tables;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Enums;
-using Brivitro.MetadataImporter.Helpers;
-using Brivitro.MicrosoftModel.Common.Models;
 using Brivitro.MicrosoftModel.SSRSModel.Models.Reports;
 using Brivitro.Shared.Enums;
 using Microsoft.PowerBI.Api.Models;

@@ -1,5 +1,4 @@
 using Brivitro.App.Classes.Synchronize.DataLineage;
-using Brivitro.App.Classes.Synchronize.Helpers.Datasets;
 using Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers;
 using Brivitro.App.Helpers.DataLineage;
 using Brivitro.App.Helpers.LinkedSources;
@@ -8,7 +7,6 @@ using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Model.Data.DataLineage;
-using Brivitro.MicrosoftModel.Common.Models;
 using Brivitro.MicrosoftModel.SSRSModel.Models.Reports;
 using Brivitro.Shared.Enums;
 using Parsers;
@@ -20,6 +18,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using TableObject = Brivitro.Model.Data.Tables.Tables.TableObject;
+using Query = Parsers.Domain.Statements.Query;
 
 namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage;
 /// <summary>

@@ -123,7 +123,7 @@ internal class PowerBiRdlReportsLineage
         var columnsLineage = new List<DataLineageColumnsFlowRow>();
         // Each report and dataset pair opens its own unit of work. This keeps the lookups
         // independent when reports are processed in parallel.
-        using (Owned<IConcurrentUnitOfWork> uow = ConcurrentUnitOfWorkFactory.Create())
+        using (Owned<IConcurrentUnitOfWork> uow = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
         {
             List<ColumnObject> reportColumns = uow.Value.Column.GetDataByReport(reportId, true);
             List<ColumnObject> datasetColumns = uow.Value.Column.GetDataByTable(datasetId, true);

@@ -98,7 +98,7 @@ internal class PowerBiReportsLineage
             // Matches the API report to its stored row by comparing the report GUID as a string
             // with ExternalId.
             var report = reports.Where(x => x.Id.ToString() == reportObjectRow.ExternalId).FirstOrDefault();
-            using var unitOfWorkOwned = ConcurrentUnitOfWorkFactory.Create();
+            using var unitOfWorkOwned = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
             var unitOfWork = unitOfWorkOwned.Value;
             if (reportObjectRow != null && report != null)
             {
@@ -155,7 +155,7 @@ internal class PowerBiReportsLineage
             var datasource = dataset is not null ? powerBiClient.Datasets.GetDatasources(dataset.Id) : null;
             if (datasource is null) return;
 
-            using var unitOfWorkOwned = ConcurrentUnitOfWorkFactory.Create();
+            using var unitOfWorkOwned = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
             var unitOfWork = unitOfWorkOwned.Value;
             // Keeps only the table part ("Table.Column" -> "Table") of the fields the report's
             // visuals use, so only tables the report shows get a flow.
@@ -220,7 +220,7 @@ internal class PowerBiReportsLineage
     {
         var listDatasetColumnRows = new List<DataLineageColumnsFlowRow>();
 
-        using var unitOfWorkOwned = ConcurrentUnitOfWorkFactory.Create();
+        using var unitOfWorkOwned = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
         var unitOfWork = unitOfWorkOwned.Value;
         var columnsReport = unitOfWork.Column.GetDataByReport(reportObjectRow.ObjectId, true).Where(c => c.Status != "D");
         var columnReportExternalIdList = columnsReport.Select(cr => cr.ExternalId.Replace($"{cr.ParentExternalId}:", "")).Distinct();
@@ -350,7 +350,7 @@ internal class PowerBiReportsLineage
     private List<DataLineageColumnsFlowRow> GetDataLineageColumnsFlowsLiveConnection(List<ColumnObject> columnsReport, int datasetId, DataFlowRow inDataFlow, DataFlowRow outDataFlow, DataProcessRow dataProcess)
     {
         List<DataLineageColumnsFlowRow> list = new();
-        using var unitOfWorkOwned = ConcurrentUnitOfWorkFactory.Create();
+        using var unitOfWorkOwned = App.StaticData.ConcurrentUnitOfWorkFactory.Create();
         var unitOfWork = unitOfWorkOwned.Value;
         var columnsDataset = unitOfWork.Column.GetDataByTable(datasetId, true);
         if ((columnsReport == null) || (columnsDataset == null) || (inDataFlow == null) || (outDataFlow == null) || (dataProcess == null))

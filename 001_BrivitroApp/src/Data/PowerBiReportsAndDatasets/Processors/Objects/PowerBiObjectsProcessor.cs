@@ -5,7 +5,7 @@ using Brivitro.Import.Interfaces;
 using Brivitro.Model.Data.Object;
 using Brivitro.MicrosoftModel.PowerBiModel.Extensions.ModelFromAPI;
 using Brivitro.MicrosoftModel.PowerBiModel.Models;
-using Brivitro.MicrosoftModel.PowerBiModel.PBIDataflowFromApi;
+using static Brivitro.MicrosoftModel.PowerBiModel.PBIDataflowFromApi;
 using Brivitro.MicrosoftModel.SSRSModel.Models.Reports;
 using Brivitro.PowerBiConnector;
 using Brivitro.Shared.Enums;
@@ -17,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using Report = Microsoft.PowerBI.Api.Models.Report;
 
 namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Objects
 {

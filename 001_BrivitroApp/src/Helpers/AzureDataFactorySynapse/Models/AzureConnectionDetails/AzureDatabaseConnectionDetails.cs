@@ -1,6 +1,5 @@
 using Azure;
 using Azure.Analytics.Synapse.Artifacts.Models;
-using Brivitro.Model.Data.Catalog.Objects;
 using Brivitro.Model.Data.DataLineage;
 using Newtonsoft.Json.Linq;
 using Parsers.Domain;

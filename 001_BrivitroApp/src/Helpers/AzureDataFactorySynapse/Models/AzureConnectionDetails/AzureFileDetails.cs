@@ -1,8 +1,5 @@
 using Azure;
 using Azure.Analytics.Synapse.Artifacts.Models;
-using Brivitro.App.Helpers.AzureDataFactorySynapse.Exceptions;
-using Brivitro.App.Helpers.AzureDataFactorySynapse.Services.ExceptionHandler;
-using Brivitro.Model.Data.Catalog.Objects;
 using Serilog;
 using System;
 using System.Data.Common;

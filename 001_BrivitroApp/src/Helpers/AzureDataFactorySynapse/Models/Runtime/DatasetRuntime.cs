@@ -1,5 +1,4 @@
 using Brivitro.App.Helpers.Hash;
-using Brivitro.Model.Data.Catalog.Objects;
 
 namespace Brivitro.App.Helpers.AzureDataFactorySynapse.Models.Runtime
 {

@@ -1,4 +1,3 @@
-using Brivitro.Model.Data.Catalog.Objects;
 using System;
 
 namespace Brivitro.App.Helpers.AzureDataFactorySynapse.Models.Runtime

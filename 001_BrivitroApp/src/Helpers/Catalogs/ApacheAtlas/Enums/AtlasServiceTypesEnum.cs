@@ -1,5 +1,6 @@
 using Brivitro.App.Helpers.Catalogs.ApacheAtlas.ServcieTypeMapping;
 using Brivitro.App.Helpers.Catalogs.Interfaces;
+using Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models;
 using Brivitro.Import.Models.Catalogs;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using Brivitro.App.Helpers.Catalogs.Interfaces;
-using Brivitro.App.Helpers.CatalogsHelpers;
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;
 using System.Collections.Generic;

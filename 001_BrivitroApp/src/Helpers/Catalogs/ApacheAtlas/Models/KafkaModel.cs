@@ -5,7 +5,7 @@ using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Enums;
 using Brivitro.Model.Data.Catalogs;
 using Brivitro.Shared.Enums;
-using Interfaces;
+using Brivitro.App.Helpers.Catalogs.Interfaces;
 
 /// <summary>
 /// Supplies the import catalog for message topics. Both JMS and Kafka topics are reported under the

@@ -5,7 +5,7 @@ using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Enums;
 using Brivitro.Model.Data.Catalogs;
 using Brivitro.Shared.Enums;
-using Interfaces;
+using Brivitro.App.Helpers.Catalogs.Interfaces;
 
 /// <summary>
 /// Supplies the import catalog for lineage participants. It holds a single type under the "lineage"

@@ -1,5 +1,4 @@
 using Brivitro.App.Helpers.Catalogs.Interfaces;
-using Brivitro.Import.Enums.Catalogs;
 using Brivitro.Import.Models.Catalogs;
 using Brivitro.Model.Data.Catalogs;
 using static Brivitro.Model.Enums.CatalogAttributeOrigin;

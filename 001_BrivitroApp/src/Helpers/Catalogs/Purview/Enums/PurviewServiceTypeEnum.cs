@@ -1,4 +1,3 @@
-using Brivitro.App.Helpers.Catalogs.Purview.Models;
 using Brivitro.Import.Models.Catalogs;
 using System.Linq;
 using Brivitro.Model.Data.Catalogs;

@@ -21,6 +21,13 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
         [XmlElement]
         public bool? ParseSQL { get; set; }
 
+        /// <summary>
+        /// The SSH tunnel of the source, as the JSON of its connection details; empty when the
+        /// source is reached directly.
+        /// </summary>
+        [XmlElement]
+        public string SSHConnection { get; set; }
+
         public abstract DatabaseType GetConnectionCommandType();
 
         public abstract string GetConnectionString(bool withPooling, bool encrypt, bool trustServerCertificate);

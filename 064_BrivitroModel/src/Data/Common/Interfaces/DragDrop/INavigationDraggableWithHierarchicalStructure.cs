@@ -1,6 +1,10 @@
 namespace Brivitro.Model.Data.Common.Interfaces.DragDrop
 {
-    public interface INavigationDraggableWithHierarchicalStructure
+    /// <summary>
+    /// A dragged object that can stand under a parent of its own kind.
+    /// </summary>
+    public interface INavigationDraggableWithHierarchicalStructure : INavigationDraggable
     {
+        int? ParentId { get; }
     }
 }

@@ -33,6 +33,19 @@ namespace Brivitro.Model.Data.Interfaces.Initialization.DbDataReader
                     property.SetValue(target, ConvertValue(dbDataReader.GetValue(ordinal), property.PropertyType));
                 }
             }
+
+            // Custom field values come in the columns field1 ... fieldN.
+            if (target is Brivitro.Model.Data.Common.CustomFields.CustomFieldsData customFieldsData)
+            {
+                foreach (KeyValuePair<string, int> column in ordinals)
+                {
+                    if (Brivitro.Model.Data.Common.CustomFields.CustomFieldsData.IsFieldName(column.Key))
+                    {
+                        object value = dbDataReader.GetValue(column.Value);
+                        customFieldsData.SetField(column.Key, value == null || value is DBNull ? null : Convert.ToString(value, CultureInfo.InvariantCulture), true);
+                    }
+                }
+            }
         }
 
         /// <summary>

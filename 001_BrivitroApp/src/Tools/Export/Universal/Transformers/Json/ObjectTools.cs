@@ -9,7 +9,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json
         /// <summary>
         /// Returns items with their children as linear list
         /// </summary>
-        public static IEnumerable<Column> FlattenColumns(IEnumerable<Column> items)
+        public static IEnumerable<Column> FlattenColumns(this IEnumerable<Column> items)
         {
             // Null input and null Children give an empty list, so recursion stops at leaves
             // without a null check at the call site.
@@ -34,7 +34,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json
         /// <summary>
         /// Returns items with their children as linear list
         /// </summary>
-        public static IEnumerable<DataRepository.Models.IColumn> FlattenColumns(IEnumerable<DataRepository.Models.IColumn> items)
+        public static IEnumerable<DataRepository.Models.IColumn> FlattenColumns(this IEnumerable<DataRepository.Models.IColumn> items)
         {
             // Same flattening as the Column overload, for repository columns. Parents come before
             // all their descendants, and null gives an empty list.
@@ -45,7 +45,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json
 
             List<DataRepository.Models.IColumn> result = new List<DataRepository.Models.IColumn>(items);
 
-            List<IEnumerable<DataRepository.Models.IColumn>> childrenCollection = items.Select(x => x.Children).ToList();
+            List<IEnumerable<DataRepository.Models.IColumn>> childrenCollection = items.Select(x => (IEnumerable<DataRepository.Models.IColumn>)x.Children).ToList();
             foreach (var children in childrenCollection)
             {
                 result.AddRange(FlattenColumns(children));

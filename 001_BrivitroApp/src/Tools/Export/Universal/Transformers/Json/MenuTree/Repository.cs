@@ -83,7 +83,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.MenuTree
             // appear.
             if(Model.Glossaries != null && Model.Glossaries.Count > 0)
             {
-                var glossaries = new Glossaries(this)
+                var glossaries = new Folders.Glossaries(this)
                 {
                     Id = Id + "bg",
                     ObjectId = Id + "bg",

@@ -329,7 +329,7 @@ abstract class ObjectWithLinkedObjects
 
     private void LoadForms()
     {
-        var forms = GetmenuTreeItems<Forms, MenuTree.Form>();
+        var forms = GetmenuTreeItems<MenuTree.Folders.Forms, MenuTree.Form>();
         FormsCustomFields = [];
         Forms = [];
         LoadObjects(SharedObjectTypeEnum.ObjectType.Form, forms, FormsCustomFields, Forms);

@@ -31,7 +31,7 @@ internal class Report : ObjectBase
     {
         // The parent documentation gives the columns their context; it is null when the parent is
         // not a Documentation node.
-        var contextDocumentation = (menuTreeItem.Parent as Documentation)?.Model;
+        var contextDocumentation = (menuTreeItem.Parent as MenuTree.Documentation)?.Model;
         // Columns is left lazy, so each enumeration builds new Column objects.
         this.Columns = ModelAsIReport?.Columns?.Select(x => new Column(x, contextDocumentation));
         // Nested columns are flattened first, so custom fields on child columns also count toward

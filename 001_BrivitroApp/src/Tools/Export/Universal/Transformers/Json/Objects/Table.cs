@@ -9,7 +9,7 @@ using Column = Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Par
 using CustomField = Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Parts.CustomField;
 using IColumn = Brivitro.App.DataRepository.Models.IColumn;
 using Key = Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Parts.Key;
-using ObjectTools = Brivitro.App.Tools.Export.Universal.Tools.ObjectTools;
+using ObjectTools = Brivitro.App.Tools.Export.Universal.Transformers.Json.ObjectTools;
 using Trigger = Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Parts.Trigger;
 
 namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects

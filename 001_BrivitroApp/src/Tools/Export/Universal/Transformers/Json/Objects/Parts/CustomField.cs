@@ -34,7 +34,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Parts
         /// The names of the custom fields that are filled in at least one of the items, each once,
         /// in the order they first appear; null when there are no items.
         /// </summary>
-        public static List<string> GetUniqueNamesWithValue(IEnumerable<IMenuTreeItem> items, System.Func<IMenuTreeItem, IEnumerable<ICustomField>> getCustomFields)
+        public static List<string> GetUniqueNamesWithValue<T>(IEnumerable<T> items, System.Func<T, IEnumerable<ICustomField>> getCustomFields)
         {
             if (items == null)
             {

@@ -1,0 +1,14 @@
+using Brivitro.Data.DataAccess.LocalDatabase.Base;
+using Brivitro.Repository.EntityFrameworkModel.Context;
+using Brivitro.Repository.EntityFrameworkModel.Models;
+
+namespace Brivitro.App.Data.MetadataServer.Repositories.InterfaceTables;
+/// <summary>
+/// Plain base repository over the ImportTablesKeysColumns staging table. It has no members of its own.
+/// </summary>
+public sealed class InterfaceTablesImportTablesKeysColumnsDB : Repository<ImportTablesKeysColumns>, IInterfaceTablesImportTablesKeysColumnsDB
+{
+    public InterfaceTablesImportTablesKeysColumnsDB(RepositoryDbContext context) : base(context)
+    {
+    }
+}

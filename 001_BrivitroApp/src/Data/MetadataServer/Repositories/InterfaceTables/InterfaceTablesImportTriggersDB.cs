@@ -1,0 +1,14 @@
+using Brivitro.Data.DataAccess.LocalDatabase.Base;
+using Brivitro.Repository.EntityFrameworkModel.Context;
+using Brivitro.Repository.EntityFrameworkModel.Models;
+
+namespace Brivitro.App.Data.MetadataServer.Repositories.InterfaceTables;
+/// <summary>
+/// Plain base repository over the ImportTriggers staging table. It has no members of its own.
+/// </summary>
+public sealed class InterfaceTablesImportTriggersDB : Repository<ImportTriggers>, IInterfaceTablesImportTriggersDB
+{
+    public InterfaceTablesImportTriggersDB(RepositoryDbContext context) : base(context)
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using Brivitro.App.DataRepository.Models;
+
+namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.MenuTree
+{
+    internal class BusinessDomain : Domain
+    {
+        public const string EXPORT_TYPE_STRING = "business_domain";
+
+        public override string TypeStringForExport => EXPORT_TYPE_STRING;
+
+        public override string MenuType => EXPORT_TYPE_STRING;
+
+        public BusinessDomain(IDomain model, IMenuTreeItem parent) : base(model, parent)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Azure.Analytics.Synapse.Artifacts package: the sink side of a copy activity.
+namespace Azure.Analytics.Synapse.Artifacts.Models
+{
+    public class CopySink
+    {
+    }
+}
