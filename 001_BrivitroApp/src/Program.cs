@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Autofac;
-using Brivitro.App.Tools.CommandLine.Tools;
+using Brivitro.App.Tools.CommandLine;
 using Brivitro.App.Tools.URLProtocol;
 
 namespace Brivitro.App
@@ -12,9 +12,10 @@ namespace Brivitro.App
     /// </summary>
     public static class Program
     {
+        /// <summary>
+        /// The argument the agent installer registers the scheduler agent's service with.
+        /// </summary>
         public const string SchedulerAgentArgument = "scheduler-agent";
-        public const string CommandsFileExtension = ".brivitrocmd";
-        public const string UrlProtocolPrefix = "brivitrodesktop://";
 
         [STAThread]
         public static void Main(string[] args)
@@ -27,10 +28,10 @@ namespace Brivitro.App
                 return;
             }
 
-            if (argument != null && argument.EndsWith(CommandsFileExtension, StringComparison.OrdinalIgnoreCase))
+            if (argument != null && argument.EndsWith("." + CommandBuilderBase.COMMANDS_FILE_EXTENSION, StringComparison.OrdinalIgnoreCase))
             {
                 // ProcessCmdCall ends the process with its exit code.
-                CmdImportController.CmdImportLog = new Log();
+                CmdImportController.CmdImportLog = new Tools.CommandLine.Tools.Log();
                 CmdImportController.ProcessCmdCall(argument);
                 return;
             }
@@ -39,7 +40,7 @@ namespace Brivitro.App
             new SkinRegistration();
             BrivitroDesktopController.RegisterServices();
 
-            bool runFromUrlProtocol = argument != null && argument.StartsWith(UrlProtocolPrefix, StringComparison.OrdinalIgnoreCase);
+            bool runFromUrlProtocol = argument != null && argument.StartsWith(UrlProtocolSettings.PROTOCOL_PREFIX, StringComparison.OrdinalIgnoreCase);
             if (runFromUrlProtocol)
             {
                 BrivitroDesktopController.Container.Resolve<IUrlProtocolArgsService>().SetUrlProtocolArgs(argument);

@@ -27,6 +27,11 @@ namespace Brivitro.ConfigurationFileHelperLibrary
         public string SpellCheckDictionary { get; set; } = DEFAULT_SPELL_CHECK_DICTIONARY;
 
         /// <summary>
+        /// Whether the user turned spell checking off.
+        /// </summary>
+        public bool TurnOffCheckSpelling { get; set; }
+
+        /// <summary>
         /// How long the SQL parser may work on one script, in seconds; null keeps the parser's
         /// default.
         /// </summary>

@@ -14,6 +14,8 @@ namespace Azure.Analytics.Purview.DataMap
 
         public IDictionary<string, BinaryData> BusinessAttributes { get; } = new Dictionary<string, BinaryData>();
 
+        public IDictionary<string, BinaryData> RelationshipAttributes { get; } = new Dictionary<string, BinaryData>();
+
         public IList<AtlasClassification> Classifications { get; } = new List<AtlasClassification>();
     }
 }

@@ -74,5 +74,51 @@ namespace Brivitro.App.Classes
                 : Enumerable.Range(0, gridView.RowCount).ToArray();
             return rowHandles.Any(handle => IsDeletedFromDB(gridView.GetRow(handle)));
         }
+
+        /// <summary>
+        /// Opens data profiling for the tables selected in the grid, within the container the
+        /// navigation shows. Nothing opens when the container's source cannot be profiled (the
+        /// profiling service tells the user why) or when no selected row is an object with an id.
+        /// </summary>
+        public static void ProfileSelectedTables(GridView gridView, Brivitro.App.UserControls.WindowControls.IMetaselvaTixtorUserControl mainControl,
+            Brivitro.App.MenuTree.Controllers.INavigationController navigationController, Brivitro.App.ObjectViewer.IObjectViewer objectViewer,
+            Brivitro.App.DataProfiling.Services.IDataProfilingService dataProfilingService)
+        {
+            var containerNode = navigationController?.ContainerNode;
+            if (gridView == null || mainControl == null || containerNode == null)
+            {
+                return;
+            }
+
+            if (dataProfilingService != null
+                && !dataProfilingService.CanViewDataProfilingForms(containerNode.ContainerDatabaseType, containerNode.ContainerId, gridView.GridControl?.FindForm()))
+            {
+                return;
+            }
+
+            var tableIds = gridView.GetSelectedRows()
+                .Select(rowHandle => GetObjectId(gridView.GetRow(rowHandle)))
+                .Where(id => id.HasValue)
+                .Select(id => id.Value)
+                .Distinct()
+                .ToList();
+            if (tableIds.Count == 0)
+            {
+                return;
+            }
+
+            mainControl.OpenProfileForm(containerNode, null, tableIds);
+        }
+
+        private static int? GetObjectId(object row)
+        {
+            return row switch
+            {
+                Brivitro.Model.Data.Common.Interfaces.IId withId => withId.Id,
+                Brivitro.Model.Data.Common.Objects.RegularObjectForSummaryView summaryObject => summaryObject.Id,
+                Brivitro.Model.Data.Common.Objects.BaseDataObject dataObject => dataObject.Id,
+                _ => null
+            };
+        }
     }
 }

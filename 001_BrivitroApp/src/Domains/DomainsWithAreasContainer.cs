@@ -1,6 +1,7 @@
 using Brivitro.App.Classes.Synchronize.Areas;
 using Brivitro.Model.Data.Common.Interfaces;
 using DevExpress.Utils.Extensions;
+using Brivitro.Helpers.Extensions;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Brivitro.App.Tools;
-using Brivitro.Helpers.Resources;
+using Brivitro.App.Helpers.Resources;
 using Brivitro.Shared.Enums;
 using static Brivitro.Shared.Enums.SharedObjectSubtypeEnum;
 using static Brivitro.Shared.Enums.SharedObjectTypeEnum;

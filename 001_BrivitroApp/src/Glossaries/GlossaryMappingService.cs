@@ -1,9 +1,7 @@
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.Data.Base.Tools;
-using Brivitro.DataProcessing.Tools;
 using Brivitro.Helpers.Extensions;
-using Brivitro.Model.Data.Class;
 using Brivitro.Model.Data.Glossary;
 using Brivitro.Model.Data.Glossary.Interfaces;
 using Brivitro.Shared.Enums;

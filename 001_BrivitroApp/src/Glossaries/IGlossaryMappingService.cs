@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Brivitro.App.Classes.Helpers.CustomFields;
-using Brivitro.App.LicenseManagement.Helpers;
 using Brivitro.App.UserControls.SummaryControls;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Model.Data.Glossary;

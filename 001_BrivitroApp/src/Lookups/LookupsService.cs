@@ -335,7 +335,7 @@ public class LookupsService : ILookupsService
 
             ProgressWaitFormInvoker.StepProgressWaitForm(minorActionStep, "Adding values to Lookup...");
             await _unitOfWork.Lookups.InsertValuesWithCustomFieldsAsync(lookupId.Value, insertedValues,
-                cancellationTokenSource.Token);
+                cancellationTokenSource.Token, false);
 
             ProgressWaitFormInvoker.ChangeWaitFormLabel("Updating values ids...");
             // Ids have to be copied back onto the rows before custom fields are saved, because

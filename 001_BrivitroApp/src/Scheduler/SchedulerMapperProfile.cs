@@ -20,7 +20,7 @@ namespace Brivitro.App.Scheduler
             // User, PasswordSaved and AuthenticationType each take the first user connection whose
             // LicenseId matches currentLicenseId. With no match, they fall back to the record's
             // shared fields.
-            CreateMap<Databases, SchedulerDatabaseModel>()
+            CreateMap<Brivitro.Repository.EntityFrameworkModel.Models.Databases, SchedulerDatabaseModel>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.DatabaseId))
                 .ForMember(dest => dest.Title, opt => opt.MapFrom(src => src.Title))
                 .ForMember(dest => dest.Host, opt => opt.MapFrom(src => src.Host))

@@ -141,7 +141,7 @@ namespace Brivitro.App.UserControls
             }
             catch (Exception exception)
             {
-                exception.Handle("Error while pressing down key:", this.OwnerEdit?.FindForm());
+                GeneralExceptionHandling.Handle(exception, "Error while pressing down key:", this.OwnerEdit?.FindForm());
             }
         }
 
@@ -169,7 +169,7 @@ namespace Brivitro.App.UserControls
             }
             catch (Exception exception)
             {
-                exception.Handle("Error while pressing up key:", this.OwnerEdit?.FindForm());
+                GeneralExceptionHandling.Handle(exception, "Error while pressing up key:", this.OwnerEdit?.FindForm());
             }
         }
 
@@ -195,7 +195,7 @@ namespace Brivitro.App.UserControls
             }
             catch (Exception exception)
             {
-                exception.Handle("Error while pressing right key:", this.OwnerEdit?.FindForm());
+                GeneralExceptionHandling.Handle(exception, "Error while pressing right key:", this.OwnerEdit?.FindForm());
             }
         }
 
@@ -217,7 +217,7 @@ namespace Brivitro.App.UserControls
             }
             catch (Exception exception)
             {
-                exception.Handle("Error while pressing left key:", this.OwnerEdit?.FindForm());
+                GeneralExceptionHandling.Handle(exception, "Error while pressing left key:", this.OwnerEdit?.FindForm());
             }
         }
     }

@@ -30,11 +30,11 @@ namespace Brivitro.App.UserControls
         /// <summary>
         /// Removes the hit marks from the panel's editors; unless the search is kept, it ends.
         /// </summary>
-        public void ClearHighlights(bool keepSearchActive, TabbedView tabbedView, TextEdit schemaTextEdit, TextEdit nameTextEdit, TextEdit titleTextEdit,
+        public void ClearHighlights(bool keepSearchActive, TabbedView tabbedView, System.Windows.Forms.Control schemaTextEdit, System.Windows.Forms.Control nameTextEdit, System.Windows.Forms.Control titleTextEdit,
             IEnumerable<object> fieldControls)
         {
-            foreach (BaseEdit edit in new BaseEdit[] { schemaTextEdit, nameTextEdit, titleTextEdit }
-                .Concat(fieldControls?.OfType<BaseEdit>() ?? Enumerable.Empty<BaseEdit>())
+            foreach (System.Windows.Forms.Control edit in new System.Windows.Forms.Control[] { schemaTextEdit, nameTextEdit, titleTextEdit }
+                .Concat(fieldControls?.OfType<System.Windows.Forms.Control>() ?? Enumerable.Empty<System.Windows.Forms.Control>())
                 .Where(x => x != null))
             {
                 edit.BackColor = Color.Empty;

@@ -182,6 +182,27 @@ namespace Brivitro.DataProcessing.CustomFields
             this.UpdateCustomFieldDefinitionValues(ObjectType, updateCustomFieldValuesDelegate);
         }
 
+        /// <summary>
+        /// Field names (field1 ... fieldN) with their titles, of the loaded fields the predicate
+        /// accepts, in the fields' order; empty when no fields are loaded.
+        /// </summary>
+        public Dictionary<string, string> GetFieldNamesWithTitles(Func<CustomFieldRowExtended, bool> predicate)
+        {
+            var result = new Dictionary<string, string>();
+            if (this.CustomFieldsData == null)
+            {
+                return result;
+            }
+
+            foreach (var field in this.CustomFieldsData.Where(x => x.CustomField != null && (predicate == null || predicate(x.CustomField)))
+                         .OrderBy(x => x.OrdinalPosition))
+            {
+                result[field.CustomField.FieldName] = field.CustomField.Title;
+            }
+
+            return result;
+        }
+
         public static void UpdateDefinitionValues(IEnumerable<CustomFieldDefinition> enumerable)
         {
             // Only filled-in open-definition fields count. Grouping by field id merges values from

@@ -21,7 +21,7 @@ public interface IImportExceptionHandler
 	/// Without buttons and icon the message is a warning with an OK button, as the import issue
 	/// reports of the readers show it.
 	/// </summary>
-	DialogResultEnum.DialogResult ShowMessageBox(string message, string title, MessageBoxButtonsEnum.MessageBoxButtons buttons = MessageBoxButtonsEnum.MessageBoxButtons.Ok,
+	DialogResultEnum.DialogResult ShowMessageBox(string message, string title = null, MessageBoxButtonsEnum.MessageBoxButtons buttons = MessageBoxButtonsEnum.MessageBoxButtons.Ok,
 		MessageBoxIconEnum.MessageBoxIcon icon = MessageBoxIconEnum.MessageBoxIcon.Warning, string details = null, int numberOfSelectedButton = 1, object owner = null);
 
 	DialogResultEnum.DialogResult ShowMessageBox(IImportProgressManager progressManager, string message, string title = null,

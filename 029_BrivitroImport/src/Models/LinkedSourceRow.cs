@@ -82,5 +82,16 @@ namespace Brivitro.Import.Models
             this.ObjectType = SharedObjectTypeEnum.ObjectType.LinkedSource;
             this.Description = description;
         }
+
+        /// <summary>
+        /// A linked source of the documentation documentationId that points to the documented
+        /// database databaseId (null when none matches); options are its connection details and
+        /// schema the schema its unqualified names are read in.
+        /// </summary>
+        public LinkedSourceRow(string name, int documentationId, UserTypeEnum.UserType source, IList<IConnectionDetailRow> options = null,
+            int? databaseId = null, string schema = null)
+            : this(name, documentationId, source, connectionDetails: options, sourceDatabaseId: databaseId, defaultSchema: schema)
+        {
+        }
     }
 }

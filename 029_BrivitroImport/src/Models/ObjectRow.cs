@@ -57,7 +57,7 @@ namespace Brivitro.Import.Models
         /// A row for an object read from the repository database (a table, view, function ...);
         /// its custom field values are kept when a custom fields support is given.
         /// </summary>
-        public ObjectRow(Brivitro.Model.Data.Common.Objects.BaseDataObject dataObject, BaseCustomFieldsSupport customFieldsSupport = null,
+        public ObjectRow(Brivitro.Model.Data.Common.Interfaces.IExtendedBaseDataObjectWithCustomFields dataObject, BaseCustomFieldsSupport customFieldsSupport = null,
             bool? multipleSchemasDatabase = null, bool toSynchronize = false)
         {
             ObjectId = dataObject.Id;
@@ -99,7 +99,12 @@ namespace Brivitro.Import.Models
             DbmsLastModificationDate = databaseObject.DbmsLastModificationDate;
         }
 
-        public int? ObjectId { get; set; }
+        /// <summary>
+        /// Repository id of the object; 0 until the object is stored.
+        /// </summary>
+        public int ObjectId { get; set; }
+
+        int? Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.ObjectId => ObjectId;
 
         public int? DatabaseId { get; set; }
 

@@ -31,5 +31,7 @@ namespace Brivitro.Scheduler.Enums
 
         [Description("Data Quality")]
         DataQuality = 11,
+        [Description("Import CSV file with AI")]
+        CsvFileAi = 12,
     }
 }

@@ -22,6 +22,20 @@ namespace Brivitro.Helpers.Extensions
         }
 
         /// <summary>
+        /// Like Field, but a column the row does not have (names compared without regard to case)
+        /// gives default(T) too.
+        /// </summary>
+        public static T FieldOrDefault<T>(this DbDataReader dbDataReader, string columnName)
+        {
+            for (int i = 0; i < dbDataReader.FieldCount; i++)
+            {
+                if (string.Equals(dbDataReader.GetName(i), columnName, StringComparison.OrdinalIgnoreCase))
+                    return dbDataReader[i].ConvertValue<T>();
+            }
+            return default;
+        }
+
+        /// <summary>
         /// Whether the reader has a column whose name matches exactly, case included.
         /// </summary>
         public static bool HasColumnCaseSensitive(this DbDataReader dbDataReader, string columnName)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 
 namespace Brivitro.Helpers.Threading
@@ -19,6 +21,14 @@ namespace Brivitro.Helpers.Threading
         /// <summary>
         /// Reports the step as the user state of a progress change; the percentage stays 0.
         /// </summary>
+        /// <summary>
+        /// Shows the lines, one under the other, as the worker's current progress text.
+        /// </summary>
+        public void SetMessage(IEnumerable<string> messageLines)
+        {
+            ReportProgress(string.Join(Environment.NewLine, messageLines ?? Array.Empty<string>()));
+        }
+
         public void ReportProgress(string message)
         {
             if (BackgroundWorker != null && BackgroundWorker.WorkerReportsProgress)

@@ -116,6 +116,19 @@ namespace Brivitro.Log.Error
             return false;
         }
 
+        /// <summary>
+        /// Writes an entry marked with its type (for example [Warning]) before the header.
+        /// </summary>
+        public static bool WriteExecutionLog(string header, Brivitro.Shared.Enums.LogTypeEnum.LogType type, params string[] additionalData)
+        {
+            if (IsLogEnabled)
+            {
+                MethodBase methodBase = new StackFrame(1).GetMethod();
+                return WriteExecutionLog($"[{type}] {header}", methodBase.ReflectedType.FullName + "." + methodBase.Name, null, null, 3, additionalData);
+            }
+            return false;
+        }
+
         private static bool WriteExecutionLog(string header, string methodName, ConnectionState? initialConnectionState = null, ConnectionState? finalConnectionState = null, int skipCallerFrames = 2, params string[] additionalData)
         {
             if (IsLogEnabled)

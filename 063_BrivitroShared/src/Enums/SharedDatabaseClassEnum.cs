@@ -198,6 +198,14 @@ namespace Brivitro.Shared.Enums
         /// <summary>
         /// Title given to a new container of the class.
         /// </summary>
+        public static string GetDefaultContainerName(this DatabaseClass databaseClass)
+        {
+            return GetDefaultContainerName((DatabaseClass?)databaseClass);
+        }
+
+        /// <summary>
+        /// Title given to a new container of the class.
+        /// </summary>
         public static string GetDefaultContainerName(DatabaseClass? databaseClass)
         {
             return "New " + (TypeToStringForDisplay(databaseClass) ?? "documentation").ToLowerInvariant();

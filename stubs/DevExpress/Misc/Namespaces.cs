@@ -177,6 +177,19 @@ namespace DevExpress.Export
 
     public delegate void CustomizeCellEventHandler(CustomizeCellEventArgs e);
 
+    /// <summary>A column of a data-aware export.</summary>
+    public interface IColumn
+    {
+        string FieldName { get; }
+    }
+
+    /// <summary>Cell customization arguments that also carry the exported column and row.</summary>
+    public class CustomizeCellEventArgsExtended : CustomizeCellEventArgs
+    {
+        public IColumn Column { get; set; }
+        public object DataSourceRowIndex { get; set; }
+    }
+
     public class XlFormattingObject
     {
         public DevExpress.Export.Xl.XlCellAlignment Alignment { get; set; }

@@ -49,4 +49,19 @@ namespace DevExpress.Utils.Extensions
             return value;
         }
     }
+
+    public static class CollectionExtensions
+    {
+        /// <summary>Removes every item the predicate matches.</summary>
+        public static void Remove<T>(this IList<T> collection, Func<T, bool> predicate)
+        {
+            for (int i = collection.Count - 1; i >= 0; i--)
+            {
+                if (predicate(collection[i]))
+                {
+                    collection.RemoveAt(i);
+                }
+            }
+        }
+    }
 }

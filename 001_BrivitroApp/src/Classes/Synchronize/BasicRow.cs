@@ -18,6 +18,12 @@ namespace Brivitro.App.Classes.Synchronize
         public virtual SharedObjectTypeEnum.ObjectType? ObjectTypeValue => ObjectType;
 
         /// <summary>
+        /// The type of the object the row is an element of (the table of a column, the procedure of a
+        /// parameter); null for rows that stand for objects themselves.
+        /// </summary>
+        public virtual SharedObjectTypeEnum.ObjectType? ParentObjectType => null;
+
+        /// <summary>
         /// What the suggested descriptions of the row are matched by: its name, or its title when
         /// it has no name.
         /// </summary>

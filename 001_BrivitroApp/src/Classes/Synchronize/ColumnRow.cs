@@ -2,6 +2,8 @@ using Brivitro.App.Classes.Synchronize.Tools;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.DataProcessing.Synchronize;
 using Brivitro.Import.Models;
+using Brivitro.Model.Data.Common.Interfaces.DragDrop;
+using Brivitro.Model.Data.OtherObjects;
 using Brivitro.Model.Data.Reports;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Shared.Enums;
@@ -14,8 +16,15 @@ namespace Brivitro.App.Classes.Synchronize
     /// read from the source or the repository, its place in the column tree (nested columns of
     /// JSON/struct types) and what links it carries (references, keys, terms, lookup).
     /// </summary>
-    public class ColumnRow : BaseRow, IObjectWithLinkedTerms
+    public class ColumnRow : BasicRow, IObjectWithLinkedTerms, IObjectWithSuggestedDescriptions, ILookupDraggable
     {
+        /// <summary>
+        /// Descriptions found for rows of the same name in other objects, by field name ("description",
+        /// custom field names; case-insensitive); filled by the SuggestedDescriptionManager.
+        /// </summary>
+        [Browsable(false)]
+        public Dictionary<string, List<string>> SuggestedDescriptions { get; } = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+
         public ColumnRow()
         {
             ObjectType = SharedObjectTypeEnum.ObjectType.Column;
@@ -122,12 +131,17 @@ namespace Brivitro.App.Classes.Synchronize
 
         public int? ReportId { get; set; }
 
-        public SharedObjectTypeEnum.ObjectType ObjectType { get; set; }
+        public override SharedObjectTypeEnum.ObjectType ObjectType { get; set; }
 
         /// <summary>
         /// Column type code (SharedObjectSubtypeEnum).
         /// </summary>
         public string Type { get; set; }
+
+        /// <summary>
+        /// The column type code (Type) read as a column subtype.
+        /// </summary>
+        public SharedObjectSubtypeEnum.ObjectSubtype ObjectSubtype => SharedObjectSubtypeEnum.StringToType(SharedObjectTypeEnum.ObjectType.Column, Type);
 
         public int? Position { get; set; }
 
@@ -221,7 +235,7 @@ namespace Brivitro.App.Classes.Synchronize
         /// The type of the object the column belongs to (table, view ...), from its type code or
         /// else from the parent object row; null when neither is known.
         /// </summary>
-        public SharedObjectTypeEnum.ObjectType? ParentObjectType => SharedObjectTypeEnum.StringToType(TableType) ?? ParentObject?.Type;
+        public override SharedObjectTypeEnum.ObjectType? ParentObjectType => SharedObjectTypeEnum.StringToType(TableType) ?? ParentObject?.Type;
 
         /// <summary>
         /// Id of the owner used in term links: the report for report-like owners, the table
@@ -234,6 +248,8 @@ namespace Brivitro.App.Classes.Synchronize
         public ColumnUniqueConstraintWithFkDataContainer UniqueConstraintsDataContainer { get; set; }
 
         public DataLinkDataContainer LinkedTermsDataContainer { get; set; }
+
+        public string LinkedTermsIdsWithBracesString => string.Concat(LinkedTermsDataContainer?.Data?.Select(x => x.IdWithBraces) ?? Enumerable.Empty<string>());
 
         public ColumnReferenceDataContainer ReferencesDataContainer { get; set; }
 
@@ -265,6 +281,40 @@ namespace Brivitro.App.Classes.Synchronize
         public string LookupName { get; set; }
 
         public string LookupDescriptionPlain { get; set; }
+
+        /// <summary>
+        /// The linked lookup as a link to its node; null for a column without a lookup (see
+        /// <see cref="SetLookupNode"/>).
+        /// </summary>
+        public NodeForHyperLinkEdit LookupNode { get; private set; }
+
+        /// <summary>
+        /// Builds <see cref="LookupNode"/> again from the lookup fields, after the lookup was linked or
+        /// unlinked.
+        /// </summary>
+        public void SetLookupNode()
+        {
+            LookupNode = LookupId == null
+                ? null
+                : new NodeForHyperLinkEdit(new NodeData
+                {
+                    Id = LookupId,
+                    Type = SharedObjectTypeEnum.ObjectType.Lookup,
+                    ContainerId = LookupDatabaseId,
+                    ContainerType = SharedObjectTypeEnum.ObjectType.Database
+                }, LookupName);
+        }
+
+        /// <summary>
+        /// The column's name after the path of its parent columns, with its title, e.g.
+        /// "address.street (Street)".
+        /// </summary>
+        public string FullName => Brivitro.Shared.Tools.ERD.ColumnNames.GetFullName(Path, Name, Title);
+
+        /// <summary>
+        /// <see cref="FullName"/> for HTML captions, with the column's own name in bold.
+        /// </summary>
+        public string FullNameFormatted => Brivitro.Shared.Tools.ERD.ColumnNames.GetFullNameFormatted(Path, Name, Title);
 
         /// <summary>
         /// Name shown for the column: its title when it has one, else its name.

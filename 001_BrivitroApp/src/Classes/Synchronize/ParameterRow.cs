@@ -1,3 +1,4 @@
+using Brivitro.App.Classes.Synchronize.Tools;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.DataProcessing.Synchronize;
 using Brivitro.Model.Data.Procedures.Parameters;
@@ -9,7 +10,7 @@ namespace Brivitro.App.Classes.Synchronize
     /// One parameter of a procedure, function or report, as read from the source or the
     /// repository.
     /// </summary>
-    public class ParameterRow : BaseRow
+    public class ParameterRow : BasicRow, IObjectWithLinkedTerms
     {
         /// <summary>
         /// Direction of a parameter.
@@ -104,7 +105,16 @@ namespace Brivitro.App.Classes.Synchronize
         /// <summary>
         /// The type of the object the parameter belongs to (procedure, function ...).
         /// </summary>
-        public SharedObjectTypeEnum.ObjectType? ParentObjectType => SharedObjectTypeEnum.StringToType(ObjectObjectType);
+        public override SharedObjectTypeEnum.ObjectType? ParentObjectType => SharedObjectTypeEnum.StringToType(ObjectObjectType);
+
+        public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.Parameter;
+
+        /// <summary>
+        /// The glossary terms linked to the parameter.
+        /// </summary>
+        public DataLinkDataContainer LinkedTermsDataContainer { get; set; } = new DataLinkDataContainer();
+
+        public string LinkedTermsIdsWithBracesString => string.Concat(LinkedTermsDataContainer?.Data?.Select(x => x.IdWithBraces) ?? Enumerable.Empty<string>());
 
         public BaseCustomFieldsSupport CustomFieldsSupport { get; set; }
 

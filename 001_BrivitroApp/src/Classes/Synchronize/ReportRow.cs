@@ -4,7 +4,6 @@ using Brivitro.DataProcessing.Classes;
 using Brivitro.Model.Data.Common.Interfaces;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Shared.Enums;
-using Brivitro.Shared.Providers;
 
 namespace Brivitro.App.Classes.Synchronize;
 

@@ -29,7 +29,7 @@ public class SynchronizeParameters : SynchronizeParametersBase, ISynchronizePara
 
     public ImportSchemaUpdateContainer ImportSchemaUpdateContainer { get; } = new();
 
-    public Tools.CommandLine.Tools.Log Log { get; set; }
+    public App.Tools.CommandLine.Tools.Log Log { get; set; }
 
     #region ImportDatabaseRow
     /// <summary>

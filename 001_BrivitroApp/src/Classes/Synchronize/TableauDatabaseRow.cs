@@ -1,5 +1,4 @@
 using Brivitro.DataProcessing.Classes;
-using Brivitro.Model.Data.Databases;
 using Brivitro.Shared.Enums;
 using Brivitro.TableauConnector.Models;
 using Brivitro.Import.SourcesSupports.ExternalConnections;

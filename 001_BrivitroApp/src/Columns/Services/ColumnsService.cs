@@ -53,10 +53,10 @@ namespace Brivitro.App.Columns.Services
                 if (!termsDeleted.IsNullOrEmpty())
                 {
                     unitOfWork.GlossaryMappings.RemoveGlossaryMappings(
-                           parentObjectId: row.ParentObjectIdForLinking,
-                           parentObjectType: objectType,
-                           objectId: row.Id,
-                           objectType: row.ElementTypeForLinking.TypeToString(),
+                           objectId: row.ParentObjectIdForLinking,
+                           objectType: objectType,
+                           elementId: row.Id,
+                           elementType: row.ElementTypeForLinking.TypeToString(),
                            termsDeleted);
                 }
             }

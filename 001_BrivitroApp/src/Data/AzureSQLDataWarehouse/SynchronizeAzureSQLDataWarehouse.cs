@@ -15,6 +15,7 @@ using Brivitro.App.UserControls;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Helpers.Threading;
+using Brivitro.Helpers.SQL.CopyIntoParser;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.QueryCommands;

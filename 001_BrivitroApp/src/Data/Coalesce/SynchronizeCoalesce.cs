@@ -5,7 +5,6 @@ using Brivitro.Import.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.SynchronizationResults;
 using Brivitro.Import.QueryCommands;
-using Brivitro.Import.Reader;
 using Brivitro.Import.Tools;
 using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.Model.Data.Common.Objects;

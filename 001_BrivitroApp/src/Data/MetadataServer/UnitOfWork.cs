@@ -10,12 +10,9 @@ using Brivitro.Data.Tools;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using OpenLineageEvent = Brivitro.Repository.EntityFrameworkModel.Context.OpenLineageEvent;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Relation = Brivitro.App.Data.MetadataServer.Repositories.Relation;
-using RelationColumn = Brivitro.App.Data.MetadataServer.Repositories.RelationColumn;
 
 namespace Brivitro.App.Data.MetadataServer
 {

@@ -121,12 +121,12 @@ namespace Brivitro.App.Data.OraclePeopleSoft
             var result = new ConcurrentBag<DataProcessRow>();
             // 1) Find all physical tables
             var physicalTables = SynchronizeParameters.ImportDatabaseRow.TableRows
-                .Where(x => x.Subtype.GetValueOrDefault() == SharedObjectSubtypeEnum.ObjectSubtype.Table &&
+                .Where(x => x.Subtype == SharedObjectSubtypeEnum.ObjectSubtype.Table &&
                             x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Added).ToList();
             
             // 2) Find all logical tables
             var logicalTables = SynchronizeParameters.ImportDatabaseRow.TableRows
-                .Where(x => x.Subtype.GetValueOrDefault() == SharedObjectSubtypeEnum.ObjectSubtype.View &&
+                .Where(x => x.Subtype == SharedObjectSubtypeEnum.ObjectSubtype.View &&
                             x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.Added).ToList();
 
             // 3) For each logical table, get matching "PS_" table

@@ -611,7 +611,7 @@ namespace Brivitro.App.Data.PowerBi
         {
             // Reads the backing field dataflows directly, not the Dataflows property, so it is
             // null unless the list was loaded earlier.
-            List<ObjectRow> objectRows = PowerBiHelper.GetDatasetTablesFromSynchronizeParametersForLineage(SynchronizeParameters, dataflows);
+            List<ObjectRow> objectRows = PowerBiHelper.GetDatasetTablesFromSynchronizeParametersForLineage(SynchronizeParameters, dataflows).ToList();
             foreach (ObjectRow objectRow in objectRows)
             {
                 if (!string.IsNullOrWhiteSpace(objectRow.ExternalId))
@@ -982,7 +982,7 @@ namespace Brivitro.App.Data.PowerBi
                         $"endDateTime={endDateTimeString}\n" +
                         $"$filter={filter}\n" +
                         $"continuationToken={continuationToken}",
-                    caption: "Power Bi import issue"
+                    title: "Power Bi import issue"
                 );
 
                 return null;

@@ -164,7 +164,7 @@ namespace Brivitro.App.Data.Purview
                 return new ObjectsSynchronizationResult(true, Array.Empty<ObjectSynchronizationObject>());
             }
 
-            base.CustomFieldsSupport.LoadCustomFields(Licence.GetCustomFieldsLimit(), needCustomFieldValueCountLimit: true);
+            base.CustomFieldsSupport.LoadCustomFields(Licence.GetCustomFieldsLimit(), loadDefinitionValues: true);
             ConcurrentBag<ObjectSynchronizationObject> objectSynchronizationObjects = new ConcurrentBag<ObjectSynchronizationObject>();
             ConcurrentBag<string> ignoredObjectsGuid = new ConcurrentBag<string>();
 

@@ -392,7 +392,7 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
         return synchronizationColumns;
     }
 
-    private ColumnsSynchronizationResult GetDataSetColumns(List<DataSetCatalogItemBase> datasets)
+    private ColumnsSynchronizationResult GetDataSetColumns(IEnumerable<DataSetCatalogItemBase> datasets)
     {
         var synchronizationColumns = new List<ColumnSynchronizationObject>();
 

@@ -34,6 +34,7 @@ using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables.Constraints;
 using Brivitro.Model.Data.Tables.Relations;
 using Brivitro.Model.Data.Tables.Tables;
+using Brivitro.Model.Data.Snowlfake;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
 using DailogEnums = Brivitro.Shared.Enums.DailogEnums;
@@ -44,7 +45,7 @@ using Snowflake.Data.Client;
 
 namespace Brivitro.App.Data.Snowflake
 {
-	internal class SynchronizeSnowflake : SynchronizeDatabaseQuery, ISynchronizeDatabase
+	internal partial class SynchronizeSnowflake : SynchronizeDatabaseQuery, ISynchronizeDatabase
 	{
 		private readonly SynchronizeSnowflakeQueryCommands commands;
 

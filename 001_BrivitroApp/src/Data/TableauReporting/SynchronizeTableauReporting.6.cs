@@ -296,7 +296,7 @@ internal partial class SynchronizeTableauReporting : SynchronizeDatabaseQuery, I
                 .IdValue).ToList();
         var dataFlowGenerator =
             new DataFlowGenerator("SQL Process", columns, defaultSchemaName, databaseRow,
-                connections: documentationConnections);
+                externalDocumentations: documentationConnections);
         string sqlDialect = App.StaticData.UnitOfWork.Database.GetDatabaseSqlDialect(databaseRow.IdValue);
 
         List<DataProcessRow> result = new();

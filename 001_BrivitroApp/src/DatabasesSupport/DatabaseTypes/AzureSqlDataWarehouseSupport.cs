@@ -33,5 +33,29 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         {
             return new SynchronizeAzureSQLDataWarehouse(synchronizeParameters);
         }
+
+        /// <summary>
+        /// Kind of Synapse SQL pool a connection reaches.
+        /// </summary>
+        public enum PoolType
+        {
+            Dedicated,
+            Serverless
+        }
+
+        /// <summary>
+        /// Asks the server for its engine edition: 11 is a serverless SQL pool, anything else (6
+        /// for a dedicated pool) is treated as dedicated.
+        /// </summary>
+        public PoolType GetPoolType(object connection)
+        {
+            using (var command = Brivitro.Import.Tools.SqlCommands.CommandsWithTimeout.SqlServer("SELECT CAST(SERVERPROPERTY('EngineEdition') AS int)", connection))
+            {
+                var edition = command.ExecuteScalar();
+                return edition is int engineEdition && engineEdition == SERVERLESS_ENGINE_EDITION ? PoolType.Serverless : PoolType.Dedicated;
+            }
+        }
+
+        private const int SERVERLESS_ENGINE_EDITION = 11;
     }
 }

@@ -16,12 +16,27 @@ namespace Brivitro.Helpers.CustomConnectors
         public static bool CheckIfUsedCustomConnectorSupportsProfilingByDatabaseId(int databaseId)
         {
             var database = StaticData.UnitOfWork.Database.Query()?.FirstOrDefault(x => x.DatabaseId == databaseId);
-            if (database == null || !database.IsCustomConnector)
+            if (database == null)
             {
                 return false;
             }
 
-            var profilingCommands = CustomConnectorFileHelper.LoadCommandsForDataProfiling(database.CustomConnectorFilePath, database.CustomConnectorId);
+            return CheckIfUsedCustomConnectorSupportsProfilingByDatabaseId(database.IsCustomConnector, database.CustomConnectorFilePath, database.CustomConnectorId);
+        }
+
+        /// <summary>
+        /// The same question for a database already read: false unless it was imported with a
+        /// custom connector whose definition (the file, else the one stored in the repository)
+        /// holds data profiling queries.
+        /// </summary>
+        public static bool CheckIfUsedCustomConnectorSupportsProfilingByDatabaseId(bool isCustomConnector, string customConnectorFilePath, int? customConnectorId)
+        {
+            if (!isCustomConnector)
+            {
+                return false;
+            }
+
+            var profilingCommands = CustomConnectorFileHelper.LoadCommandsForDataProfiling(customConnectorFilePath, customConnectorId);
             return profilingCommands != null && profilingCommands.Count > 0;
         }
     }

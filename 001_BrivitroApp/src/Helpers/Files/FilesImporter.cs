@@ -17,24 +17,6 @@ namespace Brivitro.App.Helpers.Files
     /// </summary>
     public static class FilesImporter
     {
-        private static readonly Dictionary<string, DataLakeTypeEnum.DataLakeType> extensions =
-            new Dictionary<string, DataLakeTypeEnum.DataLakeType>(StringComparer.OrdinalIgnoreCase)
-            {
-                { ".json", DataLakeTypeEnum.DataLakeType.JSON },
-                { ".jsonl", DataLakeTypeEnum.DataLakeType.JSON },
-                { ".csv", DataLakeTypeEnum.DataLakeType.CSV },
-                { ".tsv", DataLakeTypeEnum.DataLakeType.CSV },
-                { ".txt", DataLakeTypeEnum.DataLakeType.CSV },
-                { ".xml", DataLakeTypeEnum.DataLakeType.XML },
-                { ".avro", DataLakeTypeEnum.DataLakeType.AVRO },
-                { ".parquet", DataLakeTypeEnum.DataLakeType.PARQUET },
-                { ".orc", DataLakeTypeEnum.DataLakeType.ORC },
-                { ".xlsx", DataLakeTypeEnum.DataLakeType.EXCEL },
-                { ".xlsm", DataLakeTypeEnum.DataLakeType.EXCEL },
-                { ".xlsb", DataLakeTypeEnum.DataLakeType.EXCEL },
-                { ".xls", DataLakeTypeEnum.DataLakeType.EXCEL }
-            };
-
         /// <summary>
         /// Reads every item, as the given format or, with none given, as the format its extension
         /// (or, for a folder, its _delta_log folder) names. An item that cannot be read gives an
@@ -82,7 +64,7 @@ namespace Brivitro.App.Helpers.Files
             {
                 return LocalFolderImportItem.IsDeltaLakeFolder(item.Path) ? DataLakeTypeEnum.DataLakeType.DELTA : null;
             }
-            return extensions.TryGetValue(Path.GetExtension(item.Name ?? string.Empty), out var type) ? type : null;
+            return DataLakeTypeDeterminer.DetermineTypeByFileExtension(item.Name, null, out _);
         }
     }
 }

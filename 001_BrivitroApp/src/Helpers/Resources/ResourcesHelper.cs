@@ -21,5 +21,14 @@ namespace Brivitro.App.Helpers.Resources
         {
             return ResourcesVsDark.ResourceManager;
         }
+
+        /// <summary>
+        /// The image stored under the name in the resource set; null when there is none or the
+        /// entry is not an image.
+        /// </summary>
+        public static System.Drawing.Image GetResourceImage(ResourceManager resourceManager, string resourceName)
+        {
+            return resourceManager?.GetObject(resourceName) as System.Drawing.Image;
+        }
     }
 }

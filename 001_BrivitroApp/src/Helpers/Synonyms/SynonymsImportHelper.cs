@@ -211,7 +211,7 @@ namespace Brivitro.App.Helpers.Synonyms
 
                 // When the synonym column has no id, the base object column is looked up by name
                 // in the base database.
-                var columnId = synonymColumn.Id ?? StaticData.UnitOfWork.Column.GetObjectIdByName(synonym.BaseObjectDatabaseId.Value, synonym.BaseObjectSchema, synonym.BaseObjectName, synonym.BaseObjectType, column.Name);
+                var columnId = synonymColumn.Id ?? StaticData.UnitOfWork.Column.GetObjectIdByName(synonym.BaseObjectDatabaseId.Value, synonym.BaseObjectSchema, synonym.BaseObjectName, synonym.BaseObjectType, column.Name, null);
 
                 if (columnId == null) continue;
 
@@ -251,7 +251,7 @@ namespace Brivitro.App.Helpers.Synonyms
 
                 if (synonymParameter == null) continue;
 
-                var parameterId = synonymParameter.Id ?? StaticData.UnitOfWork.Parameter.GetObjectIdByName(synonym.BaseObjectDatabaseId.Value, synonym.BaseObjectSchema, synonym.BaseObjectName, synonym.BaseObjectType, synonymParameter.Name);
+                var parameterId = synonymParameter.Id ?? StaticData.UnitOfWork.Parameter.GetObjectIdByName(synonym.BaseObjectDatabaseId.Value, synonym.BaseObjectSchema, synonym.BaseObjectName, synonym.BaseObjectType, synonymParameter.Name, null);
 
                 if (parameterId == null) continue;
 

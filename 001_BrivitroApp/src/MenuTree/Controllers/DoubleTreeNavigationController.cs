@@ -201,9 +201,9 @@ namespace Brivitro.App.MenuTree.Controllers
 
             SearchController.RefreshSearchDatabases();
             SearchController.RefreshSearchCustomFields();
-            BrivitroDesktop.MainControl.ClearAllSearchHighlights(refresh: false);
+            BrivitroDesktop.MainControl.ClearAllSearchHighlights(false);
             BrivitroDesktop.MainControl.GetVisibleUserControl()?.SetTabsProgressHighlights();
-            BrivitroDesktop.MainControl.ClearControlHighlights(clearProgress: true, refresh: false);
+            BrivitroDesktop.MainControl.ClearControlHighlights(true, false);
 
             BrivitroDesktop.SearchPanel.ResetSearchSupport();
 
@@ -256,9 +256,9 @@ namespace Brivitro.App.MenuTree.Controllers
 
             SearchController.RefreshSearchDatabases();
             SearchController.RefreshSearchCustomFields();
-            BrivitroDesktop.MainControl.ClearAllSearchHighlights(refresh: false);
+            BrivitroDesktop.MainControl.ClearAllSearchHighlights(false);
             BrivitroDesktop.MainControl.GetVisibleUserControl()?.SetTabsProgressHighlights();
-            BrivitroDesktop.MainControl.ClearControlHighlights(clearProgress: true, refresh: false);
+            BrivitroDesktop.MainControl.ClearControlHighlights(true, false);
 
             BrivitroDesktop.SearchPanel.ResetSearchSupport();
         }
@@ -476,7 +476,7 @@ namespace Brivitro.App.MenuTree.Controllers
         {
             containersMenuControl.AddAndOpenContainerNode(containerId, containerClass, parentId, parentClass);
             SearchController.RefreshSearchDatabases();
-            MetaselvaTixtorUserControl.RebuildHomePage(refreshProgress: false);
+            MetaselvaTixtorUserControl.RebuildHomePage(false);
         }
 
         public void AddAndOpenObjectNode(
@@ -886,7 +886,7 @@ namespace Brivitro.App.MenuTree.Controllers
             {
                 if (objectRow.Type != null && objectRow.ObjectId > 0)
                 {
-                    var dataObject = navigationDataLayerController.GetOrAddObjectToDataLayer(objectRow.ObjectId.Value, objectRow.Type.Value);
+                    var dataObject = navigationDataLayerController.GetOrAddObjectToDataLayer(objectRow.ObjectId, objectRow.Type.Value);
                     // DatabaseId.Value assumes an ObjectRow with a type and a positive id always
                     // has a database id.
                     var databaseObject = navigationDataLayerController.GetDatabaseMenuObjects().GetValueOrDefault(objectRow.DatabaseId.Value);

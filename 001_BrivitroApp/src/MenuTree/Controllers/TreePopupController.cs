@@ -25,7 +25,6 @@ using Brivitro.App.Tools;
 using Brivitro.App.Forms;
 using Brivitro.App.Forms.Domains.Tools;
 using Brivitro.App.Helpers;
-using ContextHelper = Brivitro.App.Classes.ContextHelper;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.App.ObjectViewer;
 using Brivitro.Model.Data.Repository;

@@ -6,6 +6,9 @@ namespace Brivitro.App.MenuTree.Views
     public enum ViewType
     {
         TreeView,
-        FlatView
+        FlatView,
+
+        /// <summary>The objects are being added (insert mode); some summary buttons show only then.</summary>
+        Insert
     }
 }

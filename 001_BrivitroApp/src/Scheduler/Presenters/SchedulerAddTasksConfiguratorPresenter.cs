@@ -243,7 +243,7 @@ namespace Brivitro.App.Scheduler.Presenters
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Information,
                 owner:View,
-                additionalParameters: failedCounter == 0 ? MessageBoxParameters.SuccessParameters(Resources.Resources.ok_32) : null);
+                parameters: failedCounter == 0 ? MessageBoxParameters.SuccessParameters(Resources.Resources.ok_32) : null);
         }
         
         /// <summary>
@@ -305,7 +305,7 @@ namespace Brivitro.App.Scheduler.Presenters
                     MessageBoxButtons.OK, 
                     MessageBoxIcon.Information,
                     owner:View,
-                    additionalParameters: failedCounter == 0 ? MessageBoxParameters.SuccessParameters(Resources.Resources.ok_32) : null);
+                    parameters: failedCounter == 0 ? MessageBoxParameters.SuccessParameters(Resources.Resources.ok_32) : null);
         }
 
         /// <summary>

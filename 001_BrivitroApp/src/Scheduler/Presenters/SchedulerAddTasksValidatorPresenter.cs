@@ -202,7 +202,7 @@ namespace Brivitro.App.Scheduler.Presenters
 
             var taskType = task.Type switch
             {
-                JobType.RefreshDataProfiling => new DataQualityJobParameters(row.Severity),
+                JobType.DataQuality => new DataQualityJobParameters(row.Severity),
                 _ => null
             };
 
@@ -219,7 +219,7 @@ namespace Brivitro.App.Scheduler.Presenters
             jobParameters.CommandLineBasedJobParameters = commandFileResult.Data;
 
             var validationResult = jobExecutorDirector
-                .BuildValidatedExecutor(jobParameters, task.Type);
+                .BuildValidatedExecutor(jobParameters, task.Type, new Brivitro.Scheduler.Models.JobRepeatability.OneTimeRepeatabilityModel(DateTime.Now, TimeZoneInfo.Local));
 
             if (validationResult.IsFailure)
             {

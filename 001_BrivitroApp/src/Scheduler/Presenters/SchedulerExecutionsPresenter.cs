@@ -183,7 +183,7 @@ namespace Brivitro.App.Scheduler.Presenters
                 }
                 return false;
             }
-            var schedulerJobParametersRawData = new SchedulerJobParametersRawData(focusedExecution.DatabaseId)
+            var schedulerJobParametersRawData = new SchedulerJobParametersRawData(focusedExecution.DatabaseId, null)
             {
                 CommandLineBasedJobParameters = new SchedulerCommandLineBasedJobParameters()
                 {

@@ -135,7 +135,7 @@ public sealed class SchedulerNewJobPresenter : BasePresenter<ISchedulerNewJobVie
             if (commandFromCommandLineFileParser.Parse(
                 schedulerCommandLineBasedJobParameters.FileName, 
                 schedulerCommandLineBasedJobParameters.FileContent)
-                is DataQuality dataQuality)
+                is Tools.CommandLine.Xml.DataQuality dataQuality)
             {
                 parameters = new DataQualityJobParameters(dataQuality.Severity);
             }

@@ -50,7 +50,7 @@ public sealed class SchedulerTaskDetailsPresenter : BasePresenter<ISchedulerTask
             return true;
         }
 
-        if (repositoryDocumentation is DataQuality dataQualityCommand)
+        if (repositoryDocumentation is Tools.CommandLine.Xml.DataQuality dataQualityCommand)
         {
             View.SetDataQualityDetails(databaseType, dataQualityCommand.Severity);
             return true;

@@ -61,7 +61,7 @@ public class DatabaseRowFromCommandLineFileParser : IDatabaseRowFromCommandLineF
                     command.SourceDatabaseConnection.SSHConnection;
                 // Lineage, statistics and usage flags exist only on Import commands; other command
                 // types keep the row's existing values.
-                if (command is Import import)
+                if (command is Tools.CommandLine.Xml.Import import)
                 {
                     command.RepositoryDatabaseRow.ImportAutomaticLineage = import.ImportAutomaticLineage;
                     command.RepositoryDatabaseRow.ImportBasicStatistics = import.ImportBasicStatistics;

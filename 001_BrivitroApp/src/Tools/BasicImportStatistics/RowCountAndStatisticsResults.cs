@@ -119,7 +119,7 @@ internal static class RowCountAndStatisticsResults
             {
                 result.Add(new ObjectForBasicStatistics
                     {
-                        TableId = objectRow.ObjectId.Value,
+                        TableId = objectRow.ObjectId,
                         StatSource = ObjectStatsSourceEnum.ValueToString(ObjectStatsSourceEnum.ObjectStatsSource.Dictionary),
                         RowCount = obj.RowCount,
                         StatsRowCountFiltered = null,

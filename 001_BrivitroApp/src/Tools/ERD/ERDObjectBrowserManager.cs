@@ -114,6 +114,44 @@ namespace Brivitro.App.Tools.ERD
             Reload(domainId, areaId, erdShowTypes, linkStyle, allDocumentationsData, databaseExportData, notDeletedOnly, setLinks, formatted, forHtml, otherFieldsSupport, erdShowNullable, shouldReloadNodeObjects: true);
         }
 
+        /// <summary>
+        /// Fills a diagram for a document of the area: nodes show titles and descriptions as
+        /// asked, relation lines show their captions only with showCaption, and nullability
+        /// follows nonNullable. No links into an export are set.
+        /// </summary>
+        public ERDObjectBrowserManager(
+            int domainId,
+            int areaId,
+            bool? erdShowTypes,
+            LinkStyleEnum.LinkStyle linkStyle,
+            Brivitro.App.Tools.ERD.Diagram.Diagram diagram,
+            List<ExportDataWithDatabaseRow> allDocumentationsData,
+            ExportDataWithDatabaseRow databaseExportData,
+            bool notDeletedOnly,
+            bool showTitle,
+            bool showDescription,
+            bool showCaption,
+            bool? nonNullable)
+            : this(domainId, areaId, erdShowTypes, linkStyle, diagram, allDocumentationsData, databaseExportData, notDeletedOnly,
+                false, false, false, CreateOtherFieldsSupport(showTitle, showDescription), nonNullable)
+        {
+            if (!showCaption)
+            {
+                foreach (var link in diagram.Elements.Links)
+                {
+                    link.ShowTitle = false;
+                }
+            }
+        }
+
+        private static OtherFieldsSupport CreateOtherFieldsSupport(bool showTitle, bool showDescription)
+        {
+            var otherFieldsSupport = new OtherFieldsSupport();
+            otherFieldsSupport.SetField(OtherFieldEnum.OtherField.Title, showTitle);
+            otherFieldsSupport.SetField(OtherFieldEnum.OtherField.Description, showDescription);
+            return otherFieldsSupport;
+        }
+
         public override void ReloadObjects(List<int> databaseIDs)
         {
             // Cancels any async reload still running so its results are discarded. The proposal

@@ -32,6 +32,18 @@ namespace Brivitro.App.Tools.UI
         }
 
         /// <summary>
+        /// Adds a submenu with the caption and image at the end of the menu; items are added to
+        /// the returned submenu.
+        /// </summary>
+        public static BarSubItem AddSubItem(this PopupMenu popupMenu, string caption, System.Drawing.Image image)
+        {
+            var subItem = new BarSubItem(popupMenu?.Manager, caption);
+            subItem.ImageOptions.Image = image;
+            popupMenu?.ItemLinks.Add(subItem);
+            return subItem;
+        }
+
+        /// <summary>
         /// Draws a separator before the item at the given position.
         /// </summary>
         public static void StartGroupBefore(this PopupMenu popupMenu, int position)

@@ -52,7 +52,7 @@ public partial class ColumnsUserControl : BasePanelChildWithGridWithLinkedTerms,
         {
             // The && binds tighter than ||: a grid with rows but no focused row cancels, an empty
             // grid does not, and the shared popup check can cancel either way.
-            if (TableColumns.Count > 0 && tableColumnsGridView.FocusedRowHandle < 0 || UI.Grids.GetBeforePopupShouldCancel(sender))
+            if (TableColumns.Count > 0 && tableColumnsGridView.FocusedRowHandle < 0 || Tools.UI.Grids.GetBeforePopupShouldCancel(sender))
             {
                 e.Cancel = true;
                 return;

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
+using Brivitro.CustomControls;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;

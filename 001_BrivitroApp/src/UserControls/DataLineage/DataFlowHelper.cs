@@ -465,7 +465,7 @@ public static class DataFlowHelper
     /// What the lineage of a saved object (table, view, procedure ...) is built from: the object,
     /// its documentation, and the documentation's objects and columns as stored.
     /// </summary>
-    public static DbDataForLineage LoadDataForLineage(BaseDataObject dataObject)
+    public static DbDataForLineage LoadDataForLineage(Brivitro.Model.Data.Common.Interfaces.IExtendedBaseDataObjectWithCustomFields dataObject)
     {
         IUnitOfWork unitOfWork = StaticData.UnitOfWork;
         int databaseId = dataObject.DatabaseId;

@@ -235,7 +235,7 @@ public partial class DataFlowRowGenerator
 
     private IEnumerable<IColumnLevelObject> FindColumnsInOtherDBForTable(ObjectRow row)
     {
-        return this.DataLineageCache.GetTableColumns(row.ObjectId.GetValueOrDefault(), textWriter).Select(column => new ColumnRow(column))
+        return this.DataLineageCache.GetTableColumns(row.ObjectId, textWriter).Select(column => new ColumnRow(column))
             .OrderBy(columnRow => columnRow.Position).Select(x => new ColumnRowWrapper(x));
     }
 

@@ -328,7 +328,7 @@ namespace Brivitro.App.UserControls.DataLineage
             return tableObject;
         }
 
-        public IEnumerable<TableObject> GetTableObjects(int databaseId, LineageLoggerManager.TextWriterWrapper textWriter)
+        public IEnumerable<TableObject> GetTableObjects(int databaseId, LineageLoggerManager.TextWriterWrapper textWriter = null)
         {
             return this.dataCacheForTableObjectsByDb.GetOrAdd(databaseId,
                 x =>
@@ -348,7 +348,7 @@ namespace Brivitro.App.UserControls.DataLineage
                 });
         }
         
-        public DocumentationObject GetDatabase(int databaseId, LineageLoggerManager.TextWriterWrapper textWriter)
+        public DocumentationObject GetDatabase(int databaseId, LineageLoggerManager.TextWriterWrapper textWriter = null)
         {
             return this.databasesCacheById.GetOrAdd(databaseId,
                 x =>
@@ -378,7 +378,7 @@ namespace Brivitro.App.UserControls.DataLineage
                 });
         }
 
-        public LinkedSourceObject GetLinkedSource(int? linkedSourceId, LineageLoggerManager.TextWriterWrapper textWriter)
+        public LinkedSourceObject GetLinkedSource(int? linkedSourceId, LineageLoggerManager.TextWriterWrapper textWriter = null)
         {
             LinkedSourceObject linkedSource = null;
             if(linkedSourceId.HasValue && linkedSourceId.Value > 0)

@@ -1,10 +1,8 @@
 using DevExpress.Data.Filtering;
-using Brivitro.App.Classes.DragAndDrop;
-using Brivitro.App.ProgramFlow;
-using Brivitro.App.Tables;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.Model.Data.Lookups;
+using Brivitro.App.Classes.Synchronize.Lookups;
 using static Brivitro.Model.Enums.LookupValueStatusEnum;
 using Brivitro.App.Configuration;
 using Brivitro.App.History.Services;
@@ -27,10 +25,10 @@ namespace Brivitro.App.UserControls.LookupValues {
             // The filter is set as non-column criteria, so the status restriction is not tied to
             // any visible column and stays in place after the status column is removed below.
             GridView.ActiveFilter.NonColumnFilterCriteria =
-                new BinaryOperator(nameof(LookupValue.LookupValueStatus), FilteredLookupValueStatus.Value, BinaryOperatorType.Equal);
+                new BinaryOperator(nameof(LookupValueRow.LookupValueStatus), FilteredLookupValueStatus.Value, BinaryOperatorType.Equal);
             // Every row here shares one status, so the status column is removed as it would show
             // the same value on each row.
-            GridView.Columns.Remove(GridView.Columns[nameof(LookupValue.ValueStatus)]);
+            GridView.Columns.Remove(GridView.Columns[nameof(LookupValueRow.ValueStatus)]);
         }
     }
 }

@@ -1,10 +1,8 @@
 using DevExpress.Data.Filtering;
-using Brivitro.App.Classes.DragAndDrop;
-using Brivitro.App.ProgramFlow;
-using Brivitro.App.Tables;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.Model.Data.Lookups;
+using Brivitro.App.Classes.Synchronize.Lookups;
 using static Brivitro.Model.Enums.LookupValueStatusEnum;
 using System.Linq;
 using Brivitro.App.Configuration;
@@ -27,9 +25,9 @@ namespace Brivitro.App.UserControls.LookupValues {
             // Non-column criteria keep the ForReview restriction apart from any filter set on
             // visible columns.
             GridView.ActiveFilter.NonColumnFilterCriteria =
-                new BinaryOperator(nameof(LookupValue.LookupValueStatus), FilteredLookupValueStatus.Value, BinaryOperatorType.Equal);
+                new BinaryOperator(nameof(LookupValueRow.LookupValueStatus), FilteredLookupValueStatus.Value, BinaryOperatorType.Equal);
             // The status column is dropped since the filter makes every row ForReview.
-            GridView.Columns.Remove(GridView.Columns[nameof(LookupValue.ValueStatus)]);
+            GridView.Columns.Remove(GridView.Columns[nameof(LookupValueRow.ValueStatus)]);
         }
     }
 }

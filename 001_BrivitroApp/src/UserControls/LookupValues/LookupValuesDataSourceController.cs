@@ -301,7 +301,7 @@ namespace Brivitro.App.UserControls.LookupValues
                     // Captured before the save so the same rows get history, tracking and
                     // SetUnchanged; rows marked Unchanged afterwards are not picked up again on
                     // the next save.
-                    List<LookupValueRow> modifiedElements = LookupValuesRows.Where(x => x.RowState != RowStatus.Unchanged).ToList();
+                    List<LookupValueRow> modifiedElements = LookupValuesRows.Where(x => x.RowState != ManagingRowsEnum.ManagingRows.Unchanged).ToList();
                     // The update service returns its outcome as a BaseResult rather than throwing,
                     // so errors are shown here and the method still returns true.
                     BaseResult<bool> updateLookupValuesResult = Task.Run(() => lookupsService.UpdateLookupValuesAsync(modifiedElements, cancellationTokenSource.Token)).Result;

@@ -66,7 +66,7 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
             // cancels.
             if (!addingSingleTerm)
             {
-                var dialogResult = CustomMessageBoxForm.Show($"Do you want to add <b>{selectedObjects.Length}</b> terms?", "Add terms", MessageBoxButtons.YesNo, MessageBoxIcon.Question, null, 1, owner, null, null);
+                var dialogResult = CustomMessageBoxForm.Show($"Do you want to add <b>{selectedObjects.Length}</b> terms?", "Add terms", MessageBoxButtons.YesNo, MessageBoxIcon.Question, null, 1, owner);
                 if (dialogResult != DialogResult.Yes)
                     return;
             }

@@ -9,7 +9,6 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraSpellChecker;
 using DevExpress.XtraTab;
 using Brivitro.App.Data.EventArgsDef;
-using Brivitro.App.Forms.CustomFields.Extensions;
 using Brivitro.App.Helpers.Enums;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.SpellCheck;
@@ -42,7 +41,6 @@ using System.Windows.Forms;
 using Brivitro.App.Forms.Domains.Tools;
 using Brivitro.Resources;
 using Brivitro.App.Tools.Search;
-using Brivitro.App.UserControls.ObjectInfo.Extensions;
 
 namespace Brivitro.App.UserControls.ObjectInfo {
     public class ObjectInfoUserControl : ControlForTabbedView {

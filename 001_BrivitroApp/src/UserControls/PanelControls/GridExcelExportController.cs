@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Brivitro.App.UserControls.SummaryControls;
-using Brivitro.App.Tools.GridControl;
+using Brivitro.App.Tools.GridExport;
 using DevExpress.Data;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.Shared.Enums;

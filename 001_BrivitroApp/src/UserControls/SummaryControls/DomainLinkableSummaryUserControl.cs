@@ -12,7 +12,6 @@ using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
 using Brivitro.App.UserControls.WindowControls;
 using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
-using Brivitro.CustomControls.CustomGroupControl;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Common.Interfaces.DragDrop;
 using Brivitro.Model.Data.Common.Objects;

@@ -22,7 +22,7 @@ public class WorkflowStatusHistoryService : IWorkflowStatusHistoryService
     /// saved.
     /// </summary>
     public void InsertWorkflowHistoryEntries(
-        IEnumerable<(int objectId, int workflowsStatusId)> objectIdsAndStatuses, 
+        IEnumerable<(int objectId, int statusId)> objectIdsAndStatuses, 
         SharedObjectTypeEnum.ObjectType objectType)
     {
         if (!WorkflowsHelper.HasLicense) return;

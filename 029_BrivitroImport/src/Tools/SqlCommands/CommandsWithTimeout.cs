@@ -91,6 +91,15 @@ namespace Brivitro.Import.Tools.SqlCommands
         /// A client for the MongoDB deployment of the connection string; socket reads time out after
         /// Timeout seconds unless the timeout is off.
         /// </summary>
+        /// <summary>
+        /// The client a MongoDB connection support opened; null when the connection is of another
+        /// kind.
+        /// </summary>
+        public static MongoClient MongoDb(object connection)
+        {
+            return connection as MongoClient;
+        }
+
         public static MongoClient MongoDb(string connectionString)
         {
             var settings = MongoClientSettings.FromConnectionString(connectionString);

@@ -13,7 +13,7 @@ namespace Brivitro.Model.Data.Areas
         public bool? ErdShowNullable { get; set; }
         public string ErdLinkStyle { get; set; }
         public int? ParentAreaId { get; set; }
-        public int? WorkflowStatusId { get; set; }
+        public int WorkflowStatusId { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

@@ -5,7 +5,7 @@ using Brivitro.Shared.Enums;
 
 namespace Brivitro.Model.Data.Documentations
 {
-    public class DocumentationForMenuObject : Progress.NavigationObjectWithProgress, IInitializable, IBaseMenuObject, IReloadableObject, IDocumentationMenuObject
+    public class DocumentationForMenuObject : Progress.NavigationObjectWithProgress, IInitializable, IBaseMenuObject, IReloadableObject, IDocumentationMenuObject, Scheduler.ISchedulerDatabaseModel
     {
         /// <summary>A documentation of no known class counts as a database.</summary>
         SharedDatabaseClassEnum.DatabaseClass IDocumentationMenuObject.DatabaseClass => DatabaseClass ?? SharedDatabaseClassEnum.DatabaseClass.Database;

@@ -43,6 +43,16 @@ namespace Brivitro.Model.Data.Documentations
         public string ReplicaSet { get; set; }
         public string ConnectionRole { get; set; }
         public string PerspectiveName { get; set; }
+
+        /// <summary>
+        /// The perspective of an Analysis Services tabular documentation (PerspectiveName).
+        /// </summary>
+        public string Perspective => PerspectiveName;
+
+        /// <summary>
+        /// A documentation is a database object.
+        /// </summary>
+        public Brivitro.Shared.Enums.SharedObjectTypeEnum.ObjectType ObjectType => Brivitro.Shared.Enums.SharedObjectTypeEnum.ObjectType.Database;
         public bool? ImportAutomaticLineage { get; set; }
         public bool? ImportCopyHistory { get; set; }
         public bool? ImportBasicStatistics { get; set; }

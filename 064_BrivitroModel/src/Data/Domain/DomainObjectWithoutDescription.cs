@@ -7,6 +7,6 @@ namespace Brivitro.Model.Data.Domain
         public string Title { get; set; }
         public string Type { get; set; }
         public Brivitro.Shared.Enums.SharedDatabaseClassEnum.DatabaseClass? Class { get; set; }
-        public int? WorkflowStatusId { get; set; }
+        public int WorkflowStatusId { get; set; }
     }
 }

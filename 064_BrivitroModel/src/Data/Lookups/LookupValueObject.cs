@@ -10,7 +10,7 @@ namespace Brivitro.Model.Data.Lookups
         public string Title { get; set; }
         public string Description { get; set; }
         public string MapTo { get; set; }
-        public string ValueStatus { get; set; }
+        public Brivitro.Model.Enums.LookupValueStatusEnum.LookupValueStatus ValueStatus { get; set; }
         public System.DateTime? CreationDate { get; set; }
         public string CreatedBy { get; set; }
         public System.DateTime? LastModificationDate { get; set; }

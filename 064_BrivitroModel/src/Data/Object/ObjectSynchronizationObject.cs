@@ -16,6 +16,15 @@ namespace Brivitro.Model.Data.Object
     /// </summary>
     public class ObjectSynchronizationObject : BaseSynchronizationObject, ReaderInitializable, DataRowInitializable
     {
+        /// <summary>
+        /// A date the repository can store: dates before 1753-01-01, the earliest a SQL Server
+        /// datetime holds, give null.
+        /// </summary>
+        public static DateTime? CheckMinimumDateTime(DateTime? value)
+        {
+            return value.HasValue && value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value ? null : value;
+        }
+
         public ObjectSynchronizationObject()
         {
         }
@@ -30,6 +39,26 @@ namespace Brivitro.Model.Data.Object
         {
             ObjectsToLoadCustomFields = objectsToLoadCustomFields;
             Initialize(dataRow);
+        }
+
+        /// <summary>
+        /// An object already documented in the repository, read again as if the source had given
+        /// it, so an import keeps it.
+        /// </summary>
+        public ObjectSynchronizationObject(Brivitro.Model.Data.Tables.Tables.TableObject tableObject)
+        {
+            Name = tableObject.Name;
+            Schema = tableObject.Schema;
+            Title = tableObject.Title;
+            Type = tableObject.ObjectType;
+            Subtype = tableObject.Subtype;
+            DatabaseName = tableObject.DatabaseName;
+            Description = tableObject.Description;
+            Definition = tableObject.Definition;
+            Language = tableObject.Language;
+            Location = tableObject.Location;
+            ExternalId = tableObject.ExternalId;
+            Initialize();
         }
 
         public string Name { get; set; }

@@ -288,6 +288,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Writes the visible columns and rows as tab-separated text (the stand-in has no Excel writer).</summary>
         public void ExportToXls(string path) { ExportToText(path); }
+        public void ExportToXls(string path, object options) { ExportToText(path); }
         public void ExportToXlsx(string path) { ExportToText(path); }
         public void ExportToXlsx(string path, object options) { ExportToText(path); }
         public void ExportToCsv(string path) { ExportToText(path); }

@@ -16,7 +16,10 @@ namespace Brivitro.App.Classes.Synchronize.DataLineage
         public int? ProcessorId { get; set; }
         public DataProcessRow Process { get; set; }
 
-        public int? ObjectId { get; set; }
+        /// <summary>
+        /// Repository id of the object at this end of the flow; 0 when it is not a stored object.
+        /// </summary>
+        public int ObjectId { get; set; }
         public string Name { get; set; }
         public string Schema { get; set; }
         public string DatabaseName { get; set; }
@@ -68,7 +71,7 @@ namespace Brivitro.App.Classes.Synchronize.DataLineage
         {
         }
 
-        public DataFlowRow(DataProcessRow process, SynchronizationDataFlowObject flowObject, ManagingRowsEnum.ManagingRows rowState)
+        public DataFlowRow(DataProcessRow process, BaseDataFlowObject flowObject, ManagingRowsEnum.ManagingRows rowState)
         {
             Process = process;
             ProcessId = process?.Id;
@@ -78,7 +81,7 @@ namespace Brivitro.App.Classes.Synchronize.DataLineage
                 return;
             }
 
-            ObjectId = flowObject.ObjectId;
+            ObjectId = flowObject.ObjectId ?? 0;
             Name = flowObject.ObjectName;
             Schema = flowObject.ObjectSchema;
             DatabaseId = flowObject.DatabaseId;

@@ -62,6 +62,11 @@ namespace Brivitro.App.Classes.Synchronize.DataLineage
         /// </summary>
         public int InflowId => InflowRow?.Id ?? 0;
 
+        /// <summary>
+        /// The id of the outflow object's flow row, 0 when it has none yet.
+        /// </summary>
+        public int OutflowId => OutflowRow?.Id ?? 0;
+
         public bool HasInflowTextValue => InflowTextValueObject != null;
         public bool HasOutflowTextValue => OutflowTextValueObject != null;
 

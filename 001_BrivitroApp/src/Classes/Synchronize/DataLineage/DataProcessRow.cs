@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using Brivitro.Import.Models;
 using Brivitro.Model.Data.DataLineage;
@@ -42,8 +43,8 @@ namespace Brivitro.App.Classes.Synchronize.DataLineage
         public ManagingRowsEnum.ManagingRows RowState { get; set; }
         public SynchronizeStateEnum.SynchronizeState Status { get; set; }
 
-        public List<DataFlowRow> InflowRows { get; set; } = new List<DataFlowRow>();
-        public List<DataFlowRow> OutflowRows { get; set; } = new List<DataFlowRow>();
+        public BindingList<DataFlowRow> InflowRows { get; set; } = new BindingList<DataFlowRow>();
+        public BindingList<DataFlowRow> OutflowRows { get; set; } = new BindingList<DataFlowRow>();
         public List<DataLineageColumnsFlowRow> Columns { get; set; } = new List<DataLineageColumnsFlowRow>();
 
         public string DisplayName => Name;
@@ -103,7 +104,7 @@ namespace Brivitro.App.Classes.Synchronize.DataLineage
         /// <summary>
         /// The inflows or the outflows of the process.
         /// </summary>
-        public List<DataFlowRow> GetRows(FlowDirectionEnum.Direction direction)
+        public BindingList<DataFlowRow> GetRows(FlowDirectionEnum.Direction direction)
         {
             return direction == FlowDirectionEnum.Direction.Inflow ? InflowRows : OutflowRows;
         }

@@ -18,6 +18,7 @@ public class DomainRow : BasicRow, IHistorySaveable, IDescription, IExtendedSupp
     private string FullType => Type + "_DOMAIN";
     public string Type { get; set; }
     public string DescriptionPlain { get; set; }
+    public int? WorkflowStatusId { get; set; }
     public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.Domain;
     public override SharedObjectTypeEnum.ObjectType? ObjectTypeValue => this.ObjectType;
     public SharedDatabaseClassEnum.DatabaseClass? DatabaseClass
@@ -53,6 +54,7 @@ public class DomainRow : BasicRow, IHistorySaveable, IDescription, IExtendedSupp
             this.Title = row.Title;
             this.Description = row.Description;
             this.DescriptionPlain = row.DescriptionPlain;
+            this.WorkflowStatusId = row.WorkflowStatusId;
         }
 
         // The container is built after the fields are copied because it is keyed by Id. When row

@@ -21,6 +21,7 @@ namespace Brivitro.App.Classes.Synchronize.Lookups
             this.Title = lookup.Title;
             this.Description = lookup.Description;
             this.DescriptionPlain = lookup.DescriptionPlain;
+            this.WorkflowStatusId = lookup.WorkflowStatusId;
         }
 
         public LookupRow(int id, string title, string description, string descriptionPlain)
@@ -32,6 +33,7 @@ namespace Brivitro.App.Classes.Synchronize.Lookups
         }
 
         public string DescriptionPlain { get; set; }
+        public int? WorkflowStatusId { get; set; }
         public ObjectTypeEnum ObjectType => ObjectTypeEnum.Lookup;
         public IEnumerable<IDomainsAreasLinkSelectable> UpdatedLinkedDomainsAndAreas { get; set; }
 

@@ -23,7 +23,7 @@ namespace Brivitro.App.Classes.Synchronize.Lookups
     /// One lookup value, with its approval status, edit flags and validation flags.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("{" + nameof(Value) + "} {" + nameof(ValueStatus) + "} (Id)")]
-    public class LookupValueRow : BasicRow, ILookupValue, IBasicDataExtended
+    public class LookupValueRow : BasicRow, ILookupValue, IBasicDataExtended, IObjectWithSuggestedDescriptions
     {
         public bool FieldChanged { get; private set; }
         public bool StatusChanged { get; private set; }
@@ -37,6 +37,13 @@ namespace Brivitro.App.Classes.Synchronize.Lookups
 
         [Browsable(false)]
         public List<LookupValueCountObject> UsageInfo { get; private set; }
+
+        /// <summary>
+        /// Descriptions found for rows of the same name in other objects, by field name ("description",
+        /// custom field names; case-insensitive); filled by the SuggestedDescriptionManager.
+        /// </summary>
+        [Browsable(false)]
+        public Dictionary<string, List<string>> SuggestedDescriptions { get; } = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
 
         public override string IdentifierForSuggestedDescriptions
             => Value;
@@ -67,6 +74,12 @@ namespace Brivitro.App.Classes.Synchronize.Lookups
         }
 
         public string MapTo { get; set; }
+
+        /// <summary>
+        /// The synchronization state of the value; a value marked Deleted is left out of the lists
+        /// offered to the user before the deletion is saved.
+        /// </summary>
+        public SynchronizeStateEnum.SynchronizeState Status { get; set; }
         public LookupValueStatusEnum.LookupValueStatus LookupValueStatus { get; set; }
         /// <summary>
         /// The status enum's underlying value is exposed as a char, which is used to pick the
@@ -195,7 +208,7 @@ namespace Brivitro.App.Classes.Synchronize.Lookups
         }
 
         int ILookupValue.Id { get => Id; set => Id = value; }
-        string ILookupValue.Title { set => Title = value; }
+        string ILookupValue.Title { get => Title; set => Title = value; }
         string ILookupValue.Description { get => Description; set => Description = value; }
         string IDescription.Description => this.Description;
 

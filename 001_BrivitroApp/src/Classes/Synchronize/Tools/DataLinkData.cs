@@ -6,7 +6,7 @@ namespace Brivitro.App.Classes.Synchronize.Tools
     /// <summary>
     /// One term linked to an object (a column, a table ...), with the node that opens the term.
     /// </summary>
-    public class DataLinkData
+    public class DataLinkData : IObjectForExcelPopup
     {
         public DataLinkData(int termId, int glossaryId, int? parentTermId, string termTitle, string termTypeTitle, string glossaryTitle)
         {
@@ -29,5 +29,12 @@ namespace Brivitro.App.Classes.Synchronize.Tools
         public string TermTitle { get; }
 
         public NodeForHyperLinkEdit ObjectNode { get; }
+
+        /// <summary>
+        /// The term's type and id in braces, e.g. "{TERM_12}".
+        /// </summary>
+        public string IdWithBraces => "{" + ObjectNode?.NodeData?.Type + "_" + ObjectNode?.NodeData?.Id + "}";
+
+        public string DisplayNameForPopup => ObjectNode?.DisplayTextWithParent;
     }
 }

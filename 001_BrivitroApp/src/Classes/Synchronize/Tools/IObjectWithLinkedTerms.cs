@@ -6,5 +6,11 @@ namespace Brivitro.App.Classes.Synchronize.Tools
     public interface IObjectWithLinkedTerms
     {
         DataLinkDataContainer LinkedTermsDataContainer { get; }
+
+        /// <summary>
+        /// The braced ids of the linked terms in one string (e.g. "{TERM_1}{TERM_7}"), which the
+        /// terms column's filter matches against.
+        /// </summary>
+        string LinkedTermsIdsWithBracesString { get; }
     }
 }

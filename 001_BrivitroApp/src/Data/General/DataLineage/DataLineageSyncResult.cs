@@ -73,7 +73,7 @@ namespace Brivitro.App.Data.General.DataLineage
                 // Saved processes are read back for every parent in dataProcessRows, not just the
                 // merged ones. Rows that were unchanged and already saved also get their ids this
                 // way. This runs even when saveToDb is false.
-                processesAfterMerge = unitOfWork.DataProcess.GetProcessesByProcessors(dataProcessRows.Select(x => new BaseDataObject() { Id = x.ParentId, ObjectType = SharedObjectTypeEnum.TypeToString(x.ParentObjectType) }).DistinctBy(x => new { x.Id, x.ObjectType }).ToArray());
+                processesAfterMerge = unitOfWork.DataProcess.GetProcessesByProcessors(dataProcessRows.Select(x => new BaseDataObject() { Id = x.ParentId.GetValueOrDefault(), ObjectType = SharedObjectTypeEnum.TypeToString(x.ParentObjectType) }).DistinctBy(x => new { x.Id, x.ObjectType }).ToArray());
 
                 dataProcessRows.ForEach(row =>
                 {
@@ -231,7 +231,7 @@ namespace Brivitro.App.Data.General.DataLineage
                 // When no flows are passed in, the flows of the row's process are read from the
                 // database. Flows merged earlier in this run are checked only when the database
                 // holds no match.
-                var existingFlow = (flowsInDb ?? unitOfWork.DataFlowsDB.GetFlowsByProcessId(row.ProcessId, owner: owner))?.Where(x => DataFlowHelper.IsSameObjectFlow(x, row)).FirstOrDefault()
+                var existingFlow = (flowsInDb ?? unitOfWork.DataFlowsDB.GetFlowsByProcessId(row.ProcessId ?? 0, owner: owner))?.Where(x => DataFlowHelper.IsSameObjectFlow(x, row)).FirstOrDefault()
                 ?? MergedFlows.Where(x => DataFlowHelper.IsSameObjectFlow(x, row)).FirstOrDefault();
                 if (existingFlow != null)
                 {

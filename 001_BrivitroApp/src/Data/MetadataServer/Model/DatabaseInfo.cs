@@ -8,7 +8,7 @@ namespace Brivitro.App.Data.MetadataServer.Model
     /// </summary>
     public class DatabaseInfo
     {
-        public int? DatabaseId { get; set; }
+        public int? DocumentationId { get; set; }
         public SharedDatabaseTypeEnum.DatabaseType? DatabaseType { get; set; }
         public string Server { get; set; }
         public string Database { get; set; }

@@ -87,7 +87,19 @@ namespace Brivitro.App.Data.MetadataServer.Model
         /// </summary>
         public string Type { get; set; }
 
+        /// <summary>
+        /// The object the node stands for (for a relation, the relation itself, while the
+        /// destination is the entity it belongs to).
+        /// </summary>
+        public int? ObjectId { get; set; }
+
         public int? DestinationObjectId { get; set; }
+
+        /// <summary>
+        /// The documentation the dependency tree is built in; objects without a destination
+        /// documentation of their own belong to it.
+        /// </summary>
+        public DatabaseInfo RowDatabase { get; set; }
 
         public int? DestinationDatabaseId { get; set; }
 

@@ -45,13 +45,13 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         List<DataLineageColumnsFlowRow> GetDataColumnsFlows(int processID,
             CustomFieldsSupport customFieldsSupport, Form owner = null);
         List<DataLineageColumnsFlowRow> GetDataColumnsFlows(List<DataProcessRow> processes,
-            CustomFieldsSupport customFieldsSupport, Form owner = null);
+            CustomFieldsSupport customFieldsSupport = null, Form owner = null);
         /// <summary>
         /// currentObjectDatabaseId is nullable; this contract does not show what a null value
         /// changes.
         /// </summary>
         BindingList<DataFlowRow> GetFlowsByProcessId(int processId,
-            int? currentObjectDatabaseId, Form owner = null);
+            int? currentObjectDatabaseId = null, Form owner = null);
         BindingList<DataFlowRow> GetFlowsByProcessIdsArray(int[] processIds,
             int? currentObjectDatabaseId, Form owner = null);
         BindingList<DataFlowRow> GetFlowsRelatedToObject(int objectId, string objectType,

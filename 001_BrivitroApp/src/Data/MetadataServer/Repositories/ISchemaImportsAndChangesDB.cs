@@ -1,15 +1,12 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Brivitro.App.Classes.SchemaImportsAndChanges;
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Data.Base;
 using Brivitro.App.Enums;
 using Brivitro.App.UserControls.SchemaImportsAndChanges.Model;
 using static Brivitro.Import.Interfaces.ImportProgressTaskEnum;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 using Brivitro.Import.Enums;
-using Brivitro.Repository.EntityFrameworkModel.DataAccess;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories

@@ -28,6 +28,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories
 {
+    using Columns = Brivitro.Repository.EntityFrameworkModel.Models.Columns;
     using Lookups = Brivitro.Repository.EntityFrameworkModel.Models.Lookups;
     public sealed partial class LookupsDB : Repository<Lookups>, ILookupsDB
     {

@@ -133,7 +133,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Helpers
             return renamedColumnsWithTableNames;
         }
 
-        public static string GetOriginTableNameForDataflow(string document, string datasetTableName)
+        public static string GetOriginTableNameForDataflow(this string document, string datasetTableName)
         {
             if (string.IsNullOrWhiteSpace(document))
                 return null;

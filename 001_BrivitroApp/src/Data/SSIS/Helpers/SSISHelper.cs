@@ -78,7 +78,7 @@ namespace Brivitro.App.Data.SSIS.Helpers
             {
                 logWriter = LineageLoggerManager.GetLogWriter();
                 logWriter.Writer.WriteLine($"Parsing SSIS Component [{component.Name}] property [{property.Name}]");
-                List<IStatement> sqlInterpreter = SQLParserHelper.TimedParse(new SqlInterpreter(property.Value, logWriter.Writer), errorsAsExceptions: false);
+                List<IStatement> sqlInterpreter = SQLParserHelper.TimedParse(new SqlInterpreter(property.Value, logWriter.Writer), throwOnTimeout: false);
                 logWriter.Writer.WriteLine($"Finished parsing SSIS Component [{component.Name}] property [{property.Name}]");
                 if (sqlInterpreter is null || sqlInterpreter.Count < 0)
                 {

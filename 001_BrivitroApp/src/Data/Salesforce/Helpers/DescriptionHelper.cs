@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Brivitro.Import.Helpers.Salesforce;
+using Brivitro.App.Data.Salesforce.Models;
 using Salesforce.Common.Models.Json;
 
 namespace Brivitro.App.Data.Salesforce.Helpers

@@ -68,6 +68,12 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Base
         public virtual bool HasParentObjects => false;
 
         /// <summary>
+        /// Data quality rules run through the same source commands as data profiling, so a source
+        /// profiling runs on supports them.
+        /// </summary>
+        public virtual bool SupportsDataQuality => HasEnabledProfiling;
+
+        /// <summary>
         /// The range of source versions this support accepts, from the connector version list.
         /// </summary>
         protected ConnectorVersionInfo VersionInfo => ConnectorsVersion.ConnectorsVersionInfo[DatabaseType];

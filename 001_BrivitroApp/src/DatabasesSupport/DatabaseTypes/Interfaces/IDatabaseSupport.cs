@@ -86,7 +86,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
             string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl,
             ChooseObjectTypesUserControl chooseObjectTypesUserControl) => Array.Empty<string>();
 
-        string GetFriendlyDisplayNameForImport(bool isLite);
+        string GetFriendlyDisplayNameForImport(bool isLite = false);
 
         DateTime? GetServerTime(object connection);
 
@@ -111,6 +111,24 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
         /// Whether the schema picker shows how many objects of each type a schema holds.
         /// </summary>
         bool CanShowObjectCounter => false;
+
+        /// <summary>
+        /// The filter types whose objects the schema picker does not count; none unless the
+        /// source names them.
+        /// </summary>
+        FilterObjectTypeEnum.FilterObjectType[] GetFilterTypesNotSupportedForCount() => Array.Empty<FilterObjectTypeEnum.FilterObjectType>();
+
+        /// <summary>
+        /// The folders the source type is listed under when choosing what to import; none unless
+        /// the source names them.
+        /// </summary>
+        IEnumerable<string> ImportFolders => Array.Empty<string>();
+
+        /// <summary>
+        /// Whether data quality rules can run on the source; false unless the support says so
+        /// (DatabaseSupportBase does for the sources data profiling runs on).
+        /// </summary>
+        bool SupportsDataQuality => false;
 
         /// <summary>
         /// The object types the import filter offers per schema: tables, views, stored procedures and

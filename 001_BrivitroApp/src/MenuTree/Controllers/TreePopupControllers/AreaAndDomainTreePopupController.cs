@@ -11,7 +11,6 @@ using Brivitro.App.Tools.UI;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList.Nodes;
 using Brivitro.LicenseShared.Licenses.Enums;
-using Status = Brivitro.App.Tools.Exceptions.Status;
 using ObjectType = Brivitro.Shared.Enums.SharedObjectTypeEnum.ObjectType;
 using DatabaseClass = Brivitro.Shared.Enums.SharedDatabaseClassEnum.DatabaseClass;
 

@@ -14,7 +14,6 @@ using Brivitro.App.DataProfiling.Services;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.UI;
 using DevExpress.XtraTreeList.Nodes;
-using Status = Brivitro.App.Tools.Exceptions.Status;
 using ObjectType = Brivitro.Shared.Enums.SharedObjectTypeEnum.ObjectType;
 using DatabaseClass = Brivitro.Shared.Enums.SharedDatabaseClassEnum.DatabaseClass;
 

@@ -35,7 +35,7 @@ namespace Brivitro.App.Scheduler.Jobs.ImportConnector
 
             // The cast is safe because of the null check above. A data source that has been
             // deleted fails here.
-            if (unitOfWork.Database.Get((long)jobParams.DatabaseId) == null)
+            if (unitOfWork.Database.Get((int)jobParams.DatabaseId) == null)
                 return Result.Error("databaseImageComboBoxEdit", "Data source not found", ErrorLevel.Critical);
 
             // Both fields missing means no connection was configured, so this error points at the

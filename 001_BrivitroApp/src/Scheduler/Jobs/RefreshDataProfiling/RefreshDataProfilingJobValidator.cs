@@ -60,12 +60,12 @@ namespace Brivitro.App.Scheduler.Jobs.RefreshDataProfiling
             if (jobParams.DatabaseId == null)
                 return Result.Error("databaseImageComboBoxEdit", "Data source is not selected", ErrorLevel.Critical);
 
-            if (unitOfWork.Database.Get((long)jobParams.DatabaseId) == null)
+            if (unitOfWork.Database.Get((int)jobParams.DatabaseId) == null)
                 return Result.Error("databaseImageComboBoxEdit", "Data source not found", ErrorLevel.Critical);
 
             // A refresh needs earlier profiling results, so a data source that was never profiled
             // is turned away here, before the command file is looked at.
-            if (!unitOfWork.Database.CheckAnyProfilingExists((long)jobParams.DatabaseId))
+            if (!unitOfWork.Database.CheckAnyProfilingExists((int)jobParams.DatabaseId))
                 return Result.Error("databaseImageComboBoxEdit", NO_PROFILING_DATA_EXISTS_ERROR_MESSAGE, ErrorLevel.Critical);
 
             // The target is the configure button because neither command field exists yet.

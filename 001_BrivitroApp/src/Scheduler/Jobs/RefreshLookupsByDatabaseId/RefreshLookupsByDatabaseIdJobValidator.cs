@@ -34,7 +34,7 @@ namespace Brivitro.App.Scheduler.Jobs.RefreshLookupsByDatabaseId
             if (jobParams.DatabaseId == null)
                 return Result.Error("databaseImageComboBoxEdit", "Data source is not selected", ErrorLevel.Critical);
 
-            if (unitOfWork.Database.Get((long)jobParams.DatabaseId) == null)
+            if (unitOfWork.Database.Get((int)jobParams.DatabaseId) == null)
                 return Result.Error("databaseImageComboBoxEdit", "Data source not found", ErrorLevel.Critical);
 
             // Both fields missing means no connection was set up. This error points at the

@@ -34,7 +34,7 @@ namespace Brivitro.App.Scheduler.Jobs.TestConnection
 
             // The cast cannot fail here, because the null id was rejected just above. This one
             // costs a lookup against the repository.
-            if (unitOfWork.Database.Get((long)jobParams.DatabaseId) == null)
+            if (unitOfWork.Database.Get((int)jobParams.DatabaseId) == null)
                 return Result.Error("databaseImageComboBoxEdit", "Data source not found", ErrorLevel.Critical);
 
             // When both values are missing, the connection was never configured at all. That case

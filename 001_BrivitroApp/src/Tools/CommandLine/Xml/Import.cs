@@ -27,6 +27,9 @@ namespace Brivitro.App.Tools.CommandLine.Xml
         public bool? ImportReportsUsage { get; set; }
 
         [XmlElement]
+        public bool? ImportCopyHistory { get; set; }
+
+        [XmlElement]
         public FilterRulesCollection FilterRules { get; set; }
 
         [XmlElement]

@@ -1,6 +1,7 @@
 using Brivitro.App.Helpers.Enums;
 using Brivitro.App.Tools.XmlExportTools.Model;
 using Brivitro.Shared.Enums;
+using Brivitro.Shared.ObjectTypesSupport;
 
 namespace Brivitro.App.Tools.XmlExportTools.Tools
 {
@@ -14,12 +15,12 @@ namespace Brivitro.App.Tools.XmlExportTools.Tools
 
         /// <summary>
         /// The path of an object's page in the documentation; with withExtension false the page's
-        /// extension is left off (for links the pages resolve themselves). An undefined type has
-        /// no folder, so its page lies in the documentation's folder.
+        /// extension is left off (for links the pages resolve themselves). An undefined type, or
+        /// one without export support, has no folder, so its page lies in the documentation's folder.
         /// </summary>
         public string CreateLink(ExportDataWithDatabaseRow databaseExportData, SharedObjectTypeEnum.ObjectType objectType, string objectIdStringForPath, bool withExtension)
         {
-            var folder = objectType == SharedObjectTypeEnum.ObjectType.Undefined
+            var folder = objectType == SharedObjectTypeEnum.ObjectType.Undefined || !ObjectTypesStrategy.ObjectTypes.ContainsKey(objectType)
                 ? null
                 : ObjectTypeHelper.GetExportSupport(objectType)?.ExportTypeLabel;
             var path = databaseExportData?.IdStringPath ?? "doc";

@@ -42,16 +42,12 @@ using Brivitro.Helpers.Extensions;
 
 using Brivitro.App.Tools.Pannels;
 using Brivitro.App.UserControls.ObjectInfo;
-using Brivitro.App.Forms.Workspaces.WorkspaceBase;
 
-using Brivitro.Model.Data.Tags;
 
 using System.Linq;
 using Brivitro.Shared.Enums;
 
-using Brivitro.App.Forms.Other.Global;
 
-using Brivitro.App.Tools.Pannels.Cache;
 using DevExpress.XtraEditors.ViewInfo;
 using Brivitro.Model.Data.OtherObjects;
 

@@ -1,7 +1,6 @@
 using DevExpress.XtraGrid;
 using Brivitro.App.Columns.Providers;
 using Brivitro.App.Tools.CustomFields;
-using Brivitro.App.UI.Tools.ReportGrid;
 using Brivitro.Import.Models;
 using Brivitro.Shared.Enums;
 using System;

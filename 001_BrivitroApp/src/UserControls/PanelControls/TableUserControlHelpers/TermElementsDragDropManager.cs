@@ -2,7 +2,6 @@ using Brivitro.App.Glossaries;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.MenuTree;
 using Brivitro.App.Tools.DragDrop;
-using Brivitro.App.Tools.Extensions;
 using Brivitro.CustomMessageBox;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Glossary;
@@ -45,7 +44,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         {
             // The check is repeated here with the row under the cursor at release, since it can
             // differ from the row last checked during drag-over.
-            bool valid = SourceAndTargetHelpers.RetrieveTargetFromGridAndDraggedFromTree<BasicRow>(sender, e,
+            SourceAndTargetHelpers.RetrieveTargetFromGridAndDraggedFromTree<BasicRow>(sender, e,
                 out var target, out var dragged);
             if (!CheckIfDragDropIsValid(dragged, target))
                 return;
@@ -145,7 +144,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
 
         private bool CheckIfDragDropIsValid(object sender, DragEventArgs e)
         {
-            bool valid = SourceAndTargetHelpers.RetrieveTargetFromGridAndDraggedFromTree<BasicRow>(sender, e,
+            SourceAndTargetHelpers.RetrieveTargetFromGridAndDraggedFromTree<BasicRow>(sender, e,
                 out var target, out var dragged);
             return CheckIfDragDropIsValid(dragged, target);
         }

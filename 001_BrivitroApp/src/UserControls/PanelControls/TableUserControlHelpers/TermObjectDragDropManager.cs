@@ -31,7 +31,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
 
         private void Grid_DragDrop(object sender, DragEventArgs e)
         {
-            bool valid = SourceAndTargetHelpers.RetrieveTargetFromGridAndDraggedFromTree<ITermDraggable>(sender, e,
+            SourceAndTargetHelpers.RetrieveTargetFromGridAndDraggedFromTree<ITermDraggable>(sender, e,
                 out var target, out var dragged);
             // Rows with Id 0 are skipped without a prompt.
             if(!CheckIfDragDropIsValid(sender, e) || target.Id == 0)
@@ -76,7 +76,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
 
         private bool CheckIfDragDropIsValid(object sender, DragEventArgs e)
         {
-            bool valid = SourceAndTargetHelpers.RetrieveTargetFromGridAndDraggedFromTree<ITermDraggable>(sender, e,
+            SourceAndTargetHelpers.RetrieveTargetFromGridAndDraggedFromTree<ITermDraggable>(sender, e,
                 out var target, out var dragged);
             return CheckIfDragDropIsValid(dragged, target);
         }

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures
 {
     /// <summary>
-    /// Checks a new schema and name of a procedure-like object (procedure, function ...) against the other objects of its
-    /// database.
+    /// Checks a new schema and name of a procedure-like object (procedure, function ...) against
+    /// the other objects of its database.
     /// </summary>
     public class ProcedureValidator
     {

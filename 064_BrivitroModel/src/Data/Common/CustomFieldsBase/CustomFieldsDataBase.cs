@@ -13,6 +13,20 @@ namespace Brivitro.Model.Data.Common.CustomFieldsBase
         private readonly SortedSet<int> activeFieldsOrdinalPositions = new SortedSet<int>();
 
         /// <summary>
+        /// How many custom fields an object can have (field1 ... field100).
+        /// </summary>
+        public const int FieldsCount = 100;
+
+        /// <summary>
+        /// The name of the field at a zero-based index: 0 gives "field1"; an index outside the
+        /// fields gives null.
+        /// </summary>
+        public static string GetFieldName(int index)
+        {
+            return index >= 0 && index < FieldsCount ? "field" + (index + 1) : null;
+        }
+
+        /// <summary>
         /// "field12" gives 12; a name that is not "field" followed by a number throws ArgumentException.
         /// </summary>
         public static int GetFieldOrdinalPosition(string fieldName)

@@ -7,7 +7,7 @@ namespace Brivitro.Model.Data.Common.Objects
     /// it: its documentation, schema, name, title, description, where it comes from and when it
     /// was last imported, with its custom field values.
     /// </summary>
-    public class ExtendedBaseDataObjectWithCustomFields : BaseDataObjectFromDatabaseWithCustomFields, ITitle, IDescription
+    public class ExtendedBaseDataObjectWithCustomFields : BaseDataObjectFromDatabaseWithCustomFields, ITitle, IDescription, IExtendedBaseDataObjectWithCustomFields
     {
         public string Location { get; set; }
         /// <summary>

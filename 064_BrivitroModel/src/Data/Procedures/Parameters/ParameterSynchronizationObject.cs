@@ -31,6 +31,25 @@ namespace Brivitro.Model.Data.Procedures.Parameters
         /// <summary>
         /// A shallow copy (custom field values are shared with the original).
         /// </summary>
+        /// <summary>
+        /// A parameter of a Snowflake routine.
+        /// </summary>
+        public ParameterSynchronizationObject(Brivitro.Model.Data.Snowlfake.SnowflakeParameter parameter, IEnumerable<SynchronizeCustomFieldData> objectsToLoadCustomFields)
+        {
+            ObjectsToLoadCustomFields = objectsToLoadCustomFields;
+            DatabaseName = parameter.DatabaseName;
+            ProcedureSchema = parameter.ProcedureSchema;
+            ProcedureName = parameter.ProcedureName;
+            ObjectExternalId = parameter.ObjectExternalId;
+            Name = parameter.Name;
+            Position = parameter.Position;
+            Datatype = parameter.Datatype;
+            DataLength = parameter.DataLength;
+            ParameterMode = parameter.ParameterMode;
+            Description = parameter.Description;
+            Initialize();
+        }
+
         public ParameterSynchronizationObject Clone()
         {
             return (ParameterSynchronizationObject)MemberwiseClone();

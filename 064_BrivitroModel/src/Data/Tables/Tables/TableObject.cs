@@ -18,6 +18,18 @@ namespace Brivitro.Model.Data.Tables.Tables
 
         public string Definition { get; set; }
 
+        /// <summary>
+        /// The host of the documentation the object belongs to.
+        /// </summary>
+        public string Host { get; set; }
+
+        /// <summary>
+        /// The linked source the object is read through, when it has one.
+        /// </summary>
+        public int? LinkedSourceId { get; set; }
+
+        public SharedDatabaseTypeEnum.DatabaseType? DatabaseTypeEnum => SharedDatabaseTypeEnum.StringToType(DatabaseType);
+
         int? Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.ObjectId => Id;
         int? Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.DatabaseId => DatabaseId;
         string Brivitro.Model.Data.Common.Interfaces.IDataLineageObjectRow.TypeAsString => ObjectType;

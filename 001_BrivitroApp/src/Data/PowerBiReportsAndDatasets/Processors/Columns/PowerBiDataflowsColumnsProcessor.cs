@@ -47,7 +47,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Columns
                     continue;
                 }
                 var dataflowId = dataflow.ObjectId.ToString();
-                var dataflowObject = synchronizePowerBi.GetDataflowCache(dataflowObjectId: dataflowId, synchronizeParameters, synchronizePowerBi.WorkspaceId, clientHttp: clientHttp);
+                var dataflowObject = synchronizePowerBi.GetDataflowCache(dataflowId: dataflowId, synchronizeParameters, synchronizePowerBi.WorkspaceId, clientHttp: clientHttp);
                 if (dataflowObject?.Entities == null)
                 {
                     continue;

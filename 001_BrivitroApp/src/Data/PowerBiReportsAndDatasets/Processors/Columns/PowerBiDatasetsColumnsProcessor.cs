@@ -257,7 +257,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Columns
             {
                 return;
             }
-            var powerBiDatasetColumn = new PowerBiDatasetColumn(table: table, tablePosition: tablePosition, dataset.Id, type: "Table");
+            var powerBiDatasetColumn = new PowerBiDatasetColumn(data: table, position: tablePosition, dataset.Id, dataType: "Table");
             if (string.IsNullOrEmpty(powerBiDatasetColumn.Name))
             {
                 return;
@@ -284,7 +284,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Columns
             foreach (var columnFromRepo in columnsFromRepo)
             {
                 counter++;
-                var powerBiDatasetColumn = new PowerBiDatasetColumn(PowerBiColumnsHelper.CastSSASColumn(columnFromRepo: columnFromRepo), columnPosition: counter, tableName: table.Name, dataset);
+                var powerBiDatasetColumn = new PowerBiDatasetColumn(PowerBiColumnsHelper.CastSSASColumn(column: columnFromRepo), columnPosition: counter, tableName: table.Name, dataset);
                 // The first column with an empty name ends the loop, so later columns of this
                 // table are not added.
                 if (string.IsNullOrEmpty(powerBiDatasetColumn.Name))

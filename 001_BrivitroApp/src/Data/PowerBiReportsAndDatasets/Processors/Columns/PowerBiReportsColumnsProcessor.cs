@@ -110,7 +110,7 @@ public class PowerBiReportsColumnsProcessor
 					&& x.SynchronizeState != SynchronizeStateEnum.SynchronizeState.Deleted
 					&& x.SynchronizeState != SynchronizeStateEnum.SynchronizeState.Skipped
 					&& x.ToSynchronize
-				    && !this.synchronizeParameters.IsObjectFilteredOut(x.Name)
+				    && !this.synchronizeParameters.IsObjectFilteredOut(x.Name, FilterObjectTypeEnum.FilterObjectType.Report)
 					&& !x.DisplayName.Contains("[DASHBOARD]")
 		);
 	}

@@ -364,7 +364,7 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
         /// </summary>
         private static List<ColumnObject> GetColumnsDatasetTable(ObjectRow datasetTable, string matchedDatasourceTableSchema, string matchedDatasourceTableName)
         {
-            if (!datasetTable?.ObjectId.HasValue ?? true)
+            if (!(datasetTable?.ObjectId > 0))
             {
                 return new List<ColumnObject>();
             }

@@ -1,5 +1,6 @@
 using Brivitro.App.Helpers.Enums;
 using Brivitro.Shared.Enums;
+using Brivitro.Shared.ObjectTypesSupport;
 
 namespace Brivitro.App.Tools.Export.Universal.Transformers.Json
 {
@@ -12,7 +13,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json
     {
         public static string ToObjectId(SharedObjectTypeEnum.ObjectType objectType, int id)
         {
-            var label = ObjectTypeHelper.GetExportSupport(objectType)?.ExportTypeLabel
+            var label = (ObjectTypesStrategy.ObjectTypes.ContainsKey(objectType) ? ObjectTypeHelper.GetExportSupport(objectType)?.ExportTypeLabel : null)
                 ?? SharedObjectTypeEnum.TypeToString(objectType)?.ToLowerInvariant();
             return $"{label}{id}";
         }
