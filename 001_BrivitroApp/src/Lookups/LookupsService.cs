@@ -343,8 +343,8 @@ public class LookupsService : ILookupsService
             FillIdOfLookupValuesAfterInserting(valuesForInserting, insertedValues);
             CustomFieldContainer.SaveValuesForDefinition(
                 valuesForInserting.Select(x => x.CustomFields),
-                deletingFunction: _unitOfWork.CustomField.DeleteCustomFieldObjectsValuesByIds,
-                inserting: _unitOfWork.CustomField.InsertCustomFieldValues);
+                deleteCustomFieldObjectsValuesDelegate: _unitOfWork.CustomField.DeleteCustomFieldObjectsValuesByIds,
+                insertCustomFieldValuesDelegate: _unitOfWork.CustomField.InsertCustomFieldValues);
             // Refreshes the custom field definitions with the values just saved, for both new and
             // updated rows.
             CustomFieldContainer.UpdateDefinitionValues(
@@ -389,8 +389,8 @@ public class LookupsService : ILookupsService
             FillIdOfLookupValuesAfterInserting(valuesForInserting, insertedValues);
             CustomFieldContainer.SaveValuesForDefinition(
                 valuesForInserting.Concat(valuesForUpdate).Select(x => x.CustomFields),
-                deletingFunction: _unitOfWork.CustomField.DeleteCustomFieldObjectsValuesByIds,
-                inserting: _unitOfWork.CustomField.InsertCustomFieldValues);
+                deleteCustomFieldObjectsValuesDelegate: _unitOfWork.CustomField.DeleteCustomFieldObjectsValuesByIds,
+                insertCustomFieldValuesDelegate: _unitOfWork.CustomField.InsertCustomFieldValues);
             CustomFieldContainer.UpdateDefinitionValues(
                 valuesForInserting.Concat(valuesForUpdate).SelectMany(x => x.CustomFields.CustomFieldsData));
             
@@ -478,8 +478,8 @@ public class LookupsService : ILookupsService
 
             // Update custom fields
             CustomFieldContainer.SaveValuesForDefinition(lookupValuesRows.Select(x => x.CustomFields),
-                deletingFunction: _unitOfWork.CustomField.DeleteCustomFieldObjectsValuesByIds,
-                inserting: _unitOfWork.CustomField.InsertCustomFieldValues);
+                deleteCustomFieldObjectsValuesDelegate: _unitOfWork.CustomField.DeleteCustomFieldObjectsValuesByIds,
+                insertCustomFieldValuesDelegate: _unitOfWork.CustomField.InsertCustomFieldValues);
         }
         catch (Exception ex)
         {

@@ -237,7 +237,9 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context
         public virtual DbSet<State> State { get; set; }
         public virtual DbSet<SuggestionsDqColumnRules> SuggestionsDqColumnRules { get; set; }
         public virtual DbSet<SuggestionsDqColumnRulesDetails> SuggestionsDqColumnRulesDetails { get; set; }
+        public virtual DbSet<SuggestionsGlossaryTerms> SuggestionsGlossaryTerms { get; set; }
         public virtual DbSet<SuggestionsGlossaryTermsDetails> SuggestionsGlossaryTermsDetails { get; set; }
+        public virtual DbSet<SuggestionsLookups> SuggestionsLookups { get; set; }
         public virtual DbSet<SuggestionsLookupsColumnLinks> SuggestionsLookupsColumnLinks { get; set; }
         public virtual DbSet<SuggestionsLookupsColumnLinksDetails> SuggestionsLookupsColumnLinksDetails { get; set; }
         public virtual DbSet<SuggestionsLookupsDetails> SuggestionsLookupsDetails { get; set; }

@@ -219,6 +219,18 @@ namespace Brivitro.App.Classes.Synchronize
         public ObjectRow ParentObject { get; set; }
 
         /// <summary>
+        /// Id of the documentation (database) the column's table or report belongs to; null while the
+        /// parent object is not known.
+        /// </summary>
+        public int? ContainerId => ParentObject?.DatabaseId;
+
+        /// <summary>
+        /// The profiled value distribution of the column as the sparkline column draws it; null when
+        /// the column was not profiled.
+        /// </summary>
+        public string SparklineRowDistributionText { get; set; }
+
+        /// <summary>
         /// Type of the object that owns the column in term links (table-like or report-like).
         /// </summary>
         public SharedObjectTypeEnum.ObjectType DataLinkObjectType { get; set; } = SharedObjectTypeEnum.ObjectType.Table;

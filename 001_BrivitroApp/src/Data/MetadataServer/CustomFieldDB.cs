@@ -2,6 +2,11 @@ using Brivitro.Model.Data.CustomFields;
 using Brivitro.Data.Commands;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Repository.EntityFrameworkModel.Context;
+using Brivitro.Shared.Enums;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace Brivitro.App.Data.MetadataServer
 {
@@ -23,6 +28,33 @@ namespace Brivitro.App.Data.MetadataServer
         public bool UpdateCustomFields(CustomField[] convertedCustomFields)
         {
             return UpdateCustomFields(convertedCustomFields, true, null);
+        }
+
+        /// <summary>
+        /// The custom fields (within the licence's limit) with their setting for the documentation:
+        /// a field is selected when the documentation has it chosen, with the source property read
+        /// into it. Fields whose definition is not found are left out.
+        /// </summary>
+        public List<Brivitro.App.Tools.CustomFields.DocumentationCustomFieldRow> GetDocumentationCustomFields(int? databaseId)
+        {
+            int customFieldsLimit = Licences.Licence.GetCustomFieldsLimit();
+            var definitions = GetCustomFields(customFieldsLimit).GroupBy(x => x.CustomFieldId).ToDictionary(x => x.Key, x => x.First());
+            return commands.Select.CustomFields.GetDocumentationCustomFields(databaseId, customFieldsLimit)
+                .Where(x => definitions.ContainsKey(x.CustomFieldId))
+                .Select(x => new Brivitro.App.Tools.CustomFields.DocumentationCustomFieldRow(new CustomFieldRowExtended(definitions[x.CustomFieldId]),
+                    x.ExtendedProperty, x.DocumentationCustomFieldId != null))
+                .ToList();
+        }
+
+        /// <summary>
+        /// The custom fields of the User type (the data roles, such as owner or steward, that objects
+        /// are assigned to), read on a worker thread.
+        /// </summary>
+        public Task<List<CustomFieldObject>> GetCustomFieldsWithUserTypeAsync(CancellationToken cancellationToken)
+        {
+            return Task.Run(() => GetCustomFields()
+                .Where(x => CustomFieldTypeEnum.IsUserType(CustomFieldTypeEnum.StringToType(x.Type)))
+                .ToList(), cancellationToken);
         }
     }
 }

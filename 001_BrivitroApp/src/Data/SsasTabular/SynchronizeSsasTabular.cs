@@ -461,15 +461,12 @@ namespace Brivitro.App.Data.SsasTabular
                 if (documentationsIds.Any())
                 {
                     LinkedSourceRow linkedSourceRow = new LinkedSourceRow(
-                    technicalName: sds.Name,
-                    documentationId: SynchronizeParameters.ImportDatabaseRow.IdValue,
+                    name: sds.Name,
+                    databaseId: SynchronizeParameters.ImportDatabaseRow.IdValue,
                     source: UserTypeEnum.UserType.Import,
                     sqlDialect: SqlDialectHelper.GetSqlDialectByDatabaseId(documentationsIds.FirstOrDefault()),
                     connectionDetails: connectionDetails,
-                    filePath: null,
-                    linkedDocumentationId: documentationsIds.FirstOrDefault(),
-                    linkedDocumentationName: null,
-                    linkedDocumentationDatabase: null
+                    sourceDatabaseId: documentationsIds.FirstOrDefault()
                     );
 
                     result.Add(LinkedSourcesHelper.RemoveSensitiveData(linkedSourceRow));
@@ -477,15 +474,12 @@ namespace Brivitro.App.Data.SsasTabular
                 else
                 {
                     LinkedSourceRow dataSource = new LinkedSourceRow(
-                        technicalName: sds.Name,
-                        documentationId: SynchronizeParameters.ImportDatabaseRow.IdValue,
+                        name: sds.Name,
+                        databaseId: SynchronizeParameters.ImportDatabaseRow.IdValue,
                         source: UserTypeEnum.UserType.Static,
                         sqlDialect: null,
                         connectionDetails: connectionDetails,
-                        filePath: null,
-                        linkedDocumentationId: null,
-                        linkedDocumentationName: null,
-                        linkedDocumentationDatabase: null
+                        sourceDatabaseId: null
                     );
 
                     result.Add(LinkedSourcesHelper.RemoveSensitiveData(dataSource));
@@ -503,15 +497,12 @@ namespace Brivitro.App.Data.SsasTabular
                     var sqlDialect = SqlDialectHelper.GetSqlDialectByDatabaseId(documentationsIds.FirstOrDefault());
 
                     LinkedSourceRow dataSource = new LinkedSourceRow(
-                        technicalName: pds.Name,
-                        documentationId: SynchronizeParameters.ImportDatabaseRow.IdValue,
+                        name: pds.Name,
+                        databaseId: SynchronizeParameters.ImportDatabaseRow.IdValue,
                         source: UserTypeEnum.UserType.Static,
                         sqlDialect: sqlDialect,
                         connectionDetails: LinkedSourcesHelper.GetPropertiesOfDataSource(pds.ConnectionString),
-                        filePath: null,
-                        linkedDocumentationId: documentationsIds.FirstOrDefault(),
-                        linkedDocumentationName: null,
-                        linkedDocumentationDatabase: null
+                        sourceDatabaseId: documentationsIds.FirstOrDefault()
                     );
 
                     result.Add(LinkedSourcesHelper.RemoveSensitiveData(dataSource));

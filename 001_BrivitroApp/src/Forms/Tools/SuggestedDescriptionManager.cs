@@ -68,8 +68,8 @@ namespace Brivitro.App.Forms.Tools
 
         /// <summary>
         /// Starts reading the suggestions in the background; a read still running is cancelled. When
-        /// it ends, the rows' suggestions are replaced and the given grids are refreshed (on their
-        /// own thread).
+        /// it ends, the rows' suggestions are replaced and the given grids are refreshed, on the
+        /// thread that started the read (the UI thread).
         /// </summary>
         public void GetSuggestedDescriptions(params GridView[] gridViews)
         {
@@ -84,6 +84,7 @@ namespace Brivitro.App.Forms.Tools
             cancellationTokenSource = tokenSource;
             var token = tokenSource.Token;
             var views = gridViews?.Where(x => x != null).ToArray() ?? Array.Empty<GridView>();
+            var context = SynchronizationContext.Current;
 
             Task.Run(() => ReadSuggestions(token), token).ContinueWith(task =>
             {
@@ -92,38 +93,34 @@ namespace Brivitro.App.Forms.Tools
                     return;
                 }
 
-                var control = views.Select(x => x.GridControl).FirstOrDefault(x => x != null && x.IsHandleCreated && !x.IsDisposed);
-                if (task.IsFaulted)
+                void Complete()
                 {
-                    Exception exception = task.Exception?.GetBaseException();
-                    if (control != null)
+                    if (token.IsCancellationRequested)
                     {
-                        control.BeginInvoke(new Action(() => GeneralExceptionHandling.Handle(exception, "Unable to read the suggested descriptions.", control.FindForm())));
+                        return;
                     }
-                    else
+
+                    if (task.IsFaulted)
                     {
-                        GeneralExceptionHandling.Handle(exception, "Unable to read the suggested descriptions.");
+                        GeneralExceptionHandling.Handle(task.Exception?.GetBaseException(), "Unable to read the suggested descriptions.",
+                            views.Select(x => x.GridControl?.FindForm()).FirstOrDefault(x => x != null));
+                        return;
                     }
-                    return;
+
+                    SetSuggestions(rows, task.Result);
+                    foreach (var view in views)
+                    {
+                        view.RefreshData();
+                    }
                 }
 
-                if (control != null)
+                if (context != null)
                 {
-                    control.BeginInvoke(new Action(() =>
-                    {
-                        if (!token.IsCancellationRequested)
-                        {
-                            SetSuggestions(rows, task.Result);
-                            foreach (var view in views)
-                            {
-                                view.RefreshData();
-                            }
-                        }
-                    }));
+                    context.Post(_ => Complete(), null);
                 }
                 else
                 {
-                    SetSuggestions(rows, task.Result);
+                    Complete();
                 }
             }, TaskScheduler.Default);
         }

@@ -166,7 +166,7 @@ namespace Brivitro.App.Helpers.LinkedSources
             {
                 return Brivitro.Resources.Resources.linked_source_default_db_16;
             }
-            return IconsSupport.GetDatabaseIconByName16(
+            return (Bitmap)IconsSupport.GetDatabaseIconByName16(
                 Shared.Enums.SharedDatabaseTypeEnum.StringToType(dbType),
                 Shared.Enums.SharedObjectTypeEnum.StringToType(dbClass)
                 );

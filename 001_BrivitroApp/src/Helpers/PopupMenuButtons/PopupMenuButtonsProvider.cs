@@ -1482,7 +1482,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             // built.
             if (dbClass == null)
                 return null;
-            Bitmap icon = IconsSupport.GetDatabaseIconByName16(databaseType, objectType);
+            Bitmap icon = (Bitmap)IconsSupport.GetDatabaseIconByName16(databaseType, objectType);
             var dataSourceButton = new BarButtonItem(barManager, "Go to " + linkedSourceMenuObject.SourceDatabaseTitle);
             dataSourceButton.ImageOptions.Image = icon;
             dataSourceButton.ItemClick += (sender, e) =>

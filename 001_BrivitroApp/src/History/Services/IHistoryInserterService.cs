@@ -20,7 +20,7 @@ namespace Brivitro.App.History.Services
         /// saveTitle and saveDescription pick which fields are recorded.
         /// </summary>
         void InsertHistoryRow(int? databaseId, int? objectId, string title, string description,
-            string descriptionPlain, string objectTable, bool saveTitle, bool saveDescription, SharedObjectTypeEnum.ObjectType? type);
+            string descriptionPlain, string objectTable, bool saveTitle, bool saveDescription, SharedObjectTypeEnum.ObjectType? objectType);
 
         void InsertHistoryModels(HistoryModel[] historyModels);
 

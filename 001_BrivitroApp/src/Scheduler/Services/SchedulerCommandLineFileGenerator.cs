@@ -4,6 +4,8 @@ using Brivitro.App.Core.Tools.FilePathProvider;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Tools.CommandLine.DataQualityCommand;
 using Brivitro.App.Tools.CommandLine.ImportCommand;
+using Brivitro.App.Tools.CommandLine.RefreshLookupsCommand;
+using Brivitro.App.Tools.CommandLine.RefreshProfilingCommand;
 using Brivitro.App.Tools.CommandLine.TestConnectionCommand;
 using Brivitro.Import.Interfaces.Synchronize;
 using Brivitro.Scheduler;

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList;
 
 namespace Brivitro.App.Tools.Pannels
@@ -19,7 +20,7 @@ namespace Brivitro.App.Tools.Pannels
             Control parent = (sender as BaseEdit)?.Parent;
             if (parent is GridControl gridControl)
             {
-                gridControl.FocusedView?.CloseEditor();
+                (gridControl.FocusedView as ColumnView)?.CloseEditor();
             }
             else if (parent is TreeList treeList)
             {

@@ -23,6 +23,7 @@ using Brivitro.Model.Data.DataProfiling;
 using Brivitro.Model.Data.DataLineage;
 using Brivitro.Model.Data.History;
 using Brivitro.Model.Data.Tables.Tables;
+using Brivitro.App.Forms.Tools;
 using Brivitro.App.Forms.Lookups;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.Shared.Enums;

@@ -44,13 +44,16 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
             TermRelationshipTypes = StaticData.UnitOfWork.TermRelationship.GetTermRelationshipTypes();
         }
 
-        /// <summary>One "Add" button per term type; the button's Tag holds its term type.</summary>
-        public List<BarButtonItem> GetTermTypesBarButtonItems(BarManager barManager, ItemClickEventHandler itemClickEventHandler)
+        /// <summary>
+        /// One "Add" button per term type; the button's Tag holds its term type. In a submenu (already
+        /// titled "Add ...") the caption is the type alone, elsewhere "Add" and the type.
+        /// </summary>
+        public BarButtonItem[] GetTermTypesBarButtonItems(BarManager barManager, ItemClickEventHandler itemClickEventHandler, bool isSubMenu = false)
         {
             var items = new List<BarButtonItem>();
             foreach (var termType in TermTypes)
             {
-                var item = new BarButtonItem(barManager, TermTypeObject.GetTitleAsSuffixWord(termType.Title))
+                var item = new BarButtonItem(barManager, (isSubMenu ? string.Empty : "Add ") + TermTypeObject.GetTitleAsSuffixWord(termType.Title))
                 {
                     Tag = termType,
                     Glyph = GetAddTermIcon(termType.IconId, true)
@@ -58,7 +61,7 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
                 item.ItemClick += itemClickEventHandler;
                 items.Add(item);
             }
-            return items;
+            return items.ToArray();
         }
 
         /// <summary>

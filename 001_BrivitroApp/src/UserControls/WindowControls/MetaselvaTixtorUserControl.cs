@@ -1,3 +1,4 @@
+using Autofac;
 using Brivitro.App.Data.EventArgsDef;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.DataProfiling.Services;
@@ -366,6 +367,17 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void OpenCurrentlySelectedSearchRow() { }
         public void OpenDataTab(ResultItem row) => FillHighlights(row);
+
+        /// <summary>
+        /// Copies a domain or area node (its areas, links and history with it) and reloads the tree,
+        /// through the program's duplication manager and tree controllers.
+        /// </summary>
+        public void DuplicateDomainArea(DBTreeNode dbTreeNode)
+        {
+            var scope = BrivitroDesktopController.Container;
+            scope.Resolve<IDuplicateDomainAreaManager>().Duplicate(dbTreeNode,
+                scope.Resolve<INavigationDataLayerController>(), scope.Resolve<IMenuProgressController>(), CustomFieldsSupport);
+        }
 
         public void OpenPageControl(bool showControl = true, DevExpress.XtraTreeList.Nodes.TreeListNode treeNode = null, Data.MetadataServer.Model.DependencyRow.DependencyNodeCommonType? dependencyType = null, string filterColumn = null)
         {

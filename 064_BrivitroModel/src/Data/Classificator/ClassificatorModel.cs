@@ -17,6 +17,11 @@ namespace Brivitro.Model.Data.Classificator
         public List<ClassificatorCustomField> Fields { get; } = new List<ClassificatorCustomField>();
 
         /// <summary>
+        /// The custom fields the classificator uses: all its fields.
+        /// </summary>
+        public virtual IEnumerable<ClassificatorCustomField> UsedFields => Fields;
+
+        /// <summary>
         /// Null when the classificator has no field with the number.
         /// </summary>
         public int? GetFieldClassId(int fieldNumber)

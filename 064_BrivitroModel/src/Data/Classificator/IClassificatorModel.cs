@@ -10,6 +10,10 @@ namespace Brivitro.Model.Data.Classificator
         string DescriptionSearch { get; set; }
         int? GetFieldClassId(int fieldNumber);
         string GetFieldName(int fieldNumber);
+        /// <summary>
+        /// The custom fields the classificator uses.
+        /// </summary>
+        System.Collections.Generic.IEnumerable<ClassificatorCustomField> UsedFields { get; }
         string GetFieldDefinition(int fieldNumber);
         string GetFieldProfilingDisabled(int fieldNumber, ProfilingDisabledType profilingDisabledType);
     }

@@ -18,6 +18,7 @@ namespace Brivitro.Model.Data.DataLineage
         public int BlockEdit { get; set; }
         public string Source { get; set; }
         public string LineageSource { get; set; }
+        public string Language { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

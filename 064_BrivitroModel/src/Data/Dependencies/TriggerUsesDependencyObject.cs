@@ -2,7 +2,7 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Dependencies
 {
-    public class TriggerUsesDependencyObject : IInitializable
+    public class TriggerUsesDependencyObject : DependencyObjectBase, IInitializable
     {
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {

@@ -2,9 +2,8 @@ using Brivitro.Model.Data.Interfaces.Initialization.DbDataReader;
 
 namespace Brivitro.Model.Data.Dependencies
 {
-    public class UsedByDependencyObject : IInitializable
+    public class UsedByDependencyObject : DependencyObjectBase, IInitializable
     {
-        public int? ObjectId { get; set; }
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

@@ -6,14 +6,12 @@ using System.Windows.Forms;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data.MetadataServer;
-using Brivitro.App.Data.MetadataServer.Classes.File;
 using Brivitro.App.Extensions;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Common.Objects;
-using Brivitro.Model.Data.MetadataServer.Objects;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Brivitro.Model.Data.Dependencies;
 
 namespace Brivitro.App.Data.MetadataServer.Model
@@ -104,6 +105,28 @@ namespace Brivitro.App.Data.MetadataServer.Model
         public int? DestinationDatabaseId { get; set; }
 
         public DependencyNodeCommonType DependencyCommonType { get; set; }
+
+        /// <summary>
+        /// Subtype of the object, e.g. TRIGGER.
+        /// </summary>
+        public string Subtype { get; set; }
+
+        public string Description { get; set; }
+
+        /// <summary>
+        /// Who made the dependency (UserTypeEnum code); user dependencies may be edited and deleted.
+        /// </summary>
+        public string Source { get; set; }
+
+        /// <summary>
+        /// Depth of the node in the uses or used-by tree; the object asked about is level 1.
+        /// </summary>
+        public int? Level { get; set; }
+
+        /// <summary>
+        /// Objects this one uses or is used by, filled by the dependencies repository.
+        /// </summary>
+        public List<DependencyRow> Children { get; set; } = new List<DependencyRow>();
 
         /// <summary>
         /// Name shown for the node: schema-qualified name, with the title in brackets when it

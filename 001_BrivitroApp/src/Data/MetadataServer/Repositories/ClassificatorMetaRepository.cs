@@ -6,7 +6,6 @@ using Brivitro.App.History.Helpers;
 using Brivitro.App.History.Services;
 using Brivitro.App.Tools.ClassificationSummary;
 using Brivitro.App.Tools.CustomFields;
-using Brivitro.Data.Base.Repositories;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.DataProcessing.Classificator;
 using Brivitro.DataProcessing.CustomFields;

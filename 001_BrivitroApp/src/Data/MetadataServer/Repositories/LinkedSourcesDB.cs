@@ -266,6 +266,40 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             return context.LinkedSources.Any(x => x.LinkedSourceId == linkedSourceId);
         }
 
+        /// <summary>
+        /// Linked sources linked neither to a domain of the class nor to an area of such a domain.
+        /// The inner join drops linked sources whose database row is missing.
+        /// </summary>
+        private IQueryable<ObjectWithLinkForDomainArea> GetLinkedSourceObjectsNotLinkedToDomainsQuery(string domainClass)
+        {
+            string linkedSourceTypeString = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.LinkedSource);
+
+            var linkedToDomains = context.DomainLinks
+                .Where(link => link.Domain.Type == domainClass && link.ObjectType == linkedSourceTypeString)
+                .Select(link => link.ObjectId);
+            var linkedToAreas = context.AreaLinks
+                .Where(link => link.Area.Domain.Type == domainClass && link.ObjectType == linkedSourceTypeString)
+                .Select(link => link.ObjectId);
+
+            return context.LinkedSources
+                .Where(obj => !linkedToDomains.Contains(obj.LinkedSourceId) && !linkedToAreas.Contains(obj.LinkedSourceId))
+                .Join(context.Databases, obj => obj.DatabaseId, db => db.DatabaseId, (obj, db) => new { obj, db })
+                .Select(h => new ObjectWithLinkForDomainArea
+                {
+                    ObjectId = h.obj.LinkedSourceId,
+                    ObjectType = linkedSourceTypeString,
+                    ObjectTypeEnum = SharedObjectTypeEnum.ObjectType.LinkedSource,
+                    ObjectName = h.obj.Name,
+                    ObjectTitle = h.obj.Title,
+                    ObjectDocumentationId = h.db.DatabaseId,
+                    ObjectDocumentationTitle = h.db.Title,
+                    ObjectDocumentationClass = h.db.Class,
+                    ObjectDocumentationType = h.db.Type,
+                    ObjectDocumentationShowSchema = h.db.ShowSchema,
+                    ObjectDocumentationShowSchemaOverride = h.db.ShowSchemaOverride
+                });
+        }
+
         public async Task<List<ObjectWithLinkForDomainArea>> GetLinkedSourceObjectsNotLinkedToDomainsAsync(string domainClass, List<int> databaseIds, CancellationToken cancellationToken)
         {
             // The database filter is added after the shared query is built, and Contains becomes

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using Brivitro.App.Data.GlossaryTermServer.Repositories;
-using Brivitro.App.Data.Repositories;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Data.Base.Commands.Results;
 using Brivitro.Data.Base.Tools;
@@ -182,6 +180,46 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                 .ToListAsync();
         }
 
+        /// <summary>
+        /// Fills the summary counters (linked columns, distinct linked terms and values) of every
+        /// given lookup with one grouped query per counter; a lookup with nothing linked gets 0.
+        /// </summary>
+        public void RefreshLookupSummaryCounters(List<LookupObjectWithoutDescription> lookupObjectWithoutDescriptionForSummary)
+        {
+            if (lookupObjectWithoutDescriptionForSummary == null || lookupObjectWithoutDescriptionForSummary.Count == 0)
+            {
+                return;
+            }
+
+            List<int> lookupsIds = lookupObjectWithoutDescriptionForSummary.Select(x => x.Id).Distinct().ToList();
+
+            Dictionary<int, int> linkedColumnsCounts = context.Columns
+                .Where(x => x.LookupId != null && lookupsIds.Contains(x.LookupId.Value))
+                .GroupBy(x => x.LookupId.Value)
+                .Select(g => new { LookupId = g.Key, Count = g.Count() })
+                .ToDictionary(x => x.LookupId, x => x.Count);
+            // Only glossary mappings with object type "LOOKUP" count, each term once.
+            Dictionary<int, int> linkedTermsCounts = context.GlossaryMappings
+                .Where(x => x.ObjectType == "LOOKUP" && lookupsIds.Contains(x.ObjectId))
+                .Select(x => new { x.ObjectId, x.TermId })
+                .Distinct()
+                .GroupBy(x => x.ObjectId)
+                .Select(g => new { LookupId = g.Key, Count = g.Count() })
+                .ToDictionary(x => x.LookupId, x => x.Count);
+            Dictionary<int, int> valuesCounts = context.LookupsValues
+                .Where(x => lookupsIds.Contains(x.LookupId))
+                .GroupBy(x => x.LookupId)
+                .Select(g => new { LookupId = g.Key, Count = g.Count() })
+                .ToDictionary(x => x.LookupId, x => x.Count);
+
+            foreach (LookupObjectWithoutDescription lookup in lookupObjectWithoutDescriptionForSummary)
+            {
+                lookup.LinkedColumnsCount = linkedColumnsCounts.GetValueOrDefault(lookup.Id);
+                lookup.LinkedTermsCount = linkedTermsCounts.GetValueOrDefault(lookup.Id);
+                lookup.ValuesCount = valuesCounts.GetValueOrDefault(lookup.Id);
+            }
+        }
+
         public async Task<List<int>> GetLinkedTermsIdsAsync(int lookupId)
         {
             // Only glossary mappings with object type "LOOKUP" count. Distinct collapses several
@@ -308,6 +346,40 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         {
             // Counts linked columns in the database without loading them.
             return context.Columns.Count(x => x.LookupId == lookupId);
+        }
+
+        /// <summary>
+        /// Lookups linked neither to a domain of the class nor to an area of such a domain. The
+        /// inner join drops lookups whose database row is missing.
+        /// </summary>
+        private IQueryable<ObjectWithLinkForDomainArea> GetLookupObjectsNotLinkedToDomainsQuery(string domainClass)
+        {
+            string lookupTypeString = ObjectTypeEnumExtensions.TypeToString(SharedObjectTypeEnum.ObjectType.Lookup);
+
+            var linkedToDomains = context.DomainLinks
+                .Where(link => link.Domain.Type == domainClass && link.ObjectType == lookupTypeString)
+                .Select(link => link.ObjectId);
+            var linkedToAreas = context.AreaLinks
+                .Where(link => link.Area.Domain.Type == domainClass && link.ObjectType == lookupTypeString)
+                .Select(link => link.ObjectId);
+
+            return context.Lookups
+                .Where(obj => !linkedToDomains.Contains(obj.LookupId) && !linkedToAreas.Contains(obj.LookupId))
+                .Join(context.Databases, obj => obj.DatabaseId, db => db.DatabaseId, (obj, db) => new { obj, db })
+                .Select(h => new ObjectWithLinkForDomainArea
+                {
+                    ObjectId = h.obj.LookupId,
+                    ObjectType = lookupTypeString,
+                    ObjectTypeEnum = SharedObjectTypeEnum.ObjectType.Lookup,
+                    ObjectName = h.obj.Name,
+                    ObjectTitle = h.obj.Title,
+                    ObjectDocumentationId = h.db.DatabaseId,
+                    ObjectDocumentationTitle = h.db.Title,
+                    ObjectDocumentationClass = h.db.Class,
+                    ObjectDocumentationType = h.db.Type,
+                    ObjectDocumentationShowSchema = h.db.ShowSchema,
+                    ObjectDocumentationShowSchemaOverride = h.db.ShowSchemaOverride
+                });
         }
 
         public async Task<List<ObjectWithLinkForDomainArea>> GetLookupObjectsNotLinkedToDomainsAsync(string domainClass, List<int> databaseIds, CancellationToken cancellationToken)

@@ -52,6 +52,34 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             return await GetReportLikeObjectsNotLinkedToDomainQuery(domainClass).Where(x => databaseIds.Contains(x.ObjectDocumentationId)).Where(x => objectTypes.Contains(x.ObjectType)).ToListAsync(cancellationToken);
         }
 
+        /// <summary>
+        /// Report-like objects linked neither to a domain of the class nor to an area of such a
+        /// domain; a link counts when its object type is the report's own type. The inner join
+        /// drops reports whose database row is missing.
+        /// </summary>
+        private IQueryable<ObjectWithLinkForDomainArea> GetReportLikeObjectsNotLinkedToDomainQuery(string domainClass)
+        {
+            return context.Reports
+                .Where(obj => !context.DomainLinks.Any(link => link.Domain.Type == domainClass && link.ObjectId == obj.ReportId && link.ObjectType == obj.ObjectType)
+                              && !context.AreaLinks.Any(link => link.Area.Domain.Type == domainClass && link.ObjectId == obj.ReportId && link.ObjectType == obj.ObjectType))
+                .Join(context.Databases, obj => obj.DatabaseId, db => db.DatabaseId, (obj, db) => new { obj, db })
+                .Select(h => new ObjectWithLinkForDomainArea
+                {
+                    ObjectId = h.obj.ReportId,
+                    ObjectType = h.obj.ObjectType,
+                    ObjectName = h.obj.Name,
+                    ObjectTitle = h.obj.Title,
+                    ObjectSubtype = h.obj.Subtype,
+                    ObjectSchema = h.obj.Schema,
+                    ObjectDocumentationId = h.db.DatabaseId,
+                    ObjectDocumentationTitle = h.db.Title,
+                    ObjectDocumentationClass = h.db.Class,
+                    ObjectDocumentationType = h.db.Type,
+                    ObjectDocumentationShowSchema = h.db.ShowSchema,
+                    ObjectDocumentationShowSchemaOverride = h.db.ShowSchemaOverride
+                });
+        }
+
         private IQueryable<ObjectNotAssignedToCF> GetReportLikeObjectsNotAssignToCFQuery(string fieldName)
         {
             // The field name is substituted into the SQL text itself rather than passed as a

@@ -108,5 +108,21 @@ namespace Brivitro.App.UserControls.PanelControls.BaseControls
         public virtual void RestoreDefaultTabsOrder()
         {
         }
+
+        /// <summary>
+        /// Marks the hits of the current search again in the panel's grids of the given elements
+        /// (after rows were moved, e.g. by sorting). Panels that take part in the search override it.
+        /// </summary>
+        public virtual void FillHighlights(SharedObjectTypeEnum.ObjectType? elementType = null)
+        {
+        }
+
+        /// <summary>
+        /// Handler of a grid panel's custom fields button: opens the editing of the custom fields.
+        /// </summary>
+        public virtual void EditCustomFieldsFromGridPanel(object sender, EventArgs e)
+        {
+            MainControl?.EditCustomFields();
+        }
     }
 }

@@ -1,5 +1,6 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.Tools;
+using Brivitro.App.Forms;
 using Brivitro.App.Forms.Tools.Tooltips;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
@@ -86,7 +87,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         }
 
         /// <summary>
-        /// The edit-links button opens the adding of a new glossary term linked to the selected elements.
+        /// The edit-links button opens the editing of the glossary links of the focused element.
         /// </summary>
         public void SetEvents(BarButtonItem editLinksBarButtonItem)
         {
@@ -101,7 +102,47 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
 
         private void EditLinksBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            AddNewGlossaryTermFromSelectedElements(basePanelControl?.FindForm());
+            if (ShowAddOrEditLinks(true) == DialogResult.OK)
+            {
+                AfterAddingOrEditingLinks();
+            }
+        }
+
+        /// <summary>
+        /// Opens the glossary links of the object, or of its focused element when
+        /// <paramref name="useFocusedObjectId"/> is set.
+        /// </summary>
+        protected virtual DialogResult ShowAddOrEditLinks(bool useFocusedObjectId)
+        {
+            DBTreeNode node = CurrentNode;
+            if (node == null)
+            {
+                return DialogResult.Cancel;
+            }
+
+            int? elementId = null;
+            if (useFocusedObjectId && elementsGridView?.GetFocusedRow() is BaseRow focusedRow)
+            {
+                elementId = focusedRow.Id;
+            }
+
+            using (var form = new AddLinkToGlossaryForm())
+            {
+                form.SetParameters(SharedObjectTypeEnum.TypeToString(node.ObjectType), node.Id, elementId,
+                    elementId == null ? null : new[] { SharedObjectTypeEnum.TypeToString(elementsType) },
+                    basePanelControl.CustomFieldsSupport, basePanelControl.ContextShowSchema);
+                return form.ShowDialog(basePanelControl.FindForm());
+            }
+        }
+
+        /// <summary>
+        /// Shows the links as they are after the user added or edited them.
+        /// </summary>
+        protected virtual void AfterAddingOrEditingLinks()
+        {
+            RefreshSolmeTra(true);
+            RefreshTermElementsLinks();
+            objectViewer?.ObjectsLinkedToTerm();
         }
 
         /// <summary>

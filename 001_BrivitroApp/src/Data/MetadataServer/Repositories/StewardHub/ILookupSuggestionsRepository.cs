@@ -1,16 +1,13 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Brivitro.App.Data.Base;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.History.Services;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.CustomFields;
-using Brivitro.App.Tools.Interfaces;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Import.Interfaces.Exceptions;
-using Brivitro.Model.Data.Lookups.Lookups;
 using Brivitro.Model.Data.CustomFields;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Model.Data.StewardHub.Models;

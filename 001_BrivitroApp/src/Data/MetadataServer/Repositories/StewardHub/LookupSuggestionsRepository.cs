@@ -1,9 +1,7 @@
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using BatchDeleteExtensions;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Data.Sql.SqlServer.Helpers;
-using Brivitro.App.Data.MetadataServer.Repositories.StewardHub.LookupSuggestions;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Data.Base.Tools;

@@ -21,6 +21,11 @@ public interface ISuggestedObjectRepository<T> : IRepository<T>, ISuggestedObjec
     {
         return await GetAsync(id);
     }
+
+    void ISuggestedObjectRepository.UpdateSuggestion(ApprovableSuggestion approvableSuggestion)
+    {
+        Update((T)approvableSuggestion);
+    }
 }
     
 public sealed class LookupsColumnsSuggestionsRepository : Repository<SuggestionsLookupsColumnLinks>, ILookupsColumnsSuggestionsRepository, ISuggestedObjectRepository<SuggestionsLookupsColumnLinks>

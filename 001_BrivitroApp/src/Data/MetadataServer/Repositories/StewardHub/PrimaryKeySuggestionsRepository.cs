@@ -5,12 +5,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Data.Sql.SqlServer.Helpers;
-using Brivitro.Data.Helpers.Extensions;
 using Brivitro.Data.Base.Tools;
 using Brivitro.Model.Data.StewardHub.Models;
 using Brivitro.Repository.EntityFrameworkModel.Context;
 using Brivitro.Repository.EntityFrameworkModel.Models;
-using Brivitro.Repository.EntityFrameworkModel.Extensions.QueryableExtensions;
 using Microsoft.EntityFrameworkCore;
 
 namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub;
@@ -86,6 +84,41 @@ public sealed class PrimaryKeySuggestionsRepository : Repository<SuggestionsPrim
 
         return counter;
     }
+    /// <summary>
+    /// Undecided suggestions for tables that still have no primary key, one row per suggested
+    /// column, with the table and its documentation. The inner join drops suggestions whose table
+    /// is gone.
+    /// </summary>
+    private IQueryable<SuggestionsColumns> GetSuggestionsQuery()
+    {
+        return table
+            .Where(suggestion => suggestion.Approved == null
+                                 && !context.UniqueConstraints.Any(uniqueConstraint => uniqueConstraint.TableId == suggestion.TableId && uniqueConstraint.PrimaryKey))
+            .Join(context.Tables, suggestion => suggestion.TableId, obj => obj.TableId, (suggestion, obj) => new { suggestion, obj })
+            .Select(h => new SuggestionsColumns
+            {
+                ObjectId = h.obj.TableId,
+                ObjectType = h.obj.ObjectType,
+                ObjectSubtype = h.obj.Subtype,
+                ObjectSchema = h.obj.Schema,
+                ObjectName = h.obj.Name,
+                ObjectTitle = h.obj.Title,
+                ObjectDocumentationId = h.obj.DatabaseId,
+                ObjectDocumentationType = h.obj.Database.Type,
+                ObjectDocumentationClass = h.obj.Database.Class,
+                ObjectDocumentationTitle = h.obj.Database.Title,
+                ObjectDocumentationShowSchema = h.obj.Database.ShowSchema,
+                ObjectDocumentationShowSchemaOverride = h.obj.Database.ShowSchemaOverride,
+                SuggestionId = h.suggestion.SuggestionId,
+                ColumnId = h.suggestion.ColumnId,
+                ColumnName = h.suggestion.Column.Name,
+                ColumnDataType = h.suggestion.Column.Datatype,
+                ColumnIsNullable = h.suggestion.Column.Nullable,
+                ColumnIsIdentity = h.suggestion.Column.IsIdentity,
+                PkName = h.suggestion.PkName
+            });
+    }
+
     public async Task<List<SuggestionsColumns>?> GetSuggestionsForDashboardAsync(System.Threading.CancellationToken cancellationToken)
     {
         var query = GetSuggestionsQuery();

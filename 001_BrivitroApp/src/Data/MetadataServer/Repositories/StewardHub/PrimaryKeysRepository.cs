@@ -63,6 +63,37 @@ namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub
             return result;
         }
 
+        public async Task<IEnumerable<PrimaryKeyBaseObjectWithLink>> GetTablesWithColumnsAndWithoutPrimaryKeyAsync(HashSet<string> objectTypes, List<int> databaseIds, CancellationToken cancellationToken)
+        {
+            // Same filter as GetCounterAsync, narrowed to the given object types and databases;
+            // an empty set or list gives an empty result.
+            return await context.Tables
+                .Join(context.Databases,
+                    table => table.DatabaseId,
+                    db => db.DatabaseId,
+                    (table, db) => new { table, db })
+                .Where(x => context.UniqueConstraints.All(uniqueConstraints => uniqueConstraints.TableId != x.table.TableId || !uniqueConstraints.PrimaryKey)
+                         && context.Columns.Any(column => column.TableId == (int?)x.table.TableId))
+                .Where(x => objectTypes.Contains(x.table.ObjectType) && databaseIds.Contains(x.table.DatabaseId))
+                .Select(x => new PrimaryKeyBaseObjectWithLink
+                {
+                    ObjectId = x.table.TableId,
+                    ObjectType = x.table.ObjectType,
+                    ObjectSubtype = x.table.Subtype,
+                    ObjectSchema = x.table.Schema,
+                    ObjectName = x.table.Name,
+                    ObjectTitle = x.table.Title,
+                    ObjectDocumentationId = x.db.DatabaseId,
+                    ObjectDocumentationType = x.db.Type,
+                    ObjectDocumentationClass = x.db.Class,
+                    ObjectDocumentationTitle = x.db.Title,
+                    ObjectDocumentationShowSchema = x.db.ShowSchema,
+                    ObjectDocumentationShowSchemaOverride = x.db.ShowSchemaOverride,
+                    StatsRowCount = x.table.StatsRowCount
+                })
+                .ToListAsync(cancellationToken);
+        }
+
         /// <summary>
         /// Rows without a ColumnPKSuggestion are skipped, and each table gets one primary key
         /// covering all of its remaining rows. Nothing is saved here; AddRangeAsync only starts
