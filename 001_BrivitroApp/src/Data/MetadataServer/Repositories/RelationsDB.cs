@@ -107,11 +107,12 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             string fk = GetJoinSide(contextShowSchema, crossDatabase, useFkSchema, fkDatabase, fkSchema, fkTableName, fkColumnPath, fkColumnName, boldedSchemaAndTable);
             string pk = GetJoinSide(contextShowSchema, crossDatabase, usePkSchema, pkDatabase, pkSchema, pkTableName, pkColumnPath, pkColumnName, boldedSchemaAndTable);
 
-            // The documented table's side comes first: the key side for primary key relations,
-            // the referencing side for foreign key relations.
-            bool pkFirst = relationTable != null
-                ? (getPkRelations ? pkTableId == relationTable : fkTableId != relationTable)
-                : getPkRelations;
+            // The documented table's side comes first. When the table is not known, or the
+            // relation joins a table to itself, the key side comes first for primary key
+            // relations and the referencing side for foreign key relations.
+            bool pkFirst = relationTable == null || pkTableId == fkTableId
+                ? getPkRelations
+                : pkTableId == relationTable;
             return pkFirst ? pk + " = " + fk : fk + " = " + pk;
         }
 

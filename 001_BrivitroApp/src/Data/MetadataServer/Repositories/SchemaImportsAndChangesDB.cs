@@ -28,22 +28,22 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         public List<SchemaImportsAndChangesObjectModel> GetDocumentationReport(int? documentationId, bool showSchema, bool showAllImports, string importsId, bool includeNestedAreas)
         {
             return CreateReport(Commands.Select.SchemaImportsAndChanges.GetImportChanges(documentationId, null, null, null, null, null, importsId, null, includeNestedAreas),
-                showAllImports ? Commands.Select.SchemaImportsAndChanges.GetDocumentationImports(documentationId) : null,
-                showSchema);
+                Commands.Select.SchemaImportsAndChanges.GetDocumentationImports(documentationId),
+                showAllImports, importsId, showSchema);
         }
 
         public List<SchemaImportsAndChangesObjectModel> GetAreaReport(int? areaId, bool showSchema, bool showAllImports, string importsId, bool includeNestedAreas)
         {
             return CreateReport(Commands.Select.SchemaImportsAndChanges.GetImportChanges(null, areaId, null, null, null, null, importsId, null, includeNestedAreas),
-                showAllImports ? Commands.Select.SchemaImportsAndChanges.GetAreaImports(areaId, includeNestedAreas) : null,
-                showSchema);
+                Commands.Select.SchemaImportsAndChanges.GetAreaImports(areaId, includeNestedAreas),
+                showAllImports, importsId, showSchema);
         }
 
         public List<SchemaImportsAndChangesObjectModel> GetDomainReport(int? domainId, bool showSchema, bool showAllImports, string importsId, bool includeNestedAreas)
         {
             return CreateReport(Commands.Select.SchemaImportsAndChanges.GetImportChanges(null, null, null, null, null, null, importsId, domainId, includeNestedAreas),
-                showAllImports ? Commands.Select.SchemaImportsAndChanges.GetDomainImports(domainId, includeNestedAreas) : null,
-                showSchema);
+                Commands.Select.SchemaImportsAndChanges.GetDomainImports(domainId, includeNestedAreas),
+                showAllImports, importsId, showSchema);
         }
 
         public List<SchemaImportsAndChangesObjectModel> GetObjectReport(int? documentationId, bool showSchema, string schema, string name, string externalId, SharedObjectTypeEnum.ObjectType? objectType, bool showAllImports, string importsId, bool includeNestedAreas)
@@ -53,29 +53,38 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             if (!string.IsNullOrWhiteSpace(externalId))
             {
                 return CreateReport(Commands.Select.SchemaImportsAndChanges.GetImportChangesOnExternalId(documentationId, null, type, null, externalId, importsId, null, includeNestedAreas),
-                    showAllImports ? Commands.Select.SchemaImportsAndChanges.GetObjectImportsOnExternalId(documentationId, type, null, externalId) : null,
-                    showSchema);
+                    Commands.Select.SchemaImportsAndChanges.GetObjectImportsOnExternalId(documentationId, type, null, externalId),
+                    showAllImports, importsId, showSchema);
             }
 
             return CreateReport(Commands.Select.SchemaImportsAndChanges.GetImportChanges(documentationId, null, type, null, schema, name, importsId, null, includeNestedAreas),
-                showAllImports ? Commands.Select.SchemaImportsAndChanges.GetObjectImports(documentationId, type, null, schema, name) : null,
-                showSchema);
+                Commands.Select.SchemaImportsAndChanges.GetObjectImports(documentationId, type, null, schema, name),
+                showAllImports, importsId, showSchema);
         }
 
         /// <summary>
-        /// The changes as report rows; when imports are given, every import gets its own row
-        /// before its changes, also an import that changed nothing.
+        /// The changes as report rows, each import with its own row before its changes; imports
+        /// that changed nothing are listed only with showAllImports.
         /// </summary>
         private static List<SchemaImportsAndChangesObjectModel> CreateReport(List<SchemaImportsAndChangesObject> changes,
-            List<SchemaImportsAndChangesImportObject> imports, bool showSchema)
+            List<SchemaImportsAndChangesImportObject> imports, bool showAllImports, string importsId, bool showSchema)
         {
+            // importsId, when given, is the comma separated list of the imports asked for.
+            HashSet<int> selectedImports = string.IsNullOrWhiteSpace(importsId)
+                ? null
+                : importsId.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
+                    .Select(x => int.TryParse(x, out int id) ? id : (int?)null)
+                    .Where(x => x != null)
+                    .Select(x => x.Value)
+                    .ToHashSet();
             List<SchemaImportsAndChangesObjectModel> result = changes
                 .Select(change => new SchemaImportsAndChangesObjectModel(change, showSchema))
                 .ToList();
-            if (imports == null)
-                return result;
+            HashSet<int> changedUpdates = result.Select(x => x.UpdateId).ToHashSet();
 
-            return imports.Select(import => new SchemaImportsAndChangesObjectModel(import) { ShowSchema = showSchema })
+            return imports.Where(import => selectedImports == null || selectedImports.Contains(import.UpdateId))
+                .Where(import => showAllImports || changedUpdates.Contains(import.UpdateId))
+                .Select(import => new SchemaImportsAndChangesObjectModel(import) { ShowSchema = showSchema })
                 .Concat(result)
                 .OrderByDescending(x => x.UpdateId)
                 .ThenBy(x => x.RowType != SchemaImportsAndChangesObjectModel.SCHEMA_UPDATE_ROW_TYPE)

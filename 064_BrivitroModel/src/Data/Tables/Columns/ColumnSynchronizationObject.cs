@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Common;
 using Brivitro.Model.Data.CustomFields;
 using Brivitro.Model.Data.Object;
+using Brivitro.Model.Extensions;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.Model.Data.Tables.Columns
@@ -32,6 +33,24 @@ namespace Brivitro.Model.Data.Tables.Columns
         {
             ObjectsToLoadCustomFields = objectsToLoadCustomFields;
             Initialize(dataRow);
+        }
+
+        /// <summary>
+        /// A column read from Cassandra's system_schema.columns. The keyspace is both the
+        /// database and the schema of the table; the kind (partition_key, clustering or regular)
+        /// becomes the constraint type. Position is the key position the server gives (-1 for
+        /// regular columns).
+        /// </summary>
+        public ColumnSynchronizationObject(Cassandra.Row row)
+        {
+            DatabaseName = row.Field<string>("keyspace_name");
+            TableSchema = row.Field<string>("keyspace_name");
+            TableName = row.Field<string>("table_name");
+            Name = row.Field<string>("column_name");
+            Datatype = row.Field<string>("type");
+            Position = row.Field<int?>("position");
+            ConstraintType = row.Field<string>("kind");
+            Initialize();
         }
 
         public string DatabaseName { get; set; }
