@@ -34,7 +34,7 @@ namespace Brivitro.App
 
         public static IConfigurationProvider MapperConfiguration { get; set; }
 
-        public static ConnectionDetails BrivitroConnectionDetails { get; set; }
+        public static ConnectionDetails BrivitroConnectionDetails { get; set; } = new ConnectionDetails();
 
         /// <summary>
         /// Repository commands created by <see cref="Initialize"/> for the repository's type.
@@ -137,7 +137,7 @@ namespace Brivitro.App
             Profile = null;
             CurrentLicenseId = 0;
             CurrentRepository = null;
-            BrivitroConnectionDetails = null;
+            BrivitroConnectionDetails = new ConnectionDetails();
             Commands = null;
         }
 

@@ -31,6 +31,7 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context
         /// </summary>
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
+            Configurations.RepositoryEntitiesConfiguration.Configure(modelBuilder);
             OnModelCreatingPartialDesktop(modelBuilder);
             OnModelCreatingPartialPortal(modelBuilder);
         }
