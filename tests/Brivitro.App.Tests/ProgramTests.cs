@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Brivitro.App.Tools.URLProtocol;
 using Brivitro.SQLServerExpressInstaller.Tests;
 using Xunit;
 
@@ -54,6 +55,37 @@ namespace Brivitro.App.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void WindowProgram_Starts_AndALinkIsHandedToIt()
+        {
+            var startedAt = DateTime.UtcNow.AddSeconds(-1);
+            using var windowProgram = Start(null);
+            try
+            {
+                // The window program listens for links once it holds the instance mutex: its pipe's socket file is
+                // made anew then (one left by an earlier run is older).
+                var pipe = Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + UrlProtocolSettings.PIPE_NAME);
+                bool Listening() => File.Exists(pipe) && File.GetLastWriteTimeUtc(pipe) >= startedAt;
+                var started = Stopwatch.StartNew();
+                while (!Listening() && !windowProgram.HasExited && started.Elapsed < TimeSpan.FromSeconds(60))
+                    System.Threading.Thread.Sleep(100);
+                Assert.False(windowProgram.HasExited, "the window program ended");
+                Assert.True(Listening(), "the window program does not listen for links");
+
+                // A second start with a link hands it over and ends at once.
+                Assert.Equal(0, Run(UrlProtocolSettings.PROTOCOL_PREFIX + "Brivitro/Database/1"));
+                Assert.False(windowProgram.HasExited, "the window program ended");
+            }
+            finally
+            {
+                if (!windowProgram.HasExited)
+                {
+                    windowProgram.Kill(true);
+                    windowProgram.WaitForExit();
+                }
             }
         }
     }

@@ -49,6 +49,40 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
             [typeof(List)] = new[] { nameof(List.Key), nameof(List.Id) },
             [typeof(Schema)] = new[] { nameof(Schema.Version) },
             [typeof(State)] = new[] { nameof(State.JobId), nameof(State.Id) },
+            [typeof(ColumnProfile)] = new[] { nameof(ColumnProfile.ValueId) },
+            [typeof(UsersUserGroups)] = new[] { nameof(UsersUserGroups.Id) },
+            [typeof(Configuration)] = new[] { nameof(Configuration.Key) },
+            [typeof(DqRuleDefinitions)] = new[] { nameof(DqRuleDefinitions.RuleId) },
+            [typeof(ExplorerKeywords)] = new[] { nameof(ExplorerKeywords.Keyword) },
+            [typeof(ExplorerNames)] = new[] { nameof(ExplorerNames.Name) },
+            [typeof(Models.Version)] = new[] { nameof(Models.Version.VersionEntryId) },
+            [typeof(SuggestionsDqColumnRules)] = new[] { nameof(SuggestionsDqColumnRules.SuggestionId) },
+            [typeof(SuggestionsGlossaryTerms)] = new[] { nameof(SuggestionsGlossaryTerms.SuggestionId) },
+            [typeof(SuggestionsLookups)] = new[] { nameof(SuggestionsLookups.SuggestionId) },
+            [typeof(SuggestionsLookupsColumnLinks)] = new[] { nameof(SuggestionsLookupsColumnLinks.SuggestionId) },
+            [typeof(SuggestionsLookupsTermLinks)] = new[] { nameof(SuggestionsLookupsTermLinks.SuggestionId) },
+            [typeof(SuggestionsPrimaryKeys)] = new[] { nameof(SuggestionsPrimaryKeys.SuggestionId) },
+            [typeof(SuggestionsDqColumnRulesDetails)] = new[] { nameof(SuggestionsDqColumnRulesDetails.RowId) },
+            [typeof(SuggestionsGlossaryTermsDetails)] = new[] { nameof(SuggestionsGlossaryTermsDetails.RowId) },
+            [typeof(SuggestionsLookupsColumnLinksDetails)] = new[] { nameof(SuggestionsLookupsColumnLinksDetails.RowId) },
+            [typeof(SuggestionsLookupsDetails)] = new[] { nameof(SuggestionsLookupsDetails.RowId) },
+            [typeof(SuggestionsLookupsTermLinksDetails)] = new[] { nameof(SuggestionsLookupsTermLinksDetails.RowId) },
+        };
+
+        /// <summary>
+        /// Tables without a key of their own that only the repository's SQL fills: the
+        /// materialized caches, the daily warehouse figures, the object keywords and the table
+        /// list. Views (names ending in V) are keyless too.
+        /// </summary>
+        private static readonly HashSet<Type> KeylessEntities = new HashSet<Type>
+        {
+            typeof(CacheAreaAncestors), typeof(CacheDataFlows),
+            typeof(CachePermissionsAreas), typeof(CachePermissionsAreasFull),
+            typeof(CachePermissionsDatabases), typeof(CachePermissionsDatabasesFull),
+            typeof(CachePermissionsDomains), typeof(CachePermissionsDomainsFull),
+            typeof(CachePermissionsRepository), typeof(CachePermissionsRepositoryFull),
+            typeof(DwhAssetsSchemaChanges), typeof(DwhDatabasesDaily), typeof(DwhDatabasesTypesDaily),
+            typeof(DwhDqRuleInstancesDaily), typeof(ObjectKeywords), typeof(SysTables)
         };
 
         /// <summary>
@@ -70,9 +104,14 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
             {
                 var entity = modelBuilder.Entity(type);
                 var scheduler = SchedulerEntities.Contains(type);
+                var view = type.Name.EndsWith("V", StringComparison.Ordinal);
                 if (scheduler)
                 {
                     entity.ToTable(type.Name, SchedulerSchema);
+                }
+                else if (view)
+                {
+                    entity.ToView(ToSnakeCase(type.Name));
                 }
                 else
                 {
@@ -81,10 +120,17 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
 
                 foreach (var property in ScalarProperties(type))
                 {
-                    entity.Property(property.Name).HasColumnName(scheduler ? property.Name : ToSnakeCase(property.Name));
+                    entity.Property(property.Name).HasColumnName(scheduler ? property.Name : ColumnName(type, property.Name));
                 }
 
-                var key = Keys.TryGetValue(type, out var keyNames) ? keyNames : FindIdProperty(type);
+                if (type == typeof(UserConnections))
+                {
+                    // The connection's id column is connection_id (see the repository's table definitions).
+                    entity.Property(nameof(UserConnections.UserConnectionId)).HasColumnName("connection_id");
+                }
+
+                var key = view || KeylessEntities.Contains(type) ? null
+                    : Keys.TryGetValue(type, out var keyNames) ? keyNames : FindIdProperty(type);
                 if (key != null)
                 {
                     entity.HasKey(key);
@@ -100,7 +146,7 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
                 foreach (var navigation in ReferenceNavigations(type, entitySet))
                 {
                     var principal = navigation.PropertyType;
-                    var foreignKey = GetProperty(type, navigation.Name + "Id");
+                    var foreignKey = GetProperty(type, ForeignKeyName(navigation.Name));
                     var inverse = FindInverse(principal, type, navigation);
                     var relation = modelBuilder.Entity(type)
                         .HasOne(principal, navigation.Name)
@@ -114,16 +160,34 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
         }
 
         /// <summary>
-        /// Table, column, property: snake_case with a separate part for each run of digits,
-        /// except the numbered custom field columns field1 ... field100.
+        /// The foreign key of a navigation: its name with Id; a navigation named after a column of
+        /// its own (Term -> TermNavigation) drops the Navigation suffix first.
+        /// </summary>
+        private static string ForeignKeyName(string navigationName)
+        {
+            const string suffix = "Navigation";
+            var name = navigationName.EndsWith(suffix, StringComparison.Ordinal)
+                ? navigationName.Substring(0, navigationName.Length - suffix.Length)
+                : navigationName;
+            return name + "Id";
+        }
+
+        /// <summary>
+        /// A property named after its entity with a 1 added (Version.Version1) holds the column
+        /// named after the entity.
+        /// </summary>
+        private static string ColumnName(Type type, string propertyName)
+        {
+            return ToSnakeCase(propertyName == type.Name + "1" ? type.Name : propertyName);
+        }
+
+        /// <summary>
+        /// Table, column, property: snake_case; a run of digits inside the name is a part of its
+        /// own (CustomField1Id -> custom_field_1_id), digits at the end stay with their word
+        /// (Field1 -> field1, Param10 -> param10).
         /// </summary>
         private static string ToSnakeCase(string name)
         {
-            if (name.StartsWith("Field", StringComparison.Ordinal) && name.Length > 5 && name.Skip(5).All(char.IsDigit))
-            {
-                return name.ToLowerInvariant();
-            }
-
             var builder = new StringBuilder();
             for (var i = 0; i < name.Length; i++)
             {
@@ -134,7 +198,8 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
                     var upperStartsWord = char.IsUpper(c)
                         && (char.IsLower(previous) || char.IsDigit(previous)
                             || (char.IsUpper(previous) && i + 1 < name.Length && char.IsLower(name[i + 1])));
-                    var digitStartsPart = char.IsDigit(c) && !char.IsDigit(previous);
+                    var digitStartsPart = char.IsDigit(c) && !char.IsDigit(previous)
+                        && name.Skip(i).Any(char.IsLetter);
                     if (upperStartsWord || digitStartsPart)
                     {
                         builder.Append('_');
@@ -174,7 +239,15 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
                 }
             }
 
-            return GetProperty(type, "Id") != null ? new[] { "Id" } : null;
+            var first = Singular(words[0]);
+            var others = new[]
+            {
+                first + string.Concat(words.Skip(1)) + "Id",
+                first + Singular(words[words.Count - 1]) + "Id",
+                "Id"
+            };
+            var found = others.FirstOrDefault(candidate => GetProperty(type, candidate) != null);
+            return found != null ? new[] { found } : null;
         }
 
         private static List<string> SplitWords(string name)
@@ -191,7 +264,8 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
                 return word.Substring(0, word.Length - 3) + "y";
             }
 
-            if (word.EndsWith("sses", StringComparison.Ordinal) || word.EndsWith("xes", StringComparison.Ordinal))
+            if (word.EndsWith("sses", StringComparison.Ordinal) || word.EndsWith("uses", StringComparison.Ordinal)
+                || word.EndsWith("xes", StringComparison.Ordinal))
             {
                 return word.Substring(0, word.Length - 2);
             }
@@ -257,7 +331,7 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
             var underlying = Nullable.GetUnderlyingType(type) ?? type;
             return underlying.IsPrimitive || underlying.IsEnum || underlying == typeof(string)
                 || underlying == typeof(decimal) || underlying == typeof(DateTime) || underlying == typeof(DateTimeOffset)
-                || underlying == typeof(TimeSpan) || underlying == typeof(Guid) || underlying == typeof(byte[]);
+                || underlying == typeof(TimeSpan) || underlying == typeof(DateOnly) || underlying == typeof(TimeOnly) || underlying == typeof(Guid) || underlying == typeof(byte[]);
         }
 
         private static Type CollectionElement(Type type)
