@@ -28,6 +28,9 @@ namespace Brivitro.App
                 return;
             }
 
+            MonoWinForms.Init();
+            BrivitroDesktopController.RegisterServices();
+
             if (argument != null && argument.EndsWith("." + CommandBuilderBase.COMMANDS_FILE_EXTENSION, StringComparison.OrdinalIgnoreCase))
             {
                 // ProcessCmdCall ends the process with its exit code.
@@ -36,9 +39,7 @@ namespace Brivitro.App
                 return;
             }
 
-            MonoWinForms.Init();
             new SkinRegistration();
-            BrivitroDesktopController.RegisterServices();
 
             bool runFromUrlProtocol = argument != null && argument.StartsWith(UrlProtocolSettings.PROTOCOL_PREFIX, StringComparison.OrdinalIgnoreCase);
             if (runFromUrlProtocol)

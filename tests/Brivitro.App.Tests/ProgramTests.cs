@@ -16,23 +16,23 @@ namespace Brivitro.App.Tests
         private static readonly string ProgramPath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory,
             "../../../../../001_BrivitroApp/bin", new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name, "net8.0/Brivitro.App.dll"));
 
-        private static Process Start(string argument)
+        private static Process Start(string argument, System.Text.StringBuilder output = null)
         {
             var startInfo = new ProcessStartInfo("dotnet") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             startInfo.ArgumentList.Add(ProgramPath);
             if (argument != null)
                 startInfo.ArgumentList.Add(argument);
             var process = Process.Start(startInfo)!;
-            process.OutputDataReceived += (_, _) => { };
-            process.ErrorDataReceived += (_, _) => { };
+            process.OutputDataReceived += (_, e) => { lock (startInfo) output?.AppendLine(e.Data); };
+            process.ErrorDataReceived += (_, e) => { lock (startInfo) output?.AppendLine(e.Data); };
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
             return process;
         }
 
-        private static int Run(string argument)
+        private static int Run(string argument, System.Text.StringBuilder output = null)
         {
-            using var process = Start(argument);
+            using var process = Start(argument, output);
             Assert.True(process.WaitForExit(60_000), "the program did not end");
             return process.ExitCode;
         }
@@ -51,6 +51,23 @@ namespace Brivitro.App.Tests
             try
             {
                 Assert.Equal(-3 & 0xFF, Run(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CommandsFile_ThatIsValid_StopsAtTheLicenceCheck()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".brivitrocmd");
+            File.WriteAllText(file, "<BrivitroCommandsVersion1 />");
+            var output = new System.Text.StringBuilder();
+            try
+            {
+                Assert.NotEqual(0, Run(file, output));
+                Assert.Contains("licence could not be verified", output.ToString());
             }
             finally
             {
