@@ -1,8 +1,5 @@
 using Brivitro.Import.Interfaces;
-using Brivitro.Import.Models;
-using Brivitro.Import.Tools;
 using static Brivitro.Shared.Enums.FilterObjectTypeEnum;
-using System.Collections.Generic;
 
 namespace Brivitro.Import.QueryCommands
 {
@@ -11,70 +8,14 @@ namespace Brivitro.Import.QueryCommands
     /// SQL: every query text is empty and only the object type of each ImportQuery matters. All reads
     /// dimensions, cubes and data source view tables in one pass.
     /// </summary>
-    public class SynchronizeSsasMultidimensionalQueryCommands : SynchronizeDatabaseQueryCommands
+    public class SynchronizeSsasMultidimensionalQueryCommands : ApiSourceQueryCommands
     {
-        private static readonly FilterObjectType[] objectTypes =
-        {
+        public SynchronizeSsasMultidimensionalQueryCommands(ISynchronizeParameters synchronizeParameters) : base(synchronizeParameters,
             FilterObjectType.All,
             FilterObjectType.Dimension,
             FilterObjectType.Cube,
-            FilterObjectType.DataSourceView
-        };
-
-        public SynchronizeSsasMultidimensionalQueryCommands(ISynchronizeParameters synchronizeParameters) : base(synchronizeParameters)
+            FilterObjectType.DataSourceView)
         {
-        }
-
-        /// <summary>
-        /// One entry with empty text per object type of this source that is included for counting.
-        /// </summary>
-        public override List<ImportQuery> CountObjectsQuery()
-        {
-            var importQueries = new List<ImportQuery>();
-            foreach (var objectType in objectTypes)
-            {
-                if (IncludedTypesForCount.Contains(objectType))
-                {
-                    importQueries.Add(new ImportQuery(objectType, string.Empty));
-                }
-            }
-            return importQueries;
-        }
-
-        /// <summary>
-        /// One entry with empty text per object type of this source that is included for import.
-        /// </summary>
-        public override List<ImportQuery> GetObjectsQuery()
-        {
-            var importQueries = new List<ImportQuery>();
-            foreach (var objectType in objectTypes)
-            {
-                if (IncludedTypes.Contains(objectType))
-                {
-                    importQueries.Add(new ImportQuery(objectType, string.Empty));
-                }
-            }
-            return importQueries;
-        }
-
-        public override IEnumerable<string> RelationsQuery()
-        {
-            yield break;
-        }
-
-        public override IEnumerable<string> UniqueConstraintsQuery()
-        {
-            yield break;
-        }
-
-        public override IEnumerable<string> TriggersQuery()
-        {
-            yield break;
-        }
-
-        public override IEnumerable<string> DependenciesQuery()
-        {
-            yield break;
         }
     }
 }

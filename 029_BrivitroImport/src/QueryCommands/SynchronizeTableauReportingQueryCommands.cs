@@ -1,8 +1,5 @@
 using Brivitro.Import.Interfaces;
-using Brivitro.Import.Models;
-using Brivitro.Import.Tools;
 using static Brivitro.Shared.Enums.FilterObjectTypeEnum;
-using System.Collections.Generic;
 
 namespace Brivitro.Import.QueryCommands
 {
@@ -11,68 +8,12 @@ namespace Brivitro.Import.QueryCommands
     /// empty and only the object type of each ImportQuery matters. Workbooks come in as reports and the
     /// data model (flows, data sources and tables) as datasets.
     /// </summary>
-    public class SynchronizeTableauReportingQueryCommands : SynchronizeDatabaseQueryCommands
+    public class SynchronizeTableauReportingQueryCommands : ApiSourceQueryCommands
     {
-        private static readonly FilterObjectType[] objectTypes =
-        {
+        public SynchronizeTableauReportingQueryCommands(ISynchronizeParameters synchronizeParameters) : base(synchronizeParameters,
             FilterObjectType.Report,
-            FilterObjectType.DataModel
-        };
-
-        public SynchronizeTableauReportingQueryCommands(ISynchronizeParameters synchronizeParameters) : base(synchronizeParameters)
+            FilterObjectType.DataModel)
         {
-        }
-
-        /// <summary>
-        /// One entry with empty text per object type of this source that is included for counting.
-        /// </summary>
-        public override List<ImportQuery> CountObjectsQuery()
-        {
-            var importQueries = new List<ImportQuery>();
-            foreach (var objectType in objectTypes)
-            {
-                if (IncludedTypesForCount.Contains(objectType))
-                {
-                    importQueries.Add(new ImportQuery(objectType, string.Empty));
-                }
-            }
-            return importQueries;
-        }
-
-        /// <summary>
-        /// One entry with empty text per object type of this source that is included for import.
-        /// </summary>
-        public override List<ImportQuery> GetObjectsQuery()
-        {
-            var importQueries = new List<ImportQuery>();
-            foreach (var objectType in objectTypes)
-            {
-                if (IncludedTypes.Contains(objectType))
-                {
-                    importQueries.Add(new ImportQuery(objectType, string.Empty));
-                }
-            }
-            return importQueries;
-        }
-
-        public override IEnumerable<string> RelationsQuery()
-        {
-            yield break;
-        }
-
-        public override IEnumerable<string> UniqueConstraintsQuery()
-        {
-            yield break;
-        }
-
-        public override IEnumerable<string> TriggersQuery()
-        {
-            yield break;
-        }
-
-        public override IEnumerable<string> DependenciesQuery()
-        {
-            yield break;
         }
     }
 }

@@ -1,39 +1,11 @@
-using Brivitro.Model.Data.OtherObjects;
-using Brivitro.Shared.Enums;
-
 namespace Brivitro.Model.Data.StewardHub.Models
 {
     /// <summary>
     /// A table-like object without a primary key, with the documentation it belongs to, for the Steward Hub.
     /// </summary>
-    public class PrimaryKeyBaseObjectWithLink
+    public class PrimaryKeyBaseObjectWithLink : StewardHubObjectWithLink
     {
-        public int ObjectId { get; set; }
-        public string ObjectType { get; set; }
-        public string ObjectSubtype { get; set; }
-        public string ObjectSchema { get; set; }
-        public string ObjectName { get; set; }
-        public string ObjectTitle { get; set; }
-        public int ObjectDocumentationId { get; set; }
-        public string ObjectDocumentationType { get; set; }
-        public string ObjectDocumentationClass { get; set; }
-        public string ObjectDocumentationTitle { get; set; }
-        public bool? ObjectDocumentationShowSchema { get; set; }
-        public bool? ObjectDocumentationShowSchemaOverride { get; set; }
         /// <summary>Number of rows from the object's statistics; null when not gathered.</summary>
         public long? StatsRowCount { get; set; }
-        public SharedObjectTypeEnum.ObjectType? ObjectTypeEnum => SharedObjectTypeEnum.StringToType(ObjectType);
-        public string ObjectNameWithSchemaAndTitle => DocumentedObjectNodes.GetNameWithSchemaAndTitle(ObjectSchema, ObjectName, ObjectTitle,
-            ObjectDocumentationShowSchema, ObjectDocumentationShowSchemaOverride);
-
-        public NodeForHyperLinkEdit CreateObjectNode()
-        {
-            return DocumentedObjectNodes.CreateObjectNode(ObjectId, ObjectTypeEnum, ObjectDocumentationId, ObjectDocumentationClass, ObjectNameWithSchemaAndTitle);
-        }
-
-        public NodeForHyperLinkEdit CreateDocumentationNode()
-        {
-            return DocumentedObjectNodes.CreateDocumentationNode(ObjectDocumentationId, ObjectDocumentationType, ObjectDocumentationClass, ObjectDocumentationTitle);
-        }
     }
 }

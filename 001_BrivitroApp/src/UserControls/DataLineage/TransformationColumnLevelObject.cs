@@ -1,0 +1,36 @@
+using Brivitro.Shared.Enums;
+
+namespace Brivitro.App.UserControls.DataLineage;
+
+/// <summary>
+/// Something in the script that is not documented (a constant, a function call) as the start of a
+/// column flow; it is kept as a transformation text value holding its text.
+/// </summary>
+public abstract class TransformationColumnLevelObject : IColumnLevelObject
+{
+    protected TransformationColumnLevelObject(string definition)
+    {
+        TextValueObject = new TextValueObject(FlowTextValueTypeEnum.FlowTextValueType.Transformation, definition);
+    }
+
+    public string Name => TextValueObject.Definition;
+
+    /// <summary>
+    /// Not documented, so it has no id; setting one is ignored.
+    /// </summary>
+    public int? Id
+    {
+        get => null;
+        set { }
+    }
+
+    public SharedObjectTypeEnum.ObjectType? ObjectType => null;
+
+    public FlowTextValueTypeEnum.FlowTextValueType? TextValueType => TextValueObject.TextValueType;
+
+    public string FullName => TextValueObject.Definition;
+
+    public int? TableId => null;
+
+    public TextValueObject TextValueObject { get; }
+}
