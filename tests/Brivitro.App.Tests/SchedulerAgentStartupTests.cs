@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Brivitro.App.Tests
 {
+    [Collection(nameof(StaticData))]
     public class SchedulerAgentStartupTests
     {
         /// <summary>

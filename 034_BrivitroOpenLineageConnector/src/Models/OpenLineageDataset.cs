@@ -4,7 +4,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using Brivitro.Model.Data.DataLineage;
 using Brivitro.Shared.Enums;
-using Brivitro.OpenLineageConnector.Helpers;
+using Brivitro.SapBusinessObjectsConnector.Models.Helpers;
 using Brivitro.OpenLineageConnector.Models.Deserialization;
 
 namespace Brivitro.OpenLineageConnector.Models;

@@ -1,4 +1,4 @@
-using Brivitro.OpenLineageConnector.Helpers;
+using Brivitro.SapBusinessObjectsConnector.Models.Helpers;
 using Brivitro.OpenLineageConnector.Models.Deserialization;
 using Brivitro.Shared.Enums;
 
