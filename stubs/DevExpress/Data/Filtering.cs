@@ -73,11 +73,6 @@ namespace DevExpress.Data.Filtering
         }
     }
 
-    public class ConstantValue : OperandValue
-    {
-        public ConstantValue(object value) : base(value) { }
-    }
-
     public class BinaryOperator : CriteriaOperator
     {
         public BinaryOperator() { }
@@ -135,30 +130,5 @@ namespace DevExpress.Data.Filtering
         public FunctionOperatorType OperatorType { get; set; }
         public List<CriteriaOperator> Operands { get; } = new List<CriteriaOperator>();
         public override string ToString() { return OperatorType + "(" + string.Join(", ", Operands.Select(ToString)) + ")"; }
-    }
-
-    public class UnaryOperator : CriteriaOperator
-    {
-        public UnaryOperator(UnaryOperatorType type, CriteriaOperator operand) { OperatorType = type; Operand = operand; }
-        public UnaryOperatorType OperatorType { get; }
-        public CriteriaOperator Operand { get; }
-        public override string ToString() { return OperatorType + " (" + ToString(Operand) + ")"; }
-    }
-
-    public enum UnaryOperatorType { Not, IsNull, Minus, Plus, BitwiseNot }
-
-    public class InOperator : CriteriaOperator
-    {
-        public InOperator(string propertyName, System.Collections.IEnumerable values)
-        {
-            LeftOperand = new OperandProperty(propertyName);
-            foreach (object value in values)
-            {
-                Operands.Add(new OperandValue(value));
-            }
-        }
-        public CriteriaOperator LeftOperand { get; }
-        public List<CriteriaOperator> Operands { get; } = new List<CriteriaOperator>();
-        public override string ToString() { return ToString(LeftOperand) + " In (" + string.Join(", ", Operands.Select(ToString)) + ")"; }
     }
 }

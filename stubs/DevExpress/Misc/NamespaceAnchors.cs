@@ -11,5 +11,6 @@ namespace DevExpress.XtraEditors.Filtering.Templates { internal static class Nam
 namespace DevExpress.XtraGrid.Controls { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Localization { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Painters { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraGrid.Views.Layout { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraGrid.Views.Printing { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraSpellChecker.Parser { internal static class NamespaceMarker { } }

@@ -58,43 +58,6 @@ namespace DevExpress.Utils.Menu
         public Size SvgImageSize { get; set; }
     }
 
-    public class DXMenuCheckItem : DXMenuItem
-    {
-        public DXMenuCheckItem() { }
-        public DXMenuCheckItem(string caption) : base(caption) { }
-        public DXMenuCheckItem(string caption, bool check) : base(caption) { Checked = check; }
-        public DXMenuCheckItem(string caption, bool check, Image image, EventHandler checkedChanged) : base(caption, null, image) { Checked = check; if (checkedChanged != null) { CheckedChanged += checkedChanged; } }
-
-        public event EventHandler CheckedChanged;
-        private bool isChecked;
-
-        public bool Checked
-        {
-            get { return isChecked; }
-            set
-            {
-                if (isChecked != value)
-                {
-                    isChecked = value;
-                    CheckedChanged?.Invoke(this, EventArgs.Empty);
-                }
-            }
-        }
-
-        protected override void OnClick()
-        {
-            Checked = !Checked;
-            base.OnClick();
-        }
-
-        protected internal override ToolStripItem CreateToolStripItem()
-        {
-            ToolStripMenuItem item = (ToolStripMenuItem)base.CreateToolStripItem();
-            item.Checked = Checked;
-            return item;
-        }
-    }
-
     public class DXMenuItemCollection : List<DXMenuItem>
     {
         public new void Insert(int index, DXMenuItem item) { base.Insert(index, item); }

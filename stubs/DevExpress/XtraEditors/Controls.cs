@@ -222,9 +222,4 @@ namespace DevExpress.XtraEditors.Controls
         public bool Enabled { get; set; } = true;
         public object Tag { get; set; }
     }
-
-    public class RadioGroupItemCollection : List<RadioGroupItem>
-    {
-        public void AddRange(RadioGroupItem[] items) { base.AddRange(items); }
-    }
 }

@@ -142,47 +142,6 @@ namespace DevExpress.XtraEditors
         public void Increment(int value) { Value = Math.Min(Maximum, Value + value); }
     }
 
-    public class PictureEdit : PictureBox
-    {
-        public RepositoryItemPictureEdit Properties { get; } = new RepositoryItemPictureEdit();
-        public object EditValue { get { return Image; } set { Image = value as Image; } }
-    }
-
-    public class RadioGroup : Panel
-    {
-        public event EventHandler SelectedIndexChanged;
-        public event EventHandler EditValueChanged;
-        private int selectedIndex = -1;
-
-        public RepositoryItemRadioGroup Properties { get; } = new RepositoryItemRadioGroup();
-
-        public int SelectedIndex
-        {
-            get { return selectedIndex; }
-            set
-            {
-                if (selectedIndex == value)
-                {
-                    return;
-                }
-                selectedIndex = value;
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
-                EditValueChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
-        public object EditValue
-        {
-            get { return selectedIndex >= 0 && selectedIndex < Properties.Items.Count ? Properties.Items[selectedIndex].Value : null; }
-            set { SelectedIndex = Properties.Items.FindIndex(i => Equals(i.Value, value)); }
-        }
-    }
-
-    public class XtraScrollableControl : Panel
-    {
-        public XtraScrollableControl() { AutoScroll = true; }
-    }
-
     public class ListBoxControl : ListBox
     {
         public event ListBoxDrawItemEventHandler DrawItemEx;

@@ -470,12 +470,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemDateEdit : RepositoryItemPopupBase { }
 
-    public class RepositoryItemRadioGroup : RepositoryItem
-    {
-        public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
-        public int Columns { get; set; }
-    }
-
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
         public PopupContainerControl PopupControl { get; set; }

@@ -144,11 +144,6 @@ namespace DevExpress.XtraEditors.ViewInfo
         public PopupContainerEditViewInfo(RepositoryItem item) : base(item) { }
     }
 
-    public class BaseCheckEditViewInfo : BaseEditViewInfo
-    {
-        public BaseCheckEditViewInfo(RepositoryItem item) : base(item) { }
-    }
-
     public class RadioGroupViewInfo : BaseEditViewInfo
     {
         public RadioGroupViewInfo(RepositoryItem item) : base(item) { }

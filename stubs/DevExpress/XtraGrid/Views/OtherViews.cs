@@ -141,9 +141,3 @@ namespace DevExpress.XtraGrid.Views.Tile.ViewInfo
         public TileViewHitTest HitTest { get { return InItem ? TileViewHitTest.Item : TileViewHitTest.None; } }
     }
 }
-
-namespace DevExpress.XtraGrid.Views.Layout
-{
-    public class LayoutView : ColumnView { }
-
-}
