@@ -65,6 +65,17 @@ namespace Brivitro.App.Onboarding
         }
 
         /// <summary>
+        /// Forgets which hints were shown, so each is shown again.
+        /// </summary>
+        public static void ResetShownMessages()
+        {
+            lock (shownMessagesLock)
+            {
+                shownMessages.Clear();
+            }
+        }
+
+        /// <summary>
         /// The hint for linked objects tells how to start when the container has no objects yet.
         /// </summary>
         public static void AdjustMessageForLinkableContainerContentShown(bool dataSourceEmpty)

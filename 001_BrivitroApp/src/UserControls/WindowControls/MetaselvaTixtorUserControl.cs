@@ -438,7 +438,7 @@ namespace Brivitro.App.UserControls.WindowControls
             }
         }
 
-        public void ResetOnboardings() { }
+        public void ResetOnboardings() => global::Brivitro.App.Onboarding.OnboardingSupport.ResetShownMessages();
 
         public void RestoreDefaultTabView() => GetVisibleUserControl()?.RestoreDefaultTabsOrder();
 
@@ -463,7 +463,8 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void SaveVisibleControl() => Save(false);
 
-        public void SelectDependencyObject(Data.MetadataServer.Model.DependencyRow dependency) { }
+        public void SelectDependencyObject(Data.MetadataServer.Model.DependencyRow dependency) =>
+            BrivitroDesktopController.Container.Resolve<INavigationController>().OpenDependencyRow(dependency);
         public void SelectLookupAndShowValueTab(int lookupId, int lookupDatabaseId, char valuesStatus = 'A') { }
 
         public void SelectObjectAndShowDataLineageTab(SharedObjectTypeEnum.ObjectType objectType, ObjectEventArgs databaseEventArgs, int? processId,
@@ -527,7 +528,19 @@ namespace Brivitro.App.UserControls.WindowControls
         public void Synchronize(DBTreeNode dBTreeNode, bool manualDatabaseImportChanges = false) { }
         public void SynchronizeSchema(DBTreeNode dbTreeNode, bool manualDatabaseImportChanges = false) => Synchronize(dbTreeNode, manualDatabaseImportChanges);
 
-        public void OpenProfileForm(DBTreeNode selectedNode = null, int? selectedColumnId = null, IEnumerable<int> selectedTablesId = null, DBTreeNode focusedNode = null) { }
+        /// <summary>
+        /// Without the profiling licence the upgrade dialog is shown; the profiling window itself is not part of this build.
+        /// </summary>
+        public void OpenProfileForm(DBTreeNode selectedNode = null, int? selectedColumnId = null, IEnumerable<int> selectedTablesId = null, DBTreeNode focusedNode = null)
+        {
+            if (!Functionalities.HasFunctionality(global::Brivitro.LicenseShared.Licenses.Enums.FunctionalityEnum.Functionality.DataProfiling))
+            {
+                using (var profilingForm = new UpgradeDataProfilingForm())
+                {
+                    profilingForm.ShowDialog(FindForm());
+                }
+            }
+        }
 
         public void AfterRemovingNode()
         {
