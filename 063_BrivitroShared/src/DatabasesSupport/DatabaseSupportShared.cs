@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Brivitro.Shared.DatabasesSupport.DatabaseTypes.Interfaces;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.Shared.DatabasesSupport
