@@ -174,6 +174,8 @@ where k.referenced_table_name is not null
 
         /// <summary>
         /// One column query covering tables, views or both, depending on the included types.
+        /// MariaDB gives a nullable column without a default the text NULL as its default; that is
+        /// read as no default.
         /// </summary>
         public override IEnumerable<string> ColumnsQuery(bool getComputedFormula = true)
         {
@@ -210,7 +212,7 @@ where k.referenced_table_name is not null
       c.column_comment as description,
       null as constraint_type,
       case c.is_nullable when 'YES' then 1 else 0 end as nullable,
-      c.column_default as default_value,
+      case when c.column_default = 'NULL' and version() like '%MariaDB%' then null else c.column_default end as default_value,
       case when c.extra like '%GENERATED%' then 1 else 0 end as is_computed,
       case when c.extra like '%auto_increment%' then 1 else 0 end as is_identity,
       {computedFormula} as computed_formula,
@@ -293,6 +295,40 @@ where p.specific_schema = database()
 from information_schema.triggers tr
 where tr.event_object_schema = database()
 " + filter;
+        }
+
+        /// <summary>
+        /// View-to-object dependencies. The catalog has no usage table on every server, so a view
+        /// depends on each table or view whose qualified name (`schema`.`name`, as the server
+        /// writes it in the stored definition) its definition holds. The host is upper-cased and
+        /// its quotes doubled, as the PostgreSQL query does, because it is written into the result
+        /// as the server of both ends.
+        /// </summary>
+        public override IEnumerable<string> DependenciesQuery()
+        {
+            var host = SynchronizeParameters.Host.ToUpper().Replace("'", "''");
+            var referencedType = "(case t.table_type when 'VIEW' then 'VIEW' else 'TABLE' end)";
+            var filterForViews = SynchronizeParameters.Filter.GetFilterStringForDependencies("v.table_schema", "v.table_name", "'VIEW'", referencedType);
+            var filterForTables = SynchronizeParameters.Filter.GetFilterStringForDependencies("t.table_schema", "t.table_name", referencedType, "'VIEW'");
+            var filter = FilterRulesCollection.CombineDependenciesFilter(filterForViews, filterForTables);
+            yield return $@"select 'VIEW' as referencing_type,
+    v.table_schema as referencing_schema_name,
+    '{host}' as referencing_server,
+    v.table_schema as referencing_database_name,
+    v.table_name as referencing_entity_name,
+    '{host}' as referenced_server,
+    t.table_schema as referenced_database_name,
+    t.table_schema as referenced_schema_name,
+    {referencedType} as referenced_type,
+    t.table_name as referenced_entity_name,
+    null as is_caller_dependent,
+    null as is_ambiguous,
+    null as dependency_type
+from information_schema.views v
+inner join information_schema.tables t
+    on locate(concat('`', t.table_schema, '`.`', t.table_name, '`'), v.view_definition) > 0
+where v.table_schema = database()
+{filter}";
         }
     }
 }

@@ -277,7 +277,7 @@ order by table_schema, table_name, position";
         public override IEnumerable<string> UniqueConstraintsQuery()
         {
             var filter = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables, FilterObjectTypeEnum.FilterObjectType.Table, "pk_nsp.nspname", "pk_table.relname");
-            yield return @"SELECT
+            yield return $@"SELECT
     current_database() AS database_name,
     pk_table.relname AS table_name,
     pk_nsp.nspname AS table_schema,
@@ -293,6 +293,37 @@ INNER JOIN pg_catalog.pg_class AS pk_table ON pk_c.conrelid = pk_table.oid
 INNER JOIN pg_catalog.pg_namespace AS pk_nsp ON pk_table.relnamespace = pk_nsp.oid
 INNER JOIN pg_catalog.pg_attribute AS pk_col ON pk_col.attrelid = pk_c.conrelid AND pk_col.attnum = cc.attnum
 WHERE pk_c.contype IN ('p', 'u')
+    AND {NotSystemSchema("pk_nsp.nspname")}
+" + filter;
+        }
+
+        /// <summary>
+        /// The user's triggers (internal ones, such as those behind foreign keys, are left out);
+        /// the events and timing come from the bits of tgtype, the definition from
+        /// pg_get_triggerdef.
+        /// </summary>
+        public override IEnumerable<string> TriggersQuery()
+        {
+            var filter = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables, FilterObjectTypeEnum.FilterObjectType.Table, "n.nspname", "c.relname");
+            yield return $@"select current_database() as database_name,
+    c.relname as table_name,
+    n.nspname as table_schema,
+    tr.tgname as trigger_name,
+    case when tr.tgtype & 16 <> 0 then 1 else 0 end as isupdate,
+    case when tr.tgtype & 8 <> 0 then 1 else 0 end as isdelete,
+    case when tr.tgtype & 4 <> 0 then 1 else 0 end as isinsert,
+    case when tr.tgtype & 2 <> 0 then 1 else 0 end as isbefore,
+    case when tr.tgtype & 66 = 0 then 1 else 0 end as isafter,
+    case when tr.tgtype & 64 <> 0 then 1 else 0 end as isinsteadof,
+    case tr.tgenabled when 'D' then 1 else 0 end as disabled,
+    pg_catalog.pg_get_triggerdef(tr.oid, true) as definition,
+    'TRIGGER' as type,
+    obj_description(tr.oid, 'pg_trigger') as description
+from pg_catalog.pg_trigger tr
+inner join pg_catalog.pg_class c on c.oid = tr.tgrelid
+inner join pg_catalog.pg_namespace n on n.oid = c.relnamespace
+where not tr.tgisinternal
+    and {NotSystemSchema("n.nspname")}
 " + filter;
         }
 

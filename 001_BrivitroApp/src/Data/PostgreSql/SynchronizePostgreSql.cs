@@ -12,6 +12,7 @@ using Brivitro.Model.Data.Procedures.Parameters;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Model.Data.Tables.Constraints;
 using Brivitro.Model.Data.Tables.Relations;
+using Brivitro.Model.Data.Tables.Triggers;
 using Brivitro.Shared.Enums;
 using Npgsql;
 using System;
@@ -248,12 +249,32 @@ namespace Brivitro.App.Data.PostgreSql
             return new ParametersSynchronizationResult(true, results);
         }
 
-        /// <summary>
-        /// Triggers are not read from this source.
-        /// </summary>
         public override TriggersSynchronizationResult GetTriggers(string query, in IEnumerable<ObjectRow> objectsToSynchronize)
         {
-            return new TriggersSynchronizationResult(true);
+            var results = new List<TriggerSynchronizationObject>();
+            if (string.IsNullOrWhiteSpace(query))
+            {
+                return new TriggersSynchronizationResult(true, results);
+            }
+
+            try
+            {
+                using (var command = CommandsWithTimeout.PostgreSql(query, SynchronizeParameters.Connection))
+                using (var reader = command.ExecuteReader(CommandBehavior.Default))
+                {
+                    while (reader.Read())
+                    {
+                        results.Add(new TriggerSynchronizationObject(reader, GetCustomFieldsData()));
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                ExceptionHandler?.Handle(e, e.Message, errorMessageCaption, ProgressManager);
+                return new TriggersSynchronizationResult(false);
+            }
+
+            return new TriggersSynchronizationResult(true, results);
         }
 
         public override DependenciesSynchronizationResult GetDependencies(string query)

@@ -28,6 +28,7 @@ namespace Brivitro.Import.Enums.Extensions
                 { Data.Commands.Enums.DatabaseType.GoogleBigQuery,           Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.GoogleBigQuery },
                 { Data.Commands.Enums.DatabaseType.Db2,                      Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Db2 },
                 { Data.Commands.Enums.DatabaseType.MySql,                    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.MySql },
+                { Data.Commands.Enums.DatabaseType.MySQLCore,                Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.MySql },
                 { Data.Commands.Enums.DatabaseType.Neo4j,                    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Neo4j },
                 { Data.Commands.Enums.DatabaseType.Elasticsearch,            Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Elasticsearch },
                 { Data.Commands.Enums.DatabaseType.AzureSynapsePipelines,    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.AzureSynapsePipelines },
