@@ -1,0 +1,9 @@
+SELECT field_lengths.value, COUNT(*) AS count
+FROM (
+    SELECT CHAR_LENGTH({@CUSTOM_PARAMETER_FIELD_NAME}) AS value
+    FROM {@CUSTOM_PARAMETER_OBJECT_NAME}
+    WHERE ({@CUSTOM_PARAMETER_ROW_FILTER})
+        AND {@CUSTOM_PARAMETER_FIELD_NAME} IS NOT NULL
+) AS field_lengths
+GROUP BY field_lengths.value
+ORDER BY field_lengths.value

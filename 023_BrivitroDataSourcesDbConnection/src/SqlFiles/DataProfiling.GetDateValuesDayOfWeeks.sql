@@ -1,0 +1,8 @@
+SELECT date_values.value, COUNT(*) AS count
+FROM (
+    SELECT CAST(EXTRACT(ISODOW FROM {@CUSTOM_PARAMETER_FIELD_NAME}) AS INTEGER) AS value
+    FROM {@CUSTOM_PARAMETER_OBJECT_NAME}
+    WHERE ({@CUSTOM_PARAMETER_ROW_FILTER})
+) AS date_values
+GROUP BY date_values.value
+ORDER BY date_values.value
