@@ -9,7 +9,9 @@ using Brivitro.App.DataProfiling.Enums;
 using Brivitro.App.DataProfiling.Models;
 using Brivitro.App.Tools.CommandLine.RefreshProfilingCommand;
 using Brivitro.App.Tools.Exceptions;
+using Brivitro.DataSources.Base.DataProfiling.Enums;
 using Brivitro.DataSources.Base.DataProfiling.Model;
+using Brivitro.DataSources.Base.Exceptions;
 using Brivitro.DataSources.Common.Enums;
 using Brivitro.DataSources.Commands;
 using Brivitro.DataSources.Factories;
@@ -182,11 +184,19 @@ namespace Brivitro.App.DataProfiling.Tools
                 if (profilingType != ProfilingType.Values)
                 {
                     result.RowCount = await profiling.GetObjectRowsCount(table.Schema, table.Name, token, filter);
-                    var notNullCount = await profiling.GetColumnRowsCount(table.Schema, table.Name, column.Name, token, filter);
-                    result.ValuesNullRowCount = result.RowCount - notNullCount;
+                    result.ValuesNullRowCount = (await profiling.GetAnyFieldValueContentTypesCountsStatistics(table.Schema, table.Name, column.Name, token, filter))
+                        ?.Where(x => x.FieldValueContentType == FieldValueContentTypeEnum.FieldValueContentType.Null).Sum(x => x.Count);
+                    var notNullCount = result.RowCount - result.ValuesNullRowCount;
                     result.ValuesDistinctRowCount = await profiling.GetRecordsWithUniqueValueCount(table.Schema, table.Name, column.Name, token, filter);
                     result.ValuesNondistinctRowCount = notNullCount - result.ValuesDistinctRowCount;
-                    result.ValuesDefaultRowCount = await profiling.GetRecordsWithDefaultValueCount(table.Schema, table.Name, column.Name, token, filter);
+                    try
+                    {
+                        result.ValuesDefaultRowCount = await profiling.GetRecordsWithDefaultValueCount(table.Schema, table.Name, column.Name, token, filter);
+                    }
+                    catch (DatasourceOperationNotSupportedException)
+                    {
+                        // A source without this count (PostgreSQL) leaves it out and profiles the rest.
+                    }
                     profilingProgress?.QueryRun();
 
                     switch (dataType)
