@@ -13,7 +13,7 @@ FROM (
         COUNT(DISTINCT NULLIF(field_values.value, '')) AS distincts,
         COUNT(NULLIF(field_values.value, '')) AS non_empties
     FROM (
-        SELECT CAST({@CUSTOM_PARAMETER_FIELD_NAME} AS TEXT) AS value
+        SELECT {@CUSTOM_PARAMETER_FIELD_NAME} AS value
         FROM {@CUSTOM_PARAMETER_OBJECT_NAME}
         WHERE ({@CUSTOM_PARAMETER_ROW_FILTER})
     ) AS field_values

@@ -5,7 +5,7 @@ SELECT
     STDDEV_SAMP(field_lengths.length) AS standard_deviation,
     VAR_SAMP(field_lengths.length) AS variance
 FROM (
-    SELECT LENGTH(CAST({@CUSTOM_PARAMETER_FIELD_NAME} AS TEXT)) AS length
+    SELECT LENGTH({@CUSTOM_PARAMETER_FIELD_NAME}) AS length
     FROM {@CUSTOM_PARAMETER_OBJECT_NAME}
     WHERE ({@CUSTOM_PARAMETER_ROW_FILTER})
 ) AS field_lengths
