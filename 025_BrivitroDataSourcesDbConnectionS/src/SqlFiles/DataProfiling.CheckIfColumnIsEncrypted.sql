@@ -1,0 +1,3 @@
+SELECT COUNT(*)
+FROM [sys].[columns]
+WHERE [object_id] = OBJECT_ID(N'{@CUSTOM_PARAMETER_OBJECT_NAME}') AND [name] = N'{@CUSTOM_PARAMETER_COLUMN_NAME}' AND [encryption_type] IS NOT NULL
