@@ -17,12 +17,6 @@ namespace Brivitro.DataSources.Tests
 {
     public class EngineSqlTextsTests
     {
-        /// <summary>
-        /// The engines whose SQL texts have landed (their assembly names less Brivitro.DataSources.DbConnection.); add an
-        /// engine here when its texts land, until every engine CommandsFactory builds is listed.
-        /// </summary>
-        private static readonly string[] EnginesWithTheirTexts = { "PostgreSql", "MySql" };
-
         private static IEnumerable<CommandsSet> EveryEngine()
         {
             // A closed local port: a command whose text is found fails at once on connecting.
@@ -99,10 +93,8 @@ namespace Brivitro.DataSources.Tests
                 AppDomain.CurrentDomain.FirstChanceException -= catchMissing;
             }
 
-            // Other engines' texts are still missing, which shows the names are caught (drop this once all have landed).
-            Assert.NotEmpty(missing);
-            var missingOfLandedEngines = missing.Distinct().Where(name => EnginesWithTheirTexts.Any(engine => name.StartsWith($"Brivitro.DataSources.DbConnection.{engine}.SqlFiles."))).Order().ToList();
-            Assert.True(missingOfLandedEngines.Count == 0, "Not embedded:" + Environment.NewLine + string.Join(Environment.NewLine, missingOfLandedEngines));
+            var notEmbedded = missing.Distinct().Order().ToList();
+            Assert.True(notEmbedded.Count == 0, "Not embedded:" + Environment.NewLine + string.Join(Environment.NewLine, notEmbedded));
         }
     
         [Theory]
