@@ -34,5 +34,12 @@ namespace Brivitro.Repository.EntityFrameworkModel.Models
         public string Path { get; set; }
         public string ItemType { get; set; }
         public int? Level { get; set; }
+        public string DefaultDef { get; set; }
+        public string IdentityDef { get; set; }
+        public int? TableId { get; set; }
+        public int? ColumnId { get; set; }
+        public int? ReportId { get; set; }
+        public bool? SctInserted { get; set; }
+        public bool? SctUpdated { get; set; }
     }
 }

@@ -23,5 +23,10 @@ namespace Brivitro.Repository.EntityFrameworkModel.Models
         public string ParameterMode { get; set; }
         public string Description { get; set; }
         public string DescriptionSource { get; set; }
+        public int? ParameterId { get; set; }
+        public int? ProcedureId { get; set; }
+        public int? ReportId { get; set; }
+        public bool? SctInserted { get; set; }
+        public bool? SctUpdated { get; set; }
     }
 }

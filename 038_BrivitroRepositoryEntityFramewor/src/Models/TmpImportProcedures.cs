@@ -34,5 +34,10 @@ namespace Brivitro.Repository.EntityFrameworkModel.Models
         public string ParentObjectName { get; set; }
         public string ParentObjectSchema { get; set; }
         public string ParentObjectExternalId { get; set; }
+        public string FunctionType { get; set; }
+        public int? ProcedureId { get; set; }
+        public int? ParentId { get; set; }
+        public bool? SctInserted { get; set; }
+        public bool? SctUpdated { get; set; }
     }
 }

@@ -29,5 +29,13 @@ namespace Brivitro.Repository.EntityFrameworkModel.Models
         public string Status { get; set; }
         public string Url { get; set; }
         public string EmbedUrl { get; set; }
+        public string ParentObjectType { get; set; }
+        public string ParentObjectName { get; set; }
+        public string ParentObjectSchema { get; set; }
+        public string ParentObjectExternalId { get; set; }
+        public int? ReportId { get; set; }
+        public int? ParentId { get; set; }
+        public bool? SctInserted { get; set; }
+        public bool? SctUpdated { get; set; }
     }
 }

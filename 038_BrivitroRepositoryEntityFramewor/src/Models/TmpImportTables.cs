@@ -38,5 +38,9 @@ namespace Brivitro.Repository.EntityFrameworkModel.Models
         public string ParentObjectExternalId { get; set; }
         public string Url { get; set; }
         public string EmbedUrl { get; set; }
+        public int? TableId { get; set; }
+        public int? ParentId { get; set; }
+        public bool? SctInserted { get; set; }
+        public bool? SctUpdated { get; set; }
     }
 }

@@ -26,5 +26,9 @@ namespace Brivitro.Repository.EntityFrameworkModel.Models
         public bool? OnDelete { get; set; }
         public bool? Disabled { get; set; }
         public string Definition { get; set; }
+        public int? TableId { get; set; }
+        public int? TriggerId { get; set; }
+        public bool? SctInserted { get; set; }
+        public bool? SctUpdated { get; set; }
     }
 }

@@ -37,7 +37,8 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
         };
 
         /// <summary>
-        /// Keys that the id rule does not find: several columns, or a column not named after the table.
+        /// Keys that the id rule does not find: several columns, or a column not named after the table;
+        /// the import staging tables keep their row id beside the id of the row they stage (TableId).
         /// </summary>
         private static readonly Dictionary<Type, string[]> Keys = new Dictionary<Type, string[]>
         {
@@ -67,6 +68,12 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
             [typeof(SuggestionsLookupsColumnLinksDetails)] = new[] { nameof(SuggestionsLookupsColumnLinksDetails.RowId) },
             [typeof(SuggestionsLookupsDetails)] = new[] { nameof(SuggestionsLookupsDetails.RowId) },
             [typeof(SuggestionsLookupsTermLinksDetails)] = new[] { nameof(SuggestionsLookupsTermLinksDetails.RowId) },
+            [typeof(TmpImportColumns)] = new[] { nameof(TmpImportColumns.Id) },
+            [typeof(TmpImportParameters)] = new[] { nameof(TmpImportParameters.Id) },
+            [typeof(TmpImportProcedures)] = new[] { nameof(TmpImportProcedures.Id) },
+            [typeof(TmpImportReports)] = new[] { nameof(TmpImportReports.Id) },
+            [typeof(TmpImportTables)] = new[] { nameof(TmpImportTables.Id) },
+            [typeof(TmpImportTriggers)] = new[] { nameof(TmpImportTriggers.Id) },
         };
 
         /// <summary>
