@@ -1,0 +1,29 @@
+-- The progress of one area (@id): its documentation progress, as points earned of a total: a described part earns its point.
+SELECT x.[object_points] AS [points],
+    x.[total_object_points] AS [total],
+    x.[object_points], x.[total_object_points], x.[columns_points], x.[total_columns_points], x.[tr_fk_relations_points], x.[total_tr_fk_relations_points], x.[tr_pk_relations_points], x.[total_tr_pk_relations_points],
+    x.[triggers_points], x.[total_triggers_points], x.[keys_points], x.[total_keys_points], x.[parameters_points], x.[total_parameters_points],
+    x.[approved_lookup_values_points], x.[total_approved_lookup_values_points], x.[review_lookup_values_points], x.[total_review_lookup_values_points], x.[lookup_rejected_values_points], x.[total_rejected_lookup_values_points]
+FROM (
+    SELECT CASE WHEN o.[description_plain] <> '' THEN 1 ELSE 0 END AS [object_points], 1 AS [total_object_points],
+        0 AS [columns_points],
+            0 AS [total_columns_points],
+        0 AS [tr_fk_relations_points],
+            0 AS [total_tr_fk_relations_points],
+        0 AS [tr_pk_relations_points],
+            0 AS [total_tr_pk_relations_points],
+        0 AS [triggers_points],
+            0 AS [total_triggers_points],
+        0 AS [keys_points],
+            0 AS [total_keys_points],
+        0 AS [parameters_points],
+            0 AS [total_parameters_points],
+        0 AS [approved_lookup_values_points],
+            0 AS [total_approved_lookup_values_points],
+        0 AS [review_lookup_values_points],
+            0 AS [total_review_lookup_values_points],
+        0 AS [lookup_rejected_values_points],
+            0 AS [total_rejected_lookup_values_points]
+    FROM [areas] o
+    WHERE o.[area_id] = @id
+) x

@@ -1,0 +1,2 @@
+-- The default schema of the user.
+SELECT SCHEMA_NAME();

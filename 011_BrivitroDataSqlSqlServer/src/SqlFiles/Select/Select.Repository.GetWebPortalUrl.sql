@@ -1,0 +1,4 @@
+-- The address of the web catalog.
+SELECT [value]
+FROM [configuration]
+WHERE [key] = 'PORTAL_URL';
