@@ -54,6 +54,35 @@ namespace Brivitro.Repository.Tests
         }
 
         [Fact]
+        public async Task NewRepositoryHasNoUpgradeToApply()
+        {
+            // The version row that the create script writes, read as the upgrade reads it, against the
+            // upgrade scripts that the program bundles.
+            string script;
+            using (var reader = new System.IO.StreamReader(typeof(Brivitro.Scripts.RepositoryFileReader).Assembly
+                .GetManifestResourceStream("Brivitro.Scripts.Scripts.1_create_repository.sql")))
+            {
+                script = reader.ReadToEnd();
+            }
+
+            var row = System.Text.RegularExpressions.Regex.Match(script,
+                @"INSERT INTO \[version\] \(\[version\], \[update\], \[release\], \[stable\][^)]*\)\s*VALUES \((\d+), (\d+), (\d+), (\d)");
+            var created = new RepositoryVersion(int.Parse(row.Groups[1].Value), int.Parse(row.Groups[2].Value), int.Parse(row.Groups[3].Value), row.Groups[4].Value == "1");
+            var provider = new FakeVersionProvider
+            {
+                Current = created,
+                Lowest = created,
+                Bundled = new RepositoryVersionProvider().ListRepositoryAllVersions().ToList()
+            };
+
+            var upgrades = await new UpgradesProvider(provider, new UpgradeValidator()).ListPendingUpgrades("unused");
+
+            Assert.True(row.Success);
+            Assert.Equal(new Version(AppVersion.Major, AppVersion.Minor, AppVersion.Build), new Version(created.Major, created.Minor, created.Build));
+            Assert.Empty(upgrades);
+        }
+
+        [Fact]
         public void UnstableRepositoryGetsItsOwnVersionAgain()
         {
             var validator = new UpgradeValidator();
