@@ -5966,9 +5966,9 @@ CREATE TABLE [tmp_import_columns] (
 GO
 
 CREATE TABLE [tmp_import_dependencies] (
-    [dependency_id] int IDENTITY(1,1) NOT NULL,
+    [dependency_id] int NULL,
     [update_id] int NULL,
-    [id] int NOT NULL DEFAULT 0,
+    [id] int IDENTITY(1,1) NOT NULL,
     [referencing_server] nvarchar(max) NULL,
     [referencing_database] nvarchar(max) NULL,
     [referencing_database_id] int NULL,
@@ -5984,7 +5984,7 @@ CREATE TABLE [tmp_import_dependencies] (
     [is_caller_dependent] nvarchar(max) NULL,
     [is_ambiguous] nvarchar(max) NULL,
     [dependency_type] nvarchar(max) NULL,
-    CONSTRAINT [PK_tmp_import_dependencies] PRIMARY KEY ([dependency_id])
+    CONSTRAINT [PK_tmp_import_dependencies] PRIMARY KEY ([id])
 );
 GO
 

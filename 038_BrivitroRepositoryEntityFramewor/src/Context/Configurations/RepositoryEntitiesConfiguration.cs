@@ -69,6 +69,7 @@ namespace Brivitro.Repository.EntityFrameworkModel.Context.Configurations
             [typeof(SuggestionsLookupsDetails)] = new[] { nameof(SuggestionsLookupsDetails.RowId) },
             [typeof(SuggestionsLookupsTermLinksDetails)] = new[] { nameof(SuggestionsLookupsTermLinksDetails.RowId) },
             [typeof(TmpImportColumns)] = new[] { nameof(TmpImportColumns.Id) },
+            [typeof(TmpImportDependencies)] = new[] { nameof(TmpImportDependencies.Id) },
             [typeof(TmpImportParameters)] = new[] { nameof(TmpImportParameters.Id) },
             [typeof(TmpImportProcedures)] = new[] { nameof(TmpImportProcedures.Id) },
             [typeof(TmpImportReports)] = new[] { nameof(TmpImportReports.Id) },
