@@ -1,0 +1,9 @@
+-- The id of a table of the documentation by its name and schema (a NULL schema matching an empty one), of the given
+-- type when one is given.
+SELECT TOP (1) t.[table_id]
+FROM [tables] t
+WHERE t.[database_id] = @database_id
+    AND t.[name] = @name
+    AND COALESCE(t.[schema], '') = COALESCE(@schema, '')
+    AND (@object_type IS NULL OR t.[object_type] = @object_type)
+ORDER BY t.[table_id];

@@ -1,0 +1,30 @@
+-- Overwrites, in the matched tables, the custom fields that this documentation takes from the source (update_values)
+-- and that tables show, except the field named @forbidden_cf_name; one UPDATE a field, its name from custom_fields.
+DECLARE @cf_name NVARCHAR(128);
+DECLARE @sql NVARCHAR(MAX);
+DECLARE cf_cursor CURSOR LOCAL FAST_FORWARD FOR
+    SELECT DISTINCT cf.[field_name]
+    FROM [documentation_custom_fields] dcf
+    INNER JOIN [custom_fields] cf ON dcf.[custom_field_id] = cf.[custom_field_id]
+    WHERE dcf.[database_id] = @database_id
+        AND dcf.[update_values] = 1
+        AND cf.[table_visibility] = 1
+        AND cf.[field_name] <> ISNULL(@forbidden_cf_name, '');
+
+OPEN cf_cursor;
+FETCH NEXT FROM cf_cursor INTO @cf_name;
+WHILE @@FETCH_STATUS = 0
+BEGIN
+    SET @sql = N'
+    UPDATE t
+    SET t.' + QUOTENAME(@cf_name) + N' = it.' + QUOTENAME(@cf_name) + N'
+    FROM [tables] t
+    INNER JOIN [tmp_import_tables] it ON t.[table_id] = it.[table_id]
+    WHERE it.[status] <> ''D''
+        AND it.[database_id] = @database_id
+        AND it.[update_id] = @update_id;';
+    EXEC sp_executesql @sql, N'@database_id INT, @update_id INT', @database_id, @update_id;
+    FETCH NEXT FROM cf_cursor INTO @cf_name;
+END
+CLOSE cf_cursor;
+DEALLOCATE cf_cursor;
