@@ -1,0 +1,9 @@
+-- Points the staged history rows of columns at their columns, now that new columns have their ids.
+UPDATE tc
+SET [row_id] = ic.[column_id]
+FROM [tmp_changes_history] tc
+INNER JOIN [tmp_import_columns] ic ON tc.[tmp_table_row_id] = ic.[id]
+WHERE tc.[table] = 'columns'
+    AND ic.[column_id] IS NOT NULL
+    AND tc.[update_id] = @update_id
+    AND tc.[database_id] = @database_id;
