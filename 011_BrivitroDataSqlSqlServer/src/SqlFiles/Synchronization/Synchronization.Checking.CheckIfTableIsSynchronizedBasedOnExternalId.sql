@@ -1,0 +1,9 @@
+-- Counts the active tables of the documentation with this external id and type that are synchronized: modified in the
+-- repository (or synchronized) no earlier than the source modified them.
+SELECT COUNT(*)
+FROM [tables] o
+WHERE o.[database_id] = @database_id
+    AND o.[external_id] = @external_id
+    AND (@object_type IS NULL OR o.[object_type] = @object_type)
+    AND o.[status] = 'A'
+    AND COALESCE(o.[dbms_last_modification_date], o.[synchronization_date]) >= @dbms_modify_date;

@@ -1,0 +1,8 @@
+-- Marks deleted by this update the unique constraints of the deleted object (those not deleted yet).
+UPDATE [unique_constraints]
+SET [status] = 'D',
+    [update_id] = @update_id,
+    [modified_by] = @modified_by,
+    [last_modification_date] = COALESCE(@server_time, GETDATE())
+WHERE [table_id] = @object_id
+    AND ISNULL([status], '') <> 'D';
