@@ -1,0 +1,3 @@
+-- Removes a dependency a user added.
+DELETE FROM [dependencies]
+WHERE [dependency_id] = @dependency_id;

@@ -1,0 +1,4 @@
+-- Clears the staged relations of this documentation's update once the import has used them.
+DELETE FROM [tmp_import_relations]
+WHERE [database_id] = @database_id
+    AND [update_id] = @update_id;

@@ -1,0 +1,5 @@
+-- Marks every procedure of the documentation as not found in the source, before an import marks again those it finds.
+UPDATE [procedures]
+SET [exists_in_dbms] = 0,
+    [modified_by] = @modified_by
+WHERE [database_id] = @database_id;

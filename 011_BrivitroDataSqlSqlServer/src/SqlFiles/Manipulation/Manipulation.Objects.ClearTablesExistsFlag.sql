@@ -1,0 +1,5 @@
+-- Marks every table of the documentation as not found in the source, before an import marks again those it finds.
+UPDATE [tables]
+SET [exists_in_dbms] = 0,
+    [modified_by] = @modified_by
+WHERE [database_id] = @database_id;
