@@ -1,5 +1,6 @@
--- Renames, in the dependencies and in their descriptions, the object that uses others (the referencing side) to its new schema and name;
--- the object is matched by server, database, schema (NULL as empty), name and type (a dependency without one matching).
+-- Renames, in the dependencies and in their descriptions, the object that uses others (the referencing side) to its new
+-- schema and name; the object is matched by server, database, schema (NULL as empty), name and type (a dependency
+-- without one matching).
 UPDATE [dependencies]
 SET [referencing_schema] = @new_schema,
     [referencing_name] = @new_name,

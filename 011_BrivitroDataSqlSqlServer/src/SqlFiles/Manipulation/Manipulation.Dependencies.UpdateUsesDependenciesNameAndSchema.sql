@@ -1,5 +1,6 @@
--- Renames, in the dependencies and in their descriptions, the object used by others (the referenced side) to its new schema and name;
--- the object is matched by server, database, schema (NULL as empty), name and type (a dependency without one matching).
+-- Renames, in the dependencies and in their descriptions, the object used by others (the referenced side) to its new
+-- schema and name; the object is matched by server, database, schema (NULL as empty), name and type (a dependency
+-- without one matching).
 UPDATE [dependencies]
 SET [referenced_schema] = @new_schema,
     [referenced_name] = @new_name,
