@@ -21,6 +21,9 @@ namespace Brivitro.Scripts.Tests
             "Select.Repository.", "Select.Licenses.", "Select.Common.", "Select.Search.", "Select.Progress.", "Select.StewardHub.",
             "Manipulation.Permissions.", "Manipulation.DataFlows.", "Manipulation.Keywords.", "Manipulation.Notifications.",
             "Manipulation.Suggestions.",
+            // part 2: importing a source, the tables side
+            "Synchronization.Tables.", "Synchronization.Checking.", "Synchronization.Dependencies.", "Synchronization.Objects.",
+            "Manipulation.ImportTables.", "Manipulation.Objects.", "Manipulation.Dependencies.", "Select.Dependencies.",
         };
 
         private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
@@ -40,6 +43,9 @@ namespace Brivitro.Scripts.Tests
             ["FIELD_NAME_TO_JOIN"] = "'field1'",
             ["CUSTOM_FIELDS_COLUMNS"] = ", CASE WHEN [current].[field1] = @word THEN 1 ELSE 0 END AS [found_in_field1]",
             ["CUSTOM_FIELDS_CONDITION"] = " OR [current].[field1] = @word",
+            ["TABLES_OBJECT_TYPES"] = "'TABLE', 'VIEW'",
+            ["TABLES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'TABLE', 'VIEW'",
+            ["PROCEDURES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'PROCEDURE', 'FUNCTION'",
         };
 
         private static readonly Assembly[] TextAssemblies =
