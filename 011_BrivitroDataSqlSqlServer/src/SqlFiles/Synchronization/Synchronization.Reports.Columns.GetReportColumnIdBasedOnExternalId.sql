@@ -1,0 +1,8 @@
+-- The id of a column of the report by its external id under the given parent column (a top-level column when none is
+-- given).
+SELECT TOP (1) c.[column_id]
+FROM [columns] c
+WHERE c.[report_id] = @report_id
+    AND c.[external_id] = @external_id
+    AND (c.[parent_id] = @parent_id OR (@parent_id IS NULL AND c.[parent_id] IS NULL))
+ORDER BY c.[column_id];

@@ -1,0 +1,16 @@
+-- Logs an ADDED change for each staged column of a report of this update marked inserted; nothing on a documentation's
+-- first import (update of type IMPORT).
+IF NOT EXISTS (SELECT 1 FROM [schema_updates] u WHERE u.[update_id] = @update_id AND u.[type] = 'IMPORT')
+    INSERT INTO [columns_changes] ([column_id], [report_id], [database_id], [table_schema], [table_name], [ordinal_position],
+        [column_name], [path], [parent_id], [level], [item_type], [datatype], [data_length], [nullable], [default_value],
+        [is_identity], [is_computed], [computed_formula], [operation], [valid_from], [update_id], [external_id])
+    SELECT ic.[column_id], r.[report_id], @database_id, r.[schema], r.[name], ic.[ordinal_position],
+        ic.[name], ic.[path], c.[parent_id], ic.[level], ic.[item_type], ic.[datatype], ic.[data_length], ic.[nullable], ic.[default_value],
+        ic.[is_identity], ic.[is_computed], ic.[computed_formula], 'ADDED', GETDATE(), @update_id, ic.[external_id]
+    FROM [tmp_import_columns] ic
+    INNER JOIN [reports] r ON ic.[report_id] = r.[report_id]
+    INNER JOIN [columns] c ON ic.[column_id] = c.[column_id]
+    WHERE ic.[update_id] = @update_id
+        AND ic.[database_id] = @database_id
+        AND ic.[sct_inserted] = 1
+        AND r.[update_id] = @update_id;

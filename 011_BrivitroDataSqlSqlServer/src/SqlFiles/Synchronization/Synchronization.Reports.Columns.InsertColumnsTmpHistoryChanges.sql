@@ -1,0 +1,32 @@
+-- Stages a history row for each column that history_changes_columns tracks for columns, where the import brings a value
+-- for a column of a report of this update and the repository holds none (a new column holds none at all); runs before
+-- the columns are updated. row_id is filled in by UpdateColumnRowIdTmpHistoryChanges.
+DECLARE @column_name NVARCHAR(128);
+DECLARE @sql NVARCHAR(MAX);
+DECLARE column_name_cursor CURSOR LOCAL FAST_FORWARD FOR
+    SELECT [column_name] FROM [history_changes_columns] WHERE [columns] = 1;
+
+OPEN column_name_cursor;
+FETCH NEXT FROM column_name_cursor INTO @column_name;
+WHILE @@FETCH_STATUS = 0
+BEGIN
+    SET @sql = N'
+    INSERT INTO [tmp_changes_history] ([update_id], [database_id], [table], [column], [tmp_table_row_id], [row_id], [value],
+        [value_plain], [user_id], [product], [client_version], [source_id])
+    SELECT @update_id, @database_id, ''columns'', @column_name, ic.[id], NULL, ic.' + QUOTENAME(@column_name) + N',
+        NULL, @license_id, @product, @product_version, NULL
+    FROM [tmp_import_columns] ic
+    INNER JOIN [reports] r ON ic.[report_id] = r.[report_id]
+    LEFT JOIN [columns] c ON ic.[column_id] = c.[column_id]
+    WHERE ic.[database_id] = @database_id
+        AND ic.[update_id] = @update_id
+        AND r.[update_id] = @update_id
+        AND DATALENGTH(ic.' + QUOTENAME(@column_name) + N') <> 0
+        AND (c.' + QUOTENAME(@column_name) + N' IS NULL OR DATALENGTH(c.' + QUOTENAME(@column_name) + N') = 0);';
+    EXEC sp_executesql @sql,
+        N'@update_id INT, @database_id INT, @column_name NVARCHAR(128), @license_id INT, @product NVARCHAR(MAX), @product_version NVARCHAR(MAX)',
+        @update_id, @database_id, @column_name, @license_id, @product, @product_version;
+    FETCH NEXT FROM column_name_cursor INTO @column_name;
+END
+CLOSE column_name_cursor;
+DEALLOCATE column_name_cursor;
