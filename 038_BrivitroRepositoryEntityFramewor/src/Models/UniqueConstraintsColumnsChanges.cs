@@ -26,5 +26,8 @@ namespace Brivitro.Repository.EntityFrameworkModel.Models
         public DateTime? ValidTo { get; set; }
         public DateTime CreationDate { get; set; }
         public string CreatedBy { get; set; }
+        public string Description { get; set; }
+        public DateTime? DescriptionDate { get; set; }
+        public string DescriptionBy { get; set; }
     }
 }

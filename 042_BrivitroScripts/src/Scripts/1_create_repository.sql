@@ -7294,6 +7294,9 @@ CREATE TABLE [unique_constraints_columns_changes] (
     [valid_to] datetime2 NULL,
     [creation_date] datetime2 NOT NULL DEFAULT GETDATE(),
     [created_by] nvarchar(max) NULL,
+    [description] nvarchar(max) NULL,
+    [description_date] datetime2 NULL,
+    [description_by] nvarchar(max) NULL,
     CONSTRAINT [PK_unique_constraints_columns_changes] PRIMARY KEY ([id])
 );
 GO
