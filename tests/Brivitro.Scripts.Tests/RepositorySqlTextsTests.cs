@@ -24,6 +24,10 @@ namespace Brivitro.Scripts.Tests
             // part 2: importing a source, the tables side
             "Synchronization.Tables.", "Synchronization.Checking.", "Synchronization.Dependencies.", "Synchronization.Objects.",
             "Manipulation.ImportTables.", "Manipulation.Objects.", "Manipulation.Dependencies.", "Select.Dependencies.",
+            // part 3: importing procedures and reports, interface tables and the schema-change history
+            "Synchronization.Procedures.", "Synchronization.Reports.", "Select.InterfaceTables.", "Manipulation.InterfaceTables.",
+            "Manipulation.Reports.", "Select.ReportsUsage.", "Manipulation.ReportsUsage.", "Select.SchemaImportsAndChanges.",
+            "Manipulation.SchemaImportsAndChanges.",
         };
 
         private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
@@ -46,6 +50,18 @@ namespace Brivitro.Scripts.Tests
             ["TABLES_OBJECT_TYPES"] = "'TABLE', 'VIEW'",
             ["TABLES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'TABLE', 'VIEW'",
             ["PROCEDURES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'PROCEDURE', 'FUNCTION'",
+            ["IDS"] = "1, 2",
+            ["reports_IDs"] = "1, 2",
+            ["FIELD_NAME"] = "[field1]",
+            ["TABLE_NAME"] = "[tables_changes]",
+            ["ITEM_TYPES"] = "'COLUMN'",
+            ["OBJECT_SUBTYPES"] = "'TABLE'",
+            ["TRIGGER_TYPES"] = "'TRIGGER'",
+            ["PROCEDURES_OBJECT_TYPES"] = "'PROCEDURE', 'FUNCTION'",
+            ["REPORTS_OBJECT_TYPES"] = "'REPORT'",
+            ["REPORTS_IN_TABLES_TABLE"] = "'REPORT'",
+            ["REPORT_TYPES_STORED_IN_TABLES_TABLE"] = "'REPORT'",
+            ["UPDATE_FIELDS"] = "[field1] = @update_field_0",
         };
 
         private static readonly Assembly[] TextAssemblies =
