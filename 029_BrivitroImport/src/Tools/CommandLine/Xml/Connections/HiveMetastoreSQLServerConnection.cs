@@ -74,7 +74,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
                     Host = this.Host,
                     Login = this.User,
                     Password = decryptedPassword,
-                    AuthenticationType = this.GetAuthenticationType(),
+                    AuthenticationType = SqlServerConnection.GetAuthenticationType(this.AuthenticationType),
                     Port = this.Port,
                     WithPooling = withPooling,
                     Encrypt = encrypt,
@@ -91,7 +91,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
         /// </summary>
         public override string GetDatabaseFull() => $"{this.Database}@{this.Host}";
 
-        public override bool? GetIsWindowsAuthentication() => this.IsWindowsAuthentication(this.GetAuthenticationType());
+        public override bool? GetIsWindowsAuthentication() => SqlServerConnection.IsWindowsAuthentication(SqlServerConnection.GetAuthenticationType(this.AuthenticationType));
 
         public override string GetLogin() => this.User;
 
@@ -127,12 +127,12 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
 
         public override bool SetDataInDatabaseRow(IImportDatabaseRow databaseRow, IExceptionHandler exceptionHandler)
         {
-            var authenticationType = this.GetAuthenticationType();
+            var authenticationType = SqlServerConnection.GetAuthenticationType(this.AuthenticationType);
 
             databaseRow.Host = this.Host;
             databaseRow.Port = this.Port;
             databaseRow.SelectedAuthenticationType = authenticationType;
-            databaseRow.WindowsAutentication = this.IsWindowsAuthentication(authenticationType);
+            databaseRow.WindowsAutentication = SqlServerConnection.IsWindowsAuthentication(authenticationType);
             databaseRow.User = this.User;
             this.SetPassword(databaseRow, this.Password);
             databaseRow.Name = this.Database;
@@ -142,21 +142,6 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
             return true;
         }
 
-        /// <summary>
-        /// A missing or unknown AuthenticationType reads as a SQL Server login.
-        /// </summary>
-        private Shared.Enums.AuthenticationType.AuthenticationTypeEnum GetAuthenticationType()
-        {
-            return string.IsNullOrEmpty(this.AuthenticationType)
-                ? Shared.Enums.AuthenticationType.AuthenticationTypeEnum.SQLServerAuthentication
-                : Shared.Enums.AuthenticationType.StringToType(this.AuthenticationType);
-        }
-
-        private bool IsWindowsAuthentication(Shared.Enums.AuthenticationType.AuthenticationTypeEnum authenticationType)
-        {
-            return authenticationType == Shared.Enums.AuthenticationType.AuthenticationTypeEnum.WindowsAuthentication
-                || authenticationType == Shared.Enums.AuthenticationType.AuthenticationTypeEnum.Windows;
-        }
         #endregion
     }
 }

@@ -55,6 +55,15 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
 
         public override string GetConnectionString(bool withPooling, bool encrypt, bool trustServerCertificate)
         {
+            return Brivitro.Import.SourcesSupports.Helpers.Connections.GetConnectionString(
+                GetConnectionStringParameters(withPooling, encrypt, trustServerCertificate), GetConnectionCommandType());
+        }
+
+        /// <summary>
+        /// The row's fields as the connections support of the type takes them.
+        /// </summary>
+        protected virtual ConnectionStringParameters GetConnectionStringParameters(bool withPooling, bool encrypt, bool trustServerCertificate)
+        {
             var decryptedPassword = string.Empty;
             if (Password != null && Password.Value != null)
             {
@@ -63,7 +72,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
                 else
                     decryptedPassword = Password.Value;
             }
-            return Brivitro.Import.SourcesSupports.Helpers.Connections.GetConnectionString(new ConnectionStringParameters()
+            return new ConnectionStringParameters()
             {
                 ApplicationName = StaticDataStrategy.ApplicationName,
                 Database = Database,
@@ -85,7 +94,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
                 Param8 = Param8,
                 Param9 = Param9,
                 Param10 = Param10
-            }, GetConnectionCommandType());
+            };
         }
 
         public override string GetHost()
