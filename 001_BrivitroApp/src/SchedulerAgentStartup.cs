@@ -203,6 +203,9 @@ namespace Brivitro.App
         private static void ConfigureApplication(this IHost app, string connectionString)
         {
             CmdImportController.SetupLoginInfoAndLicense();
+            // The agent runs commands files only; without a verified licence it stops before the repository.
+            if (StaticData.License?.IsValid != true)
+                throw new UnauthorizedAccessException(Helpers.Licenses.LicenseHelper.CmdImportLicenseRefusedMessage);
             StaticData.Initialize(DatabaseType.SqlServer, connectionString, new ConsoleMessageBoxProvider());
             StaticData.BrivitroConnectionDetails = new Tools.ConnectionDetails(connectionString);
             StaticData.UnitOfWork = (Data.MetadataServer.IUnitOfWork)app.Services.GetService(typeof(Data.MetadataServer.IUnitOfWork));

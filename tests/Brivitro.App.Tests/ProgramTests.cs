@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using Brivitro.App.Tools.URLProtocol;
 using Brivitro.SQLServerExpressInstaller.Tests;
+using Brivitro.Tests.Shared;
 using Xunit;
 
 namespace Brivitro.App.Tests
@@ -10,6 +11,7 @@ namespace Brivitro.App.Tests
     /// <summary>
     /// The desktop program's ways in, each run as the program itself: a separate process started on Brivitro.App.dll.
     /// </summary>
+    [Collection(nameof(StaticData))]
     public class ProgramTests : IClassFixture<XvfbDisplay>
     {
         // The program's own build output (bin/<Configuration>/net8.0), beside the test's.
@@ -58,20 +60,26 @@ namespace Brivitro.App.Tests
             }
         }
 
+        /// <summary>
+        /// A valid file stops at the licence check: each command is refused, written to the log the file names and
+        /// counted in the exit code.
+        /// </summary>
         [Fact]
-        public void CommandsFile_ThatIsValid_StopsAtTheLicenceCheck()
+        public void CommandsFile_WithAnImport_StopsAtTheLicenceCheck_AndCountsAndLogsIt()
         {
-            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".brivitrocmd");
-            File.WriteAllText(file, "<BrivitroCommandsVersion1 />");
+            var folder = Directory.CreateTempSubdirectory().FullName;
             var output = new System.Text.StringBuilder();
             try
             {
-                Assert.NotEqual(0, Run(file, output));
+                var file = CommandsFileTests.WriteImportFile(Brivitro.Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.MySql, TestDatabase.MariaDb, folder, folder);
+
+                Assert.Equal(1, Run(file, output));
                 Assert.Contains("licence could not be verified", output.ToString());
+                Assert.Contains("licence could not be verified", File.ReadAllText(Assert.Single(Directory.GetFiles(folder, "*.log"))));
             }
             finally
             {
-                File.Delete(file);
+                Directory.Delete(folder, true);
             }
         }
 

@@ -84,7 +84,8 @@ namespace Brivitro.App.Classes.Synchronize
             Host = documentation.Host;
             Port = documentation.Port;
             User = documentation.User;
-            Password = documentation.Password;
+            // The repository keeps the password encrypted (DatabaseAddingService writes PasswordEncrypted).
+            PasswordEncrypted = documentation.Password;
             WindowsAutentication = documentation.WindowsAuthentication ?? false;
             SelectedAuthenticationType = AuthenticationType.StringToType(documentation.ConnectionType);
             ServiceName = documentation.ServiceName;
@@ -435,7 +436,16 @@ namespace Brivitro.App.Classes.Synchronize
         public string DefaultSchema { get; set; }
         public string User { get; set; }
         public string Password { get; set; }
-        public string PasswordEncrypted { get; set; }
+
+        /// <summary>
+        /// The password as the repository and commands files keep it, encrypted; it reads and
+        /// writes Password, so the two forms always agree.
+        /// </summary>
+        public string PasswordEncrypted
+        {
+            get => string.IsNullOrEmpty(Password) ? Password : new Brivitro.Settings.Cryptography.SimpleAES().EncryptToString(Password);
+            set => Password = string.IsNullOrEmpty(value) ? value : new Brivitro.Settings.Cryptography.SimpleAES().DecryptString(value);
+        }
         public bool? HasMultipleSchemas { get; set; }
         public string CustomConnectorFilePath { get; set; }
         public int? CustomConnectorId { get; set; }

@@ -13,13 +13,19 @@ namespace Brivitro.App.Helpers.Licenses
     public class LicenseHelper
     {
         /// <summary>
+        /// Why a command-line run or the scheduler agent is refused.
+        /// </summary>
+        public const string CmdImportLicenseRefusedMessage = "The licence could not be verified. Sign in to the desktop program with a valid licence and try again.";
+
+        /// <summary>
         /// The licence of a command-line run is read from a licence file whose signature is verified
-        /// against the vendor's key. This build holds no key, so no licence file can be verified and
-        /// the run is refused.
+        /// against the vendor's key. This build holds no key, so no licence of a file can be
+        /// verified: the data holds none, <see cref="StaticData.License"/> stays unverified and the
+        /// run's commands are refused.
         /// </summary>
         public static LicenseFileData CreateLicenseForCmdImport()
         {
-            throw new UnauthorizedAccessException("The licence could not be verified. Sign in to the desktop program with a valid licence and try again.");
+            return new LicenseFileData();
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Brivitro.App.Tools.CommandLine.DataQualityCommand;
 using Brivitro.App.Tools.CommandLine.ImportCommand;
@@ -36,8 +35,6 @@ namespace Brivitro.App.Tools.CommandLine
             public int FailedCommandsCount { get; set; }
         }
 
-        private static readonly Regex dateTimePlaceholder = new Regex(@"\{DateTime:(?<format>[^}]*)\}", RegexOptions.Compiled);
-
         /// <summary>
         /// The log of the run; null when the file's settings name no log file.
         /// </summary>
@@ -56,10 +53,7 @@ namespace Brivitro.App.Tools.CommandLine
                 return;
             }
 
-            var now = DateTime.Now;
-            path = dateTimePlaceholder.Replace(path, match => now.ToString(match.Groups["format"].Value));
-            path = path.Replace("{MyDocuments}", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments));
-            path = PathHelpers.GetRootedOrRelative(commands.CommandsFilePath, path);
+            path = PathHelpers.GetRootedOrRelative(commands.CommandsFilePath, PathHelpers.FillPlaceholders(path));
             Log = new Tools.Log(path);
         }
 
@@ -90,6 +84,14 @@ namespace Brivitro.App.Tools.CommandLine
         {
             var result = new CommandsProcessorResult();
             var log = Log ?? CmdImportController.CmdImportLog ?? new Tools.Log();
+            // Without a verified licence no command runs: each one is refused and counted as failed.
+            if (StaticData.License?.IsValid != true)
+            {
+                log.Write("Unable to run the commands.", App.Helpers.Licenses.LicenseHelper.CmdImportLicenseRefusedMessage);
+                result.ErrorsCount = result.FailedCommandsCount = commands?.Commands?.Count ?? 0;
+                return result;
+            }
+
             foreach (var command in commands?.Commands ?? Enumerable.Empty<CommandBase>())
             {
                 var processor = CreateProcessor(command, log, commands.CommandsFilePath);
@@ -131,6 +133,8 @@ namespace Brivitro.App.Tools.CommandLine
                 RefreshLookups => new RefreshLookupsProcessor(log, commandsFilePath),
                 RefreshProfiling => new RefreshProfilingProcessor(log, commandsFilePath),
                 TestConnection => new TestConnectionCommand.TestConnectionProcessor(log, commandsFilePath),
+                Xml.Import => new ImportProcessor(log, commandsFilePath),
+                ExportVersion2 => new ExportCommand.ExportProcessor(log, commandsFilePath),
                 _ => null
             };
         }

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Brivitro.App.Tools.CommandLine.Tools;
 using Brivitro.App.Tools.CommandLine.Xml.Commands.Base;
+using Brivitro.App.Tools.Exceptions;
+using Brivitro.App.Tools.GeneralHandling;
 using Brivitro.Shared.Tools.Exceptions;
 
 namespace Brivitro.App.Tools.CommandLine
@@ -39,7 +42,7 @@ namespace Brivitro.App.Tools.CommandLine
         /// repository's version fits the program. Each failure is written to the log and gives
         /// false.
         /// </summary>
-        protected bool InitializeRepository(RepositoryDocumentationCommandBase command, Form owner = null)
+        protected bool InitializeRepository(RepositoryCommandBase command, Form owner = null)
         {
             if (command?.RepositoryConnection == null)
             {
@@ -65,6 +68,42 @@ namespace Brivitro.App.Tools.CommandLine
                 Log.Write("Unable to connect to the repository " + command.RepositoryConnection.GetDatabaseFull() + ".", exception.Message);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Runs a command on the repository it names: a disabled command fails at once; otherwise the
+        /// repository is connected and <paramref name="process"/> returns the failures of the work.
+        /// Exceptions are counted, and the stored handling results, the elapsed time and the outcome
+        /// ("{name} failed." or "{name} finished successfully.") are logged.
+        /// </summary>
+        protected int ProcessOnRepository(RepositoryCommandBase command, string name, Func<int> process, Form owner)
+        {
+            if (!command.IsEnabled)
+            {
+                Log.Write("Command is not enabled.");
+                return 1;
+            }
+
+            var stopwatch = Stopwatch.StartNew();
+            int handlingResultsCount = 0;
+            try
+            {
+                handlingResultsCount += InitializeRepository(command, owner) ? process() : 1;
+            }
+            catch (Exception exception)
+            {
+                GeneralHandlingSupport.StoreResult(GeneralExceptionHandling.Handle(exception, setDefaultHandlingSettings: false, owner: owner));
+                handlingResultsCount++;
+            }
+            finally
+            {
+                handlingResultsCount += LogHandlingResults(GeneralHandlingSupport.StoredHandlingResults);
+                GeneralHandlingSupport.ClearStoredHandlingResults();
+                Log.WriteSimple($"Elapsed time: {stopwatch.Elapsed:hh\\:mm\\:ss}.");
+                Log.Write(handlingResultsCount > 0 ? $"{name} failed." : $"{name} finished successfully.");
+            }
+
+            return handlingResultsCount;
         }
 
         /// <summary>

@@ -1,9 +1,23 @@
+using System;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace Brivitro.App.Tools.CommandLine.Tools;
 
 static class PathHelpers
 {
+    private static readonly Regex dateTimePlaceholder = new Regex(@"\{DateTime:(?<format>[^}]*)\}", RegexOptions.Compiled);
+
+    /// <summary>
+    /// Fills in the placeholders {DateTime:format} (the time now) and {MyDocuments}.
+    /// </summary>
+    public static string FillPlaceholders(string path)
+    {
+        var now = DateTime.Now;
+        path = dateTimePlaceholder.Replace(path, match => now.ToString(match.Groups["format"].Value));
+        return path.Replace("{MyDocuments}", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments));
+    }
+
     /// <summary>
     /// Rooted, null or empty paths pass through; others resolve against basePath's directory.
     /// </summary>

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Core.Tools.FilePathProvider;
+using Brivitro.App.Tools;
+using Brivitro.App.Tools.CommandLine.ExportCommand;
+using Brivitro.App.Tools.CommandLine.ImportCommand;
+using Brivitro.App.Tools.CommandLine.Xml;
+using Brivitro.App.Tools.CustomFields;
+using Brivitro.ConfigurationFileHelperLibrary;
+using Brivitro.Import.Tools.CommandLine.Xml.Connections;
+using Brivitro.Settings.Cryptography;
+using Brivitro.Tests.Shared;
+using Xunit;
+using DatabaseType = Brivitro.Shared.Enums.SharedDatabaseTypeEnum.DatabaseType;
+using CommandsLog = Brivitro.App.Tools.CommandLine.Tools.Log;
+using XmlImport = Brivitro.App.Tools.CommandLine.Xml.Import;
+
+namespace Brivitro.App.Tests
+{
+    /// <summary>
+    /// The commands file's Import and Export: the import written by the program's import-file builder and read back,
+    /// and both run behind the licence check up to the repository (SQL Server, which nothing here serves: 127.0.0.1
+    /// port 1).
+    /// </summary>
+    [Collection(nameof(StaticData))]
+    public class CommandsFileTests
+    {
+        private const string RepositoryFailure = "(?i)sql ?server";
+
+        private const string UnreachableRepository = "Server=127.0.0.1,1;Database=Brivitro;User Id=sa;Password=secret;Connect Timeout=2;TrustServerCertificate=true";
+
+        /// <summary>
+        /// The file ImportCommandBuilder writes in <paramref name="folder"/> to update documentation 1 from the test
+        /// database, for the repository of the login; its log goes to <paramref name="logDirectory"/>.
+        /// </summary>
+        internal static string WriteImportFile(DatabaseType type, TestDatabase db, string folder, string logDirectory)
+        {
+            LastConnectionInfo.LoginInfo = new LoginInfo { BrivitroHost = "127.0.0.1,1", BrivitroDatabase = "Brivitro", BrivitroRealLogin = "sa" };
+            var row = new DatabaseRow(type, db.Database, db.Database, db.Host, db.User, db.Password, false, 1, null, null, db.Port.ToString());
+            var filePathProvider = new FixedFilePathProvider(folder);
+            Assert.True(ImportCommandBuilder.CreateImportCommandFile(row, false, row.Filter, new List<DocumentationCustomFieldRow>(), null, null, null, filePathProvider, logDirectory));
+            return filePathProvider.Result;
+        }
+
+        private static XmlImport ReadImport(string file)
+        {
+            var commands = BrivitroCommandsBase.GetCommands(file, out var exception);
+            Assert.Null(exception);
+            return Assert.IsType<XmlImport>(Assert.Single(commands.Commands));
+        }
+
+        [Fact]
+        public void ImportCommandBuilder_WritesAFile_ThatReadsBackToTheSameConnection()
+        {
+            var db = TestDatabase.MariaDb;
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                var import = ReadImport(WriteImportFile(DatabaseType.MySql, db, folder, folder));
+
+                var source = Assert.IsType<MySQLCoreConnection>(import.SourceDatabaseConnection);
+                Assert.Equal((db.Host, db.Port, db.User, db.Database), (source.Host, source.Port, source.User, source.Database));
+                Assert.Equal(db.Password, new SimpleAES().DecryptString(source.Password.Value));
+                Assert.Equal(1, import.RepositoryDocumentationId);
+                // The repository is reached with the login the file names, not with Active Directory.
+                var repository = import.RepositoryConnection.GetConnectionString(true, false, false);
+                Assert.Contains("User ID=sa", repository);
+                Assert.DoesNotContain("Authentication", repository);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void PostgreSqlConnection_OfACommandsFile_ReadsBackToARowThatConnects()
+        {
+            var db = TestDatabase.PostgreSql;
+            var file = Path.GetTempFileName();
+            try
+            {
+                var connection = new PostgreSqlConnection();
+                connection.SetConnection(new DatabaseRow(DatabaseType.PostgreSql, db.Database, db.Database, db.Host, db.User, db.Password, false, 1, null, null, db.Port.ToString()));
+                var commands = new BrivitroCommandsVersion1();
+                commands.Commands.Add(new XmlImport { SourceDatabaseConnection = connection });
+                commands.SaveCommandsXml(file, FileMode.Create);
+
+                var row = new DatabaseRow();
+                Assert.True(ReadImport(file).SourceDatabaseConnection.SetDataInDatabaseRow(row, null));
+                Assert.Equal((DatabaseType.PostgreSql, db.Host, db.Port, db.User, db.Password, db.Database), (row.Type.Value, row.Host, row.Port.Value, row.User, row.Password, row.Name));
+                var result = row.TryConnection(null);
+                Assert.True(result.IsSuccess, result.Message);
+                row.CloseConnection();
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// The program's static data as a commands file's run sets it up, with the repository's commands; they are
+        /// set up before its server is asked, which fails.
+        /// </summary>
+        private static void UseUnreachableRepository()
+        {
+            BrivitroDesktopController.RegisterServices();
+            CmdImportController.SetupStaticData();
+            CmdImportController.SetupForCmdImport();
+            Assert.ThrowsAny<Exception>(() => StaticData.Initialize(Brivitro.Data.Commands.Enums.DatabaseType.SqlServer, UnreachableRepository,
+                new Brivitro.App.Tools.CommandLine.Tools.ConsoleMessageBoxProvider()));
+        }
+
+        private static void ForgetRepository()
+        {
+            StaticData.IsCmdImport = false;
+            StaticData.UnitOfWork = null;
+            Brivitro.App.Tools.GeneralHandling.GeneralHandlingSupport.OverrideHandlingMethod = null;
+        }
+
+        /// <summary>
+        /// Behind the licence and the repository's sign-in: the processor connects to the source and stops at the
+        /// repository's first read, which it logs.
+        /// </summary>
+        [Fact]
+        public void ImportProcessor_ReadsTheSource_UpToTheRepository()
+        {
+            var db = TestDatabase.MariaDb;
+            var logFile = Path.GetTempFileName();
+            try
+            {
+                UseUnreachableRepository();
+                var processor = new ImportProcessor(new CommandsLog(logFile), logFile);
+                var row = new DatabaseRow(DatabaseType.MySql, db.Database, db.Database, db.Host, db.User, db.Password, false, 1, null, null, db.Port.ToString());
+
+                Assert.False(processor.ImportDatabase(new XmlImport(), row, null));
+                // What stops it is the repository: its SQL text (Brivitro.Data.Sql.SqlServer) or its server (SQL Server).
+                Assert.Contains("Unable to import.", File.ReadAllText(logFile));
+                Assert.Matches(RepositoryFailure, File.ReadAllText(logFile));
+
+                // A source that cannot be reached stops the import before the repository.
+                var logged = File.ReadAllText(logFile).Length;
+                row.Port = 1;
+                Assert.False(processor.ImportDatabase(new XmlImport(), row, null));
+                var failure = File.ReadAllText(logFile).Substring(logged);
+                Assert.Contains("Unable to import.", failure);
+                Assert.DoesNotMatch(RepositoryFailure, failure);
+            }
+            finally
+            {
+                ForgetRepository();
+                File.Delete(logFile);
+            }
+        }
+
+        /// <summary>
+        /// Behind the licence and the repository's sign-in: an HTML export finds its template and stops at the
+        /// repository's first read; a template that is not there is reported.
+        /// </summary>
+        [Fact]
+        public void ExportProcessor_FindsTheTemplate_UpToTheRepository()
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                UseUnreachableRepository();
+                var template = Directory.CreateDirectory(Path.Combine(folder, "template")).FullName;
+                File.WriteAllText(Path.Combine(template, "template.json"), "{ \"name\": \"Plain\", \"transformer\": \"vue\" }");
+                var commandsFile = Path.Combine(folder, "export.brivitrocmd");
+                var processor = new ExportProcessor(new CommandsLog(Path.Combine(folder, "export.log")), commandsFile);
+                var command = new ExportVersion2 { Format = ExportBase.FormatEnum.HTML, TemplatePath = "template", OutputPath = "out {DateTime:yyyy}",
+                    RepositoryConnection = new SqlServerConnection { Host = "127.0.0.1,1", Database = "Brivitro" } };
+
+                var exception = Assert.ThrowsAny<Exception>(() => processor.ProcessExport(command));
+                Assert.Matches(RepositoryFailure, exception.Message);
+
+                command.TemplatePath = "missing";
+                Assert.Equal(1, processor.ProcessExport(command));
+                Assert.Contains("The template \"missing\" was not found.", File.ReadAllText(Path.Combine(folder, "export.log")));
+            }
+            finally
+            {
+                ForgetRepository();
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
