@@ -11,6 +11,7 @@ using Brivitro.App.Tools.CommandLine.Xml;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.ConfigurationFileHelperLibrary;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
+using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.Settings.Cryptography;
 using Brivitro.Tests.Shared;
 using Xunit;
@@ -65,13 +66,17 @@ namespace Brivitro.App.Tests
                 Assert.Equal((db.Host, db.Port, db.User, db.Database), (source.Host, source.Port, source.User, source.Database));
                 Assert.Equal(db.Password, new SimpleAES().DecryptString(source.Password.Value));
                 Assert.Equal(1, import.RepositoryDocumentationId);
-                // The repository is reached with the login the file names, not with Active Directory.
+                // The repository is reached with the login the file names, not with Active Directory, and waits for
+                // its server as long as the program waits for a connection, whatever a source's command timeout is.
+                CommandsWithTimeout.SetNotToUseTimeout();
                 var repository = import.RepositoryConnection.GetConnectionString(true, false, false);
                 Assert.Contains("User ID=sa", repository);
                 Assert.DoesNotContain("Authentication", repository);
+                Assert.Contains("Connect Timeout=420", repository);
             }
             finally
             {
+                CommandsWithTimeout.Timeout = 420;
                 Directory.Delete(folder, true);
             }
         }

@@ -52,7 +52,7 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
                 DataSource = port.HasValue ? $"{host},{port.Value}" : host,
                 ApplicationName = applicationName ?? string.Empty,
                 Pooling = withPooling,
-                ConnectTimeout = CommandsWithTimeout.Timeout,
+                ConnectTimeout = ConnectionTimeoutStrategy.GetConnectionTimeout(),
                 ApplicationIntent = connectionMode == SqlServerConnectionModeEnum.SqlServerConnectionMode.ReadOnly
                     ? ApplicationIntent.ReadOnly
                     : ApplicationIntent.ReadWrite
