@@ -12,7 +12,6 @@ using Brivitro.App.Tools.CustomFields;
 using Brivitro.ConfigurationFileHelperLibrary;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Import.Tools.SqlCommands;
-using Brivitro.Settings.Cryptography;
 using Brivitro.Tests.Shared;
 using Xunit;
 using DatabaseType = Brivitro.Shared.Enums.SharedDatabaseTypeEnum.DatabaseType;
@@ -62,10 +61,13 @@ namespace Brivitro.App.Tests
             {
                 var import = ReadImport(WriteImportFile(DatabaseType.MySql, db, folder, folder));
 
-                var source = Assert.IsType<MySQLCoreConnection>(import.SourceDatabaseConnection);
-                Assert.Equal((db.Host, db.Port, db.User, db.Database), (source.Host, source.Port, source.User, source.Database));
-                Assert.Equal(db.Password, new SimpleAES().DecryptString(source.Password.Value));
                 Assert.Equal(1, import.RepositoryDocumentationId);
+                var row = new DatabaseRow();
+                Assert.True(import.SourceDatabaseConnection.SetDataInDatabaseRow(row, null));
+                Assert.Equal((DatabaseType.MySql, db.Host, db.Port, db.User, db.Password, db.Database), (row.Type.Value, row.Host, row.Port.Value, row.User, row.Password, row.Name));
+                var result = row.TryConnection(null);
+                Assert.True(result.IsSuccess, result.Message);
+                row.CloseConnection();
                 // The repository is reached with the login the file names, not with Active Directory, and waits for
                 // its server as long as the program waits for a connection, whatever a source's command timeout is.
                 CommandsWithTimeout.SetNotToUseTimeout();
