@@ -233,9 +233,7 @@ namespace Brivitro.Import.SourcesSupports.Factories
                 {
                     SharedDatabaseTypeEnum.DatabaseType.DbtCloud, () =>
                     {
-                        // DbtCloud and DbtCore share DBTCoreConnectionsSupport. Only
-                        // DbtCloud_Legacy uses DBTCloudConnectionsSupport.
-                        return new DBTCoreConnectionsSupport();
+                        return new DBTCloudConnectionsSupport();
                     }
                 },
                 {
