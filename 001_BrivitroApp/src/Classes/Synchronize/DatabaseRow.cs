@@ -362,6 +362,7 @@ namespace Brivitro.App.Classes.Synchronize
                 User = User,
                 Password = Password,
                 DatabaseName = Name,
+                Warehouse = ServiceName,
                 SSLType = SSLType,
                 Param1 = Param1,
                 Param2 = Param2,
