@@ -10,8 +10,8 @@ using System.Linq;
 namespace Brivitro.Import.QueryCommands
 {
     /// <summary>
-    /// Adds report datasets and dashboards to the count and read lists only when those types are
-    /// included. Their query text is empty because they are not read through SQL.
+    /// Adds datasets (queries), dashboards and visualizations to the count and read lists only when
+    /// those types are included. Their query text is empty because they are not read through SQL.
     /// </summary>
     public class SynchronizeRedashQueryCommands : SynchronizeDatabaseQueryCommands
     {
@@ -26,14 +26,19 @@ namespace Brivitro.Import.QueryCommands
         public override List<ImportQuery> CountObjectsQuery()
         {
             var importQueries = base.CountObjectsQuery();
-            if (IncludedTypesForCount.Contains(FilterObjectTypeEnum.FilterObjectType.ReportDataset))
+            if (IncludedTypesForCount.Contains(FilterObjectTypeEnum.FilterObjectType.Dataset))
             {
-                importQueries.Add(new ImportQuery(FilterObjectTypeEnum.FilterObjectType.ReportDataset, string.Empty));
+                importQueries.Add(new ImportQuery(FilterObjectTypeEnum.FilterObjectType.Dataset, string.Empty));
             }
 
             if (IncludedTypesForCount.Contains(FilterObjectTypeEnum.FilterObjectType.Dashboard))
             {
                 importQueries.Add(new ImportQuery(FilterObjectTypeEnum.FilterObjectType.Dashboard, string.Empty));
+            }
+
+            if (IncludedTypesForCount.Contains(FilterObjectTypeEnum.FilterObjectType.Visualization))
+            {
+                importQueries.Add(new ImportQuery(FilterObjectTypeEnum.FilterObjectType.Visualization, string.Empty));
             }
             return importQueries;
         }
@@ -41,14 +46,19 @@ namespace Brivitro.Import.QueryCommands
         public override List<ImportQuery> GetObjectsQuery()
         {
             var importQueries = base.GetObjectsQuery();
-            if (IncludedTypes.Contains(FilterObjectTypeEnum.FilterObjectType.ReportDataset))
+            if (IncludedTypes.Contains(FilterObjectTypeEnum.FilterObjectType.Dataset))
             {
-                importQueries.Add(new ImportQuery(FilterObjectTypeEnum.FilterObjectType.ReportDataset, string.Empty));
+                importQueries.Add(new ImportQuery(FilterObjectTypeEnum.FilterObjectType.Dataset, string.Empty));
             }
 
             if (IncludedTypes.Contains(FilterObjectTypeEnum.FilterObjectType.Dashboard))
             {
                 importQueries.Add(new ImportQuery(FilterObjectTypeEnum.FilterObjectType.Dashboard, string.Empty));
+            }
+
+            if (IncludedTypes.Contains(FilterObjectTypeEnum.FilterObjectType.Visualization))
+            {
+                importQueries.Add(new ImportQuery(FilterObjectTypeEnum.FilterObjectType.Visualization, string.Empty));
             }
 
             return importQueries;
