@@ -41,7 +41,7 @@ namespace Brivitro.ApacheAtlasCatalog.Helpers
                         Name = entity.Name,
                         ServiceType = entity.ServiceType,
                         Attributes = GetAttributesList(entity, entityDefinitions),
-                        RelationshipAttributes = entity.RelationshipAttributeDefinitions.Select(rel => GetRelationshipDef(rel.TypeName)).ToList()
+                        RelationshipAttributes = entity.RelationshipAttributeDefinitions?.Select(rel => GetRelationshipDef(rel.TypeName)).ToList() ?? new()
                     };
                     result.Add(entityModel);
                 }

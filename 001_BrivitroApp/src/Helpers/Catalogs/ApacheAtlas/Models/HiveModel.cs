@@ -23,8 +23,8 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
         public string MainObjectTypeCode => "hive_db";
         public List<CatalogModel> GetModel() => new List<CatalogModel>(15)
         {
-            new CatalogModel{ExternalTypeGuid = "ff243e1b-cb72-d558-ac5e-515c45903160", ExternalName = "hive_view_column", ExternalServiceType = "hive", IsImported = true, AttributesMapping = HiveViewColumnAttributes, ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Sla },
-            new CatalogModel{ExternalTypeGuid = "d4f0a329-abce-fc9b-68bc-c0767e9dce30", ExternalName = "hive_column", ExternalServiceType = "hive", IsImported = true, AttributesMapping = HiveColumnAttributes, ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Sla },
+            new CatalogModel{ExternalTypeGuid = "ff243e1b-cb72-d558-ac5e-515c45903160", ExternalName = "hive_view_column", ExternalServiceType = "hive", IsImported = true, AttributesMapping = HiveViewColumnAttributes, ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column },
+            new CatalogModel{ExternalTypeGuid = "d4f0a329-abce-fc9b-68bc-c0767e9dce30", ExternalName = "hive_column", ExternalServiceType = "hive", IsImported = true, AttributesMapping = HiveColumnAttributes, ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column },
             new CatalogModel{ExternalTypeGuid = "2bb6f924-60c7-a0f4-baf1-3bc0a27bd99e", ExternalName = "hive_db_ddl", ExternalServiceType = "hive", IsImported = true, AttributesMapping = HiveDbDdlAttributes, ObjectTypeValue = SharedObjectTypeEnum.ObjectType.DataConnection },
             new CatalogModel{ExternalTypeGuid = "9a107a08-2df0-744f-b69c-70ef3b4ceb62", ExternalName = "hive_process", ExternalServiceType = "hive", IsImported = true, AttributesMapping = HiveProcessAttributes, ObjectTypeValue = SharedObjectTypeEnum.ObjectType.DataProduct },
             new CatalogModel{ExternalTypeGuid = "a6076ab9-fe6f-168e-9ef2-b65327d2631c", ExternalName = "hive_column_lineage", ExternalServiceType = "hive", IsImported = false, AttributesMapping = HiveColumnLineageAttributes, ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Sla },
