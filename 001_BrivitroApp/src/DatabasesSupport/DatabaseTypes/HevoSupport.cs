@@ -100,11 +100,11 @@ internal class HevoSupport : DatabaseSupportBase, IDatabaseSupport
 
     private HevoApiCaller GetApiCaller(string connectionString)
     {
-        // The fourth part of the connection string is not used here. Account ID, region and API
-        // key are all required, so the check fails before any request is sent.
-        var (accountId, region, apiKey, _) = HevoConnectionsSupport.DeserializeConnectionString(connectionString);
+        // The fourth part of the connection string is not used here. API key, secret and base URL
+        // are all required, so the check fails before any request is sent.
+        var (apiKey, apiSecret, urlBase, _) = HevoConnectionsSupport.DeserializeConnectionString(connectionString);
         
-        if (string.IsNullOrEmpty(accountId) || string.IsNullOrEmpty(region) || string.IsNullOrEmpty(apiKey))
+        if (string.IsNullOrEmpty(apiKey) || string.IsNullOrEmpty(apiSecret) || string.IsNullOrEmpty(urlBase))
         {
             // This ArgumentException is not an ArgumentOutOfRangeException, so when called from
             // GetPipelines it ends up in the catch-all and is wrapped in a HevoException.
@@ -114,7 +114,7 @@ internal class HevoSupport : DatabaseSupportBase, IDatabaseSupport
         // Uses the same timeout setting as SQL commands.
         int timeout = Brivitro.Import.Tools.SqlCommands.CommandsWithTimeout.Timeout;
 
-        return new HevoApiCaller(accountId, region, apiKey, timeout);
+        return new HevoApiCaller(apiKey, apiSecret, urlBase, timeout);
     }
 
     public void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null)

@@ -21,7 +21,7 @@ public class HevoConnectionsSupport : IConnectionsSupport
 
     public string GetConnectionString(ConnectionStringParameters parameters)
     {
-        return string.Empty;
+        return SerializeConnectionString(parameters.Login, parameters.Password, parameters.Host);
     }
 
     public ConnectionResult TryConnection(TryConnectionParameters tryConnectionParameters)
