@@ -56,7 +56,7 @@ namespace Brivitro.App.Forms
             Controls.Add(new LabelControl { Text = "File type:", Location = new Point(12, 16) });
             Controls.Add(new LabelControl { Text = "File:", Location = new Point(12, 48) });
             fileTypeComboBox = new ComboBox { Name = "fileTypeComboBox", Location = new Point(90, 12), Width = 200, DropDownStyle = ComboBoxStyle.DropDownList, FormatString = null };
-            foreach (var dataLakeType in DataLakeTypeEnum.GetDataLakeTypes().Where(x => x != DataLakeTypeEnum.DataLakeType.DELTA))
+            foreach (var dataLakeType in DataLakeTypeEnum.GetDataLakeTypes())
             {
                 fileTypeComboBox.Items.Add(dataLakeType);
             }
@@ -94,7 +94,9 @@ namespace Brivitro.App.Forms
             try
             {
                 var dataLakeImport = DataLakeImportFactory.GetDataLakeImport(objectType, FileType);
-                var models = dataLakeImport.GetObjects(new LocalFileImportItem(pathTextEdit.Text.Trim())).ToList();
+                string path = pathTextEdit.Text.Trim();
+                // A Delta Lake table is a folder.
+                var models = dataLakeImport.GetObjects(System.IO.Directory.Exists(path) ? new LocalFolderImportItem(path) : new LocalFileImportItem(path)).ToList();
                 if (models.Count == 0)
                 {
                     App.Tools.MessageBoxes.GeneralMessageBoxesHandling.Show("No objects were found in the file.", "Nothing to import",

@@ -69,6 +69,9 @@ namespace Brivitro.App.Import.DataLake.Processing
         {
             return field switch
             {
+                // Text and binary columns are read as ReadOnlyMemory<char> and ReadOnlyMemory<byte>.
+                DataField dataField when dataField.ClrType == typeof(System.ReadOnlyMemory<char>) => "string",
+                DataField dataField when dataField.ClrType == typeof(System.ReadOnlyMemory<byte>) => "byte[]",
                 DataField dataField => dataField.ClrType.Name.ToLowerInvariant(),
                 StructField => "struct",
                 ListField => "list",
