@@ -1,0 +1,161 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Data;
+using Brivitro.Connectors.Tests;
+using Brivitro.DataProcessing.CustomFields;
+using Brivitro.Import.Models;
+using Brivitro.Import.Tools;
+using Brivitro.Model.Data.Object;
+using Brivitro.Model.Data.Tables.Columns;
+using Brivitro.Shared.Enums;
+using Xunit;
+
+namespace Brivitro.App.Tests
+{
+    /// <summary>
+    /// Connector imports as the program runs them, on a local service that the documentation's connection points at:
+    /// the row connects, its type's support gives the synchronizer, and the objects and columns are read as the import
+    /// orchestrator reads them, up to its first repository write.
+    /// </summary>
+    public class ConnectorImportTests
+    {
+        private sealed class NoCustomFields : BaseCustomFieldsSupport
+        {
+            public NoCustomFields() => Fields = new();
+        }
+
+        private static (List<ObjectRow> Objects, List<ColumnSynchronizationObject> Columns, SynchronizeDatabaseQuery Synchronize) Import(DatabaseRow row)
+        {
+            var connection = row.TryConnection(null);
+            Assert.True(connection.IsSuccess, connection.Message);
+            var synchronize = row.DatabaseSupport.GetSynchronizeModel(new SynchronizeParameters
+            {
+                DatabaseRow = row, DbSynchLocker = new Locker(), CustomFieldsSupport = new NoCustomFields(), IsDbAdded = true
+            });
+            var objects = new List<ObjectSynchronizationObject>();
+            foreach (var query in synchronize.Commands.GetObjectsQuery())
+                objects.AddRange(synchronize.GetObjects(query, objects).SynchronizationObjects);
+            foreach (var synchronizationObject in objects)
+                row.TableRows.Add(ObjectRowFactory.CreateObjectRow(synchronizationObject, row.Id, row.HasMultipleSchemas, row.Type));
+            var columns = synchronize.Commands.ColumnsQuery().SelectMany(query => synchronize.GetColumns(query, row.TableRows).SynchronizationColumns).ToList();
+            return (row.TableRows.ToList(), columns, synchronize);
+        }
+
+        private static string Filter(params string[] types) => "<Filter>" + string.Concat(types.Select(type => $"<Rule ObjectType=\"{type}\" RuleType=\"Include\" />")) + "</Filter>";
+
+        private static string[] Names(IEnumerable<ObjectRow> objects) => objects.Select(x => $"{x.TypeAsString} {x.Name}").OrderBy(x => x).ToArray();
+
+        [Fact]
+        public void DbtCloud_DownloadsTheRunsManifest_AndReadsItsModels()
+        {
+            const string manifest = "{\"nodes\":{\"model.shop.orders\":{\"resource_type\":\"model\",\"schema\":\"mart\",\"name\":\"orders\",\"unique_id\":\"model.shop.orders\","
+                + "\"config\":{\"materialized\":\"view\"},\"columns\":{\"id\":{\"name\":\"id\",\"data_type\":\"int\"}}}},\"sources\":{},\"parent_map\":{}}";
+            using var server = new LocalHttpServer((method, path, body) => path switch
+            {
+                "/api/v2/accounts/42/runs/7/artifacts/" => (200, "{\"data\":[\"manifest.json\"]}"),
+                "/api/v2/accounts/42/runs/7/artifacts/manifest.json" => (200, manifest),
+                _ => (404, "{}")
+            });
+            var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.DbtCloud) { Name = "shop", Host = server.BaseUrl + "/", User = "42", Password = "token", Param2 = "7" };
+            row.Filter.SetRulesFromXml(Filter("View"));
+
+            var (objects, columns, _) = Import(row);
+
+            Assert.Equal(new[] { "VIEW orders" }, Names(objects));
+            Assert.Equal(("orders", "id", "int"), columns.Select(x => (x.TableName, x.Name, x.Datatype)).Single());
+        }
+
+        [Fact]
+        public void Coalesce_ConnectsToTheWorkspaceOfTheDocumentation_AndReadsItsNodes()
+        {
+            using var server = new LocalHttpServer((method, path, body) => path.StartsWith("/workspaces/3/nodes")
+                ? (200, "{\"data\":[{\"id\":\"6f1c2d3e-4a5b-4c6d-8e9f-0a1b2c3d4e5f\",\"name\":\"STG_ORDERS\",\"schema\":\"STAGE\",\"metadata\":{\"columns\":["
+                    + "{\"columnID\":\"c1\",\"name\":\"ID\",\"dataType\":\"NUMBER\",\"sources\":[{\"transform\":\"\\\"ORDERS\\\".\\\"ID\\\"\"}]}]}}]}")
+                : (404, "{}"));
+            var row = new CoalesceDatabaseRow(SharedDatabaseTypeEnum.DatabaseType.Coalesce, "coalesce", server.BaseUrl + "/", "token", "3", "Coalesce", null, Filter("CoalesceProcess"));
+
+            var (objects, columns, _) = Import(row);
+
+            Assert.Equal(new[] { "DATA_LINEAGE_PROCESS STG_ORDERS" }, Names(objects));
+            Assert.Equal(("STG_ORDERS", "ID", "\"ORDERS\".\"ID\""), columns.Select(x => (x.TableName, x.Name, x.ComputedFormula)).Single());
+        }
+
+        [Fact]
+        public void Redash_ImportsQueriesAndTheirVisualizations()
+        {
+            using var server = new LocalHttpServer((method, path, body) => path switch
+            {
+                "/api/jobs" => (200, "{}"),
+                "/api/queries?page_size=250&page=1" => (200, "{\"results\":[{\"id\":5,\"name\":\"Orders\",\"latest_query_data_id\":9,\"is_draft\":false}]}"),
+                "/api/queries/5/results" => (200, "{\"query_result\":{\"id\":9,\"data_source_id\":1,\"data\":{\"columns\":[{\"name\":\"total\",\"type\":\"float\"}]}}}"),
+                "/api/queries/5" => (200, "{\"id\":5,\"name\":\"Orders\",\"latest_query_data_id\":9,\"query\":\"select total from orders\",\"visualizations\":"
+                    + "[{\"id\":12,\"type\":\"TABLE\",\"name\":\"Totals\",\"options\":{\"columns\":[{\"name\":\"total\",\"type\":\"float\",\"visible\":true}]}}]}"),
+                _ => (404, "{}")
+            });
+            var row = new RedashDatabaseRow(SharedDatabaseTypeEnum.DatabaseType.Redash, "redash", server.BaseUrl, "key", "Redash", null, Filter("Dataset", "Dashboard", "Visualization"));
+
+            var (objects, columns, _) = Import(row);
+
+            Assert.Equal(new[] { "QUERY Orders", "VISUALIZATION Orders.Totals" }, Names(objects));
+            Assert.Equal(2, columns.Count(x => x.Name == "total"));
+        }
+
+        [Fact]
+        public void Hevo_ListsThePipelinesOfTheAccount()
+        {
+            using var server = new LocalHttpServer((method, path, body) => path.StartsWith("/api/public/v2.0/pipelines")
+                ? (200, "{\"data\":[{\"id\":7,\"status\":\"ACTIVE\"},{\"id\":9,\"status\":\"PAUSED\"}],\"pagination\":{}}")
+                : (404, "{}"));
+            var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.Hevo) { User = "key", Password = "secret", Host = server.BaseUrl };
+
+            Assert.Equal(new[] { "7", "9" }, row.GetDatabases(null));
+            Assert.Equal("Basic " + System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("key:secret")), server.Requests.Single().Headers["Authorization"]);
+        }
+
+        [Fact]
+        public void ApacheAtlas_ImportsHiveTablesWithTheirColumns_AndTheLineageOfAProcessTypeWithoutRelationships()
+        {
+            const string db = "00000000-0000-0000-0000-0000000000d1", orders = "00000000-0000-0000-0000-0000000000a1",
+                copy = "00000000-0000-0000-0000-0000000000a2", id = "00000000-0000-0000-0000-0000000000c1", process = "00000000-0000-0000-0000-0000000000e1";
+            var entities = new (string Guid, string Type, string Name, string Relationships)[]
+            {
+                (db, "hive_db", "shop", $"\"tables\":[{{\"guid\":\"{orders}\"}},{{\"guid\":\"{copy}\"}}]"),
+                (orders, "hive_table", "orders", $"\"columns\":[{{\"guid\":\"{id}\"}}]"),
+                (copy, "hive_table", "orders_copy", ""),
+                (id, "hive_column", "id", $"\"table\":{{\"guid\":\"{orders}\"}}"),
+                (process, "hive_process", "copy orders", $"\"inputs\":[{{\"guid\":\"{orders}\"}}],\"outputs\":[{{\"guid\":\"{copy}\"}}]")
+            };
+            // The process type comes without relationshipAttributeDefs.
+            string Def(string name, string superType) => $"{{\"name\":\"{name}\",\"serviceType\":\"hive\",\"superTypes\":[\"{superType}\"],\"attributeDefs\":[]"
+                + (superType == "Process" ? "}" : ",\"relationshipAttributeDefs\":[]}");
+            using var server = new LocalHttpServer((method, path, body) =>
+            {
+                string route = path.Split('?')[0];
+                if (route == "/api/atlas/admin/version")
+                    return (200, "{\"Version\":\"2.3.0\"}");
+                if (route == "/api/atlas/v2/types/typedefs")
+                    return (200, "{\"entityDefs\":[" + string.Join(",", Def("hive_db", "Asset"), Def("hive_table", "DataSet"), Def("hive_column", "DataSet"), Def("hive_process", "Process")) + "]}");
+                if (route == "/api/atlas/v2/search/quick")
+                    return (200, path.Contains("offset=0") ? "{\"searchResults\":{\"entities\":[" + string.Join(",", entities.Select(x => $"{{\"guid\":\"{x.Guid}\",\"typeName\":\"{x.Type}\"}}")) + "]}}" : "{}");
+                var entity = entities.FirstOrDefault(x => route == "/api/atlas/v2/entity/guid/" + x.Guid);
+                return entity.Guid == null ? (404, "{}")
+                    : (200, $"{{\"entity\":{{\"guid\":\"{entity.Guid}\",\"typeName\":\"{entity.Type}\",\"attributes\":{{\"name\":\"{entity.Name}\"}},\"relationshipAttributes\":{{{entity.Relationships}}}}}}}");
+            });
+            var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.ApacheAtlas)
+            {
+                Name = "shop", Host = "http://127.0.0.1", Port = new System.Uri(server.BaseUrl).Port, User = "admin", Password = "admin", SSLType = "None",
+                Param2 = "hive", Param3 = "hive_db", Param4 = "shop"
+            };
+            row.Filter.SetRulesFromXml(Filter("Table"));
+
+            var (objects, columns, synchronize) = Import(row);
+
+            Assert.Equal(new[] { "TABLE orders", "TABLE orders_copy" }, Names(objects));
+            Assert.Equal(("orders", "id"), columns.Select(x => (x.TableName, x.Name)).Single());
+            var lineage = Assert.Single(synchronize.GetDataLineage(null, CancellationToken.None));
+            Assert.Equal("orders_copy", lineage.OutflowRows.Single().ObjectName);
+        }
+    }
+}
