@@ -1,0 +1,30 @@
+-- One column (@column_id) with its custom fields.
+SELECT [columns].[column_id],
+    [columns].[table_id],
+    [columns].[report_id],
+    [columns].[parent_id],
+    [columns].[name],
+    [columns].[title],
+    [columns].[description],
+    [columns].[item_type],
+    [columns].[ordinal_position],
+    [columns].[datatype],
+    [columns].[data_length],
+    TRY_CONVERT(bit, [columns].[primary_key]) AS [primary_key],
+    [columns].[nullable],
+    [columns].[default_value],
+    [columns].[is_identity],
+    [columns].[is_computed],
+    [columns].[computed_formula],
+    [columns].[sort],
+    [columns].[path],
+    [columns].[level],
+    [columns].[external_id],
+    [columns].[parent_external_id],
+    [columns].[status],
+    [columns].[source],
+    (SELECT [t].[name] FROM [tables] [t] WHERE [t].[table_id] = [columns].[table_id]) AS [table_name],
+    (SELECT [t].[schema] FROM [tables] [t] WHERE [t].[table_id] = [columns].[table_id]) AS [table_schema]
+    {@CUSTOM_PARAMETER_CUSTOM_FIELDS}
+FROM [columns]
+WHERE [columns].[column_id] = @column_id

@@ -1,0 +1,40 @@
+-- The objects (not deleted) of a documentation, of one type or (@type NULL) of all; the schema leads the order
+-- where the documentation shows it, or where @context_show_schema says so.
+SELECT [tables].[table_id] AS [id],
+    [tables].[database_id],
+    [tables].[object_type],
+    [tables].[subtype],
+    [tables].[schema],
+    [tables].[name],
+    [tables].[title],
+    [tables].[external_id],
+    [tables].[description],
+    [tables].[description_plain],
+    [tables].[definition],
+    [tables].[location],
+    [tables].[language],
+    [tables].[source],
+    [tables].[status],
+    [tables].[linked_source_id],
+    [tables].[synchronization_date],
+    [tables].[dbms_creation_date],
+    [tables].[dbms_last_modification_date],
+    [tables].[last_modification_date],
+    [databases].[host],
+    [databases].[name] AS [database_name],
+    [databases].[title] AS [database_title],
+    [databases].[type] AS [database_type],
+    [databases].[class] AS [database_class],
+    [databases].[show_schema] AS [database_database_show_schema],
+    [databases].[show_schema_override] AS [database_show_schema_override]
+FROM [tables]
+    INNER JOIN [databases] ON [tables].[database_id] = [databases].[database_id]
+WHERE [tables].[database_id] = @database_id
+    AND (@type IS NULL OR [tables].[object_type] = @type)
+    AND ISNULL([tables].[status], 'A') <> 'D'
+ORDER BY CASE
+        WHEN ISNULL(@context_show_schema, COALESCE([databases].[show_schema_override], [databases].[show_schema], 0)) = 1
+        THEN [tables].[schema]
+        ELSE NULL
+    END,
+    [tables].[name]
