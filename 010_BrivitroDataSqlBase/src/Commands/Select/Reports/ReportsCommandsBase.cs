@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using Brivitro.Data.Base.Interfaces.Select.Reports;
 using Brivitro.Data.Sql.Base.Commands.Common;
+using Brivitro.Data.Sql.Base.Commands.Select.Tables;
 using Brivitro.Data.Sql.Base.Configuration;
 using Brivitro.Data.Sql.Base.Support.Extensions;
 using Brivitro.Data.Sql.Base.Support.Extensions.DbCommandDbDataReader;
@@ -204,34 +205,54 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Reports
 
         public List<RegularObjectForSummaryView> GetObjectsByDomainWithoutDescription(int domainId, SharedObjectTypeEnum.ObjectType objectType, bool includeNestedAreas, bool isTreeView, int? documentationId, string notDeletedOnly = null, DbTransaction transaction = null)
         {
-            return GetCommand(MethodBase.GetCurrentMethod(), transaction).
+            string commandText;
+            if (includeNestedAreas)
+                commandText = isTreeView && documentationId.HasValue
+                    ? ReportSummaryViewCommandFactory.GetDomainCommandForNestedWithDocumentationFilter()
+                    : ReportSummaryViewCommandFactory.GetDomainCommandForNested();
+            else
+                commandText = isTreeView && documentationId.HasValue
+                    ? ReportSummaryViewCommandFactory.GetDomainCommandWithDocumentationFilter()
+                    : ReportSummaryViewCommandFactory.GetDomainCommand();
+
+            DbCommand command = CreateCommand(commandText, transaction).
                 AddParameter("domain_id", domainId).
                 AddParameter("object_type", SharedObjectTypeEnum.TypeToString(objectType)).
-                AddParameter("include_nested_areas", includeNestedAreas).
-                AddParameter("documentation_id", isTreeView ? documentationId : null).
-                AddParameter("not_status", notDeletedOnly).
-                SetCustomFieldsForSelect("reports", "CUSTOM_FIELDS").
-                ExecuteForObjects<RegularObjectForSummaryView>();
+                SetCustomFieldsForSelect("reports", "CUSTOM_FIELDS");
+            if (isTreeView && documentationId.HasValue)
+                command.AddParameter("documentation_id", documentationId.Value);
+
+            return command.ExecuteForObjects<RegularObjectForSummaryView>();
         }
 
         public List<RegularObjectForSummaryView> GetObjectsByAreaWithoutDescription(int areaId, SharedObjectTypeEnum.ObjectType objectType, bool includeNestedAreas, bool isTreeView, int? documentationId, string notDeletedOnly = null, DbTransaction transaction = null)
         {
-            return GetCommand(MethodBase.GetCurrentMethod(), transaction).
+            string commandText;
+            if (includeNestedAreas)
+                commandText = isTreeView && documentationId.HasValue
+                    ? ReportSummaryViewCommandFactory.GetAreaCommandForNestedWithDocumentationFilter()
+                    : ReportSummaryViewCommandFactory.GetAreaCommandForNested();
+            else
+                commandText = isTreeView && documentationId.HasValue
+                    ? ReportSummaryViewCommandFactory.GetAreaCommandWithDocumentationFilter()
+                    : ReportSummaryViewCommandFactory.GetAreaCommand();
+
+            DbCommand command = CreateCommand(commandText, transaction).
                 AddParameter("area_id", areaId).
                 AddParameter("object_type", SharedObjectTypeEnum.TypeToString(objectType)).
-                AddParameter("include_nested_areas", includeNestedAreas).
-                AddParameter("documentation_id", isTreeView ? documentationId : null).
-                AddParameter("not_status", notDeletedOnly).
-                SetCustomFieldsForSelect("reports", "CUSTOM_FIELDS").
-                ExecuteForObjects<RegularObjectForSummaryView>();
+                SetCustomFieldsForSelect("reports", "CUSTOM_FIELDS");
+            if (isTreeView && documentationId.HasValue)
+                command.AddParameter("documentation_id", documentationId.Value);
+
+            return command.ExecuteForObjects<RegularObjectForSummaryView>();
         }
 
         public List<ObjectDeletedFromDatabaseObject> GetObjectsDeletedFromDatabaseWithoutFilter(int databaseId, string filter, string objectType, DbTransaction transaction = null)
         {
             return GetCommand(MethodBase.GetCurrentMethod(), transaction).
                 AddParameter("database_id", databaseId).
-                AddParameter("filter", filter).
                 AddParameter("object_type", objectType).
+                AddCustomParameter("FILTER", string.IsNullOrWhiteSpace(filter) ? string.Empty : "AND " + filter).
                 ExecuteForObjects<ObjectDeletedFromDatabaseObject>();
         }
         #endregion

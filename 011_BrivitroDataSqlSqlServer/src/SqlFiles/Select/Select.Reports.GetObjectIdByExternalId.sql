@@ -1,0 +1,7 @@
+-- The id of a documentation's object by its external id and type; one not deleted first.
+SELECT TOP (1) [reports].[report_id]
+FROM [reports]
+WHERE [reports].[database_id] = @database_id
+    AND [reports].[external_id] = @external_id
+    AND [reports].[object_type] = @object_type
+ORDER BY CASE WHEN ISNULL([reports].[status], 'A') = 'D' THEN 1 ELSE 0 END, [reports].[report_id]

@@ -1,0 +1,21 @@
+-- The parameters of a report, or (@parameter_id given) one of them, without those of status @not_status (NULL: all).
+SELECT [parameters].[parameter_id],
+    [parameters].[procedure_id],
+    [parameters].[report_id],
+    [parameters].[ordinal_position],
+    [parameters].[parameter_mode],
+    [parameters].[name],
+    [parameters].[description],
+    [parameters].[datatype],
+    [parameters].[data_length],
+    [parameters].[source],
+    [parameters].[status],
+    [databases].[name] AS [database_name]
+    {@CUSTOM_PARAMETER_CUSTOM_FIELDS}
+FROM [parameters]
+    INNER JOIN [reports] ON [parameters].[report_id] = [reports].[report_id]
+    INNER JOIN [databases] ON [reports].[database_id] = [databases].[database_id]
+WHERE [parameters].[report_id] = @report_id
+    AND (@parameter_id IS NULL OR [parameters].[parameter_id] = @parameter_id)
+    AND (@not_status IS NULL OR ISNULL([parameters].[status], '') <> @not_status)
+ORDER BY [parameters].[ordinal_position], [parameters].[parameter_id]

@@ -1,0 +1,25 @@
+-- The parameters of this name of a documentation's report, given by its external id (@procedure_external_id) or
+-- else by schema and name (@procedure_schema, @procedure_name), without those of status @not_status (NULL: all).
+SELECT [parameters].[parameter_id],
+    [parameters].[procedure_id],
+    [parameters].[report_id],
+    [parameters].[ordinal_position],
+    [parameters].[parameter_mode],
+    [parameters].[name],
+    [parameters].[description],
+    [parameters].[datatype],
+    [parameters].[data_length],
+    [parameters].[source],
+    [parameters].[status],
+    [databases].[name] AS [database_name]
+FROM [parameters]
+    INNER JOIN [reports] ON [parameters].[report_id] = [reports].[report_id]
+    INNER JOIN [databases] ON [reports].[database_id] = [databases].[database_id]
+WHERE [reports].[database_id] = @database_id
+    AND [parameters].[name] = @parameter_name
+    AND ((@procedure_external_id IS NOT NULL AND [reports].[external_id] = @procedure_external_id)
+        OR (@procedure_external_id IS NULL
+            AND ISNULL([reports].[schema], '') = ISNULL(@procedure_schema, '')
+            AND [reports].[name] = @procedure_name))
+    AND (@not_status IS NULL OR ISNULL([parameters].[status], '') <> @not_status)
+ORDER BY [parameters].[ordinal_position], [parameters].[parameter_id]
