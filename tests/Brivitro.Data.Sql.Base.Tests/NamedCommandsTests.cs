@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.Tables;
+using Brivitro.Data.Sql.Base.Commands.Select.LinkedSources;
 using Brivitro.Data.Sql.Base.Commands.Select.Reports;
 using Brivitro.Data.Sql.Base.Commands.Select.ReportsUsage;
 using Brivitro.Shared.Enums;
@@ -38,6 +39,48 @@ namespace Brivitro.Data.Sql.Base.Tests
             Assert.Equal(new[] { 1, 2, 3 }, all.Select(x => x.Id));
             Assert.Equal("DASHBOARD", all[1].ObjectType);
             Assert.Equal(new[] { 1 }, activeReports.Select(x => x.Id));
+        }
+
+        [Fact]
+        public void Area_summary_of_reports_lists_the_reports_linked_to_the_area_and_in_the_tree_only_those_of_its_documentation()
+        {
+            string fields = string.Join(", ", Enumerable.Range(1, 100).Select(i => $"field{i} TEXT"));
+            using SqliteRepository repository = new SqliteRepository(
+                "CREATE TABLE databases (database_id INTEGER, type TEXT, title TEXT, class TEXT, multiple_schemas INTEGER, show_schema INTEGER, show_schema_override INTEGER, name TEXT, host TEXT);" +
+                "CREATE TABLE reports (report_id INTEGER, database_id INTEGER, dbms_creation_date TEXT, dbms_last_modification_date TEXT, name TEXT, object_type TEXT, subtype TEXT, schema TEXT, status TEXT, synchronized_by TEXT, modified_by TEXT, creation_date TEXT, created_by TEXT, synchronization_date TEXT, title TEXT, location TEXT, source TEXT, last_modification_date TEXT, external_id TEXT, " + fields + ");" +
+                "CREATE TABLE area_links (area_id INTEGER, object_type TEXT, object_id INTEGER);" +
+                "INSERT INTO databases (database_id, title, class) VALUES (7, 'Sales BI', 'REPORTING'), (8, 'Other', 'REPORTING');" +
+                "INSERT INTO reports (report_id, database_id, name, object_type, title) VALUES (1, 7, 'Revenue', 'REPORT', 'Revenue report'), (2, 7, 'Costs', 'REPORT', NULL), (3, 8, 'Margin', 'REPORT', NULL);" +
+                "INSERT INTO area_links VALUES (5, 'REPORT', 1), (5, 'REPORT', 3), (6, 'REPORT', 2);");
+            ReportsCommandsBase<SqliteConnection> commands = new ReportsCommandsBase<SqliteConnection>(repository);
+
+            var inTree = commands.GetObjectsByAreaWithoutDescription(5, SharedObjectTypeEnum.ObjectType.Report, false, true, 7);
+            var all = commands.GetObjectsByAreaWithoutDescription(5, SharedObjectTypeEnum.ObjectType.Report, false, false, 7);
+
+            Assert.Equal(new[] { 1 }, inTree.Select(x => x.Id));
+            Assert.Equal(("Revenue report", "REPORTING"), (inTree[0].Title, inTree[0].DatabaseClass));
+            Assert.Equal(new[] { 3, 1 }, all.Select(x => x.Id));
+        }
+
+        [Fact]
+        public void Domain_summary_of_linked_sources_gives_each_its_id_and_the_number_of_objects_read_through_it()
+        {
+            using SqliteRepository repository = new SqliteRepository(
+                "CREATE TABLE databases (database_id INTEGER, type TEXT, title TEXT, class TEXT, multiple_schemas INTEGER, show_schema INTEGER, show_schema_override INTEGER, name TEXT, host TEXT, sql_dialect TEXT);" +
+                "CREATE TABLE linked_sources (linked_source_id INTEGER, database_id INTEGER, source_database_id INTEGER, name TEXT, title TEXT, source TEXT, status TEXT, sql_dialect TEXT, default_schema TEXT, connection_details TEXT, creation_date TEXT, created_by TEXT, last_modification_date TEXT, modified_by TEXT);" +
+                "CREATE TABLE domain_links (domain_id INTEGER, object_type TEXT, object_id INTEGER);" +
+                "CREATE TABLE data_processes (process_id INTEGER, linked_source_id INTEGER);" +
+                "CREATE TABLE procedures (procedure_id INTEGER, linked_source_id INTEGER);" +
+                "CREATE TABLE tables (table_id INTEGER, linked_source_id INTEGER);" +
+                "INSERT INTO databases (database_id, title) VALUES (7, 'Pipelines');" +
+                "INSERT INTO linked_sources (linked_source_id, database_id, name) VALUES (3, 7, 'warehouse'), (4, 7, 'files');" +
+                "INSERT INTO domain_links VALUES (9, 'LINKED_SOURCE', 3), (9, 'TABLE', 4);" +
+                "INSERT INTO tables VALUES (10, 3), (11, 3), (12, 4);");
+            LinkedSourcesCommandsBase<SqliteConnection> commands = new LinkedSourcesCommandsBase<SqliteConnection>(repository);
+
+            var linkedSources = commands.GetLinkedSourcesByDomainWithoutDescription(9, false, false);
+
+            Assert.Equal(new[] { (3, 2, "warehouse") }, linkedSources.Select(x => (x.Id, x.ReferencingCount, x.Name)));
         }
 
         [Fact]

@@ -30,6 +30,11 @@ namespace Brivitro.Model.Data.LinkedSources
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);
+            // The summary queries name the id after the linked source and count the objects linked to it
+            // (processes, procedures and tables) as linked_objects_count.
+            Id = System.Convert.ToInt32(dbDataReader["linked_source_id"]);
+            object linkedObjectsCount = dbDataReader["linked_objects_count"];
+            ReferencingCount = linkedObjectsCount is System.DBNull ? 0 : System.Convert.ToInt32(linkedObjectsCount);
         }
     }
 }
