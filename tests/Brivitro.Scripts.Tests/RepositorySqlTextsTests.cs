@@ -28,6 +28,9 @@ namespace Brivitro.Scripts.Tests
             "Synchronization.Procedures.", "Synchronization.Reports.", "Select.InterfaceTables.", "Manipulation.InterfaceTables.",
             "Manipulation.Reports.", "Select.ReportsUsage.", "Manipulation.ReportsUsage.", "Select.SchemaImportsAndChanges.",
             "Manipulation.SchemaImportsAndChanges.",
+            // part 4: browsing and reading the documentation
+            "Select.Tables.", "Select.Procedures.", "Select.Reports.", "Select.ObjectBrowser.", "Select.Modules.", "Select.LinkedSources.",
+            "Select.CustomConnectors.",
         };
 
         private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
@@ -52,8 +55,16 @@ namespace Brivitro.Scripts.Tests
             ["PROCEDURES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'PROCEDURE', 'FUNCTION'",
             ["IDS"] = "1, 2",
             ["reports_IDs"] = "1, 2",
+            ["DATABASE_IDS"] = "1, 2",
+            ["database_IDs"] = "1, 2",
+            ["LINKED_SOURCE_ID"] = "1",
+            ["TABLE_ID"] = "[tr].[pk_table_id]",
+            ["JOIN_TABLE_NAME"] = "[tables]",
+            ["FILTER"] = "AND [name] LIKE 'a%'",
+            ["AND_FILTER"] = "AND [name] LIKE 'a%'",
+            ["OR_NOT_FILTER"] = "OR NOT [name] LIKE 'a%'",
             ["FIELD_NAME"] = "[field1]",
-            ["TABLE_NAME"] = "[tables_changes]",
+            ["TABLE_NAME"] = "[columns]",
             ["ITEM_TYPES"] = "'COLUMN'",
             ["OBJECT_SUBTYPES"] = "'TABLE'",
             ["TRIGGER_TYPES"] = "'TRIGGER'",
@@ -62,6 +73,12 @@ namespace Brivitro.Scripts.Tests
             ["REPORTS_IN_TABLES_TABLE"] = "'REPORT'",
             ["REPORT_TYPES_STORED_IN_TABLES_TABLE"] = "'REPORT'",
             ["UPDATE_FIELDS"] = "[field1] = @update_field_0",
+        };
+
+        /// <summary>Where one fragment names another table in one text: the text's name, the fragment and its value.</summary>
+        private static readonly (string Text, string Fragment, string Value)[] FragmentValuesOfOneText =
+        {
+            ("Manipulation.SchemaImportsAndChanges.UpdateDescription.sql", "TABLE_NAME", "[tables_changes]"),
         };
 
         private static readonly Assembly[] TextAssemblies =
@@ -81,7 +98,7 @@ namespace Brivitro.Scripts.Tests
             var problems = new List<string>();
             foreach (var (name, text) in texts)
             {
-                problems.AddRange(schema.Problems(WithFragmentValues(text)).Select(p => $"{name}: {p}"));
+                problems.AddRange(schema.Problems(WithFragmentValues(name, text)).Select(p => $"{name}: {p}"));
             }
 
             var embedded = new HashSet<string>(texts.Select(t => t.Name));
@@ -100,12 +117,13 @@ namespace Brivitro.Scripts.Tests
             Assert.True(problems.Count == 0, string.Join(Environment.NewLine, problems));
         }
 
-        private static string WithFragmentValues(string text) =>
+        private static string WithFragmentValues(string name, string text) =>
             Regex.Replace(text, @"(?<before>.?)\{@CUSTOM_PARAMETER_(?<name>\w+)\}", m => m.Groups["before"].Value + (m.Groups["before"].Value switch
             {
                 "[" => "field1",
                 "'" => m.Value.Substring(1),
-                _ => FragmentValues.TryGetValue(m.Groups["name"].Value, out var value) ? value : ""
+                _ => FragmentValuesOfOneText.Where(v => name.EndsWith("." + v.Text) && v.Fragment == m.Groups["name"].Value).Select(v => v.Value).FirstOrDefault()
+                    ?? (FragmentValues.TryGetValue(m.Groups["name"].Value, out var value) ? value : "")
             }));
 
         private static string Read(Assembly assembly, string name)
