@@ -1,0 +1,3 @@
+-- Deletes the diagrams' links that show a relation.
+DELETE FROM [erd_links]
+WHERE [relation_id] = @object_id;

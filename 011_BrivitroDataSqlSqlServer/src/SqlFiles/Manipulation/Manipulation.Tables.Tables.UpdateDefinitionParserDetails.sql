@@ -1,0 +1,7 @@
+-- Records which parser version and SQL dialect read the definitions of the tables listed in the caller's temporary table.
+UPDATE t
+SET [definition_parser_version] = tmp.[definition_parser_version],
+    [definition_parser_sql_dialect] = tmp.[definition_parser_sql_dialect],
+    [modified_by] = @modified_by
+FROM [tables] t
+INNER JOIN {@CUSTOM_PARAMETER_TEMP_TABLE_NAME} tmp ON tmp.[table_id] = t.[table_id];
