@@ -1,0 +1,10 @@
+-- Saves a procedure's title, description (with its plain and searchable forms) and the given custom fields.
+UPDATE [procedures]
+SET [title] = @title,
+    [description] = @description,
+    [description_plain] = @description_plain,
+    [description_search] = LOWER(@description_plain),
+    [modified_by] = @modified_by,
+    [last_modification_date] = GETDATE()
+    {@CUSTOM_PARAMETER_CUSTOM_FIELDS}
+WHERE [procedure_id] = @procedure_id;
