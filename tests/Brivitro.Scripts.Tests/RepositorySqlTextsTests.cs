@@ -24,6 +24,10 @@ namespace Brivitro.Scripts.Tests
             // part 2: importing a source, the tables side
             "Synchronization.Tables.", "Synchronization.Checking.", "Synchronization.Dependencies.", "Synchronization.Objects.",
             "Manipulation.ImportTables.", "Manipulation.Objects.", "Manipulation.Dependencies.", "Select.Dependencies.",
+            // part 5: editing objects and documentations
+            "Manipulation.Tables.", "Manipulation.Procedures.", "Manipulation.Documentations.", "Manipulation.LinkedSources.",
+            "Manipulation.CustomConnectors.", "Manipulation.ManualDatabases.", "Manipulation.BasicStatistics.",
+            "Select.Documentations.", "Select.ManualDatabases.",
         };
 
         private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
@@ -46,6 +50,23 @@ namespace Brivitro.Scripts.Tests
             ["TABLES_OBJECT_TYPES"] = "'TABLE', 'VIEW'",
             ["TABLES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'TABLE', 'VIEW'",
             ["PROCEDURES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'PROCEDURE', 'FUNCTION'",
+            // part 5
+            ["IDS"] = "1, 2",
+            ["tables_IDs"] = "1, 2",
+            ["procedures_IDs"] = "1, 2",
+            ["LINKED_SOURCES_IDS"] = "1, 2",
+            ["CUSTOM_FIELDS_IDS"] = "1",
+            ["PROCEDURES_OBJECT_TYPES"] = "'PROCEDURE', 'FUNCTION'",
+            ["REPORTS_OBJECT_TYPES"] = "'REPORT', 'DASHBOARD'",
+            ["FIELD_NAME"] = "[title]",
+            ["UPDATE_FIELDS"] = "[title] = @title",
+            ["SET CUSTOM_FIELDS"] = "[field1] = N''",
+            ["TEMP_TABLE_NAME"] = "#tmp_tables",
+            ["SOURCE_ID"] = "1",
+            ["DESTINATION_ID"] = "2",
+            ["USER_OBJECTS"] = "1",
+            ["DESCRIPTIONS"] = "1",
+            ["NAMES"] = "'MANUAL5'",
         };
 
         private static readonly Assembly[] TextAssemblies =
@@ -84,11 +105,14 @@ namespace Brivitro.Scripts.Tests
             Assert.True(problems.Count == 0, string.Join(Environment.NewLine, problems));
         }
 
+        // A fragment that opens a SET list takes the value under "SET name" where there is one (a list without a leading
+        // comma).
         private static string WithFragmentValues(string text) =>
-            Regex.Replace(text, @"(?<before>.?)\{@CUSTOM_PARAMETER_(?<name>\w+)\}", m => m.Groups["before"].Value + (m.Groups["before"].Value switch
+            Regex.Replace(text, @"(?<before>\bSET |.?)\{@CUSTOM_PARAMETER_(?<name>\w+)\}", m => m.Groups["before"].Value + (m.Groups["before"].Value switch
             {
                 "[" => "field1",
                 "'" => m.Value.Substring(1),
+                "SET " when FragmentValues.TryGetValue("SET " + m.Groups["name"].Value, out var value) => value,
                 _ => FragmentValues.TryGetValue(m.Groups["name"].Value, out var value) ? value : ""
             }));
 

@@ -1,0 +1,27 @@
+-- Saves the descriptive and base settings of a documentation described by hand.
+UPDATE [databases]
+SET [name] = @name,
+    [title] = @title,
+    [host] = @host,
+    [type] = @type,
+    [description] = @description,
+    [description_plain] = @description_plain,
+    [description_search] = LOWER(@description_plain),
+    [dbms_version] = @dbms_version,
+    [service_name] = @service_name,
+    [oracle_sid] = @oracle_sid,
+    [instance_identifier] = @instance_identifier,
+    [perspective_name] = @perspective_name,
+    [param1] = @param1,
+    [param2] = @param2,
+    [param3] = @param3,
+    [param4] = @param4,
+    [param5] = @param5,
+    [param6] = @param6,
+    [param7] = @param7,
+    [param8] = @param8,
+    [param9] = @param9,
+    [param10] = @param10,
+    [modified_by] = @modified_by,
+    [last_modification_date] = GETDATE()
+WHERE [database_id] = @database_id;

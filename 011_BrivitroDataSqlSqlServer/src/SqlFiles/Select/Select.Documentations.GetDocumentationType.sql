@@ -1,0 +1,4 @@
+-- A documentation's type.
+SELECT [type]
+FROM [databases]
+WHERE [database_id] = @database_id;

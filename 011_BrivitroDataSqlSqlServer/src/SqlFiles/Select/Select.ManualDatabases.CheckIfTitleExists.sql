@@ -1,0 +1,4 @@
+-- A row when a documentation (one described by hand among them) has the given title.
+SELECT 1 AS [exists]
+FROM [databases]
+WHERE [title] = @new_container_base_name;
