@@ -31,6 +31,10 @@ namespace Brivitro.Scripts.Tests
             // part 4: browsing and reading the documentation
             "Select.Tables.", "Select.Procedures.", "Select.Reports.", "Select.ObjectBrowser.", "Select.Modules.", "Select.LinkedSources.",
             "Select.CustomConnectors.",
+            // part 5: editing objects and documentations
+            "Manipulation.Tables.", "Manipulation.Procedures.", "Manipulation.Documentations.", "Manipulation.LinkedSources.",
+            "Manipulation.CustomConnectors.", "Manipulation.ManualDatabases.", "Manipulation.BasicStatistics.",
+            "Select.Documentations.", "Select.ManualDatabases.",
         };
 
         private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
@@ -53,7 +57,6 @@ namespace Brivitro.Scripts.Tests
             ["TABLES_OBJECT_TYPES"] = "'TABLE', 'VIEW'",
             ["TABLES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'TABLE', 'VIEW'",
             ["PROCEDURES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'PROCEDURE', 'FUNCTION'",
-            ["IDS"] = "1, 2",
             ["reports_IDs"] = "1, 2",
             ["DATABASE_IDS"] = "1, 2",
             ["database_IDs"] = "1, 2",
@@ -63,22 +66,36 @@ namespace Brivitro.Scripts.Tests
             ["FILTER"] = "AND [name] LIKE 'a%'",
             ["AND_FILTER"] = "AND [name] LIKE 'a%'",
             ["OR_NOT_FILTER"] = "OR NOT [name] LIKE 'a%'",
-            ["FIELD_NAME"] = "[field1]",
             ["TABLE_NAME"] = "[columns]",
             ["ITEM_TYPES"] = "'COLUMN'",
             ["OBJECT_SUBTYPES"] = "'TABLE'",
             ["TRIGGER_TYPES"] = "'TRIGGER'",
-            ["PROCEDURES_OBJECT_TYPES"] = "'PROCEDURE', 'FUNCTION'",
-            ["REPORTS_OBJECT_TYPES"] = "'REPORT'",
             ["REPORTS_IN_TABLES_TABLE"] = "'REPORT'",
             ["REPORT_TYPES_STORED_IN_TABLES_TABLE"] = "'REPORT'",
-            ["UPDATE_FIELDS"] = "[field1] = @update_field_0",
+            // part 5
+            ["IDS"] = "1, 2",
+            ["tables_IDs"] = "1, 2",
+            ["procedures_IDs"] = "1, 2",
+            ["LINKED_SOURCES_IDS"] = "1, 2",
+            ["CUSTOM_FIELDS_IDS"] = "1",
+            ["PROCEDURES_OBJECT_TYPES"] = "'PROCEDURE', 'FUNCTION'",
+            ["REPORTS_OBJECT_TYPES"] = "'REPORT', 'DASHBOARD'",
+            ["FIELD_NAME"] = "[title]",
+            ["UPDATE_FIELDS"] = "[title] = @title",
+            ["TEMP_TABLE_NAME"] = "#tmp_tables",
+            ["SOURCE_ID"] = "1",
+            ["DESTINATION_ID"] = "2",
+            ["USER_OBJECTS"] = "1",
+            ["DESCRIPTIONS"] = "1",
+            ["NAMES"] = "'MANUAL5'",
         };
 
         /// <summary>Where one fragment names another table in one text: the text's name, the fragment and its value.</summary>
         private static readonly (string Text, string Fragment, string Value)[] FragmentValuesOfOneText =
         {
             ("Manipulation.SchemaImportsAndChanges.UpdateDescription.sql", "TABLE_NAME", "[tables_changes]"),
+            // the custom fields open the SET list (no leading comma)
+            ("Manipulation.Tables.Columns.UpdateCustomField.sql", "CUSTOM_FIELDS", "[field1] = N''"),
         };
 
         private static readonly Assembly[] TextAssemblies =
