@@ -1,0 +1,14 @@
+-- The areas of the domain @domain_id for the menu, with the domain; an area's class is its domain's type followed by
+-- _AREA.
+SELECT a.[area_id] AS [id],
+    d.[type] + N'_AREA' AS [type],
+    a.[title],
+    a.[domain_id],
+    d.[title] AS [domain_title],
+    a.[parent_area_id],
+    a.[description_plain],
+    a.[workflow_status_id]
+FROM [areas] a
+INNER JOIN [domains] d ON d.[domain_id] = a.[domain_id]
+WHERE a.[domain_id] = @domain_id
+ORDER BY a.[title];

@@ -1,0 +1,14 @@
+-- The area @area_id for the menu (every area when it is null), with its domain; its class is its domain's type
+-- followed by _AREA (BUSINESS gives BUSINESS_AREA).
+SELECT a.[area_id] AS [id],
+    d.[type] + N'_AREA' AS [type],
+    a.[title],
+    a.[domain_id],
+    d.[title] AS [domain_title],
+    a.[parent_area_id],
+    a.[description_plain],
+    a.[workflow_status_id]
+FROM [areas] a
+INNER JOIN [domains] d ON d.[domain_id] = a.[domain_id]
+WHERE @area_id IS NULL OR a.[area_id] = @area_id
+ORDER BY a.[title];
