@@ -1,0 +1,28 @@
+-- Saves the custom field @custom_field_id (its column, field_name, stays).
+UPDATE [custom_fields]
+SET [ordinal_position] = @ordinal_position,
+    [title] = @title,
+    [description] = @description,
+    [table_visibility] = @table_visibility,
+    [procedure_visibility] = @procedure_visibility,
+    [column_visibility] = @column_visibility,
+    [relation_visibility] = @relation_visibility,
+    [key_visibility] = @key_visibility,
+    [trigger_visibility] = @trigger_visibility,
+    [parameter_visibility] = @parameter_visibility,
+    [documentation_visibility] = @documentation_visibility,
+    [term_visibility] = @term_visibility,
+    [lookup_visibility] = @lookup_visibility,
+    [lookup_value_visibility] = @lookup_value_visibility,
+    [report_visibility] = @report_visibility,
+    [domain_visibility] = @domain_visibility,
+    [column_lineage_visibility] = @column_lineage_visibility,
+    [area_visibility] = @area_visibility,
+    [type] = @type,
+    [definition] = @definition,
+    [format] = @format,
+    [custom_field_class_id] = @custom_field_class_id,
+    [pinned] = ISNULL(@pinned, [pinned]),
+    [modified_by] = @modified_by,
+    [last_modification_date] = GETDATE()
+WHERE [custom_field_id] = @custom_field_id;
