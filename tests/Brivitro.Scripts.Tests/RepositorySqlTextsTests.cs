@@ -4,6 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using Brivitro.Data.Sql.SqlServer.Configuration;
+using Brivitro.Shared.Enums;
+using Microsoft.Data.SqlClient;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
 using Xunit;
 
 namespace Brivitro.Scripts.Tests
@@ -24,6 +28,9 @@ namespace Brivitro.Scripts.Tests
             // part 2: importing a source, the tables side
             "Synchronization.Tables.", "Synchronization.Checking.", "Synchronization.Dependencies.", "Synchronization.Objects.",
             "Manipulation.ImportTables.", "Manipulation.Objects.", "Manipulation.Dependencies.", "Select.Dependencies.",
+            // part 6: glossary, domains and areas, custom fields, lookups
+            "Select.Glossaries.", "Manipulation.Glossaries.", "Select.Domains.", "Manipulation.Domains.", "Select.Areas.", "Manipulation.Areas.",
+            "Select.CustomFields.", "Manipulation.CustomFields.", "Select.Lookups.", "Manipulation.Lookups.",
         };
 
         private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
@@ -31,7 +38,7 @@ namespace Brivitro.Scripts.Tests
         /// <summary>
         /// Values the callers put in for the {@CUSTOM_PARAMETER_X} fragments, so that a text parses as it would
         /// run. A fragment inside [...] stands for a name (field1), one inside quotes for text; any other takes the
-        /// value named here, or nothing.
+        /// value named here (a key "Text.Name:FRAGMENT" serves that text alone), or nothing.
         /// </summary>
         private static readonly Dictionary<string, string> FragmentValues = new Dictionary<string, string>
         {
@@ -46,6 +53,39 @@ namespace Brivitro.Scripts.Tests
             ["TABLES_OBJECT_TYPES"] = "'TABLE', 'VIEW'",
             ["TABLES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'TABLE', 'VIEW'",
             ["PROCEDURES_OBJECT_TYPES_WITH_DEPENDENCY_SUPPORT"] = "'PROCEDURE', 'FUNCTION'",
+            // part 6
+            ["IDS"] = "1, 2",
+            ["AREAS_IDS"] = "1, 2",
+            ["COLUMNS_IDS"] = "1, 2",
+            ["LOOKUPS_IDS"] = "1, 2",
+            ["PROCEDURES_OBJECT_TYPES"] = "'PROCEDURE', 'FUNCTION'",
+            ["REPORTS_OBJECT_TYPES"] = "'REPORT', 'DASHBOARD'",
+            ["DATABASES_CLASSES"] = "'DATABASE', 'GLOSSARY'",
+            ["AVAILABLE_TYPES"] = "'TERM', 'RULE'",
+            ["EXCLUDED_TYPES"] = "'RULE'",
+            ["TOP_RESULTS"] = "TOP 10",
+            ["NUMBER_OF_VALUES"] = "10",
+            ["CUSTOM_FIELDS_LIMIT"] = "TOP (5)",
+            ["CLASSIFICATOR_CUSTOM_FIELDS_CONDITION"] = "WHERE [custom_field_id] NOT IN (1, 2)",
+            ["ORDER_BY"] = "ORDER BY [ordinal_position], [title]",
+            ["TABLE_NAME"] = "[lookups_values]",
+            ["JOIN_TABLE_NAME"] = "[lookups]",
+            ["ROWS"] = "SELECT 1, @type_0, 1, @row_0",
+            ["PARENT_QUERY"] = "UPDATE [glossary_terms] SET [parent_id] = NULL, [modified_by] = 'a' WHERE [parent_id] = 1;",
+            ["UPDATE_FIELDS"] = "[title] = @title",
+            ["Manipulation.Glossaries.BulkCopyTermsUpdateSingleTerm:UPDATE_FIELDS"] = "[title] = @title,",
+            ["OBJECT_FILTER"] = "LOWER([current].[name]) LIKE N'%a%'",
+            ["LOOKUP_FILTER"] = "LOWER([current].[name]) LIKE N'%a%'",
+            ["DOCUMENTATION_FILTER"] = "LOWER([current].[title]) LIKE N'%a%'",
+            ["LINKED_SOURCE_FILTER"] = "LOWER([current].[default_schema] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["TABLES_FILTER"] = " AND LOWER([current].[schema] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["PROCEDURES_FILTER"] = " AND LOWER([current].[schema] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["COLUMNS_FILTER"] = " AND LOWER([current].[title]) LIKE N'%a%'",
+            ["PARAMETERS_FILTER"] = " AND LOWER([current].[name]) LIKE N'%a%'",
+            ["LOOKUPS_FILTER"] = " AND LOWER([current].[title]) LIKE N'%a%'",
+            ["PROCEDURES_PARAMETERS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["Select.Glossaries.GetColumnsObjectsFromParentWithSolmeTra:TABLES_COLUMNS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["Select.Lookups.GetLinkableColumns:TABLES_COLUMNS_FILTER"] = " AND LOWER([td].[name] + N'.' + [t].[name] + N'.' + [c].[name]) LIKE N'%a%'",
         };
 
         private static readonly Assembly[] TextAssemblies =
@@ -65,7 +105,7 @@ namespace Brivitro.Scripts.Tests
             var problems = new List<string>();
             foreach (var (name, text) in texts)
             {
-                problems.AddRange(schema.Problems(WithFragmentValues(text)).Select(p => $"{name}: {p}"));
+                problems.AddRange(schema.Problems(WithFragmentValues(name, text)).Select(p => $"{name}: {p}"));
             }
 
             var embedded = new HashSet<string>(texts.Select(t => t.Name));
@@ -84,12 +124,78 @@ namespace Brivitro.Scripts.Tests
             Assert.True(problems.Count == 0, string.Join(Environment.NewLine, problems));
         }
 
-        private static string WithFragmentValues(string text) =>
+        /// <summary>
+        /// The glossary's object search and the custom fields' list are joined in C# with UNION from parts: each
+        /// part has to give the same columns in the same order.
+        /// </summary>
+        [Fact]
+        public void The_parts_joined_with_union_in_the_code_give_the_same_columns()
+        {
+            var configuration = new ConfigurationData("Server=unused", 30, null);
+            string search = new GlossarySearch(configuration).Script(Enum.GetValues<SharedObjectTypeEnum.ObjectType>());
+            string customFields = new CustomFieldsList(configuration).Text();
+
+            Assert.Equal(8, UnionColumns("Select.Glossaries.GetObjectsWithSolmeTra", search).Count);
+            Assert.Single(UnionColumns("Select.Glossaries.GetObjectsWithSolmeTra", search).Distinct());
+            Assert.Equal(6, UnionColumns("Select.CustomFields.GetCustomFields", customFields).Count);
+            Assert.Single(UnionColumns("Select.CustomFields.GetCustomFields", customFields).Distinct());
+        }
+
+        /// <summary>
+        /// The column names of each SELECT joined by UNION in the text.
+        /// </summary>
+        private static List<string> UnionColumns(string name, string sql)
+        {
+            var fragment = new TSql160Parser(true).Parse(new StringReader(WithFragmentValues(name, sql)), out var errors);
+            Assert.Empty(errors);
+            var branches = new List<string>();
+            var visitor = new UnionBranches(branches);
+            fragment.Accept(visitor);
+            return branches;
+        }
+
+        private sealed class UnionBranches : TSqlFragmentVisitor
+        {
+            private readonly List<string> branches;
+
+            public UnionBranches(List<string> branches) => this.branches = branches;
+
+            public override void Visit(BinaryQueryExpression node)
+            {
+                foreach (var side in new[] { node.FirstQueryExpression, node.SecondQueryExpression }.OfType<QuerySpecification>())
+                {
+                    branches.Add(string.Join(",", side.SelectElements.Cast<SelectScalarExpression>()
+                        .Select(e => e.ColumnName?.Value ?? ((ColumnReferenceExpression)e.Expression).MultiPartIdentifier.Identifiers.Last().Value)));
+                }
+            }
+        }
+
+        private sealed class GlossarySearch : Brivitro.Data.Sql.Base.Commands.Select.Glossaries.GlossariesCommandsBase<SqlConnection>
+        {
+            public GlossarySearch(ConfigurationData configuration) : base(configuration) { }
+
+            public string Script(IEnumerable<SharedObjectTypeEnum.ObjectType> types) => PrepareGetObjectsWithSolmeTraScript(types, true);
+        }
+
+        private sealed class CustomFieldsList : Brivitro.Data.Sql.Base.Commands.Select.CustomFields.CustomFieldsCommandsBase<SqlConnection>
+        {
+            public CustomFieldsList(ConfigurationData configuration) : base(configuration) { }
+
+            public string Text()
+            {
+                var command = GetCommand(nameof(GetCustomFields));
+                SetClassificatorCustomFieldsUnionAll(command, true);
+                return command.CommandText;
+            }
+        }
+
+        private static string WithFragmentValues(string name, string text) =>
             Regex.Replace(text, @"(?<before>.?)\{@CUSTOM_PARAMETER_(?<name>\w+)\}", m => m.Groups["before"].Value + (m.Groups["before"].Value switch
             {
                 "[" => "field1",
                 "'" => m.Value.Substring(1),
-                _ => FragmentValues.TryGetValue(m.Groups["name"].Value, out var value) ? value : ""
+                _ => FragmentValues.TryGetValue(Regex.Replace(name, @"^.*\.SqlFiles\.|\.sql$", "") + ":" + m.Groups["name"].Value, out var value)
+                    || FragmentValues.TryGetValue(m.Groups["name"].Value, out value) ? value : ""
             }));
 
         private static string Read(Assembly assembly, string name)
