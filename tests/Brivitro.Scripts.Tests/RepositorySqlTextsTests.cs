@@ -4,6 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using Brivitro.Data.Sql.SqlServer.Configuration;
+using Brivitro.Shared.Enums;
+using Microsoft.Data.SqlClient;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
 using Xunit;
 
 namespace Brivitro.Scripts.Tests
@@ -35,6 +39,9 @@ namespace Brivitro.Scripts.Tests
             "Manipulation.Tables.", "Manipulation.Procedures.", "Manipulation.Documentations.", "Manipulation.LinkedSources.",
             "Manipulation.CustomConnectors.", "Manipulation.ManualDatabases.", "Manipulation.BasicStatistics.",
             "Select.Documentations.", "Select.ManualDatabases.",
+            // part 6: glossary, domains and areas, custom fields, lookups
+            "Select.Glossaries.", "Manipulation.Glossaries.", "Select.Domains.", "Manipulation.Domains.", "Select.Areas.", "Manipulation.Areas.",
+            "Select.CustomFields.", "Manipulation.CustomFields.", "Select.Lookups.", "Manipulation.Lookups.",
         };
 
         private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
@@ -42,7 +49,7 @@ namespace Brivitro.Scripts.Tests
         /// <summary>
         /// Values the callers put in for the {@CUSTOM_PARAMETER_X} fragments, so that a text parses as it would
         /// run. A fragment inside [...] stands for a name (field1), one inside quotes for text; any other takes the
-        /// value named here, or nothing.
+        /// value named here (a key "Text.Name:FRAGMENT" serves that text alone), or nothing.
         /// </summary>
         private static readonly Dictionary<string, string> FragmentValues = new Dictionary<string, string>
         {
@@ -88,14 +95,38 @@ namespace Brivitro.Scripts.Tests
             ["USER_OBJECTS"] = "1",
             ["DESCRIPTIONS"] = "1",
             ["NAMES"] = "'MANUAL5'",
-        };
-
-        /// <summary>Where one fragment names another table in one text: the text's name, the fragment and its value.</summary>
-        private static readonly (string Text, string Fragment, string Value)[] FragmentValuesOfOneText =
-        {
-            ("Manipulation.SchemaImportsAndChanges.UpdateDescription.sql", "TABLE_NAME", "[tables_changes]"),
+            ["Manipulation.SchemaImportsAndChanges.UpdateDescription:TABLE_NAME"] = "[tables_changes]",
             // the custom fields open the SET list (no leading comma)
-            ("Manipulation.Tables.Columns.UpdateCustomField.sql", "CUSTOM_FIELDS", "[field1] = N''"),
+            ["Manipulation.Tables.Columns.UpdateCustomField:CUSTOM_FIELDS"] = "[field1] = N''",
+            // part 6
+            ["AREAS_IDS"] = "1, 2",
+            ["COLUMNS_IDS"] = "1, 2",
+            ["LOOKUPS_IDS"] = "1, 2",
+            ["DATABASES_CLASSES"] = "'DATABASE', 'GLOSSARY'",
+            ["AVAILABLE_TYPES"] = "'TERM', 'RULE'",
+            ["EXCLUDED_TYPES"] = "'RULE'",
+            ["TOP_RESULTS"] = "TOP 10",
+            ["NUMBER_OF_VALUES"] = "10",
+            ["CUSTOM_FIELDS_LIMIT"] = "TOP (5)",
+            ["CLASSIFICATOR_CUSTOM_FIELDS_CONDITION"] = "WHERE [custom_field_id] NOT IN (1, 2)",
+            ["ORDER_BY"] = "ORDER BY [ordinal_position], [title]",
+            ["Select.Lookups.GetSuggestedDescriptionByColumnName:TABLE_NAME"] = "[lookups_values]",
+            ["Select.Lookups.GetSuggestedDescriptionByColumnName:JOIN_TABLE_NAME"] = "[lookups]",
+            ["ROWS"] = "SELECT 1, @type_0, 1, @row_0",
+            ["PARENT_QUERY"] = "UPDATE [glossary_terms] SET [parent_id] = NULL, [modified_by] = 'a' WHERE [parent_id] = 1;",
+            ["Manipulation.Glossaries.BulkCopyTermsUpdateSingleTerm:UPDATE_FIELDS"] = "[title] = @title,",
+            ["OBJECT_FILTER"] = "LOWER([current].[name]) LIKE N'%a%'",
+            ["LOOKUP_FILTER"] = "LOWER([current].[name]) LIKE N'%a%'",
+            ["DOCUMENTATION_FILTER"] = "LOWER([current].[title]) LIKE N'%a%'",
+            ["LINKED_SOURCE_FILTER"] = "LOWER([current].[default_schema] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["TABLES_FILTER"] = " AND LOWER([current].[schema] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["PROCEDURES_FILTER"] = " AND LOWER([current].[schema] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["COLUMNS_FILTER"] = " AND LOWER([current].[title]) LIKE N'%a%'",
+            ["PARAMETERS_FILTER"] = " AND LOWER([current].[name]) LIKE N'%a%'",
+            ["LOOKUPS_FILTER"] = " AND LOWER([current].[title]) LIKE N'%a%'",
+            ["PROCEDURES_PARAMETERS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["Select.Glossaries.GetColumnsObjectsFromParentWithSolmeTra:TABLES_COLUMNS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["Select.Lookups.GetLinkableColumns:TABLES_COLUMNS_FILTER"] = " AND LOWER([td].[name] + N'.' + [t].[name] + N'.' + [c].[name]) LIKE N'%a%'",
         };
 
         private static readonly Assembly[] TextAssemblies =
@@ -134,13 +165,78 @@ namespace Brivitro.Scripts.Tests
             Assert.True(problems.Count == 0, string.Join(Environment.NewLine, problems));
         }
 
+        /// <summary>
+        /// The glossary's object search and the custom fields' list are joined in C# with UNION from parts: each
+        /// part has to give the same columns in the same order.
+        /// </summary>
+        [Fact]
+        public void The_parts_joined_with_union_in_the_code_give_the_same_columns()
+        {
+            var configuration = new ConfigurationData("Server=unused", 30, null);
+            string search = new GlossarySearch(configuration).Script(Enum.GetValues<SharedObjectTypeEnum.ObjectType>());
+            string customFields = new CustomFieldsList(configuration).Text();
+
+            Assert.Equal(8, UnionColumns("Select.Glossaries.GetObjectsWithSolmeTra", search).Count);
+            Assert.Single(UnionColumns("Select.Glossaries.GetObjectsWithSolmeTra", search).Distinct());
+            Assert.Equal(6, UnionColumns("Select.CustomFields.GetCustomFields", customFields).Count);
+            Assert.Single(UnionColumns("Select.CustomFields.GetCustomFields", customFields).Distinct());
+        }
+
+        /// <summary>
+        /// The column names of each SELECT joined by UNION in the text.
+        /// </summary>
+        private static List<string> UnionColumns(string name, string sql)
+        {
+            var fragment = new TSql160Parser(true).Parse(new StringReader(WithFragmentValues(name, sql)), out var errors);
+            Assert.Empty(errors);
+            var branches = new List<string>();
+            var visitor = new UnionBranches(branches);
+            fragment.Accept(visitor);
+            return branches;
+        }
+
+        private sealed class UnionBranches : TSqlFragmentVisitor
+        {
+            private readonly List<string> branches;
+
+            public UnionBranches(List<string> branches) => this.branches = branches;
+
+            public override void Visit(BinaryQueryExpression node)
+            {
+                foreach (var side in new[] { node.FirstQueryExpression, node.SecondQueryExpression }.OfType<QuerySpecification>())
+                {
+                    branches.Add(string.Join(",", side.SelectElements.Cast<SelectScalarExpression>()
+                        .Select(e => e.ColumnName?.Value ?? ((ColumnReferenceExpression)e.Expression).MultiPartIdentifier.Identifiers.Last().Value)));
+                }
+            }
+        }
+
+        private sealed class GlossarySearch : Brivitro.Data.Sql.Base.Commands.Select.Glossaries.GlossariesCommandsBase<SqlConnection>
+        {
+            public GlossarySearch(ConfigurationData configuration) : base(configuration) { }
+
+            public string Script(IEnumerable<SharedObjectTypeEnum.ObjectType> types) => PrepareGetObjectsWithSolmeTraScript(types, true);
+        }
+
+        private sealed class CustomFieldsList : Brivitro.Data.Sql.Base.Commands.Select.CustomFields.CustomFieldsCommandsBase<SqlConnection>
+        {
+            public CustomFieldsList(ConfigurationData configuration) : base(configuration) { }
+
+            public string Text()
+            {
+                var command = GetCommand(nameof(GetCustomFields));
+                SetClassificatorCustomFieldsUnionAll(command, true);
+                return command.CommandText;
+            }
+        }
+
         private static string WithFragmentValues(string name, string text) =>
             Regex.Replace(text, @"(?<before>.?)\{@CUSTOM_PARAMETER_(?<name>\w+)\}", m => m.Groups["before"].Value + (m.Groups["before"].Value switch
             {
                 "[" => "field1",
                 "'" => m.Value.Substring(1),
-                _ => FragmentValuesOfOneText.Where(v => name.EndsWith("." + v.Text) && v.Fragment == m.Groups["name"].Value).Select(v => v.Value).FirstOrDefault()
-                    ?? (FragmentValues.TryGetValue(m.Groups["name"].Value, out var value) ? value : "")
+                _ => FragmentValues.TryGetValue(Regex.Replace(name, @"^.*\.SqlFiles\.|\.sql$", "") + ":" + m.Groups["name"].Value, out var value)
+                    || FragmentValues.TryGetValue(m.Groups["name"].Value, out value) ? value : ""
             }));
 
         private static string Read(Assembly assembly, string name)
