@@ -1,0 +1,8 @@
+-- Saves a column's title, description and the given custom fields.
+UPDATE [columns]
+SET [title] = @title,
+    [description] = @description,
+    [modified_by] = @modified_by,
+    [last_modification_date] = GETDATE()
+    {@CUSTOM_PARAMETER_CUSTOM_FIELDS}
+WHERE [column_id] = @column_id;

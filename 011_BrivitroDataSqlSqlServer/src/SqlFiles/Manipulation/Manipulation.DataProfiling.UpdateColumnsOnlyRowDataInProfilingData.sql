@@ -1,0 +1,13 @@
+-- Clears the row counts of the given columns' profiling with its date and data type (the values passed are empty).
+UPDATE [columns]
+SET [profiling_date] = @profiling_date,
+    [profiling_data_type] = @profilingDataType,
+    [row_count] = @row_count,
+    [values_null_row_count] = @values_null_row_count,
+    [values_empty_row_count] = @values_empty_row_count,
+    [values_distinct_row_count] = @values_distinct_row_count,
+    [values_nondistinct_row_count] = @values_nondistinct_row_count,
+    [distribution_profiled_with_query_filter] = ISNULL(@distributionProfiledWithQueryFilter, 0),
+    [modified_by] = @modified_by,
+    [last_modification_date] = GETDATE()
+WHERE [column_id] IN ({@CUSTOM_PARAMETER_IDS});
