@@ -1,0 +1,2 @@
+-- Removes a classificator.
+DELETE FROM [classificators] WHERE [classificator_id] = @classificator_id;
