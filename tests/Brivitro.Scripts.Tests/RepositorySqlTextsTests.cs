@@ -28,6 +28,9 @@ namespace Brivitro.Scripts.Tests
             "Synchronization.Procedures.", "Synchronization.Reports.", "Select.InterfaceTables.", "Manipulation.InterfaceTables.",
             "Manipulation.Reports.", "Select.ReportsUsage.", "Manipulation.ReportsUsage.", "Select.SchemaImportsAndChanges.",
             "Manipulation.SchemaImportsAndChanges.",
+            // part 7: lineage, the ERD, profiling results and classification
+            "Select.DataLineage.", "Manipulation.DataLineage.", "Select.Erd.", "Manipulation.Erd.", "Select.DataProfiling.",
+            "Manipulation.DataProfiling.", "Select.Classificator.", "Manipulation.Classificator.",
         };
 
         private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
@@ -62,6 +65,26 @@ namespace Brivitro.Scripts.Tests
             ["REPORTS_IN_TABLES_TABLE"] = "'REPORT'",
             ["REPORT_TYPES_STORED_IN_TABLES_TABLE"] = "'REPORT'",
             ["UPDATE_FIELDS"] = "[field1] = @update_field_0",
+            // part 7
+            ["PROCESS_IDS"] = "1, 2",
+            ["DATABASE_IDS"] = "1, 2",
+            ["TABLES_IDS"] = "1, 2",
+            ["TEMP_TABLE_NAME"] = "#temp_processes_to_query",
+            ["CONDITION"] = "([c].[field1] IS NOT NULL AND [c].[field1] <> '')",
+            ["CUSTOM_FIELD_FIELD_NAME"] = "[stats].[field_name]",
+            ["CUSTOM_FIELD_COLUMN_FIELD_NAME"] = "[c].[field1]",
+            ["GROUP_BY_CUSTOM_FIELD_FIELD_NAME"] = ",[stats].[field_name]",
+            ["COLUMN_PARENT_TABLE_NAME"] = "[tables]",
+            ["COLUMN_PARENT_FK_COLUMN_NAME"] = "table_id",
+            ["DATABASES_IDS_CONDITION"] = "AND db.database_id IN ('1', '2')",
+            ["RUL_FIELD_VALUES"] = "'[' + rul.custom_field_1_value + ']'",
+            ["TERM_CUSTOM_FIELDS"] = "'[' + term.field1 + ']'",
+            ["TERM_CUSTOM_FIELDS_WITH_NULLS"] = "term.field1, null, null, null, null",
+            ["TERM_FIELD_CONDITION"] = "(isnull(term.field1, '') <> '')",
+            ["COL_CUSTOM_FIELDS_WITH_NULLS"] = "col.field1, null, null, null, null",
+            ["FIELD_CONDITION"] = "(isnull(field1, '') <> '')",
+            ["CLAS_FIELD_VALUES_WITH_NULLS"] = "clas.field_1_value, null, null, null, null",
+            ["CLAS_FIELD_VALUE_CONDITION"] = "(isnull(clas.field_1_value, '') <> '')",
         };
 
         private static readonly Assembly[] TextAssemblies =
