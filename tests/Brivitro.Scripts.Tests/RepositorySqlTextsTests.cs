@@ -42,6 +42,9 @@ namespace Brivitro.Scripts.Tests
             // part 6: glossary, domains and areas, custom fields, lookups
             "Select.Glossaries.", "Manipulation.Glossaries.", "Select.Domains.", "Manipulation.Domains.", "Select.Areas.", "Manipulation.Areas.",
             "Select.CustomFields.", "Manipulation.CustomFields.", "Select.Lookups.", "Manipulation.Lookups.",
+            // part 7: lineage, the ERD, profiling results and classification
+            "Select.DataLineage.", "Manipulation.DataLineage.", "Select.Erd.", "Manipulation.Erd.", "Select.DataProfiling.",
+            "Manipulation.DataProfiling.", "Select.Classificator.", "Manipulation.Classificator.",
         };
 
         private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
@@ -127,6 +130,24 @@ namespace Brivitro.Scripts.Tests
             ["PROCEDURES_PARAMETERS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
             ["Select.Glossaries.GetColumnsObjectsFromParentWithSolmeTra:TABLES_COLUMNS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
             ["Select.Lookups.GetLinkableColumns:TABLES_COLUMNS_FILTER"] = " AND LOWER([td].[name] + N'.' + [t].[name] + N'.' + [c].[name]) LIKE N'%a%'",
+            // part 7
+            ["PROCESS_IDS"] = "1, 2",
+            ["TABLES_IDS"] = "1, 2",
+            ["CONDITION"] = "([c].[field1] IS NOT NULL AND [c].[field1] <> '')",
+            ["CUSTOM_FIELD_FIELD_NAME"] = "[stats].[field_name]",
+            ["CUSTOM_FIELD_COLUMN_FIELD_NAME"] = "[c].[field1]",
+            ["GROUP_BY_CUSTOM_FIELD_FIELD_NAME"] = ",[stats].[field_name]",
+            ["COLUMN_PARENT_TABLE_NAME"] = "[tables]",
+            ["COLUMN_PARENT_FK_COLUMN_NAME"] = "table_id",
+            ["DATABASES_IDS_CONDITION"] = "AND db.database_id IN ('1', '2')",
+            ["RUL_FIELD_VALUES"] = "'[' + rul.custom_field_1_value + ']'",
+            ["TERM_CUSTOM_FIELDS"] = "'[' + term.field1 + ']'",
+            ["TERM_CUSTOM_FIELDS_WITH_NULLS"] = "term.field1, null, null, null, null",
+            ["TERM_FIELD_CONDITION"] = "(isnull(term.field1, '') <> '')",
+            ["COL_CUSTOM_FIELDS_WITH_NULLS"] = "col.field1, null, null, null, null",
+            ["FIELD_CONDITION"] = "(isnull(field1, '') <> '')",
+            ["CLAS_FIELD_VALUES_WITH_NULLS"] = "clas.field_1_value, null, null, null, null",
+            ["CLAS_FIELD_VALUE_CONDITION"] = "(isnull(clas.field_1_value, '') <> '')",
         };
 
         private static readonly Assembly[] TextAssemblies =
