@@ -99,6 +99,8 @@ namespace Brivitro.App
             // it is resolved from the root and kept for the life of the container.
             builder.RegisterType<MetaselvaTixtorUserControl>().AsImplementedInterfaces().InstancePerLifetimeScope();
             builder.RegisterType<MetaselvaTixtorUserControlProvider>().AsImplementedInterfaces().SingleInstance();
+            // The object pane the main control and the trees of its scope share.
+            builder.RegisterType<ObjectViewer.OpenedObjectViewer>().AsSelf().AsImplementedInterfaces().InstancePerLifetimeScope();
             builder.RegisterType<NavigationDataLayerController>().AsImplementedInterfaces().InstancePerLifetimeScope();
             builder.RegisterType<NavigationHistoryController>().AsImplementedInterfaces().InstancePerLifetimeScope();
             builder.RegisterType<ObjectsAddingManager>().AsImplementedInterfaces().InstancePerLifetimeScope();

@@ -57,12 +57,12 @@ namespace Brivitro.App.Forms
             openRecentBarButtonItem = CreateButton("openRecentBarButtonItem", "Open repository...", OpenRecentBarButtonItem_ItemClick);
             signInBarButtonItem = CreateButton("signInBarButtonItem", "Sign in", SignInBarButtonItem_ItemClick);
             customFieldsBarButtonItem = CreateButton("customFieldsBarButtonItem", "Custom fields", CustomFieldsBarButtonItem_ItemClick);
-            userManagementBarButtonItem = CreateButton("userManagementBarButtonItem", "Users", null);
-            suggestedDescriptionsBarButtonItem = CreateButton("suggestedDescriptionsBarButtonItem", "Suggested descriptions", null);
+            userManagementBarButtonItem = CreateButton("userManagementBarButtonItem", "Users", UserManagementBarButtonItem_ItemClick);
+            suggestedDescriptionsBarButtonItem = CreateButton("suggestedDescriptionsBarButtonItem", "Suggested descriptions", SuggestedDescriptionsBarButtonItem_ItemClick);
             profilingBarButtonItem = CreateButton("profilingBarButtonItem", "Profiling", ProfilingBarButtonItem_ItemClick);
-            workflowsBarButtonItem = CreateButton("workflowsBarButtonItem", "Workflows", null);
+            workflowsBarButtonItem = CreateButton("workflowsBarButtonItem", "Workflows", WorkflowsBarButtonItem_ItemClick);
             stewardHubBarButtonItem = CreateButton("stewardHubBarButtonItem", "Steward hub", StewardHubBarButtonItem_ItemClick);
-            schedulerBarButtonItem = CreateButton("schedulerBarButtonItem", "Scheduler", null);
+            schedulerBarButtonItem = CreateButton("schedulerBarButtonItem", "Scheduler", SchedulerBarButtonItem_ItemClick);
             breadCrumbLabelControl = new LabelControl();
             messageLabelControl = new LabelControl();
             contentPanel = new Panel();
@@ -123,6 +123,7 @@ namespace Brivitro.App.Forms
             Name = "MainForm";
             Text = "Brivitro";
             FormClosing += MainForm_FormClosing;
+            Shown += MainForm_Shown;
             ResumeLayout(false);
             PerformLayout();
         }

@@ -1,9 +1,13 @@
 using AutoMapper;
+using Brivitro.App.Forms.Tools;
 using Brivitro.App.LoginFormTools;
 using Brivitro.App.LoginFormTools.Tools.Enums;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.NavigationControl;
+using Brivitro.App.Scheduler.Forms;
+using Brivitro.App.Scheduler.Presenters;
+using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.URLProtocol;
 using Brivitro.App.UserControls.WindowControls;
 using Brivitro.CustomControls;
@@ -30,17 +34,21 @@ namespace Brivitro.App.Forms
         private readonly INavigationController navigationController;
         private readonly INavigationDataLayerController navigationDataLayerController;
         private readonly INavigationHistoryController navigationHistoryController;
+        private readonly IMenuWorkflowController menuWorkflowController;
+        private readonly IPresenterProvider presenterProvider;
         private StartForm startForm;
         private IUrlProtocolService urlProtocolService;
         private IMetaselvaTixtorUserControl mainControl;
         private readonly List<string> messages = new List<string>();
 
         public MainForm(INavigationController navigationController, INavigationDataLayerController navigationDataLayerController,
-            INavigationHistoryController navigationHistoryController)
+            INavigationHistoryController navigationHistoryController, IMenuWorkflowController menuWorkflowController, IPresenterProvider presenterProvider)
         {
             this.navigationController = navigationController;
             this.navigationDataLayerController = navigationDataLayerController;
             this.navigationHistoryController = navigationHistoryController;
+            this.menuWorkflowController = menuWorkflowController;
+            this.presenterProvider = presenterProvider;
             InitializeComponent();
             BrivitroDesktop.MainForm = this;
         }
@@ -88,9 +96,13 @@ namespace Brivitro.App.Forms
             Close();
         }
 
+        /// <summary>
+        /// Reads the repository's navigation anew (after a sign-in to another repository); with
+        /// nothing to reopen the navigation goes to the home page.
+        /// </summary>
         public void RefreshDataSource()
         {
-            mainControl?.RebuildHomePage(true);
+            navigationController.ReloadWholeNavigation(true, rememberOpenedContainerNode: false, rememberFocusedNode: false, rememberExpandedNodes: false);
         }
 
         public void RefreshView()
@@ -342,6 +354,54 @@ namespace Brivitro.App.Forms
         private async void SignInBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             await ShowLoginFormAsync(LoginFormPageEnum.LoginFormPage.SignIn);
+        }
+
+        private void UserManagementBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => UserManagement.UserManagementForm.Open(this);
+
+        private void SuggestedDescriptionsBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.ShowSuggestedEntities();
+
+        private void WorkflowsBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (menuWorkflowController.StatusesVisible)
+            {
+                menuWorkflowController.HideStatuses();
+            }
+            else
+            {
+                menuWorkflowController.ShowStatuses();
+            }
+        }
+
+        private void SchedulerBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            try
+            {
+                using (var schedulerDashboard = presenterProvider.GetPresenter<ISchedulerDashboardPresenter, ISchedulerDashboardView>())
+                {
+                    schedulerDashboard.Value.SetParameters(StaticData.BrivitroConnectionDetails?.BrivitroConnectionString);
+                    schedulerDashboard.Value.ShowForm();
+                }
+            }
+            catch (Exception exception)
+            {
+                GeneralExceptionHandling.Handle(exception, this);
+            }
+        }
+
+        /// <summary>
+        /// The window opens first; the repository's navigation is read then, and the home page shown.
+        /// </summary>
+        private async void MainForm_Shown(object sender, EventArgs e)
+        {
+            try
+            {
+                await navigationController.InitNavigationAsync();
+                mainControl?.GoHome();
+            }
+            catch (Exception exception)
+            {
+                GeneralExceptionHandling.Handle(exception, this);
+            }
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)

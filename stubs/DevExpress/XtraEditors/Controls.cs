@@ -204,9 +204,9 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CheckedListBoxItemCollection : List<CheckedListBoxItem>
     {
-        public void Add(object value) { Add(new CheckedListBoxItem(value)); }
-        public void Add(object value, bool isChecked) { Add(new CheckedListBoxItem(value, isChecked)); }
-        public void Add(object value, string description) { Add(new CheckedListBoxItem(value, description)); }
+        public void Add(object value) { base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
+        public void Add(object value, bool isChecked) { base.Add(new CheckedListBoxItem(value, isChecked)); }
+        public void Add(object value, string description) { base.Add(new CheckedListBoxItem(value, description)); }
         public void AddRange(CheckedListBoxItem[] items) { base.AddRange(items); }
         public List<object> GetCheckedValues() { return FindAll(i => i.CheckState == System.Windows.Forms.CheckState.Checked).ConvertAll(i => i.Value); }
         public void BeginUpdate() { }

@@ -3,6 +3,7 @@ using Brivitro.App.MenuTree.Controls;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.Model.Data.OtherObjects;
 using Brivitro.Shared.Enums;
+using DevExpress.Utils;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using System.Collections.Generic;
@@ -28,6 +29,7 @@ namespace Brivitro.App.MenuTree.Views
             {
                 Name = "contentTreeList",
                 Dock = DockStyle.Fill,
+                ToolTipController = new ToolTipController(),
                 ChildListFieldName = nameof(DBTreeNode.Nodes)
             };
             nameColumn = treeList.Columns.AddField(MenuTreeList.NAME_COLUMN_FIELD_NAME);

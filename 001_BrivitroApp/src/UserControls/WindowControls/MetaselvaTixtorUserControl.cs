@@ -7,19 +7,25 @@ using Brivitro.App.Forms;
 using Brivitro.App.Licences;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
+using Brivitro.App.MenuTree.Controls;
+using Brivitro.App.MenuTree.Views;
 using Brivitro.App.NavigationControl;
 using Brivitro.App.ObjectViewer;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.CustomFields;
+using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.Search;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.App.UserControls.PanelControls.Appearance;
+using Brivitro.App.UserControls.PanelControls;
 using Brivitro.App.UserControls.PanelControls.BaseControls;
 using Brivitro.App.UserControls.SchemaImportsAndChanges.Model;
+using Brivitro.App.UserControls.Search;
 using Brivitro.App.UserControls.SummaryControls;
 using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.Data.Base.Interfaces.Manipulation.Containers;
+using Brivitro.Helpers.CustomControls.DockPanels;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.RecentProjectsLibrary;
 using DevExpress.XtraSplashScreen;
@@ -43,11 +49,14 @@ namespace Brivitro.App.UserControls.WindowControls
         private readonly Panel objectPanel;
         private readonly Dictionary<SharedObjectTypeEnum.ObjectType, BaseSummaryUserControl> summaryControls = new Dictionary<SharedObjectTypeEnum.ObjectType, BaseSummaryUserControl>();
         private readonly DataAreaClassSupport dataAreaSupport;
+        private readonly BusinessAreaClassSupport businessAreaSupport;
+        private readonly ILifetimeScope lifetimeScope;
+        private readonly OpenedObjectViewer objectViewer;
+        private IDoubleTreeNavigationController navigationController;
         private Form owner;
         private INavigationHistoryController navigationHistoryController;
         private IBreadCrumbsController breadCrumbsController;
         private AutoMapper.IMapper mapper;
-        private DBTreeNode openedNode;
         private bool waitFormVisible;
         private bool forceRefreshCustomFields;
         private int drawingSuspendCount;
@@ -102,13 +111,17 @@ namespace Brivitro.App.UserControls.WindowControls
         public EventHandler GetSuggestedDescriptions { get; set; }
         public EventHandler<RecentProject> OpenRecentEvent { get; set; }
 
-        public MetaselvaTixtorUserControl(IContainerManager containerManager, IObjectViewer objectViewer, IUnitOfWork unitOfWork,
-            IDomainLinkingService domainLinkingService, IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService)
+        public MetaselvaTixtorUserControl(IContainerManager containerManager, OpenedObjectViewer objectViewer, IUnitOfWork unitOfWork,
+            IDomainLinkingService domainLinkingService, IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService,
+            ILifetimeScope lifetimeScope)
         {
             this.containerManager = containerManager;
+            this.objectViewer = objectViewer;
+            this.lifetimeScope = lifetimeScope;
             BusinessDomainSupport = new BusinessDomainClassSupport(this);
             DataDomainSupport = new DataDomainClassSupport(this);
             dataAreaSupport = new DataAreaClassSupport(this);
+            businessAreaSupport = new BusinessAreaClassSupport(this);
             ManualDatabaseSupport = new ManualDatabaseClassSupport(this);
             ManualReportingSupport = new ManualReportingClassSupport(this);
             GlossarySupport = new GlossaryClassSupport(this);
@@ -133,7 +146,78 @@ namespace Brivitro.App.UserControls.WindowControls
             this.navigationHistoryController = navigationHistoryController;
             this.breadCrumbsController = breadCrumbsController;
             this.mapper = mapper;
+            // The trees' popup menus are hosted on the main control, so it is known before they are built.
             BrivitroDesktop.MainControl = this;
+            SetupNavigationTrees();
+            BrivitroDesktop.SearchPanel = new SearchPanelControl { Dock = DockStyle.Right, Width = 320, Visible = false };
+            splitContainer.Panel2.Controls.Add(BrivitroDesktop.SearchPanel);
+            GetSuggestedDescriptions = (s, e) => LoadSuggestedDescriptionsOfVisiblePanel();
+        }
+
+        /// <summary>
+        /// Builds the containers tree above the content tree, each in its dock panel, joins both to the
+        /// navigation controller and gives the trees their services from this control's scope.
+        /// </summary>
+        private void SetupNavigationTrees()
+        {
+            navigationController = lifetimeScope.Resolve<IDoubleTreeNavigationController>();
+            var navigationDataLayerController = lifetimeScope.Resolve<INavigationDataLayerController>();
+            var containersMenuControl = new ContainersMenuControl(navigationController, navigationDataLayerController) { Dock = DockStyle.Fill };
+            var contentMenuControl = new ContentMenuControl(navigationController, navigationDataLayerController) { Dock = DockStyle.Fill };
+            navigationController.SetControls(containersMenuControl, contentMenuControl);
+            navigationController.Setup(objectViewer);
+            var objectsDeletingManager = lifetimeScope.Resolve<IObjectsDeletingManager>();
+            objectsDeletingManager.Setup(objectViewer);
+
+            var treesSplitContainer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, Name = "treesSplitContainer" };
+            navigationPanel.Controls.Add(treesSplitContainer);
+            var progressControlManager = new TreeMenuProgressControlManager(lifetimeScope.Resolve<IMenuProgressController>());
+            var termAddingManager = new TermAddingManager(containerManager, lifetimeScope.Resolve<IObjectsAddingManager>(), null, navigationController,
+                lifetimeScope.Resolve<IUnitOfWork>(), lifetimeScope.Resolve<Glossaries.IGlossaryMappingService>());
+            foreach (var (menuControl, treeList, panel) in new (BaseMenuControl, MenuTreeList, SplitterPanel)[]
+            {
+                (containersMenuControl, containersMenuControl.TreeList, treesSplitContainer.Panel1),
+                (contentMenuControl, contentMenuControl.TreeList, treesSplitContainer.Panel2)
+            })
+            {
+                var dockPanel = new CustomDockPanel { Dock = DockStyle.Fill };
+                dockPanel.Controls.Add(menuControl);
+                panel.Controls.Add(dockPanel);
+                treeList.Setup(owner, dockPanel, lifetimeScope.Resolve<IObjectsAddingManager>(), lifetimeScope.Resolve<IObjectsBulkAddingManager>(),
+                    objectsDeletingManager, termAddingManager,
+                    new RenamingManager(treeList, lifetimeScope.Resolve<History.Services.IHistoryInserterService>(), navigationController, objectViewer, this,
+                        lifetimeScope.Resolve<Databases.Services.IDatabaseUpdateService>(), lifetimeScope.Resolve<Glossaries.Terms.ITermsUpdatingService>()),
+                    lifetimeScope.Resolve<ILinkingManager>(), navigationController, navigationDataLayerController, lifetimeScope.Resolve<IMenuProgressController>(),
+                    progressControlManager, objectViewer, navigationHistoryController, breadCrumbsController, lifetimeScope.Resolve<IUnitOfWork>(),
+                    lifetimeScope.Resolve<Workflows.Controllers.IWorkflowsDataController>(), lifetimeScope.Resolve<global::Brivitro.App.Lookups.ILookupsService>(),
+                    lifetimeScope.Resolve<IDomainUpdatingService>(), mapper, lifetimeScope.Resolve<AIEngines.Services.IGenerateAiDescriptionService>(),
+                    lifetimeScope.Resolve<Glossaries.Terms.ITermsUpdatingService>(), lifetimeScope.Resolve<Configuration.IPortalOpener>(),
+                    lifetimeScope.Resolve<History.Services.IHistoryInserterService>(), lifetimeScope.Resolve<History.Services.IHistoryService>(),
+                    lifetimeScope.Resolve<IDataProfilingService>(), lifetimeScope.Resolve<IDataProfilingManagerService>(),
+                    lifetimeScope.Resolve<Glossaries.IGlossaryMappingService>());
+            }
+        }
+
+        /// <summary>
+        /// Shows the hints of the open panel and reads the suggested descriptions of its grids.
+        /// </summary>
+        private void LoadSuggestedDescriptionsOfVisiblePanel()
+        {
+            var panel = GetVisibleUserControl();
+            if (panel == null)
+            {
+                return;
+            }
+            panel.ShowHints = true;
+            void LoadIn(Control control)
+            {
+                foreach (Control child in control.Controls)
+                {
+                    (child as BasePanelChildWithGrid)?.LoadSuggestedDescriptions();
+                    LoadIn(child);
+                }
+            }
+            LoadIn(panel);
         }
 
         /// <summary>
@@ -156,7 +240,7 @@ namespace Brivitro.App.UserControls.WindowControls
                         panel.CustomFieldsSupport = CustomFieldsSupport;
                     }
                 }
-                openedNode = node;
+                objectViewer.Open(node);
                 OpenedObjectChanged?.Invoke(node);
             }
             finally
@@ -178,7 +262,9 @@ namespace Brivitro.App.UserControls.WindowControls
             {
                 return;
             }
-            var data = (AreaData)dataAreaSupport.GetDataForNewContainer();
+            // Areas of a business domain (or of its areas) are business areas, the others data areas.
+            var areaSupport = parentNode?.ContainerClass == BusinessDomainSupport.ContainerClass ? (IContainerSupport)businessAreaSupport : dataAreaSupport;
+            var data = (AreaData)areaSupport.GetDataForNewContainer();
             if (parentNode != null)
             {
                 if (parentNode.ObjectType == SharedObjectTypeEnum.ObjectType.Area)
@@ -190,7 +276,7 @@ namespace Brivitro.App.UserControls.WindowControls
                     data.DomainId = parentNode.Id;
                 }
             }
-            containerManager.StartAddingNewContainer(dataAreaSupport, data, owner: FindForm());
+            containerManager.StartAddingNewContainer(areaSupport, data, owner: FindForm());
         }
 
         private void AddContainer(IContainerSupport containerSupport)
@@ -322,11 +408,25 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public bool GetWaitFormVisibility() => waitFormVisible;
 
+        /// <summary>
+        /// Shows the home page: the welcome page's sections for the repository's documentations.
+        /// </summary>
         public void GoHome()
         {
             ClearDataPanel();
-            openedNode = null;
+            objectViewer.Close();
             OpenedObjectChanged?.Invoke(null);
+            var homePage = new Onboarding.Home.Controls.HomePageControl { Dock = DockStyle.Fill };
+            objectPanel.Controls.Add(homePage);
+            try
+            {
+                homePage.LoadPage(lifetimeScope.Resolve<INavigationDataLayerController>().GetDatabaseMenuObjects().Values,
+                    database => navigationController.OpenContainerNode(database.Id, database.DatabaseClass ?? SharedDatabaseClassEnum.DatabaseClass.Database));
+            }
+            catch (Exception exception)
+            {
+                GeneralExceptionHandling.Handle(exception, FindForm());
+            }
         }
 
         public void HideSearchPanelOnEscapeKey(Keys key)
@@ -365,7 +465,21 @@ namespace Brivitro.App.UserControls.WindowControls
             forceRefreshCustomFields = false;
         }
 
-        public void OpenCurrentlySelectedSearchRow() { }
+        /// <summary>
+        /// Opens the object of the search panel's selected row, on the tab of its element, and marks
+        /// the words found.
+        /// </summary>
+        public void OpenCurrentlySelectedSearchRow()
+        {
+            var row = BrivitroDesktop.SearchPanel?.SelectedResult;
+            if (row == null)
+            {
+                return;
+            }
+            navigationController.OpenElementInObjectNode(row.DocumentationId, SharedDatabaseClassEnum.DatabaseClass.Database, row.ObjectId,
+                SharedObjectTypeEnum.StringToType(row.ObjectType), row.ElementId, SharedObjectTypeEnum.StringToType(row.ElementType));
+            FillHighlights(row);
+        }
         public void OpenDataTab(ResultItem row) => FillHighlights(row);
 
         /// <summary>
@@ -374,13 +488,16 @@ namespace Brivitro.App.UserControls.WindowControls
         /// </summary>
         public void DuplicateDomainArea(DBTreeNode dbTreeNode)
         {
-            var scope = BrivitroDesktopController.Container;
-            scope.Resolve<IDuplicateDomainAreaManager>().Duplicate(dbTreeNode,
-                scope.Resolve<INavigationDataLayerController>(), scope.Resolve<IMenuProgressController>(), CustomFieldsSupport);
+            lifetimeScope.Resolve<IDuplicateDomainAreaManager>().Duplicate(dbTreeNode,
+                lifetimeScope.Resolve<INavigationDataLayerController>(), lifetimeScope.Resolve<IMenuProgressController>(), CustomFieldsSupport);
         }
 
         public void OpenPageControl(bool showControl = true, DevExpress.XtraTreeList.Nodes.TreeListNode treeNode = null, Data.MetadataServer.Model.DependencyRow.DependencyNodeCommonType? dependencyType = null, string filterColumn = null)
         {
+            if (treeNode != null)
+            {
+                objectViewer.Open(null, treeNode);
+            }
             objectPanel.Visible = showControl;
         }
 
@@ -402,7 +519,7 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void RebuildHomePage(bool forceReload)
         {
-            if (forceReload || openedNode == null)
+            if (forceReload || objectViewer.CurrentlyOpenedDBTreeNode == null)
             {
                 GoHome();
             }
@@ -432,7 +549,7 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void ReloadUserControlAfterMovingNode(DBTreeNode movedDBTreeNode)
         {
-            if (openedNode == movedDBTreeNode)
+            if (objectViewer.CurrentlyOpenedDBTreeNode == movedDBTreeNode)
             {
                 OpenedObjectChanged?.Invoke(movedDBTreeNode);
             }
@@ -442,15 +559,14 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void RestoreDefaultTabView() => GetVisibleUserControl()?.RestoreDefaultTabsOrder();
 
+        /// <summary>
+        /// Saves the open panel through its own save; false when it could not save.
+        /// </summary>
         public bool Save(bool changingPages)
         {
-            var panel = GetVisibleUserControl();
-            if (panel?.Edit != null)
-            {
-                panel.Edit.SetUnchanged();
-            }
+            bool saved = GetVisibleUserControl()?.Save(changingPages) ?? true;
             InvokeSaveButtonChangeEvent();
-            return true;
+            return saved;
         }
 
         public void SaveUserColumns()
@@ -464,7 +580,7 @@ namespace Brivitro.App.UserControls.WindowControls
         public void SaveVisibleControl() => Save(false);
 
         public void SelectDependencyObject(Data.MetadataServer.Model.DependencyRow dependency) =>
-            BrivitroDesktopController.Container.Resolve<INavigationController>().OpenDependencyRow(dependency);
+            navigationController.OpenDependencyRow(dependency);
         public void SelectLookupAndShowValueTab(int lookupId, int lookupDatabaseId, char valuesStatus = 'A') { }
 
         public void SelectObjectAndShowDataLineageTab(SharedObjectTypeEnum.ObjectType objectType, ObjectEventArgs databaseEventArgs, int? processId,
@@ -484,7 +600,11 @@ namespace Brivitro.App.UserControls.WindowControls
         public void SetBannerFunctionality() { }
         public void SetEditConstraintButtonVisibility(BoolEventArgs visibility) => EditConstraintVisibilityEvent?.Invoke(this, visibility);
         public void SetEditRelationButtonVisibility(BoolEventArgs visibility) => EditRelationVisibilityEvent?.Invoke(this, visibility);
-        public void SetERDGroupVisibility(BoolEventArgs visibility) => ERDGroupVisibilityEvent?.Invoke(this, visibility);
+        public void SetERDGroupVisibility(BoolEventArgs visibility)
+        {
+            objectViewer.IsERDVisible = visibility?.Value == true;
+            ERDGroupVisibilityEvent?.Invoke(this, visibility);
+        }
         public void SetERDRemoveButtonVisibility(ErdButtonArgs e) => ERDRemoveButtonVisibilityEvent?.Invoke(this, e);
         public void SetImportLookupValuesButtonVisibility(BoolEventArgs visibility) => ImportLookupValuesVisibilityEvent?.Invoke(this, visibility);
         public void SetAreaPositionButtonsVisibility(BoolEventArgs visibility) => AreaPositionButtonsVisibilityEvent?.Invoke(this, visibility);
@@ -545,7 +665,7 @@ namespace Brivitro.App.UserControls.WindowControls
         public void AfterRemovingNode()
         {
             ClearDataPanel();
-            openedNode = null;
+            objectViewer.Close();
         }
 
         public void OpenNodeFromUrlProtocol() { }

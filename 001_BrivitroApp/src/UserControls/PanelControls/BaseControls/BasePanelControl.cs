@@ -118,6 +118,17 @@ namespace Brivitro.App.UserControls.PanelControls.BaseControls
         }
 
         /// <summary>
+        /// Saves the panel's changes (the Save button, and "Yes" when leaving a changed panel); false
+        /// keeps the panel open. Panels with data of their own override it; a panel without any has
+        /// nothing to write and is marked unchanged.
+        /// </summary>
+        public virtual bool Save(bool changingPages)
+        {
+            Edit?.SetUnchanged();
+            return true;
+        }
+
+        /// <summary>
         /// Handler of a grid panel's custom fields button: opens the editing of the custom fields.
         /// </summary>
         public virtual void EditCustomFieldsFromGridPanel(object sender, EventArgs e)
