@@ -6,12 +6,15 @@ using System.Threading;
 namespace Brivitro.SQLServerExpressInstaller.Tests
 {
     /// <summary>
-    /// Starts a private Xvfb X server (no TCP) for the Windows Forms tests and points DISPLAY at it.
+    /// Starts a private Xvfb X server (no TCP) for the Windows Forms tests and points DISPLAY at it. DISPLAY belongs to
+    /// the whole test process, so the fixtures of several test classes share one server, stopped with the last of them.
     /// </summary>
     public sealed class XvfbDisplay : IDisposable
     {
-        private readonly Process xvfb;
-        private readonly IntPtr connection;
+        private static readonly object Lock = new object();
+        private static int users;
+        private static Process xvfb;
+        private static IntPtr connection;
 
         // Mono's X11 layer reads DISPLAY from the native environment, which Environment.SetEnvironmentVariable does not change.
         [DllImport("libc", EntryPoint = "setenv")]
@@ -24,6 +27,17 @@ namespace Brivitro.SQLServerExpressInstaller.Tests
         private static extern int XCloseDisplay(IntPtr display);
 
         public XvfbDisplay()
+        {
+            lock (Lock)
+            {
+                if (users++ == 0)
+                {
+                    Start();
+                }
+            }
+        }
+
+        private static void Start()
         {
             MonoWinForms.Init();
 
@@ -55,14 +69,23 @@ namespace Brivitro.SQLServerExpressInstaller.Tests
 
         public void Dispose()
         {
-            if (connection != IntPtr.Zero)
-                XCloseDisplay(connection);
-            if (xvfb != null && !xvfb.HasExited)
+            lock (Lock)
             {
-                xvfb.Kill();
-                xvfb.WaitForExit();
+                if (--users > 0)
+                {
+                    return;
+                }
+                if (connection != IntPtr.Zero)
+                    XCloseDisplay(connection);
+                connection = IntPtr.Zero;
+                if (xvfb != null && !xvfb.HasExited)
+                {
+                    xvfb.Kill();
+                    xvfb.WaitForExit();
+                }
+                xvfb?.Dispose();
+                xvfb = null;
             }
-            xvfb?.Dispose();
         }
     }
 }

@@ -23,6 +23,7 @@ namespace Brivitro.App.UserControls.Search
             databasesCheckedListBox = new CheckedListBox { Dock = DockStyle.Top, Name = "databasesCheckedListBox", DisplayMember = "Title", CheckOnClick = true };
             customFieldsCheckedListBox = new CheckedListBox { Dock = DockStyle.Top, Name = "customFieldsCheckedListBox", DisplayMember = "Title", CheckOnClick = true };
             resultsListBox = new ListBox { Dock = DockStyle.Fill, Name = "resultsListBox" };
+            resultsListBox.DoubleClick += (s, e) => BrivitroDesktop.MainControl?.OpenCurrentlySelectedSearchRow();
             Controls.Add(resultsListBox);
             Controls.Add(customFieldsCheckedListBox);
             Controls.Add(databasesCheckedListBox);
