@@ -46,7 +46,7 @@ namespace Brivitro.App.ObjectViewer
         /// </summary>
         public void AfterRenamingNode(DBTreeNode dbTreeNode)
         {
-            if (dbTreeNode != null && CurrentlyOpenedDBTreeNode != null && dbTreeNode.IsRepresentingSameObject(CurrentlyOpenedDBTreeNode))
+            if (dbTreeNode?.IsRepresentingSameObject(CurrentlyOpenedDBTreeNode) == true)
             {
                 BrivitroDesktop.MainForm?.SetBreadCrumb(dbTreeNode);
             }
