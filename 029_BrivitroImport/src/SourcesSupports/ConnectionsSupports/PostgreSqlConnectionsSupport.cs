@@ -95,10 +95,10 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
             }
 
             pgbuilder.TcpKeepAlive = true;
-            // Keepalive values are in milliseconds: 30 * 60 * 1000 is 30 minutes idle before the
-            // first probe, and 5 * 60 * 1000 is 5 minutes between probes.
-            pgbuilder.TcpKeepAliveTime = 30 * 60 * 1000;
-            pgbuilder.TcpKeepAliveInterval = 5 * 60 * 1000;
+            // Keepalive values are in seconds: 30 * 60 is 30 minutes idle before the first probe,
+            // and 5 * 60 is 5 minutes between probes.
+            pgbuilder.TcpKeepAliveTime = 30 * 60;
+            pgbuilder.TcpKeepAliveInterval = 5 * 60;
 
             return pgbuilder?.ToString();
         }
