@@ -685,8 +685,29 @@ namespace Brivitro.Import.SourcesSupports.Factories
                     {
                         return new OpenLineageConnectionsSupport();
                     }
-                }
-
+                },
+                // The desktop program's documentations carry these names of sources keyed above
+                // under another name.
+                { SharedDatabaseTypeEnum.DatabaseType.DBT, () => new DBTCoreConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.Cloudera, () => new ClouderaConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.TableauReporting, () => new TableauConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.PowerBiReportsAndDataset, () => new PowerBiReportsAndDatasetsConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.PowerBiDataset, () => new PowerBiReportsAndDatasetsConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.MsFabricPowerBi, () => new PowerBiReportsAndDatasetsConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.PowerBiServer, () => new PowerBiReportServerConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.AzureAsTabular, () => new SsasTabularConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.SharePointLists, () => new SharepointListsConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.FileInputTables, () => new LocalFileConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.AmazonS3File, () => new AmazonS3ConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.FTP_SFTP, () => new FtpSftpConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.Snowflake, () => new SnowflakeConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.AzureSqlDataWarehouse, () => new SqlServerConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.CosmosDbSql, () => new CosmosDbSqlConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.Db2ForIBMiBigQuery, () => new Db2ConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.HiveMetastorePostgreSQL, () => new HiveMetastorePostgreSqlConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreMySQL, () => new HiveMetastoreMySqlConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreMariaDB, () => new HiveMetastoreMySqlConnectionsSupport() },
+                { SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreAzureSQL, () => new HiveMetastoreSqlServerConnectionsSupport() }
             };
 
         /// <summary>
