@@ -29,9 +29,15 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return new AzureSqlDataWarehouseConnection();
         }
 
+        /// <summary>
+        /// A serverless SQL pool has no triggers or unique constraints to read, so it gets the
+        /// serverless reader.
+        /// </summary>
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)
         {
-            return new SynchronizeAzureSQLDataWarehouse(synchronizeParameters);
+            return synchronizeParameters.Connection != null && GetPoolType(synchronizeParameters.Connection) == PoolType.Serverless
+                ? new SynchronizeAzureSynapseServerless(synchronizeParameters)
+                : new SynchronizeAzureSQLDataWarehouse(synchronizeParameters);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
     /// What the Cassandra-compatible sources share: keyspaces listed as databases and the release
     /// version read from system.local.
     /// </summary>
-    internal abstract class CassandraSupport : DatabaseSupportBase, IDatabaseSupport
+    internal class CassandraSupport : DatabaseSupportBase, IDatabaseSupport
     {
         public virtual bool CanImportDependencies => false;
         public virtual bool CanExportExtendedPropertiesOrComments => false;
@@ -113,7 +113,15 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return Brivitro.Data.Commands.Enums.DatabaseType.Cassandra;
         }
 
-        public abstract ConnectionBase GetXmlConnectionModel();
+        public virtual ConnectionBase GetXmlConnectionModel()
+        {
+            return new CassandraConnection();
+        }
+
+        protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)
+        {
+            return new Data.Cassandra.SynchronizeCassandra(synchronizeParameters);
+        }
 
         public virtual bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, IExceptionHandler exceptionHandler)
         {

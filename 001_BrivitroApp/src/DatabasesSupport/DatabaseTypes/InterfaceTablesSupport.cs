@@ -29,7 +29,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
     /// What the sources filled through interface tables share: metadata is read from the interface
     /// tables of a Brivitro repository, so there is no server version or database list.
     /// </summary>
-    internal abstract class InterfaceTablesSupport : DatabaseSupportBase, IDatabaseSupport
+    internal class InterfaceTablesSupport : DatabaseSupportBase, IDatabaseSupport
     {
         public virtual bool CanImportDependencies => true;
         public virtual bool CanExportExtendedPropertiesOrComments => false;
@@ -112,6 +112,11 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual ConnectionBase GetXmlConnectionModel()
         {
             return new InterfaceTablesConnection();
+        }
+
+        protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)
+        {
+            return new Data.InterfaceTables.SynchronizeInterfaceTables(synchronizeParameters);
         }
 
         public virtual bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, IExceptionHandler exceptionHandler)

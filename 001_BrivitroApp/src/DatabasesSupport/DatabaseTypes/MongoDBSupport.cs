@@ -32,7 +32,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
     /// What the MongoDB-compatible sources share: databases listed by the client, the version read
     /// with the buildInfo command; collections are read without schemas.
     /// </summary>
-    internal abstract class MongoDBSupport : DatabaseSupportBase, IDatabaseSupport
+    internal class MongoDBSupport : DatabaseSupportBase, IDatabaseSupport
     {
         public virtual bool CanImportDependencies => true;
         public virtual bool CanExportExtendedPropertiesOrComments => false;
@@ -114,7 +114,16 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return Brivitro.Data.Commands.Enums.DatabaseType.MongoDB;
         }
 
-        public abstract ConnectionBase GetXmlConnectionModel();
+        public virtual ConnectionBase GetXmlConnectionModel()
+        {
+            // No command-line XML connection model exists for this type; asking for one throws.
+            throw new NotSupportedException();
+        }
+
+        protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)
+        {
+            return new Data.MongoDB.SynchronizeMongoDB(synchronizeParameters);
+        }
 
         public virtual bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, IExceptionHandler exceptionHandler)
         {

@@ -32,7 +32,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
     /// What the Oracle-based sources share: schemas (users) listed as databases, wallet connections,
     /// and the version and server time read from the data dictionary.
     /// </summary>
-    internal abstract class OracleSupport : DatabaseSupportBase, IDatabaseSupport
+    internal class OracleSupport : DatabaseSupportBase, IDatabaseSupport
     {
         public virtual bool CanImportDependencies => true;
         public virtual bool CanExportExtendedPropertiesOrComments => false;
@@ -118,6 +118,11 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual ConnectionBase GetXmlConnectionModel()
         {
             return new OracleConnection();
+        }
+
+        protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)
+        {
+            return new Data.Oracle.SynchronizeOracle(synchronizeParameters);
         }
 
         public virtual bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, IExceptionHandler exceptionHandler)

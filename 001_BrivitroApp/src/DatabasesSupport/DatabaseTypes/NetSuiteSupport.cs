@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Drawing;
+using System.Windows.Forms;
+using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Data;
+using Brivitro.App.Data.NetSuite;
+using Brivitro.App.DatabasesSupport.DatabaseTypes.Base;
+using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
+using Brivitro.App.Tools;
+using Brivitro.App.Tools.Export;
+using Brivitro.App.UserControls;
+using Brivitro.Data.Commands.Enums;
+using Brivitro.Import.Interfaces;
+using Brivitro.Import.Interfaces.Exceptions;
+using Brivitro.Import.Models;
+using Brivitro.Import.Tools.CommandLine.Xml.Connections;
+using Brivitro.Shared.Enums;
+using DevExpress.XtraEditors;
+using DevExpress.XtraSplashScreen;
+
+namespace Brivitro.App.DatabasesSupport.DatabaseTypes
+{
+    /// <summary>
+    /// Support for NetSuite through SuiteAnalytics Connect: its tables and views have no schemas and
+    /// are read by the NetSuite reader.
+    /// </summary>
+    internal class NetSuiteSupport : DatabaseSupportBase, IDatabaseSupport
+    {
+        public virtual bool CanImportDependencies => false;
+        public virtual bool CanExportExtendedPropertiesOrComments => false;
+        public virtual bool CanFilterBySchema => false;
+        public virtual bool CanGetDatabases => false;
+        public virtual bool CanImportToCustomFields => false;
+        public virtual bool CanImportRowCountAndStatistics => false;
+        public virtual bool CanImportReportsUsage => false;
+        public virtual bool HasExtendedPropertiesExport => false;
+        public virtual bool HasSslSettings => false;
+        public virtual bool IsSchemaType => false;
+        public virtual bool ShouldForceFullReimport => false;
+        public virtual bool SupportsReadingExternalDependencies => false;
+        public virtual bool SupportsReadingDefinitionsFromSeparateQueries => false;
+        public virtual bool CanGenerateDDLScript => false;
+        public virtual bool IsImportingTriggers => false;
+        public virtual bool IsImportingRelations => true;
+        public virtual bool IsImportingUniqueConstraints => false;
+        public virtual bool IsImportingLinkedSources => false;
+        public virtual bool IsAssigningLinkedSourcesToObjects => false;
+        public virtual string ChooseObjectPageDescriptionText => "Choose which objects' comments to export to the database.";
+        public virtual string ExportToDatabaseButtonDescription => "Export descriptions/custom fields to database (extended properties)";
+        public virtual string EmptyScriptMessage => string.Empty;
+        public virtual string HostPlaceholder => STANDARD_HOST_IP_PLACEHOLDER;
+        public virtual PanelTypeEnum.PanelType PanelType => PanelTypeEnum.PanelType.NetSuite;
+        public virtual Image TypeImage => Brivitro.Resources.Resources.net_suite_16;
+        public virtual Image TypeUserImage => Brivitro.Resources.Resources.net_suite_user_16;
+        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
+        public override bool ShowSchemasOnTree => false;
+        protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.NetSuite;
+
+        public virtual SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null)
+        {
+            return DatabaseType;
+        }
+
+        public virtual void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null)
+        {
+            throw new NotSupportedException();
+        }
+
+        public virtual List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null)
+        {
+            return new List<string>();
+        }
+
+        public virtual IEnumerable<string> GetExtendedPropertiesOrCommentsScriptLines(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl)
+        {
+            return Array.Empty<string>();
+        }
+
+        /// <summary>
+        /// The same name is returned whether or not isLite is set.
+        /// </summary>
+        public virtual string GetFriendlyDisplayNameForImport(bool isLite)
+        {
+            return FriendlyDisplayName;
+        }
+
+        /// <summary>
+        /// The version the driver reports for the open connection.
+        /// </summary>
+        public virtual string GetDbmsVersion(object connection)
+        {
+            return (connection as DbConnection)?.ServerVersion;
+        }
+
+        public virtual DateTime? GetServerTime(object connection)
+        {
+            return null;
+        }
+
+        public virtual DatabaseVersionUpdate GetVersion(object connection)
+        {
+            string versionString = GetDbmsVersion(connection);
+            return string.IsNullOrEmpty(versionString) ? null : new DatabaseVersionUpdate(versionString);
+        }
+
+        public virtual Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
+        {
+            return Brivitro.Data.Commands.Enums.DatabaseType.NetSuite;
+        }
+
+        public virtual ConnectionBase GetXmlConnectionModel()
+        {
+            // No command-line XML connection model exists for this type; asking for one throws.
+            throw new NotSupportedException();
+        }
+
+        protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)
+        {
+            return new SynchronizeNetSuite(synchronizeParameters);
+        }
+
+        public virtual bool PrepareElements(DatabaseRow databaseRow, ref IEnumerable<string> elements, ButtonEdit elementsButtonEdit, LabelControl elementsCountLabelControl, IExceptionHandler exceptionHandler)
+        {
+            return true;
+        }
+
+        public virtual bool ShouldSynchronizeComputedFormula(object connection)
+        {
+            return false;
+        }
+
+        public virtual bool ShouldSynchronizeParameters(object connection)
+        {
+            return false;
+        }
+
+        public virtual bool ValidateDatabase(string connectionString, string name, ref string message)
+        {
+            return true;
+        }
+
+        public virtual List<string> GetDatabases(string connectionString, SplashScreenManager splashScreenManager, string name, string warehouse, IImportExceptionHandler exceptionHandler)
+        {
+            return new List<string>();
+        }
+    }
+}
