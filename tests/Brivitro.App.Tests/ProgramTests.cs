@@ -10,6 +10,7 @@ namespace Brivitro.App.Tests
     /// <summary>
     /// The desktop program's ways in, each run as the program itself: a separate process started on Brivitro.App.dll.
     /// </summary>
+    [Collection(nameof(StaticData))] // XvfbDisplay sets DISPLAY for the whole process: its Windows Forms tests run one class at a time
     public class ProgramTests : IClassFixture<XvfbDisplay>
     {
         // The program's own build output (bin/<Configuration>/net8.0), beside the test's.

@@ -203,7 +203,42 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void AddDatabase() => AddDatabase(false, null);
 
-        public void AddDatabase(bool isCopyingConnection = false, DBTreeNode dbTreeNode = null) { }
+        /// <summary>
+        /// Opens the import screen for a new documentation; a copied connection starts from the
+        /// node's documentation (its connection and filter).
+        /// </summary>
+        public void AddDatabase(bool isCopyingConnection = false, DBTreeNode dbTreeNode = null)
+        {
+            if (!ContinueAfterPossibleChanges())
+            {
+                return;
+            }
+            var databaseRow = isCopyingConnection && dbTreeNode != null
+                ? new Classes.Synchronize.DatabaseRow(StaticData.UnitOfWork.Database.GetDataById(dbTreeNode.ContainerId)) { Id = null }
+                : new Classes.Synchronize.DatabaseRow { DatabaseClass = SharedDatabaseClassEnum.DatabaseClass.Database };
+            if (ShowImportScreen(new ConnectAndSynchForm(databaseRow, isCopyingConnection)))
+            {
+                DatabaseAddedEvent?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Shows the import screen; after an import the documentation's node is reloaded or added.
+        /// </summary>
+        private bool ShowImportScreen(ConnectAndSynchForm connectAndSynchForm)
+        {
+            using (connectAndSynchForm)
+            {
+                connectAndSynchForm.ShowDialog(FindForm());
+                var databaseRow = connectAndSynchForm.DocumentationImport.DatabaseRow;
+                if (connectAndSynchForm.Imported)
+                {
+                    BrivitroDesktopController.Container.Resolve<INavigationController>().ReloadOrAddContainer(databaseRow.IdValue,
+                        SharedObjectTypeEnum.ObjectType.Database, databaseRow.DatabaseClass ?? SharedDatabaseClassEnum.DatabaseClass.Database);
+                }
+                return connectAndSynchForm.Imported;
+            }
+        }
 
         public void AddConstraintHandler() { }
         public void AddNewPostIt() { }
@@ -525,7 +560,16 @@ namespace Brivitro.App.UserControls.WindowControls
             return true;
         }
 
-        public void Synchronize(DBTreeNode dBTreeNode, bool manualDatabaseImportChanges = false) { }
+        /// <summary>
+        /// Opens the import screen for the node's documentation, to import the source's changes.
+        /// </summary>
+        public void Synchronize(DBTreeNode dBTreeNode, bool manualDatabaseImportChanges = false)
+        {
+            if (dBTreeNode != null && ContinueAfterPossibleChanges())
+            {
+                ShowImportScreen(new ConnectAndSynchForm(new Classes.Synchronize.DatabaseRow(StaticData.UnitOfWork.Database.GetDataById(dBTreeNode.ContainerId), CustomFieldsSupport)));
+            }
+        }
         public void SynchronizeSchema(DBTreeNode dbTreeNode, bool manualDatabaseImportChanges = false) => Synchronize(dbTreeNode, manualDatabaseImportChanges);
 
         /// <summary>

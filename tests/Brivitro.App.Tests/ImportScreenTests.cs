@@ -1,0 +1,162 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Autofac;
+using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Core.Tools.Exceptions;
+using Brivitro.App.Data.MetadataServer;
+using Brivitro.App.Forms;
+using Brivitro.Data.Commands.Enums;
+using Brivitro.Helpers.Threading;
+using Brivitro.Import.ImportFilter;
+using Brivitro.Import.Models.Synchronization;
+using Brivitro.Import.SourcesSupports.Factories;
+using Brivitro.Import.Tools;
+using Brivitro.SQLServerExpressInstaller.Tests;
+using Brivitro.Shared.Enums;
+using Brivitro.Tests.Shared;
+using Xunit;
+
+namespace Brivitro.App.Tests
+{
+    /// <summary>
+    /// Documenting a source from the import screen of "Add database", as the program runs it after the sign-in: the
+    /// repository is on SQL Server, which cannot run here, so the import ends where the repository is first reached.
+    /// </summary>
+    [Collection(nameof(StaticData))]
+    public class ImportScreenTests : IClassFixture<XvfbDisplay>
+    {
+        public ImportScreenTests()
+        {
+            // As the sign-in leaves it: the repository's commands are set, but nothing listens on port 1.
+            try
+            {
+                StaticData.Initialize(DatabaseType.SqlServer, "Server=127.0.0.1,1;Database=Brivitro;User Id=sa;Password=x;Connect Timeout=2;TrustServerCertificate=true", null);
+            }
+            catch (Exception)
+            {
+            }
+            if (BrivitroDesktopController.Container == null)
+                BrivitroDesktopController.RegisterServices();
+            StaticData.UnitOfWork = BrivitroDesktopController.Container.Resolve<IUnitOfWork>();
+        }
+
+        /// <summary>The screen as "Add database" opens it, filled in as a user would.</summary>
+        private static ConnectAndSynchForm OpenScreen(SharedDatabaseTypeEnum.DatabaseType type, TestDatabase database)
+        {
+            var form = new ConnectAndSynchForm(new DatabaseRow { DatabaseClass = SharedDatabaseClassEnum.DatabaseClass.Database }, exceptionHandler: new NoHandlingHandler());
+            T Field<T>(string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+            var typeComboBox = Field<ComboBox>("typeComboBox");
+            typeComboBox.SelectedIndex = typeComboBox.Items.IndexOf(SharedDatabaseTypeEnum.TypeToStringForDisplay(type));
+            Field<TextBox>("hostTextBox").Text = database.Host;
+            Field<TextBox>("portTextBox").Text = database.Port.ToString();
+            Field<TextBox>("userTextBox").Text = database.User;
+            Field<TextBox>("passwordTextBox").Text = database.Password;
+            Assert.False(form.ConnectSource(), "no database chosen yet");
+            var databaseComboBox = Field<ComboBox>("databaseComboBox");
+            Assert.Contains(database.Database, databaseComboBox.Items.Cast<string>());
+            databaseComboBox.Text = database.Database;
+            Assert.True(form.ConnectSource());
+            return form;
+        }
+
+        /// <summary>
+        /// The repository's commands fail: without the server (or, until they ship, without their SQL texts).
+        /// </summary>
+        private static void StopsAtTheRepository(Func<bool> import)
+        {
+            var exception = Assert.ThrowsAny<Exception>(() => import());
+            Assert.Contains("Brivitro.Data.Sql.", exception.ToString());
+        }
+
+        /// <summary>
+        /// The reader of an import, with the custom fields SynchronizeDatabase loads (none chosen).
+        /// </summary>
+        private static Data.SynchronizeDatabaseQuery Reader(Synchronization.DocumentationImport import)
+        {
+            var parameters = import.CreateSynchronizeParameters(null, true);
+            parameters.CustomFieldsSupport = new DataProcessing.CustomFields.BaseCustomFieldsSupport();
+            return import.DatabaseSupport.GetSynchronizeModel(parameters);
+        }
+
+        [Fact]
+        public void PostgreSql_IsListedPerSchema_ReadWithColumnsAndKeys_AndTheImportStopsAtTheRepository()
+        {
+            using var form = OpenScreen(SharedDatabaseTypeEnum.DatabaseType.PostgreSql, TestDatabase.PostgreSql);
+            var import = form.DocumentationImport;
+            var schema = import.DatabaseRow.ImportSchemas.Single(x => x.SchemaImportObjectType == SchemaImportObjectType.NoType);
+            Assert.Equal(("public", 2, 1), (schema.SchemaName, schema.ImportSchemaTypes.Single(x => x.FilterObjectType == FilterObjectTypeEnum.FilterObjectType.Table).Count,
+                schema.ImportSchemaTypes.Single(x => x.FilterObjectType == FilterObjectTypeEnum.FilterObjectType.View).Count));
+
+            // Every type of the public schema is chosen; the import reaches the repository and stops there.
+            StopsAtTheRepository(() => form.ImportDocumentation(new BackgroundWorkerManager(null)));
+            Assert.Contains(import.DatabaseRow.Filter.Rules, x => x.RuleSource == FilterRuleSource.Schema && x.Schema == "public"
+                && x.ObjectType == FilterObjectTypeEnum.FilterObjectType.Table && x.RuleType == FilterRuleType.Include);
+            Assert.False(form.Imported);
+
+            // The import's reader with that filter, called as the orchestrator calls it around the repository's writes.
+            var model = Reader(import);
+            Assert.NotNull(model.GetServerTime());
+            var rows = model.Commands.GetObjectsQuery().SelectMany(query => model.GetObjects(query).SynchronizationObjects)
+                .Select(x => ObjectRowFactory.CreateObjectRow(x, null, false, import.DatabaseRow.Type)).ToList();
+            Assert.Equal(new[] { "big_orders", "customers", "orders" }, rows.Where(x => SharedObjectTypeEnum.IsTableLikeObject(x.ObjectTypeValue)).Select(x => x.Name).OrderBy(x => x));
+            var columns = model.Commands.ColumnsQuery().SelectMany(query => model.GetColumns(query, rows).SynchronizationColumns).ToList();
+            Assert.Contains(columns, x => x.TableName == "customers" && x.Name == "email");
+            Assert.Contains(model.Commands.RelationsQuery().SelectMany(query => model.GetRelations(query, rows).SynchronizationRelations),
+                x => x.FkTableName == "orders" && x.RefTableName == "customers" && x.FkColumn == "customer_id");
+            Assert.Contains(model.Commands.UniqueConstraintsQuery().SelectMany(query => model.GetUniqueConstraints(query, rows).SynchronizationConstraints),
+                x => x.Name == "customers_email_key" && x.ColumnName == "email");
+        }
+
+        [Fact]
+        public void MariaDb_IsListedAsOneServerLevelEntry_WhoseTypesBecomeFiltersWithoutSchema()
+        {
+            using var form = OpenScreen(SharedDatabaseTypeEnum.DatabaseType.MariaDb, TestDatabase.MariaDb);
+            var import = form.DocumentationImport;
+            Assert.Equal(SchemaImportObjectType.ServerLevelObjects, import.DatabaseRow.ImportSchemas.Single().SchemaImportObjectType);
+
+            StopsAtTheRepository(() => form.ImportDocumentation(new BackgroundWorkerManager(null)));
+            Assert.Contains(import.DatabaseRow.Filter.Rules, x => x.RuleSource == FilterRuleSource.DatabaseImportFilters && x.Schema == string.Empty
+                && x.ObjectType == FilterObjectTypeEnum.FilterObjectType.View);
+            var model = Reader(import);
+            Assert.Equal(new[] { "big_orders", "customers", "orders" },
+                model.Commands.GetObjectsQuery().Where(query => query.ObjectType != FilterObjectTypeEnum.FilterObjectType.StoredProcedure && query.ObjectType != FilterObjectTypeEnum.FilterObjectType.Function)
+                    .SelectMany(query => model.GetObjects(query).SynchronizationObjects).Select(x => x.Name).OrderBy(x => x));
+        }
+
+        /// <summary>
+        /// One source type of each family of supports: the program's factory gives it a support of that type, and the
+        /// import library's factory connects it.
+        /// </summary>
+        [Theory]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.PostgreSql)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.Redshift)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.HiveMetastorePostgreSQL)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.MariaDb)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.SqlServer)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.AzureSqlDataWarehouse)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.Snowflake)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.Oracle)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.Db2ForIBMiBigQuery)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.SapAse)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.NetSuite)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.SsasMultidimensional)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.MongoDB)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.Cassandra)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreMySQL)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.DBT)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.Cloudera)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.TableauReporting)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.PowerBiReportsAndDataset)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.SharePointLists)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.FileInputTables)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.AmazonS3File)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.FTP_SFTP)]
+        public void ADocumentationsType_ReachesBothFactories(SharedDatabaseTypeEnum.DatabaseType type)
+        {
+            var import = new Synchronization.DocumentationImport(new DatabaseRow(type), new NoHandlingHandler());
+            Assert.Equal(SharedDatabaseTypeEnum.TypeToString(type), import.DatabaseSupport.TypeValue);
+            Assert.NotNull(ConnectionsSupportFactory.GetConnectionsSupport(type));
+        }
+    }
+}
