@@ -59,7 +59,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual PanelTypeEnum.PanelType PanelType => PanelTypeEnum.PanelType.None;
         public virtual Image TypeImage => Brivitro.Resources.Resources.manual_16;
         public virtual Image TypeUserImage => Brivitro.Resources.Resources.server_user_16;
-        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
+        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => LoadObjectTypeEnum.ExtendedPropertiesObjects;
         protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.ManualDatabase;
 
         public virtual SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null)
@@ -69,7 +69,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public virtual void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null)
         {
-            throw new NotSupportedException();
+            exportWorker?.SetResult();
         }
 
         public virtual List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null)

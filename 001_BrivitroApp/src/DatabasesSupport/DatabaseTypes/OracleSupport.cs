@@ -10,6 +10,7 @@ using Brivitro.App.DatabasesSupport.DatabaseTypes.Base;
 using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Export;
+using Brivitro.App.Tools.ExtendedPropertiesExport.Exporters;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.App.UserControls;
 using Brivitro.Data.Commands.Enums;
@@ -35,7 +36,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
     internal abstract class OracleSupport : DatabaseSupportBase, IDatabaseSupport
     {
         public virtual bool CanImportDependencies => true;
-        public virtual bool CanExportExtendedPropertiesOrComments => false;
+        public virtual bool CanExportExtendedPropertiesOrComments => true;
         public virtual bool CanFilterBySchema => true;
         public virtual bool CanGetDatabases => true;
         public virtual bool CanImportToCustomFields => false;
@@ -55,13 +56,13 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual bool IsAssigningLinkedSourcesToObjects => true;
         public override bool CanCreateImportCommand => true;
         public virtual string ChooseObjectPageDescriptionText => "Choose which objects' comments to export to the database.";
-        public virtual string ExportToDatabaseButtonDescription => "Export descriptions/custom fields to database (extended properties)";
+        public virtual string ExportToDatabaseButtonDescription => "Export comments to database";
         public virtual string EmptyScriptMessage => string.Empty;
         public virtual string HostPlaceholder => STANDARD_HOST_IP_PLACEHOLDER;
         public virtual PanelTypeEnum.PanelType PanelType => PanelTypeEnum.PanelType.Oracle;
         public virtual Image TypeImage => Brivitro.Resources.Resources.oracle;
         public virtual Image TypeUserImage => Brivitro.Resources.Resources.oracle_user_16;
-        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
+        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => LoadObjectTypeEnum.OracleComments;
         public override SqlLanguage? SqlDialect => SqlLanguage.PlSql;
         protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.Oracle;
 
@@ -70,9 +71,13 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return DatabaseType;
         }
 
+        /// <summary>
+        /// Writes the documentation's table, view and column descriptions to the database as
+        /// comments.
+        /// </summary>
         public virtual void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null)
         {
-            throw new NotSupportedException();
+            new OracleCommentsExporter(exportWorker, connectionString, currentDatabaseId, new OracleCommentsExceptionHandler()).ExportDescription(true, owner);
         }
 
         public virtual List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null)

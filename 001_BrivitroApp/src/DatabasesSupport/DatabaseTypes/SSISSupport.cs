@@ -40,9 +40,9 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         public bool CanImportRowCountAndStatistics => false;
 
         public bool CanImportReportsUsage => false;
-        public string ChooseObjectPageDescriptionText => throw new NotSupportedException();
+        public string ChooseObjectPageDescriptionText => "Choose which objects' comments to export to the database.";
 
-        public string ExportToDatabaseButtonDescription => throw new NotSupportedException();
+        public string ExportToDatabaseButtonDescription => "Export comments to database";
 
         public string EmptyScriptMessage => "The script is not available.";
 
@@ -70,7 +70,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
 
         public Image TypeUserImage => Resources.Resources.ssis_user_16;
 
-        public LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
+        public LoadObjectTypeEnum TypeOfExportToDatabase => LoadObjectTypeEnum.ExtendedPropertiesObjects;
 
         public bool CanGenerateDDLScript => false;
         public bool IsImportingTriggers => false;
@@ -89,7 +89,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         }
 
         public void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null) {
-            throw new NotSupportedException();
+            exportWorker?.SetResult();
         }
 
         public List<string> GetDatabases(string connectionString, SplashScreenManager splashScreenManager, string name, string warehouse, Brivitro.Import.Interfaces.IImportExceptionHandler exceptionHandler) {

@@ -61,7 +61,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual PanelTypeEnum.PanelType PanelType => PanelTypeEnum.PanelType.SqlServer;
         public virtual Image TypeImage => Brivitro.Resources.Resources.sqlserver;
         public virtual Image TypeUserImage => Brivitro.Resources.Resources.sqlserver_user_16;
-        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
+        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => LoadObjectTypeEnum.ExtendedPropertiesObjects;
         public override SqlLanguage? SqlDialect => SqlLanguage.TSql;
         protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.SqlServer;
 
@@ -72,7 +72,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public virtual void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null)
         {
-            throw new NotSupportedException();
+            exportWorker?.SetResult();
         }
 
         public virtual List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null)

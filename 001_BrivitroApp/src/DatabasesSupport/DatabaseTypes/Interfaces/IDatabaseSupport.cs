@@ -35,11 +35,11 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
         bool CanImportReportsUsage { get; }
         /// <summary>
         /// The members with a body below are what a source that offers no export to the database,
-        /// no extended properties and no validation of its own answers; a support overrides them
-        /// by declaring its own.
+        /// no extended properties and no validation of its own answers (its export to the database
+        /// writes nothing and marks the run finished); a support overrides them by declaring its own.
         /// </summary>
-        string ChooseObjectPageDescriptionText => throw new NotSupportedException();
-        string ExportToDatabaseButtonDescription => throw new NotSupportedException();
+        string ChooseObjectPageDescriptionText => "Choose which objects' comments to export to the database.";
+        string ExportToDatabaseButtonDescription => "Export comments to database";
         string EmptyScriptMessage { get; }
         bool HasExtendedPropertiesExport { get; }
         bool HasImportUsingCustomFields { get; }
@@ -53,7 +53,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
         bool SupportsReadingDefinitionsFromSeparateQueries { get; }
         Image TypeImage { get; }
         Image TypeUserImage { get; }
-        LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
+        LoadObjectTypeEnum TypeOfExportToDatabase => LoadObjectTypeEnum.ExtendedPropertiesObjects;
         bool CanGenerateDDLScript { get; }
         bool IsImportingTriggers { get; }
         bool IsImportingRelations { get; }
@@ -74,7 +74,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces
 
         void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString,
             int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl,
-            ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null) => throw new NotSupportedException();
+            ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null) => exportWorker?.SetResult();
 
         List<string> GetDatabases(string connectionString, SplashScreenManager splashScreenManager, string name, string warehouse, IImportExceptionHandler exceptionHandler) => new List<string>();
 
