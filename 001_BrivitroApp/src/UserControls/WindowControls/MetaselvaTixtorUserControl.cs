@@ -306,7 +306,15 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void ForceRefreshCustomFieldsControlsOnNextLoading() => forceRefreshCustomFields = true;
 
-        public void GenerateDocumentation(DBTreeNode invokingNode) { }
+        /// <summary>
+        /// Opens the documentation generator with the node's documentation chosen (all of them
+        /// for the repository, a domain or no node).
+        /// </summary>
+        public void GenerateDocumentation(DBTreeNode invokingNode)
+        {
+            using var docWizardForm = new DocWizardForm(DocWizardForm.GetDocumentations(invokingNode), Tools.Export.Universal.TemplatesFactory.MakeHtmlTemplatesManager(FindForm()));
+            docWizardForm.ShowDialog(FindForm());
+        }
 
         public BaseSummaryUserControl GetSummaryControl(SharedObjectTypeEnum.ObjectType objectType)
         {
@@ -504,7 +512,7 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void ShowSolmeTraButtons(SharedObjectTypeEnum.ObjectType objectType) { }
         public void ShowDocCreator(DBTreeNode dbTreeNode) => GenerateDocumentation(dbTreeNode);
-        public void ShowDocReportForm() { }
+        public void ShowDocReportForm() => GenerateDocumentation(null);
         public void ShowRelationAndConstraintButtons() { }
 
         public void ShowSearchPanel()

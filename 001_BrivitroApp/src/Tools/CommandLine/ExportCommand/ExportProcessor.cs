@@ -82,12 +82,22 @@ namespace Brivitro.App.Tools.CommandLine.ExportCommand
             }
 
             Log.Write($"Export: {command.RepositoryConnection.GetDatabaseFull()} => {outputPath}");
-            var includeGlossaries = command.ObjectTypes?.Glossaries?.Export ?? true;
             var repository = new DbCachedRepository(GetDocumentations(command.Documentations), GetExcludedObjects(command.ObjectTypes),
-                GetCustomFields(command), GetOtherFields(command.Fields), GetDomainsWithAreas(command));
-            templatesManager.Export(template, new DirectoryStorage(outputPath), null,
-                new DataRepository.Repositories.DbModels.Repository(repository, includeGlossaries, includeGlossaries, command.RepositoryName));
+                GetCustomFields(command.CustomFields?.CustomFields.Where(x => x.IsSelected).Select(x => x.CustomFieldId) ?? Enumerable.Empty<int>()),
+                GetOtherFields(command.Fields), GetDomainsWithAreas(command));
+            Export(templatesManager, template, outputPath, repository, command.ObjectTypes?.Glossaries?.Export ?? true, command.RepositoryName);
             return 0;
+        }
+
+        /// <summary>
+        /// Writes the repository's documentation with the template's transformer to the output folder:
+        /// the run that export commands and the documentation generator share.
+        /// </summary>
+        internal static void Export(TemplatesManager templatesManager, ITemplate template, string outputPath, IRepository repository,
+            bool includeGlossaries, string repositoryName, IProgressTracker progress = null)
+        {
+            templatesManager.Export(template, new DirectoryStorage(outputPath), progress,
+                new DataRepository.Repositories.DbModels.Repository(repository, includeGlossaries, includeGlossaries, repositoryName));
         }
 
         /// <summary>
@@ -154,13 +164,13 @@ namespace Brivitro.App.Tools.CommandLine.ExportCommand
         }
 
         /// <summary>
-        /// The repository's custom fields that the command selects (within the licence's limit).
+        /// The repository's custom fields with the given ids, all of them when ids is null (within
+        /// the licence's limit).
         /// </summary>
-        private static CustomFields.CustomFieldsSupport GetCustomFields(ExportVersion2 command)
+        internal static CustomFields.CustomFieldsSupport GetCustomFields(IEnumerable<int> ids)
         {
             var customFields = new CustomFields.CustomFieldsSupport();
-            customFields.LoadCustomFields(Licence.GetCustomFieldsLimit(),
-                command.CustomFields?.CustomFields.Where(x => x.IsSelected).Select(x => x.CustomFieldId) ?? Enumerable.Empty<int>());
+            customFields.LoadCustomFields(Licence.GetCustomFieldsLimit(), ids);
             return customFields;
         }
 
