@@ -28,9 +28,9 @@ namespace Brivitro.App.Tests
     [Collection(nameof(StaticData))]
     public class CommandsFileTests
     {
-        private const string RepositoryFailure = "(?i)sql ?server";
+        internal const string RepositoryFailure = "(?i)sql ?server";
 
-        private const string UnreachableRepository = "Server=127.0.0.1,1;Database=Brivitro;User Id=sa;Password=secret;Connect Timeout=2;TrustServerCertificate=true";
+        internal const string UnreachableRepository = "Server=127.0.0.1,1;Database=Brivitro;User Id=sa;Password=secret;Connect Timeout=2;TrustServerCertificate=true";
 
         /// <summary>
         /// The file ImportCommandBuilder writes in <paramref name="folder"/> to update documentation 1 from the test
@@ -113,7 +113,7 @@ namespace Brivitro.App.Tests
         /// The program's static data as a commands file's run sets it up, with the repository's commands; they are
         /// set up before its server is asked, which fails.
         /// </summary>
-        private static void UseUnreachableRepository()
+        internal static void UseUnreachableRepository()
         {
             BrivitroDesktopController.RegisterServices();
             CmdImportController.SetupStaticData();
@@ -122,7 +122,7 @@ namespace Brivitro.App.Tests
                 new Brivitro.App.Tools.CommandLine.Tools.ConsoleMessageBoxProvider()));
         }
 
-        private static void ForgetRepository()
+        internal static void ForgetRepository()
         {
             StaticData.IsCmdImport = false;
             StaticData.UnitOfWork = null;

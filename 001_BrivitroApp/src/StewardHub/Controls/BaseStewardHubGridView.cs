@@ -21,7 +21,7 @@ namespace Brivitro.App.StewardHub.Controls
     /// Shared base for steward hub grid views; derived views supply the grid through
     /// BulkCopyGridUserControl and wire these handlers to its events.
     /// </summary>
-    public class BaseStewardHubGridView : BaseUserControl
+    public class BaseStewardHubGridView : OptionViews.BaseStewardHubOptionView
     {
         private const string IS_SELECTED_COLUMN_FIELD_NAME = "IsSelected";
     

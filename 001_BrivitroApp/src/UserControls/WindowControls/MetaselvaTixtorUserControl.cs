@@ -585,7 +585,31 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void RestoreGridColumnsOrder() => RestoreDefaultTabView();
 
-        public void OpenStewardHub() { }
-        public void RefreshStewardHubButtonVisibility() { }
+        private global::Brivitro.App.StewardHub.Forms.StewardHubForm stewardHubForm;
+
+        /// <summary>
+        /// Opens the Steward Hub window, or brings the open one to the front.
+        /// </summary>
+        public void OpenStewardHub()
+        {
+            if (stewardHubForm == null || stewardHubForm.IsDisposed)
+            {
+                stewardHubForm = new global::Brivitro.App.StewardHub.Forms.StewardHubForm(this, BrivitroDesktopController.Container);
+                stewardHubForm.Show(FindForm());
+            }
+            stewardHubForm.Activate();
+        }
+
+        /// <summary>
+        /// The open Steward Hub follows its ribbon button: it closes when the licence of the sign-in
+        /// does not include it.
+        /// </summary>
+        public void RefreshStewardHubButtonVisibility()
+        {
+            if (!Functionalities.HasFunctionality(global::Brivitro.LicenseShared.Licenses.Enums.FunctionalityEnum.Functionality.StewardHub))
+            {
+                stewardHubForm?.Close();
+            }
+        }
     }
 }

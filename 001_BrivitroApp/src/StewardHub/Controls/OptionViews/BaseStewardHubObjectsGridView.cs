@@ -10,6 +10,7 @@ using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls;
 using Brivitro.Model.Data.Interfaces;
 using Brivitro.Shared.Enums;
+using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -19,9 +20,11 @@ namespace Brivitro.App.StewardHub.Controls.OptionViews
     /// <summary>
     /// Base of the Steward Hub task views that list objects of one documentation (database) and
     /// kind in a grid. The dashboard opens them with a (object type, database id) pair; an empty
-    /// type means every kind the view handles.
+    /// type means every kind the view handles. The grid takes the Steward Hub grid handlers: one
+    /// click ticks a check box or presses a cell button, read-only columns are greyed and cell
+    /// images have tooltips.
     /// </summary>
-    public abstract class BaseStewardHubObjectsGridView : BaseStewardHubOptionView
+    public abstract class BaseStewardHubObjectsGridView : BaseStewardHubGridView
     {
         protected readonly ISynchronizationController synchronizationController;
         protected readonly ICancellationController cancellationController;
@@ -29,6 +32,7 @@ namespace Brivitro.App.StewardHub.Controls.OptionViews
         protected readonly LabelControl infoLabelControl = new LabelControl { Dock = DockStyle.Top, AutoSize = false, Height = 28 };
         protected readonly GridControl gridControl = new GridControl { Dock = DockStyle.Fill };
         protected readonly BulkCopyGridUserControl gridView = new BulkCopyGridUserControl();
+        public override BulkCopyGridUserControl BulkCopyGridUserControl => gridView;
         protected readonly FlowLayoutPanel buttonsPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
 
         /// <summary>The kind of objects shown; null for every kind the view handles.</summary>
@@ -49,6 +53,10 @@ namespace Brivitro.App.StewardHub.Controls.OptionViews
             gridControl.MainView = gridView;
             gridView.OptionsView.ShowGroupPanel = false;
             gridView.OptionsBehavior.AutoPopulateColumns = false;
+            gridView.MouseDown += BulkCopyGridUserControl_MouseDown;
+            gridView.CustomDrawCell += (s, e) => GrayCell(e);
+            gridControl.ToolTipController = new ToolTipController();
+            gridControl.ToolTipController.GetActiveObjectInfo += (s, e) => GetActiveObjectInfo(e);
 
             Controls.Add(gridControl);
             Controls.Add(buttonsPanel);
