@@ -427,7 +427,15 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void ForceRefreshCustomFieldsControlsOnNextLoading() => forceRefreshCustomFields = true;
 
-        public void GenerateDocumentation(DBTreeNode invokingNode) { }
+        /// <summary>
+        /// Opens the documentation generator with the node's documentation chosen (all of them
+        /// for the repository, a domain or no node).
+        /// </summary>
+        public void GenerateDocumentation(DBTreeNode invokingNode)
+        {
+            using var docWizardForm = new DocWizardForm(DocWizardForm.GetDocumentations(invokingNode), Tools.Export.Universal.TemplatesFactory.MakeHtmlTemplatesManager(FindForm()));
+            docWizardForm.ShowDialog(FindForm());
+        }
 
         public BaseSummaryUserControl GetSummaryControl(SharedObjectTypeEnum.ObjectType objectType)
         {
@@ -659,7 +667,7 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void ShowSolmeTraButtons(SharedObjectTypeEnum.ObjectType objectType) { }
         public void ShowDocCreator(DBTreeNode dbTreeNode) => GenerateDocumentation(dbTreeNode);
-        public void ShowDocReportForm() { }
+        public void ShowDocReportForm() => GenerateDocumentation(null);
         public void ShowRelationAndConstraintButtons() { }
 
         public void ShowSearchPanel()
@@ -741,7 +749,31 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void RestoreGridColumnsOrder() => RestoreDefaultTabView();
 
-        public void OpenStewardHub() { }
-        public void RefreshStewardHubButtonVisibility() { }
+        private global::Brivitro.App.StewardHub.Forms.StewardHubForm stewardHubForm;
+
+        /// <summary>
+        /// Opens the Steward Hub window, or brings the open one to the front.
+        /// </summary>
+        public void OpenStewardHub()
+        {
+            if (stewardHubForm == null || stewardHubForm.IsDisposed)
+            {
+                stewardHubForm = new global::Brivitro.App.StewardHub.Forms.StewardHubForm(this, BrivitroDesktopController.Container);
+                stewardHubForm.Show(FindForm());
+            }
+            stewardHubForm.Activate();
+        }
+
+        /// <summary>
+        /// The open Steward Hub follows its ribbon button: it closes when the licence of the sign-in
+        /// does not include it.
+        /// </summary>
+        public void RefreshStewardHubButtonVisibility()
+        {
+            if (!Functionalities.HasFunctionality(global::Brivitro.LicenseShared.Licenses.Enums.FunctionalityEnum.Functionality.StewardHub))
+            {
+                stewardHubForm?.Close();
+            }
+        }
     }
 }
