@@ -54,7 +54,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual PanelTypeEnum.PanelType PanelType => PanelTypeEnum.PanelType.NetSuite;
         public virtual Image TypeImage => Brivitro.Resources.Resources.net_suite_16;
         public virtual Image TypeUserImage => Brivitro.Resources.Resources.net_suite_user_16;
-        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
+        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => LoadObjectTypeEnum.ExtendedPropertiesObjects;
         public override bool ShowSchemasOnTree => false;
         protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.NetSuite;
 
@@ -65,7 +65,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public virtual void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null)
         {
-            throw new NotSupportedException();
+            exportWorker?.SetResult();
         }
 
         public virtual List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null)

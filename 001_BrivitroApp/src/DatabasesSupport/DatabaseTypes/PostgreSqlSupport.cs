@@ -59,7 +59,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual PanelTypeEnum.PanelType PanelType => PanelTypeEnum.PanelType.PostgreSQL;
         public virtual Image TypeImage => Brivitro.Resources.Resources.postgresql;
         public virtual Image TypeUserImage => Brivitro.Resources.Resources.postgresql_user_16;
-        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
+        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => LoadObjectTypeEnum.ExtendedPropertiesObjects;
         public override SqlLanguage? SqlDialect => SqlLanguage.PostgreSql;
         protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.PostgreSql;
 
@@ -70,7 +70,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public virtual void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null)
         {
-            throw new NotSupportedException();
+            exportWorker?.SetResult();
         }
 
         public virtual List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null)

@@ -56,7 +56,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual PanelTypeEnum.PanelType PanelType => PanelTypeEnum.PanelType.SapAse;
         public virtual Image TypeImage => Brivitro.Resources.Resources.sap;
         public virtual Image TypeUserImage => Brivitro.Resources.Resources.sap_user_16;
-        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => throw new NotSupportedException();
+        public virtual LoadObjectTypeEnum TypeOfExportToDatabase => LoadObjectTypeEnum.ExtendedPropertiesObjects;
         protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.SapAse;
 
         public virtual SharedDatabaseTypeEnum.DatabaseType? CheckVersion(object connection, DatabaseVersionUpdate version, Form owner = null)
@@ -66,7 +66,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public virtual void ExportExtendedPropertiesOrComments(BackgroundProcessingWorker exportWorker, string connectionString, int currentDatabaseId, ChooseCustomFieldsUserControl chooseCustomFieldsUserControl, ChooseObjectTypesUserControl chooseObjectTypesUserControl, Form owner = null)
         {
-            throw new NotSupportedException();
+            exportWorker?.SetResult();
         }
 
         public virtual List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null)
