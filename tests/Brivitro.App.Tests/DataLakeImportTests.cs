@@ -23,6 +23,7 @@ namespace Brivitro.App.Tests
     /// <summary>
     /// Files made in the test, read into objects and columns as the desktop program reads them.
     /// </summary>
+    [Collection(nameof(StaticData))]
     public class DataLakeImportTests : IClassFixture<XvfbDisplay>
     {
         public record Customer(int Id, string Name);
