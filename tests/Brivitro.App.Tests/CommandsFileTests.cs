@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Core.Tools.Exceptions;
 using Brivitro.App.Core.Tools.FilePathProvider;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.CommandLine.ExportCommand;
@@ -110,8 +111,8 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// The program's static data as a commands file's run sets it up, with the repository's commands; they are
-        /// set up before its server is asked, which fails.
+        /// The program's static data as a commands file's run sets it up, with the repository's commands and unit of
+        /// work; they are set up before its server is asked, which fails.
         /// </summary>
         private static void UseUnreachableRepository()
         {
@@ -120,6 +121,7 @@ namespace Brivitro.App.Tests
             CmdImportController.SetupForCmdImport();
             Assert.ThrowsAny<Exception>(() => StaticData.Initialize(Brivitro.Data.Commands.Enums.DatabaseType.SqlServer, UnreachableRepository,
                 new Brivitro.App.Tools.CommandLine.Tools.ConsoleMessageBoxProvider()));
+            StaticData.UnitOfWork.ChangeConnection(UnreachableRepository);
         }
 
         private static void ForgetRepository()
@@ -144,7 +146,7 @@ namespace Brivitro.App.Tests
                 var processor = new ImportProcessor(new CommandsLog(logFile), logFile);
                 var row = new DatabaseRow(DatabaseType.MySql, db.Database, db.Database, db.Host, db.User, db.Password, false, 1, null, null, db.Port.ToString());
 
-                Assert.False(processor.ImportDatabase(new XmlImport(), row, null));
+                Assert.False(processor.ImportDatabase(new XmlImport(), row, new NoHandlingHandler()));
                 // What stops it is the repository: its SQL text (Brivitro.Data.Sql.SqlServer) or its server (SQL Server).
                 Assert.Contains("Unable to import.", File.ReadAllText(logFile));
                 Assert.Matches(RepositoryFailure, File.ReadAllText(logFile));
@@ -152,7 +154,7 @@ namespace Brivitro.App.Tests
                 // A source that cannot be reached stops the import before the repository.
                 var logged = File.ReadAllText(logFile).Length;
                 row.Port = 1;
-                Assert.False(processor.ImportDatabase(new XmlImport(), row, null));
+                Assert.False(processor.ImportDatabase(new XmlImport(), row, new NoHandlingHandler()));
                 var failure = File.ReadAllText(logFile).Substring(logged);
                 Assert.Contains("Unable to import.", failure);
                 Assert.DoesNotMatch(RepositoryFailure, failure);

@@ -28,10 +28,11 @@ namespace Brivitro.App.Tests
     {
         public ImportScreenTests()
         {
-            // As the sign-in leaves it: the repository's commands are set, but nothing listens on port 1.
+            // As the sign-in leaves it: the repository's commands and unit of work are set, but nothing listens on port 1.
+            const string repository = "Server=127.0.0.1,1;Database=Brivitro;User Id=sa;Password=x;Connect Timeout=2;TrustServerCertificate=true";
             try
             {
-                StaticData.Initialize(DatabaseType.SqlServer, "Server=127.0.0.1,1;Database=Brivitro;User Id=sa;Password=x;Connect Timeout=2;TrustServerCertificate=true", null);
+                StaticData.Initialize(DatabaseType.SqlServer, repository, null);
             }
             catch (Exception)
             {
@@ -39,6 +40,7 @@ namespace Brivitro.App.Tests
             if (BrivitroDesktopController.Container == null)
                 BrivitroDesktopController.RegisterServices();
             StaticData.UnitOfWork = BrivitroDesktopController.Container.Resolve<IUnitOfWork>();
+            StaticData.UnitOfWork.ChangeConnection(repository);
         }
 
         /// <summary>The screen as "Add database" opens it, filled in as a user would.</summary>
@@ -61,12 +63,12 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// The repository's commands fail: without the server (or, until they ship, without their SQL texts).
+        /// The repository's first write, adding or updating the documentation, fails: its server (SQL Server) is not there.
         /// </summary>
         private static void StopsAtTheRepository(Func<bool> import)
         {
             var exception = Assert.ThrowsAny<Exception>(() => import());
-            Assert.Contains("Brivitro.Data.Sql.", exception.ToString());
+            Assert.Matches("(?i)sql ?server", exception.ToString());
         }
 
         /// <summary>

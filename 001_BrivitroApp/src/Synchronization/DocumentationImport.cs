@@ -168,18 +168,20 @@ namespace Brivitro.App.Synchronization
 
         /// <summary>
         /// Imports the connected source with the row's filter: a new documentation is added to the
-        /// repository (with the future-schema types), an existing one gets the filter; the import
-        /// is recorded as a schema update and runs through SynchronizeDatabase on the caller's
-        /// thread. True when the import ended without error; errors go to the exception handler.
+        /// repository (with the future-schema types), an existing one gets the filter. The import's
+        /// parameters, with what <paramref name="setOptions"/> sets on them once the documentation
+        /// stands (a commands file's options), are recorded as a schema update (of the scheduler's
+        /// execution, if any), and the import runs through SynchronizeDatabase on the caller's
+        /// thread, from a commands file after its reader's preparations. True when the import ended
+        /// without error; errors go to the exception handler.
         /// </summary>
         public bool Synchronize(IImportProgressManager progressManager, BackgroundWorkerManager backgroundWorkerManager,
-            FutureSchemaFilterTypes futureSchemaFilterTypes = null, ImportTypeEnum.ImportType importType = ImportTypeEnum.ImportType.Desktop, Form owner = null)
+            FutureSchemaFilterTypes futureSchemaFilterTypes = null, ImportTypeEnum.ImportType importType = ImportTypeEnum.ImportType.Desktop, Form owner = null,
+            Action<SynchronizeParameters> setOptions = null, long? executionId = null)
         {
             bool isDbAdded = !DatabaseRow.Id.HasValue;
             try
             {
-                var synchronizeParameters = CreateSynchronizeParameters(progressManager, isDbAdded, importType);
-                var synchronizeDatabase = new SynchronizeDatabase(synchronizeParameters, DatabaseSupport.GetSynchronizeModel(synchronizeParameters));
                 var scope = BrivitroDesktopController.Container;
                 if (isDbAdded ? !scope.Resolve<IDatabaseAddingService>().InsertDatabase(DatabaseRow, true, exceptionHandler, owner)
                     : !scope.Resolve<IDatabaseUpdateService>().UpdateFilter(DatabaseRow.Id, DatabaseRow.GetFilter(true), exceptionHandler))
@@ -191,15 +193,25 @@ namespace Brivitro.App.Synchronization
                     StaticData.UnitOfWork.Database.UpdateDocumentationFutureSchemaFilterTypes(DatabaseRow.IdValue, JsonConvert.SerializeObject(futureSchemaFilterTypes));
                 }
 
+                var synchronizeParameters = CreateSynchronizeParameters(progressManager, isDbAdded, importType);
+                setOptions?.Invoke(synchronizeParameters);
+                var synchronizeDatabase = new SynchronizeDatabase(synchronizeParameters, DatabaseSupport.GetSynchronizeModel(synchronizeParameters));
                 synchronizeParameters.UpdateId = StaticData.UnitOfWork.SchemaImportsAndChanges.InsertSchemaUpdateRow(DatabaseRow, importType, ApplicationNameEnum.ApplicationName.Desktop,
-                    synchronizeParameters.ImportGuid, updateType: isDbAdded ? SchemaUpdateTypeEnum.SchemaUpdateType.Import : SchemaUpdateTypeEnum.SchemaUpdateType.Update, owner: owner);
+                    synchronizeParameters.ImportGuid, executionId, isDbAdded ? SchemaUpdateTypeEnum.SchemaUpdateType.Import : SchemaUpdateTypeEnum.SchemaUpdateType.Update, owner);
                 (progressManager as ImportProgressManager)?.SetDataSource(synchronizeParameters.ImportAutomaticLineage, synchronizeParameters.UpdateId, !isDbAdded, DatabaseRow.ParseSQL == true,
                     synchronizeParameters.ImportRowCountAndStatistics, synchronizeParameters.ImportReportsUsage,
                     new TrackingConnectionParameters(DatabaseRow.Type?.ToString(), ConnectionTypeService.GetConnectionType(DatabaseRow), DatabaseRow.SSHConnectionDetails?.UseSSH),
                     new TrackingImportParameters(synchronizeParameters.ImportGuid, synchronizeParameters.UpdateId, importType));
 
                 synchronizeDatabase.SetBackgroundWorkerManager(backgroundWorkerManager, progressManager);
-                synchronizeDatabase.Synchronize(backgroundWorkerManager, progressManager, DateTime.UtcNow, owner);
+                if (importType == ImportTypeEnum.ImportType.Desktop || synchronizeDatabase.PreCmdImportOperations())
+                {
+                    synchronizeDatabase.Synchronize(backgroundWorkerManager, progressManager, DateTime.UtcNow, owner);
+                }
+                else
+                {
+                    DatabaseRow.ConnectAndSynchronizeState = SynchConnectStateEnum.SynchConnectStateType.Error;
+                }
                 StaticData.UnitOfWork.SchemaImportsAndChanges.UpdateSchemaUpdateEndTime(synchronizeParameters.UpdateId);
                 (progressManager as ImportProgressManager)?.SynchronizationCompleted();
                 return DatabaseRow.ConnectAndSynchronizeState != SynchConnectStateEnum.SynchConnectStateType.Error;

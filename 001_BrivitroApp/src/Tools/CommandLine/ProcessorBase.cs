@@ -55,6 +55,7 @@ namespace Brivitro.App.Tools.CommandLine
                 var connectionString = command.RepositoryConnection.GetConnectionString(true, false, false);
                 StaticData.Initialize(command.RepositoryConnection.GetConnectionCommandType(), connectionString, new ConsoleMessageBoxProvider());
                 StaticData.BrivitroConnectionDetails = new ConnectionDetails(connectionString);
+                StaticData.UnitOfWork.ChangeConnection(connectionString);
                 if (!StaticData.LicenseHelper.CheckRepositoryVersion(ProgramVersion.Major, ProgramVersion.Minor, ProgramVersion.Build, out var message, out _))
                 {
                     Log.Write("Unable to connect to the repository " + command.RepositoryConnection.GetDatabaseFull() + ".", message);

@@ -3,26 +3,20 @@ using System.Linq;
 using System.Windows.Forms;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.CustomFields;
-using Brivitro.App.Data;
-using Brivitro.App.Databases.Services;
-using Brivitro.App.DatabasesSupport;
-using Brivitro.App.Enums;
+using Brivitro.App.Synchronization;
 using Brivitro.App.Tools.CommandLine.Xml.Commands.Base;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls.ImportProgress;
 using Brivitro.Helpers.Threading;
 using Brivitro.Import.Enums;
-using Brivitro.Import.Interfaces;
-using Brivitro.Import.Tools;
 using Brivitro.Import.Tools.SqlCommands;
-using Brivitro.Tracking.Models;
 using IExceptionHandler = Brivitro.Import.Interfaces.Exceptions.IExceptionHandler;
 
 namespace Brivitro.App.Tools.CommandLine.ImportCommand
 {
     /// <summary>
-    /// Imports (or updates) a documentation from its source as an Import command says: the source's
-    /// reader under SynchronizeDatabase, which writes what it reads to the repository.
+    /// Imports (or updates) a documentation from its source as an Import command says, through the
+    /// import screen's DocumentationImport with the command's options.
     /// </summary>
     internal class ImportProcessor : ProcessorBase
     {
@@ -130,71 +124,36 @@ namespace Brivitro.App.Tools.CommandLine.ImportCommand
                     throw connectionResult.Exception ?? new Exception("Could not connect to the database " + databaseRow.Name + ".");
                 }
 
-                var databaseSupport = DatabaseSupportFactory.GetDatabaseSupport(databaseRow.Type, databaseRow.IsCustomConnector);
-                var isDbAdded = databaseRow.Id == null;
-                if (isDbAdded && !new DatabaseAddingService(StaticData.UnitOfWork, StaticData.ConcurrentUnitOfWorkFactory).InsertDatabase(databaseRow, true, exceptionHandler, owner))
-                {
-                    return false;
-                }
-
-                var customFields = StaticData.UnitOfWork.CustomField.GetDocumentationCustomFields(databaseRow.Id);
-                var extendedProperties = command.ExtendedPropertiesImport?.ExtendedProperties;
-                foreach (var customField in customFields.Where(_ => extendedProperties != null))
-                {
-                    var extendedProperty = extendedProperties.FirstOrDefault(x => x.CustomFieldId == customField.CustomFieldId);
-                    customField.IsSelected = extendedProperty?.IsSelected == true;
-                    customField.ExtendedProperty = extendedProperty?.ExtendedProperty;
-                }
-
-                var selectedCustomFields = customFields.Where(x => x.IsSelected && databaseSupport.CanImportToCustomFields).ToArray();
                 var progressService = new ImportProgressService();
-                var progressManager = new ImportProgressManager(progressService);
-                var parameters = new SynchronizeParameters
-                {
-                    DatabaseRow = databaseRow,
-                    DbSynchLocker = new Locker(),
-                    IsDbAdded = isDbAdded,
-                    FullImport = command.FullReimport,
-                    UpdateEntireDocumentation = command.UpdateEntireDocumentation,
-                    ImportAutomaticLineage = command.ImportAutomaticLineage ?? databaseRow.ImportAutomaticLineage ?? false,
-                    ImportRowCountAndStatistics = command.ImportBasicStatistics ?? databaseRow.ImportBasicStatistics ?? false,
-                    ImportReportsUsage = command.ImportReportsUsage ?? databaseRow.ImportReportsUsage ?? false,
-                    ImportCopyHistory = command.ImportCopyHistory ?? false,
-                    ObjectsCustomFields = new ObjectsCustomFields(selectedCustomFields),
-                    HasImportUsingCustomFields = selectedCustomFields.Any(),
-                    HasParentObjects = databaseSupport.HasParentObjects,
-                    DesktopExceptionHandler = exceptionHandler,
-                    ImportProgressManager = progressManager,
-                    ImportGuid = Guid.NewGuid(),
-                    ImportType = command.ExecutionId.HasValue ? ImportTypeEnum.ImportType.Scheduler : ImportTypeEnum.ImportType.CMD,
-                    LicenseId = StaticData.CurrentLicenseId,
-                    ProductVersion = ProgramVersion.VersionWithBuild,
-                    Log = Log
-                };
-                parameters.UpdateId = StaticData.UnitOfWork.SchemaImportsAndChanges.InsertSchemaUpdateRow(databaseRow, parameters.ImportType,
-                    ApplicationNameEnum.ApplicationName.Desktop, parameters.ImportGuid, command.ExecutionId, owner: owner);
-                progressManager.SetDataSource(parameters.ImportAutomaticLineage, parameters.UpdateId, !isDbAdded, databaseRow.ParseSQL == true,
-                    parameters.ImportRowCountAndStatistics, parameters.ImportReportsUsage,
-                    new TrackingConnectionParameters(databaseRow.Type?.ToString(), ConnectionTypeService.GetConnectionType(databaseRow), databaseRow.SSHConnectionDetails?.UseSSH),
-                    new TrackingImportParameters(parameters.ImportGuid, parameters.UpdateId, parameters.ImportType));
+                var imported = new DocumentationImport(databaseRow, exceptionHandler).Synchronize(new ImportProgressManager(progressService), new BackgroundWorkerManager(null), null,
+                    command.ExecutionId.HasValue ? ImportTypeEnum.ImportType.Scheduler : ImportTypeEnum.ImportType.CMD, owner, parameters =>
+                    {
+                        var customFields = StaticData.UnitOfWork.CustomField.GetDocumentationCustomFields(databaseRow.Id);
+                        var extendedProperties = command.ExtendedPropertiesImport?.ExtendedProperties;
+                        foreach (var customField in customFields.Where(_ => extendedProperties != null))
+                        {
+                            var extendedProperty = extendedProperties.FirstOrDefault(x => x.CustomFieldId == customField.CustomFieldId);
+                            customField.IsSelected = extendedProperty?.IsSelected == true;
+                            customField.ExtendedProperty = extendedProperty?.ExtendedProperty;
+                        }
 
-                var synchronizeDatabase = new SynchronizeDatabase(parameters, databaseSupport.GetSynchronizeModel(parameters));
-                if (synchronizeDatabase.PreCmdImportOperations())
-                {
-                    synchronizeDatabase.Synchronize(new BackgroundWorkerManager(null), progressManager, DateTime.UtcNow, owner);
-                }
-                else
-                {
-                    databaseRow.ConnectAndSynchronizeState = SynchConnectStateEnum.SynchConnectStateType.Error;
-                }
-
-                StaticData.UnitOfWork.SchemaImportsAndChanges.UpdateSchemaUpdateEndTime(parameters.UpdateId);
+                        var selectedCustomFields = customFields.Where(x => x.IsSelected && databaseRow.DatabaseSupport.CanImportToCustomFields).ToArray();
+                        parameters.FullImport |= command.FullReimport;
+                        parameters.UpdateEntireDocumentation = command.UpdateEntireDocumentation;
+                        parameters.ImportAutomaticLineage = command.ImportAutomaticLineage ?? parameters.ImportAutomaticLineage;
+                        parameters.ImportRowCountAndStatistics = command.ImportBasicStatistics ?? parameters.ImportRowCountAndStatistics;
+                        parameters.ImportReportsUsage = command.ImportReportsUsage ?? parameters.ImportReportsUsage;
+                        parameters.ImportCopyHistory = command.ImportCopyHistory ?? parameters.ImportCopyHistory;
+                        parameters.ObjectsCustomFields = new ObjectsCustomFields(selectedCustomFields);
+                        parameters.HasImportUsingCustomFields = selectedCustomFields.Any();
+                        parameters.Log = Log;
+                    }, command.ExecutionId);
                 foreach (var row in progressService.DataSource.Where(x => x.HasErrors))
                 {
                     Log.Write($"{row.TaskString}: {row.ErrorMessages}");
                 }
 
-                return databaseRow.ConnectAndSynchronizeState != SynchConnectStateEnum.SynchConnectStateType.Error;
+                return imported;
             }
             catch (Exception ex)
             {
