@@ -53,19 +53,21 @@ namespace Brivitro.App.Tests
             return Assert.IsType<XmlImport>(Assert.Single(commands.Commands));
         }
 
-        [Fact]
-        public void ImportCommandBuilder_WritesAFile_ThatReadsBackToTheSameConnection()
+        [Theory]
+        [InlineData(DatabaseType.PostgreSql)]
+        [InlineData(DatabaseType.MariaDb)]
+        public void ImportCommandBuilder_WritesAFile_ThatReadsBackToTheSameConnection(DatabaseType type)
         {
-            var db = TestDatabase.MariaDb;
+            var db = type == DatabaseType.PostgreSql ? TestDatabase.PostgreSql : TestDatabase.MariaDb;
             var folder = Directory.CreateTempSubdirectory().FullName;
             try
             {
-                var import = ReadImport(WriteImportFile(DatabaseType.MySql, db, folder, folder));
+                var import = ReadImport(WriteImportFile(type, db, folder, folder));
 
                 Assert.Equal(1, import.RepositoryDocumentationId);
                 var row = new DatabaseRow();
                 Assert.True(import.SourceDatabaseConnection.SetDataInDatabaseRow(row, null));
-                Assert.Equal((DatabaseType.MySql, db.Host, db.Port, db.User, db.Password, db.Database), (row.Type.Value, row.Host, row.Port.Value, row.User, row.Password, row.Name));
+                Assert.Equal((type, db.Host, db.Port, db.User, db.Password, db.Database), (row.Type.Value, row.Host, row.Port.Value, row.User, row.Password, row.Name));
                 var result = row.TryConnection(null);
                 Assert.True(result.IsSuccess, result.Message);
                 row.CloseConnection();
@@ -81,32 +83,6 @@ namespace Brivitro.App.Tests
             {
                 CommandsWithTimeout.Timeout = 420;
                 Directory.Delete(folder, true);
-            }
-        }
-
-        [Fact]
-        public void PostgreSqlConnection_OfACommandsFile_ReadsBackToARowThatConnects()
-        {
-            var db = TestDatabase.PostgreSql;
-            var file = Path.GetTempFileName();
-            try
-            {
-                var connection = new PostgreSqlConnection();
-                connection.SetConnection(new DatabaseRow(DatabaseType.PostgreSql, db.Database, db.Database, db.Host, db.User, db.Password, false, 1, null, null, db.Port.ToString()));
-                var commands = new BrivitroCommandsVersion1();
-                commands.Commands.Add(new XmlImport { SourceDatabaseConnection = connection });
-                commands.SaveCommandsXml(file, FileMode.Create);
-
-                var row = new DatabaseRow();
-                Assert.True(ReadImport(file).SourceDatabaseConnection.SetDataInDatabaseRow(row, null));
-                Assert.Equal((DatabaseType.PostgreSql, db.Host, db.Port, db.User, db.Password, db.Database), (row.Type.Value, row.Host, row.Port.Value, row.User, row.Password, row.Name));
-                var result = row.TryConnection(null);
-                Assert.True(result.IsSuccess, result.Message);
-                row.CloseConnection();
-            }
-            finally
-            {
-                File.Delete(file);
             }
         }
 

@@ -71,7 +71,7 @@ namespace Brivitro.App.Tests
             var output = new System.Text.StringBuilder();
             try
             {
-                var file = CommandsFileTests.WriteImportFile(Brivitro.Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.MySql, TestDatabase.MariaDb, folder, folder);
+                var file = CommandsFileTests.WriteImportFile(Brivitro.Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.PostgreSql, TestDatabase.PostgreSql, folder, folder);
 
                 Assert.Equal(1, Run(file, output));
                 Assert.Contains("licence could not be verified", output.ToString());

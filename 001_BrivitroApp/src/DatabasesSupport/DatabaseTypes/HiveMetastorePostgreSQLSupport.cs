@@ -1,7 +1,9 @@
+using System;
 using System.Drawing;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.HiveMetastore;
+using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
@@ -22,6 +24,12 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
         {
             return Brivitro.Data.Commands.Enums.DatabaseType.HiveMetastorePostgreSQL;
+        }
+
+        public override ConnectionBase GetXmlConnectionModel()
+        {
+            // PostgreSQL's connection would read back as a plain PostgreSQL database, not a metastore.
+            throw new NotSupportedException();
         }
 
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)

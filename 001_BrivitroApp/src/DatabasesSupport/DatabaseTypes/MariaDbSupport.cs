@@ -4,6 +4,7 @@ using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.MySQL;
 using Brivitro.Import.Models;
+using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
@@ -26,6 +27,11 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
         {
             return Brivitro.Data.Commands.Enums.DatabaseType.MariaDB;
+        }
+
+        public override ConnectionBase GetXmlConnectionModel()
+        {
+            return new MariaDbConnection();
         }
 
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)
