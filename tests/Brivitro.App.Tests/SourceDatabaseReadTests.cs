@@ -27,11 +27,12 @@ namespace Brivitro.App.Tests
             + "<Rule ObjectType=\"Function\" RuleType=\"Include\" Schema=\"%\" Name=\"%\"/></Filter>";
 
         [Fact]
-        public void PostgreSql_Connects()
+        public void PostgreSql_ConnectsAndListsTheDatabases()
         {
             var row = Connect(DatabaseType.PostgreSql, TestDatabase.PostgreSql);
 
             Assert.NotNull(row.Connection);
+            Assert.Contains(TestDatabase.PostgreSql.Database, row.GetDatabases(null));
             row.CloseConnection();
         }
 
