@@ -6,6 +6,7 @@ using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Core.Tools.Exceptions;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Forms;
+using Brivitro.App.Tools;
 using Brivitro.Data.Commands.Enums;
 using Brivitro.Helpers.Threading;
 using Brivitro.Import.ImportFilter;
@@ -37,10 +38,9 @@ namespace Brivitro.App.Tests
             catch (Exception)
             {
             }
-            if (BrivitroDesktopController.Container == null)
-                BrivitroDesktopController.RegisterServices();
+            StaticData.BrivitroConnectionDetails = new ConnectionDetails(repository);
+            BrivitroDesktopController.RegisterServices();
             StaticData.UnitOfWork = BrivitroDesktopController.Container.Resolve<IUnitOfWork>();
-            StaticData.UnitOfWork.ChangeConnection(repository);
         }
 
         /// <summary>The screen as "Add database" opens it, filled in as a user would.</summary>
