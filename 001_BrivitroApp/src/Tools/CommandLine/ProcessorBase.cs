@@ -8,6 +8,7 @@ using Brivitro.App.Tools.CommandLine.Xml.Commands.Base;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.GeneralHandling;
 using Brivitro.Shared.Tools.Exceptions;
+using Microsoft.EntityFrameworkCore;
 
 namespace Brivitro.App.Tools.CommandLine
 {
@@ -55,7 +56,12 @@ namespace Brivitro.App.Tools.CommandLine
                 var connectionString = command.RepositoryConnection.GetConnectionString(true, false, false);
                 StaticData.Initialize(command.RepositoryConnection.GetConnectionCommandType(), connectionString, new ConsoleMessageBoxProvider());
                 StaticData.BrivitroConnectionDetails = new ConnectionDetails(connectionString);
-                StaticData.UnitOfWork.ChangeConnection(connectionString);
+                // A command line's unit of work is made before its repository is known; the
+                // scheduler agent's already holds the agent's repository.
+                if (string.IsNullOrEmpty(StaticData.UnitOfWork.DbContext.Database.GetConnectionString()))
+                {
+                    StaticData.UnitOfWork.ChangeConnection(connectionString);
+                }
                 if (!StaticData.LicenseHelper.CheckRepositoryVersion(ProgramVersion.Major, ProgramVersion.Minor, ProgramVersion.Build, out var message, out _))
                 {
                     Log.Write("Unable to connect to the repository " + command.RepositoryConnection.GetDatabaseFull() + ".", message);
