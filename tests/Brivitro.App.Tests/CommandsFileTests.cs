@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Core.Tools.Exceptions;
 using Brivitro.App.Core.Tools.FilePathProvider;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.CommandLine.ExportCommand;
@@ -52,19 +53,21 @@ namespace Brivitro.App.Tests
             return Assert.IsType<XmlImport>(Assert.Single(commands.Commands));
         }
 
-        [Fact]
-        public void ImportCommandBuilder_WritesAFile_ThatReadsBackToTheSameConnection()
+        [Theory]
+        [InlineData(DatabaseType.PostgreSql)]
+        [InlineData(DatabaseType.MariaDb)]
+        public void ImportCommandBuilder_WritesAFile_ThatReadsBackToTheSameConnection(DatabaseType type)
         {
-            var db = TestDatabase.MariaDb;
+            var db = type == DatabaseType.PostgreSql ? TestDatabase.PostgreSql : TestDatabase.MariaDb;
             var folder = Directory.CreateTempSubdirectory().FullName;
             try
             {
-                var import = ReadImport(WriteImportFile(DatabaseType.MySql, db, folder, folder));
+                var import = ReadImport(WriteImportFile(type, db, folder, folder));
 
                 Assert.Equal(1, import.RepositoryDocumentationId);
                 var row = new DatabaseRow();
                 Assert.True(import.SourceDatabaseConnection.SetDataInDatabaseRow(row, null));
-                Assert.Equal((DatabaseType.MySql, db.Host, db.Port, db.User, db.Password, db.Database), (row.Type.Value, row.Host, row.Port.Value, row.User, row.Password, row.Name));
+                Assert.Equal((type, db.Host, db.Port, db.User, db.Password, db.Database), (row.Type.Value, row.Host, row.Port.Value, row.User, row.Password, row.Name));
                 var result = row.TryConnection(null);
                 Assert.True(result.IsSuccess, result.Message);
                 row.CloseConnection();
@@ -83,35 +86,9 @@ namespace Brivitro.App.Tests
             }
         }
 
-        [Fact]
-        public void PostgreSqlConnection_OfACommandsFile_ReadsBackToARowThatConnects()
-        {
-            var db = TestDatabase.PostgreSql;
-            var file = Path.GetTempFileName();
-            try
-            {
-                var connection = new PostgreSqlConnection();
-                connection.SetConnection(new DatabaseRow(DatabaseType.PostgreSql, db.Database, db.Database, db.Host, db.User, db.Password, false, 1, null, null, db.Port.ToString()));
-                var commands = new BrivitroCommandsVersion1();
-                commands.Commands.Add(new XmlImport { SourceDatabaseConnection = connection });
-                commands.SaveCommandsXml(file, FileMode.Create);
-
-                var row = new DatabaseRow();
-                Assert.True(ReadImport(file).SourceDatabaseConnection.SetDataInDatabaseRow(row, null));
-                Assert.Equal((DatabaseType.PostgreSql, db.Host, db.Port, db.User, db.Password, db.Database), (row.Type.Value, row.Host, row.Port.Value, row.User, row.Password, row.Name));
-                var result = row.TryConnection(null);
-                Assert.True(result.IsSuccess, result.Message);
-                row.CloseConnection();
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
         /// <summary>
-        /// The program's static data as a commands file's run sets it up, with the repository's commands; they are
-        /// set up before its server is asked, which fails.
+        /// The program's static data as a commands file's run sets it up, with the repository's commands and unit of
+        /// work; they are set up before its server is asked, which fails.
         /// </summary>
         internal static void UseUnreachableRepository()
         {
@@ -120,6 +97,7 @@ namespace Brivitro.App.Tests
             CmdImportController.SetupForCmdImport();
             Assert.ThrowsAny<Exception>(() => StaticData.Initialize(Brivitro.Data.Commands.Enums.DatabaseType.SqlServer, UnreachableRepository,
                 new Brivitro.App.Tools.CommandLine.Tools.ConsoleMessageBoxProvider()));
+            StaticData.UnitOfWork.ChangeConnection(UnreachableRepository);
         }
 
         internal static void ForgetRepository()
@@ -144,7 +122,7 @@ namespace Brivitro.App.Tests
                 var processor = new ImportProcessor(new CommandsLog(logFile), logFile);
                 var row = new DatabaseRow(DatabaseType.MySql, db.Database, db.Database, db.Host, db.User, db.Password, false, 1, null, null, db.Port.ToString());
 
-                Assert.False(processor.ImportDatabase(new XmlImport(), row, null));
+                Assert.False(processor.ImportDatabase(new XmlImport(), row, new NoHandlingHandler()));
                 // What stops it is the repository: its SQL text (Brivitro.Data.Sql.SqlServer) or its server (SQL Server).
                 Assert.Contains("Unable to import.", File.ReadAllText(logFile));
                 Assert.Matches(RepositoryFailure, File.ReadAllText(logFile));
@@ -152,7 +130,7 @@ namespace Brivitro.App.Tests
                 // A source that cannot be reached stops the import before the repository.
                 var logged = File.ReadAllText(logFile).Length;
                 row.Port = 1;
-                Assert.False(processor.ImportDatabase(new XmlImport(), row, null));
+                Assert.False(processor.ImportDatabase(new XmlImport(), row, new NoHandlingHandler()));
                 var failure = File.ReadAllText(logFile).Substring(logged);
                 Assert.Contains("Unable to import.", failure);
                 Assert.DoesNotMatch(RepositoryFailure, failure);
