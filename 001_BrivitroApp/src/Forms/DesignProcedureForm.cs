@@ -1,6 +1,7 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Forms.Tools;
 using Brivitro.App.History.Services;
+using Brivitro.App.MenuTree;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.CustomControls;
@@ -19,7 +20,8 @@ namespace Brivitro.App.Forms
     /// <summary>
     /// Dialog that designs a new procedure-like object (procedure, function, or a report's
     /// parameters) by hand: its schema, name, title and parameters. Saving adds it through
-    /// ProcedureDesigner, which then holds the new object's id.
+    /// ProcedureDesigner, which then holds the new object's id. Opened on a stored procedure-like
+    /// object, it edits that object and its parameters in place.
     /// </summary>
     public class DesignProcedureForm : BaseXtraForm
     {
@@ -27,6 +29,7 @@ namespace Brivitro.App.Forms
         private readonly TextEdit nameTextEdit;
         private readonly TextEdit titleTextEdit;
         private readonly GridView parametersGridView;
+        private readonly GridControl parametersGridControl;
 
         public DesignProcedureForm(Form parentForm, int containerId, string containerTitle, SharedObjectTypeEnum.ObjectType objectType,
             CustomFieldsSupport customFieldsSupport, SharedDatabaseClassEnum.DatabaseClass containerClass, IHistoryInserterService historyInserterService)
@@ -57,7 +60,7 @@ namespace Brivitro.App.Forms
                 new GridColumn { FieldName = nameof(ParameterRow.Title), Caption = "Title", Visible = true },
                 new GridColumn { FieldName = nameof(ParameterRow.Description), Caption = "Description", Visible = true }
             });
-            var parametersGridControl = new GridControl { Name = "parametersGridControl", Location = new Point(12, 108), Size = new Size(658, 320), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, DataSource = ProcedureDesigner.Parameters };
+            parametersGridControl = new GridControl { Name = "parametersGridControl", Location = new Point(12, 108), Size = new Size(658, 320), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, DataSource = ProcedureDesigner.Parameters };
             parametersGridControl.MainView = parametersGridView;
 
             var addParameterSimpleButton = new SimpleButton { Name = "addParameterSimpleButton", Text = "Add parameter", Location = new Point(12, 436), Size = new Size(110, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
@@ -76,6 +79,20 @@ namespace Brivitro.App.Forms
                 }
             };
             saveSimpleButton.Click += (s, e) => Save();
+        }
+
+        /// <summary>
+        /// Opens the stored procedure-like object of the node, with its parameters, for editing.
+        /// </summary>
+        public DesignProcedureForm(Form parentForm, DBTreeNode node, CustomFieldsSupport customFieldsSupport, IHistoryInserterService historyInserterService)
+            : this(parentForm, node.ContainerId, node.ContainerTitle, node.ObjectType, customFieldsSupport, node.ContainerClass, historyInserterService)
+        {
+            ProcedureDesigner = ProcedureDesigner.Open(node.Id, node.ObjectType, customFieldsSupport, historyInserterService);
+            parametersGridControl.DataSource = ProcedureDesigner.Parameters;
+            schemaTextEdit.Text = ProcedureDesigner.Schema;
+            nameTextEdit.Text = ProcedureDesigner.Name;
+            titleTextEdit.Text = ProcedureDesigner.Title;
+            Text = "Edit " + (SharedObjectTypeEnum.TypeToStringForSingle(node.ObjectType) ?? "object") + " " + ProcedureDesigner.Name + " in " + node.ContainerTitle;
         }
 
         public ProcedureDesigner ProcedureDesigner { get; }

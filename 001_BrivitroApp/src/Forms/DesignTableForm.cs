@@ -2,6 +2,7 @@ using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Forms.Tools;
 using Brivitro.App.History.Services;
 using Brivitro.App.Import.DataLake.Model;
+using Brivitro.App.MenuTree;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.CustomControls;
@@ -21,7 +22,8 @@ namespace Brivitro.App.Forms
     /// <summary>
     /// Dialog that designs a new table-like object (table, view, structure ...) by hand: its
     /// schema, name, title and columns, optionally prefilled from a pasted script or document.
-    /// Saving adds it through TableDesigner, which then holds the new object's id.
+    /// Saving adds it through TableDesigner, which then holds the new object's id. Opened on a
+    /// stored object (or the visualizations of a report), it edits that object in place.
     /// </summary>
     public class DesignTableForm : BaseXtraForm
     {
@@ -98,6 +100,21 @@ namespace Brivitro.App.Forms
             {
                 TableDesigner.AddColumn(field.Path, field.DataType, field.Nullable ?? true, field.Description);
             }
+        }
+
+        /// <summary>
+        /// Opens the stored object of the node, with its columns, for editing.
+        /// </summary>
+        public DesignTableForm(Form parentForm, DBTreeNode node, CustomFieldsSupport customFieldsSupport,
+            IHistoryInserterService historyInserterService, IHistoryService historyService)
+            : this(parentForm, node.ContainerId, node.ContainerTitle, node.ObjectType, customFieldsSupport, node.ContainerClass, historyInserterService, historyService)
+        {
+            TableDesigner = TableDesigner.Open(node.Id, node.ObjectType, customFieldsSupport, historyInserterService);
+            columnsGridControl.DataSource = TableDesigner.Columns;
+            schemaTextEdit.Text = TableDesigner.Schema;
+            nameTextEdit.Text = TableDesigner.Name;
+            titleTextEdit.Text = TableDesigner.Title;
+            Text = "Edit " + (SharedObjectTypeEnum.TypeToStringForSingle(node.ObjectType) ?? "object") + " " + TableDesigner.Name + " in " + node.ContainerTitle;
         }
 
         public TableDesigner TableDesigner { get; }

@@ -2,6 +2,7 @@ using Brivitro.App.Classes.Synchronize.Lookups;
 using Brivitro.App.DataProfiling.Services;
 using Brivitro.App.Forms.Lookups.Tools;
 using Brivitro.App.History.Services;
+using Brivitro.App.MenuTree;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Workflows.Controllers;
@@ -22,7 +23,7 @@ namespace Brivitro.App.Forms.Lookups
     /// <summary>
     /// Dialog that designs a new lookup in a documentation: its name, title and values. Saving
     /// creates the lookup with its values through the lookup designer; after OK the new lookup is
-    /// in LookupDesigner.
+    /// in LookupDesigner. Opened on a stored lookup, it edits the lookup and its values in place.
     /// </summary>
     public class DesignLookupForm : BaseXtraForm
     {
@@ -87,6 +88,31 @@ namespace Brivitro.App.Forms.Lookups
             saveSimpleButton.Click += (s, e) => Save();
         }
 
+        /// <summary>
+        /// Opens the stored lookup of the node, with its values, for editing.
+        /// </summary>
+        public DesignLookupForm(Form parentForm, DBTreeNode node, CustomFieldsSupport customFieldsSupport,
+            IWorkflowsDataController workflowsDataController, IHistoryInserterService historyInserterService,
+            IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService)
+            : this(parentForm, node.ContainerId, node.ContainerTitle, customFieldsSupport, workflowsDataController, historyInserterService,
+                dataProfilingService, dataProfilingManagerService)
+        {
+            LookupDesigner = new LookupDesigner(node.Id, node.BaseName, customFieldsSupport, workflowsDataController, historyInserterService,
+                dataProfilingService, dataProfilingManagerService)
+            {
+                DatabaseId = node.ContainerId,
+                DocumentationTitle = node.ContainerTitle,
+                Title = node.Title,
+                OldName = node.BaseName,
+                OldTitle = node.Title
+            };
+            values = new BindingList<LookupValueRow>(LookupDesigner.DataSourceValues) { AllowNew = false };
+            valuesGridControl.DataSource = values;
+            nameTextEdit.Text = LookupDesigner.Name;
+            titleTextEdit.Text = LookupDesigner.Title;
+            Text = "Edit Lookup " + LookupDesigner.Name + " in " + node.ContainerTitle;
+        }
+
         public LookupDesigner LookupDesigner { get; }
 
         private void AddValue()
@@ -119,6 +145,8 @@ namespace Brivitro.App.Forms.Lookups
 
                 LookupDesigner.Name = nameTextEdit.Text.Trim();
                 LookupDesigner.Title = string.IsNullOrWhiteSpace(titleTextEdit.Text) ? null : titleTextEdit.Text.Trim();
+                LookupDesigner.IsNameOrTitleChanged = LookupDesigner.IsEditMode
+                    && (LookupDesigner.Name != LookupDesigner.OldName || LookupDesigner.Title != LookupDesigner.OldTitle);
                 LookupDesigner.CheckValues();
                 if (LookupDesigner.HasDuplicatesOrEmptyNames)
                 {

@@ -1,8 +1,10 @@
 using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Data.MetadataServer.Repositories;
 using Brivitro.App.History.Services;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.Import.Models;
 using Brivitro.Shared.Enums;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,12 +14,16 @@ namespace Brivitro.App.Forms.Tools
     /// <summary>
     /// A procedure-like object (procedure, function, or the parameters of a report) designed by
     /// hand: its name, title, schema and parameters. Saving adds it with its parameters to the
-    /// documentation.
+    /// documentation, or, in edit mode, saves the procedure-like object that was opened.
     /// </summary>
     public class ProcedureDesigner
     {
         private readonly CustomFieldsSupport customFieldsSupport;
         private readonly IHistoryInserterService historyInserterService;
+        private readonly List<int> savedParameterIds = new List<int>();
+        private string subtype;
+        private string source;
+        private string savedTitle;
 
         public ProcedureDesigner(int databaseId, SharedObjectTypeEnum.ObjectType objectType, CustomFieldsSupport customFieldsSupport,
             IHistoryInserterService historyInserterService)
@@ -28,7 +34,37 @@ namespace Brivitro.App.Forms.Tools
             this.historyInserterService = historyInserterService;
         }
 
-        public int DatabaseId { get; }
+        /// <summary>
+        /// Opens a stored procedure-like object with its parameters, to be saved in place.
+        /// </summary>
+        public static ProcedureDesigner Open(int objectId, SharedObjectTypeEnum.ObjectType objectType, CustomFieldsSupport customFieldsSupport,
+            IHistoryInserterService historyInserterService)
+        {
+            var designer = new ProcedureDesigner(0, objectType, customFieldsSupport, historyInserterService);
+            designer.Load(objectId);
+            return designer;
+        }
+
+        private void Load(int objectId)
+        {
+            ObjectId = objectId;
+            IsEditMode = true;
+            var procedure = StaticData.UnitOfWork.Procedure.Get(objectId);
+            DatabaseId = procedure.DatabaseId;
+            Schema = procedure.Schema;
+            Name = procedure.Name;
+            Title = savedTitle = procedure.Title;
+            subtype = procedure.Subtype;
+            source = procedure.Source;
+            foreach (var parameter in StaticData.UnitOfWork.Parameter.GetDataObjectByProcedureId(objectId, true, customFieldsSupport))
+            {
+                Parameters.Add(parameter);
+                savedParameterIds.Add(parameter.Id);
+            }
+        }
+
+        public int DatabaseId { get; private set; }
+        public bool IsEditMode { get; private set; }
         public int ObjectId { get; private set; }
         public SharedObjectTypeEnum.ObjectType ObjectTypeValue { get; }
         public string Schema { get; set; }
@@ -44,27 +80,44 @@ namespace Brivitro.App.Forms.Tools
         }
 
         /// <summary>
-        /// Adds the object and its named parameters; false when the object could not be added.
+        /// Adds the object (a report-like one to the reports) and its named parameters; in edit mode
+        /// saves the object and its parameters, adds the new ones and deletes the removed ones. False
+        /// when the object could not be saved.
         /// </summary>
         public bool Save(Form owner)
         {
-            int? objectId = StaticData.UnitOfWork.Procedure.InsertManualProcedure(new ObjectRow
+            bool isReport = SharedObjectTypeEnum.IsReportLikeObject(ObjectTypeValue);
+            if (IsEditMode)
             {
-                DatabaseId = DatabaseId,
-                Schema = Schema,
-                Name = Name,
-                Title = Title,
-                Type = ObjectTypeValue,
-                Subtype = SharedObjectSubtypeEnum.GetDefaultByMainType(ObjectTypeValue),
-                Source = UserTypeEnum.UserType.User
-            }, owner);
+                return Update(owner);
+            }
+
+            int? objectId = isReport
+                ? StaticData.UnitOfWork.Report.InsertManualReport(new ReportModel
+                {
+                    DatabaseId = DatabaseId,
+                    Schema = Schema,
+                    Name = Name,
+                    Title = Title,
+                    ObjectType = ObjectTypeValue,
+                    Source = UserTypeEnum.UserType.User
+                }, owner)
+                : StaticData.UnitOfWork.Procedure.InsertManualProcedure(new ObjectRow
+                {
+                    DatabaseId = DatabaseId,
+                    Schema = Schema,
+                    Name = Name,
+                    Title = Title,
+                    Type = ObjectTypeValue,
+                    Subtype = SharedObjectSubtypeEnum.GetDefaultByMainType(ObjectTypeValue),
+                    Source = UserTypeEnum.UserType.User
+                }, owner);
             if (!objectId.HasValue)
             {
                 return false;
             }
 
             ObjectId = objectId.Value;
-            bool isReport = SharedObjectTypeEnum.IsReportLikeObject(ObjectTypeValue);
             int position = 1;
             foreach (var parameter in Parameters.Where(x => !string.IsNullOrWhiteSpace(x.Name)))
             {
@@ -79,6 +132,50 @@ namespace Brivitro.App.Forms.Tools
             }
 
             historyInserterService?.InsertHistoryRow(DatabaseId, ObjectId, Title, null, null, ObjectTypeValue);
+            return true;
+        }
+
+        /// <summary>
+        /// A change by hand makes an imported procedure count as imported and edited, like a rename.
+        /// </summary>
+        private bool Update(Form owner)
+        {
+            if (UserTypeEnum.ObjectToType(source) == UserTypeEnum.UserType.AutoExtracted)
+            {
+                source = UserTypeEnum.TypeToString(UserTypeEnum.UserType.AutoAndManual);
+            }
+            if (!StaticData.UnitOfWork.Procedure.UpdateManualProcedure(ObjectId, Schema, Name, Title, subtype, null, false, null, false, source, owner))
+            {
+                return false;
+            }
+
+            var parameters = Parameters.Where(x => !string.IsNullOrWhiteSpace(x.Name)).ToList();
+            var removedIds = savedParameterIds.Except(parameters.Select(x => x.Id)).ToList();
+            if (removedIds.Count > 0 && !StaticData.UnitOfWork.Parameter.Delete(removedIds, owner))
+            {
+                return false;
+            }
+
+            int position = 1;
+            foreach (var parameter in parameters)
+            {
+                parameter.ProcedureId = ObjectId;
+                parameter.Position = position++;
+                parameter.CustomFieldsSupport = customFieldsSupport;
+                if (parameter.Id > 0)
+                {
+                    StaticData.UnitOfWork.Parameter.UpdateManualParameter(parameter, owner);
+                }
+                else if (!StaticData.UnitOfWork.Parameter.InsertManualParameter(parameter, owner).HasValue)
+                {
+                    return false;
+                }
+            }
+
+            if (Title != savedTitle)
+            {
+                historyInserterService?.InsertHistoryRow(DatabaseId, ObjectId, Title, null, null, ObjectTypeValue);
+            }
             return true;
         }
     }

@@ -372,18 +372,103 @@ namespace Brivitro.App.UserControls.WindowControls
         public void DataLineageTabVisibilityChanged(bool showFlowsColumnButton, bool showZoomButtons, DataLineageUserControl dataLineageUserControl) =>
             DataLineageTabVisibilityEvent?.Invoke(this, new DoubleBoolEventArgs(showFlowsColumnButton, showZoomButtons));
 
-        public void DesignSelectedObject() { }
+        /// <summary>
+        /// Opens the editor of the opened object's kind: the table, procedure, report or lookup designer.
+        /// </summary>
+        public void DesignSelectedObject()
+        {
+            var node = objectViewer.CurrentlyOpenedDBTreeNode;
+            if (SharedObjectTypeEnum.IsTableLikeObject(node?.ObjectType))
+            {
+                EditTable(node);
+            }
+            else if (SharedObjectTypeEnum.IsProcedureLikeObject(node?.ObjectType))
+            {
+                EditProcedure(node);
+            }
+            else if (SharedObjectTypeEnum.IsReportLikeObject(node?.ObjectType))
+            {
+                EditReport(node);
+            }
+            else if (node?.ObjectType == SharedObjectTypeEnum.ObjectType.Lookup)
+            {
+                EditLookupValues(node);
+            }
+        }
+
         public void EditConstraintHandler() { }
         public void EditCustomFields() => ForceRefreshCustomFieldsControlsOnNextLoading();
         public void EditCustomConnectors() { }
         public void AddCustomConnector() { }
         public void EditDisplayOptionsOnERD() { }
-        public void EditLookupValues(DBTreeNode node) { }
-        public void EditProcedure(DBTreeNode node) { }
+
+        /// <summary>
+        /// Opens the lookup's designer on its stored values.
+        /// </summary>
+        public void EditLookupValues(DBTreeNode node)
+        {
+            EditInDesigner(node, () => new Forms.Lookups.DesignLookupForm(FindForm(), node, CustomFieldsSupport,
+                lifetimeScope.Resolve<Workflows.Controllers.IWorkflowsDataController>(), lifetimeScope.Resolve<History.Services.IHistoryInserterService>(),
+                lifetimeScope.Resolve<IDataProfilingService>(), lifetimeScope.Resolve<IDataProfilingManagerService>()),
+                form => (node.Schema, form.LookupDesigner.Name, form.LookupDesigner.Title));
+        }
+
+        /// <summary>
+        /// Opens the procedure designer on the stored procedure-like object and its parameters.
+        /// </summary>
+        public void EditProcedure(DBTreeNode node)
+        {
+            EditInDesigner(node, () => new DesignProcedureForm(FindForm(), node, CustomFieldsSupport, lifetimeScope.Resolve<History.Services.IHistoryInserterService>()),
+                form => (form.ProcedureDesigner.Schema, form.ProcedureDesigner.Name, form.ProcedureDesigner.Title));
+        }
+
         public void EditRelationHandler() { }
-        public void EditReport(DBTreeNode invokingNode) { }
+
+        /// <summary>
+        /// A report is edited as it is designed by hand: its names and its visualizations, in the table designer.
+        /// </summary>
+        public void EditReport(DBTreeNode invokingNode) => EditTable(invokingNode);
+
         public void EditSelectedERDLink() { }
-        public void EditTable(DBTreeNode node) { }
+
+        /// <summary>
+        /// Opens the table designer on the stored table-like object and its columns.
+        /// </summary>
+        public void EditTable(DBTreeNode node)
+        {
+            EditInDesigner(node, () => new DesignTableForm(FindForm(), node, CustomFieldsSupport, lifetimeScope.Resolve<History.Services.IHistoryInserterService>(),
+                lifetimeScope.Resolve<History.Services.IHistoryService>()),
+                form => (form.TableDesigner.Schema, form.TableDesigner.Name, form.TableDesigner.Title));
+        }
+
+        /// <summary>
+        /// Shows a designer on a stored object once unsaved changes are settled; after a save the node, the tree and the
+        /// open object take the saved names.
+        /// </summary>
+        private void EditInDesigner<TForm>(DBTreeNode node, Func<TForm> createForm, Func<TForm, (string Schema, string Name, string Title)> getSaved)
+            where TForm : Form
+        {
+            if (node == null || !ContinueAfterPossibleChanges())
+            {
+                return;
+            }
+            try
+            {
+                using var form = createForm();
+                if (form.ShowDialog(FindForm()) != DialogResult.OK)
+                {
+                    return;
+                }
+                (node.Schema, node.BaseName, node.Title) = getSaved(form);
+                navigationController?.AfterRenamingNode(node);
+                objectViewer.AfterRenamingNode(node);
+                GetVisibleSummaryUserControl()?.RefreshData();
+            }
+            catch (Exception exception)
+            {
+                GeneralExceptionHandling.Handle(exception, "Error while opening the " + SharedObjectTypeEnum.TypeToStringForSingle(node.ObjectType) + ":", FindForm());
+            }
+        }
 
         public void FillHighlights(ResultItem row, bool allowChangingTab = true, SharedObjectTypeEnum.ObjectType? elementType = null)
         {
