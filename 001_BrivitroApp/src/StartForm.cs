@@ -249,6 +249,7 @@ namespace Brivitro.App
                 if (showingFromSignIn)
                 {
                     this.MainForm.RefreshDataSource();
+                    this.mainFormPresenter.OpenFromUrlProtocol();
                     this.MainForm.ClearMessages();
                     await this.MainForm.ShowUpdateMessageAsync();
                     this.MainForm.ShowPortalNotConfiguredWarningMessage();

@@ -21,6 +21,9 @@ namespace Brivitro.App.Databases
             builder.RegisterType<DatabasesService>()
                 .AsImplementedInterfaces()
                 .InstancePerLifetimeScope();
+            builder.RegisterType<DatabaseCopyService>()
+                .AsImplementedInterfaces()
+                .InstancePerLifetimeScope();
         }
     }
 }

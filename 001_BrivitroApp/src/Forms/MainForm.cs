@@ -389,7 +389,8 @@ namespace Brivitro.App.Forms
         }
 
         /// <summary>
-        /// The window opens first; the repository's navigation is read then, and the home page shown.
+        /// The window opens first; the repository's navigation is read then, the home page shown, and
+        /// the object of a link kept for after the sign-in opened.
         /// </summary>
         private async void MainForm_Shown(object sender, EventArgs e)
         {
@@ -397,6 +398,7 @@ namespace Brivitro.App.Forms
             {
                 await navigationController.InitNavigationAsync();
                 mainControl?.GoHome();
+                mainControl?.OpenNodeFromUrlProtocol();
             }
             catch (Exception exception)
             {

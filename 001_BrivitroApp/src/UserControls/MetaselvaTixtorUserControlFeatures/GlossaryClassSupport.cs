@@ -1,7 +1,10 @@
 using Brivitro.App.Forms;
 using Brivitro.App.UserControls.WindowControls;
+using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.Data.Base.Interfaces.Manipulation.Containers;
 using Brivitro.Model.Data.Glossary;
 using Brivitro.Repository.EntityFrameworkModel.Models;
+using Brivitro.Shared.Enums;
 using DevExpress.XtraBars;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,12 +14,13 @@ using System.Windows.Forms;
 namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
 {
     /// <summary>
-    /// The glossary's term types and term relationship types as loaded from the repository, and
-    /// the icons that stand for terms.
+    /// The glossaries as containers (adding one), the glossary's term types and term relationship
+    /// types as loaded from the repository, and the icons that stand for terms.
     /// </summary>
-    public class GlossaryClassSupport
+    public class GlossaryClassSupport : BaseContainerSupport<Repository.EntityFrameworkModel.Models.Databases>, IContainerSupport
     {
-        private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+        public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.Glossary;
+        public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.Glossary;
 
         public List<GlossaryTermTypes> TermTypes { get; private set; } = new List<GlossaryTermTypes>();
 
@@ -36,6 +40,11 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
             imageList.Images.Add(Resources.Resources.term_16);
             return imageList;
         }
+
+        /// <summary>
+        /// A new glossary needs only its title, which the container manager gives it.
+        /// </summary>
+        public IContainerData GetDataForNewContainer() => new BaseContainterData();
 
         /// <summary>Reads the term types and the term relationship types again.</summary>
         public void LoadTermRelationshipTypes()

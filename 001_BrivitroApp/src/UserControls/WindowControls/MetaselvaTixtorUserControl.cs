@@ -172,7 +172,7 @@ namespace Brivitro.App.UserControls.WindowControls
             var treesSplitContainer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, Name = "treesSplitContainer" };
             navigationPanel.Controls.Add(treesSplitContainer);
             var progressControlManager = new TreeMenuProgressControlManager(lifetimeScope.Resolve<IMenuProgressController>());
-            var termAddingManager = new TermAddingManager(containerManager, lifetimeScope.Resolve<IObjectsAddingManager>(), null, navigationController,
+            var termAddingManager = new TermAddingManager(containerManager, lifetimeScope.Resolve<IObjectsAddingManager>(), GlossarySupport, navigationController,
                 lifetimeScope.Resolve<IUnitOfWork>(), lifetimeScope.Resolve<Glossaries.IGlossaryMappingService>());
             foreach (var (menuControl, treeList, panel) in new (BaseMenuControl, MenuTreeList, SplitterPanel)[]
             {
@@ -251,7 +251,7 @@ namespace Brivitro.App.UserControls.WindowControls
         }
 
         public void AddBusinessDomain() => AddContainer(BusinessDomainSupport);
-        public void AddGlossary() { }
+        public void AddGlossary() => AddContainer(GlossarySupport);
         public void AddDataDomain() => AddContainer(DataDomainSupport);
         public void AddManualDatabase() => AddContainer(ManualDatabaseSupport);
         public void AddManualReporting() => AddContainer(ManualReportingSupport);
@@ -361,7 +361,24 @@ namespace Brivitro.App.UserControls.WindowControls
             return true;
         }
 
-        public void CopyDescriptions(DBTreeNode focusedNode) { }
+        /// <summary>
+        /// Copies the descriptions of the documentation into another one the user chooses, which is read again after.
+        /// </summary>
+        public void CopyDescriptions(DBTreeNode focusedNode)
+        {
+            if (focusedNode == null || !ContinueAfterPossibleChanges())
+            {
+                return;
+            }
+            var destinations = lifetimeScope.Resolve<INavigationDataLayerController>().GetDatabaseMenuObjects().Values
+                .Where(x => SharedDatabaseClassEnum.MayImportAndCopyDescriptions(x.DatabaseClass));
+            using var form = new CopyDescriptionsForm(FindForm(), focusedNode, destinations, lifetimeScope.Resolve<Databases.Services.IDatabaseCopyService>());
+            if (form.ShowDialog(FindForm()) == DialogResult.OK)
+            {
+                navigationController.ReloadOrAddContainer(form.Destination.DatabaseId, form.Destination.ObjectTypeEnum,
+                    form.Destination.DatabaseClass ?? SharedDatabaseClassEnum.DatabaseClass.Database);
+            }
+        }
 
         public void DataLineageColumnsVisibilityChanged(bool areColumnsVisible) =>
             DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs(areColumnsVisible));
@@ -666,7 +683,26 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void SelectDependencyObject(Data.MetadataServer.Model.DependencyRow dependency) =>
             navigationController.OpenDependencyRow(dependency);
-        public void SelectLookupAndShowValueTab(int lookupId, int lookupDatabaseId, char valuesStatus = 'A') { }
+
+        /// <summary>
+        /// Opens the lookup in the navigation and shows the values tab of its panel.
+        /// </summary>
+        public void SelectLookupAndShowValueTab(int lookupId, int lookupDatabaseId, char valuesStatus = 'A')
+        {
+            if (navigationController.OpenObjectNode(lookupDatabaseId, GetDocumentationClass(lookupDatabaseId), lookupId, SharedObjectTypeEnum.ObjectType.Lookup))
+            {
+                (GetVisibleUserControl() as ITabChangable)?.ChangeTab(SharedObjectTypeEnum.ObjectType.LookupValue);
+            }
+        }
+
+        /// <summary>
+        /// The class of a documentation as the navigation knows it (a plain database when it does not).
+        /// </summary>
+        private SharedDatabaseClassEnum.DatabaseClass GetDocumentationClass(int documentationId)
+        {
+            lifetimeScope.Resolve<INavigationDataLayerController>().GetDatabaseMenuObjects().TryGetValue(documentationId, out var documentation);
+            return documentation?.DatabaseClass ?? SharedDatabaseClassEnum.DatabaseClass.Database;
+        }
 
         public void SelectObjectAndShowDataLineageTab(SharedObjectTypeEnum.ObjectType objectType, ObjectEventArgs databaseEventArgs, int? processId,
             bool selectDiagramTab = false, bool showColumns = false)
@@ -675,7 +711,17 @@ namespace Brivitro.App.UserControls.WindowControls
             DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs(showColumns));
         }
 
-        public void SelectSchemaImportsAndChangesObject(SchemaImportsAndChangesObjectModel schemaImportsAndChangesObjectModel) { }
+        /// <summary>
+        /// Opens the object that a row of the schema imports and changes names.
+        /// </summary>
+        public void SelectSchemaImportsAndChangesObject(SchemaImportsAndChangesObjectModel schemaImportsAndChangesObjectModel)
+        {
+            if (schemaImportsAndChangesObjectModel?.DatabaseId is int databaseId)
+            {
+                navigationController.OpenObjectNode(databaseId, GetDocumentationClass(databaseId), schemaImportsAndChangesObjectModel.ObjectId,
+                    SharedObjectTypeEnum.StringToType(schemaImportsAndChangesObjectModel.ObjectType));
+            }
+        }
 
         public void SetAddDataLinkButtonVisibility(ManageLinksEventArgs visibility) => AddDataLinkVisibilityEvent?.Invoke(this, visibility);
         public void SetAddPrimaryKeyButtonVisibility(BoolEventArgs visibility) => AddPrimaryKeyVisibilityEvent?.Invoke(this, visibility);
@@ -753,7 +799,35 @@ namespace Brivitro.App.UserControls.WindowControls
             objectViewer.Close();
         }
 
-        public void OpenNodeFromUrlProtocol() { }
+        /// <summary>
+        /// Opens what the link kept by the program names (the folder of a class's containers, a container, or an object
+        /// in it), when it is for the repository signed in to, and tells what could not be opened.
+        /// </summary>
+        public void OpenNodeFromUrlProtocol()
+        {
+            var urlProtocolArgsService = lifetimeScope.Resolve<Tools.URLProtocol.IUrlProtocolArgsService>();
+            var args = urlProtocolArgsService.GetUrlProtocolArgs();
+            if (args == null || urlProtocolArgsService.ShouldConnectToRepository())
+            {
+                return;
+            }
+            urlProtocolArgsService.Clear();
+
+            bool containerOpened = false;
+            bool objectOpened = false;
+            if (args.IsFolderOfContainers())
+            {
+                containerOpened = navigationController.OpenContainersFolderNode(args.ContainerDatabaseClass.Value);
+            }
+            else if (args.IsCorrectContainer())
+            {
+                var containerClass = args.ContainerDatabaseClass ?? GetDocumentationClass(args.ContainerId);
+                containerOpened = navigationController.OpenContainerNode(args.ContainerId, containerClass);
+                objectOpened = containerOpened && args.IsCorrectObject()
+                    && navigationController.OpenObjectNode(args.ContainerId, containerClass, args.ObjectId, args.ObjectType);
+            }
+            lifetimeScope.Resolve<Tools.URLProtocol.IUrlProtocolDialogHandler>().ShowErrorDialogIfNeeded(args, objectOpened, containerOpened, FindForm());
+        }
 
         public void ReloadTermTypes() => GlossarySupport.LoadTermRelationshipTypes();
 
