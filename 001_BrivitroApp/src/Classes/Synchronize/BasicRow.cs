@@ -1,14 +1,16 @@
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.DataProcessing.Synchronize;
+using Brivitro.Model.Data.Common.Interfaces.DragDrop;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.Classes.Synchronize
 {
     /// <summary>
     /// Base of the rows of the program's grids (areas, domains, lookups, procedures, reports ...):
-    /// a BaseRow that knows the type of the object it stands for.
+    /// a BaseRow that knows the type of the object it stands for. Rows are what a new glossary
+    /// term is made from and linked to.
     /// </summary>
-    public class BasicRow : BaseRow, ISupportsCustomFields
+    public class BasicRow : BaseRow, ISupportsCustomFields, ITermDraggable
     {
         /// <summary>
         /// The type of the object; rows of a fixed type override the getter.
@@ -38,5 +40,13 @@ namespace Brivitro.App.Classes.Synchronize
         {
             return Source != UserTypeEnum.UserType.Database;
         }
+
+        int ITermDraggable.Id => Id;
+
+        string ITermDraggable.ObjectType => SharedObjectTypeEnum.TypeToString(ObjectType);
+
+        string ITermDraggable.NameWithSchema => Name;
+
+        string ITermDraggable.DatabaseTitle => null;
     }
 }

@@ -21,7 +21,13 @@ public class FunctionRowWrapper : IColumnLevelObject
     public int? Id
     {
         get => FunctionRow?.Id;
-        set { }
+        set
+        {
+            if (FunctionRow != null)
+            {
+                FunctionRow.Id = value ?? 0;
+            }
+        }
     }
 
     public SharedObjectTypeEnum.ObjectType? ObjectType => SharedObjectTypeEnum.StringToType(FunctionRow?.ObjectType);

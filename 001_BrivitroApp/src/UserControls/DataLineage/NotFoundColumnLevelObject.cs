@@ -39,13 +39,9 @@ public class NotFoundColumnLevelObject : IColumnLevelObject
     public string Name => TextValueObject?.ColumnName;
 
     /// <summary>
-    /// Not documented, so it has no id; setting one is ignored.
+    /// Not documented, so it has no id until one is given (e.g. a column found by its name).
     /// </summary>
-    public int? Id
-    {
-        get => null;
-        set { }
-    }
+    public int? Id { get; set; }
 
     public SharedObjectTypeEnum.ObjectType? ObjectType => null;
 

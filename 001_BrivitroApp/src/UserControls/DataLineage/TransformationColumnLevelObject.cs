@@ -16,13 +16,9 @@ public abstract class TransformationColumnLevelObject : IColumnLevelObject
     public string Name => TextValueObject.Definition;
 
     /// <summary>
-    /// Not documented, so it has no id; setting one is ignored.
+    /// Not documented, so it has no id until one is given (e.g. a column found by its name).
     /// </summary>
-    public int? Id
-    {
-        get => null;
-        set { }
-    }
+    public int? Id { get; set; }
 
     public SharedObjectTypeEnum.ObjectType? ObjectType => null;
 

@@ -1,6 +1,7 @@
 using Brivitro.App.Configuration;
 using Brivitro.App.Forms.Tools;
 using Brivitro.App.History.Services;
+using Brivitro.App.Onboarding;
 using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.Model.Enums;
 using DevExpress.Utils;
@@ -10,6 +11,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -36,6 +38,9 @@ namespace Brivitro.App.UserControls.LookupValues
 
         private readonly CheckEdit showUsageCheckEdit;
         private readonly GridColumn descriptionGridColumn;
+        private readonly Dictionary<string, (GridColumn column, OnboardingSupport.OnboardingMessages columnTipElement)> modifiedColumnsForOnboarding =
+            new Dictionary<string, (GridColumn column, OnboardingSupport.OnboardingMessages columnTipElement)>();
+        private readonly Dictionary<string, int> modifiedRowsForOnboarding = new Dictionary<string, int>();
 
         protected LookupValuesUserControl(IObjectsDeletingManager objectsDeletingManager, IPortalOpener openInWebOpenObject, IHistoryService historyService)
         {
@@ -49,8 +54,13 @@ namespace Brivitro.App.UserControls.LookupValues
             GridView.OptionsBehavior.AutoPopulateColumns = false;
             GridView.OptionsSelection.MultiSelect = true;
             GridView.Columns.AddVisible("Value", "Value");
-            GridView.Columns.AddVisible("Title", "Title");
+            GridColumn titleGridColumn = GridView.Columns.AddVisible("Title", "Title");
             descriptionGridColumn = GridView.Columns.AddVisible("Description", "Description");
+            // Edited titles and descriptions are counted, so that after saving the hint that they
+            // keep their history is shown.
+            modifiedColumnsForOnboarding["Title"] = (titleGridColumn, OnboardingSupport.OnboardingMessages.ViewHistoryTitleShown);
+            modifiedColumnsForOnboarding["Description"] = (descriptionGridColumn, OnboardingSupport.OnboardingMessages.ViewHistoryDescriptionShown);
+            GridView.CellValueChanged += (s, e) => OnboardingSupport.SetOnboardingOnCellValueChanged(e, modifiedColumnsForOnboarding, modifiedRowsForOnboarding);
             GridView.Columns.AddVisible("ValueStatus", "Status").OptionsColumn.AllowEdit = false;
             GridColumn mapToGridColumn = GridView.Columns.AddVisible("MapTo", "Map to");
             mapToGridColumn.Visible = !HideMapToColumn;
@@ -145,10 +155,13 @@ namespace Brivitro.App.UserControls.LookupValues
         }
 
         /// <summary>
-        /// The value tabs show no onboarding messages of their own.
+        /// After saving: the hints for the edited titles and descriptions, once; the edits are then
+        /// counted anew.
         /// </summary>
         public void ShowOnboardings()
         {
+            OnboardingSupport.CheckOnboarding(modifiedColumnsForOnboarding, modifiedRowsForOnboarding);
+            modifiedRowsForOnboarding.Clear();
         }
 
         private static string GetTitleWithoutBadge(string text)

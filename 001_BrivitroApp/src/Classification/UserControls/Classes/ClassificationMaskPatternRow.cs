@@ -45,9 +45,12 @@ namespace Brivitro.App.Classification.UserControls.Classes
         int? IClassificationMaskPattern.Id { get => Id; set => Id = value ?? 0; }
 
         /// <summary>
-        /// The mask name comes from the mask, so a renamed mask saves its patterns under the new name.
+        /// The mask name comes from the mask, so a renamed mask saves its patterns under the new name;
+        /// a pattern without a mask keeps the name it is given.
         /// </summary>
-        string IClassificationMaskPattern.MaskName { get => Mask?.MaskName; set { } }
+        string IClassificationMaskPattern.MaskName { get => Mask?.MaskName ?? maskName; set => maskName = value; }
+
+        private string maskName;
 
         string IClassificationMaskPattern.Mask { get => Pattern; set => Pattern = value; }
     }

@@ -1,7 +1,15 @@
+using Brivitro.App.Enums;
+using Brivitro.App.Forms.Lookups;
+using Brivitro.App.Helpers.Enums;
+using Brivitro.App.History.Services;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.CustomFields;
+using Brivitro.App.Tools.Exceptions;
+using Brivitro.App.Tools.UI;
+using Brivitro.App.UserControls.Base;
+using Brivitro.App.UserControls.ObjectInfo;
 using Brivitro.App.UserControls.WindowControls;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Shared.Enums;
@@ -9,6 +17,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Brivitro.App.UserControls.PanelControls.BaseControls
@@ -70,51 +80,133 @@ namespace Brivitro.App.UserControls.PanelControls.BaseControls
         }
 
         /// <summary>
-        /// Opens the history of the named field of the current object; panels with history
-        /// override it.
+        /// Opens the history of the named field ("title", "description", "field12") of the object
+        /// shown; panels with history of their own override it.
         /// </summary>
         public virtual void ViewHistoryForField(string fieldName)
         {
+            if (CurrentNode == null)
+            {
+                return;
+            }
+            try
+            {
+                using var form = new HistoryForm(new HistoryService(StaticData.UnitOfWork)) { CustomField = CustomFieldsSupport?.GetField(fieldName) };
+                form.SetParameters(CurrentNode.Id, fieldName, CurrentNode.BaseName, CurrentNode.Schema, DatabaseShowSchema, DatabaseShowSchemaOverride,
+                    CurrentNode.Title, CurrentNode.ObjectType.GetSupport().TableName, SharedObjectTypeEnum.TypeToString(CurrentNode.ObjectType),
+                    SharedObjectSubtypeEnum.TypeToString(CurrentNode.ObjectType, CurrentNode.Subtype), UserTypeEnum.TypeToString(CurrentNode.Source));
+                form.ShowDialog(FindForm());
+            }
+            catch (Exception ex)
+            {
+                GeneralExceptionHandling.Handle(ex, FindForm());
+            }
         }
 
         /// <summary>
-        /// Colours the description editors by their progress state. Panels with descriptions
-        /// override it; it also serves as a handler of the editors' events.
+        /// Colours the description editors by their progress state: while the progress counts
+        /// descriptions, an empty one not being edited is marked like the empty grid cells. It also
+        /// serves as a handler of the editors' events.
         /// </summary>
         public virtual void SetRichEditControlBackground(object sender = null, EventArgs e = null)
         {
+            foreach (var objectInfo in GetChildControls<ObjectInfoUserControl>())
+            {
+                var editor = objectInfo.DescriptionHtmlUserControl?.RichEditControl;
+                if (editor != null)
+                {
+                    bool markEmpty = ProgressIsVisible && ProgressType != null && ProgressType.Type != ProgressTypeEnum.SelectedCustomField
+                        && !editor.Focused && string.IsNullOrWhiteSpace(editor.Text);
+                    editor.BackColor = markEmpty ? SkinsManager.CurrentSkin.WarningInfoPanelBackColor : Color.Empty;
+                }
+            }
         }
 
+        /// <summary>
+        /// The editor being written in shows its own colour.
+        /// </summary>
         public virtual void SetRichEditControlBackgroundWhileFocused(object sender, EventArgs e)
         {
+            if (sender is HtmlUserControl htmlUserControl && htmlUserControl.RichEditControl != null)
+            {
+                htmlUserControl.RichEditControl.BackColor = Color.Empty;
+            }
         }
 
+        /// <summary>
+        /// Marks what is left to document: the empty description editors, and the empty cells of the
+        /// grids, which are drawn again.
+        /// </summary>
         public virtual void FillControlProgressHighlights()
         {
+            SetRichEditControlBackground();
+            VisibleGridViews.ForEach(x => x?.RefreshData());
         }
 
         public virtual void ClearControlProgressHighlights()
         {
+            foreach (var objectInfo in GetChildControls<ObjectInfoUserControl>())
+            {
+                if (objectInfo.DescriptionHtmlUserControl?.RichEditControl != null)
+                {
+                    objectInfo.DescriptionHtmlUserControl.RichEditControl.BackColor = Color.Empty;
+                }
+            }
+            VisibleGridViews.ForEach(x => x?.RefreshData());
         }
 
+        /// <summary>
+        /// The description tabs show how many hits of the search they hold.
+        /// </summary>
         public virtual void SetTabsProgressHighlights()
         {
+            GetChildControls<ObjectInfoUserControl>().ForEach(x => x.SetTab());
         }
 
         public virtual void ClearTabsHighlights()
         {
-        }
-
-        public virtual void RestoreDefaultTabsOrder()
-        {
+            GetChildControls<ObjectInfoUserControl>().ForEach(x => x.ClearHighlights(null, false));
         }
 
         /// <summary>
-        /// Marks the hits of the current search again in the panel's grids of the given elements
-        /// (after rows were moved, e.g. by sorting). Panels that take part in the search override it.
+        /// Docks the tabs that were floated back in the panel and shows the first one.
+        /// </summary>
+        public virtual void RestoreDefaultTabsOrder()
+        {
+            var tabs = GetChildControls<ControlForTabbedView>().Where(x => x.ParentDocument?.Manager?.View != null).ToList();
+            foreach (var tab in tabs.Where(x => x.ParentDocument.IsFloating))
+            {
+                tab.ParentDocument.Manager.View.Controller?.Dock(tab.ParentDocument);
+            }
+            tabs.FirstOrDefault()?.Activate();
+        }
+
+        /// <summary>
+        /// Marks the hits of the current search again in the panel (after rows were moved, e.g. by
+        /// sorting): in the descriptions, and in the grids, which are drawn again.
         /// </summary>
         public virtual void FillHighlights(SharedObjectTypeEnum.ObjectType? elementType = null)
         {
+            GetChildControls<ObjectInfoUserControl>().ForEach(x => x.RevertHighlights());
+            VisibleGridViews.ForEach(x => x?.RefreshData());
+        }
+
+        private List<T> GetChildControls<T>() where T : Control
+        {
+            var found = new List<T>();
+            void Find(Control control)
+            {
+                foreach (Control child in control.Controls)
+                {
+                    if (child is T match)
+                    {
+                        found.Add(match);
+                    }
+                    Find(child);
+                }
+            }
+            Find(this);
+            return found;
         }
 
         /// <summary>

@@ -98,7 +98,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         /// Maps the row to its owner's id: a table or report for columns, a procedure or report for
         /// parameters. Any other combination gives null.
         /// </summary>
-        private static int? GetParentId(BasicRow target)
+        internal static int? GetParentId(BasicRow target)
         {
             if (target is ColumnRow columnRow)
             {
