@@ -540,7 +540,23 @@ namespace Brivitro.App.UserControls.WindowControls
         }
 
         public void HideHistoryPanelOnEscapeKey(Keys key) { }
-        public void ImportDescription(DBTreeNode invokingNode) { }
+
+        /// <summary>
+        /// Loads descriptions (of a glossary: definitions) from pasted rows or a file into the documentation's objects.
+        /// </summary>
+        public void ImportDescription(DBTreeNode invokingNode)
+        {
+            if (invokingNode == null || !ContinueAfterPossibleChanges())
+            {
+                return;
+            }
+            using var form = new ImportDescriptionsForm(FindForm(), invokingNode, CustomFieldsSupport, lifetimeScope.Resolve<History.Services.IHistoryInserterService>());
+            if (form.ShowDialog(FindForm()) == DialogResult.OK)
+            {
+                GetVisibleSummaryUserControl()?.RefreshData();
+            }
+        }
+
         /// <summary>
         /// Opens the dialog that imports the lookup's values from its linked columns.
         /// </summary>

@@ -14,7 +14,7 @@ namespace Brivitro.App.ImportDescriptions.Processing.DataToImport
     /// Takes the rows to import into the grid and matches each row to the catalog object it names
     /// in the container (database or glossary) given by ContainerId.
     /// </summary>
-    public abstract class ImportProcessorBase<T> where T : ImportDataModel, new()
+    public abstract class ImportProcessorBase<T> : IImportDataProcessor where T : ImportDataModel, new()
     {
         protected ImportProcessorBase(int containerId, List<FieldDefinition> fieldDefinitions, CustomGridUserControl dataGridView,
             string objectName, string objectsName = null)
@@ -54,6 +54,12 @@ namespace Brivitro.App.ImportDescriptions.Processing.DataToImport
         /// Model fields shown as images before the other columns.
         /// </summary>
         protected abstract List<string> StatusGridColumns { get; }
+
+        public IEnumerable<string> RegularFieldNames => RegularGridColumns.Values;
+
+        IEnumerable<ImportDataModel> IImportDataProcessor.Rows => Models;
+
+        void IImportDataProcessor.AddRow(IEnumerable<KeyValuePair<string, string>> cells) => AddRow(cells);
 
         protected IEnumerable<CustomFieldRowExtended> SelectedCustomFields =>
             FieldDefinitions.OfType<CustomFieldFieldDefinition>().Where(x => x.IsSelected).Select(x => x.CustomField);
