@@ -1,0 +1,171 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autofac;
+using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Databases.Services;
+using Brivitro.App.Forms;
+using Brivitro.App.ImportDescriptions.Tools;
+using Brivitro.App.MenuTree;
+using Brivitro.App.ObjectViewer;
+using Brivitro.App.Tools;
+using Brivitro.App.Tools.GeneralHandling;
+using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.PanelControls.BaseControls;
+using Brivitro.App.UserControls.WindowControls;
+using Brivitro.CustomControls;
+using Brivitro.Data.Commands.Enums;
+using Brivitro.Import.Interfaces.Exceptions;
+using Brivitro.Model.Data.Documentations;
+using Brivitro.Shared.Enums;
+using Brivitro.SQLServerExpressInstaller.Tests;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace Brivitro.App.Tests
+{
+    /// <summary>
+    /// The classes that share the program's static data run one after another; the X server stays up for all of them, so
+    /// the windows of one are not left on a server stopped after another.
+    /// </summary>
+    [CollectionDefinition(nameof(StaticData))]
+    public class StaticDataCollection : ICollectionFixture<XvfbDisplay>
+    {
+    }
+
+    /// <summary>
+    /// The editors and dialogs the tree menus open, begun behind the licence on a repository that nothing answers (port 1
+    /// of this machine): each goes as far as the repository and reports the server it cannot reach.
+    /// </summary>
+    [Collection(nameof(StaticData))]
+    public class EditorsTests : IDisposable
+    {
+        private const string Repository = "Server=127.0.0.1,1;Database=BrivitroRepo;User Id=sa;Password=x;Connect Timeout=2;TrustServerCertificate=true";
+        private const string Unreachable = "establishing a connection to SQL Server";
+
+        public EditorsTests()
+        {
+            try
+            {
+                StaticData.Initialize(DatabaseType.SqlServer, Repository, null);
+            }
+            catch (Exception)
+            {
+            }
+            StaticData.BrivitroConnectionDetails = new ConnectionDetails(Repository);
+            GeneralHandlingSupport.OverrideHandlingMethod = HandlingMethodEnumeration.HandlingMethod.SHOW_SUMMARY;
+            GeneralHandlingSupport.ClearStoredHandlingResults();
+            BrivitroDesktopController.RegisterServices();
+            // As the start form and the command-line import take it.
+            StaticData.UnitOfWork = BrivitroDesktopController.Container.Resolve<Data.MetadataServer.IUnitOfWork>();
+        }
+
+        public void Dispose()
+        {
+            GeneralHandlingSupport.OverrideHandlingMethod = null;
+        }
+
+        /// <summary>A tree node of the given kind.</summary>
+        private class Node : DBTreeNode
+        {
+            public Node(SharedObjectTypeEnum.ObjectType objectType) => ObjectType = objectType;
+        }
+
+        private static Tools.Exceptions.HandlingResult StoredError() =>
+            GeneralHandlingSupport.StoredHandlingResults.OfType<Tools.Exceptions.HandlingResult>().Single();
+
+        /// <summary>The main control in a scope of the program's container whose services find no settings.</summary>
+        private static ILifetimeScope MainControlScope() => BrivitroDesktopController.Container.BeginLifetimeScope(builder => builder.Register(c =>
+        {
+            var unitOfWork = DispatchProxy.Create<Data.MetadataServer.IUnitOfWork, MainWindowTests.WithoutSettings>();
+            ((MainWindowTests.WithoutSettings)(object)unitOfWork).Repository = StaticData.UnitOfWork;
+            return unitOfWork;
+        }).As<Data.MetadataServer.IUnitOfWork>());
+
+        [Theory]
+        [InlineData(SharedObjectTypeEnum.ObjectType.Table, "TableDesigner")]
+        [InlineData(SharedObjectTypeEnum.ObjectType.Report, "TableDesigner")]
+        [InlineData(SharedObjectTypeEnum.ObjectType.Procedure, "ProcedureDesigner")]
+        [InlineData(SharedObjectTypeEnum.ObjectType.Lookup, "LookupDesigner")]
+        public void DesigningTheOpenedObject_OpensItsDesigner_WhichReadsItFromTheRepository(SharedObjectTypeEnum.ObjectType objectType, string designer)
+        {
+            using var scope = MainControlScope();
+            var mainControl = scope.Resolve<IMetaselvaTixtorUserControl>();
+            scope.Resolve<OpenedObjectViewer>().Open(new Node(objectType) { Id = 7, ContainerId = 3, BaseName = "orders" });
+
+            mainControl.DesignSelectedObject();
+
+            var error = StoredError();
+            Assert.Contains(Unreachable, error.Details);
+            Assert.Contains(designer, error.Exception.StackTrace);
+            Assert.Empty(Application.OpenForms.OfType<BaseXtraForm>());
+        }
+
+        [Fact]
+        public void AddingAGlossary_AddsAContainerInTheRepository()
+        {
+            using var scope = MainControlScope();
+            var mainControl = scope.Resolve<IMetaselvaTixtorUserControl>();
+
+            var exception = Assert.ThrowsAny<Exception>(() => mainControl.AddGlossary());
+
+            Assert.Contains(Unreachable, exception.ToString());
+        }
+
+        [Fact]
+        public void CopyingDescriptions_CopiesTheDocumentationIntoTheOneChosen()
+        {
+            var source = new Node(SharedObjectTypeEnum.ObjectType.Database) { Id = 1, Title = "Sales" };
+            var destinations = new[] { new DocumentationForMenuObject { DatabaseId = 1, Title = "Sales" }, new DocumentationForMenuObject { DatabaseId = 2, Title = "Sales copy" } };
+            using var form = new CopyDescriptionsForm(null, source, destinations, new DatabaseCopyService(StaticData.UnitOfWork));
+            var destinationComboBox = form.Controls.OfType<ComboBox>().Single();
+            Assert.Equal(new object[] { destinations[1] }, destinationComboBox.Items.Cast<object>());
+
+            destinationComboBox.SelectedIndex = 0;
+            form.Show();
+            form.Controls.OfType<SimpleButton>().Single(x => x.Text == "Copy").PerformClick();
+
+            Assert.Contains(Unreachable, StoredError().Details);
+            Assert.NotEqual(DialogResult.OK, form.DialogResult);
+        }
+
+        [Fact]
+        public void LoadingDescriptions_ReadsTheRowsInTheFieldsOrder_AndMatchesThemInTheRepository()
+        {
+            var database = new Node(SharedObjectTypeEnum.ObjectType.Database) { Id = 3, Title = "Sales" };
+            using var form = new ImportDescriptionsForm(null, database, null, null);
+
+            // The tables' identifying columns, then the description (the field chosen first); a header row.
+            form.LoadRows("Schema;Table name;Description\nsales;orders;\"Orders; one a line\"\n");
+
+            var row = Assert.IsType<TableImportDataModel>(Assert.Single(form.Rows));
+            Assert.Equal(("sales", "orders", "Orders; one a line"), (row.Schema, row.TableName, row.Description.OverwriteValue));
+            Assert.False(row.IsValid);
+            Assert.Contains(Unreachable, StoredError().Details);
+        }
+
+        [Fact]
+        public void ViewingAFieldsHistory_ReadsItFromTheRepository()
+        {
+            using var panel = new BasePanelControl { CurrentNode = new Node(SharedObjectTypeEnum.ObjectType.Table) { Id = 7 } };
+
+            panel.ViewHistoryForField("title");
+
+            Assert.Contains(Unreachable, StoredError().Details);
+        }
+
+        [Fact]
+        public void ATermMadeFromAColumn_IsLinkedToItsTable_WithTheColumnAsElement()
+        {
+            var column = new ColumnRow { Id = 12, TableId = 7, TableType = "TABLE", Name = "customer_id", Description = "Who ordered" };
+
+            var definition = new ObjectDefinition(column);
+            definition.RetrieveDescriptions();
+
+            Assert.Equal((SharedObjectTypeEnum.ObjectType?)SharedObjectTypeEnum.ObjectType.Column, definition.ObjectType);
+            Assert.Equal(((int?)7, "TABLE", (int?)12, "COLUMN", "Who ordered"),
+                (definition.ObjectId, definition.ObjectTypeString, definition.ElementId, definition.ElementTypeString, definition.Description));
+        }
+    }
+}
