@@ -103,6 +103,18 @@ namespace Brivitro.App.Tests
         }
 
         [Fact]
+        public void EditingTheCustomFields_ReadsThemFromTheRepository()
+        {
+            using var scope = MainControlScope();
+
+            scope.Resolve<IMetaselvaTixtorUserControl>().EditCustomFields();
+
+            var error = StoredError();
+            Assert.Contains(Unreachable, error.Details);
+            Assert.Contains(nameof(CustomFieldsForm), error.Exception.StackTrace);
+        }
+
+        [Fact]
         public void AddingAGlossary_AddsAContainerInTheRepository()
         {
             using var scope = MainControlScope();

@@ -414,7 +414,25 @@ namespace Brivitro.App.UserControls.WindowControls
         }
 
         public void EditConstraintHandler() { }
-        public void EditCustomFields() => ForceRefreshCustomFieldsControlsOnNextLoading();
+        /// <summary>
+        /// Opens the custom fields' editor; after a save the fields are read again and the panels show them when next loaded.
+        /// </summary>
+        public void EditCustomFields()
+        {
+            try
+            {
+                using var form = new CustomFieldsForm(FindForm(), Licence.GetCustomFieldsLimit());
+                if (form.ShowDialog(FindForm()) == DialogResult.OK)
+                {
+                    LoadCustomFields();
+                    ForceRefreshCustomFieldsControlsOnNextLoading();
+                }
+            }
+            catch (Exception exception)
+            {
+                GeneralExceptionHandling.Handle(exception, "Error while opening the custom fields:", FindForm());
+            }
+        }
         public void EditCustomConnectors() { }
         public void AddCustomConnector() { }
         public void EditDisplayOptionsOnERD() { }
