@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Autofac;
 using Brivitro.App.Classes.Synchronize;
@@ -9,14 +8,11 @@ using Brivitro.App.Forms;
 using Brivitro.App.ImportDescriptions.Tools;
 using Brivitro.App.MenuTree;
 using Brivitro.App.ObjectViewer;
-using Brivitro.App.Tools;
 using Brivitro.App.Tools.GeneralHandling;
 using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.App.UserControls.PanelControls.BaseControls;
 using Brivitro.App.UserControls.WindowControls;
 using Brivitro.CustomControls;
-using Brivitro.Data.Commands.Enums;
-using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Shared.Enums;
 using Brivitro.SQLServerExpressInstaller.Tests;
@@ -41,22 +37,11 @@ namespace Brivitro.App.Tests
     [Collection(nameof(StaticData))]
     public class EditorsTests : IDisposable
     {
-        private const string Repository = "Server=127.0.0.1,1;Database=BrivitroRepo;User Id=sa;Password=x;Connect Timeout=2;TrustServerCertificate=true";
         private const string Unreachable = "establishing a connection to SQL Server";
 
         public EditorsTests()
         {
-            try
-            {
-                StaticData.Initialize(DatabaseType.SqlServer, Repository, null);
-            }
-            catch (Exception)
-            {
-            }
-            StaticData.BrivitroConnectionDetails = new ConnectionDetails(Repository);
-            GeneralHandlingSupport.OverrideHandlingMethod = HandlingMethodEnumeration.HandlingMethod.SHOW_SUMMARY;
-            GeneralHandlingSupport.ClearStoredHandlingResults();
-            BrivitroDesktopController.RegisterServices();
+            MainWindowTests.BeginBehindTheLicence();
             // As the start form and the command-line import take it.
             StaticData.UnitOfWork = BrivitroDesktopController.Container.Resolve<Data.MetadataServer.IUnitOfWork>();
         }
@@ -75,14 +60,6 @@ namespace Brivitro.App.Tests
         private static Tools.Exceptions.HandlingResult StoredError() =>
             GeneralHandlingSupport.StoredHandlingResults.OfType<Tools.Exceptions.HandlingResult>().Single();
 
-        /// <summary>The main control in a scope of the program's container whose services find no settings.</summary>
-        private static ILifetimeScope MainControlScope() => BrivitroDesktopController.Container.BeginLifetimeScope(builder => builder.Register(c =>
-        {
-            var unitOfWork = DispatchProxy.Create<Data.MetadataServer.IUnitOfWork, MainWindowTests.WithoutSettings>();
-            ((MainWindowTests.WithoutSettings)(object)unitOfWork).Repository = StaticData.UnitOfWork;
-            return unitOfWork;
-        }).As<Data.MetadataServer.IUnitOfWork>());
-
         [Theory]
         [InlineData(SharedObjectTypeEnum.ObjectType.Table, "TableDesigner")]
         [InlineData(SharedObjectTypeEnum.ObjectType.Report, "TableDesigner")]
@@ -90,7 +67,7 @@ namespace Brivitro.App.Tests
         [InlineData(SharedObjectTypeEnum.ObjectType.Lookup, "LookupDesigner")]
         public void DesigningTheOpenedObject_OpensItsDesigner_WhichReadsItFromTheRepository(SharedObjectTypeEnum.ObjectType objectType, string designer)
         {
-            using var scope = MainControlScope();
+            using var scope = MainWindowTests.ScopeWithoutSettings();
             var mainControl = scope.Resolve<IMetaselvaTixtorUserControl>();
             scope.Resolve<OpenedObjectViewer>().Open(new Node(objectType) { Id = 7, ContainerId = 3, BaseName = "orders" });
 
@@ -105,7 +82,7 @@ namespace Brivitro.App.Tests
         [Fact]
         public void EditingTheCustomFields_ReadsThemFromTheRepository()
         {
-            using var scope = MainControlScope();
+            using var scope = MainWindowTests.ScopeWithoutSettings();
 
             scope.Resolve<IMetaselvaTixtorUserControl>().EditCustomFields();
 
@@ -117,7 +94,7 @@ namespace Brivitro.App.Tests
         [Fact]
         public void AddingAGlossary_AddsAContainerInTheRepository()
         {
-            using var scope = MainControlScope();
+            using var scope = MainWindowTests.ScopeWithoutSettings();
             var mainControl = scope.Resolve<IMetaselvaTixtorUserControl>();
 
             var exception = Assert.ThrowsAny<Exception>(() => mainControl.AddGlossary());

@@ -28,6 +28,13 @@ namespace Brivitro.App.Tests
 
         public MainWindowTests()
         {
+            BeginBehindTheLicence();
+            startForm = BrivitroDesktopController.Container.Resolve<StartForm>();
+        }
+
+        /// <summary>The program's statics and container as a sign-in to the unreachable repository leaves them.</summary>
+        internal static void BeginBehindTheLicence()
+        {
             try
             {
                 StaticData.Initialize(DatabaseType.SqlServer, Repository, null);
@@ -39,8 +46,15 @@ namespace Brivitro.App.Tests
             GeneralHandlingSupport.OverrideHandlingMethod = HandlingMethodEnumeration.HandlingMethod.SHOW_SUMMARY;
             GeneralHandlingSupport.ClearStoredHandlingResults();
             BrivitroDesktopController.RegisterServices();
-            startForm = BrivitroDesktopController.Container.Resolve<StartForm>();
         }
+
+        /// <summary>A scope of the program's container whose services find no settings when they are built.</summary>
+        internal static ILifetimeScope ScopeWithoutSettings() => BrivitroDesktopController.Container.BeginLifetimeScope(builder => builder.Register(c =>
+        {
+            var unitOfWork = DispatchProxy.Create<Data.MetadataServer.IUnitOfWork, WithoutSettings>();
+            ((WithoutSettings)(object)unitOfWork).Repository = StaticData.UnitOfWork;
+            return unitOfWork;
+        }).As<Data.MetadataServer.IUnitOfWork>());
 
         public void Dispose()
         {
@@ -78,12 +92,7 @@ namespace Brivitro.App.Tests
         {
             // CreateMainForm's steps, in a scope whose services find no settings (history's kill switch...) when they are
             // built; everything else they read goes to the unreachable server.
-            using var scope = BrivitroDesktopController.Container.BeginLifetimeScope(builder => builder.Register(c =>
-            {
-                var unitOfWork = DispatchProxy.Create<Data.MetadataServer.IUnitOfWork, WithoutSettings>();
-                ((WithoutSettings)(object)unitOfWork).Repository = StaticData.UnitOfWork;
-                return unitOfWork;
-            }).As<Data.MetadataServer.IUnitOfWork>());
+            using var scope = ScopeWithoutSettings();
             var presenter = scope.Resolve<Forms.Tools.IPresenterProvider>().GetPresenter<Presenters.IMainFormPresenter, IMainForm>().Value;
             presenter.SetFormParameters(startForm, scope.Resolve<Tools.URLProtocol.IUrlProtocolService>());
             using var mainForm = (MainForm)presenter.GetView();

@@ -1,5 +1,4 @@
 using Brivitro.App.Classes.Synchronize;
-using Brivitro.App.Data.MetadataServer.Repositories;
 using Brivitro.App.History.Services;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.Import.Models;
@@ -92,16 +91,10 @@ namespace Brivitro.App.Forms.Tools
                 return Update(owner);
             }
 
+            // A report is added as its visualizations' designer adds it, with no visualizations.
+            var report = isReport ? new TableDesigner(DatabaseId, ObjectTypeValue, customFieldsSupport, null) { Schema = Schema, Name = Name, Title = Title } : null;
             int? objectId = isReport
-                ? StaticData.UnitOfWork.Report.InsertManualReport(new ReportModel
-                {
-                    DatabaseId = DatabaseId,
-                    Schema = Schema,
-                    Name = Name,
-                    Title = Title,
-                    ObjectType = ObjectTypeValue,
-                    Source = UserTypeEnum.UserType.User
-                }, owner)
+                ? (report.Save(owner) ? report.ObjectId : null)
                 : StaticData.UnitOfWork.Procedure.InsertManualProcedure(new ObjectRow
                 {
                     DatabaseId = DatabaseId,
