@@ -172,7 +172,7 @@ namespace Brivitro.App.UserControls.WindowControls
             var treesSplitContainer = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, Name = "treesSplitContainer" };
             navigationPanel.Controls.Add(treesSplitContainer);
             var progressControlManager = new TreeMenuProgressControlManager(lifetimeScope.Resolve<IMenuProgressController>());
-            var termAddingManager = new TermAddingManager(containerManager, lifetimeScope.Resolve<IObjectsAddingManager>(), null, navigationController,
+            var termAddingManager = new TermAddingManager(containerManager, lifetimeScope.Resolve<IObjectsAddingManager>(), GlossarySupport, navigationController,
                 lifetimeScope.Resolve<IUnitOfWork>(), lifetimeScope.Resolve<Glossaries.IGlossaryMappingService>());
             foreach (var (menuControl, treeList, panel) in new (BaseMenuControl, MenuTreeList, SplitterPanel)[]
             {
@@ -251,7 +251,7 @@ namespace Brivitro.App.UserControls.WindowControls
         }
 
         public void AddBusinessDomain() => AddContainer(BusinessDomainSupport);
-        public void AddGlossary() { }
+        public void AddGlossary() => AddContainer(GlossarySupport);
         public void AddDataDomain() => AddContainer(DataDomainSupport);
         public void AddManualDatabase() => AddContainer(ManualDatabaseSupport);
         public void AddManualReporting() => AddContainer(ManualReportingSupport);
@@ -396,7 +396,24 @@ namespace Brivitro.App.UserControls.WindowControls
             return true;
         }
 
-        public void CopyDescriptions(DBTreeNode focusedNode) { }
+        /// <summary>
+        /// Copies the descriptions of the documentation into another one the user chooses, which is read again after.
+        /// </summary>
+        public void CopyDescriptions(DBTreeNode focusedNode)
+        {
+            if (focusedNode == null || !ContinueAfterPossibleChanges())
+            {
+                return;
+            }
+            var destinations = lifetimeScope.Resolve<INavigationDataLayerController>().GetDatabaseMenuObjects().Values
+                .Where(x => SharedDatabaseClassEnum.MayImportAndCopyDescriptions(x.DatabaseClass));
+            using var form = new CopyDescriptionsForm(FindForm(), focusedNode, destinations, lifetimeScope.Resolve<Databases.Services.IDatabaseCopyService>());
+            if (form.ShowDialog(FindForm()) == DialogResult.OK)
+            {
+                navigationController.ReloadOrAddContainer(form.Destination.DatabaseId, form.Destination.ObjectTypeEnum,
+                    form.Destination.DatabaseClass ?? SharedDatabaseClassEnum.DatabaseClass.Database);
+            }
+        }
 
         public void DataLineageColumnsVisibilityChanged(bool areColumnsVisible) =>
             DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs(areColumnsVisible));
@@ -407,18 +424,121 @@ namespace Brivitro.App.UserControls.WindowControls
         public void DataLineageTabVisibilityChanged(bool showFlowsColumnButton, bool showZoomButtons, DataLineageUserControl dataLineageUserControl) =>
             DataLineageTabVisibilityEvent?.Invoke(this, new DoubleBoolEventArgs(showFlowsColumnButton, showZoomButtons));
 
-        public void DesignSelectedObject() { }
+        /// <summary>
+        /// Opens the editor of the opened object's kind: the table, procedure, report or lookup designer.
+        /// </summary>
+        public void DesignSelectedObject()
+        {
+            var node = objectViewer.CurrentlyOpenedDBTreeNode;
+            if (SharedObjectTypeEnum.IsTableLikeObject(node?.ObjectType))
+            {
+                EditTable(node);
+            }
+            else if (SharedObjectTypeEnum.IsProcedureLikeObject(node?.ObjectType))
+            {
+                EditProcedure(node);
+            }
+            else if (SharedObjectTypeEnum.IsReportLikeObject(node?.ObjectType))
+            {
+                EditReport(node);
+            }
+            else if (node?.ObjectType == SharedObjectTypeEnum.ObjectType.Lookup)
+            {
+                EditLookupValues(node);
+            }
+        }
+
         public void EditConstraintHandler() { }
-        public void EditCustomFields() => ForceRefreshCustomFieldsControlsOnNextLoading();
+        /// <summary>
+        /// Opens the custom fields' editor; after a save the fields are read again and the panels show them when next loaded.
+        /// </summary>
+        public void EditCustomFields()
+        {
+            try
+            {
+                using var form = new CustomFieldsForm(FindForm(), Licence.GetCustomFieldsLimit());
+                if (form.ShowDialog(FindForm()) == DialogResult.OK)
+                {
+                    LoadCustomFields();
+                    ForceRefreshCustomFieldsControlsOnNextLoading();
+                }
+            }
+            catch (Exception exception)
+            {
+                GeneralExceptionHandling.Handle(exception, "Error while opening the custom fields:", FindForm());
+            }
+        }
         public void EditCustomConnectors() { }
         public void AddCustomConnector() { }
         public void EditDisplayOptionsOnERD() { }
-        public void EditLookupValues(DBTreeNode node) { }
-        public void EditProcedure(DBTreeNode node) { }
+
+        /// <summary>
+        /// Opens the lookup's designer on its stored values.
+        /// </summary>
+        public void EditLookupValues(DBTreeNode node)
+        {
+            EditInDesigner(node, () => new Forms.Lookups.DesignLookupForm(FindForm(), node, CustomFieldsSupport,
+                lifetimeScope.Resolve<Workflows.Controllers.IWorkflowsDataController>(), lifetimeScope.Resolve<History.Services.IHistoryInserterService>(),
+                lifetimeScope.Resolve<IDataProfilingService>(), lifetimeScope.Resolve<IDataProfilingManagerService>()),
+                form => (node.Schema, form.LookupDesigner.Name, form.LookupDesigner.Title));
+        }
+
+        /// <summary>
+        /// Opens the procedure designer on the stored procedure-like object and its parameters.
+        /// </summary>
+        public void EditProcedure(DBTreeNode node)
+        {
+            EditInDesigner(node, () => new DesignProcedureForm(FindForm(), node, CustomFieldsSupport, lifetimeScope.Resolve<History.Services.IHistoryInserterService>()),
+                form => (form.ProcedureDesigner.Schema, form.ProcedureDesigner.Name, form.ProcedureDesigner.Title));
+        }
+
         public void EditRelationHandler() { }
-        public void EditReport(DBTreeNode invokingNode) { }
+
+        /// <summary>
+        /// A report is edited as it is designed by hand: its names and its visualizations, in the table designer.
+        /// </summary>
+        public void EditReport(DBTreeNode invokingNode) => EditTable(invokingNode);
+
         public void EditSelectedERDLink() { }
-        public void EditTable(DBTreeNode node) { }
+
+        /// <summary>
+        /// Opens the table designer on the stored table-like object and its columns.
+        /// </summary>
+        public void EditTable(DBTreeNode node)
+        {
+            EditInDesigner(node, () => new DesignTableForm(FindForm(), node, CustomFieldsSupport, lifetimeScope.Resolve<History.Services.IHistoryInserterService>(),
+                lifetimeScope.Resolve<History.Services.IHistoryService>()),
+                form => (form.TableDesigner.Schema, form.TableDesigner.Name, form.TableDesigner.Title));
+        }
+
+        /// <summary>
+        /// Shows a designer on a stored object once unsaved changes are settled; after a save the node, the tree and the
+        /// open object take the saved names.
+        /// </summary>
+        private void EditInDesigner<TForm>(DBTreeNode node, Func<TForm> createForm, Func<TForm, (string Schema, string Name, string Title)> getSaved)
+            where TForm : Form
+        {
+            if (node == null || !ContinueAfterPossibleChanges())
+            {
+                return;
+            }
+            try
+            {
+                using var form = createForm();
+                if (form.ShowDialog(FindForm()) != DialogResult.OK)
+                {
+                    return;
+                }
+                (node.Schema, node.BaseName, node.Title) = getSaved(form);
+                navigationController?.AfterRenamingNode(node);
+                objectViewer.AfterRenamingNode(node);
+                GetVisibleSummaryUserControl()?.RefreshData();
+            }
+            catch (Exception exception)
+            {
+                GeneralExceptionHandling.Handle(exception, "Error while opening the " + SharedObjectTypeEnum.TypeToStringForSingle(node.ObjectType) + ":", FindForm());
+            }
+        }
 
         public void FillHighlights(ResultItem row, bool allowChangingTab = true, SharedObjectTypeEnum.ObjectType? elementType = null)
         {
@@ -481,7 +601,23 @@ namespace Brivitro.App.UserControls.WindowControls
         }
 
         public void HideHistoryPanelOnEscapeKey(Keys key) { }
-        public void ImportDescription(DBTreeNode invokingNode) { }
+
+        /// <summary>
+        /// Loads descriptions (of a glossary: definitions) from pasted rows or a file into the documentation's objects.
+        /// </summary>
+        public void ImportDescription(DBTreeNode invokingNode)
+        {
+            if (invokingNode == null || !ContinueAfterPossibleChanges())
+            {
+                return;
+            }
+            using var form = new ImportDescriptionsForm(FindForm(), invokingNode, CustomFieldsSupport, lifetimeScope.Resolve<History.Services.IHistoryInserterService>());
+            if (form.ShowDialog(FindForm()) == DialogResult.OK)
+            {
+                GetVisibleSummaryUserControl()?.RefreshData();
+            }
+        }
+
         /// <summary>
         /// Opens the dialog that imports the lookup's values from its linked columns.
         /// </summary>
@@ -624,7 +760,26 @@ namespace Brivitro.App.UserControls.WindowControls
 
         public void SelectDependencyObject(Data.MetadataServer.Model.DependencyRow dependency) =>
             navigationController.OpenDependencyRow(dependency);
-        public void SelectLookupAndShowValueTab(int lookupId, int lookupDatabaseId, char valuesStatus = 'A') { }
+
+        /// <summary>
+        /// Opens the lookup in the navigation and shows the values tab of its panel.
+        /// </summary>
+        public void SelectLookupAndShowValueTab(int lookupId, int lookupDatabaseId, char valuesStatus = 'A')
+        {
+            if (navigationController.OpenObjectNode(lookupDatabaseId, GetDocumentationClass(lookupDatabaseId), lookupId, SharedObjectTypeEnum.ObjectType.Lookup))
+            {
+                (GetVisibleUserControl() as ITabChangable)?.ChangeTab(SharedObjectTypeEnum.ObjectType.LookupValue);
+            }
+        }
+
+        /// <summary>
+        /// The class of a documentation as the navigation knows it (a plain database when it does not).
+        /// </summary>
+        private SharedDatabaseClassEnum.DatabaseClass GetDocumentationClass(int documentationId)
+        {
+            lifetimeScope.Resolve<INavigationDataLayerController>().GetDatabaseMenuObjects().TryGetValue(documentationId, out var documentation);
+            return documentation?.DatabaseClass ?? SharedDatabaseClassEnum.DatabaseClass.Database;
+        }
 
         public void SelectObjectAndShowDataLineageTab(SharedObjectTypeEnum.ObjectType objectType, ObjectEventArgs databaseEventArgs, int? processId,
             bool selectDiagramTab = false, bool showColumns = false)
@@ -633,7 +788,17 @@ namespace Brivitro.App.UserControls.WindowControls
             DataLineageColumnsVisibilityEvent?.Invoke(this, new BoolEventArgs(showColumns));
         }
 
-        public void SelectSchemaImportsAndChangesObject(SchemaImportsAndChangesObjectModel schemaImportsAndChangesObjectModel) { }
+        /// <summary>
+        /// Opens the object that a row of the schema imports and changes names.
+        /// </summary>
+        public void SelectSchemaImportsAndChangesObject(SchemaImportsAndChangesObjectModel schemaImportsAndChangesObjectModel)
+        {
+            if (schemaImportsAndChangesObjectModel?.DatabaseId is int databaseId)
+            {
+                navigationController.OpenObjectNode(databaseId, GetDocumentationClass(databaseId), schemaImportsAndChangesObjectModel.ObjectId,
+                    SharedObjectTypeEnum.StringToType(schemaImportsAndChangesObjectModel.ObjectType));
+            }
+        }
 
         public void SetAddDataLinkButtonVisibility(ManageLinksEventArgs visibility) => AddDataLinkVisibilityEvent?.Invoke(this, visibility);
         public void SetAddPrimaryKeyButtonVisibility(BoolEventArgs visibility) => AddPrimaryKeyVisibilityEvent?.Invoke(this, visibility);
@@ -720,7 +885,35 @@ namespace Brivitro.App.UserControls.WindowControls
             objectViewer.Close();
         }
 
-        public void OpenNodeFromUrlProtocol() { }
+        /// <summary>
+        /// Opens what the link kept by the program names (the folder of a class's containers, a container, or an object
+        /// in it), when it is for the repository signed in to, and tells what could not be opened.
+        /// </summary>
+        public void OpenNodeFromUrlProtocol()
+        {
+            var urlProtocolArgsService = lifetimeScope.Resolve<Tools.URLProtocol.IUrlProtocolArgsService>();
+            var args = urlProtocolArgsService.GetUrlProtocolArgs();
+            if (args == null || urlProtocolArgsService.ShouldConnectToRepository())
+            {
+                return;
+            }
+            urlProtocolArgsService.Clear();
+
+            bool containerOpened = false;
+            bool objectOpened = false;
+            if (args.IsFolderOfContainers())
+            {
+                containerOpened = navigationController.OpenContainersFolderNode(args.ContainerDatabaseClass.Value);
+            }
+            else if (args.IsCorrectContainer())
+            {
+                var containerClass = args.ContainerDatabaseClass ?? GetDocumentationClass(args.ContainerId);
+                containerOpened = navigationController.OpenContainerNode(args.ContainerId, containerClass);
+                objectOpened = containerOpened && args.IsCorrectObject()
+                    && navigationController.OpenObjectNode(args.ContainerId, containerClass, args.ObjectId, args.ObjectType);
+            }
+            lifetimeScope.Resolve<Tools.URLProtocol.IUrlProtocolDialogHandler>().ShowErrorDialogIfNeeded(args, objectOpened, containerOpened, FindForm());
+        }
 
         public void ReloadTermTypes() => GlossarySupport.LoadTermRelationshipTypes();
 
