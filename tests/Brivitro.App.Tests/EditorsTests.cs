@@ -22,15 +22,6 @@ using Xunit;
 namespace Brivitro.App.Tests
 {
     /// <summary>
-    /// The classes that share the program's static data run one after another; the X server stays up for all of them, so
-    /// the windows of one are not left on a server stopped after another.
-    /// </summary>
-    [CollectionDefinition(nameof(StaticData))]
-    public class StaticDataCollection : ICollectionFixture<XvfbDisplay>
-    {
-    }
-
-    /// <summary>
     /// The editors and dialogs the tree menus open, begun behind the licence on a repository that nothing answers (port 1
     /// of this machine): each goes as far as the repository and reports the server it cannot reach.
     /// </summary>
