@@ -111,13 +111,29 @@ namespace Brivitro.App.Tests
             // The navigation is read once the window is shown: the repository is not there.
             Assert.Contains("establishing a connection to SQL Server", StoredErrors());
 
-            // The ribbon's screens that read the repository first report it the same way.
+            // Every ribbon button opens its screen (closed again here) or reports the repository it cannot reach; nothing
+            // is thrown out of a click. Save has no open panel to save; the licence lacks suggestions and workflows.
             var ribbon = controls.OfType<UserControls.Base.BaseRibbonControl>().Single();
-            foreach (var button in new[] { "Users", "Scheduler" })
+            var opened = 0;
+            void CloseScreens()
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x != mainForm && x.Visible).ToList())
+                {
+                    opened++;
+                    if (form.Modal) form.DialogResult = DialogResult.Cancel; else form.Close();
+                }
+            }
+            using var timer = new Timer { Interval = 100, Enabled = true };
+            timer.Tick += (s, e) => CloseScreens();
+            foreach (var button in ribbon.Items.OfType<BarButtonItem>())
             {
                 GeneralHandlingSupport.ClearStoredHandlingResults();
-                ribbon.Items.OfType<BarButtonItem>().Single(x => x.Caption == button).PerformClick();
-                Assert.Contains("establishing a connection to SQL Server", StoredErrors());
+                opened = 0;
+                button.PerformClick();
+                CloseScreens();
+                Assert.True(opened > 0 || BrivitroDesktop.SearchPanel.Visible || StoredErrors().Contains("establishing a connection to SQL Server")
+                    || button.Caption is "Save" or "Suggested descriptions" or "Workflows", button.Caption);
+                BrivitroDesktop.SearchPanel.Visible = false;
             }
         }
 

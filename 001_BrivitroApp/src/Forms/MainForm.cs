@@ -324,15 +324,30 @@ namespace Brivitro.App.Forms
             item.Visibility = visible ? BarItemVisibility.Always : BarItemVisibility.Never;
         }
 
-        private void AddDataDomainBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddDataDomain?.Invoke();
+        /// <summary>
+        /// Runs a button's action; an error (such as a repository that cannot be reached) is reported, not thrown out of the click.
+        /// </summary>
+        private void Handle(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception exception)
+            {
+                GeneralExceptionHandling.Handle(exception, this);
+            }
+        }
 
-        private void AddBusinessDomainBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddBusinessDomain?.Invoke();
+        private void AddDataDomainBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => Handle(() => AddDataDomain?.Invoke());
 
-        private void AddGlossaryBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddGlossary?.Invoke();
+        private void AddBusinessDomainBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => Handle(() => AddBusinessDomain?.Invoke());
 
-        private void AddManualDatabaseBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddManualDatabase?.Invoke();
+        private void AddGlossaryBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => Handle(() => AddGlossary?.Invoke());
 
-        private void AddManualReportingBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => AddManualReporting?.Invoke();
+        private void AddManualDatabaseBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => Handle(() => AddManualDatabase?.Invoke());
+
+        private void AddManualReportingBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => Handle(() => AddManualReporting?.Invoke());
 
         private void AddDatabaseBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.AddDatabase();
 
@@ -340,7 +355,7 @@ namespace Brivitro.App.Forms
 
         private void SearchBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.ShowSearchPanel();
 
-        private void StewardHubBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.OpenStewardHub();
+        private void StewardHubBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => Handle(() => mainControl?.OpenStewardHub());
 
         private void SaveBarButtonItem_ItemClick(object sender, ItemClickEventArgs e) => mainControl?.Save(false);
 

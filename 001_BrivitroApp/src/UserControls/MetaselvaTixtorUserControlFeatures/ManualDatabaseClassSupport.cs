@@ -13,7 +13,7 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
     public class ManualDatabaseClassSupport : BaseContainerSupport<Repository.EntityFrameworkModel.Models.Databases>, IContainerSupport
     {
         public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.Manual;
-        public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.ManualDatabase;
+        public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.Container;
 
         public ManualDatabaseClassSupport(WindowControls.MetaselvaTixtorUserControl metaselvaTixtorUserControl)
         {

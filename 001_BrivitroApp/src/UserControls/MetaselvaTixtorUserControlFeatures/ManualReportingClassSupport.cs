@@ -6,7 +6,7 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
 {
     /// <summary>
     /// Overrides only ContainerClass, so the inherited data setup and tracking use Reporting while
-    /// ContainerObjectType stays ManualDatabase.
+    /// ContainerObjectType stays Container.
     /// </summary>
     public class ManualReportingClassSupport : ManualDatabaseClassSupport
     {
