@@ -5,6 +5,7 @@ using System.Linq;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Core.Tools.Exceptions;
 using Brivitro.App.Core.Tools.FilePathProvider;
+using Brivitro.App.DatabasesSupport;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.CommandLine.ExportCommand;
 using Brivitro.App.Tools.CommandLine.ImportCommand;
@@ -82,6 +83,57 @@ namespace Brivitro.App.Tests
             finally
             {
                 CommandsWithTimeout.Timeout = 420;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// Every source type whose support gives a commands-file connection: the file the builder writes for made-up
+        /// connection values reads back to a row of that type (or of the type whose support and connection its own
+        /// derives from) that gives back each of the values the file holds.
+        /// </summary>
+        [Fact]
+        public void ImportCommandBuilder_WritesAFile_ThatReadsBackToTheSameSource_ForEverySourceTypeWithAConnection()
+        {
+            var readsBackAs = new Dictionary<DatabaseType, DatabaseType>
+            {
+                [DatabaseType.CosmosDB] = DatabaseType.CosmosDbSql, [DatabaseType.DBT] = DatabaseType.DbtCore,
+                [DatabaseType.MsFabricPowerBi] = DatabaseType.PowerBiReportsAndDataset, [DatabaseType.Redshift] = DatabaseType.PostgreSql,
+                [DatabaseType.PasteMetadata] = DatabaseType.InterfaceTables, [DatabaseType.PasteMetadataReporting] = DatabaseType.InterfaceTablesReporting
+            };
+            var db = new TestDatabase { Host = "made-up-host", Port = 6543, User = "made_up_user", Password = "pw", Database = "made_up_db" };
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                foreach (var type in Enum.GetValues<DatabaseType>())
+                {
+                    ConnectionBase connection = null;
+                    try
+                    {
+                        connection = DatabaseSupportFactory.GetDatabaseSupport(type).GetXmlConnectionModel();
+                    }
+                    catch (NotSupportedException)
+                    {
+                    }
+                    if (connection == null)
+                    {
+                        continue;
+                    }
+
+                    var file = WriteImportFile(type, db, folder, folder);
+                    var text = File.ReadAllText(file);
+                    var row = new DatabaseRow();
+                    Assert.True(ReadImport(file).SourceDatabaseConnection.SetDataInDatabaseRow(row, null), type.ToString());
+                    Assert.Equal((type, readsBackAs.GetValueOrDefault(type, type)), (type, row.Type.Value));
+                    foreach (var (written, read) in new[] { (db.Host, row.Host), (db.Port.ToString(), row.Port?.ToString()), (db.Database, row.Name), (db.User, row.User) })
+                    {
+                        Assert.True(read == written || !text.Contains(written), $"{type}: {written} read back as {read ?? "nothing"}");
+                    }
+                    File.Delete(file);
+                }
+            }
+            finally
+            {
                 Directory.Delete(folder, true);
             }
         }

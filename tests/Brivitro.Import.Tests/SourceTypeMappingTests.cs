@@ -13,7 +13,7 @@ namespace Brivitro.Import.Tests
         {
             Assert.Equal(SharedType.PostgreSql, CommandType.Redshift.AsDatabaseType());
             Assert.Equal(SharedType.SqlServer, CommandType.AzureSQLDatabase.AsDatabaseType());
-            Assert.Equal(SharedType.PowerBiReports, CommandType.SSRS.AsDatabaseType());
+            Assert.Equal(SharedType.PowerBiReportsAndDataset, CommandType.PowerBi.AsDatabaseType());
             Assert.Equal(SharedType.Teradata, CommandType.Tera.AsDatabaseType());
         }
 

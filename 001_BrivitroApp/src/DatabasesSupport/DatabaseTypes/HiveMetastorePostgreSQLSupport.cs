@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
@@ -28,8 +27,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public override ConnectionBase GetXmlConnectionModel()
         {
-            // PostgreSQL's connection would read back as a plain PostgreSQL database, not a metastore.
-            throw new NotSupportedException();
+            return new HiveMetastorePostgreSQLConnection();
         }
 
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)

@@ -2,6 +2,7 @@ using System.Drawing;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.IBMDb2BigQuery;
+using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Shared.Enums;
 
 namespace Brivitro.App.DatabasesSupport.DatabaseTypes
@@ -19,6 +20,11 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
         {
             return Brivitro.Data.Commands.Enums.DatabaseType.IBMDB2BigQuery;
+        }
+
+        public override ConnectionBase GetXmlConnectionModel()
+        {
+            return new IBMDb2BigQueryConnection();
         }
 
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)

@@ -116,8 +116,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public virtual ConnectionBase GetXmlConnectionModel()
         {
-            // No command-line XML connection model exists for this type; asking for one throws.
-            throw new NotSupportedException();
+            return new MongoDBConnection();
         }
 
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)

@@ -112,8 +112,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public virtual ConnectionBase GetXmlConnectionModel()
         {
-            // No command-line XML connection model exists for this type; asking for one throws.
-            throw new NotSupportedException();
+            return new NetSuiteConnection();
         }
 
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)

@@ -33,8 +33,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public override ConnectionBase GetXmlConnectionModel()
         {
-            // No command-line XML connection model exists for this type; asking for one throws.
-            throw new System.NotSupportedException();
+            return new SsasMultidimensionalConnection();
         }
 
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)

@@ -16,7 +16,7 @@ namespace Brivitro.Import.Enums.Extensions
         /// listed makes AsDatabaseType throw NotSupportedException. The mapping goes by entry, not
         /// by matching names. Some targets are reused: AzureSQLDatabase and SqlServer both give
         /// SqlServer, and Redshift and PostgreSQL both give PostgreSql. Other targets have a different
-        /// name, such as SSRS giving PowerBiReports and Tera giving Teradata. The collection
+        /// name, such as PowerBi giving PowerBiReportsAndDataset and Tera giving Teradata. The collection
         /// initializer calls Add for each entry, so a repeated key throws ArgumentException while
         /// the static field is initialised. That surfaces as a TypeInitializationException the
         /// first time the class is used, and every conversion fails after that.
@@ -45,9 +45,9 @@ namespace Brivitro.Import.Enums.Extensions
                 { Data.Commands.Enums.DatabaseType.Access,                   Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Access },
                 { Data.Commands.Enums.DatabaseType.DBT,                      Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.DBT },
                 { Data.Commands.Enums.DatabaseType.UCatalog,                 Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.AzureUnityCatalog },
-                { Data.Commands.Enums.DatabaseType.PowerBi,                  Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.PowerBi },
+                { Data.Commands.Enums.DatabaseType.PowerBi,                  Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.PowerBiReportsAndDataset },
                 { Data.Commands.Enums.DatabaseType.SapAse,                   Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.SapAse },
-                { Data.Commands.Enums.DatabaseType.QlikSense,                Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Qlik },
+                { Data.Commands.Enums.DatabaseType.QlikSense,                Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.QlikSense },
                 { Data.Commands.Enums.DatabaseType.Snowflake,                Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Snowflake },
                 { Data.Commands.Enums.DatabaseType.Essbase,                  Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Essbase },
                 { Data.Commands.Enums.DatabaseType.Tableau,                  Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Tableau },
@@ -62,7 +62,7 @@ namespace Brivitro.Import.Enums.Extensions
                 { Data.Commands.Enums.DatabaseType.NetSuite,                 Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.NetSuite },
                 { Data.Commands.Enums.DatabaseType.SapBW,                    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.SapBw },
                 { Data.Commands.Enums.DatabaseType.GoogleAnalyticsUniversal, Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.GoogleAnalyticsUniversal },
-                { Data.Commands.Enums.DatabaseType.SSRS,                     Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.PowerBiReports },
+                { Data.Commands.Enums.DatabaseType.SSRS,                     Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.SSRS },
                 { Data.Commands.Enums.DatabaseType.ApacheAtlas,              Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.ApacheAtlas },
                 { Data.Commands.Enums.DatabaseType.Datasphere,               Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Datasphere },
                 { Data.Commands.Enums.DatabaseType.Looker,                   Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Looker },
@@ -126,6 +126,33 @@ namespace Brivitro.Import.Enums.Extensions
                 { Data.Commands.Enums.DatabaseType.Kylin,                    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Kylin },
                 { Data.Commands.Enums.DatabaseType.Druid,                    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Druid },
                 { Data.Commands.Enums.DatabaseType.Pinot,                    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Pinot },
+                { Data.Commands.Enums.DatabaseType.Astra,                    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Astra },
+                { Data.Commands.Enums.DatabaseType.AzureAsTabular,           Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.AzureAsTabular },
+                { Data.Commands.Enums.DatabaseType.AzureSQLEdge,             Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.AzureSqlDataEdge },
+                { Data.Commands.Enums.DatabaseType.AzureSQLDataWarehouse,    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.AzureSqlDataWarehouse },
+                { Data.Commands.Enums.DatabaseType.Cloudera,                 Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Cloudera },
+                { Data.Commands.Enums.DatabaseType.DBTCore,                  Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.DbtCore },
+                { Data.Commands.Enums.DatabaseType.DBTCloud,                 Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.DbtCloud },
+                { Data.Commands.Enums.DatabaseType.DocumentDB,               Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.DocumentDB },
+                { Data.Commands.Enums.DatabaseType.Hevo,                     Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Hevo },
+                { Data.Commands.Enums.DatabaseType.HiveMetastoreAzureSQL,    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreAzureSQL },
+                { Data.Commands.Enums.DatabaseType.HiveMetastoreMariaDB,     Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreMariaDB },
+                { Data.Commands.Enums.DatabaseType.HiveMetastoreMySQL,       Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreMySQL },
+                { Data.Commands.Enums.DatabaseType.HiveMetastorePostgreSQL,  Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.HiveMetastorePostgreSQL },
+                { Data.Commands.Enums.DatabaseType.HiveMetastoreSQLServer,   Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.HiveMetastoreSQLServer },
+                { Data.Commands.Enums.DatabaseType.IBMDB2BigQuery,           Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Db2ForIBMiBigQuery },
+                { Data.Commands.Enums.DatabaseType.InterfaceTables,          Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.InterfaceTables },
+                { Data.Commands.Enums.DatabaseType.InterfaceTablesReporting, Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.InterfaceTablesReporting },
+                { Data.Commands.Enums.DatabaseType.MsFabricDataWarehouse,    Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.MsFabricDataWarehouse },
+                { Data.Commands.Enums.DatabaseType.OpenLineage,              Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.OpenLineage },
+                { Data.Commands.Enums.DatabaseType.OracleEBS,                Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.OracleEBS },
+                { Data.Commands.Enums.DatabaseType.OraclePeopleSoft,         Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.OraclePeopleSoft },
+                { Data.Commands.Enums.DatabaseType.PowerBiDataset,           Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.PowerBiDataset },
+                { Data.Commands.Enums.DatabaseType.PowerBiReportServer,      Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.PowerBiServer },
+                { Data.Commands.Enums.DatabaseType.Purview,                  Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.Purview },
+                { Data.Commands.Enums.DatabaseType.SharePointLists,          Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.SharePointLists },
+                { Data.Commands.Enums.DatabaseType.SnowflakeEnterpriseLineage, Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.SnowflakeEnterpriseLineage },
+                { Data.Commands.Enums.DatabaseType.TableauReporting,         Shared.Enums.SharedDatabaseTypeEnum.DatabaseType.TableauReporting },
             };
 
         /// <summary>

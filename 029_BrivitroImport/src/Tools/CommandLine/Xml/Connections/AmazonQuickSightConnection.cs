@@ -1,5 +1,6 @@
 using Brivitro.ConfigurationFileHelperLibrary;
 using Brivitro.Data.Commands.Enums;
+using Brivitro.Import.Enums.Extensions;
 using Brivitro.Import.Interfaces;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Tools.CommandLine.Common;
@@ -108,6 +109,7 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
             databaseRow.User = User;
             databaseRow.Param1 = AccessKeyId;
             databaseRow.Param2 = Region;
+            databaseRow.Type = GetConnectionCommandType().AsDatabaseType();
             return true;
         }
     }
