@@ -33,6 +33,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual bool CanFilterBySchema => false;
         public virtual bool CanGetDatabases => false;
         public virtual bool CanImportToCustomFields => false;
+        public override bool CanCreateImportCommand => true;
         public virtual bool CanImportRowCountAndStatistics => false;
         public virtual bool CanImportReportsUsage => false;
         public virtual bool HasExtendedPropertiesExport => false;

@@ -37,6 +37,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual bool CanFilterBySchema => true;
         public virtual bool CanGetDatabases => true;
         public virtual bool CanImportToCustomFields => false;
+        public override bool CanCreateImportCommand => true;
         public virtual bool CanImportRowCountAndStatistics => true;
         public virtual bool CanImportReportsUsage => false;
         public virtual bool CanShowObjectCounter => true;

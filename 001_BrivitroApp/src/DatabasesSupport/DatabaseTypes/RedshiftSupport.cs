@@ -19,6 +19,8 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public override Image TypeImage => Brivitro.Resources.Resources.redshift;
         public override Image TypeUserImage => Brivitro.Resources.Resources.redshift_user_16;
         public override SqlLanguage? SqlDialect => SqlLanguage.Redshift;
+        // A commands file's Redshift connection reads back as PostgreSQL, so no import file is offered for it.
+        public override bool CanCreateImportCommand => false;
 
         public override Brivitro.Data.Commands.Enums.DatabaseType GetTypeForCommands()
         {

@@ -35,6 +35,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public virtual bool CanFilterBySchema => true;
         public virtual bool CanGetDatabases => true;
         public virtual bool CanImportToCustomFields => false;
+        public override bool CanCreateImportCommand => true;
         public virtual bool CanImportRowCountAndStatistics => false;
         public virtual bool CanImportReportsUsage => false;
         public virtual bool HasExtendedPropertiesExport => false;
