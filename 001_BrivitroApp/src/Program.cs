@@ -24,7 +24,15 @@ namespace Brivitro.App
 
             if (argument == SchedulerAgentArgument)
             {
-                SchedulerAgentStartup.Run();
+                try
+                {
+                    SchedulerAgentStartup.Run();
+                }
+                catch (Exception)
+                {
+                    // The agent has reported why it could not start.
+                    Environment.ExitCode = 1;
+                }
                 return;
             }
 

@@ -83,6 +83,18 @@ namespace Brivitro.App.Tests
             }
         }
 
+        /// <summary>
+        /// The scheduler agent without its settings file reports it and ends with a failure's code, not an abort.
+        /// </summary>
+        [Fact]
+        public void SchedulerAgent_WithoutItsSettingsFile_ReportsIt_AndExitsWith1()
+        {
+            var output = new System.Text.StringBuilder();
+            Assert.Equal(1, Run(Program.SchedulerAgentArgument, output));
+            Assert.Contains("Error while starting Brivitro Agent:", output.ToString());
+            Assert.Contains("agentSettings.json", output.ToString());
+        }
+
         [Fact]
         public void WindowProgram_Starts_AndALinkIsHandedToIt()
         {
