@@ -31,16 +31,8 @@ namespace Brivitro.App.Tests
         {
             // As the sign-in leaves it: the repository's commands and unit of work are set, but nothing listens on port 1.
             const string repository = "Server=127.0.0.1,1;Database=Brivitro;User Id=sa;Password=x;Connect Timeout=2;TrustServerCertificate=true";
-            try
-            {
-                StaticData.Initialize(DatabaseType.SqlServer, repository, null);
-            }
-            catch (Exception)
-            {
-            }
-            StaticData.BrivitroConnectionDetails = new ConnectionDetails(repository);
             BrivitroDesktopController.RegisterServices();
-            StaticData.UnitOfWork = BrivitroDesktopController.Container.Resolve<IUnitOfWork>();
+            MainWindowTests.SignIn(repository);
         }
 
         /// <summary>The screen as "Add database" opens it, filled in as a user would.</summary>

@@ -8,10 +8,12 @@ using Brivitro.App.Forms;
 using Brivitro.App.MenuTree.Controls;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.GeneralHandling;
-using Brivitro.Data.Commands.Enums;
 using Brivitro.Import.Interfaces.Exceptions;
+using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.SQLServerExpressInstaller.Tests;
 using DevExpress.XtraBars;
+using Microsoft.EntityFrameworkCore;
+using Moq;
 using Xunit;
 
 namespace Brivitro.App.Tests
@@ -28,24 +30,28 @@ namespace Brivitro.App.Tests
 
         public MainWindowTests()
         {
-            BeginBehindTheLicence();
-            startForm = BrivitroDesktopController.Container.Resolve<StartForm>();
+            startForm = BeginBehindTheLicence();
         }
 
         /// <summary>The program's statics and container as a sign-in to the unreachable repository leaves them.</summary>
-        internal static void BeginBehindTheLicence()
+        internal static StartForm BeginBehindTheLicence()
         {
-            try
-            {
-                StaticData.Initialize(DatabaseType.SqlServer, Repository, null);
-            }
-            catch (Exception)
-            {
-            }
-            StaticData.BrivitroConnectionDetails = new ConnectionDetails(Repository);
             GeneralHandlingSupport.OverrideHandlingMethod = HandlingMethodEnumeration.HandlingMethod.SHOW_SUMMARY;
             GeneralHandlingSupport.ClearStoredHandlingResults();
             BrivitroDesktopController.RegisterServices();
+            return SignIn(Repository);
+        }
+
+        /// <summary>
+        /// The start form, which hands its unit of work to the program, and the sign-in's own step on the repository; its
+        /// server does not answer.
+        /// </summary>
+        internal static StartForm SignIn(string repository)
+        {
+            var startForm = BrivitroDesktopController.Container.Resolve<StartForm>();
+            using var signIn = startForm.GetLoginForm();
+            Assert.ThrowsAny<Exception>(() => signIn.OpenRepository(repository));
+            return startForm;
         }
 
         /// <summary>A scope of the program's container whose services find no settings when they are built.</summary>
@@ -108,6 +114,7 @@ namespace Brivitro.App.Tests
             Assert.Single(controls.OfType<ContentMenuTreeList>());
             Assert.Contains(BrivitroDesktop.SearchPanel, controls);
             Assert.Same(BrivitroDesktop.MainControl, controls.OfType<UserControls.WindowControls.MetaselvaTixtorUserControl>().Single());
+            Assert.Equal(300, controls.OfType<SplitContainer>().Single(x => x.Name == "splitContainer").SplitterDistance);
             // The navigation is read once the window is shown: the repository is not there.
             Assert.Contains("establishing a connection to SQL Server", StoredErrors());
 
@@ -135,6 +142,79 @@ namespace Brivitro.App.Tests
                     || button.Caption is "Save" or "Suggested descriptions" or "Workflows", button.Caption);
                 BrivitroDesktop.SearchPanel.Visible = false;
             }
+        }
+
+        /// <summary>
+        /// The sign-in's step points the program at the repository signed in to (here another one): the connection details
+        /// and the unit of work that the start form made before the sign-in.
+        /// </summary>
+        [Fact]
+        public void SignInsStep_GivesTheUnitOfWorkTheRepositorysConnection()
+        {
+            var other = Repository.Replace("BrivitroRepo", "OtherRepo");
+            SignIn(other);
+
+            Assert.Equal(other, StaticData.BrivitroConnectionDetails.BrivitroConnectionString);
+            Assert.Equal(other, StaticData.UnitOfWork.DbContext.Database.GetConnectionString());
+        }
+
+        /// <summary>The ribbon's Term menu lists the term types read from a repository that holds two, in their order.</summary>
+        [Fact]
+        public void TermMenu_GetsOneItemPerTermTypeRead()
+        {
+            var termTypes = new[] { new GlossaryTermTypes { TermTypeId = 2, Title = "Rule", Sort = 2 }, new GlossaryTermTypes { TermTypeId = 1, Title = "Term", Sort = 1 } };
+            // The program's container, on a repository with these term types, no relationship types and no settings.
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new AutofacModule());
+            builder.RegisterInstance(Mock.Of<Data.MetadataServer.IUnitOfWork>(x => x.GlossaryTermTypes.GetAll() == termTypes
+                && x.TermRelationship.GetTermRelationshipTypes() == new System.Collections.Generic.List<Model.Data.Glossary.TermRelationshipTypeObject>()
+                && x.Configuration.GetConfigurationByKey(It.IsAny<string>()) == null));
+            using var container = builder.Build();
+            try
+            {
+                var presenter = container.Resolve<Forms.Tools.IPresenterProvider>().GetPresenter<Presenters.IMainFormPresenter, IMainForm>().Value;
+                presenter.SetFormParameters(container.Resolve<StartForm>(), container.Resolve<Tools.URLProtocol.IUrlProtocolService>());
+                using var mainForm = (MainForm)presenter.GetView();
+
+                mainForm.SetAddTermDropDownMenu(true, true);
+
+                var menu = mainForm.Controls.OfType<UserControls.Base.BaseRibbonControl>().Single().Items.OfType<BarSubItem>().Single(x => x.Caption == "Term");
+                Assert.Equal(new[] { termTypes[1], termTypes[0] }, menu.ItemLinks.Select(x => x.Item.Tag));
+            }
+            finally
+            {
+                BeginBehindTheLicence();
+            }
+        }
+
+        /// <summary>
+        /// The error box of a repository error stays within the screen with its OK button in reach; the exception's details
+        /// scroll in it.
+        /// </summary>
+        [Fact]
+        public void ErrorBox_OfALongException_FitsTheScreen()
+        {
+            var exception = Assert.ThrowsAny<Exception>(() => StaticData.UnitOfWork.GlossaryTermTypes.GetAll().ToList());
+            GeneralHandlingSupport.OverrideHandlingMethod = null;
+            var screen = Screen.PrimaryScreen.Bounds;
+            var checkedBox = false;
+            using var timer = new Timer { Interval = 100, Enabled = true };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x.Visible);
+                if (box == null)
+                    return;
+                timer.Enabled = false;
+                Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
+                var ok = Find(box).OfType<Button>().Single(x => x.Text == "OK");
+                checkedBox = screen.Contains(box.Bounds) && screen.Contains(ok.RectangleToScreen(ok.ClientRectangle)) && ok.Visible;
+                ok.PerformClick();
+            };
+
+            var result = Tools.Exceptions.GeneralExceptionHandling.Handle(exception, (object)null);
+
+            Assert.True(checkedBox, "the box or its button is off the screen");
+            Assert.Equal(DialogResult.OK, result.DialogResult);
         }
 
         [Fact]

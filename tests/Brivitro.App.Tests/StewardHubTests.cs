@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using Brivitro.App.StewardHub.Forms;
-using Brivitro.App.Tools;
 using Brivitro.App.UserControls.WindowControls;
 using Brivitro.SQLServerExpressInstaller.Tests;
 using Moq;
@@ -22,8 +21,7 @@ namespace Brivitro.App.Tests
             try
             {
                 // Signed in to the repository: its connection is set before the program's services are made.
-                StaticData.BrivitroConnectionDetails = new ConnectionDetails(CommandsFileTests.UnreachableRepository);
-                CommandsFileTests.UseUnreachableRepository();
+                MainWindowTests.BeginBehindTheLicence();
 
                 // Its services read the repository's settings, and its tree starts from the repository's custom fields.
                 var exception = Assert.ThrowsAny<Exception>(() =>
@@ -35,7 +33,7 @@ namespace Brivitro.App.Tests
             }
             finally
             {
-                StaticData.BrivitroConnectionDetails = new ConnectionDetails();
+                StaticData.ClearRepositoryData();
                 CommandsFileTests.ForgetRepository();
             }
         }

@@ -155,6 +155,9 @@ namespace Brivitro.App.Forms
             recentBarSubItem.ItemLinks.Add(openRecentBarButtonItem);
         }
 
+        /// <summary>
+        /// The Term menu lists the term types read from the repository, each adding a term of its type.
+        /// </summary>
         public void SetAddTermDropDownMenu(bool loadTermTypes, bool forceReloadTermTypes)
         {
             if (loadTermTypes && forceReloadTermTypes)
@@ -163,6 +166,12 @@ namespace Brivitro.App.Forms
             }
 
             addTermBarSubItem.Enabled = HasFunctionality(FunctionalityEnum.Functionality.Glossary);
+            if (loadTermTypes && mainControl != null)
+            {
+                addTermBarSubItem.ClearLinks();
+                addTermBarSubItem.AddItems(mainControl.GlossarySupport.GetTermTypesBarButtonItems(ribbonControl.Manager,
+                    (s, e) => Handle(() => mainControl.AddTerm(e.Item.Tag as Brivitro.Repository.EntityFrameworkModel.Models.GlossaryTermTypes)), true));
+            }
         }
 
         public void SetSuggestedDescriptions()
@@ -412,6 +421,7 @@ namespace Brivitro.App.Forms
             try
             {
                 await navigationController.InitNavigationAsync();
+                SetAddTermDropDownMenu(true, false);
                 mainControl?.GoHome();
                 mainControl?.OpenNodeFromUrlProtocol();
             }

@@ -1,4 +1,5 @@
 using Brivitro.App.LoginFormTools.Tools.Enums;
+using Brivitro.App.Tools;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.CustomControls;
 using Brivitro.Data.Commands.Enums;
@@ -198,7 +199,7 @@ namespace Brivitro.App.LoginFormTools
             try
             {
                 Cursor = Cursors.WaitCursor;
-                StaticData.Initialize(DatabaseType.SqlServer, builder.ConnectionString, new GeneralMessageBoxProvider(this));
+                OpenRepository(builder.ConnectionString);
                 DialogResult = DialogResult.OK;
                 Close();
             }
@@ -211,6 +212,17 @@ namespace Brivitro.App.LoginFormTools
             {
                 Cursor = Cursors.Default;
             }
+        }
+
+        /// <summary>
+        /// Points the program at the repository as a commands file's run does: its connection details, the connection of
+        /// the unit of work made before the sign-in, then its commands and its server, which is asked last.
+        /// </summary>
+        public void OpenRepository(string connectionString)
+        {
+            StaticData.BrivitroConnectionDetails = new ConnectionDetails(connectionString);
+            StaticData.UnitOfWork.ChangeConnection(connectionString);
+            StaticData.Initialize(DatabaseType.SqlServer, connectionString, new GeneralMessageBoxProvider(this));
         }
 
         private void CancelSimpleButton_Click(object sender, EventArgs e)

@@ -4,6 +4,7 @@ using Brivitro.Log.Error;
 using Brivitro.Shared.Tools.Exceptions;
 using System;
 using System.Data.Common;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Windows.Forms;
@@ -111,15 +112,42 @@ namespace Brivitro.App.Tools.Exceptions
         private DialogResult? Show(MessageBoxButtons buttons, MessageBoxIcon icon, int numberOfSelectedButton, Action updateUI, Form owner, MessageBoxParameters parameters)
         {
             updateUI?.Invoke();
-            var text = string.IsNullOrEmpty(Details) ? Message : Message + Environment.NewLine + Environment.NewLine + Details;
+            if (!string.IsNullOrEmpty(Details))
+            {
+                DialogResult = ShowWithDetails(buttons, numberOfSelectedButton, owner);
+                return DialogResult;
+            }
             if (parameters?.Image != null && icon == MessageBoxIcon.None)
             {
                 icon = MessageBoxIcon.Information;
             }
             DialogResult = owner != null
-                ? MessageBox.Show(owner, text, Title, buttons, icon, DefaultButton(numberOfSelectedButton))
-                : MessageBox.Show(text, Title, buttons, icon, DefaultButton(numberOfSelectedButton));
+                ? MessageBox.Show(owner, Message, Title, buttons, icon, DefaultButton(numberOfSelectedButton))
+                : MessageBox.Show(Message, Title, buttons, icon, DefaultButton(numberOfSelectedButton));
             return DialogResult;
+        }
+
+        /// <summary>
+        /// The message and its details in a text that scrolls, in a box within the screen however long they are, with the
+        /// buttons under it.
+        /// </summary>
+        private DialogResult ShowWithDetails(MessageBoxButtons buttons, int numberOfSelectedButton, Form owner)
+        {
+            var screen = (owner != null ? Screen.FromControl(owner) : Screen.PrimaryScreen).WorkingArea;
+            using var form = new Form
+            {
+                Text = Title, StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false,
+                Size = new System.Drawing.Size(Math.Min(720, screen.Width), Math.Min(480, screen.Height))
+            };
+            var boxButtons = Results(buttons).Select(result => new Button { Text = result.ToString(), DialogResult = result }).ToArray();
+            var buttonsPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
+            buttonsPanel.Controls.AddRange(Enumerable.Reverse(boxButtons).ToArray());
+            form.Controls.Add(new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical,
+                Text = Message + Environment.NewLine + Environment.NewLine + Details });
+            form.Controls.Add(buttonsPanel);
+            form.AcceptButton = boxButtons.First(x => x.DialogResult == DefaultResult(buttons, numberOfSelectedButton));
+            form.ActiveControl = (Button)form.AcceptButton;
+            return owner != null ? form.ShowDialog(owner) : form.ShowDialog();
         }
 
         private void ThrowIfNotDbException()
@@ -153,30 +181,31 @@ namespace Brivitro.App.Tools.Exceptions
         /// </summary>
         private static DialogResult DefaultResult(MessageBoxButtons buttons, int numberOfSelectedButton)
         {
-            DialogResult[] results;
+            var results = Results(buttons);
+            var index = Math.Min(Math.Max(numberOfSelectedButton, 1), results.Length) - 1;
+            return results[index];
+        }
+
+        /// <summary>
+        /// The answers of the buttons, in their order.
+        /// </summary>
+        private static DialogResult[] Results(MessageBoxButtons buttons)
+        {
             switch (buttons)
             {
                 case MessageBoxButtons.OKCancel:
-                    results = new[] { System.Windows.Forms.DialogResult.OK, System.Windows.Forms.DialogResult.Cancel };
-                    break;
+                    return new[] { System.Windows.Forms.DialogResult.OK, System.Windows.Forms.DialogResult.Cancel };
                 case MessageBoxButtons.AbortRetryIgnore:
-                    results = new[] { System.Windows.Forms.DialogResult.Abort, System.Windows.Forms.DialogResult.Retry, System.Windows.Forms.DialogResult.Ignore };
-                    break;
+                    return new[] { System.Windows.Forms.DialogResult.Abort, System.Windows.Forms.DialogResult.Retry, System.Windows.Forms.DialogResult.Ignore };
                 case MessageBoxButtons.YesNoCancel:
-                    results = new[] { System.Windows.Forms.DialogResult.Yes, System.Windows.Forms.DialogResult.No, System.Windows.Forms.DialogResult.Cancel };
-                    break;
+                    return new[] { System.Windows.Forms.DialogResult.Yes, System.Windows.Forms.DialogResult.No, System.Windows.Forms.DialogResult.Cancel };
                 case MessageBoxButtons.YesNo:
-                    results = new[] { System.Windows.Forms.DialogResult.Yes, System.Windows.Forms.DialogResult.No };
-                    break;
+                    return new[] { System.Windows.Forms.DialogResult.Yes, System.Windows.Forms.DialogResult.No };
                 case MessageBoxButtons.RetryCancel:
-                    results = new[] { System.Windows.Forms.DialogResult.Retry, System.Windows.Forms.DialogResult.Cancel };
-                    break;
+                    return new[] { System.Windows.Forms.DialogResult.Retry, System.Windows.Forms.DialogResult.Cancel };
                 default:
-                    results = new[] { System.Windows.Forms.DialogResult.OK };
-                    break;
+                    return new[] { System.Windows.Forms.DialogResult.OK };
             }
-            var index = Math.Min(Math.Max(numberOfSelectedButton, 1), results.Length) - 1;
-            return results[index];
         }
     }
 }

@@ -93,6 +93,7 @@ namespace Brivitro.App.UserControls.WindowControls
 
         void AddBusinessDomain();
         void AddGlossary();
+        void AddTerm(Brivitro.Repository.EntityFrameworkModel.Models.GlossaryTermTypes termType);
         void AddConstraintHandler();
         void AddDatabase();
         /// <summary>

@@ -130,7 +130,9 @@ namespace Brivitro.App.UserControls.WindowControls
 
             navigationPanel = new Panel { Dock = DockStyle.Fill, Name = "navigationPanel" };
             objectPanel = new Panel { Dock = DockStyle.Fill, Name = "objectPanel" };
-            splitContainer = new SplitContainer { Dock = DockStyle.Fill, Name = "splitContainer", SplitterDistance = 300 };
+            splitContainer = new SplitContainer { Dock = DockStyle.Fill, Name = "splitContainer", FixedPanel = FixedPanel.Panel1 };
+            // The trees' width is set once the control has its size: before, it would be cut to the default size's.
+            Load += (s, e) => splitContainer.SplitterDistance = 300;
             splitContainer.Panel1.Controls.Add(navigationPanel);
             splitContainer.Panel2.Controls.Add(objectPanel);
             Controls.Add(splitContainer);
@@ -253,6 +255,19 @@ namespace Brivitro.App.UserControls.WindowControls
         public void AddBusinessDomain() => AddContainer(BusinessDomainSupport);
         public void AddGlossary() => AddContainer(GlossarySupport);
         public void AddDataDomain() => AddContainer(DataDomainSupport);
+
+        /// <summary>
+        /// Adds a term of the type to the glossary open in the navigation; with none open, a glossary is added first, as
+        /// for a term made from objects.
+        /// </summary>
+        public void AddTerm(Brivitro.Repository.EntityFrameworkModel.Models.GlossaryTermTypes termType)
+        {
+            if (ContinueAfterPossibleChanges() && (navigationController.ContainerNode?.ObjectType == SharedObjectTypeEnum.ObjectType.Glossary
+                || containerManager.StartAddingNewContainer(GlossarySupport, null, false, FindForm()) != null))
+            {
+                lifetimeScope.Resolve<IObjectsAddingManager>().AddGlossaryEntryFromNode(FindForm(), navigationController.ContainerNode, out _, initialType: termType);
+            }
+        }
         public void AddManualDatabase() => AddContainer(ManualDatabaseSupport);
         public void AddManualReporting() => AddContainer(ManualReportingSupport);
 
