@@ -33,6 +33,15 @@ using Brivitro.App.Workflows;
 using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Glossaries.Terms;
 using Brivitro.App.Glossaries;
+using Brivitro.App.Helpers.PopupMenuButtons;
+using Brivitro.App.Tools.Exceptions;
+using Brivitro.App.UserControls.Columns;
+using Brivitro.App.UserControls.DataLineage;
+using Brivitro.App.UserControls.LookupValues;
+using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.PanelControls;
+using Brivitro.App.UserControls.SummaryControls;
+using Brivitro.Import.Interfaces.Exceptions;
 
 namespace Brivitro.App
 {
@@ -99,6 +108,15 @@ namespace Brivitro.App
             // it is resolved from the root and kept for the life of the container.
             builder.RegisterType<MetaselvaTixtorUserControl>().AsImplementedInterfaces().InstancePerLifetimeScope();
             builder.RegisterType<MetaselvaTixtorUserControlProvider>().AsImplementedInterfaces().SingleInstance();
+            // The page of an opened node and the tabs it is built from, new for each node and owned by the page; their term
+            // adding and tree menu buttons as the main control's trees have them.
+            builder.RegisterTypes(typeof(ObjectPageUserControl), typeof(ColumnsUserControl), typeof(DataLineageUserControl), typeof(AllLookupValuesUserControl),
+                typeof(ApprovedLookupValuesUserControl), typeof(ForReviewLookupValuesUserControl), typeof(RejectedLookupValuesUserControl),
+                typeof(DomainLinkableSummaryUserControl)).AsSelf().InstancePerDependency().ExternallyOwned();
+            builder.Register(c => new TermAddingManager(c.Resolve<IContainerManager>(), c.Resolve<IObjectsAddingManager>(), c.Resolve<IMetaselvaTixtorUserControl>().GlossarySupport,
+                c.Resolve<INavigationController>(), c.Resolve<IUnitOfWork>(), c.Resolve<IGlossaryMappingService>())).As<ITermAddingManager>().InstancePerLifetimeScope();
+            builder.RegisterType<PopupMenuButtonsProvider>().As<IPopupMenuButtonsProvider>()
+                .WithParameter(TypedParameter.From<IExceptionHandler>(new DefaultDesktopHandler())).InstancePerLifetimeScope();
             // The object pane the main control and the trees of its scope share.
             builder.RegisterType<ObjectViewer.OpenedObjectViewer>().AsSelf().AsImplementedInterfaces().InstancePerLifetimeScope();
             builder.RegisterType<NavigationDataLayerController>().AsImplementedInterfaces().InstancePerLifetimeScope();

@@ -43,7 +43,7 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>A tree node of the given kind.</summary>
-        private class Node : DBTreeNode
+        internal class Node : DBTreeNode
         {
             public Node(SharedObjectTypeEnum.ObjectType objectType) => ObjectType = objectType;
         }

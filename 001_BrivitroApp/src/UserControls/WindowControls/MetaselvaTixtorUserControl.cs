@@ -228,6 +228,11 @@ namespace Brivitro.App.UserControls.WindowControls
             GoingToNodeInProgress = true;
             try
             {
+                // The page shown before goes with its tabs.
+                foreach (var shownPanel in objectPanel.Controls.OfType<BasePanelControl>().Where(x => x != control).ToList())
+                {
+                    shownPanel.Dispose();
+                }
                 objectPanel.Controls.Clear();
                 if (control != null)
                 {
@@ -671,10 +676,17 @@ namespace Brivitro.App.UserControls.WindowControls
                 lifetimeScope.Resolve<INavigationDataLayerController>(), lifetimeScope.Resolve<IMenuProgressController>(), CustomFieldsSupport);
         }
 
+        /// <summary>
+        /// Shows the page of the opened tree node (none for the nodes without one) and reads its object.
+        /// </summary>
         public void OpenPageControl(bool showControl = true, DevExpress.XtraTreeList.Nodes.TreeListNode treeNode = null, Data.MetadataServer.Model.DependencyRow.DependencyNodeCommonType? dependencyType = null, string filterColumn = null)
         {
             if (treeNode != null)
             {
+                var node = treeNode.ToDBTreeNode();
+                var page = ObjectPageUserControl.Shows(node) ? lifetimeScope.Resolve<ObjectPageUserControl>(TypedParameter.From(node)) : null;
+                ShowObjectControl(page, node);
+                page?.ReadObject();
                 objectViewer.Open(null, treeNode);
             }
             objectPanel.Visible = showControl;
