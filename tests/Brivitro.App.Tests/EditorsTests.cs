@@ -33,8 +33,6 @@ namespace Brivitro.App.Tests
         public EditorsTests()
         {
             MainWindowTests.BeginBehindTheLicence();
-            // As the start form and the command-line import take it.
-            StaticData.UnitOfWork = BrivitroDesktopController.Container.Resolve<Data.MetadataServer.IUnitOfWork>();
         }
 
         public void Dispose()

@@ -31,7 +31,6 @@ namespace Brivitro.App.Tests
         private static MainForm OpenMainWindow(out ILifetimeScope scope)
         {
             MainWindowTests.BeginBehindTheLicence();
-            StaticData.UnitOfWork = BrivitroDesktopController.Container.Resolve<Data.MetadataServer.IUnitOfWork>();
             scope = MainWindowTests.ScopeWithoutSettings();
             var presenter = scope.Resolve<Forms.Tools.IPresenterProvider>().GetPresenter<Presenters.IMainFormPresenter, IMainForm>().Value;
             presenter.SetFormParameters(BrivitroDesktopController.Container.Resolve<StartForm>(), scope.Resolve<Tools.URLProtocol.IUrlProtocolService>());
