@@ -59,7 +59,7 @@ namespace Brivitro.App.Tests
 
             Assert.Equal(new[] { "public.big_orders VIEW", "public.close_orders PROCEDURE", "public.customers TABLE", "public.order_count FUNCTION",
                 "public.orders TABLE", "public.orders_set_status FUNCTION" }, m.Objects);
-            Assert.Equal(11, m.Columns.Count);
+            Assert.Equal(12, m.Columns.Count);
             Assert.Contains("customers.created_at timestamp without time zone NOT NULL now()", m.Columns);
             Assert.Contains("orders.status character varying(20) NULL ", m.Columns);
             Assert.Equal(new[] { "customers.customers_email_key U email", "customers.customers_pkey P customer_id", "orders.orders_customer_status_key U customer_id",

@@ -9,6 +9,7 @@ using Brivitro.App.DataProfiling.Models;
 using Brivitro.App.DataProfiling.Tools;
 using Brivitro.App.DataQuality.Services;
 using Brivitro.DataQuality.Models;
+using Brivitro.DataSources.Commands;
 using Brivitro.DataQuality.Services;
 using Brivitro.DataSources.Common.Enums;
 using Brivitro.DataSources.Factories;
@@ -55,15 +56,22 @@ namespace Brivitro.App.Tests
             return column;
         }
 
-        [Theory]
-        [MemberData(nameof(Servers))]
-        public async Task Profiling_a_column_gives_its_counts_values_and_sample(SharedDatabaseTypeEnum.DatabaseType type)
+        /// <summary>The profiling commands of the source as the profiling form makes them.</summary>
+        private static (CommandsSet, ProfilingDatabaseTypeEnum.ProfilingDatabaseType, string) Profiling(SharedDatabaseTypeEnum.DatabaseType type)
         {
             var (databaseRow, schema) = Source(type);
             var profilingType = ProfilingDatabaseTypeEnum.GetProfilingDatabaseTypeEnum(databaseRow.Type, databaseRow.IsCustomConnector);
             var commandsSet = CommandsFactory.GetDbConnectionCommands(profilingType, ConnectionDataHelper.Get(profilingType, databaseRow),
                 CommandsWithTimeout.Timeout, databaseRow.Connection);
             commandsSet.KeepAndUseOneConnectionInProfiling();
+            return (commandsSet, profilingType, schema);
+        }
+
+        [Theory]
+        [MemberData(nameof(Servers))]
+        public async Task Profiling_a_column_gives_its_counts_values_and_sample(SharedDatabaseTypeEnum.DatabaseType type)
+        {
+            var (commandsSet, profilingType, schema) = Profiling(type);
 
             var email = Column(schema, "customers", "email", "varchar(200)", TopAllRandomEnum.TOP);
             Assert.Equal(4, await DataProfiler.GetTableRowCounterAsync(email.Table, CancellationToken.None, commandsSet));
@@ -82,6 +90,20 @@ namespace Brivitro.App.Tests
             Assert.False(total.ErrorOccurred, total.ErrorMessage);
             Assert.Equal<(long?, long?, long?, double?, double?)>((4, 0, 4, 20.5, 250), (totals.RowCount, totals.ValuesNullRowCount, totals.ValuesDistinctRowCount, totals.ValueMin, totals.ValueMax));
             Assert.Equal(new[] { 20.5m, 99.99m, 120m, 250m }, total.ObjectSampleData.Values.Select(row => System.Convert.ToDecimal(row.Single())).OrderBy(x => x));
+        }
+
+        [Fact]
+        public async Task Profiling_a_PostgreSql_date_column_gives_its_range_and_values()
+        {
+            var (commandsSet, profilingType, schema) = Profiling(SharedDatabaseTypeEnum.DatabaseType.PostgreSql);
+
+            var orderedOn = Column(schema, "orders", "ordered_on", "date", TopAllRandomEnum.TOP);
+            var dates = await DataProfiler.GetColumnProfiledDataModelAsync(orderedOn, commandsSet, profilingType, new CancellationTokenSource(), null, ProfilingType.Full);
+
+            Assert.False(orderedOn.ErrorOccurred, orderedOn.ErrorMessage);
+            Assert.Equal<(long?, long?, System.DateTime?, System.DateTime?)>((1, 2, new(2024, 1, 15), new(2024, 3, 1)),
+                (dates.ValuesNullRowCount, dates.ValuesDistinctRowCount, dates.ValueMinDate, dates.ValueMaxDate));
+            Assert.Equal(2, orderedOn.FieldMostCommonlyUsedValues.Count());
         }
 
         [Theory]

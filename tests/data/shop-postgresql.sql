@@ -13,6 +13,7 @@ CREATE TABLE orders (
     customer_id integer NOT NULL REFERENCES customers (customer_id),
     total numeric(10, 2) NOT NULL,
     status varchar(20),
+    ordered_on date,
     CONSTRAINT orders_customer_status_key UNIQUE (customer_id, order_id)
 );
 
@@ -36,8 +37,8 @@ INSERT INTO customers (customer_id, name, email) VALUES
     (3, 'Carl', 'carl-at-example'),
     (4, 'Dorothy Jones', 'dorothy@example.com');
 
-INSERT INTO orders (order_id, customer_id, total, status) VALUES
-    (10, 1, 250.00, 'open'),
-    (11, 1, 20.50, 'closed'),
-    (12, 2, 99.99, 'open'),
-    (13, 4, 120.00, NULL);
+INSERT INTO orders (order_id, customer_id, total, status, ordered_on) VALUES
+    (10, 1, 250.00, 'open', '2024-03-01'),
+    (11, 1, 20.50, 'closed', '2024-01-15'),
+    (12, 2, 99.99, 'open', '2024-03-01'),
+    (13, 4, 120.00, NULL, NULL);
