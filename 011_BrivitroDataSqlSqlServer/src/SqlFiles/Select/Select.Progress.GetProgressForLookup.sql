@@ -1,4 +1,5 @@
 -- The progress of one lookup (@id): its documentation progress, as points earned of a total: a described part earns its point.
+-- A value's status is stored as the character of the code of its state: 1 approved, 2 for review, 3 rejected.
 SELECT x.[object_points] + x.[approved_lookup_values_points] AS [points],
     x.[total_object_points] + x.[total_approved_lookup_values_points] AS [total],
     x.[object_points], x.[total_object_points], x.[columns_points], x.[total_columns_points], x.[tr_fk_relations_points], x.[total_tr_fk_relations_points], x.[tr_pk_relations_points], x.[total_tr_pk_relations_points],
@@ -18,11 +19,11 @@ FROM (
             0 AS [total_keys_points],
         0 AS [parameters_points],
             0 AS [total_parameters_points],
-        (SELECT COUNT(*) FROM [lookups_values] lv WHERE lv.[lookup_id] = o.[lookup_id] AND lv.[status] = 'APPROVED') AS [approved_lookup_values_points],
+        (SELECT COUNT(*) FROM [lookups_values] lv WHERE lv.[lookup_id] = o.[lookup_id] AND UNICODE(lv.[status]) = 1) AS [approved_lookup_values_points],
             (SELECT COUNT(*) FROM [lookups_values] lv WHERE lv.[lookup_id] = o.[lookup_id]) AS [total_approved_lookup_values_points],
-        (SELECT COUNT(*) FROM [lookups_values] lv WHERE lv.[lookup_id] = o.[lookup_id] AND lv.[status] = 'FOR_REVIEW') AS [review_lookup_values_points],
+        (SELECT COUNT(*) FROM [lookups_values] lv WHERE lv.[lookup_id] = o.[lookup_id] AND UNICODE(lv.[status]) = 2) AS [review_lookup_values_points],
             (SELECT COUNT(*) FROM [lookups_values] lv WHERE lv.[lookup_id] = o.[lookup_id]) AS [total_review_lookup_values_points],
-        (SELECT COUNT(*) FROM [lookups_values] lv WHERE lv.[lookup_id] = o.[lookup_id] AND lv.[status] = 'REJECTED') AS [lookup_rejected_values_points],
+        (SELECT COUNT(*) FROM [lookups_values] lv WHERE lv.[lookup_id] = o.[lookup_id] AND UNICODE(lv.[status]) = 3) AS [lookup_rejected_values_points],
             (SELECT COUNT(*) FROM [lookups_values] lv WHERE lv.[lookup_id] = o.[lookup_id]) AS [total_rejected_lookup_values_points]
     FROM [lookups] o
     WHERE o.[lookup_id] = @id
