@@ -81,6 +81,16 @@ namespace Brivitro.Shared.Tests
         }
 
         [Fact]
+        public void ImportedObjectsAreStoredAndReadBackAsDbms()
+        {
+            // The synchronization texts store an imported object (and its columns, keys...) as DBMS.
+            Assert.Equal(UserTypeEnum.UserType.AutoExtracted, UserTypeEnum.ObjectToType("DBMS"));
+            Assert.Equal(UserTypeEnum.UserType.Database, UserTypeEnum.ObjectToType("DBMS"));
+            Assert.Equal("DBMS", UserTypeEnum.TypeToString(UserTypeEnum.UserType.Database));
+            Assert.Equal(UserTypeEnum.UserType.User, UserTypeEnum.ObjectToType(UserTypeEnum.TypeToString(UserTypeEnum.UserType.User)));
+        }
+
+        [Fact]
         public void FlowDirectionIsStoredAsInAndOut()
         {
             Assert.Equal("IN", FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow));

@@ -37,10 +37,12 @@ namespace Brivitro.Shared.Enums
             var codes = codesByType.GetOrAdd(typeof(T), _ =>
             {
                 var map = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                foreach (T member in Enum.GetValues(typeof(T)))
+                // By name, so that a member sharing another's value is read under its own name too.
+                foreach (string name in Enum.GetNames(typeof(T)))
                 {
-                    map[member.ToString()] = member;
-                    string memberCode = ToCode(member);
+                    var member = Enum.Parse<T>(name);
+                    map[name] = member;
+                    string memberCode = string.Join("_", SplitWords(name)).ToUpperInvariant();
                     if (!map.ContainsKey(memberCode))
                     {
                         map[memberCode] = member;

@@ -5,7 +5,8 @@ using System.Linq;
 namespace Brivitro.Shared.Enums
 {
     /// <summary>
-    /// Who created or changed a repository object; stored as an upper-case code (SynchronizationNewObject is "SYNCHRONIZATION_NEW_OBJECT").
+    /// Who created or changed a repository object; stored as an upper-case code (SynchronizationNewObject is "SYNCHRONIZATION_NEW_OBJECT"),
+    /// except an object imported from its source, which the synchronization stores as "DBMS".
     /// </summary>
     public static class UserTypeEnum
     {
@@ -22,7 +23,6 @@ namespace Brivitro.Shared.Enums
             Calculated,
             CloudAgent,
             Custom,
-            Database,
             DataLineageAutomation,
             DdlTrigger,
             Default,
@@ -59,12 +59,16 @@ namespace Brivitro.Shared.Enums
             Unknown,
             User,
             Web,
-            Website
+            Website,
+            // An imported object's parts (columns, keys, relations...) name the same source.
+            Database = AutoExtracted
         }
+
+        private const string AutoExtractedCode = "DBMS";
 
         public static string TypeToString(UserType? userType)
         {
-            return userType.HasValue ? EnumCodes.ToCode(userType.Value) : null;
+            return userType == UserType.AutoExtracted ? AutoExtractedCode : userType.HasValue ? EnumCodes.ToCode(userType.Value) : null;
         }
 
         /// <summary>
@@ -72,7 +76,9 @@ namespace Brivitro.Shared.Enums
         /// </summary>
         public static UserType? ObjectToType(object userType)
         {
-            return userType == null || userType is DBNull ? null : EnumCodes.FromCode<UserType>(userType.ToString());
+            return userType == null || userType is DBNull ? null
+                : string.Equals(userType.ToString().Trim(), AutoExtractedCode, StringComparison.OrdinalIgnoreCase) ? UserType.AutoExtracted
+                : EnumCodes.FromCode<UserType>(userType.ToString());
         }
     }
 }
