@@ -19,8 +19,10 @@ namespace Brivitro.App.Tests
     public class DocumentationExportTests
     {
         [Fact]
-        public void HtmlExport_OfADocumentation_ReadsBackItsTableAndColumns()
+        public void HtmlExport_OfADocumentation_ReadsBackItsTablesColumnsAndRelations()
         {
+            // The program's object types, as its start registers them.
+            BrivitroDesktopController.RegisterServices();
             var documentation = new Mock<IDocumentation>();
             var documentationObjects = documentation.As<IObjectWithLinkedObjects>();
             documentation.SetupGet(x => x.Id).Returns(7);
@@ -42,7 +44,22 @@ namespace Brivitro.App.Tests
             table.SetupGet(x => x.Documentation).Returns(documentation.Object);
             table.SetupGet(x => x.CustomFields).Returns(new List<ICustomField>());
             table.SetupGet(x => x.Columns).Returns(new List<IColumn> { column.Object });
-            documentationObjects.SetupGet(x => x.Tables).Returns(new List<ITable> { table.Object });
+            // Orders refer to their customer.
+            var relation = new Mock<IRelation>();
+            relation.SetupGet(x => x.Id).Returns(21);
+            relation.SetupGet(x => x.Name).Returns("orders_customer_fkey");
+            relation.SetupGet(x => x.PrimaryModel).Returns(table.Object);
+            relation.SetupGet(x => x.PrimaryModelType).Returns(SharedObjectTypeEnum.ObjectType.Table);
+            relation.SetupGet(x => x.CustomFields).Returns(new List<ICustomField>());
+            var orders = new Mock<ITable>();
+            orders.SetupGet(x => x.Id).Returns(13);
+            orders.SetupGet(x => x.Schema).Returns("public");
+            orders.SetupGet(x => x.Name).Returns("orders");
+            orders.SetupGet(x => x.ObjectType).Returns(SharedObjectTypeEnum.ObjectType.Table);
+            orders.SetupGet(x => x.Documentation).Returns(documentation.Object);
+            orders.SetupGet(x => x.CustomFields).Returns(new List<ICustomField>());
+            orders.SetupGet(x => x.Relations).Returns(new List<IRelation> { relation.Object });
+            documentationObjects.SetupGet(x => x.Tables).Returns(new List<ITable> { table.Object, orders.Object });
             var repository = new Mock<IRepository>();
             repository.Setup(x => x.GetDocumentations()).Returns(new List<IDocumentation> { documentation.Object });
             repository.Setup(x => x.GetGlossaries()).Returns(new List<IGlossary>());
@@ -60,11 +77,16 @@ namespace Brivitro.App.Tests
                 Assert.False(File.Exists(Path.Combine(folder, "template.json")));
                 var menu = JObject.Parse(File.ReadAllText(Path.Combine(folder, "data", "menu.json")));
                 Assert.Contains(menu.Descendants().OfType<JObject>(), x => (string)x["menu_type"] == "documentation" && (string)x["name"] == "Shop");
-                var tableItem = Assert.Single(menu.Descendants().OfType<JObject>(), x => (string)x["menu_type"] == "table");
-                var tableData = JObject.Parse(File.ReadAllText(Path.Combine(folder, "data", "objects", (string)tableItem["id"] + ".json")));
+                string TableId(string name) => (string)Assert.Single(menu.Descendants().OfType<JObject>(), x => (string)x["menu_type"] == "table" && ((string)x["name"]).EndsWith(name))["id"];
+                JObject TableData(string name) => JObject.Parse(File.ReadAllText(Path.Combine(folder, "data", "objects", TableId(name) + ".json")));
+                var tableData = TableData("customers");
                 Assert.Equal("People who order", (string)tableData["description"]);
                 var columnData = Assert.Single((JArray)tableData["columns"]);
                 Assert.Equal(("email", "text", "Where we write to them"), ((string)columnData["name"], (string)columnData["data_type"], (string)columnData["description"]));
+                // A relation gives its name and the object on its primary key side, and nothing of the model behind it.
+                var relationData = Assert.Single((JArray)TableData("orders")["relations"]);
+                Assert.Equal(new[] { "custom_fields", "description", "id", "name", "primary_object", "title" }, ((JObject)relationData).Properties().Select(x => x.Name).OrderBy(x => x));
+                Assert.Equal(TableId("customers"), (string)relationData["primary_object"]["id"]);
             }
             finally
             {

@@ -11,7 +11,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Parts
     /// </summary>
     internal class Key
     {
-        public IKey Model { get; }
+        internal IKey Model { get; }
 
         [JsonProperty("id")]
         public int Id => Model.Id;

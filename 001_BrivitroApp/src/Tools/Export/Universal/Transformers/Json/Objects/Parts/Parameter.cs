@@ -10,7 +10,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Parts
     /// </summary>
     internal class Parameter
     {
-        public IParameter Model { get; }
+        internal IParameter Model { get; }
 
         [JsonProperty("id")]
         public int Id => Model.Id;

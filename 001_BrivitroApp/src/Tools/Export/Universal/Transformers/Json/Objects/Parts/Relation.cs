@@ -10,7 +10,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Parts
     /// </summary>
     internal class Relation
     {
-        public IRelation Model { get; }
+        internal IRelation Model { get; }
 
         [JsonProperty("id")]
         public int Id => Model.Id;

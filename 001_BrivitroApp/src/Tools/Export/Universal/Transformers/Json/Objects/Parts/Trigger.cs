@@ -10,7 +10,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Parts
     /// </summary>
     internal class Trigger
     {
-        public ITrigger Model { get; }
+        internal ITrigger Model { get; }
 
         [JsonProperty("id")]
         public int Id => Model.Id;
