@@ -30,7 +30,7 @@ namespace Brivitro.App.Tests
     [Collection(nameof(StaticData))]
     public class CommandsFileTests
     {
-        internal const string RepositoryFailure = "(?i)sql ?server";
+        internal const string RepositoryFailure = "establishing a connection to SQL Server";
 
         internal const string UnreachableRepository = "Server=127.0.0.1,1;Database=Brivitro;User Id=sa;Password=secret;Connect Timeout=2;TrustServerCertificate=true";
 
@@ -175,7 +175,7 @@ namespace Brivitro.App.Tests
                 var row = new DatabaseRow(DatabaseType.MySql, db.Database, db.Database, db.Host, db.User, db.Password, false, 1, null, null, db.Port.ToString());
 
                 Assert.False(processor.ImportDatabase(new XmlImport(), row, new NoHandlingHandler()));
-                // What stops it is the repository: its SQL text (Brivitro.Data.Sql.SqlServer) or its server (SQL Server).
+                // What stops it is the repository: its server (SQL Server) is not reached.
                 Assert.Contains("Unable to import.", File.ReadAllText(logFile));
                 Assert.Matches(RepositoryFailure, File.ReadAllText(logFile));
 

@@ -68,7 +68,7 @@ namespace Brivitro.App.Tests
         private static void StopsAtTheRepository(Func<bool> import)
         {
             var exception = Assert.ThrowsAny<Exception>(() => import());
-            Assert.Matches("(?i)sql ?server", exception.ToString());
+            Assert.Matches(CommandsFileTests.RepositoryFailure, exception.ToString());
         }
 
         /// <summary>
