@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Core.Tools.Exceptions;
 using Brivitro.App.Core.Tools.FilePathProvider;
@@ -12,9 +15,11 @@ using Brivitro.App.Tools.CommandLine.ImportCommand;
 using Brivitro.App.Tools.CommandLine.Xml;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.ConfigurationFileHelperLibrary;
+using Brivitro.Import.Tools.CommandLine.Common;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Import.Tools.SqlCommands;
 using Brivitro.Tests.Shared;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 using DatabaseType = Brivitro.Shared.Enums.SharedDatabaseTypeEnum.DatabaseType;
 using CommandsLog = Brivitro.App.Tools.CommandLine.Tools.Log;
@@ -191,6 +196,43 @@ namespace Brivitro.App.Tests
             {
                 ForgetRepository();
                 File.Delete(logFile);
+            }
+        }
+
+        /// <summary>
+        /// Behind the licence: a commands run whose second command names another repository points its unit of work at
+        /// that one, as its SQL texts; each command stops at its repository's server, which closes the connection (one
+        /// that is not there keeps the program waiting for it).
+        /// </summary>
+        [Fact]
+        public void CommandsRun_WithASecondRepository_WorksOnIt()
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            _ = Task.Run(async () => { while (true) (await server.AcceptTcpClientAsync()).Close(); });
+            try
+            {
+                BrivitroDesktopController.RegisterServices();
+                CmdImportController.SetupStaticData();
+                CmdImportController.SetupForCmdImport();
+                var processor = new ExportProcessor(new CommandsLog(Path.Combine(folder, "export.log")), Path.Combine(folder, "export.brivitrocmd"));
+                var host = server.LocalEndpoint.ToString().Replace(':', ',');
+                foreach (var repository in new[] { "First", "Second" })
+                {
+                    var command = new ExportVersion2 { Format = ExportBase.FormatEnum.HTML, TemplatePath = "Default", OutputPath = folder,
+                        RepositoryConnection = new SqlServerConnection { Host = host, Database = repository, User = "sa", Password = new XmlTextObject("secret", false) } };
+                    Assert.Equal(1, processor.Process(command, new NoHandlingHandler(), null));
+                }
+
+                Assert.Contains("Initial Catalog=Second;", StaticData.UnitOfWork.DbContext.Database.GetConnectionString());
+                Assert.Contains("Unable to connect to the repository Second@", File.ReadAllText(Path.Combine(folder, "export.log")));
+            }
+            finally
+            {
+                server.Stop();
+                ForgetRepository();
+                Directory.Delete(folder, true);
             }
         }
 

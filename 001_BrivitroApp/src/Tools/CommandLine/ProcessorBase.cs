@@ -54,14 +54,15 @@ namespace Brivitro.App.Tools.CommandLine
             try
             {
                 var connectionString = command.RepositoryConnection.GetConnectionString(true, false, false);
-                StaticData.Initialize(command.RepositoryConnection.GetConnectionCommandType(), connectionString, new ConsoleMessageBoxProvider());
-                StaticData.BrivitroConnectionDetails = new ConnectionDetails(connectionString);
-                // A command line's unit of work is made before its repository is known; the
-                // scheduler agent's already holds the agent's repository.
-                if (string.IsNullOrEmpty(StaticData.UnitOfWork.DbContext.Database.GetConnectionString()))
+                // The unit of work follows the command's repository, as the SQL texts do: a command line's is made
+                // before its repository is known, and a command may name another repository than the one before. One
+                // already on this repository (the scheduler agent's) keeps its context.
+                if (StaticData.UnitOfWork.DbContext.Database.GetConnectionString() != connectionString)
                 {
                     StaticData.UnitOfWork.ChangeConnection(connectionString);
                 }
+                StaticData.Initialize(command.RepositoryConnection.GetConnectionCommandType(), connectionString, new ConsoleMessageBoxProvider());
+                StaticData.BrivitroConnectionDetails = new ConnectionDetails(connectionString);
                 if (!StaticData.LicenseHelper.CheckRepositoryVersion(ProgramVersion.Major, ProgramVersion.Minor, ProgramVersion.Build, out var message, out _))
                 {
                     Log.Write("Unable to connect to the repository " + command.RepositoryConnection.GetDatabaseFull() + ".", message);
