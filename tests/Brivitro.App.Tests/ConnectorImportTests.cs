@@ -1,14 +1,21 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using Autofac;
 using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data;
+using Brivitro.App.Data.MetadataServer;
+using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Connectors.Tests;
 using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools;
 using Brivitro.Model.Data.Object;
 using Brivitro.Model.Data.Tables.Columns;
+using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 using Xunit;
 
@@ -19,6 +26,7 @@ namespace Brivitro.App.Tests
     /// the row connects, its type's support gives the synchronizer, and the objects and columns are read as the import
     /// orchestrator reads them, up to its first repository write.
     /// </summary>
+    [Collection(nameof(StaticData))]
     public class ConnectorImportTests
     {
         private sealed class NoCustomFields : BaseCustomFieldsSupport
@@ -41,6 +49,64 @@ namespace Brivitro.App.Tests
                 row.TableRows.Add(ObjectRowFactory.CreateObjectRow(synchronizationObject, row.Id, row.HasMultipleSchemas, row.Type));
             var columns = synchronize.Commands.ColumnsQuery().SelectMany(query => synchronize.GetColumns(query, row.TableRows).SynchronizationColumns).ToList();
             return (row.TableRows.ToList(), columns, synchronize);
+        }
+
+        /// <summary>
+        /// The repository's part of a lineage, in memory: the OpenLineage events it holds, and no columns stored for the
+        /// imported objects yet.
+        /// </summary>
+        public class RepositoryInMemory : DispatchProxy
+        {
+            public OpenLineageEvents[] Events { get; set; }
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                var type = method.ReturnType;
+                if (method.Name.StartsWith("get_") && type.IsInterface)
+                {
+                    var part = DispatchProxy.Create(type, typeof(RepositoryInMemory));
+                    ((RepositoryInMemory)part).Events = Events;
+                    return part;
+                }
+                if (method.Name == nameof(Brivitro.Data.DataAccess.LocalDatabase.Repositories.IOpenLineageEventsRepository.GetCompletedRunEventsGroupedByRunId))
+                    return Events.GroupBy(x => x.RunId).ToList();
+                return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? Activator.CreateInstance(type) : null;
+            }
+        }
+
+        /// <summary>
+        /// Runs <paramref name="work"/> with the program's units of work on the repository holding <paramref name="events"/>.
+        /// </summary>
+        private static T OnRepository<T>(OpenLineageEvents[] events, Func<T> work)
+        {
+            var repository = DispatchProxy.Create<IConcurrentUnitOfWork, RepositoryInMemory>();
+            ((RepositoryInMemory)(object)repository).Events = events;
+            var factory = StaticData.ConcurrentUnitOfWorkFactory;
+            BrivitroDesktopController.RegisterServices();
+            using var scope = BrivitroDesktopController.Container.BeginLifetimeScope(builder =>
+                builder.Register(c => repository).As<IConcurrentUnitOfWork>().ExternallyOwned());
+            try
+            {
+                // The factory, made in the scope, is the one the program then takes.
+                scope.Resolve<IConcurrentUnitOfWorkFactory>();
+                return work();
+            }
+            finally
+            {
+                StaticData.ConcurrentUnitOfWorkFactory = factory;
+            }
+        }
+
+        /// <summary>
+        /// The processes of the lineage the import builds after its objects, as "inflows -> outflows"; the repository
+        /// held none of the objects, so the import found them all new.
+        /// </summary>
+        private static string Flows(SynchronizeDatabaseQuery synchronize, IEnumerable<ObjectRow> objects)
+        {
+            foreach (var objectRow in objects)
+                objectRow.SynchronizeState = SynchronizeStateEnum.SynchronizeState.New;
+            return string.Join("; ", synchronize.GetDataLineage(new DataLineageCache(), CancellationToken.None)
+                .Select(x => $"{string.Join(",", x.InflowRows.Select(f => f.ObjectName))} -> {string.Join(",", x.OutflowRows.Select(f => f.ObjectName))}").OrderBy(x => x));
         }
 
         private static string Filter(params string[] types) => "<Filter>" + string.Concat(types.Select(type => $"<Rule ObjectType=\"{type}\" RuleType=\"Include\" />")) + "</Filter>";
@@ -83,11 +149,13 @@ namespace Brivitro.App.Tests
         }
 
         [Fact]
-        public void Redash_ImportsQueriesAndTheirVisualizations()
+        public void Redash_ImportsQueriesVisualizationsAndDashboards_AndTheirLineage()
         {
             using var server = new LocalHttpServer((method, path, body) => path switch
             {
                 "/api/jobs" => (200, "{}"),
+                "/api/dashboards?page_size=250&page=1" => (200, "{\"results\":[{\"id\":\"3\",\"slug\":\"sales\",\"is_draft\":false}]}"),
+                "/api/dashboards/sales" => (200, "{\"id\":3,\"slug\":\"sales\",\"name\":\"Sales\",\"widgets\":[{\"visualization\":{\"id\":12,\"query\":{\"id\":5}}}]}"),
                 "/api/queries?page_size=250&page=1" => (200, "{\"results\":[{\"id\":5,\"name\":\"Orders\",\"latest_query_data_id\":9,\"is_draft\":false}]}"),
                 "/api/queries/5/results" => (200, "{\"query_result\":{\"id\":9,\"data_source_id\":1,\"data\":{\"columns\":[{\"name\":\"total\",\"type\":\"float\"}]}}}"),
                 "/api/queries/5" => (200, "{\"id\":5,\"name\":\"Orders\",\"latest_query_data_id\":9,\"query\":\"select total from orders\",\"visualizations\":"
@@ -96,10 +164,34 @@ namespace Brivitro.App.Tests
             });
             var row = new RedashDatabaseRow(SharedDatabaseTypeEnum.DatabaseType.Redash, "redash", server.BaseUrl, "key", "Redash", null, Filter("Dataset", "Dashboard", "Visualization"));
 
-            var (objects, columns, _) = Import(row);
+            var (objects, columns, synchronize) = Import(row);
 
-            Assert.Equal(new[] { "QUERY Orders", "VISUALIZATION Orders.Totals" }, Names(objects));
-            Assert.Equal(2, columns.Count(x => x.Name == "total"));
+            Assert.Equal(new[] { "QUERY Orders", "REPORT Sales", "VISUALIZATION Orders.Totals" }, Names(objects));
+            Assert.Equal(3, columns.Count(x => x.Name == "total"));
+            // The query gives its visualization, which the dashboard shows.
+            Assert.Equal("Orders -> Orders.Totals; Orders.Totals -> Sales", OnRepository(Array.Empty<OpenLineageEvents>(), () => Flows(synchronize, objects)));
+        }
+
+        [Fact]
+        public void OpenLineage_ImportsTheJobAndDatasetsOfACompletedRun_AndTheirLineage()
+        {
+            const string run = "{\"eventType\":\"COMPLETE\",\"run\":{\"runId\":\"r1\"},\"job\":{\"namespace\":\"shop\",\"name\":\"copy_orders\"},"
+                + "\"inputs\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders\",\"facets\":{\"schema\":{\"fields\":[{\"name\":\"total\",\"type\":\"numeric\"}]}}}],"
+                + "\"outputs\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders_copy\",\"facets\":{\"schema\":{\"fields\":[{\"name\":\"total\",\"type\":\"numeric\"}]},"
+                + "\"columnLineage\":{\"fields\":{\"total\":{\"inputFields\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders\",\"field\":\"total\"}]}}}}}]}";
+            // The run's events as the repository holds them.
+            var events = new[] { "START", "COMPLETE" }.Select(type => new OpenLineageEvents { RunId = "r1", EventType = type, JobNamespace = "shop", JobName = "copy_orders", EventData = run }).ToArray();
+            var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.OpenLineage) { Name = "lineage" };
+            row.Filter.SetRulesFromXml(Filter("StoredProcedure", "Table", "View"));
+
+            var (objects, flows) = OnRepository(events, () =>
+            {
+                var (imported, _, synchronize) = Import(row);
+                return (imported, Flows(synchronize, imported));
+            });
+
+            Assert.Equal(new[] { "INPUT_DATASET shop.public.orders", "JOB copy_orders", "OUTPUT_DATASET shop.public.orders_copy" }, Names(objects));
+            Assert.Equal("shop.public.orders -> shop.public.orders_copy", flows);
         }
 
         [Fact]

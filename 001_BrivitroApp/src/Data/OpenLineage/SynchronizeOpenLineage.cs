@@ -383,10 +383,10 @@ public class SynchronizeOpenLineage : SynchronizeDatabaseQuery
         List<DataProcessRow> synchronizeProcessRows = new List<DataProcessRow>();
 
         var jobs = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue.GetValueOrDefault() == SharedObjectTypeEnum.ObjectType.Job && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
-        // Sources are Dataset objects and destinations are UserTable objects. The lineage methods
-        // below depend on this mapping.
-        var sources = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue.GetValueOrDefault() == SharedObjectTypeEnum.ObjectType.Dataset && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
-        var destinations = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue.GetValueOrDefault() == SharedObjectTypeEnum.ObjectType.UserTable && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
+        // Sources are the runs' input datasets and destinations their output datasets, as the
+        // objects are written. The lineage methods below depend on this mapping.
+        var sources = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue.GetValueOrDefault() == SharedObjectTypeEnum.ObjectType.InputDataset && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
+        var destinations = SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => x.ObjectTypeValue.GetValueOrDefault() == SharedObjectTypeEnum.ObjectType.OutputDataset && x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
 
         // All three parts share the unit of work created here and disposed at the end of this
         // method. The returned rows must not rely on it being open afterward.

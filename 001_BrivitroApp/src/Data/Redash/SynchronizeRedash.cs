@@ -260,13 +260,13 @@ namespace Brivitro.App.Data.Redash
             // Only rows whose synchronize state is New take part in lineage, so objects that
             // already existed get no new processes here.
             var visualizationsObjectRows = SynchronizeParameters.ImportDatabaseRow.TableRows
-                .Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Visualisation &&
+                .Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Visualization &&
                     x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
             var dashboardObjectRows = SynchronizeParameters.ImportDatabaseRow.TableRows
-                .Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Dashboard &&
+                .Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Report &&
                     x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
             var queriesObjectRows = SynchronizeParameters.ImportDatabaseRow.TableRows
-                .Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Dataset &&
+                .Where(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Query &&
                     x.SynchronizeState == SynchronizeStateEnum.SynchronizeState.New);
             try
             {
@@ -323,7 +323,7 @@ namespace Brivitro.App.Data.Redash
             foreach (var query in Queries)
             {
                 // redash object row
-                var objectRowQuery = objects.FirstOrDefault(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Dataset
+                var objectRowQuery = objects.FirstOrDefault(x => x.ObjectTypeValue == SharedObjectTypeEnum.ObjectType.Query
                     && x.ExternalId == query.Id.ToString());
 
                 // Queries without a data source id, or not among the given dataset rows, keep
