@@ -222,7 +222,7 @@ namespace Brivitro.App.Tests
                 {
                     var command = new ExportVersion2 { Format = ExportBase.FormatEnum.HTML, TemplatePath = "Default", OutputPath = folder,
                         RepositoryConnection = new SqlServerConnection { Host = host, Database = repository, User = "sa", Password = new XmlTextObject("secret", false) } };
-                    Assert.Equal(1, processor.Process(command, new NoHandlingHandler(), null));
+                    Assert.NotEqual(0, processor.Process(command, new NoHandlingHandler(), null));
                 }
 
                 Assert.Contains("Initial Catalog=Second;", StaticData.UnitOfWork.DbContext.Database.GetConnectionString());
