@@ -160,5 +160,46 @@ namespace Brivitro.App.Tests
             Assert.Equal(SharedDatabaseTypeEnum.TypeToString(type), import.DatabaseSupport.TypeValue);
             Assert.NotNull(ConnectionsSupportFactory.GetConnectionsSupport(type));
         }
+
+        /// <summary>What the import's reader reads with the filter the screen set, as the orchestrator reads it.</summary>
+        private static (Data.SynchronizeDatabaseQuery Model, System.Collections.Generic.List<Brivitro.Import.Models.ObjectRow> Rows) ReadObjects(ConnectAndSynchForm form)
+        {
+            StopsAtTheRepository(() => form.ImportDocumentation(new BackgroundWorkerManager(null)));
+            var model = Reader(form.DocumentationImport);
+            return (model, model.Commands.GetObjectsQuery().SelectMany(query => model.GetObjects(query).SynchronizationObjects)
+                .Select(x => ObjectRowFactory.CreateObjectRow(x, null, false, form.DocumentationImport.DatabaseRow.Type)).ToList());
+        }
+
+        [Fact]
+        public void TheSchemaTree_ShowsASchemaWithItsCount_AndUntickingItLeavesItOutOfTheFilter()
+        {
+            using var form = OpenScreen(SharedDatabaseTypeEnum.DatabaseType.PostgreSql, TestDatabase.PostgreSql);
+            var tree = form.Controls.Find("objectsTreeUserControl", true).Single().Controls.OfType<DevExpress.XtraTreeList.TreeList>().Single();
+            var schema = tree.Nodes.Single(node => node.Text.StartsWith("public"));
+            Assert.True(tree.CheckBoxes);
+            Assert.Equal(("public (6)", "Tables (2)"), (schema.Text, schema.Nodes.First().Text));
+
+            schema.Checked = false;
+            StopsAtTheRepository(() => form.ImportDocumentation(new BackgroundWorkerManager(null)));
+            Assert.DoesNotContain(form.DocumentationImport.DatabaseRow.Filter.Rules, x => x.Schema == "public");
+        }
+
+        [Fact]
+        public void MariaDb_TheTypesToImportEntry_GetsTheCountsOfTheDatabase()
+        {
+            using var form = OpenScreen(SharedDatabaseTypeEnum.DatabaseType.MariaDb, TestDatabase.MariaDb);
+            var entry = form.DocumentationImport.DatabaseRow.ImportSchemas.Single();
+            Assert.Equal(new[] { "Table 2", "View 1", "StoredProcedure 1", "Function 1" }, entry.ImportSchemaTypes.Select(x => $"{x.FilterObjectType} {x.Count}"));
+        }
+
+        [Fact]
+        public void PostgreSql_FunctionParameters_AreReadThroughTheImport()
+        {
+            using var form = OpenScreen(SharedDatabaseTypeEnum.DatabaseType.PostgreSql, TestDatabase.PostgreSql);
+            var (model, rows) = ReadObjects(form);
+            var parameters = model.Commands.ParametersQuery(true)
+                .SelectMany(query => model.GetParameters(query, rows, model.SynchronizeParameters.ShouldSynchronizeParameters).SynchronizationParameters);
+            Assert.Contains(parameters, x => x.ProcedureName == "order_count" && x.Name == "p_customer_id" && x.Datatype == "integer");
+        }
     }
 }

@@ -21,45 +21,37 @@ namespace Brivitro.Import.QueryCommands
         public override IEnumerable<string> CountTablesQuery()
         {
             yield return @"select 'table' as object_type,
-    t.table_schema as schema_name,
     count(1) as count
 from information_schema.tables t
 where t.table_type = 'BASE TABLE'
-    and t.table_schema = database()
-group by t.table_schema";
+    and t.table_schema = database()";
         }
 
         public override IEnumerable<string> CountViewsQuery()
         {
             yield return @"select 'view' as object_type,
-    t.table_schema as schema_name,
     count(1) as count
 from information_schema.tables t
 where t.table_type = 'VIEW'
-    and t.table_schema = database()
-group by t.table_schema";
+    and t.table_schema = database()";
         }
 
         public override IEnumerable<string> CountProceduresQuery()
         {
             yield return @"select 'procedure' as object_type,
-    r.routine_schema as schema_name,
     count(1) as count
 from information_schema.routines r
 where r.routine_type = 'PROCEDURE'
-    and r.routine_schema = database()
-group by r.routine_schema";
+    and r.routine_schema = database()";
         }
 
         public override IEnumerable<string> CountFunctionsQuery()
         {
             yield return @"select 'function' as object_type,
-    r.routine_schema as schema_name,
     count(1) as count
 from information_schema.routines r
 where r.routine_type = 'FUNCTION'
-    and r.routine_schema = database()
-group by r.routine_schema";
+    and r.routine_schema = database()";
         }
 
         public override IEnumerable<string> GetTablesQuery()

@@ -36,6 +36,10 @@ namespace DevExpress.XtraTreeList
 
     public class TreeListOptionsView
     {
+        private readonly TreeView treeView;
+
+        public TreeListOptionsView(TreeView treeView) { this.treeView = treeView; }
+
         public bool ShowColumns { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
@@ -44,7 +48,8 @@ namespace DevExpress.XtraTreeList
         public bool ShowButtons { get; set; } = true;
         public DefaultBoolean ShowTreeLines { get; set; }
         public bool ShowFocusedFrame { get; set; } = true;
-        public bool ShowCheckBoxes { get; set; }
+        /// <summary>A tick box before each node: the check boxes of the tree view.</summary>
+        public bool ShowCheckBoxes { get { return treeView.CheckBoxes; } set { treeView.CheckBoxes = value; } }
         public bool ShowAutoFilterRow { get; set; }
         public bool AutoWidth { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
@@ -200,13 +205,14 @@ namespace DevExpress.XtraTreeList
         {
             Columns = new TreeListColumnCollection(this);
             Nodes = new TreeListNodes(this, null);
+            OptionsView = new TreeListOptionsView(this);
             HideSelection = false;
         }
 
         public TreeListColumnCollection Columns { get; }
         public new TreeListNodes Nodes { get; }
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
-        public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
+        public TreeListOptionsView OptionsView { get; }
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListOptionsDragAndDrop OptionsDragAndDrop { get; } = new TreeListOptionsDragAndDrop();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();

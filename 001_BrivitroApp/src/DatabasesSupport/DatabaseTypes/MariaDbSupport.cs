@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.MySQL;
+using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Shared.Enums;
@@ -13,7 +14,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
     /// Support for a MariaDB server: reached over MySqlConnector like MySQL, whose information_schema
     /// it shares, and read by the MySQL reader.
     /// </summary>
-    internal class MariaDbSupport : MySQLCoreSupport
+    internal class MariaDbSupport : MySQLCoreSupport, IDatabaseSupport
     {
         protected override SharedDatabaseTypeEnum.DatabaseType DatabaseType => SharedDatabaseTypeEnum.DatabaseType.MariaDb;
         public override Image TypeImage => Brivitro.Resources.Resources.mariadb;
@@ -33,6 +34,8 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         {
             return new MariaDbConnection();
         }
+
+        bool IDatabaseSupport.ShouldSynchronizeParameters(object connection) => true;
 
         protected override SynchronizeDatabaseQuery GetSynchronizeModelFromSupport(SynchronizeParameters synchronizeParameters)
         {

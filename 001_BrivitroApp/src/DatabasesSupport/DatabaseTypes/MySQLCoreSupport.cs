@@ -39,6 +39,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         public bool CanCreateImportCommand => true;
         public bool CanExportExtendedPropertiesOrComments => false;
         public bool CanFilterBySchema => false;
+        public bool CanShowObjectCounter => true;
         public bool CanGetDatabases => true;
         public bool CanImportToCustomFields => false;
         public bool CanImportRowCountAndStatistics => false;

@@ -134,7 +134,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public virtual bool ShouldSynchronizeParameters(object connection)
         {
-            return false;
+            return true;
         }
 
         public virtual bool ValidateDatabase(string connectionString, string name, ref string message)

@@ -30,6 +30,7 @@ namespace Brivitro.App.UserControls.ObjectsTree
                 KeyFieldName = nameof(ObjectsTreeElement.IdForTree),
                 ParentFieldName = nameof(ObjectsTreeElement.ParentIdForTree)
             };
+            treeList.Columns.AddVisible(nameof(ObjectsTreeElement.Title));
             treeList.OptionsView.ShowCheckBoxes = true;
             treeList.AfterCheckNode += TreeList_AfterCheckNode;
             Controls.Add(treeList);

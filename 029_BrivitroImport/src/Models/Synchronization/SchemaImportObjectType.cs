@@ -11,15 +11,15 @@ namespace Brivitro.Import.Models.Synchronization
         /// <summary>
         /// An ordinary schema entry of the schema picker.
         /// </summary>
-        NoType,
+        NoType = Schema,
         /// <summary>
         /// The picker's entry for the types read at server level.
         /// </summary>
-        ServerLevel,
+        ServerLevel = ServerLevelObjects,
         /// <summary>
         /// The picker's entry for schemas created after the import was set up.
         /// </summary>
-        FutureSchemas,
+        FutureSchemas = FutureSchemasObjects,
         Default,
         Documentation,
         DataLakeInputDocumentation
