@@ -161,6 +161,20 @@ namespace Brivitro.App.Tests
             Assert.NotNull(ConnectionsSupportFactory.GetConnectionsSupport(type));
         }
 
+        /// <summary>The screen as "Add database" opens it, with the fields of the chosen type's connection filled in.</summary>
+        private static ConnectAndSynchForm OpenScreen(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields)
+        {
+            var form = new ConnectAndSynchForm(new DatabaseRow { DatabaseClass = SharedDatabaseClassEnum.DatabaseClass.Database }, exceptionHandler: new NoHandlingHandler());
+            var typeComboBox = (ComboBox)form.Controls.Find("typeComboBox", true).Single();
+            typeComboBox.SelectedIndex = typeComboBox.Items.IndexOf(SharedDatabaseTypeEnum.TypeToStringForDisplay(type));
+            foreach (var (field, text) in fields)
+            {
+                form.Controls.Find(field, true).Single().Text = text;
+            }
+            Assert.True(form.ConnectSource());
+            return form;
+        }
+
         /// <summary>What the import's reader reads with the filter the screen set, as the orchestrator reads it.</summary>
         private static (Data.SynchronizeDatabaseQuery Model, System.Collections.Generic.List<Brivitro.Import.Models.ObjectRow> Rows) ReadObjects(ConnectAndSynchForm form)
         {
@@ -200,6 +214,24 @@ namespace Brivitro.App.Tests
             var parameters = model.Commands.ParametersQuery(true)
                 .SelectMany(query => model.GetParameters(query, rows, model.SynchronizeParameters.ShouldSynchronizeParameters).SynchronizationParameters);
             Assert.Contains(parameters, x => x.ProcedureName == "order_count" && x.Name == "p_customer_id" && x.Datatype == "integer");
+        }
+
+        [Fact]
+        public void AnSsisPackageFileAndADbtProjectFolder_DocumentedFromTheScreen_ReadTheirObjects_UpToTheRepository()
+        {
+            string data = AppContext.BaseDirectory;
+            while (!System.IO.Directory.Exists(System.IO.Path.Combine(data, "tests", "data")))
+            {
+                data = System.IO.Path.GetDirectoryName(data);
+            }
+            data = System.IO.Path.Combine(data, "tests", "data");
+            string[] Names(ConnectAndSynchForm form) => ReadObjects(form).Rows.Select(x => $"{x.TypeAsString} {x.Name}").OrderBy(x => x).ToArray();
+
+            using var ssis = OpenScreen(SharedDatabaseTypeEnum.DatabaseType.SSIS, ("databaseComboBox", "sales"), ("param1TextBox", "DtsxPackagesFile"),
+                ("param2TextBox", System.IO.Path.Combine(data, "ssis", "LoadSales.dtsx")));
+            Assert.Equal(new[] { "SYNONYM LoadSales" }, Names(ssis));
+            using var dbt = OpenScreen(SharedDatabaseTypeEnum.DatabaseType.DbtCore, ("databaseComboBox", System.IO.Path.Combine(data, "dbt")));
+            Assert.Equal(new[] { "VIEW customers", "VIEW orders" }, Names(dbt));
         }
     }
 }

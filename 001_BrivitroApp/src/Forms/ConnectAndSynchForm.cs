@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.DatabasesSupport;
 using Brivitro.App.Synchronization;
@@ -15,7 +17,8 @@ using Brivitro.CustomControls;
 using Brivitro.Helpers.Threading;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models.Synchronization;
-using Brivitro.Settings.Cryptography;
+using Brivitro.Import.Tools.CommandLine.Common;
+using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.Enums.DailogEnums;
 using DevExpress.XtraEditors;
@@ -41,11 +44,13 @@ namespace Brivitro.App.Forms
         private readonly bool isCopyingConnection;
         private readonly ComboBox typeComboBox = new ComboBox { Name = "typeComboBox", DropDownStyle = ComboBoxStyle.DropDownList, Dock = DockStyle.Fill };
         private readonly TextBox titleTextBox = new TextBox { Name = "titleTextBox", Dock = DockStyle.Fill };
-        private readonly TextBox hostTextBox = new TextBox { Name = "hostTextBox", Dock = DockStyle.Fill };
-        private readonly TextBox portTextBox = new TextBox { Name = "portTextBox", Dock = DockStyle.Fill };
-        private readonly TextBox userTextBox = new TextBox { Name = "userTextBox", Dock = DockStyle.Fill };
-        private readonly TextBox passwordTextBox = new TextBox { Name = "passwordTextBox", Dock = DockStyle.Fill, PasswordChar = '*' };
         private readonly ComboBox databaseComboBox = new ComboBox { Name = "databaseComboBox", Dock = DockStyle.Fill };
+        private readonly TableLayoutPanel connectionTableLayoutPanel = new TableLayoutPanel { Name = "connectionTableLayoutPanel", Dock = DockStyle.Top, AutoSize = true, ColumnCount = 4 };
+        /// <summary>
+        /// The chosen type's commands-file connection, and its fields on the screen with the text each was shown with.
+        /// </summary>
+        private ConnectionBase connection;
+        private Dictionary<PropertyInfo, Control> connectionFields = new Dictionary<PropertyInfo, Control>();
         private readonly SimpleButton connectSimpleButton = new SimpleButton { Name = "connectSimpleButton", Text = "Connect", Width = 100 };
         private readonly SimpleButton importSimpleButton = new SimpleButton { Name = "importSimpleButton", Text = "Import", Width = 100, Enabled = false };
         private readonly SimpleButton closeSimpleButton = new SimpleButton { Name = "closeSimpleButton", Text = "Close", Width = 100, DialogResult = DialogResult.Cancel };
@@ -68,14 +73,11 @@ namespace Brivitro.App.Forms
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
 
-            var connectionTableLayoutPanel = new TableLayoutPanel { Name = "connectionTableLayoutPanel", Dock = DockStyle.Top, Height = 210, ColumnCount = 2 };
-            connectionTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 120));
-            connectionTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            foreach (var (caption, control) in new (string, Control)[] { ("Source type", typeComboBox), ("Title", titleTextBox), ("Host", hostTextBox),
-                ("Port", portTextBox), ("User", userTextBox), ("Password", passwordTextBox), ("Database", databaseComboBox) })
+            // Two captions with their fields on a line.
+            for (int pair = 0; pair < 2; pair++)
             {
-                connectionTableLayoutPanel.Controls.Add(new LabelControl { Text = caption, Anchor = AnchorStyles.Left });
-                connectionTableLayoutPanel.Controls.Add(control);
+                connectionTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 110));
+                connectionTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50));
             }
 
             var splitContainer = new SplitContainer { Name = "splitContainer", Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
@@ -91,12 +93,9 @@ namespace Brivitro.App.Forms
             typeComboBox.Items.AddRange(supportedTypes.Value.Select(type => SharedDatabaseTypeEnum.TypeToStringForDisplay(type)).ToArray());
             typeComboBox.SelectedIndex = databaseRow.Type.HasValue ? supportedTypes.Value.IndexOf(databaseRow.Type.Value) : -1;
             typeComboBox.Enabled = isNewImport;
+            typeComboBox.SelectedIndexChanged += (s, e) => ShowConnectionFields();
             titleTextBox.Text = databaseRow.Title;
-            hostTextBox.Text = databaseRow.Host;
-            portTextBox.Text = databaseRow.Port?.ToString();
-            userTextBox.Text = databaseRow.User;
-            passwordTextBox.Text = databaseRow.Password;
-            databaseComboBox.Text = databaseRow.Name;
+            ShowConnectionFields();
 
             connectSimpleButton.Click += (s, e) => ConnectSource();
             importSimpleButton.Click += ImportSimpleButton_Click;
@@ -111,7 +110,8 @@ namespace Brivitro.App.Forms
         public bool Imported { get; private set; }
 
         /// <summary>
-        /// Sets the row from the fields, lists the server's databases where the source lists them
+        /// Sets the row from the fields, as the type's commands-file connection sets it (its changed
+        /// fields, then SetDataInDatabaseRow), lists the server's databases where the source lists them
         /// and, with a database chosen, connects and shows in the tree what the source holds. False
         /// when it did not get as far as the tree.
         /// </summary>
@@ -123,13 +123,15 @@ namespace Brivitro.App.Forms
                 exceptionHandler.ShowMessageBox("Choose the source type.", Text, icon: MessageBoxIconEnum.MessageBoxIcon.Information, owner: this);
                 return false;
             }
+            foreach (var (property, control) in connectionFields.Where(field => field.Value.Text != (string)field.Value.Tag))
+            {
+                property.SetValue(connection, FieldValue(property.PropertyType, control.Text));
+            }
+            if (!connection.SetDataInDatabaseRow(databaseRow, exceptionHandler))
+            {
+                return false;
+            }
             databaseRow.Type = supportedTypes.Value[typeComboBox.SelectedIndex];
-            databaseRow.Host = hostTextBox.Text;
-            databaseRow.Port = int.TryParse(portTextBox.Text, out int port) ? port : null;
-            databaseRow.User = userTextBox.Text;
-            databaseRow.Password = passwordTextBox.Text;
-            databaseRow.PasswordEncrypted = string.IsNullOrEmpty(passwordTextBox.Text) ? null : new SimpleAES().EncryptToString(passwordTextBox.Text);
-            databaseRow.Name = databaseComboBox.Text;
             databaseRow.Title = string.IsNullOrWhiteSpace(titleTextBox.Text) ? databaseRow.Name : titleTextBox.Text;
 
             if (DocumentationImport.DatabaseSupport.CanGetDatabases)
@@ -194,17 +196,81 @@ namespace Brivitro.App.Forms
             worker.DoWork += (s, args) => ImportDocumentation(new BackgroundWorkerManager(worker));
             worker.RunWorkerCompleted += (s, args) =>
             {
+                if (args.Error != null)
+                {
+                    exceptionHandler.Handle(args.Error, $"Error while importing {DocumentationImport.DatabaseRow.Title ?? DocumentationImport.DatabaseRow.Name}:", this);
+                }
                 closeSimpleButton.Enabled = true;
                 connectSimpleButton.Enabled = importSimpleButton.Enabled = !Imported;
             };
             worker.RunWorkerAsync();
         }
 
+        /// <summary>
+        /// Lays out the source type, the title and the fields of the chosen type's commands-file connection (its XML
+        /// elements, from the base types' to the type's own), filled from the row when it is of that type.
+        /// </summary>
+        private void ShowConnectionFields()
+        {
+            var databaseRow = DocumentationImport.DatabaseRow;
+            var type = typeComboBox.SelectedIndex < 0 ? (SharedDatabaseTypeEnum.DatabaseType?)null : supportedTypes.Value[typeComboBox.SelectedIndex];
+            connection = type.HasValue ? new DatabaseRow(type.Value).DatabaseSupport.GetXmlConnectionModel() : null;
+            if (type.HasValue && type == databaseRow.Type)
+            {
+                connection.SetConnection(databaseRow);
+            }
+            int Depth(Type declaringType) => declaringType == null ? 0 : 1 + Depth(declaringType.BaseType);
+            connectionFields = (connection?.GetType().GetProperties() ?? Array.Empty<PropertyInfo>())
+                .Where(property => property.CanWrite && property.IsDefined(typeof(XmlElementAttribute)) && typeof(ConnectionBase).GetProperty(property.Name) == null)
+                .OrderBy(property => Depth(property.DeclaringType))
+                .ToDictionary(property => property, property => property.Name == "Title" ? titleTextBox : property.Name == "Database" ? databaseComboBox
+                    : (Control)new TextBox { Name = char.ToLowerInvariant(property.Name[0]) + property.Name.Substring(1) + "TextBox", Dock = DockStyle.Fill,
+                        PasswordChar = property.PropertyType == typeof(XmlTextObject) ? '*' : '\0' });
+            connectionTableLayoutPanel.SuspendLayout();
+            connectionTableLayoutPanel.Controls.Clear();
+            foreach (var (caption, control) in new (string, Control)[] { ("Source type", typeComboBox), ("Title", titleTextBox) }
+                .Concat(connectionFields.Where(field => field.Value != titleTextBox).Select(field => (field.Key.Name, field.Value))))
+            {
+                connectionTableLayoutPanel.Controls.Add(new LabelControl { Text = caption, Anchor = AnchorStyles.Left });
+                connectionTableLayoutPanel.Controls.Add(control);
+            }
+            foreach (var (property, control) in connectionFields)
+            {
+                var value = property.GetValue(connection);
+                control.Tag = control.Text = Convert.ToString(value != null && TextProperty(property.PropertyType) is PropertyInfo text ? text.GetValue(value) : value);
+            }
+            connectionTableLayoutPanel.ResumeLayout();
+        }
+
+        /// <summary>
+        /// The property that holds an XML element's text, where the element also has attributes (a password).
+        /// </summary>
+        private static PropertyInfo TextProperty(Type type) => type.GetProperties().FirstOrDefault(property => property.IsDefined(typeof(XmlTextAttribute)));
+
+        /// <summary>
+        /// A field's value as its connection's element takes it: the element's text, or the text converted; text
+        /// that does not convert (an empty port) leaves the element out.
+        /// </summary>
+        private static object FieldValue(Type type, string text)
+        {
+            if (TextProperty(type) is PropertyInfo textProperty)
+            {
+                var value = Activator.CreateInstance(type);
+                textProperty.SetValue(value, text);
+                return value;
+            }
+            var converter = TypeDescriptor.GetConverter(type);
+            return converter.IsValid(text) ? converter.ConvertFromInvariantString(text) : null;
+        }
+
+        /// <summary>
+        /// A source type the screen documents: it has a support, and the support a commands-file connection.
+        /// </summary>
         private static bool HasSupport(SharedDatabaseTypeEnum.DatabaseType type)
         {
             try
             {
-                return new DatabaseRow(type).DatabaseSupport != null;
+                return new DatabaseRow(type).DatabaseSupport?.GetXmlConnectionModel() != null;
             }
             catch (NotSupportedException)
             {

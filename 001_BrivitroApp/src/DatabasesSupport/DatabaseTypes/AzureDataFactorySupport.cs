@@ -317,6 +317,10 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return false;
         }
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Structure,
+            FilterObjectTypeEnum.FilterObjectType.LinkedService, FilterObjectTypeEnum.FilterObjectType.ManagedVirtualNetwork,
+            FilterObjectTypeEnum.FilterObjectType.IntegrationRuntime };
+
         public bool ShouldSynchronizeParameters(object connection) => true;
 
         /// <summary>

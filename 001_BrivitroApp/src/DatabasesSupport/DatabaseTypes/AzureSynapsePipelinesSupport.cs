@@ -191,6 +191,10 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return false;
         }
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Pipeline,
+            FilterObjectTypeEnum.FilterObjectType.Dataset, FilterObjectTypeEnum.FilterObjectType.RuntimeSources,
+            FilterObjectTypeEnum.FilterObjectType.RuntimeSinks };
+
         public bool ShouldSynchronizeParameters(object connection)
         {
             return false;

@@ -162,6 +162,8 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return false;
         }
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.CoalesceProcess };
+
         public bool ShouldSynchronizeParameters(object connection)
         {
             return false;

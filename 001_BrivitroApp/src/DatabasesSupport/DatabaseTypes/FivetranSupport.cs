@@ -204,6 +204,8 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return false;
         }
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.ETLProgram };
+
         public bool ShouldSynchronizeParameters(object connection)
         {
             return false;

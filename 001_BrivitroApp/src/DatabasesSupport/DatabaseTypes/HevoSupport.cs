@@ -16,6 +16,7 @@ using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.ConnectionsSupports;
 using Brivitro.Import.SourcesSupports.Factories;
+using Brivitro.Shared.Enums;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using System;
@@ -232,6 +233,10 @@ internal class HevoSupport : DatabaseSupportBase, IDatabaseSupport
     {
         return false;
     }
+
+    public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.HevoSources,
+        FilterObjectTypeEnum.FilterObjectType.HevoTransformations, FilterObjectTypeEnum.FilterObjectType.HevoDatasets,
+        FilterObjectTypeEnum.FilterObjectType.HevoMappings, FilterObjectTypeEnum.FilterObjectType.HevoDestinations };
 
     public bool ShouldSynchronizeParameters(dynamic connection)
     {

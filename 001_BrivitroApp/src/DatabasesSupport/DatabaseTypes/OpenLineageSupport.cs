@@ -154,6 +154,11 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         {
             return true;
         }
+
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Primary,
+            FilterObjectTypeEnum.FilterObjectType.Table, FilterObjectTypeEnum.FilterObjectType.View, FilterObjectTypeEnum.FilterObjectType.StoredProcedure,
+            FilterObjectTypeEnum.FilterObjectType.Function };
+
         public bool ShouldSynchronizeParameters(object connection)
         {
             return true;

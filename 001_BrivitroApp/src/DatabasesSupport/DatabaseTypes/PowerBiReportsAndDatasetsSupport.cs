@@ -162,6 +162,9 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public bool ShouldSynchronizeComputedFormula(object connection) => false;
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Report,
+            FilterObjectTypeEnum.FilterObjectType.ReportDataset, FilterObjectTypeEnum.FilterObjectType.Dataset, FilterObjectTypeEnum.FilterObjectType.Table };
+
         public bool ShouldSynchronizeParameters(object connection) => false;
 
         public bool ValidateDatabase(string connectionString, string name, ref string message) => throw new NotSupportedException();

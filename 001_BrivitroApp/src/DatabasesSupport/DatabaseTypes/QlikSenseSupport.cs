@@ -163,6 +163,8 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return false;
         }
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Report, FilterObjectTypeEnum.FilterObjectType.Table };
+
         public bool ShouldSynchronizeParameters(object connection)
         {
             return false;

@@ -153,6 +153,10 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
         public bool ShouldSynchronizeComputedFormula(object connection) {
             return false;
         }
+
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Dataset,
+            FilterObjectTypeEnum.FilterObjectType.Dashboard, FilterObjectTypeEnum.FilterObjectType.Visualization };
+
         public bool ShouldSynchronizeParameters(object connection) {
             return false;
         }

@@ -35,7 +35,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
 
         public override bool ShowSchemasOnTree => false;
 
-        public bool CanGetDatabases => true;
+        public bool CanGetDatabases => false;
         public bool CanImportToCustomFields => false;
         public bool CanImportRowCountAndStatistics => false;
 
@@ -145,8 +145,11 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
             return false;
         }
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.SSISPackage,
+            FilterObjectTypeEnum.FilterObjectType.SSISSource, FilterObjectTypeEnum.FilterObjectType.SSISDestination };
+
         public bool ShouldSynchronizeParameters(object connection) {
-            return false;
+            return true;
         }
 
         public bool ValidateDatabase(string connectionString, string name, ref string message) {

@@ -167,6 +167,9 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes {
             return false;
         }
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Report,
+            FilterObjectTypeEnum.FilterObjectType.Dataset };
+
         public bool ShouldSynchronizeParameters(object connection) {
             return false;
         }

@@ -207,6 +207,9 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public bool ShouldSynchronizeComputedFormula(object connection) => true;
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Dataset,
+            FilterObjectTypeEnum.FilterObjectType.Dashboard, FilterObjectTypeEnum.FilterObjectType.Report };
+
         public bool ShouldSynchronizeParameters(object connection) => true;
 
         public bool ValidateDatabase(string connectionString, string name, ref string message)

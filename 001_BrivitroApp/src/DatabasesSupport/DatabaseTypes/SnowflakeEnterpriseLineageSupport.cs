@@ -1,6 +1,7 @@
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data;
 using Brivitro.App.Data.SnowflakeEnterpriseLineage;
+using Brivitro.App.DatabasesSupport.DatabaseTypes.Interfaces;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Export;
 using Brivitro.App.UserControls;
@@ -19,7 +20,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
     /// statistics, dependencies, relations, unique constraints, DDL, comment export and schema
     /// filtering.
     /// </summary>
-    internal class SnowflakeEnterpriseLineageSupport : SnowflakeSupport
+    internal class SnowflakeEnterpriseLineageSupport : SnowflakeSupport, IDatabaseSupport
     {
 
         public override PanelTypeEnum.PanelType PanelType => PanelTypeEnum.PanelType.SnowflakeEnterpriseLineage;
@@ -38,6 +39,9 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public override bool IsImportingUniqueConstraints => false;
 
         public override bool CanFilterBySchema => false;
+
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.SnowflakeEnterpriseLineageAccessHistory,
+            FilterObjectTypeEnum.FilterObjectType.ACCESS_HISTORY };
 
         /// <summary>
         /// Synchronization uses the lineage model in place of the one SnowflakeSupport supplies.

@@ -124,6 +124,10 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return false;
         }
 
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Report,
+            FilterObjectTypeEnum.FilterObjectType.DataModel, FilterObjectTypeEnum.FilterObjectType.Dataset, FilterObjectTypeEnum.FilterObjectType.Table,
+            FilterObjectTypeEnum.FilterObjectType.TableauOwnedDataModel };
+
         public virtual bool ShouldSynchronizeParameters(object connection)
         {
             return false;

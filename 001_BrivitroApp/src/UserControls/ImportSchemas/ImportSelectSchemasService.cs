@@ -21,6 +21,7 @@ using Brivitro.Model.Extensions;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 using Brivitro.Shared.Helpers;
+using Brivitro.Shared.ObjectTypesSupport;
 
 namespace Brivitro.App.UserControls.ImportSchemas
 {
@@ -99,7 +100,8 @@ namespace Brivitro.App.UserControls.ImportSchemas
             // The icon comes from the first object type mapped to the filter type. The UI support
             // image is used first, with the generic object icon as fallback.
             var firstObjectType = FilterObjectTypeEnum.GetObjectTypesForFilterType(filterObjectType.FilterObjectType.Value).FirstOrDefault();
-            var icon = ObjectTypeHelper.GetUISupport(firstObjectType)?.ObjectTypeImage ?? IconsSupport.GetObjectIcon(firstObjectType);
+            var icon = (ObjectTypesStrategy.ObjectTypes.ContainsKey(firstObjectType) ? ObjectTypeHelper.GetUISupport(firstObjectType)?.ObjectTypeImage : null)
+                ?? IconsSupport.GetObjectIcon(firstObjectType);
 
             return new ObjectsTreeElement()
             { 

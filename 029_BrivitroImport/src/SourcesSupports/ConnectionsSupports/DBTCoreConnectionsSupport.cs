@@ -43,7 +43,7 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
                 DBTPackage result;
                 // "Manual" reads manifest and catalog from file paths; any other import type
                 // builds the package from DatabaseName.
-                if (builder[IMPORT_TYPE].ToString() == "Manual")
+                if (builder.TryGetValue(IMPORT_TYPE, out object importType) && importType.ToString() == "Manual")
                 {
                     string manifest;
                     try
