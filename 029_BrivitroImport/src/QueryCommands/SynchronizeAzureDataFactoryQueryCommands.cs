@@ -20,16 +20,16 @@ namespace Brivitro.Import.QueryCommands
         }
         /// <summary>
         /// Counting filters by IncludedTypes, not IncludedTypesForCount. Each included type adds
-        /// one empty query, in the fixed order Structure, LinkedService, ManagedVirtualNetwork,
-        /// IntegrationRuntime.
+        /// one empty query, in the fixed order ADFPipeline, ADFDataset, ADFSourceDataset,
+        /// ADFSinkDataset, the types the reader reads.
         /// </summary>
         public override List<ImportQuery> CountObjectsQuery()
         {
             var queries = new List<ImportQuery>();
-            if (IncludedTypes.Contains(FilterObjectType.Structure)) queries.Add(new ImportQuery(FilterObjectType.Structure, string.Empty));
-            if (IncludedTypes.Contains(FilterObjectType.LinkedService)) queries.Add(new ImportQuery(FilterObjectType.LinkedService, string.Empty));
-            if (IncludedTypes.Contains(FilterObjectType.ManagedVirtualNetwork)) queries.Add(new ImportQuery(FilterObjectType.ManagedVirtualNetwork, string.Empty));
-            if (IncludedTypes.Contains(FilterObjectType.IntegrationRuntime)) queries.Add(new ImportQuery(FilterObjectType.IntegrationRuntime, string.Empty));
+            if (IncludedTypes.Contains(FilterObjectType.ADFPipeline)) queries.Add(new ImportQuery(FilterObjectType.ADFPipeline, string.Empty));
+            if (IncludedTypes.Contains(FilterObjectType.ADFDataset)) queries.Add(new ImportQuery(FilterObjectType.ADFDataset, string.Empty));
+            if (IncludedTypes.Contains(FilterObjectType.ADFSourceDataset)) queries.Add(new ImportQuery(FilterObjectType.ADFSourceDataset, string.Empty));
+            if (IncludedTypes.Contains(FilterObjectType.ADFSinkDataset)) queries.Add(new ImportQuery(FilterObjectType.ADFSinkDataset, string.Empty));
             return queries;
         }
 

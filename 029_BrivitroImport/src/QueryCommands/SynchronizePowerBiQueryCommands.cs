@@ -11,9 +11,10 @@ using System.Linq;
 namespace Brivitro.Import.QueryCommands
 {
     /// <summary>
-    /// Reports and report datasets are added as entries with empty query text when those types are
-    /// included. Among the catalog kinds, tables, relations, columns and parameters return a single
-    /// empty string, which marks them as handled; the other kinds return nothing.
+    /// Reports and datasets (and, for reading, dashboards) are added as entries with empty query
+    /// text when those types are included. Among the catalog kinds, tables, relations, columns and
+    /// parameters return a single empty string, which marks them as handled; the other kinds
+    /// return nothing.
     /// </summary>
     public class SynchronizePowerBiQueryCommands : SynchronizeDatabaseQueryCommands
     {
@@ -29,9 +30,9 @@ namespace Brivitro.Import.QueryCommands
                 importQueries.Add(new ImportQuery(FilterObjectType.Report, string.Empty));
             }
 
-            if (IncludedTypesForCount.Contains(FilterObjectType.ReportDataset))
+            if (IncludedTypesForCount.Contains(FilterObjectType.Dataset))
             {
-                importQueries.Add(new ImportQuery(FilterObjectType.ReportDataset, string.Empty));
+                importQueries.Add(new ImportQuery(FilterObjectType.Dataset, string.Empty));
             }
 
             return importQueries;
@@ -45,9 +46,14 @@ namespace Brivitro.Import.QueryCommands
                 importQueries.Add(new ImportQuery(FilterObjectType.Report, string.Empty));
             }
 
-            if (IncludedTypes.Contains(FilterObjectType.ReportDataset))
+            if (IncludedTypes.Contains(FilterObjectType.Dataset))
             {
-                importQueries.Add(new ImportQuery(FilterObjectType.ReportDataset, string.Empty));
+                importQueries.Add(new ImportQuery(FilterObjectType.Dataset, string.Empty));
+            }
+
+            if (IncludedTypes.Contains(FilterObjectType.PowerBiDashboard))
+            {
+                importQueries.Add(new ImportQuery(FilterObjectType.PowerBiDashboard, string.Empty));
             }
 
             return importQueries;

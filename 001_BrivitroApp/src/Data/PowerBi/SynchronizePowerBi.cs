@@ -572,7 +572,8 @@ namespace Brivitro.App.Data.PowerBi
 
         /// <summary>
         /// Builds a new objects processor on each call. Reports and paginated reports are imported
-        /// together under the Report type. Datasets are imported under the Dataflow type.
+        /// together under the Report type. Datasets and dataflows are imported together under the
+        /// Dataset type.
         /// </summary>
         public override ObjectsSynchronizationResult GetObjects(ImportQuery query, in IEnumerable<ObjectSynchronizationObject> importedObjects = null)
         {
@@ -591,7 +592,7 @@ namespace Brivitro.App.Data.PowerBi
                 {
                     powerBiObjectsProcessor.GetDashboards(query.ObjectType, outObjects);
                 }
-                else if (query.ObjectType == Shared.Enums.FilterObjectTypeEnum.FilterObjectType.PowerBiDataflow)
+                else if (query.ObjectType == Shared.Enums.FilterObjectTypeEnum.FilterObjectType.Dataset)
                 {
                     powerBiObjectsProcessor.GetDataflows(query.ObjectType, outObjects);
                     powerBiObjectsProcessor.GetDatasets(query.ObjectType, outObjects);

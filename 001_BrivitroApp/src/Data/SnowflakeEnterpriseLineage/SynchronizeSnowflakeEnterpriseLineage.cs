@@ -62,7 +62,7 @@ internal class SynchronizeSnowflakeEnterpriseLineage : SynchronizeSnowflake
   {
     ObjectSynchronizationObject result = null;
 
-    if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.ACCESS_HISTORY)
+    if (query.ObjectType == FilterObjectTypeEnum.FilterObjectType.SnowflakeEnterpriseLineageAccessHistory)
     {
       if (dr is not DbDataReader dbDataReader)
         return null;
@@ -137,7 +137,7 @@ internal class SynchronizeSnowflakeEnterpriseLineage : SynchronizeSnowflake
 
     var finalName = name.ToString();
     // The filter is applied to the finished name, so the filter rules match the generated name.
-    if (SynchronizeParameters.IsObjectFilteredOut(finalName, FilterObjectTypeEnum.FilterObjectType.ACCESS_HISTORY))
+    if (SynchronizeParameters.IsObjectFilteredOut(finalName, FilterObjectTypeEnum.FilterObjectType.SnowflakeEnterpriseLineageAccessHistory))
     {
       return null;
     }

@@ -317,9 +317,9 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             return false;
         }
 
-        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Structure,
-            FilterObjectTypeEnum.FilterObjectType.LinkedService, FilterObjectTypeEnum.FilterObjectType.ManagedVirtualNetwork,
-            FilterObjectTypeEnum.FilterObjectType.IntegrationRuntime };
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.ADFPipeline,
+            FilterObjectTypeEnum.FilterObjectType.ADFDataset, FilterObjectTypeEnum.FilterObjectType.ADFSourceDataset,
+            FilterObjectTypeEnum.FilterObjectType.ADFSinkDataset };
 
         public bool ShouldSynchronizeParameters(object connection) => true;
 

@@ -163,7 +163,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
         public bool ShouldSynchronizeComputedFormula(object connection) => false;
 
         public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.Report,
-            FilterObjectTypeEnum.FilterObjectType.ReportDataset, FilterObjectTypeEnum.FilterObjectType.Dataset, FilterObjectTypeEnum.FilterObjectType.Table };
+            FilterObjectTypeEnum.FilterObjectType.Dataset, FilterObjectTypeEnum.FilterObjectType.PowerBiDashboard };
 
         public bool ShouldSynchronizeParameters(object connection) => false;
 

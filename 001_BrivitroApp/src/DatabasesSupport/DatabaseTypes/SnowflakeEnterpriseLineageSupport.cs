@@ -40,8 +40,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public override bool CanFilterBySchema => false;
 
-        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.SnowflakeEnterpriseLineageAccessHistory,
-            FilterObjectTypeEnum.FilterObjectType.ACCESS_HISTORY };
+        public FilterObjectTypeEnum.FilterObjectType[] GetFilterObjectTypes() => new[] { FilterObjectTypeEnum.FilterObjectType.SnowflakeEnterpriseLineageAccessHistory };
 
         /// <summary>
         /// Synchronization uses the lineage model in place of the one SnowflakeSupport supplies.
