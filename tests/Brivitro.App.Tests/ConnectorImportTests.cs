@@ -155,30 +155,32 @@ namespace Brivitro.App.Tests
             {
                 "/api/jobs" => (200, "{}"),
                 "/api/dashboards?page_size=250&page=1" => (200, "{\"results\":[{\"id\":\"3\",\"slug\":\"sales\",\"is_draft\":false}]}"),
-                "/api/dashboards/sales" => (200, "{\"id\":3,\"slug\":\"sales\",\"name\":\"Sales\",\"widgets\":[{\"visualization\":{\"id\":12,\"query\":{\"id\":5}}}]}"),
+                "/api/dashboards/sales" => (200, "{\"id\":3,\"slug\":\"sales\",\"name\":\"Sales\",\"widgets\":[{\"visualization\":{\"id\":12,\"query\":{\"id\":5}}},{\"visualization\":{\"id\":13,\"query\":{\"id\":5}}}]}"),
                 "/api/queries?page_size=250&page=1" => (200, "{\"results\":[{\"id\":5,\"name\":\"Orders\",\"latest_query_data_id\":9,\"is_draft\":false}]}"),
                 "/api/queries/5/results" => (200, "{\"query_result\":{\"id\":9,\"data_source_id\":1,\"data\":{\"columns\":[{\"name\":\"total\",\"type\":\"float\"}]}}}"),
                 "/api/queries/5" => (200, "{\"id\":5,\"name\":\"Orders\",\"latest_query_data_id\":9,\"query\":\"select total from orders\",\"visualizations\":"
-                    + "[{\"id\":12,\"type\":\"TABLE\",\"name\":\"Totals\",\"options\":{\"columns\":[{\"name\":\"total\",\"type\":\"float\",\"visible\":true}]}}]}"),
+                    + "[{\"id\":12,\"type\":\"TABLE\",\"name\":\"Totals\",\"options\":{\"columns\":[{\"name\":\"total\",\"type\":\"float\",\"visible\":true}]}},{\"id\":13,\"type\":\"TABLE\",\"name\":\"Details\",\"options\":{\"columns\":[]}}]}"),
                 _ => (404, "{}")
             });
             var row = new RedashDatabaseRow(SharedDatabaseTypeEnum.DatabaseType.Redash, "redash", server.BaseUrl, "key", "Redash", null, Filter("Dataset", "Dashboard", "Visualization"));
 
             var (objects, columns, synchronize) = Import(row);
 
-            Assert.Equal(new[] { "QUERY Orders", "REPORT Sales", "VISUALIZATION Orders.Totals" }, Names(objects));
+            Assert.Equal(new[] { "QUERY Orders", "REPORT Sales", "VISUALIZATION Orders.Details", "VISUALIZATION Orders.Totals" }, Names(objects));
             Assert.Equal(3, columns.Count(x => x.Name == "total"));
-            // The query gives its visualization, which the dashboard shows.
-            Assert.Equal("Orders -> Orders.Totals; Orders.Totals -> Sales", OnRepository(Array.Empty<OpenLineageEvents>(), () => Flows(synchronize, objects)));
+            // The query gives its visualizations, which the dashboard shows in one process.
+            Assert.Equal("Orders -> Orders.Details; Orders -> Orders.Totals; Orders.Totals,Orders.Details -> Sales", OnRepository(Array.Empty<OpenLineageEvents>(), () => Flows(synchronize, objects)));
         }
 
         [Fact]
         public void OpenLineage_ImportsTheJobAndDatasetsOfACompletedRun_AndTheirLineage()
         {
             const string run = "{\"eventType\":\"COMPLETE\",\"run\":{\"runId\":\"r1\"},\"job\":{\"namespace\":\"shop\",\"name\":\"copy_orders\"},"
-                + "\"inputs\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders\",\"facets\":{\"schema\":{\"fields\":[{\"name\":\"total\",\"type\":\"numeric\"}]}}}],"
-                + "\"outputs\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders_copy\",\"facets\":{\"schema\":{\"fields\":[{\"name\":\"total\",\"type\":\"numeric\"}]},"
-                + "\"columnLineage\":{\"fields\":{\"total\":{\"inputFields\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders\",\"field\":\"total\"}]}}}}}]}";
+                + "\"inputs\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders\",\"facets\":{\"schema\":{\"fields\":[{\"name\":\"total\",\"type\":\"numeric\"}]}}},"
+                + "{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.customers\",\"facets\":{\"schema\":{\"fields\":[{\"name\":\"name\",\"type\":\"text\"}]}}}],"
+                + "\"outputs\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders_copy\",\"facets\":{\"schema\":{\"fields\":[{\"name\":\"total\",\"type\":\"numeric\"},{\"name\":\"customer\",\"type\":\"text\"}]},"
+                + "\"columnLineage\":{\"fields\":{\"total\":{\"inputFields\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders\",\"field\":\"total\"}]},"
+                + "\"customer\":{\"inputFields\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.customers\",\"field\":\"name\"}]}}}}}]}";
             // The run's events as the repository holds them.
             var events = new[] { "START", "COMPLETE" }.Select(type => new OpenLineageEvents { RunId = "r1", EventType = type, JobNamespace = "shop", JobName = "copy_orders", EventData = run }).ToArray();
             var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.OpenLineage) { Name = "lineage" };
@@ -190,8 +192,8 @@ namespace Brivitro.App.Tests
                 return (imported, Flows(synchronize, imported));
             });
 
-            Assert.Equal(new[] { "INPUT_DATASET shop.public.orders", "JOB copy_orders", "OUTPUT_DATASET shop.public.orders_copy" }, Names(objects));
-            Assert.Equal("shop.public.orders -> shop.public.orders_copy", flows);
+            Assert.Equal(new[] { "INPUT_DATASET shop.public.customers", "INPUT_DATASET shop.public.orders", "JOB copy_orders", "OUTPUT_DATASET shop.public.orders_copy" }, Names(objects));
+            Assert.Equal("shop.public.customers -> shop.public.orders_copy; shop.public.orders -> shop.public.orders_copy", flows);
         }
 
         [Fact]

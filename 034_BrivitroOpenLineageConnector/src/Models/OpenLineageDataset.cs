@@ -102,7 +102,7 @@ public record OpenLineageDataset : IEquatable<OpenLineageDataset>
                 var column = Fields.FirstOrDefault(x => x.Name == lineage.Key);
                 if(column != null)
                 {
-                    var datasets = new List<string>();
+                    var datasets = UpstreamDatasets.TryGetValue(runId, out var runDatasets) ? runDatasets : new List<string>();
                     foreach (var source in lineage.Value.InputFields)
                     {
                         if (source == null)
@@ -122,9 +122,8 @@ public record OpenLineageDataset : IEquatable<OpenLineageDataset>
                             column.UpstreamFields.Add((sourceDatasetExternalId, source.Field, runId));
                         }
                     }
-                    // TryAdd keeps only the first list stored for a run, so the sources of the
-                    // first matching column with lineage are recorded for that run and later
-                    // columns in the same run leave the dictionary unchanged.
+                    // The run keeps one list, to which each later column with lineage in the same
+                    // run adds its source datasets, so the run holds all its columns' sources.
                     UpstreamDatasets.TryAdd(runId, datasets);
                 }
             }
@@ -160,7 +159,7 @@ public record OpenLineageDataset : IEquatable<OpenLineageDataset>
                 var column = Fields.FirstOrDefault(x => x.Name == lineage.Key);
                 if (column != null)
                 {
-                    var datasets = new List<string>();
+                    var datasets = UpstreamDatasets.TryGetValue(runId, out var runDatasets) ? runDatasets : new List<string>();
                     foreach (var source in lineage.Value.InputFields)
                     {
                         if (source == null)

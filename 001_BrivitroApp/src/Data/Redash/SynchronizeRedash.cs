@@ -1056,31 +1056,27 @@ namespace Brivitro.App.Data.Redash
                     LineageSource = dashDataProcessRow.LineageSource,
                 };
                 dashDataProcessRow.InflowRows.Add(dashDataFlowRowFromViz);
+            }
 
-                if (dashDataProcessRow.InflowRows.Any())
+            if (dashDataProcessRow.InflowRows.Any())
+            {
+                var dashDataFlowRowToDash = new DataFlowRow(
+                    dashDataProcessRow,
+                    new SynchronizationDataFlowObject(
+                        dataObjectRow: dashboard,
+                        direction: FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)))
                 {
-                    var dashDataFlowRowToDash = new DataFlowRow(
-                        dashDataProcessRow,
-                        new SynchronizationDataFlowObject(
-                            dataObjectRow: dashboard,
-                            direction: FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)))
-                    {
-                        LineageSource = dashDataProcessRow.LineageSource,
-                    };
-                    dashDataProcessRow.OutflowRows.Add(dashDataFlowRowToDash);
+                    LineageSource = dashDataProcessRow.LineageSource,
+                };
+                dashDataProcessRow.OutflowRows.Add(dashDataFlowRowToDash);
 
-                    // Zip pairs the inflows and outflows by position and stops at the shorter
-                    // list.
-                    foreach (var (dataFlowRowIn, dataFlowRowOut) in dashDataProcessRow.InflowRows.Zip(dashDataProcessRow.OutflowRows,
-                                    (a, b) => (a, b)))
-                    {
-                        dashDataProcessRow.Columns.AddRange(GetDashboardColumnFlows(dataFlowRowIn, dataFlowRowOut, dashDataProcessRow, unitOfWork));
-                    }
+                // Each matched widget's visualization flows into the one outflow to the dashboard.
+                foreach (var dataFlowRowIn in dashDataProcessRow.InflowRows)
+                {
+                    dashDataProcessRow.Columns.AddRange(GetDashboardColumnFlows(dataFlowRowIn, dashDataFlowRowToDash, dashDataProcessRow, unitOfWork));
                 }
 
-                // The same process row is added once per matched widget, so a dashboard with three
-                // matching widgets puts the same row into the bag three times. Each pass also adds
-                // another outflow row and zips all inflows with all outflows again.
+                // One process a dashboard, added once with all its matched widgets' inflows.
                 dataProcessRows.Add(dashDataProcessRow);
                 this.ProgressManager?.UpdateRowObjects(ImportProgressTaskEnum.ImportProgressTask.LinkingMetadata, 1);
             }
