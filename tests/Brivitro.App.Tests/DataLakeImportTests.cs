@@ -91,7 +91,7 @@ namespace Brivitro.App.Tests
             File.WriteAllText(Path.Combine(table, "_delta_log", "00000000000000000000.json"),
                 "{\"metaData\":{\"name\":\"orders\",\"schemaString\":\"{\\\"type\\\":\\\"struct\\\",\\\"fields\\\":[{\\\"name\\\":\\\"id\\\",\\\"type\\\":\\\"long\\\",\\\"nullable\\\":false}]}\"}}");
             var repository = DispatchProxy.Create<IUnitOfWork, RepositoryWrites>();
-            StaticData.UnitOfWork = repository;
+            using var startForm = MainWindowTests.StartOn(repository);
             // An error the form handles is thrown to the test instead of shown in a message box.
             GeneralHandlingSupport.OverrideHandlingMethod = HandlingMethodEnumeration.HandlingMethod.ThrowAlways;
             try

@@ -54,6 +54,15 @@ namespace Brivitro.App.Tests
             return startForm;
         }
 
+        /// <summary>The start form of the program's container on the given repository, which hands it to the program.</summary>
+        internal static StartForm StartOn(Data.MetadataServer.IUnitOfWork repository)
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new AutofacModule());
+            builder.RegisterInstance(repository).ExternallyOwned();
+            return builder.Build().Resolve<StartForm>();
+        }
+
         /// <summary>A scope of the program's container whose services find no settings when they are built.</summary>
         internal static ILifetimeScope ScopeWithoutSettings() => BrivitroDesktopController.Container.BeginLifetimeScope(builder => builder.Register(c =>
         {
@@ -145,17 +154,19 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// The sign-in's step points the program at the repository signed in to (here another one): the connection details
-        /// and the unit of work that the start form made before the sign-in.
+        /// The sign-in's step points the program at the repository signed in to (here another one): the connection details,
+        /// the login it connects with (which the trees and the commands files read) and the unit of work that the start
+        /// form made before the sign-in.
         /// </summary>
         [Fact]
-        public void SignInsStep_GivesTheUnitOfWorkTheRepositorysConnection()
+        public void SignInsStep_GivesTheUnitOfWorkTheRepositorysConnection_AndRecordsItsLogin()
         {
             var other = Repository.Replace("BrivitroRepo", "OtherRepo");
             SignIn(other);
 
             Assert.Equal(other, StaticData.BrivitroConnectionDetails.BrivitroConnectionString);
             Assert.Equal(other, StaticData.UnitOfWork.DbContext.Database.GetConnectionString());
+            Assert.Equal(("127.0.0.1,1", "OtherRepo", "sa"), (LastConnectionInfo.LoginInfo.BrivitroHost, LastConnectionInfo.LoginInfo.BrivitroDatabase, LastConnectionInfo.LoginInfo.BrivitroRealLogin));
         }
 
         /// <summary>The ribbon's Term menu lists the term types read from a repository that holds two, in their order.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Autofac;
@@ -6,12 +7,16 @@ using Brivitro.App.Forms;
 using Brivitro.App.MenuTree.Controls;
 using Brivitro.App.Tools.GeneralHandling;
 using Brivitro.App.UserControls.Columns;
+using Brivitro.App.UserControls.LookupValues;
 using Brivitro.App.UserControls.ObjectInfo;
 using Brivitro.App.UserControls.PanelControls;
 using Brivitro.App.UserControls.PanelControls.Appearance;
 using Brivitro.App.UserControls.SummaryControls;
+using Brivitro.Model.Data.Lookups;
+using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
 using DevExpress.XtraTab;
+using Moq;
 using Xunit;
 
 namespace Brivitro.App.Tests
@@ -27,13 +32,17 @@ namespace Brivitro.App.Tests
 
         private static Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
 
-        /// <summary>The main window as the start form opens it after a sign-in.</summary>
-        private static MainForm OpenMainWindow(out ILifetimeScope scope)
+        /// <summary>
+        /// The main window as the start form opens it after a sign-in; the start form hands the program its container's unit
+        /// of work, the signed-in one or one on the given repository.
+        /// </summary>
+        private static MainForm OpenMainWindow(out ILifetimeScope scope, Data.MetadataServer.IUnitOfWork repository = null)
         {
             MainWindowTests.BeginBehindTheLicence();
+            var startForm = repository == null ? BrivitroDesktopController.Container.Resolve<StartForm>() : MainWindowTests.StartOn(repository);
             scope = MainWindowTests.ScopeWithoutSettings();
             var presenter = scope.Resolve<Forms.Tools.IPresenterProvider>().GetPresenter<Presenters.IMainFormPresenter, IMainForm>().Value;
-            presenter.SetFormParameters(BrivitroDesktopController.Container.Resolve<StartForm>(), scope.Resolve<Tools.URLProtocol.IUrlProtocolService>());
+            presenter.SetFormParameters(startForm, scope.Resolve<Tools.URLProtocol.IUrlProtocolService>());
             var mainForm = (MainForm)presenter.GetView();
             mainForm.Show();
             return mainForm;
@@ -67,6 +76,22 @@ namespace Brivitro.App.Tests
             var pageError = GeneralHandlingSupport.StoredHandlingResults.OfType<Tools.Exceptions.HandlingResult>()
                 .Single(x => x.Exception?.StackTrace?.Contains(nameof(ObjectPageUserControl.ReadObject)) == true);
             Assert.Contains("establishing a connection to SQL Server", pageError.Details);
+        }
+
+        /// <summary>A lookup page's Approved tab counts the value its repository holds as approved.</summary>
+        [Fact]
+        public void LookupsApprovedTab_CountsTheApprovedValueRead()
+        {
+            var repository = new Mock<Data.MetadataServer.IUnitOfWork> { DefaultValue = DefaultValue.Mock };
+            repository.Setup(x => x.LookupValues.GetByLookupId(7)).Returns(new List<LookupValueObject> { new() { Id = 1, LookupId = 7, Value = "PL", ValueStatus = LookupValueStatusEnum.LookupValueStatus.Approved } });
+            using var mainForm = OpenMainWindow(out var scope, repository.Object);
+            using var _ = scope;
+            var approved = Find(OpenNode(mainForm, SharedObjectTypeEnum.ObjectType.Lookup)).OfType<ApprovedLookupValuesUserControl>().Single();
+
+            // As the page reads them after the lookup (its read stops at the custom fields, which the trees did not load).
+            approved.LookupValuesDataSourceController.RefreshLookupValues(7, false, false, false, false, null, null);
+
+            Assert.Equal("Approved (1)", approved.Parent.Text);
         }
 
         [Fact]

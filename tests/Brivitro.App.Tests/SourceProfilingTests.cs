@@ -126,5 +126,15 @@ namespace Brivitro.App.Tests
             Assert.Equal(string.Empty, run.Errors.ToString());
             Assert.Equal(2, run.Result.NumberOfRowsThatFailedRule);
         }
+
+        /// <summary>A rule's lookup values are the lookup's values stored as approved (code 1), not its rejected one (code 3).</summary>
+        [Fact]
+        public void Data_quality_rule_gets_the_lookups_approved_values()
+        {
+            var stored = new[] { new LookupsValues { LookupId = 3, Value = "PL", Status = "\u0001" }, new LookupsValues { LookupId = 3, Value = "XX", Status = "\u0003" } };
+            var repository = Moq.Mock.Of<Data.MetadataServer.IUnitOfWork>(x => x.LookupValues.Query() == stored.AsQueryable());
+
+            Assert.Equal(new[] { "PL" }, new DesktopLookupValuesVariableProcessorRepositoryDataProvider(repository).GetLookupApprovedValues(3));
+        }
     }
 }

@@ -1,8 +1,10 @@
 using Brivitro.App.LoginFormTools.Tools.Enums;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.MessageBoxes;
+using Brivitro.ConfigurationFileHelperLibrary;
 using Brivitro.CustomControls;
 using Brivitro.Data.Commands.Enums;
+using Brivitro.Shared.Enums;
 using Brivitro.Shared.RecentProjectsLibrary;
 using Microsoft.Data.SqlClient;
 using System;
@@ -215,12 +217,22 @@ namespace Brivitro.App.LoginFormTools
         }
 
         /// <summary>
-        /// Points the program at the repository as a commands file's run does: its connection details, the connection of
-        /// the unit of work made before the sign-in, then its commands and its server, which is asked last.
+        /// Points the program at the repository as a commands file's run does: its connection details, the login it
+        /// connects with, the connection of the unit of work made before the sign-in, then its commands and its server,
+        /// which is asked last.
         /// </summary>
         public void OpenRepository(string connectionString)
         {
             StaticData.BrivitroConnectionDetails = new ConnectionDetails(connectionString);
+            var connection = new SqlConnectionStringBuilder(connectionString);
+            LastConnectionInfo.LoginInfo = new LoginInfo(true)
+            {
+                BrivitroHost = connection.DataSource,
+                BrivitroDatabase = connection.InitialCatalog,
+                BrivitroRealLogin = connection.IntegratedSecurity ? $"{Environment.UserDomainName}\\{Environment.UserName}" : connection.UserID,
+                AuthenticationType = AuthenticationType.TypeToString(connection.IntegratedSecurity
+                    ? AuthenticationType.AuthenticationTypeEnum.WindowsAuthentication : AuthenticationType.AuthenticationTypeEnum.SQLServerAuthentication)
+            };
             StaticData.UnitOfWork.ChangeConnection(connectionString);
             StaticData.Initialize(DatabaseType.SqlServer, connectionString, new GeneralMessageBoxProvider(this));
         }

@@ -28,13 +28,13 @@ namespace Brivitro.App.DataQuality.Services
         }
 
         /// <summary>
-        /// Only values whose status text equals the Approved name are returned; an unknown lookup
-        /// id gives an empty list, not an error.
+        /// Only values stored as approved (the character of the Approved code) are returned; an unknown
+        /// lookup id gives an empty list, not an error.
         /// </summary>
         public List<string> GetLookupApprovedValues(int lookupId)
         {
             return unitOfWork.LookupValues.Query()
-                .Where(lookupValue => lookupValue.LookupId == lookupId && lookupValue.Status == Brivitro.Model.Enums.LookupValueStatusEnum.LookupValueStatus.Approved.ToString())
+                .Where(lookupValue => lookupValue.LookupId == lookupId && lookupValue.Status == ((char)Brivitro.Model.Enums.LookupValueStatusEnum.LookupValueStatus.Approved).ToString())
                 .Select(lookupValue => lookupValue.Value)
                 .ToList();
         }

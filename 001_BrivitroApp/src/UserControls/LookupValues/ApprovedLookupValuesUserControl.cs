@@ -11,12 +11,12 @@ namespace Brivitro.App.UserControls.LookupValues {
     public class ApprovedLookupValuesUserControl : LookupValuesUserControl {
         protected override string GridNameForExcelExport => "Lookup values";
         /// <summary>
-        /// Grouping is off because this panel shows a flat list of accepted values only.
+        /// Grouping is off because this panel shows a flat list of approved values only.
         /// </summary>
         protected override bool GroupDataSource => false;
         protected override bool ShowZeroInBadge => true;
 
-        public override LookupValueStatus? FilteredLookupValueStatus => LookupValueStatus.Accepted;
+        public override LookupValueStatus? FilteredLookupValueStatus => LookupValueStatus.Approved;
 
         public ApprovedLookupValuesUserControl(IObjectsDeletingManager objectsDeletingManager,
                                                IPortalOpener openInWebOpenObject,
