@@ -86,7 +86,7 @@ namespace Brivitro.CoalesceConnector
             }
 
             var request = CreateRequest(endpoint, Method.Get);
-            var response = await client.ExecuteAsync(request);
+            var response = await client.ExecuteAsync(request).ConfigureAwait(false);
 
             if (!response.IsSuccessful)
             {

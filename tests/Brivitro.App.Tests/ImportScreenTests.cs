@@ -154,7 +154,7 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>The screen as "Add database" opens it, with the fields of the chosen type's connection filled in.</summary>
-        private static ConnectAndSynchForm OpenScreen(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields)
+        private static ConnectAndSynchForm FillScreen(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields)
         {
             var form = new ConnectAndSynchForm(new DatabaseRow { DatabaseClass = SharedDatabaseClassEnum.DatabaseClass.Database }, exceptionHandler: new NoHandlingHandler());
             var typeComboBox = (ComboBox)form.Controls.Find("typeComboBox", true).Single();
@@ -163,7 +163,38 @@ namespace Brivitro.App.Tests
             {
                 form.Controls.Find(field, true).Single().Text = text;
             }
+            return form;
+        }
+
+        private static ConnectAndSynchForm OpenScreen(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields)
+        {
+            var form = FillScreen(type, fields);
             Assert.True(form.ConnectSource());
+            return form;
+        }
+
+        /// <summary>
+        /// The filled screen shown as "Add database" shows it, on a window thread of its own, where Connect is clicked and
+        /// the screen closed: Connect runs in the window's loop, as a user's click runs it. A Connect that never returns
+        /// fails the test after a minute.
+        /// </summary>
+        private static ConnectAndSynchForm ConnectInTheWindow(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields)
+        {
+            ConnectAndSynchForm form = null;
+            Exception error = null;
+            var window = new System.Threading.Thread(() =>
+            {
+                form = FillScreen(type, fields);
+                form.Shown += (s, e) =>
+                {
+                    try { Assert.True(form.ConnectSource()); } catch (Exception exception) { error = exception; }
+                    form.Close();
+                };
+                form.ShowDialog();
+            }) { IsBackground = true };
+            window.Start();
+            Assert.True(window.Join(TimeSpan.FromMinutes(1)), "Connect did not return");
+            Assert.Null(error);
             return form;
         }
 
@@ -224,6 +255,32 @@ namespace Brivitro.App.Tests
             Assert.Equal(new[] { "SYNONYM LoadSales" }, Names(ssis));
             using var dbt = OpenScreen(SharedDatabaseTypeEnum.DatabaseType.DbtCore, ("databaseComboBox", System.IO.Path.Combine(data, "dbt")));
             Assert.Equal(new[] { "VIEW customers", "VIEW orders" }, Names(dbt));
+        }
+
+        [Fact]
+        public void HevoAndCoalesce_ConnectInTheWindowWithTheirCounts_AndTheImportStopsAtTheRepository()
+        {
+            using var server = new Connectors.Tests.LocalHttpServer((method, path, body) => path.Split('?')[0] switch
+            {
+                "/api/public/v2.0/pipelines" => (200, "{\"data\":[{\"id\":7,\"status\":\"ACTIVE\"}],\"pagination\":{}}"),
+                "/api/public/v2.0/pipelines/7" => (200, "{\"data\":{\"id\":7,\"source\":{\"name\":\"shop-db\",\"type\":\"MYSQL\"},\"destination\":{\"name\":\"dwh\",\"type\":\"SNOWFLAKE\"}}}"),
+                "/api/public/v2.0/pipelines/7/objects" => (200, "{\"data\":[{\"name\":\"orders\"},{\"name\":\"customers\"}],\"pagination\":{}}"),
+                "/api/public/v2.0/pipelines/7/event-types" => (200, "{\"data\":[{\"name\":\"orders\"}]}"),
+                "/api/public/v2.0/pipelines/7/mappings/orders" => (200, "{\"data\":{\"source_schema\":{\"name\":\"orders\",\"fields\":[]},\"destination_schema\":{\"name\":\"ORDERS\",\"fields\":[]},\"field_mappings\":[]}}"),
+                "/workspaces/3/nodes" => (200, "{\"data\":[{\"id\":\"6f1c2d3e-4a5b-4c6d-8e9f-0a1b2c3d4e5f\",\"name\":\"STG_ORDERS\",\"schema\":\"STAGE\",\"metadata\":{\"columns\":[]}}]}"),
+                _ => (404, "{}")
+            });
+            // The types' own counts are not shown for these sources; their entry gets the total counted.
+            string Counts(ConnectAndSynchForm form) => string.Join(", ", form.DocumentationImport.DatabaseRow.ImportSchemas.Select(x => $"{x.SchemaDisplayName} {x.ObjectsCount}"));
+
+            using var hevo = ConnectInTheWindow(SharedDatabaseTypeEnum.DatabaseType.Hevo, ("apiKeyTextBox", "key"), ("apiSecretTextBox", "secret"), ("hostTextBox", server.BaseUrl), ("pipelineIdTextBox", "7"));
+            // Two sources, their two transformations (one for the mapped input, one unspecified), a dataset, a mapping, a destination.
+            Assert.Equal("Types to import 7", Counts(hevo));
+            StopsAtTheRepository(() => hevo.ImportDocumentation(new BackgroundWorkerManager(null)));
+            using var coalesce = ConnectInTheWindow(SharedDatabaseTypeEnum.DatabaseType.Coalesce, ("hostTextBox", server.BaseUrl + "/"), ("passwordTextBox", "token"),
+                ("databaseComboBox", "coalesce"), ("serviceNameTextBox", "3"));
+            Assert.Equal("Types to import 1", Counts(coalesce));
+            StopsAtTheRepository(() => coalesce.ImportDocumentation(new BackgroundWorkerManager(null)));
         }
     }
 }

@@ -166,7 +166,7 @@ namespace Brivitro.Hevo.ApiManager
 
             // If any task fails, WhenAll rethrows and the pipeline is not returned; only the
             // transformation request turns its failure into null.
-            await Task.WhenAll(basicsTask, inputObjectsTask, transformationTask, mappingTask);
+            await Task.WhenAll(basicsTask, inputObjectsTask, transformationTask, mappingTask).ConfigureAwait(false);
             HevoPipeline pipeline = await basicsTask;
 
             pipeline.InputObjects = await inputObjectsTask;

@@ -88,9 +88,8 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
         {
             if (pipelineCache == null)
             {
-                // Blocks the calling thread until the API answers. ConfigureAwait(false) keeps the
-                // continuation off a captured context, which helps avoid a deadlock when this
-                // getter runs on the UI thread.
+                // Blocks the calling thread until the API answers. The API caller's awaits use
+                // ConfigureAwait(false), so they do not resume on the UI thread this getter may block.
                 pipelineCache = GetPipelineAsync().ConfigureAwait(false).GetAwaiter().GetResult();
             }
             return pipelineCache;
