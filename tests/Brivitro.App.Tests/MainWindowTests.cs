@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -46,9 +47,9 @@ namespace Brivitro.App.Tests
         /// The start form, which hands its unit of work to the program, and the sign-in's own step on the repository; its
         /// server does not answer.
         /// </summary>
-        internal static StartForm SignIn(string repository)
+        internal static StartForm SignIn(string repository, ILifetimeScope container = null)
         {
-            var startForm = BrivitroDesktopController.Container.Resolve<StartForm>();
+            var startForm = (container ?? BrivitroDesktopController.Container).Resolve<StartForm>();
             using var signIn = startForm.GetLoginForm();
             Assert.ThrowsAny<Exception>(() => signIn.OpenRepository(repository));
             return startForm;
@@ -88,6 +89,21 @@ namespace Brivitro.App.Tests
                     ExceptionDispatchInfo.Throw(exception.InnerException);
                     throw;
                 }
+            }
+        }
+
+        /// <summary>A repository's reads answered empty: its lists empty, its parts mocks that answer so too.</summary>
+        private class EmptyReads : LookupOrFallbackDefaultValueProvider
+        {
+            public EmptyReads() => Register(typeof(List<>), (type, mock) => Activator.CreateInstance(type));
+
+            protected override object GetFallbackDefaultValue(Type type, Mock mock)
+            {
+                if (!type.IsInterface)
+                    return base.GetFallbackDefaultValue(type, mock);
+                var part = (Mock)Activator.CreateInstance(typeof(Mock<>).MakeGenericType(type));
+                part.DefaultValueProvider = this;
+                return part.Object;
             }
         }
 
@@ -141,6 +157,60 @@ namespace Brivitro.App.Tests
                 Assert.True(opened > 0 || BrivitroDesktop.SearchPanel.Visible || StoredErrors().Contains("establishing a connection to SQL Server")
                     || button.Caption is "Save" or "Suggested descriptions" or "Workflows", button.Caption);
                 BrivitroDesktop.SearchPanel.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// On a repository holding a documentation with two tables, the trees show what the navigation reads: the
+        /// documentation in the upper tree, its Tables folder with the tables in the lower one; the folder and a table open
+        /// on a double-click.
+        /// </summary>
+        [Fact]
+        public void Trees_ShowADocumentationsFolderAndTables_WhichOpenOnADoubleClick()
+        {
+            var tables = new[] { "orders", "customers" }.Select((x, i) => new Model.Data.Common.Objects.ObjectForMenuObject { Id = 7 + i, DatabaseId = 3, ObjectType = "TABLE", BaseName = x }).ToList();
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new AutofacModule());
+            var repository = new Mock<Data.MetadataServer.IUnitOfWork> { DefaultValueProvider = new EmptyReads() };
+            repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new List<Model.Data.Documentations.DocumentationForMenuObject> { new() { DatabaseId = 3, Name = "Sales", Title = "Sales", Class = "DATABASE" } });
+            repository.Setup(x => x.Table.GetObjectsByTypeForMenu(Shared.Enums.SharedObjectTypeEnum.ObjectType.Table)).Returns(tables);
+            builder.RegisterInstance(repository.Object);
+            using var container = builder.Build();
+            try
+            {
+                var presenter = container.Resolve<Forms.Tools.IPresenterProvider>().GetPresenter<Presenters.IMainFormPresenter, IMainForm>().Value;
+                presenter.SetFormParameters(SignIn(Repository, container), container.Resolve<Tools.URLProtocol.IUrlProtocolService>());
+                using var mainForm = (MainForm)presenter.GetView();
+                // The window reads the navigation when shown, each read on a unit of work of its own, whose server does not
+                // answer; the upper tree is built anew from what the sign-in's unit of work reads.
+                mainForm.Show();
+                for (var started = DateTime.UtcNow; GeneralHandlingSupport.StoredHandlingResults.Count == 0 && DateTime.UtcNow - started < TimeSpan.FromSeconds(30);)
+                    Application.DoEvents();
+                GeneralHandlingSupport.ClearStoredHandlingResults();
+
+                Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
+                Find(mainForm).OfType<MenuTree.Views.ContainersMenuControl>().Single().ReloadDataFromDataLayer();
+                MenuTreeList containers = Find(mainForm).OfType<ContainersMenuTreeList>().Single(), content = Find(mainForm).OfType<ContentMenuTreeList>().Single();
+                void DoubleClick(MenuTreeList tree, string text)
+                {
+                    var node = tree.GetNodeList().Single(x => x.Text == text);
+                    node.EnsureVisible();
+                    typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
+                    Application.DoEvents();
+                }
+                DoubleClick(containers, "Sales");
+                Assert.Equal(new[] { "Tables", "customers", "orders" }, content.GetNodeList().Select(x => x.Text));
+                DoubleClick(content, "Tables");
+                Assert.Equal("Tables", content.FocusedDBTreeNode.Name);
+                DoubleClick(content, "orders");
+
+                Assert.Equal("orders", BrivitroDesktop.MainControl.GetVisibleUserControl()?.CurrentNode?.BaseName);
+                Assert.Equal("", StoredErrors());
+            }
+            finally
+            {
+                BeginBehindTheLicence();
             }
         }
 

@@ -41,10 +41,13 @@ namespace Brivitro.App.ObjectTypesSupport
 
 			// Folder types are registered as their own entries, separate from the object kinds
 			// they group.
-			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.FolderDatabases, new FolderDatabaseObjectTypeSupport());
+			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.FolderForDatabase, new FolderDatabaseObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.FolderDomains, new FolderDomainsObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.FolderGlossaries, new FolderGlossariesObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.FolderSources, new FolderSourcesObjectTypeSupport());
+			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Tables, new TablesObjectTypeSupport());
+			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Terms, new TermsObjectTypeSupport());
+			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.GlossaryTermType, new GlossaryTermTypeObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Trigger, new TriggerObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Parameter, new ParameterObjectTypeSupport());
 			ObjectTypes.Add(SharedObjectTypeEnum.ObjectType.Relation, new RelationObjectTypeSupport());

@@ -262,7 +262,7 @@ namespace DevExpress.XtraTreeList
             set
             {
                 dataSource = value;
-                RefreshDataSource();
+                BindDataSource();
             }
         }
 
@@ -426,6 +426,12 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>Rebuilds the nodes from the data source, keeping the focused record when it is still there.</summary>
         public virtual void RefreshDataSource()
+        {
+            BindDataSource();
+        }
+
+        /// <summary>The rebuild itself; setting DataSource binds through it, not through the overridable refresh.</summary>
+        private void BindDataSource()
         {
             if (dataSource == null)
             {

@@ -8,7 +8,7 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
     /// </summary>
     public class DatabaseObjectTypeSupport: BaseObjectTypeSupport
     {
-        public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.DatabaseObject;
+        public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.Database;
 
         #region Overriden methods, properties
         public override bool IsOpenInWebSupported => true;

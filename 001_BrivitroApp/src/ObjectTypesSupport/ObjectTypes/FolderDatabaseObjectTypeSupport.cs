@@ -7,5 +7,5 @@ namespace Brivitro.App.ObjectTypesSupport.ObjectTypes;
 /// </summary>
 public class FolderDatabaseObjectTypeSupport : BaseObjectTypeSupport
 {
-    public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.FolderDatabase;
+    public override SharedObjectTypeEnum.ObjectType ObjectType => SharedObjectTypeEnum.ObjectType.FolderForDatabase;
 }
