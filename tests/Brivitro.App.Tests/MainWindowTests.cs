@@ -55,14 +55,17 @@ namespace Brivitro.App.Tests
             return startForm;
         }
 
-        /// <summary>The start form of the program's container on the given repository, which hands it to the program.</summary>
-        internal static StartForm StartOn(Data.MetadataServer.IUnitOfWork repository)
+        /// <summary>The program's container on the given repository.</summary>
+        internal static IContainer ContainerOn(Data.MetadataServer.IUnitOfWork repository)
         {
             var builder = new ContainerBuilder();
             builder.RegisterModule(new AutofacModule());
             builder.RegisterInstance(repository).ExternallyOwned();
-            return builder.Build().Resolve<StartForm>();
+            return builder.Build();
         }
+
+        /// <summary>The start form of the program's container on the given repository, which hands it to the program.</summary>
+        internal static StartForm StartOn(Data.MetadataServer.IUnitOfWork repository) => ContainerOn(repository).Resolve<StartForm>();
 
         /// <summary>A scope of the program's container whose services find no settings when they are built.</summary>
         internal static ILifetimeScope ScopeWithoutSettings() => BrivitroDesktopController.Container.BeginLifetimeScope(builder => builder.Register(c =>
@@ -178,13 +181,10 @@ namespace Brivitro.App.Tests
         public void Trees_ShowADocumentationsFolderAndTables_WhichOpenOnADoubleClick()
         {
             var tables = new[] { "orders", "customers" }.Select((x, i) => new Model.Data.Common.Objects.ObjectForMenuObject { Id = 7 + i, DatabaseId = 3, ObjectType = "TABLE", BaseName = x }).ToList();
-            var builder = new ContainerBuilder();
-            builder.RegisterModule(new AutofacModule());
             var repository = new Mock<Data.MetadataServer.IUnitOfWork> { DefaultValueProvider = new EmptyReads() };
             repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new List<Model.Data.Documentations.DocumentationForMenuObject> { new() { DatabaseId = 3, Name = "Sales", Title = "Sales", Class = "DATABASE" } });
             repository.Setup(x => x.Table.GetObjectsByTypeForMenu(Shared.Enums.SharedObjectTypeEnum.ObjectType.Table)).Returns(tables);
-            builder.RegisterInstance(repository.Object);
-            using var container = builder.Build();
+            using var container = ContainerOn(repository.Object);
             try
             {
                 var presenter = container.Resolve<Forms.Tools.IPresenterProvider>().GetPresenter<Presenters.IMainFormPresenter, IMainForm>().Value;
@@ -245,12 +245,9 @@ namespace Brivitro.App.Tests
         {
             var termTypes = new[] { new GlossaryTermTypes { TermTypeId = 2, Title = "Rule", Sort = 2 }, new GlossaryTermTypes { TermTypeId = 1, Title = "Term", Sort = 1 } };
             // The program's container, on a repository with these term types, no relationship types and no settings.
-            var builder = new ContainerBuilder();
-            builder.RegisterModule(new AutofacModule());
-            builder.RegisterInstance(Mock.Of<Data.MetadataServer.IUnitOfWork>(x => x.GlossaryTermTypes.GetAll() == termTypes
+            using var container = ContainerOn(Mock.Of<Data.MetadataServer.IUnitOfWork>(x => x.GlossaryTermTypes.GetAll() == termTypes
                 && x.TermRelationship.GetTermRelationshipTypes() == new System.Collections.Generic.List<Model.Data.Glossary.TermRelationshipTypeObject>()
                 && x.Configuration.GetConfigurationByKey(It.IsAny<string>()) == null));
-            using var container = builder.Build();
             try
             {
                 var presenter = container.Resolve<Forms.Tools.IPresenterProvider>().GetPresenter<Presenters.IMainFormPresenter, IMainForm>().Value;
