@@ -154,9 +154,13 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>The screen as "Add database" opens it, with the fields of the chosen type's connection filled in.</summary>
-        private static ConnectAndSynchForm FillScreen(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields)
+        private static ConnectAndSynchForm FillScreen(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields) =>
+            FillScreen(new NoHandlingHandler(), type, fields);
+
+        /// <summary>The filled screen with the given exception handler; null gives it the program's own, its error box.</summary>
+        private static ConnectAndSynchForm FillScreen(IExceptionHandler exceptionHandler, SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields)
         {
-            var form = new ConnectAndSynchForm(new DatabaseRow { DatabaseClass = SharedDatabaseClassEnum.DatabaseClass.Database }, exceptionHandler: new NoHandlingHandler());
+            var form = new ConnectAndSynchForm(new DatabaseRow { DatabaseClass = SharedDatabaseClassEnum.DatabaseClass.Database }, exceptionHandler: exceptionHandler);
             var typeComboBox = (ComboBox)form.Controls.Find("typeComboBox", true).Single();
             typeComboBox.SelectedIndex = typeComboBox.Items.IndexOf(SharedDatabaseTypeEnum.TypeToStringForDisplay(type));
             foreach (var (field, text) in fields)
@@ -173,21 +177,24 @@ namespace Brivitro.App.Tests
             return form;
         }
 
+        private static ConnectAndSynchForm ConnectInTheWindow(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields) =>
+            InTheWindow(() => FillScreen(type, fields), form => Assert.True(form.ConnectSource()));
+
         /// <summary>
         /// The filled screen shown as "Add database" shows it, on a window thread of its own, where Connect is clicked and
         /// the screen closed: Connect runs in the window's loop, as a user's click runs it. A Connect that never returns
         /// fails the test after a minute.
         /// </summary>
-        private static ConnectAndSynchForm ConnectInTheWindow(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields)
+        private static ConnectAndSynchForm InTheWindow(Func<ConnectAndSynchForm> screen, Action<ConnectAndSynchForm> connect)
         {
             ConnectAndSynchForm form = null;
             Exception error = null;
             var window = new System.Threading.Thread(() =>
             {
-                form = FillScreen(type, fields);
+                form = screen();
                 form.Shown += (s, e) =>
                 {
-                    try { Assert.True(form.ConnectSource()); } catch (Exception exception) { error = exception; }
+                    try { connect(form); } catch (Exception exception) { error = exception; }
                     form.Close();
                 };
                 form.ShowDialog();
@@ -255,6 +262,36 @@ namespace Brivitro.App.Tests
             Assert.Equal(new[] { "SYNONYM LoadSales" }, Names(ssis));
             using var dbt = OpenScreen(SharedDatabaseTypeEnum.DatabaseType.DbtCore, ("databaseComboBox", System.IO.Path.Combine(data, "dbt")));
             Assert.Equal(new[] { "VIEW customers", "VIEW orders" }, Names(dbt));
+        }
+
+        /// <summary>
+        /// Hevo's server refuses the key: Connect, clicked in the shown screen, shows the screen's error box (closed here as
+        /// soon as it is up) and throws nothing out of the click; the screen stays open and Connect can be pressed again.
+        /// </summary>
+        [Fact]
+        public void Hevo_WithAWrongKey_ConnectShowsTheScreensErrorBox_AndCanBePressedAgain()
+        {
+            using var server = new Connectors.Tests.LocalHttpServer((method, path, body) => (401, "{}"));
+            var boxes = new System.Collections.Generic.List<string>();
+            using var hevo = InTheWindow(() => FillScreen(null, SharedDatabaseTypeEnum.DatabaseType.Hevo, ("apiKeyTextBox", "wrong"), ("apiSecretTextBox", "secret"),
+                ("hostTextBox", server.BaseUrl), ("pipelineIdTextBox", "7")), form =>
+            {
+                using var timer = new Timer { Interval = 100, Enabled = true };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x != form && x.Modal && x.Visible).ToList())
+                    {
+                        boxes.Add($"{box.Text}: {box.Controls.OfType<TextBox>().Single().Text}");
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                var connect = (Button)form.Controls.Find("connectSimpleButton", true).Single();
+                connect.PerformClick();
+                Assert.True(connect.Enabled && form.Visible);
+                connect.PerformClick();
+            });
+            Assert.Equal(2, boxes.Count);
+            Assert.All(boxes, box => Assert.StartsWith($"Error: Error while connecting to Hevo:{Environment.NewLine}Invalid credentials provided.", box));
         }
 
         [Fact]

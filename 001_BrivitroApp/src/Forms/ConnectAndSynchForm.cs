@@ -97,7 +97,17 @@ namespace Brivitro.App.Forms
             titleTextBox.Text = databaseRow.Title;
             ShowConnectionFields();
 
-            connectSimpleButton.Click += (s, e) => ConnectSource();
+            connectSimpleButton.Click += (s, e) =>
+            {
+                try
+                {
+                    ConnectSource();
+                }
+                catch (Exception exception)
+                {
+                    this.exceptionHandler.Handle(exception, $"Error while connecting to {typeComboBox.Text}:", this);
+                }
+            };
             importSimpleButton.Click += ImportSimpleButton_Click;
             FormClosed += (s, e) => DocumentationImport.DatabaseRow.CloseConnection();
         }
