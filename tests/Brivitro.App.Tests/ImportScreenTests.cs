@@ -272,14 +272,19 @@ namespace Brivitro.App.Tests
             });
             // The types' own counts are not shown for these sources; their entry gets the total counted.
             string Counts(ConnectAndSynchForm form) => string.Join(", ", form.DocumentationImport.DatabaseRow.ImportSchemas.Select(x => $"{x.SchemaDisplayName} {x.ObjectsCount}"));
+            // The tree's captions of the types: a name already plural stays as it is, a singular one gets its ending.
+            string Captions(ConnectAndSynchForm form) => string.Join(", ", form.Controls.Find("objectsTreeUserControl", true).Single()
+                .Controls.OfType<DevExpress.XtraTreeList.TreeList>().Single().Nodes.Single().Nodes.Select(x => x.Text));
 
             using var hevo = ConnectInTheWindow(SharedDatabaseTypeEnum.DatabaseType.Hevo, ("apiKeyTextBox", "key"), ("apiSecretTextBox", "secret"), ("hostTextBox", server.BaseUrl), ("pipelineIdTextBox", "7"));
             // Two sources, their two transformations (one for the mapped input, one unspecified), a dataset, a mapping, a destination.
             Assert.Equal("Types to import 7", Counts(hevo));
+            Assert.Equal("Hevo sources, Hevo transformations, Hevo datasets, Hevo mappings, Hevo destinations", Captions(hevo));
             StopsAtTheRepository(() => hevo.ImportDocumentation(new BackgroundWorkerManager(null)));
             using var coalesce = ConnectInTheWindow(SharedDatabaseTypeEnum.DatabaseType.Coalesce, ("hostTextBox", server.BaseUrl + "/"), ("passwordTextBox", "token"),
                 ("databaseComboBox", "coalesce"), ("serviceNameTextBox", "3"));
             Assert.Equal("Types to import 1", Counts(coalesce));
+            Assert.Equal("Coalesce processes", Captions(coalesce));
             StopsAtTheRepository(() => coalesce.ImportDocumentation(new BackgroundWorkerManager(null)));
         }
     }

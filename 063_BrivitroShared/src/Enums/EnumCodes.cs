@@ -95,6 +95,11 @@ namespace Brivitro.Shared.Enums
             {
                 return text.Substring(0, text.Length - 1) + "ies";
             }
+            // A name already plural ("Hevo sources") stays; "ss", "us" and "is" end singular words ("Process", "Status", "Analysis").
+            if (text.EndsWith("s", StringComparison.Ordinal) && text.Length > 1 && "siu".IndexOf(text[text.Length - 2]) < 0)
+            {
+                return text;
+            }
             if (text.EndsWith("s", StringComparison.OrdinalIgnoreCase) || text.EndsWith("x", StringComparison.Ordinal)
                 || text.EndsWith("ch", StringComparison.Ordinal) || text.EndsWith("sh", StringComparison.Ordinal))
             {
