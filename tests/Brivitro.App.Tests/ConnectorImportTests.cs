@@ -52,12 +52,14 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// The repository's part of a lineage, in memory: the OpenLineage events it holds, and no columns stored for the
-        /// imported objects yet.
+        /// The repository's part of a lineage, in memory: the OpenLineage events it holds, and the columns stored for the
+        /// imported objects by their ids.
         /// </summary>
         public class RepositoryInMemory : DispatchProxy
         {
             public OpenLineageEvents[] Events { get; set; }
+
+            public Dictionary<int, List<ColumnObject>> Columns { get; set; }
 
             protected override object Invoke(MethodInfo method, object[] args)
             {
@@ -66,21 +68,27 @@ namespace Brivitro.App.Tests
                 {
                     var part = DispatchProxy.Create(type, typeof(RepositoryInMemory));
                     ((RepositoryInMemory)part).Events = Events;
+                    ((RepositoryInMemory)part).Columns = Columns;
                     return part;
                 }
                 if (method.Name == nameof(Brivitro.Data.DataAccess.LocalDatabase.Repositories.IOpenLineageEventsRepository.GetCompletedRunEventsGroupedByRunId))
                     return Events.GroupBy(x => x.RunId).ToList();
+                if (type == typeof(List<ColumnObject>) && method.Name == nameof(Brivitro.App.Data.MetadataServer.Repositories.IColumnsRepository.GetDataByTable)
+                    && Columns.TryGetValue((int)args[0], out var columns))
+                    return columns;
                 return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? Activator.CreateInstance(type) : null;
             }
         }
 
         /// <summary>
-        /// Runs <paramref name="work"/> with the program's units of work on the repository holding <paramref name="events"/>.
+        /// Runs <paramref name="work"/> with the program's units of work on the repository holding <paramref name="events"/>
+        /// and <paramref name="columns"/>.
         /// </summary>
-        private static T OnRepository<T>(OpenLineageEvents[] events, Func<T> work)
+        private static T OnRepository<T>(OpenLineageEvents[] events, Func<T> work, Dictionary<int, List<ColumnObject>> columns = null)
         {
             var repository = DispatchProxy.Create<IConcurrentUnitOfWork, RepositoryInMemory>();
             ((RepositoryInMemory)(object)repository).Events = events;
+            ((RepositoryInMemory)(object)repository).Columns = columns ?? new();
             var factory = StaticData.ConcurrentUnitOfWorkFactory;
             BrivitroDesktopController.RegisterServices();
             using var scope = BrivitroDesktopController.Container.BeginLifetimeScope(builder =>
@@ -98,15 +106,16 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// The processes of the lineage the import builds after its objects, as "inflows -> outflows"; the repository
-        /// held none of the objects, so the import found them all new.
+        /// The processes of the lineage the import builds after its objects, as "inflows -> outflows" and their column flows
+        /// as "inflow>outflow"; the repository held none of the objects, so the import found them all new.
         /// </summary>
         private static string Flows(SynchronizeDatabaseQuery synchronize, IEnumerable<ObjectRow> objects)
         {
             foreach (var objectRow in objects)
                 objectRow.SynchronizeState = SynchronizeStateEnum.SynchronizeState.New;
             return string.Join("; ", synchronize.GetDataLineage(new DataLineageCache(), CancellationToken.None)
-                .Select(x => $"{string.Join(",", x.InflowRows.Select(f => f.ObjectName))} -> {string.Join(",", x.OutflowRows.Select(f => f.ObjectName))}").OrderBy(x => x));
+                .Select(x => $"{string.Join(",", x.InflowRows.Select(f => f.ObjectName))} -> {string.Join(",", x.OutflowRows.Select(f => f.ObjectName))}"
+                    + string.Concat(x.Columns.Select(c => $" {c.InflowColumnName}>{c.OutflowColumnName}"))).OrderBy(x => x));
         }
 
         private static string Filter(params string[] types) => "<Filter>" + string.Concat(types.Select(type => $"<Rule ObjectType=\"{type}\" RuleType=\"Include\" />")) + "</Filter>";
@@ -181,19 +190,29 @@ namespace Brivitro.App.Tests
                 + "\"outputs\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders_copy\",\"facets\":{\"schema\":{\"fields\":[{\"name\":\"total\",\"type\":\"numeric\"},{\"name\":\"customer\",\"type\":\"text\"}]},"
                 + "\"columnLineage\":{\"fields\":{\"total\":{\"inputFields\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.orders\",\"field\":\"total\"}]},"
                 + "\"customer\":{\"inputFields\":[{\"namespace\":\"postgres://127.0.0.1:5432\",\"name\":\"shop.public.customers\",\"field\":\"name\"}]}}}}}]}";
-            // The run's events as the repository holds them.
-            var events = new[] { "START", "COMPLETE" }.Select(type => new OpenLineageEvents { RunId = "r1", EventType = type, JobNamespace = "shop", JobName = "copy_orders", EventData = run }).ToArray();
+            // Two runs of the job writing the same output, their events as the repository holds them.
+            var events = new[] { "r1", "r2" }.SelectMany(runId => new[] { "START", "COMPLETE" }
+                .Select(type => new OpenLineageEvents { RunId = runId, EventType = type, JobNamespace = "shop", JobName = "copy_orders", EventData = run })).ToArray();
             var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.OpenLineage) { Name = "lineage" };
             row.Filter.SetRulesFromXml(Filter("StoredProcedure", "Table", "View"));
+            var stored = new Dictionary<int, List<ColumnObject>>();
 
             var (objects, flows) = OnRepository(events, () =>
             {
-                var (imported, _, synchronize) = Import(row);
+                var (imported, columns, synchronize) = Import(row);
+                // The import writes the objects and their columns before the lineage, and the repository numbers them.
+                foreach (var (objectRow, id) in imported.Select((x, i) => (x, i + 1)))
+                {
+                    objectRow.ObjectId = id;
+                    stored[id] = columns.Where(x => x.TableExternalId == objectRow.ExternalId).Select(x => new ColumnObject { Name = x.Name }).ToList();
+                }
                 return (imported, Flows(synchronize, imported));
-            });
+            }, stored);
 
             Assert.Equal(new[] { "INPUT_DATASET shop.public.customers", "INPUT_DATASET shop.public.orders", "JOB copy_orders", "OUTPUT_DATASET shop.public.orders_copy" }, Names(objects));
-            Assert.Equal("shop.public.customers -> shop.public.orders_copy; shop.public.orders -> shop.public.orders_copy", flows);
+            // Each run's process from each input, with one flow a column.
+            Assert.Equal("shop.public.customers -> shop.public.orders_copy name>customer; shop.public.customers -> shop.public.orders_copy name>customer; "
+                + "shop.public.orders -> shop.public.orders_copy total>total; shop.public.orders -> shop.public.orders_copy total>total", flows);
         }
 
         [Fact]

@@ -730,9 +730,9 @@ public class SynchronizeOpenLineage : SynchronizeDatabaseQuery
                             continue;
                         }
                         // Item1 of each upstream field is the name of the dataset it comes from,
-                        // and Item2 is the column name. Only fields from the dataset currently
-                        // being paired are kept.
-                        var upstreamFields = field.UpstreamFields.Where(x => x.Item1 == upstreamName);
+                        // Item2 is the column name and Item3 the run. Only fields from the dataset
+                        // and the run currently being paired are kept.
+                        var upstreamFields = field.UpstreamFields.Where(x => x.Item1 == upstreamName && x.Item3 == upstreamDataset.Key);
                         foreach (var upstreamField in upstreamFields)
                         {
                             var sourceColumn = sourceColumns?.FirstOrDefault(x => x.Name == upstreamField.Item2);
