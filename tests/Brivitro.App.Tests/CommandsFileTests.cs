@@ -18,6 +18,7 @@ using Brivitro.ConfigurationFileHelperLibrary;
 using Brivitro.Import.Tools.CommandLine.Common;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Brivitro.Import.Tools.SqlCommands;
+using Brivitro.Scheduler;
 using Brivitro.Tests.Shared;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
@@ -139,6 +140,38 @@ namespace Brivitro.App.Tests
             }
             finally
             {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// A commands file with its log in the scheduler's log folder ({BrivitroAppData}\Scheduler\Logs), run as the
+        /// program: the licence check that stops it is logged in the program's data folder, where the agent's log is,
+        /// and nothing is written beside the file. That folder is CommonApplicationData's Brivitro (on Linux
+        /// /usr/share/Brivitro, which no environment variable moves); the log is named after a database of its own.
+        /// </summary>
+        [Fact]
+        public void CommandsFile_WithItsLogUnderBrivitroAppData_LogsInTheProgramsDataFolder()
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            var dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Brivitro");
+            var dataFolderExisted = Directory.Exists(dataFolder);
+            var db = TestDatabase.PostgreSql;
+            db.Database = "log_" + Guid.NewGuid().ToString("N");
+            try
+            {
+                var file = WriteImportFile(DatabaseType.PostgreSql, db, folder, SchedulerConfigurator.SchedulerLogDirPath);
+
+                Assert.Equal(1, ProgramTests.Run(file));
+                Assert.Equal(new[] { file }, Directory.GetFileSystemEntries(folder));
+                var log = Assert.Single(Directory.GetFiles(Path.Combine(dataFolder, "Scheduler", "Logs"), $"*{db.Database}*.log"));
+                Assert.Contains("licence could not be verified", File.ReadAllText(log));
+                File.Delete(log);
+            }
+            finally
+            {
+                if (!dataFolderExisted && Directory.Exists(dataFolder))
+                    Directory.Delete(dataFolder, true);
                 Directory.Delete(folder, true);
             }
         }

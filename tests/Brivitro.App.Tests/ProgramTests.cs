@@ -32,7 +32,7 @@ namespace Brivitro.App.Tests
             return process;
         }
 
-        private static int Run(string argument, System.Text.StringBuilder output = null)
+        internal static int Run(string argument, System.Text.StringBuilder output = null)
         {
             using var process = Start(argument, output);
             Assert.True(process.WaitForExit(60_000), "the program did not end");

@@ -41,9 +41,9 @@ namespace Brivitro.App.Tools.CommandLine
         public Tools.Log Log { get; private set; }
 
         /// <summary>
-        /// Opens the log file the settings name. The placeholders {DateTime:format} and
-        /// {MyDocuments} are filled in, and a relative path is taken from the commands file's
-        /// folder.
+        /// Opens the log file the settings name. The placeholders {DateTime:format},
+        /// {BrivitroAppData} and {MyDocuments} are filled in, and a relative path is taken from the
+        /// commands file's folder.
         /// </summary>
         public void PrepareLog(BrivitroCommandsBase commands)
         {

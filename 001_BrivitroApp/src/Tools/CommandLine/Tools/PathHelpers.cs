@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using Brivitro.Model.Tools;
 
 namespace Brivitro.App.Tools.CommandLine.Tools;
 
@@ -9,13 +10,14 @@ static class PathHelpers
     private static readonly Regex dateTimePlaceholder = new Regex(@"\{DateTime:(?<format>[^}]*)\}", RegexOptions.Compiled);
 
     /// <summary>
-    /// Fills in the placeholders {DateTime:format} (the time now) and {MyDocuments}.
+    /// Fills in the placeholder {DateTime:format} (the time now), then those of ParserHelper.ParseFolder
+    /// ({BrivitroAppData}, {MyDocuments}) and this system's directory separator.
     /// </summary>
     public static string FillPlaceholders(string path)
     {
         var now = DateTime.Now;
         path = dateTimePlaceholder.Replace(path, match => now.ToString(match.Groups["format"].Value));
-        return path.Replace("{MyDocuments}", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments));
+        return ParserHelper.ParseFolder(path);
     }
 
     /// <summary>

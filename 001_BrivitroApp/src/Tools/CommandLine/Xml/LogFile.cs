@@ -4,8 +4,8 @@ using Brivitro.Import.Tools.CommandLine.Common;
 namespace Brivitro.App.Tools.CommandLine.Xml
 {
     /// <summary>
-    /// Where the run writes its log. The path may hold the placeholders {DateTime:format} and
-    /// {MyDocuments}, and a relative path is taken from the commands file's folder.
+    /// Where the run writes its log. The path may hold the placeholders {DateTime:format},
+    /// {BrivitroAppData} and {MyDocuments}, and a relative path is taken from the commands file's folder.
     /// </summary>
     public class LogFile
     {
