@@ -173,17 +173,16 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// On a repository holding a documentation with two tables, the trees show what the navigation reads: the
-        /// documentation in the upper tree, its Tables folder with the tables in the lower one; the folder and a table open
-        /// on a double-click.
+        /// The main window as the program builds it on a repository of its version holding a documentation, Sales, with two
+        /// tables; the documentation is opened in the lower tree by a double-click in the upper one.
         /// </summary>
-        [Fact]
-        public void Trees_ShowADocumentationsFolderAndTables_WhichOpenOnADoubleClick()
+        private static void WithSalesOpened(Action<MainForm, ContentMenuTreeList> test)
         {
             var tables = new[] { "orders", "customers" }.Select((x, i) => new Model.Data.Common.Objects.ObjectForMenuObject { Id = 7 + i, DatabaseId = 3, ObjectType = "TABLE", BaseName = x }).ToList();
             var repository = new Mock<Data.MetadataServer.IUnitOfWork> { DefaultValueProvider = new EmptyReads() };
             repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new List<Model.Data.Documentations.DocumentationForMenuObject> { new() { DatabaseId = 3, Name = "Sales", Title = "Sales", Class = "DATABASE" } });
             repository.Setup(x => x.Table.GetObjectsByTypeForMenu(Shared.Enums.SharedObjectTypeEnum.ObjectType.Table)).Returns(tables);
+            repository.Setup(x => x.Version.GetAll()).Returns(new[] { new Repository.EntityFrameworkModel.Models.Version { Version1 = ProgramVersion.Major, Update = ProgramVersion.Minor } });
             using var container = ContainerOn(repository.Object);
             try
             {
@@ -199,28 +198,75 @@ namespace Brivitro.App.Tests
 
                 Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
                 Find(mainForm).OfType<MenuTree.Views.ContainersMenuControl>().Single().ReloadDataFromDataLayer();
-                MenuTreeList containers = Find(mainForm).OfType<ContainersMenuTreeList>().Single(), content = Find(mainForm).OfType<ContentMenuTreeList>().Single();
-                void DoubleClick(MenuTreeList tree, string text)
-                {
-                    var node = tree.GetNodeList().Single(x => x.Text == text);
-                    node.EnsureVisible();
-                    typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
-                    Application.DoEvents();
-                }
-                DoubleClick(containers, "Sales");
-                Assert.Equal(new[] { "Tables", "customers", "orders" }, content.GetNodeList().Select(x => x.Text));
-                DoubleClick(content, "Tables");
-                Assert.Equal("Tables", content.FocusedDBTreeNode.Name);
-                DoubleClick(content, "orders");
-
-                Assert.Equal("orders", BrivitroDesktop.MainControl.GetVisibleUserControl()?.CurrentNode?.BaseName);
-                Assert.Equal("", StoredErrors());
+                Click(Find(mainForm).OfType<ContainersMenuTreeList>().Single(), "Sales", MouseButtons.Left);
+                test(mainForm, Find(mainForm).OfType<ContentMenuTreeList>().Single());
             }
             finally
             {
                 BeginBehindTheLicence();
             }
+        }
+
+        /// <summary>A double-click of the left button, or a press of the right one, on a tree's node.</summary>
+        private static void Click(MenuTreeList tree, string text, MouseButtons button)
+        {
+            var node = tree.GetNodeList().Single(x => x.Text == text);
+            node.EnsureVisible();
+            typeof(Control).GetMethod(button == MouseButtons.Left ? "OnMouseDoubleClick" : "OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new MouseEventArgs(button, button == MouseButtons.Left ? 2 : 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// On a repository holding a documentation with two tables, the trees show what the navigation reads: the
+        /// documentation in the upper tree, its Tables folder with the tables in the lower one; the folder and a table open
+        /// on a double-click.
+        /// </summary>
+        [Fact]
+        public void Trees_ShowADocumentationsFolderAndTables_WhichOpenOnADoubleClick()
+        {
+            WithSalesOpened((mainForm, content) =>
+            {
+                Assert.Equal(new[] { "Tables", "customers", "orders" }, content.GetNodeList().Select(x => x.Text));
+                Click(content, "Tables", MouseButtons.Left);
+                Assert.Equal("Tables", content.FocusedDBTreeNode.Name);
+                Click(content, "orders", MouseButtons.Left);
+
+                Assert.Equal("orders", BrivitroDesktop.MainControl.GetVisibleUserControl()?.CurrentNode?.BaseName);
+                Assert.Equal("", StoredErrors());
+            });
+        }
+
+        /// <summary>
+        /// A documentation's Tables folder in the lower tree adds what it holds: the "Add Table" item of the menu that the
+        /// program builds for the folder opens the Add Table dialog.
+        /// </summary>
+        [Fact]
+        public void TablesFolder_AddTableOfItsMenu_OpensTheAddTableDialog()
+        {
+            WithSalesOpened((mainForm, content) =>
+            {
+                Click(content, "Tables", MouseButtons.Right);
+                var menu = ((MenuTree.Controllers.TreePopupController)typeof(MenuTreeList).GetField("treePopupManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(content)).TreePopupMenu;
+                var addTable = menu.ItemLinks.Select(x => x.Item).OfType<BarButtonItem>().Single(x => x.Caption == "Add Table");
+                menu.HidePopup();
+
+                // The dialog is modal: it is read and closed from the message loop that it runs.
+                var dialogs = new List<string>();
+                using var timer = new Timer { Interval = 100, Enabled = true };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x != mainForm && x.Visible && x.Modal).ToList())
+                    {
+                        dialogs.Add(form.Text);
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                addTable.PerformClick();
+
+                Assert.Equal(new[] { "Add Table" }, dialogs);
+                Assert.Equal("", StoredErrors());
+            });
         }
 
         /// <summary>

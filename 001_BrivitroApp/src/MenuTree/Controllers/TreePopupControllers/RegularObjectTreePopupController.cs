@@ -34,8 +34,8 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
         #endregion
 
         /// <summary>
-        /// Both passes run for every node, but their guards are exclusive: a DatabaseFile node can
-        /// only pass the folder branch and any other node only the object branch.
+        /// Both passes run for every node, but their guards are exclusive: a DatabaseFile or object
+        /// folder node can only pass the folder branch and any other node only the object branch.
         /// </summary>
         public void TreeListMouseDown(DBTreeNode dbTreeNode)
         {
@@ -183,8 +183,8 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
         }
 
         /// <summary>
-        /// Builds the menu for a DatabaseFile folder whose contained objects are regular objects;
-        /// support is looked up by ContainedObjectsObjectType, not by the node's own type.
+        /// Builds the menu for a DatabaseFile or object folder whose contained objects are regular
+        /// objects; support is looked up by ContainedObjectsObjectType, not by the node's own type.
         /// </summary>
         private void ConfigureRegularObjectFolderNodeButtons(DBTreeNode dbTreeNode)
         {
@@ -193,7 +193,7 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
             PopupMenu treePopupMenu = treePopupController?.TreePopupMenu;
             BarManager treeBarManager = treePopupController?.TreeBarManager;
 
-            if (dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.DatabaseFile
+            if (dbTreeNode?.ObjectType is not (SharedObjectTypeEnum.ObjectType.DatabaseFile or SharedObjectTypeEnum.ObjectType.FolderForDatabase)
                 || supportForNode?.IsRegularObject != true
                 || TreePopupController.HasDatabaseTypeLicense(dbTreeNode) == false
                 || treePopupMenu == null)
