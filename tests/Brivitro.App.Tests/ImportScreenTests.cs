@@ -282,5 +282,26 @@ namespace Brivitro.App.Tests
             Assert.Equal("Types to import 1", Counts(coalesce));
             StopsAtTheRepository(() => coalesce.ImportDocumentation(new BackgroundWorkerManager(null)));
         }
+
+        /// <summary>
+        /// Power BI's Connect reads the import settings that come with the program, beside it (and so beside the tests),
+        /// and goes on to the service's sign-in: with no sign-in given, the authenticator has no client application to
+        /// sign in with, and that is what the screen reports.
+        /// </summary>
+        [Fact]
+        public void PowerBi_Connect_GetsPastTheImportSettingsFile_ToTheSignIn()
+        {
+            var handler = new Moq.Mock<Core.Tools.Exceptions.IExceptionHandler>();
+            using var form = new ConnectAndSynchForm(new DatabaseRow { DatabaseClass = SharedDatabaseClassEnum.DatabaseClass.Database }, exceptionHandler: handler.Object);
+            var typeComboBox = (ComboBox)form.Controls.Find("typeComboBox", true).Single();
+            typeComboBox.SelectedIndex = typeComboBox.Items.IndexOf(SharedDatabaseTypeEnum.TypeToStringForDisplay(SharedDatabaseTypeEnum.DatabaseType.PowerBiReportsAndDataset));
+            form.Controls.Find("databaseComboBox", true).Single().Text = "Sales";
+
+            Assert.False(form.ConnectSource());
+            var message = handler.Invocations.Single(x => x.Method.Name == "ShowMessageBox").Arguments;
+            Assert.Equal("Connection failed", message[1]);
+            Assert.DoesNotContain("ImportSettings.json", (string)message[0]);
+            Assert.Contains("Error while initializing client application for Azure authentication", (string)message[0]);
+        }
     }
 }
