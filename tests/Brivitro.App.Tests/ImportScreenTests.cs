@@ -285,8 +285,9 @@ namespace Brivitro.App.Tests
 
         /// <summary>
         /// Power BI's Connect reads the import settings that come with the program, beside it (and so beside the tests),
-        /// and goes on to the service's sign-in: with no sign-in given, the authenticator has no client application to
-        /// sign in with, and that is what the screen reports.
+        /// and goes on to the service's sign-in: a service principal, entered in the connection's fields as Power BI names
+        /// it (its settings, its secret as the password), asks the sign-in host for a token, and the screen reports that
+        /// the host cannot be reached here.
         /// </summary>
         [Fact]
         public void PowerBi_Connect_GetsPastTheImportSettingsFile_ToTheSignIn()
@@ -296,12 +297,16 @@ namespace Brivitro.App.Tests
             var typeComboBox = (ComboBox)form.Controls.Find("typeComboBox", true).Single();
             typeComboBox.SelectedIndex = typeComboBox.Items.IndexOf(SharedDatabaseTypeEnum.TypeToStringForDisplay(SharedDatabaseTypeEnum.DatabaseType.PowerBiReportsAndDataset));
             form.Controls.Find("databaseComboBox", true).Single().Text = "Sales";
+            form.Controls.Find("param3TextBox", true).Single().Text = "{\"AuthenticationType\": \"ServicePrincipal\", \"ServicePrincipalAuthenticationSettings\": "
+                + "{\"ClientId\": \"0f1e2d3c-4b5a-6978-8796-a5b4c3d2e1f0\", \"TenantId\": \"contoso.onmicrosoft.com\"}}";
+            form.Controls.Find("passwordTextBox", true).Single().Text = "secret";
 
             Assert.False(form.ConnectSource());
             var message = handler.Invocations.Single(x => x.Method.Name == "ShowMessageBox").Arguments;
             Assert.Equal("Connection failed", message[1]);
             Assert.DoesNotContain("ImportSettings.json", (string)message[0]);
-            Assert.Contains("Error while initializing client application for Azure authentication", (string)message[0]);
+            // Where the host can be reached, it answers with its own error (AADSTS...) for the made-up application.
+            Assert.Matches(@"\(login\.microsoftonline\.com:443\)|AADSTS\d+", (string)message[0]);
         }
     }
 }

@@ -11,19 +11,20 @@ namespace Brivitro.Shared.Enums
     {
         public enum AzureAuthenticationType
         {
-            Access_Token,
-            APP,
-            BROWSER,
-            Certificate,
-            Client_Secret,
-            DefaultAzureCredential,
-            INTERACTIVE,
             InteractiveAuthentication,
-            NewTokenCredentialProvider,
-            ServicePrincipal,
             ServicePrincipalAuthentication,
-            User,
-            Password
+            Certificate,
+            Password,
+            // The user's own sign-in and the application's (service principal), under the names each source keys its scopes by.
+            Access_Token = InteractiveAuthentication,
+            BROWSER = InteractiveAuthentication,
+            DefaultAzureCredential = InteractiveAuthentication,
+            INTERACTIVE = InteractiveAuthentication,
+            User = InteractiveAuthentication,
+            APP = ServicePrincipalAuthentication,
+            Client_Secret = ServicePrincipalAuthentication,
+            NewTokenCredentialProvider = ServicePrincipalAuthentication,
+            ServicePrincipal = ServicePrincipalAuthentication
         }
 
         public static string TypeToString(AzureAuthenticationType? type)
