@@ -335,13 +335,10 @@ namespace Brivitro.App.Tests
         public void PowerBi_Connect_GetsPastTheImportSettingsFile_ToTheSignIn()
         {
             var handler = new Moq.Mock<Core.Tools.Exceptions.IExceptionHandler>();
-            using var form = new ConnectAndSynchForm(new DatabaseRow { DatabaseClass = SharedDatabaseClassEnum.DatabaseClass.Database }, exceptionHandler: handler.Object);
-            var typeComboBox = (ComboBox)form.Controls.Find("typeComboBox", true).Single();
-            typeComboBox.SelectedIndex = typeComboBox.Items.IndexOf(SharedDatabaseTypeEnum.TypeToStringForDisplay(SharedDatabaseTypeEnum.DatabaseType.PowerBiReportsAndDataset));
-            form.Controls.Find("databaseComboBox", true).Single().Text = "Sales";
-            form.Controls.Find("param3TextBox", true).Single().Text = "{\"AuthenticationType\": \"ServicePrincipal\", \"ServicePrincipalAuthenticationSettings\": "
-                + "{\"ClientId\": \"0f1e2d3c-4b5a-6978-8796-a5b4c3d2e1f0\", \"TenantId\": \"contoso.onmicrosoft.com\"}}";
-            form.Controls.Find("passwordTextBox", true).Single().Text = "secret";
+            using var form = FillScreen(handler.Object, SharedDatabaseTypeEnum.DatabaseType.PowerBiReportsAndDataset, ("databaseComboBox", "Sales"),
+                ("param3TextBox", "{\"AuthenticationType\": \"ServicePrincipal\", \"ServicePrincipalAuthenticationSettings\": "
+                    + "{\"ClientId\": \"0f1e2d3c-4b5a-6978-8796-a5b4c3d2e1f0\", \"TenantId\": \"contoso.onmicrosoft.com\"}}"),
+                ("passwordTextBox", "secret"));
 
             Assert.False(form.ConnectSource());
             var message = handler.Invocations.Single(x => x.Method.Name == "ShowMessageBox").Arguments;
