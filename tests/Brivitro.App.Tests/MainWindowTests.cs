@@ -119,7 +119,7 @@ namespace Brivitro.App.Tests
             }
         }
 
-        private static string StoredErrors() => string.Join("\n", GeneralHandlingSupport.StoredHandlingResults.OfType<Tools.Exceptions.HandlingResult>().Select(x => x.Details));
+        internal static string StoredErrors() => string.Join("\n", GeneralHandlingSupport.StoredHandlingResults.OfType<Tools.Exceptions.HandlingResult>().Select(x => x.Details));
 
         [Fact]
         public void MainWindow_OpensWithItsTreesRibbonAndSearch_AndReportsTheRepositoryItCannotReach()
@@ -179,10 +179,26 @@ namespace Brivitro.App.Tests
         private static void WithSalesOpened(Action<MainForm, ContentMenuTreeList> test)
         {
             var tables = new[] { "orders", "customers" }.Select((x, i) => new Model.Data.Common.Objects.ObjectForMenuObject { Id = 7 + i, DatabaseId = 3, ObjectType = "TABLE", BaseName = x }).ToList();
+            WithMainWindow(repository =>
+            {
+                repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new List<Model.Data.Documentations.DocumentationForMenuObject> { new() { DatabaseId = 3, Name = "Sales", Title = "Sales", Class = "DATABASE" } });
+                repository.Setup(x => x.Table.GetObjectsByTypeForMenu(Shared.Enums.SharedObjectTypeEnum.ObjectType.Table)).Returns(tables);
+            }, (mainForm, containers, content) =>
+            {
+                Click(containers, "Sales", MouseButtons.Left);
+                test(mainForm, content);
+            });
+        }
+
+        /// <summary>
+        /// The main window as the program builds it on a repository of its version whose reads the test sets up (the others
+        /// answered empty), with the upper tree read from it.
+        /// </summary>
+        internal static void WithMainWindow(Action<Mock<Data.MetadataServer.IUnitOfWork>> reads, Action<MainForm, ContainersMenuTreeList, ContentMenuTreeList> test)
+        {
             var repository = new Mock<Data.MetadataServer.IUnitOfWork> { DefaultValueProvider = new EmptyReads() };
-            repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new List<Model.Data.Documentations.DocumentationForMenuObject> { new() { DatabaseId = 3, Name = "Sales", Title = "Sales", Class = "DATABASE" } });
-            repository.Setup(x => x.Table.GetObjectsByTypeForMenu(Shared.Enums.SharedObjectTypeEnum.ObjectType.Table)).Returns(tables);
             repository.Setup(x => x.Version.GetAll()).Returns(new[] { new Repository.EntityFrameworkModel.Models.Version { Version1 = ProgramVersion.Major, Update = ProgramVersion.Minor } });
+            reads(repository);
             using var container = ContainerOn(repository.Object);
             try
             {
@@ -198,8 +214,7 @@ namespace Brivitro.App.Tests
 
                 Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
                 Find(mainForm).OfType<MenuTree.Views.ContainersMenuControl>().Single().ReloadDataFromDataLayer();
-                Click(Find(mainForm).OfType<ContainersMenuTreeList>().Single(), "Sales", MouseButtons.Left);
-                test(mainForm, Find(mainForm).OfType<ContentMenuTreeList>().Single());
+                test(mainForm, Find(mainForm).OfType<ContainersMenuTreeList>().Single(), Find(mainForm).OfType<ContentMenuTreeList>().Single());
             }
             finally
             {
@@ -208,13 +223,36 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>A double-click of the left button, or a press of the right one, on a tree's node.</summary>
-        private static void Click(MenuTreeList tree, string text, MouseButtons button)
+        internal static void Click(MenuTreeList tree, string text, MouseButtons button)
         {
             var node = tree.GetNodeList().Single(x => x.Text == text);
             node.EnsureVisible();
             typeof(Control).GetMethod(button == MouseButtons.Left ? "OnMouseDoubleClick" : "OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(tree, new object[] { new MouseEventArgs(button, button == MouseButtons.Left ? 2 : 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
             Application.DoEvents();
+        }
+
+        /// <summary>The menu that the program built for a tree's last right-click.</summary>
+        internal static PopupMenu MenuOf(MenuTreeList tree) => ((MenuTree.Controllers.TreePopupController)typeof(MenuTreeList).GetField("treePopupManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree)).TreePopupMenu;
+
+        /// <summary>
+        /// A valid licence granting the given modules' functionalities, as the program's licence step leaves it after a sign-in
+        /// (no licence can be verified here); cleared when disposed.
+        /// </summary>
+        internal static IDisposable Licence(params string[] modules)
+        {
+            var licence = new Mock<API.Models.IAppLicense>();
+            licence.Setup(x => x.IsValid).Returns(true);
+            licence.Setup(x => x.Modules).Returns(modules.Select(x => new LicenseShared.Licenses.Models.ModuleDataResult { Module = x }).ToList());
+            licence.Setup(x => x.HasFunctionality(It.IsAny<LicenseShared.Licenses.Enums.FunctionalityEnum.Functionality>()))
+                .Returns((LicenseShared.Licenses.Enums.FunctionalityEnum.Functionality functionality) => modules.Any(x => LicenseShared.Licenses.Enums.FunctionalityEnum.GetValue(x) == functionality));
+            StaticData.License = licence.Object;
+            return new Cleared();
+        }
+
+        private class Cleared : IDisposable
+        {
+            public void Dispose() => StaticData.License = null;
         }
 
         /// <summary>
@@ -247,7 +285,7 @@ namespace Brivitro.App.Tests
             WithSalesOpened((mainForm, content) =>
             {
                 Click(content, "Tables", MouseButtons.Right);
-                var menu = ((MenuTree.Controllers.TreePopupController)typeof(MenuTreeList).GetField("treePopupManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(content)).TreePopupMenu;
+                var menu = MenuOf(content);
                 var addTable = menu.ItemLinks.Select(x => x.Item).OfType<BarButtonItem>().Single(x => x.Caption == "Add Table");
                 menu.HidePopup();
 

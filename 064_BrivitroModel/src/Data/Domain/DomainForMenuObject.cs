@@ -14,9 +14,10 @@ namespace Brivitro.Model.Data.Domain
         public int? WorkflowStatusId { get; set; }
 
         /// <summary>
-        /// The domain's class, read from Type; Database when Type names no known class.
+        /// The domain's class, read from its stored Type with the "_DOMAIN" ending (BUSINESS gives BusinessDomain); Database
+        /// when that names no known class.
         /// </summary>
-        public SharedDatabaseClassEnum.DatabaseClass DatabaseClass => SharedDatabaseClassEnum.StringToType(Type).Value;
+        public SharedDatabaseClassEnum.DatabaseClass DatabaseClass => SharedDatabaseClassEnum.StringToType(Type + "_DOMAIN").Value;
         public SharedObjectTypeEnum.ObjectType ObjectTypeEnum => SharedObjectTypeEnum.ObjectType.Domain;
         public string DisplayName => Title;
 
