@@ -34,26 +34,28 @@ namespace Brivitro.LicenseShared.Licenses.Enums
 			Scheduler = 16,
 			DataQuality = 17,
 			Badges = 18,
-			// The members below are named by the program's checks, but no module code maps to them
-			// in GetValue(string), so no licence grants them: a check for one of them refuses.
+			// The members below are named by the program's checks. One whose module is clear from
+			// what its checks guard is that module's value, so the licence granting the module grants
+			// it (its code and display name are the module's); the others map to no module code in
+			// GetValue(string), so no licence grants them: a check for one of them refuses.
 			ReportsToDatabase = 19,
-			LineageReader = 20,
-			SqlLineage = 21,
-			Reporting = 22,
-			Glossaries = 23,
+			LineageReader = DataLineage,
+			SqlLineage = DataLineage,
+			Reporting = ReportCatalog,
+			Glossaries = Glossary,
 			Databases = 24,
-			DataCatalog = 25,
+			DataCatalog = Glossary,
 			AdvancedDataLineage = 26,
-			Terms = 27,
-			Term = 28,
+			Terms = Glossary,
+			Term = Glossary,
 			SchedulerInTheApp = 29,
 			SQLEndpoints = 30,
-			ReportUnits = 31,
-			LookupsValues = 32,
-			Lookup = 33,
+			ReportUnits = ReportCatalog,
+			LookupsValues = ReferenceData,
+			Lookup = ReferenceData,
 			LfpdDesktopAccess = 34,
-			GlossaryDataCatalog = 35,
-			GlossaryAccess = 36,
+			GlossaryDataCatalog = Glossary,
+			GlossaryAccess = Glossary,
 			Copilot = 37,
 			AgentDatabaseConnector = 38,
 		}

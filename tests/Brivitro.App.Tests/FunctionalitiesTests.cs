@@ -1,0 +1,84 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Brivitro.App.Licences;
+using Brivitro.SQLServerExpressInstaller.Tests;
+using DevExpress.XtraBars;
+using Xunit;
+using Functionality = Brivitro.LicenseShared.Licenses.Enums.FunctionalityEnum.Functionality;
+
+namespace Brivitro.App.Tests
+{
+    /// <summary>
+    /// The program's licence checks of its functionalities, begun behind the licence: the names its checks ask for are
+    /// granted by the module that grants their feature.
+    /// </summary>
+    [Collection(nameof(StaticData))]
+    public class FunctionalitiesTests : IClassFixture<XvfbDisplay>
+    {
+        /// <summary>Every module code that a licence can hold.</summary>
+        private static readonly string[] Modules = Enum.GetValues<Functionality>().Where(x => (int)x is > 0 and <= 18)
+            .Select(LicenseShared.Licenses.Enums.FunctionalityEnum.GetValue).Distinct().ToArray();
+
+        public FunctionalitiesTests()
+        {
+            MainWindowTests.BeginBehindTheLicence();
+        }
+
+        /// <summary>
+        /// The names the checks ask for are granted by a licence holding their module, and by no licence that lacks it
+        /// or by none at all.
+        /// </summary>
+        [Theory]
+        [InlineData("BUSINESS_GLOSSARY", new[] { Functionality.Glossaries, Functionality.Terms, Functionality.Term, Functionality.GlossaryAccess, Functionality.GlossaryDataCatalog, Functionality.DataCatalog })]
+        [InlineData("REFERENCE_DATA", new[] { Functionality.LookupsValues, Functionality.Lookup })]
+        [InlineData("REPORT_CATALOG", new[] { Functionality.Reporting, Functionality.ReportUnits })]
+        [InlineData("DATA_LINEAGE", new[] { Functionality.LineageReader, Functionality.SqlLineage })]
+        public void HasFunctionality_GrantsTheNamesOfAFeature_ThroughItsModuleOnly(string module, Functionality[] names)
+        {
+            Assert.DoesNotContain(names, Functionalities.HasFunctionality);
+            using (MainWindowTests.Licence(module))
+                Assert.All(names, x => Assert.True(Functionalities.HasFunctionality(x)));
+            using (MainWindowTests.Licence(Modules.Where(x => x != module).ToArray()))
+                Assert.DoesNotContain(names, Functionalities.HasFunctionality);
+        }
+
+        /// <summary>
+        /// A name whose module is not clear refuses under a licence holding every module; without a licence, as the
+        /// program leaves it here, every functionality refuses.
+        /// </summary>
+        [Fact]
+        public void HasFunctionality_RefusesANameWithoutAClearModule_AndEverythingWithoutALicence()
+        {
+            Assert.Null(StaticData.License);
+            Assert.DoesNotContain(Enum.GetValues<Functionality>(), Functionalities.HasFunctionality);
+            using var licence = MainWindowTests.Licence(Modules);
+            Assert.DoesNotContain(new[] { Functionality.ReportsToDatabase, Functionality.Databases, Functionality.AdvancedDataLineage, Functionality.SchedulerInTheApp,
+                Functionality.SQLEndpoints, Functionality.LfpdDesktopAccess, Functionality.Copilot, Functionality.AgentDatabaseConnector }, Functionalities.HasFunctionality);
+        }
+
+        /// <summary>
+        /// A lookup's menu in the lower tree, under a licence holding reference data and the glossary, offers the
+        /// lookup's actions and links a new glossary term to it.
+        /// </summary>
+        [Fact]
+        public void LookupsMenu_UnderReferenceDataAndTheGlossary_OffersItsValuesAndANewLinkedTerm()
+        {
+            MainWindowTests.WithMainWindow(repository => { }, (mainForm, containers, content) =>
+            {
+                using var licence = MainWindowTests.Licence("REFERENCE_DATA", "BUSINESS_GLOSSARY");
+                // The lookup as the content tree holds it (a node of the tree, as ObjectPageTests opens one).
+                var node = content.AppendNode(new EditorsTests.Node(Shared.Enums.SharedObjectTypeEnum.ObjectType.Lookup) { Id = 7, ContainerId = 3, BaseName = "countries", Title = "Countries" }, null);
+
+                MainWindowTests.Click(content, node.Text, MouseButtons.Right);
+                var menu = MainWindowTests.MenuOf(content);
+                var items = menu.ItemLinks.Select(x => x.Item).Where(x => x.Enabled).Select(x => x.Caption).ToList();
+                menu.HidePopup();
+
+                Assert.Contains("Edit Lookup values", items);
+                Assert.Contains("Add new linked Glossary term", items);
+                Assert.Equal("", MainWindowTests.StoredErrors());
+            });
+        }
+    }
+}
