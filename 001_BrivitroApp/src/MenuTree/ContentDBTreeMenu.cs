@@ -106,14 +106,14 @@ namespace Brivitro.App.MenuTree
 
             switch (containerNode.Class)
             {
-                case SharedDatabaseClassEnum.DatabaseClass.Domains:
-                // Subdomains and subareas load only with the domains licence. Without it, no case
-                // matches and the tree stays empty.
-                case SharedDatabaseClassEnum.DatabaseClass.Subdomains when DomainsHelper.HasLicense:
+                case SharedDatabaseClassEnum.DatabaseClass.DataDomain:
+                // Business domains and their areas load only with the domains licence. Without it,
+                // no case matches and the tree stays empty.
+                case SharedDatabaseClassEnum.DatabaseClass.BusinessDomain when DomainsHelper.HasLicense:
                     LoadDomainData(containerNode, containerNodes, includeSubcontainers, ViewType.FlatView);
                     break;
-                case SharedDatabaseClassEnum.DatabaseClass.Areas:
-                case SharedDatabaseClassEnum.DatabaseClass.Subareas when DomainsHelper.HasLicense:
+                case SharedDatabaseClassEnum.DatabaseClass.DataArea:
+                case SharedDatabaseClassEnum.DatabaseClass.BusinessArea when DomainsHelper.HasLicense:
                     LoadAreaData(containerNode, containerNodes, includeSubcontainers, ViewType.FlatView);
                     break;
                 case SharedDatabaseClassEnum.DatabaseClass.DataDictionary:
@@ -189,12 +189,12 @@ namespace Brivitro.App.MenuTree
                         }
                     }
                     break;
-                case SharedDatabaseClassEnum.DatabaseClass.Areas:
-                case SharedDatabaseClassEnum.DatabaseClass.Subareas when DomainsHelper.HasLicense:
+                case SharedDatabaseClassEnum.DatabaseClass.DataArea:
+                case SharedDatabaseClassEnum.DatabaseClass.BusinessArea when DomainsHelper.HasLicense:
                     LoadAreaData(containerNode, containerNodes, includeSubcontainers, ViewType.TreeView);
                     break;
-                case SharedDatabaseClassEnum.DatabaseClass.Domains:
-                case SharedDatabaseClassEnum.DatabaseClass.Subdomains when DomainsHelper.HasLicense:
+                case SharedDatabaseClassEnum.DatabaseClass.DataDomain:
+                case SharedDatabaseClassEnum.DatabaseClass.BusinessDomain when DomainsHelper.HasLicense:
                     LoadDomainData(containerNode, containerNodes, includeSubcontainers, ViewType.TreeView);
                     break;
             }

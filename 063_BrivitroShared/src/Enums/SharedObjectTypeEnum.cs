@@ -750,13 +750,14 @@ namespace Brivitro.Shared.Enums
         }
 
         /// <summary>
-        /// Folder kinds of the tree (Area and Domain count as folders too), with the kinds that the
-        /// trees' folder nodes are built with: an object folder (FolderForDatabase), the Tables and
-        /// Terms folders that group documentations and a term type's folder.
+        /// Folder kinds of the tree, with the kinds that the trees' folder nodes are built with: an
+        /// object folder (FolderForDatabase), the Tables and Terms folders that group documentations
+        /// and a term type's folder. Areas and domains are containers (IsLinkableContainer), not
+        /// folders: their nodes open their linked objects.
         /// </summary>
         public static bool IsFolder(ObjectType? objectType)
         {
-            return objectType is ObjectType.Area or ObjectType.Domain or ObjectType.Folder or ObjectType.Import
+            return objectType is ObjectType.Folder or ObjectType.Import
                 or ObjectType.FolderLike or ObjectType.GenericFolder or ObjectType.ContainerFolder or ObjectType.ObjectsFolder
                 or ObjectType.FolderForDatabase or ObjectType.Tables or ObjectType.Terms or ObjectType.GlossaryTermType;
         }

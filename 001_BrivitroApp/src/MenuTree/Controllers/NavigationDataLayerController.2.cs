@@ -78,9 +78,9 @@ namespace Brivitro.App.MenuTree.Controllers
             // map.
             return areaDomainType switch
             {
-                SharedObjectTypeEnum.ObjectType.Glossary_Area => 
+                SharedObjectTypeEnum.ObjectType.Area => 
                     allMenuAreaLinks.GetValueOrDefault(areaDomainId, new HashSet<LinkedObject>()),
-                SharedObjectTypeEnum.ObjectType.Glossary_Domain => 
+                SharedObjectTypeEnum.ObjectType.Domain => 
                     allMenuDomainLinks.GetValueOrDefault(areaDomainId, new HashSet<LinkedObject>()),
                 _ => throw new NotSupportedException($"Type {areaDomainType} is not declared in the 'GetLinkedObjects' method")
             };
