@@ -116,7 +116,7 @@ namespace Brivitro.App.MenuTree
                 case SharedDatabaseClassEnum.DatabaseClass.Subareas when DomainsHelper.HasLicense:
                     LoadAreaData(containerNode, containerNodes, includeSubcontainers, ViewType.FlatView);
                     break;
-                case SharedDatabaseClassEnum.DatabaseClass.DataDictionary:
+                case SharedDatabaseClassEnum.DatabaseClass.Glossary:
                     if (Functionalities.HasFunctionality(FunctionalityEnum.Functionality.Glossary))
                     {
                         // Terms without a type are dropped here, so they never appear in the flat
@@ -174,7 +174,7 @@ namespace Brivitro.App.MenuTree
             ContentDBTree.OpenedContainer = containerNode;
             switch (containerNode.Class)
             {
-                case SharedDatabaseClassEnum.DatabaseClass.DataDictionary:
+                case SharedDatabaseClassEnum.DatabaseClass.Glossary:
                     if (Functionalities.HasFunctionality(FunctionalityEnum.Functionality.Glossary))
                     {
                         // Terms are grouped by parent, so the glossary can be built level by level

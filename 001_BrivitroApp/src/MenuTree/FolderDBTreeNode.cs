@@ -28,7 +28,7 @@ namespace Brivitro.App.MenuTree
 
 		public FolderDBTreeNode(GlossaryTermTypes termType)
 		{
-			ContainedObjectsObjectType = SharedObjectTypeEnum.ObjectType.Glossary;
+			ContainedObjectsObjectType = SharedObjectTypeEnum.ObjectType.Term;
 			BaseName = termType.ListName;
 			ObjectType = SharedObjectTypeEnum.ObjectType.GlossaryTermType;
 			// The term type id is stored in CustomInfo and becomes this folder's Id.

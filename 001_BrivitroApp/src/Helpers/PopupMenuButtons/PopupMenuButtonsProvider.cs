@@ -816,7 +816,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             // types need a database ancestor.
             if (dbTreeNode.ObjectType == SharedObjectTypeEnum.ObjectType.Glossary)
                 willBeInSchema = true;
-            else if (typeOfObjectsThatWillBeBulkAdded == SharedObjectTypeEnum.ObjectType.GlossaryEntry)
+            else if (typeOfObjectsThatWillBeBulkAdded == SharedObjectTypeEnum.ObjectType.Term)
                 willBeInSchema = dbTreeNode.GetClosestParentNodeOfType(SharedObjectTypeEnum.ObjectType.Glossary) != null;
             else
                 willBeInSchema = dbTreeNode.GetClosestParentNodeOfType(SharedObjectTypeEnum.ObjectType.Database) != null;
@@ -1367,7 +1367,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             // "Glossary terms" only when they are term-linkable.
             var editLinksButtonText = dbTreeNode.ObjectType switch
             {
-                SharedObjectTypeEnum.ObjectType.GlossaryEntry => "Edit links to Data Dictionary elements",
+                SharedObjectTypeEnum.ObjectType.Term => "Edit links to Data Dictionary elements",
                 SharedObjectTypeEnum.ObjectType.Lookup => "Edit linked Columns and Terms",
                 SharedObjectTypeEnum.ObjectType.Area => "Edit links to Area",
                 SharedObjectTypeEnum.ObjectType.Domain => "Edit links to Domain",
@@ -2064,8 +2064,8 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             ArgumentNullException.ThrowIfNull(barManager, nameof(barManager));
             ArgumentNullException.ThrowIfNull(dbTreeNode, nameof(dbTreeNode));
 
-            // New entries in a glossary are always glossary entries, whatever type the node shows.
-            SharedObjectTypeEnum.ObjectType termObjectType = SharedObjectTypeEnum.ObjectType.GlossaryEntry;
+            // New entries in a glossary are always terms, whatever type the node shows.
+            SharedObjectTypeEnum.ObjectType termObjectType = SharedObjectTypeEnum.ObjectType.Term;
             var support = ObjectTypeHelper.GetUISupport(termObjectType);
             // Entries can be added only to a node inside a glossary, and not to a link view inside
             // a linkable container.
@@ -2171,10 +2171,10 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
         {
             ArgumentNullException.ThrowIfNull(barManager, nameof(barManager));
             ArgumentNullException.ThrowIfNull(dbTreeNode, nameof(dbTreeNode));
-            // Relationships exist only between glossary entries, and only when the Glossaries
+            // Relationships exist only between terms, and only when the Glossaries
             // functionality is present.
             if (dbTreeNode == null || !Functionalities.HasFunctionality(FunctionalityEnum.Functionality.Glossaries) ||
-                dbTreeNode.ObjectType != SharedObjectTypeEnum.ObjectType.GlossaryEntry)
+                dbTreeNode.ObjectType != SharedObjectTypeEnum.ObjectType.Term)
                 return null;
             var addRelatedTermButton = new BarButtonItem(barManager, "Edit term relationships")
             {

@@ -67,7 +67,7 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
                 PopupMenus.StartGroupBeforeLastItem(popupMenu);
                 PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetAddTermButton(barManager, dbTreeNode, null));
                 PopupMenus.StartGroupBeforeLastItem(popupMenu);
-                var bulkAddTermsButton = popupMenuButtonsProvider.GetBulkAddObjectsButton(barManager, dbTreeNode, SharedObjectTypeEnum.ObjectType.GlossaryTerm);
+                var bulkAddTermsButton = popupMenuButtonsProvider.GetBulkAddObjectsButton(barManager, dbTreeNode, SharedObjectTypeEnum.ObjectType.Term);
 
                 // Without a Glossaries license the bulk-add item is still shown but disabled, with
                 // a hint, so the user can see why it cannot be used.
@@ -108,10 +108,10 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
             PopupMenu popupMenu = treePopupController?.TreePopupMenu;
             BarManager barManager = treePopupController?.TreeBarManager;
 
-            // Matches only a folder node whose contained type is GlossaryTerm, so lookup folders
+            // Matches only a term type's folder, whose contained type is Term, so lookup folders
             // and other object folders are skipped.
-            if (dbTreeNode?.ContainedObjectsObjectType != SharedObjectTypeEnum.ObjectType.GlossaryTerm ||
-                dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.ObjectsFolder ||
+            if (dbTreeNode?.ContainedObjectsObjectType != SharedObjectTypeEnum.ObjectType.Term ||
+                dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.GlossaryTermType ||
                 popupMenu == null) return;
 
             PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetOpenInWebButton(barManager, dbTreeNode, true));
@@ -120,7 +120,7 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
             // int?` gives null.
             PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetAddTermButton(barManager, dbTreeNode, dbTreeNode.CustomInfo as int?));
             PopupMenus.StartGroupBeforeLastItem(popupMenu);
-            PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetBulkAddObjectsButton(barManager, dbTreeNode, SharedObjectTypeEnum.ObjectType.GlossaryTerm));
+            PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetBulkAddObjectsButton(barManager, dbTreeNode, SharedObjectTypeEnum.ObjectType.Term));
             // Expand and collapse are added here even when the folder has no children, unlike on
             // glossary and term nodes.
             PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetExpandAllButton(barManager, dbTreeNode, treePopupController.MenuTreeList));
@@ -133,10 +133,10 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
             PopupMenu popupMenu = treePopupController?.TreePopupMenu;
             BarManager barManager = treePopupController?.TreeBarManager;
 
-            // A term node is matched on both its own type and its contained type being
-            // GlossaryTerm; a node that fails either test gets no term actions.
-            if (dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.GlossaryTerm ||
-                dbTreeNode?.ContainedObjectsObjectType != SharedObjectTypeEnum.ObjectType.GlossaryTerm ||
+            // A term node is matched on both its own type and its contained type being Term; a
+            // node that fails either test gets no term actions.
+            if (dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.Term ||
+                dbTreeNode?.ContainedObjectsObjectType != SharedObjectTypeEnum.ObjectType.Term ||
                 popupMenu == null) return;
 
             PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetOpenInWebButton(barManager, dbTreeNode, true));
@@ -144,7 +144,7 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
             // folder; otherwise null is passed.
             PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetAddTermButton(barManager, dbTreeNode, dbTreeNode.ParentNode?.IsFolder == true ? dbTreeNode.ParentNode?.CustomInfo as int? : null));
             PopupMenus.StartGroupBeforeLastItem(popupMenu);
-            PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetBulkAddObjectsButton(barManager, dbTreeNode, SharedObjectTypeEnum.ObjectType.GlossaryTerm));
+            PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetBulkAddObjectsButton(barManager, dbTreeNode, SharedObjectTypeEnum.ObjectType.Term));
             PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetEditTermRelationship(barManager, dbTreeNode));
             PopupMenus.StartGroupBeforeLastItem(popupMenu);
             PopupMenus.InsertButtonIfNotNull(popupMenu, popupMenuButtonsProvider.GetAddNewLinkedGlossaryTerm(barManager, dbTreeNode));
