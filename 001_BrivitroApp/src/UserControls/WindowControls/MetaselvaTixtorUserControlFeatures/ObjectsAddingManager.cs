@@ -700,8 +700,8 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
         }
         
         /// <summary>
-        /// Accepts Glossary, Workflow or GlossaryTerm nodes. Under a term, the new entry becomes
-        /// its child. Any other node type leaves glossaryId at -1 and throws.
+        /// Accepts Glossary, Workflow, term-type folder or Term nodes. Under a term, the new entry
+        /// becomes its child. Any other node type leaves glossaryId at -1 and throws.
         /// </summary>
         public bool AddGlossaryEntryFromNode(Form parentForm, DBTreeNode invokingNode, out int? newEntryId,
             string initialTermTitle = null, Brivitro.Repository.EntityFrameworkModel.Models.GlossaryTermTypes initialType = null,
@@ -712,10 +712,11 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             switch (invokingNode.ObjectType)
             {
                 case SharedObjectTypeEnum.ObjectType.Glossary:
+                case SharedObjectTypeEnum.ObjectType.GlossaryTermType:
                 case SharedObjectTypeEnum.ObjectType.Workflow:
                     glossaryId = invokingNode.ContainerId;
                     break;
-                case SharedObjectTypeEnum.ObjectType.GlossaryTerm:
+                case SharedObjectTypeEnum.ObjectType.Term:
                     parentEntryId = invokingNode.Id;
                     glossaryId = invokingNode.ContainerId;
                     break;
@@ -736,21 +737,21 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             {
                 objectId = topParent.Id;
                 objectClass = topParent.ContainerClass;
-                this.linkingManager.LinkObject(topParent.Id, topParent.ObjectType, objectClass, newEntryId.Value, SharedObjectTypeEnum.ObjectType.GlossaryTerm);
+                this.linkingManager.LinkObject(topParent.Id, topParent.ObjectType, objectClass, newEntryId.Value, SharedObjectTypeEnum.ObjectType.Term);
             }
             if (openNodeAfterAdding)
             {
-                navigationController.OpenObjectNode(objectId, objectClass, newEntryId.Value, SharedObjectTypeEnum.ObjectType.GlossaryTerm);
+                navigationController.OpenObjectNode(objectId, objectClass, newEntryId.Value, SharedObjectTypeEnum.ObjectType.Term);
             }
             else
             {
                 navigationController.ReloadOpenedContainerContent();
-                var objectNode = this.navigationController.FindObjectNode(newEntryId.Value, SharedObjectTypeEnum.ObjectType.GlossaryTerm);
+                var objectNode = this.navigationController.FindObjectNode(newEntryId.Value, SharedObjectTypeEnum.ObjectType.Term);
                 objectNode?.Focus();
             }
             if (this.menuProgressController.ProgressIsVisible)
             {
-                navigationController.RefreshObjectProgress(newEntryId.Value, SharedObjectTypeEnum.ObjectType.GlossaryTerm);
+                navigationController.RefreshObjectProgress(newEntryId.Value, SharedObjectTypeEnum.ObjectType.Term);
             }
             return true;
         }
@@ -779,18 +780,18 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
         {
             // With no status given, the default workflow status for glossary terms is used. The
             // same status is written to the workflow history below.
-            var statusId = workflowStatusId ?? this.workflowsDataController.GetDefaultStatusForTypeOrClass(SharedObjectTypeEnum.ObjectType.GlossaryTerm).WorkflowStatusId;
+            var statusId = workflowStatusId ?? this.workflowsDataController.GetDefaultStatusForTypeOrClass(SharedObjectTypeEnum.ObjectType.Term).WorkflowStatusId;
             // The value returned by InsertTerm is unwrapped with .Value on the next lines, so a
             // null id throws there.
             var newEntryId = termsInsertingService.InsertTerm(glossaryId, parentEntryId, entryTitle, entryTypeId, descriptionHtml, descriptionPlain, statusId);
 
-            this.historyInserterService.InsertHistoryRow(glossaryId, newEntryId.Value, entryTitle, descriptionHtml, descriptionPlain, SharedObjectTypeEnum.ObjectType.GlossaryTerm);
+            this.historyInserterService.InsertHistoryRow(glossaryId, newEntryId.Value, entryTitle, descriptionHtml, descriptionPlain, SharedObjectTypeEnum.ObjectType.Term);
             // Following is started with the Database class even though the term belongs to a
             // glossary.
-            this.followingService.StartFollowingObject(SharedObjectTypeEnum.ObjectType.GlossaryTerm, newEntryId.Value, SharedDatabaseClassEnum.DatabaseClass.Database);
+            this.followingService.StartFollowingObject(SharedObjectTypeEnum.ObjectType.Term, newEntryId.Value, SharedDatabaseClassEnum.DatabaseClass.Database);
             Brivitro.Tracking.Helpers.Tracking.WorkWithBrivitroTrackingHelper.TrackFirstInSessionTermAdd();
-            this.navigationDataLayerController.GetOrAddObjectToDataLayer(newEntryId.Value, SharedObjectTypeEnum.ObjectType.GlossaryTerm);
-            this.workflowsService.InsertWorkflowHistoryEntry(newEntryId.Value, SharedObjectTypeEnum.ObjectType.GlossaryTerm, statusId);
+            this.navigationDataLayerController.GetOrAddObjectToDataLayer(newEntryId.Value, SharedObjectTypeEnum.ObjectType.Term);
+            this.workflowsService.InsertWorkflowHistoryEntry(newEntryId.Value, SharedObjectTypeEnum.ObjectType.Term, statusId);
             return newEntryId;
         }
     }
