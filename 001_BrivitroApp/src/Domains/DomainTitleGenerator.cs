@@ -24,7 +24,7 @@ public class DomainTitleGenerator : IDomainTitleGenerator, ITitleGeneratorServic
     {
         string defaultTitle = databaseClass.GetDefaultContainerName();
         return FindingNewName.GetNewName(
-            unitOfWork.Domain.Query().Any(domain => domain.Title == defaultTitle),
+            !unitOfWork.Domain.Query().Any(domain => domain.Title == defaultTitle),
             defaultTitle,
             unitOfWork.Domain.GetTitleExistingNumbers(defaultTitle)
         );

@@ -136,8 +136,8 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             addSourcePopupMenu.AddItem(GetAddManualDatabaseButton(barManager));
             addSourcePopupMenu.AddItem(GetAddManualReportingButton(barManager));
             addSourcePopupMenu.AddItem(GetAddGlossaryButton(barManager));
-            addSourcePopupMenu.AddItem(GetAddDomainButton(barManager, DatabaseClass.BusinessDataCatalog));
-            addSourcePopupMenu.AddItem(GetAddDomainButton(barManager, DatabaseClass.Database));
+            addSourcePopupMenu.AddItem(GetAddDomainButton(barManager, DatabaseClass.BusinessDomain));
+            addSourcePopupMenu.AddItem(GetAddDomainButton(barManager, DatabaseClass.DataDomain));
             
             return addSourcePopupMenu;
         }
@@ -896,13 +896,13 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             // mark.
             barButtonItem.Glyph = databaseClass switch
             {
-                DatabaseClass.Database => Resources.data_domain_add_16,
-                DatabaseClass.BusinessDataCatalog => Resources.business_domain_add_16,
+                DatabaseClass.DataDomain => Resources.data_domain_add_16,
+                DatabaseClass.BusinessDomain => Resources.business_domain_add_16,
                 _ => Resources.question_16
             };
             barButtonItem.Tag = SharedDatabaseClassEnum.TypeToStringForDisplay(databaseClass);
             // The button stays visible but disabled when business domains are unlicensed.
-            if (databaseClass == DatabaseClass.BusinessDataCatalog && !DomainsHelper.HasLicense)
+            if (databaseClass == DatabaseClass.BusinessDomain && !DomainsHelper.HasLicense)
             {
                 barButtonItem.Enabled = false;
                 barButtonItem.Hint = "You do not have a license for business domains.";
@@ -912,13 +912,13 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    // Classes other than Database and BusinessDataCatalog do nothing on click.
+                    // Classes other than DataDomain and BusinessDomain do nothing on click.
                     switch (databaseClass)
                     {
-                        case DatabaseClass.Database:
+                        case DatabaseClass.DataDomain:
                             MetaselvaTixtorUserControl.AddDataDomain();
                             break;
-                        case DatabaseClass.BusinessDataCatalog:
+                        case DatabaseClass.BusinessDomain:
                             MetaselvaTixtorUserControl.AddBusinessDomain();
                             break;
                     }
