@@ -24,15 +24,15 @@ namespace Brivitro.App.MenuTree
         /// LoadDBData has added the folders therefore throws.
         /// </summary>
         public DBTreeNode BusinessDomainsFolder => this.Single(x =>
-            x.ObjectType == SharedObjectTypeEnum.ObjectType.Domain &&
+            x.ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Domain &&
             x.ContainerClass == SharedDatabaseClassEnum.DatabaseClass.BusinessDomain);
 
         public DBTreeNode DataDomainsFolder => this.Single(x =>
-            x.ObjectType == SharedObjectTypeEnum.ObjectType.Domain &&
+            x.ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Domain &&
             x.ContainerClass == SharedDatabaseClassEnum.DatabaseClass.DataDomain);
         public DBTreeNode DataSourcesFolder => this.Single(x =>
-            x.ObjectType == SharedObjectTypeEnum.ObjectType.Database);
+            x.ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Database);
         public DBTreeNode GlossariesFolder => this.Single(x =>
-            x.ObjectType == SharedObjectTypeEnum.ObjectType.Glossary);
+            x.ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Glossary);
     }
 }

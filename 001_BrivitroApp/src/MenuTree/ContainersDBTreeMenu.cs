@@ -54,7 +54,7 @@ namespace Brivitro.App.MenuTree
 
                 // Business Domains
                 RepositoryFolderDBTreeNode businessDomainsNode = new RepositoryFolderDBTreeNode(
-                    SharedObjectTypeEnum.ObjectType.ContainerFolder,
+                    SharedObjectTypeEnum.ObjectType.FolderDomains,
                     SharedObjectTypeEnum.ObjectType.Domain,
                     SharedDatabaseClassEnum.DatabaseClass.BusinessDomain)
                 { ParentNode = repositoryNode };
@@ -64,7 +64,7 @@ namespace Brivitro.App.MenuTree
 
                 // Data Domains
                 RepositoryFolderDBTreeNode dataDomainsNode = new RepositoryFolderDBTreeNode(
-                    SharedObjectTypeEnum.ObjectType.ContainerFolder,
+                    SharedObjectTypeEnum.ObjectType.FolderDomains,
                     SharedObjectTypeEnum.ObjectType.Domain,
                     SharedDatabaseClassEnum.DatabaseClass.DataDomain)
                 { ParentNode = repositoryNode };
@@ -72,7 +72,7 @@ namespace Brivitro.App.MenuTree
 
                 // Glossaries
                 RepositoryFolderDBTreeNode glossariesNode = new RepositoryFolderDBTreeNode(
-                    SharedObjectTypeEnum.ObjectType.GlossariesFolder,
+                    SharedObjectTypeEnum.ObjectType.FolderGlossaries,
                     SharedObjectTypeEnum.ObjectType.Glossary,
                     SharedDatabaseClassEnum.DatabaseClass.Glossary)
                 { ParentNode = repositoryNode };
@@ -80,7 +80,7 @@ namespace Brivitro.App.MenuTree
 
                 // Data Sources
                 RepositoryFolderDBTreeNode databasesNode = new RepositoryFolderDBTreeNode(
-                    SharedObjectTypeEnum.ObjectType.DatabasesFolder,
+                    SharedObjectTypeEnum.ObjectType.FolderSources,
                     SharedObjectTypeEnum.ObjectType.Database,
                     SharedDatabaseClassEnum.DatabaseClass.Database)
                 { ParentNode = repositoryNode };

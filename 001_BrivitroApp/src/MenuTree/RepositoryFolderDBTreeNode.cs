@@ -25,7 +25,7 @@ namespace Brivitro.App.MenuTree
         /// </summary>
         public override int Id => (int)ContainerClass;
 
-        public RepositoryFolderDBTreeNode(SharedObjectTypeEnum.ObjectType containedObjectsType, SharedObjectTypeEnum.ObjectType objectType, SharedDatabaseClassEnum.DatabaseClass containedObjectsClass)
+        public RepositoryFolderDBTreeNode(SharedObjectTypeEnum.ObjectType objectType, SharedObjectTypeEnum.ObjectType containedObjectsType, SharedDatabaseClassEnum.DatabaseClass containedObjectsClass)
         {
             ContainedObjectsObjectType = containedObjectsType;
             BaseName = SharedDatabaseClassEnum.GetRepositoryFolderName(containedObjectsClass);

@@ -188,13 +188,11 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
         /// </summary>
         private void ConfigureRegularObjectFolderNodeButtons(DBTreeNode dbTreeNode)
         {
-            var supportForNode = dbTreeNode != null ? ObjectTypeHelper.GetSupport((SharedObjectTypeEnum.ObjectType)dbTreeNode.ContainedObjectsObjectType) : null;
-
             PopupMenu treePopupMenu = treePopupController?.TreePopupMenu;
             BarManager treeBarManager = treePopupController?.TreeBarManager;
 
             if (dbTreeNode?.ObjectType is not (SharedObjectTypeEnum.ObjectType.DatabaseFile or SharedObjectTypeEnum.ObjectType.FolderForDatabase)
-                || supportForNode?.IsRegularObject != true
+                || ObjectTypeHelper.GetSupport(dbTreeNode.ContainedObjectsObjectType)?.IsRegularObject != true
                 || TreePopupController.HasDatabaseTypeLicense(dbTreeNode) == false
                 || treePopupMenu == null)
             {

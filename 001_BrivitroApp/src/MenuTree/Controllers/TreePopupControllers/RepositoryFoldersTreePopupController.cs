@@ -40,7 +40,7 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
             var treeBarManager = treePopupController?.TreeBarManager;
 
             if (treePopupMenu == null 
-                || dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.DomainsFolder)
+                || dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.FolderDomains)
             {
                 return;
             }
@@ -71,7 +71,7 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
             var treeBarManager = treePopupController?.TreeBarManager;
 
             if (treePopupMenu == null 
-                || dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.GlossariesFolder)
+                || dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.FolderGlossaries)
             {
                 return;
             }
@@ -104,7 +104,7 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
             var treeBarManager = treePopupController?.TreeBarManager;
 
             if (treePopupMenu == null 
-                || dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.DataSourcesFolder)
+                || dbTreeNode?.ObjectType != SharedObjectTypeEnum.ObjectType.FolderSources)
             {
                 return;
             }
