@@ -1,9 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Brivitro.App.Licences;
 using Brivitro.SQLServerExpressInstaller.Tests;
-using DevExpress.XtraBars;
 using Xunit;
 using Functionality = Brivitro.LicenseShared.Licenses.Enums.FunctionalityEnum.Functionality;
 
@@ -58,19 +58,23 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// A lookup's menu in the lower tree, under a licence holding reference data and the glossary, offers the
-        /// lookup's actions and links a new glossary term to it.
+        /// Under a licence holding reference data and the glossary, a lookup linked to a data domain is listed with the
+        /// domain's linked objects in the lower tree, and its menu offers the lookup's values and a new linked glossary term.
         /// </summary>
         [Fact]
-        public void LookupsMenu_UnderReferenceDataAndTheGlossary_OffersItsValuesAndANewLinkedTerm()
+        public void LookupLinkedToADomain_UnderReferenceData_IsListedAndOffersItsValuesAndANewLinkedTerm()
         {
-            MainWindowTests.WithMainWindow(repository => { }, (mainForm, containers, content) =>
+            using var licence = MainWindowTests.Licence("REFERENCE_DATA", "BUSINESS_GLOSSARY");
+            MainWindowTests.WithMainWindow(repository =>
             {
-                using var licence = MainWindowTests.Licence("REFERENCE_DATA", "BUSINESS_GLOSSARY");
-                // The lookup as the content tree holds it (a node of the tree, as ObjectPageTests opens one).
-                var node = content.AppendNode(new EditorsTests.Node(Shared.Enums.SharedObjectTypeEnum.ObjectType.Lookup) { Id = 7, ContainerId = 3, BaseName = "countries", Title = "Countries" }, null);
-
-                MainWindowTests.Click(content, node.Text, MouseButtons.Right);
+                repository.Setup(x => x.Domain.GetAllDomainsForMenu()).Returns(new List<Model.Data.Domain.DomainForMenuObject> { new() { Id = 22, Type = "DATA", Title = "Finance data" } });
+                repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new List<Model.Data.Documentations.DocumentationForMenuObject> { new() { DatabaseId = 3, Name = "Shop", Title = "Shop", Class = "DATABASE" } });
+                repository.Setup(x => x.Lookups.GetObjectsForMenu()).Returns(new List<Model.Data.Common.Objects.ObjectForMenuObject> { new() { Id = 5, DatabaseId = 3, ObjectType = "LOOKUP", BaseName = "countries" } });
+                repository.Setup(x => x.DomainLinks.GetAll()).Returns(new[] { new Repository.EntityFrameworkModel.Models.DomainLinks { DomainId = 22, ObjectId = 5, ObjectType = "LOOKUP" } });
+            }, (mainForm, containers, content) =>
+            {
+                MainWindowTests.Click(containers, "Finance data", MouseButtons.Left);
+                MainWindowTests.Click(content, "countries", MouseButtons.Right);
                 var menu = MainWindowTests.MenuOf(content);
                 var items = menu.ItemLinks.Select(x => x.Item).Where(x => x.Enabled).Select(x => x.Caption).ToList();
                 menu.HidePopup();
