@@ -177,6 +177,8 @@ namespace Brivitro.App.MenuTree
                     return AddDomain(containerId, exceptionHandler);
                 case SharedDatabaseClassEnum.DatabaseClass.GenericDatabase:
                 case SharedDatabaseClassEnum.DatabaseClass.Database:
+                case SharedDatabaseClassEnum.DatabaseClass.Manual:
+                case SharedDatabaseClassEnum.DatabaseClass.Reporting:
                     return AddDatabase(containerId, exceptionHandler);
                 case SharedDatabaseClassEnum.DatabaseClass.BusinessArea:
                 case SharedDatabaseClassEnum.DatabaseClass.DataArea:

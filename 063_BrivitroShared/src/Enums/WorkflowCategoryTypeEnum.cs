@@ -18,10 +18,10 @@ namespace Brivitro.Shared.Enums
 
         /// <summary>
         /// The category whose workflow applies to an object: read from the object type (domain,
-        /// area, term, lookup), or, for a container given only by its class, from the class.
+        /// area, term, lookup), or, for a container given only by its class, from the class; null when
+        /// neither the type nor the class carries a workflow (a documentation has none).
         /// </summary>
-        /// <exception cref="ArgumentException">Neither the type nor the class carries a workflow.</exception>
-        public static WorkflowCategoryType GetTypeByObjectTypeOrClass(SharedObjectTypeEnum.ObjectType? objectType, SharedDatabaseClassEnum.DatabaseClass? databaseClass = null)
+        public static WorkflowCategoryType? GetTypeByObjectTypeOrClass(SharedObjectTypeEnum.ObjectType? objectType, SharedDatabaseClassEnum.DatabaseClass? databaseClass = null)
         {
             switch (objectType)
             {
@@ -52,7 +52,7 @@ namespace Brivitro.Shared.Enums
                     return WorkflowCategoryType.GlossaryTerm;
             }
 
-            throw new ArgumentException($"Objects of type '{objectType}' and class '{databaseClass}' have no workflow.", nameof(objectType));
+            return null;
         }
 
         /// <summary>

@@ -59,9 +59,9 @@ namespace Brivitro.App.Workflows.Controllers
         WorkflowModel GetWorkflow(int workflowId);
 
         /// <summary>
-        /// Returns workflow by built-in category type.
+        /// Returns workflow by built-in category type. Returns null for no category type.
         /// </summary>
-        int? GetWorkflowIdByType(WorkflowCategoryTypeEnum.WorkflowCategoryType type);
+        int? GetWorkflowIdByType(WorkflowCategoryTypeEnum.WorkflowCategoryType? type);
 
         /// <summary>
         /// Returns true when status with given name is valid in any workflow for given type and database class. Otherwise returns false.

@@ -110,7 +110,7 @@ namespace Brivitro.App.Workflows.Controllers
         {
             // Statuses are never searched across all workflows: the object type (or database
             // class) picks one category type, and only that category's workflow is searched.
-            WorkflowCategoryTypeEnum.WorkflowCategoryType workflowCategoryType = WorkflowCategoryTypeEnum.GetTypeByObjectTypeOrClass(objectType, databaseClass);
+            WorkflowCategoryTypeEnum.WorkflowCategoryType? workflowCategoryType = WorkflowCategoryTypeEnum.GetTypeByObjectTypeOrClass(objectType, databaseClass);
 
             if(GetWorkflowIdByType(workflowCategoryType) is int workflowId)
             {
@@ -127,12 +127,14 @@ namespace Brivitro.App.Workflows.Controllers
         /// </summary>
         /// <param name="type"></param>
         /// <returns></returns>
-        public int? GetWorkflowIdByType(WorkflowCategoryTypeEnum.WorkflowCategoryType type)
+        public int? GetWorkflowIdByType(WorkflowCategoryTypeEnum.WorkflowCategoryType? type)
         {
-            workflowObjectTypes.TryGetValue(type, out var typeModel);
+            WorkflowCategoryTypeModel typeModel = null;
+            if (type.HasValue)
+                workflowObjectTypes.TryGetValue(type.Value, out typeModel);
 
-            // Null means no category type row has been loaded for this type, which callers treat
-            // as "no workflow".
+            // Null means no category (the type has no workflow) or no category type row has been
+            // loaded for this type, which callers treat as "no workflow".
             return typeModel?.WorkflowId;
         }
        
@@ -173,7 +175,7 @@ namespace Brivitro.App.Workflows.Controllers
         /// <returns></returns>
         public WorkflowStatusObject GetDefaultStatusForTypeOrClass(SharedObjectTypeEnum.ObjectType objectType, SharedDatabaseClassEnum.DatabaseClass? databaseClass = null)
         {
-            WorkflowCategoryTypeEnum.WorkflowCategoryType workflowCategoryType = WorkflowCategoryTypeEnum.GetTypeByObjectTypeOrClass(objectType, databaseClass);
+            WorkflowCategoryTypeEnum.WorkflowCategoryType? workflowCategoryType = WorkflowCategoryTypeEnum.GetTypeByObjectTypeOrClass(objectType, databaseClass);
 
             if (GetWorkflowIdByType(workflowCategoryType) is int workflowId)
             {
@@ -192,7 +194,7 @@ namespace Brivitro.App.Workflows.Controllers
         /// <returns></returns>
         public bool IsStatusInValidWorkflow(string statusName, SharedObjectTypeEnum.ObjectType objectType, SharedDatabaseClassEnum.DatabaseClass? databaseClass = null)
         {
-            WorkflowCategoryTypeEnum.WorkflowCategoryType workflowCategoryType = WorkflowCategoryTypeEnum.GetTypeByObjectTypeOrClass(objectType, databaseClass);
+            WorkflowCategoryTypeEnum.WorkflowCategoryType? workflowCategoryType = WorkflowCategoryTypeEnum.GetTypeByObjectTypeOrClass(objectType, databaseClass);
 
             if (GetWorkflowIdByType(workflowCategoryType) is int workflowId)
             {
@@ -216,7 +218,7 @@ namespace Brivitro.App.Workflows.Controllers
         /// <returns></returns>
         public bool IsStatusInValidWorkflow(int statusId, SharedObjectTypeEnum.ObjectType objectType, SharedDatabaseClassEnum.DatabaseClass? databaseClass = null)
         {
-            WorkflowCategoryTypeEnum.WorkflowCategoryType workflowCategoryType = WorkflowCategoryTypeEnum.GetTypeByObjectTypeOrClass(objectType, databaseClass);
+            WorkflowCategoryTypeEnum.WorkflowCategoryType? workflowCategoryType = WorkflowCategoryTypeEnum.GetTypeByObjectTypeOrClass(objectType, databaseClass);
 
             if (GetWorkflowIdByType(workflowCategoryType) is int workflowId)
             {

@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Brivitro.App.Tools.GeneralHandling;
+using Brivitro.Model.Data.Documentations;
+using Brivitro.SQLServerExpressInstaller.Tests;
+using DevExpress.XtraBars;
+using Moq;
+using Xunit;
+using DatabaseRow = Brivitro.Repository.EntityFrameworkModel.Models.Databases;
+
+namespace Brivitro.App.Tests
+{
+    /// <summary>
+    /// Manual documentations (a manual database, a manual reporting) added from the upper tree's Databases folder and from
+    /// the ribbon, on a repository with no workflow for documentations (workflows have none for them).
+    /// </summary>
+    [Collection(nameof(StaticData))]
+    public class ManualDocumentationTests : IClassFixture<XvfbDisplay>, IDisposable
+    {
+        public ManualDocumentationTests()
+        {
+            MainWindowTests.BeginBehindTheLicence();
+        }
+
+        public void Dispose() => GeneralHandlingSupport.OverrideHandlingMethod = null;
+
+        /// <summary>
+        /// The Databases folder's Add source > Manual database and Manual reporting (the menu that a right-click builds),
+        /// and the ribbon's Manual database and, under the report catalog licence, Manual reporting, each insert a manual
+        /// documentation of its class into the repository, which shows in the Databases folder; no "no workflow" box.
+        /// </summary>
+        [Fact]
+        public void AddSourceOfTheDatabasesFolderAndRibbon_InsertManualDocumentations()
+        {
+            using var licence = MainWindowTests.Licence("REPORT_CATALOG");
+            Mock<Data.MetadataServer.IUnitOfWork> repository = null;
+            var inserted = new DocumentationForMenuObject[2];
+            MainWindowTests.WithMainWindow(reads =>
+            {
+                repository = reads;
+                // The inserted documentation gets the id 9 (a manual database) or 10 (a manual reporting).
+                reads.Setup(x => x.Database.Insert(It.IsAny<DatabaseRow>())).Callback((DatabaseRow d) => d.DatabaseId = d.Class == "MANUAL" ? 9 : 10);
+                reads.Setup(x => x.Database.GetDataByIdForMenu(It.IsAny<int>())).Returns((int id) => new DocumentationForMenuObject { DatabaseId = id, Name = "MANUAL" + id, Title = id == 9 ? "New manual" : "New reporting", Class = id == 9 ? "MANUAL" : "REPORTING", Type = "MANUAL" });
+            }, (mainForm, containers, content) =>
+            {
+                BarButtonItem AddSource(string caption)
+                {
+                    MainWindowTests.Click(containers, "Databases", MouseButtons.Right);
+                    var menu = MainWindowTests.MenuOf(containers);
+                    menu.HidePopup();
+                    var addSource = menu.ItemLinks.Select(x => x.Item).OfType<BarSubItem>().Single(x => x.Caption == "Add source");
+                    return addSource.ItemLinks.Select(x => x.Item).OfType<BarButtonItem>().Single(x => x.Caption == caption);
+                }
+                var ribbon = mainForm.Controls.OfType<UserControls.Base.BaseRibbonControl>().Single().Items.OfType<BarButtonItem>().ToList();
+
+                foreach (var item in new[] { AddSource("Manual database"), AddSource("Manual reporting"), ribbon.Single(x => x.Caption == "Manual database"), ribbon.Single(x => x.Caption == "Manual reporting") })
+                {
+                    Assert.True(item.Enabled, item.Caption);
+                    item.PerformClick();
+                    Application.DoEvents();
+                }
+
+                Assert.DoesNotContain("have no workflow", MainWindowTests.StoredErrors());
+                repository.Verify(x => x.Database.Insert(It.Is<DatabaseRow>(d => d.Class == "MANUAL" && d.Type == "MANUAL" && d.Title == "New manual")), Times.Exactly(2));
+                repository.Verify(x => x.Database.Insert(It.Is<DatabaseRow>(d => d.Class == "REPORTING" && d.Title == "New reporting")), Times.Exactly(2));
+                Assert.Equal(new[] { "New manual", "New manual", "New reporting", "New reporting" },
+                    containers.GetNodeList().Where(x => x.ParentNode?.GetDisplayText(0) == "Databases").Select(x => x.GetDisplayText(0)));
+            });
+        }
+    }
+}
