@@ -27,7 +27,7 @@ namespace Brivitro.App.Tests
     [Collection(nameof(StaticData))]
     public class TermAddingTests : IClassFixture<XvfbDisplay>, IDisposable
     {
-        private static readonly GlossaryTermTypes[] TermTypes = { new() { TermTypeId = 1, Title = "Business term", Sort = 1 }, new() { TermTypeId = 2, Title = "Rule", Sort = 2 } };
+        private static readonly GlossaryTermTypes[] TermTypes = { new() { TermTypeId = 1, Title = "Business term", ListName = "Business terms", Sort = 1 }, new() { TermTypeId = 2, Title = "Rule", ListName = "Rules", Sort = 2 } };
 
         public TermAddingTests()
         {
@@ -125,6 +125,51 @@ namespace Brivitro.App.Tests
                 Assert.Equal("", MainWindowTests.StoredErrors());
                 repository.Verify(x => x.Term.Insert(It.Is<GlossaryTerms>(t => t.Title == "Invoice" && t.DatabaseId == 4 && t.ParentId == null && t.TypeId == 2)));
                 repository.Verify(x => x.Term.Insert(It.Is<GlossaryTerms>(t => t.Title == "Invoice" && t.DatabaseId == 4 && t.ParentId == 10 && t.TypeId == 1)));
+            });
+        }
+
+        /// <summary>
+        /// The "Bulk add Terms" item of the menu that the lower tree builds for the glossary's "Business terms" folder opens
+        /// the Add Terms form; the rows pasted, checked and added go to the repository as terms of the type named, in that glossary.
+        /// </summary>
+        [Fact]
+        public void TermTypeFolder_BulkAddTerms_AddsThePastedTerms()
+        {
+            WithGlossary((repository, mainForm, containers, content) =>
+            {
+                repository.Setup(x => x.GlossaryTermTypes.GetTermTypes()).Returns(TermTypes.Select(x => new Model.Data.Glossary.TermTypeObject { TermTypeId = x.TermTypeId, Title = x.Title }).ToList());
+                repository.Setup(x => x.GlossaryTermTypes.GetDefaultTermTypeId()).Returns(1);
+                // The term types and custom fields (none), which the navigation's first load reads too (on a unit of work of its
+                // own, unanswered here).
+                var customFields = new Mock<Data.MetadataServer.CustomFieldDB>(null, null);
+                customFields.Setup(x => x.GetCustomFields(It.IsAny<int?>(), It.IsAny<bool?>())).Returns(new List<Model.Data.CustomFields.CustomFieldObject>());
+                repository.Setup(x => x.CustomField).Returns(customFields.Object);
+                BrivitroDesktop.MainControl.ReloadTermTypes();
+                BrivitroDesktop.MainControl.LoadCustomFields();
+                MainWindowTests.Click(containers, "Business glossary", MouseButtons.Left);
+                MainWindowTests.Click(content, "Business terms", MouseButtons.Right);
+                var menu = MainWindowTests.MenuOf(content);
+                var bulkAdd = menu.ItemLinks.Select(x => x.Item).OfType<BarButtonItem>().Single(x => x.Caption == "Bulk add Terms");
+                menu.HidePopup();
+
+                // The form is modal: it is filled from the message loop that it runs, as a user pastes, checks and adds.
+                var forms = new List<string>();
+                using var timer = new Timer { Interval = 100, Enabled = true };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.OfType<AddBulkTermsForm>().Where(x => x.Visible && x.Modal).ToList())
+                    {
+                        forms.Add(form.Text);
+                        form.Controls.OfType<MemoEdit>().Single().Text = "Invoice\tBusiness term";
+                        form.Controls.OfType<SimpleButton>().Single(x => x.Name == "checkSimpleButton").PerformClick();
+                        form.Controls.OfType<SimpleButton>().Single(x => x.Name == "addSimpleButton").PerformClick();
+                    }
+                };
+                bulkAdd.PerformClick();
+
+                Assert.Equal(new[] { "Add Terms" }, forms);
+                Assert.Equal("", MainWindowTests.StoredErrors());
+                repository.Verify(x => x.Term.Insert(It.Is<GlossaryTerms>(t => t.Title == "Invoice" && t.DatabaseId == 4 && t.ParentId == null && t.TypeId == 1 && t.WorkflowStatusId == 5)));
             });
         }
     }

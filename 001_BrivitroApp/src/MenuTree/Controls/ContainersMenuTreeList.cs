@@ -49,7 +49,7 @@ namespace Brivitro.App.MenuTree.Controls
         /// Matches on object type only, so this stays the only root node with the Datasources type.
         /// </summary>
         public TreeListNode DataSourcesFolder => Nodes.Single(x => x.ToDBTreeNode().ObjectType == SharedObjectTypeEnum.ObjectType.DataSources);
-        private TreeListNode GlossariesFolder => Nodes.Single(x => x.ToDBTreeNode().ObjectType == SharedObjectTypeEnum.ObjectType.Glossaries);
+        private TreeListNode GlossariesFolder => Nodes.Single(x => x.ToDBTreeNode().ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Glossary);
 
         public ContainersMenuTreeList()
         {

@@ -58,7 +58,7 @@ namespace Brivitro.App.ImportDescriptions.Processing.Saving
                 try
                 {
                     var termId = model.GlossaryEntryId.Value;
-                    var objectType = SharedObjectTypeEnum.ObjectType.GlossaryEntry;
+                    var objectType = SharedObjectTypeEnum.ObjectType.Term;
                     var existingTerm = StaticData.UnitOfWork.Term.Query()
                         .Where(term => term.TermId == termId)
                         .Select(term => new ObjectWithTitleAndHtmlDescriptionHistory()
@@ -148,7 +148,7 @@ namespace Brivitro.App.ImportDescriptions.Processing.Saving
                             titleWasChanged: false,
                             descriptionWasChanged: false,
                             wasCustomField: true,
-                            SharedObjectTypeEnum.ObjectType.GlossaryEntry,
+                            SharedObjectTypeEnum.ObjectType.Term,
                             "glossary_terms",
                             $"field{Array.IndexOf(model.Fields, field) + 1}");
                     }

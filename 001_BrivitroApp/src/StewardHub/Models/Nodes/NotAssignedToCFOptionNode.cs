@@ -101,7 +101,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes
                 var assignedToCFCount = linkedToDomainsCountGroupped.GetValueOrDefault(glossary.DatabaseId, new List<ObjectsAssignedToCFSummaryRow>());
                 if (termsCount > 0)
                 {
-                    var objectType = SharedObjectTypeEnum.ObjectType.GlossaryTerm;
+                    var objectType = SharedObjectTypeEnum.ObjectType.Term;
                     var glossaryTermRow = new AssignedToCFProgressObjectRow(glossary.Id, objectType, SharedObjectTypeEnum.ObjectType.Glossary, SharedObjectTypeEnum.TypeToStringForMenu(objectType), "Assign");
                     // Object types with no summary row count as zero filled, e.g. 0 of 12 terms.
                     int linkedCount = assignedToCFCount.FirstOrDefault(x => x.ObjectTypeEnum == objectType)?.Count ?? 0;
