@@ -176,8 +176,8 @@ namespace Brivitro.App.MenuTree
 				// Classes other than the two domain kinds get no icon.
 				return domainMenuObject.DatabaseClass switch
 				{
-					SharedDatabaseClassEnum.DatabaseClass.DataDomainArea => "data_domain",
-					SharedDatabaseClassEnum.DatabaseClass.BusinessTermsDomain => "business_domain",
+					SharedDatabaseClassEnum.DatabaseClass.DataDomain => "data_domain",
+					SharedDatabaseClassEnum.DatabaseClass.BusinessDomain => "business_domain",
 					_ => string.Empty,
 				};
 			}

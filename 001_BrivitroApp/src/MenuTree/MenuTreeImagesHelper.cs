@@ -60,14 +60,14 @@ namespace Brivitro.App.MenuTree
         }
 
         /// <summary>
-        /// A custom image is resolved by name in the shared collection; an unknown name gives a
-        /// null image, so IndexOf returns -1.
+        /// A custom image, and a domain's (business or data domain), is resolved by name in the
+        /// shared collection; an unknown name gives a null image, so IndexOf returns -1.
         /// </summary>
         public static int GetProperImageIndex(DBTreeNode dbTreeNode)
         {
             return dbTreeNode.ObjectType switch
             {
-                SharedObjectTypeEnum.ObjectType.CustomImage => MenuTreeListImageCollection.TreeMenuImageCollection
+                SharedObjectTypeEnum.ObjectType.CustomImage or SharedObjectTypeEnum.ObjectType.Domain => MenuTreeListImageCollection.TreeMenuImageCollection
                     .Images
                     .IndexOf(MenuTreeListImageCollection.TreeMenuImageCollection.Images[dbTreeNode.ImageName]),
                 SharedObjectTypeEnum.ObjectType.Link => IconsSupport.GetLinkedSourceLinkedDBTreeNodeImageIndex(dbTreeNode),

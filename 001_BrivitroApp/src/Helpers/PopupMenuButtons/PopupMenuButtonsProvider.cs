@@ -858,11 +858,11 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
         {
             ArgumentNullException.ThrowIfNull(barManager, nameof(barManager));
             ArgumentNullException.ThrowIfNull(dbTreeNode, nameof(dbTreeNode));
-            // Top-level classes map to their area class: a business data catalog gets business
-            // areas and a database gets data areas. Any other class is used as it is, for example
-            // when the node is already an area.
-            DatabaseClass? databaseClass = (dbTreeNode.Class == DatabaseClass.BusinessDataCatalog) ? DatabaseClass.BusinessArea :
-                                           (dbTreeNode.Class == DatabaseClass.Database) ? DatabaseClass.DataArea : dbTreeNode.Class;
+            // Domain classes map to their area class: a business domain gets business areas and a
+            // data domain gets data areas. Any other class is used as it is, for example when the
+            // node is already an area.
+            DatabaseClass? databaseClass = (dbTreeNode.Class == DatabaseClass.BusinessDomain) ? DatabaseClass.BusinessArea :
+                                           (dbTreeNode.Class == DatabaseClass.DataDomain) ? DatabaseClass.DataArea : dbTreeNode.Class;
             var areaButton = new BarButtonItem(barManager, "Add " + SharedDatabaseClassEnum.TypeToStringForDisplay(databaseClass))
             {
                 Glyph = Resources.area_add_16
@@ -2302,7 +2302,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
 
             // Business domains and business areas need the domains license. Without it the button
             // is shown but disabled, with a hint.
-            if (!DomainsHelper.HasLicense && (dbTreeNode.Class == DatabaseClass.BusinessDataCatalog || dbTreeNode.Class == DatabaseClass.BusinessArea))
+            if (!DomainsHelper.HasLicense && (dbTreeNode.Class == DatabaseClass.BusinessDomain || dbTreeNode.Class == DatabaseClass.BusinessArea))
             {
                 var duplicateButton = new BarButtonItem(barManager, "Duplicate")
                 {

@@ -6,12 +6,12 @@ using Brivitro.Tracking.Helpers.Tracking;
 namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
 {
     /// <summary>
-    /// Shares the Area object type with DataAreaClassSupport; only ContainerClass (Business here)
-    /// tells the two apart.
+    /// Shares the Area object type with DataAreaClassSupport; only ContainerClass (BusinessArea
+    /// here) tells the two apart.
     /// </summary>
     public class BusinessAreaClassSupport : BaseContainerSupport<Repository.EntityFrameworkModel.Models.Areas>, IContainerSupport
     {
-        public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.Business;
+        public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.BusinessArea;
         public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.Area;
 
         public BusinessAreaClassSupport(WindowControls.MetaselvaTixtorUserControl metaselvaTixtorUserControl)

@@ -7,11 +7,11 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
 {
     /// <summary>
     /// Uses the same Area object type and the same bare AreaData as BusinessAreaClassSupport; only
-    /// ContainerClass Data and the tracking call differ.
+    /// ContainerClass DataArea and the tracking call differ.
     /// </summary>
     public class DataAreaClassSupport : BaseContainerSupport<Repository.EntityFrameworkModel.Models.Areas>, IContainerSupport
     {
-        public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.Data;
+        public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.DataArea;
         public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.Area;
 
         public DataAreaClassSupport(WindowControls.MetaselvaTixtorUserControl metaselvaTixtorUserControl)

@@ -53,14 +53,14 @@ public class DomainSummaryPopupManager : BaseSummaryPopupManager
             // pre-increment.
             var i = 1;
             popupMenu.InsertButtonIfNotNull(popupMenuButtonsProvider.GetOpenInWebButton(barManager, contextNode, true));
-            popupMenu.InsertButtonIfNotNull(popupMenuButtonsProvider.GetAddDomainButton(barManager, databaseClass), ++i);
+            popupMenu.InsertButtonIfNotNull(popupMenuButtonsProvider.GetAddDomainButton(barManager, contextNode.ContainerClass), ++i);
             popupMenu.StartGroupBefore(i);
 
             var addAreaButton = popupMenuButtonsProvider.GetAddAreaButton(barManager, contextNode);
             var editLinksButton = popupMenuButtonsProvider.GetEditLinksButton(barManager, contextNode);
-            // Without a domains licence, only business areas lose add-area and edit-links; the
+            // Without a domains licence, only business domains lose add-area and edit-links; the
             // buttons are still shown, disabled, with a hint saying why.
-            if (!DomainsHelper.HasLicense && contextNode.ContainerClass == SharedDatabaseClassEnum.DatabaseClass.BusinessArea)
+            if (!DomainsHelper.HasLicense && contextNode.ContainerClass == SharedDatabaseClassEnum.DatabaseClass.BusinessDomain)
             {
                 addAreaButton.Enabled = false;
                 addAreaButton.Hint = "You do not have a license for business domains.";

@@ -287,13 +287,13 @@ namespace Brivitro.App.UserControls.WindowControls
             var data = (AreaData)areaSupport.GetDataForNewContainer();
             if (parentNode != null)
             {
+                // A subarea is in its parent area's domain, the node's container; the new node is
+                // placed under the parent node, found by its class.
+                data.DomainId = parentNode.ContainerId;
+                data.ClosestParentClass = parentNode.Class;
                 if (parentNode.ObjectType == SharedObjectTypeEnum.ObjectType.Area)
                 {
                     data.ParentAreaId = parentNode.Id;
-                }
-                else
-                {
-                    data.DomainId = parentNode.Id;
                 }
             }
             containerManager.StartAddingNewContainer(areaSupport, data, owner: FindForm());

@@ -101,7 +101,7 @@ public class AreaAndDomainTreePopupController : ITreePopupController
 		var addAreaButton = popupMenuButtonsProvider.GetAddAreaButton(barManager, dbTreeNode);
 		var editLinksButton = popupMenuButtonsProvider.GetEditLinksButton(barManager, dbTreeNode);
 		// discourage usage without license
-		if (!DomainsHelper.HasLicense && dbTreeNode.ContainerClass == DatabaseClass.Domain)
+		if (!DomainsHelper.HasLicense && dbTreeNode.ContainerClass == DatabaseClass.BusinessDomain)
 		{
 			documentationButton.Enabled = false;
 			documentationButton.Hint = "You do not have a license for business domains.";
