@@ -5,11 +5,15 @@ using System.Windows.Forms;
 using Brivitro.App.Helpers.PopupMenuButtons;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
+using Brivitro.App.MenuTree.Controls;
+using Brivitro.App.Onboarding;
+using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Domain;
 using Brivitro.Model.Data.Workflows;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 using Brivitro.SQLServerExpressInstaller.Tests;
+using DevExpress.XtraBars;
 using Moq;
 using Xunit;
 
@@ -60,6 +64,104 @@ namespace Brivitro.App.Tests
 
                 repository.Verify(x => x.Domain.Insert(It.Is<Repository.EntityFrameworkModel.Models.Domains>(d => d.Type == "BUSINESS" && d.Title == "New business domain" && d.WorkflowStatusId == 4)));
                 Assert.Contains("New business domain", containers.GetNodeList().Where(x => x.ParentNode?.Text == "Business domains").Select(x => x.Text));
+                Assert.Equal("", MainWindowTests.StoredErrors());
+            });
+        }
+
+        /// <summary>The item of the menu that a right-click on the upper tree's node builds, as the program builds it.</summary>
+        private static BarItem ItemOfRightClick(ContainersMenuTreeList containers, string node, string caption)
+        {
+            MainWindowTests.Click(containers, node, MouseButtons.Right);
+            var menu = MainWindowTests.MenuOf(containers);
+            menu.HidePopup();
+            return menu.ItemLinks.Select(x => x.Item).Single(x => x.Caption == caption);
+        }
+
+        /// <summary>
+        /// The top folders' real items "New Business domain" of Business domains and "Add Glossary" of Glossaries, with the
+        /// licence granting both, each find the new container (given the id 2 by the repository) under its folder, open it
+        /// in the lower tree and focus it with its name editable; no error box.
+        /// </summary>
+        [Fact]
+        public void TopFoldersNewDomainAndAddGlossary_OpenTheNewContainerToBeNamed()
+        {
+            using var licence = MainWindowTests.Licence("BUSINESS_DOMAINS_2", "BUSINESS_GLOSSARY");
+            MainWindowTests.WithMainWindow(reads =>
+            {
+                reads.Setup(x => x.Domain.Query()).Returns(Enumerable.Empty<Repository.EntityFrameworkModel.Models.Domains>().AsQueryable());
+                reads.Setup(x => x.WorkflowCategoryTypes.GetAllWorkflowCategoryTypeModels()).Returns(new List<WorkflowCategoryTypeModel> { new() { WorkflowId = 1, CategoryType = WorkflowCategoryTypeEnum.WorkflowCategoryType.Domain } });
+                reads.Setup(x => x.WorkflowStatus.GetAllStatusModels()).Returns(new List<WorkflowStatusModel> { new() { WorkflowId = 1, WorkflowStatusId = 4, Name = "Draft" } });
+                reads.Setup(x => x.Domain.Insert(It.IsAny<Repository.EntityFrameworkModel.Models.Domains>())).Callback((Repository.EntityFrameworkModel.Models.Domains d) => d.DomainId = 2);
+                reads.Setup(x => x.Domain.GetDomainForMenu(2)).Returns(new DomainForMenuObject { Id = 2, Title = "New business domain", Type = "BUSINESS" });
+                reads.Setup(x => x.Database.Insert(It.IsAny<Repository.EntityFrameworkModel.Models.Databases>())).Callback((Repository.EntityFrameworkModel.Models.Databases d) => d.DatabaseId = 2);
+                reads.Setup(x => x.Database.GetDataByIdForMenu(2)).Returns(new DocumentationForMenuObject { DatabaseId = 2, Name = "GLOSSARY2", Title = "New glossary", Class = "GLOSSARY" });
+            }, (mainForm, containers, content) =>
+            {
+                Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
+                foreach (var (folder, item, added) in new[] { ("Business domains", "New Business domain", "New business domain"), ("Glossaries", "Add Glossary", "New glossary") })
+                {
+                    ItemOfRightClick(containers, folder, item).PerformClick();
+                    Application.DoEvents();
+
+                    Assert.Equal("", MainWindowTests.StoredErrors());
+                    Assert.Equal((folder, added, 2), (containers.FocusedNode?.ParentNode?.GetDisplayText(0), containers.FocusedDBTreeNode?.Name, containers.FocusedDBTreeNode?.Id));
+                    Assert.True(containers.OptionsBehavior.Editable);
+                    Assert.Equal(added, Find(mainForm).OfType<MenuTree.Views.ContentMenuControl>().Single().OpenedContainer?.Name);
+                    containers.SwitchOffEditablitity();
+                }
+            });
+        }
+
+        /// <summary>
+        /// A reload of the upper tree, as the program reloads it after adding a container, keeps the focused folder
+        /// Glossaries focused, though a glossary's id (here Sales terms') is the number the folder is known by; no error box.
+        /// </summary>
+        [Fact]
+        public void UpperTreeReload_KeepsTheFocusedFolder()
+        {
+            MainWindowTests.WithMainWindow(reads =>
+            {
+                reads.Setup(x => x.Glossary.GetDataForMenu()).Returns(new List<DocumentationForMenuObject> { new() { DatabaseId = (int)SharedDatabaseClassEnum.DatabaseClass.Glossary, Name = "Sales terms", Title = "Sales terms", Class = "GLOSSARY" } });
+            }, (mainForm, containers, content) =>
+            {
+                MainWindowTests.Click(containers, "Glossaries", MouseButtons.Left);
+                Assert.Equal("Glossaries", containers.FocusedDBTreeNode?.Name);
+
+                Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
+                Find(mainForm).OfType<MenuTree.Views.ContainersMenuControl>().Single().ReloadDataFromDataLayer();
+
+                Assert.Equal("Glossaries", containers.FocusedDBTreeNode?.Name);
+                Assert.Equal("", MainWindowTests.StoredErrors());
+            });
+        }
+
+        /// <summary>
+        /// The hint "Domains group objects ... Add a domain to start." is shown when the Business domains folder is opened by
+        /// a double-click or expanded, not when a domain (Sales) is opened.
+        /// </summary>
+        [Fact]
+        public void DomainsFolderHint_ShowsOnOpeningOrExpandingTheFolder_NotOnOpeningADomain()
+        {
+            using var licence = MainWindowTests.Licence("BUSINESS_DOMAINS_2");
+            MainWindowTests.WithMainWindow(reads =>
+            {
+                reads.Setup(x => x.Domain.GetAllDomainsForMenu()).Returns(new List<DomainForMenuObject> { new() { Id = 1, Type = "BUSINESS", Title = "Sales" } });
+            }, (mainForm, containers, content) =>
+            {
+                bool HintShown() => !OnboardingSupport.OnboardingMessages.DomainsFolderOpened.CheckMessageCondition();
+                var folder = containers.GetNodeList().Single(x => x.Text == "Business domains");
+                folder.Expanded = true;
+                OnboardingSupport.ResetShownMessages();
+                MainWindowTests.Click(containers, "Sales", MouseButtons.Left);
+                Assert.False(HintShown());
+
+                MainWindowTests.Click(containers, "Business domains", MouseButtons.Left);
+                Assert.True(HintShown());
+
+                OnboardingSupport.ResetShownMessages();
+                folder.Expanded = false;
+                folder.Expanded = true;
+                Assert.True(HintShown());
                 Assert.Equal("", MainWindowTests.StoredErrors());
             });
         }

@@ -751,15 +751,17 @@ namespace Brivitro.Shared.Enums
 
         /// <summary>
         /// Folder kinds of the tree, with the kinds that the trees' folder nodes are built with: an
-        /// object folder (FolderForDatabase), the Tables and Terms folders that group documentations
-        /// and a term type's folder. Areas and domains are containers (IsLinkableContainer), not
-        /// folders: their nodes open their linked objects.
+        /// object folder (FolderForDatabase), the Tables and Terms folders that group documentations,
+        /// a term type's folder and the repository's top folders (FolderDomains, FolderGlossaries,
+        /// FolderSources). Areas and domains are containers (IsLinkableContainer), not folders: their
+        /// nodes open their linked objects.
         /// </summary>
         public static bool IsFolder(ObjectType? objectType)
         {
             return objectType is ObjectType.Folder or ObjectType.Import
                 or ObjectType.FolderLike or ObjectType.GenericFolder or ObjectType.ContainerFolder or ObjectType.ObjectsFolder
-                or ObjectType.FolderForDatabase or ObjectType.Tables or ObjectType.Terms or ObjectType.GlossaryTermType;
+                or ObjectType.FolderForDatabase or ObjectType.Tables or ObjectType.Terms or ObjectType.GlossaryTermType
+                or ObjectType.FolderDomains or ObjectType.FolderGlossaries or ObjectType.FolderSources;
         }
 
         /// <summary>

@@ -43,13 +43,13 @@ namespace Brivitro.App.MenuTree.Controls
         /// Single throws unless exactly one root node matches, so each folder lookup needs the root
         /// folders to be loaded and each kind to appear exactly once.
         /// </summary>
-        private TreeListNode BusinessDomainsFolder => Nodes.Single(x => x.ToDBTreeNode().ObjectType == SharedObjectTypeEnum.ObjectType.Domains && x.ToDBTreeNode().ContainerClass == SharedDatabaseClassEnum.DatabaseClass.BusinessProcess);
-        public TreeListNode DataDomainsFolder => Nodes.Single(x => x.ToDBTreeNode().ObjectType == SharedObjectTypeEnum.ObjectType.Domains && x.ToDBTreeNode().ContainerClass == SharedDatabaseClassEnum.DatabaseClass.DataDomain);
+        private TreeListNode BusinessDomainsFolder => Nodes.Single(x => x.ToDBTreeNode().ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Domain && x.ToDBTreeNode().ContainerClass == SharedDatabaseClassEnum.DatabaseClass.BusinessDomain);
+        public TreeListNode DataDomainsFolder => Nodes.Single(x => x.ToDBTreeNode().ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Domain && x.ToDBTreeNode().ContainerClass == SharedDatabaseClassEnum.DatabaseClass.DataDomain);
         /// <summary>
-        /// Matches on object type only, so this stays the only root node with the Datasources type.
+        /// Matches on the contained type only, so this stays the only root node holding databases.
         /// </summary>
-        public TreeListNode DataSourcesFolder => Nodes.Single(x => x.ToDBTreeNode().ObjectType == SharedObjectTypeEnum.ObjectType.DataSources);
-        private TreeListNode GlossariesFolder => Nodes.Single(x => x.ToDBTreeNode().ObjectType == SharedObjectTypeEnum.ObjectType.Glossaries);
+        public TreeListNode DataSourcesFolder => Nodes.Single(x => x.ToDBTreeNode().ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Database);
+        private TreeListNode GlossariesFolder => Nodes.Single(x => x.ToDBTreeNode().ContainedObjectsObjectType == SharedObjectTypeEnum.ObjectType.Glossary);
 
         public ContainersMenuTreeList()
         {
@@ -60,7 +60,7 @@ namespace Brivitro.App.MenuTree.Controls
         {
             // The null-conditional checks let an expand event for a node with no DBTreeNode pass
             // without showing onboarding.
-            if (e.Node?.ToDBTreeNode()?.ObjectType == SharedObjectTypeEnum.ObjectType.Domains)
+            if (e.Node?.ToDBTreeNode()?.ObjectType == SharedObjectTypeEnum.ObjectType.FolderDomains)
             {
                 NavigationOnboardingController.ShowDomainsFolderOpenedOnboarding(e.Node, this.FindForm());
             }
@@ -88,14 +88,14 @@ namespace Brivitro.App.MenuTree.Controls
             // found under the folder of its domain kind.
             switch (containerClass)
             {
-                case SharedDatabaseClassEnum.DatabaseClass.BusinessProcess:
-                case SharedDatabaseClassEnum.DatabaseClass.AMA:
+                case SharedDatabaseClassEnum.DatabaseClass.BusinessDomain:
+                case SharedDatabaseClassEnum.DatabaseClass.BusinessArea:
                     return BusinessDomainsFolder;
                 case SharedDatabaseClassEnum.DatabaseClass.Database:
-                case SharedDatabaseClassEnum.DatabaseClass.SqlServerInstance:
+                case SharedDatabaseClassEnum.DatabaseClass.GenericDatabase:
                     return DataSourcesFolder;
                 case SharedDatabaseClassEnum.DatabaseClass.DataDomain:
-                case SharedDatabaseClassEnum.DatabaseClass.AKA:
+                case SharedDatabaseClassEnum.DatabaseClass.DataArea:
                     return DataDomainsFolder;
                 case SharedDatabaseClassEnum.DatabaseClass.Glossary:
                     return GlossariesFolder;
@@ -127,12 +127,12 @@ namespace Brivitro.App.MenuTree.Controls
                     IEnumerable<TreeListNode> searchList = null;
                     if (SharedDatabaseClassEnum.IsDomainClass(parentContainerClass))
                     {
-                        // Only data domain and business process parents have a folder here; any
+                        // Only data domain and business domain parents have a folder here; any
                         // other domain class leaves dataAreaNode null.
                         var dataAreaNode = parentContainerClass switch
                         {
                             SharedDatabaseClassEnum.DatabaseClass.DataDomain => DataDomainsFolder,
-                            SharedDatabaseClassEnum.DatabaseClass.BusinessProcess => BusinessDomainsFolder,
+                            SharedDatabaseClassEnum.DatabaseClass.BusinessDomain => BusinessDomainsFolder,
                             _ => null
                         };
                         if (dataAreaNode != null && parentContainerId.HasValue)
@@ -174,13 +174,13 @@ namespace Brivitro.App.MenuTree.Controls
                         return FindContainerNode(DataSourcesFolder, id);
                     case SharedObjectTypeEnum.ObjectType.Glossary:
                         return FindContainerNode(GlossariesFolder, id);
-                    case SharedObjectTypeEnum.ObjectType.DataSources:
+                    case SharedObjectTypeEnum.ObjectType.FolderSources:
                         return DataSourcesFolder;
-                    case SharedObjectTypeEnum.ObjectType.Domains:
-                        // The Domains type always resolves to the business domains folder, never
+                    case SharedObjectTypeEnum.ObjectType.FolderDomains:
+                        // The FolderDomains type always resolves to the business domains folder, never
                         // the data domains folder.
                         return BusinessDomainsFolder;
-                    case SharedObjectTypeEnum.ObjectType.Glossaries:
+                    case SharedObjectTypeEnum.ObjectType.FolderGlossaries:
                         return GlossariesFolder;
                     default:
                         return null;
@@ -209,8 +209,8 @@ namespace Brivitro.App.MenuTree.Controls
                     IEnumerable<TreeListNode> searchList = null;
                     var dataAreaNode = containerClass switch
                     {
-                        SharedDatabaseClassEnum.DatabaseClass.AKA => DataDomainsFolder,
-                        SharedDatabaseClassEnum.DatabaseClass.AMA => BusinessDomainsFolder,
+                        SharedDatabaseClassEnum.DatabaseClass.DataArea => DataDomainsFolder,
+                        SharedDatabaseClassEnum.DatabaseClass.BusinessArea => BusinessDomainsFolder,
                         _ => null
                     };
                     if (dataAreaNode != null && parentContainerId.HasValue)
@@ -242,14 +242,14 @@ namespace Brivitro.App.MenuTree.Controls
 
                 switch (containerClass)
                 {
-                    case SharedDatabaseClassEnum.DatabaseClass.BusinessProcess:
-                    case SharedDatabaseClassEnum.DatabaseClass.AMA:
+                    case SharedDatabaseClassEnum.DatabaseClass.BusinessDomain:
+                    case SharedDatabaseClassEnum.DatabaseClass.BusinessArea:
                         return FindContainerNode(BusinessDomainsFolder, id);
                     case SharedDatabaseClassEnum.DatabaseClass.Database:
-                    case SharedDatabaseClassEnum.DatabaseClass.SqlServerInstance:
+                    case SharedDatabaseClassEnum.DatabaseClass.GenericDatabase:
                         return FindContainerNode(DataSourcesFolder, id);
                     case SharedDatabaseClassEnum.DatabaseClass.DataDomain:
-                    case SharedDatabaseClassEnum.DatabaseClass.AKA:
+                    case SharedDatabaseClassEnum.DatabaseClass.DataArea:
                         return FindContainerNode(DataDomainsFolder, id);
                     case SharedDatabaseClassEnum.DatabaseClass.Glossary:
                         return FindContainerNode(GlossariesFolder, id);
@@ -421,11 +421,11 @@ namespace Brivitro.App.MenuTree.Controls
         {
             switch (databaseClass)
             {
-                case SharedDatabaseClassEnum.DatabaseClass.BusinessProcess:
+                case SharedDatabaseClassEnum.DatabaseClass.BusinessDomain:
                     BusinessDomainsFolder.Expand(false);
                     break;
                 case SharedDatabaseClassEnum.DatabaseClass.Database:
-                case SharedDatabaseClassEnum.DatabaseClass.SqlServerInstance:
+                case SharedDatabaseClassEnum.DatabaseClass.GenericDatabase:
                     DataSourcesFolder.Expand(false);
                     break;
                 case SharedDatabaseClassEnum.DatabaseClass.DataDomain:

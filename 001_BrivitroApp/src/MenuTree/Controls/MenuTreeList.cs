@@ -722,7 +722,7 @@ public class MenuTreeList : TreeList
 		}
 
 		navigationHistoryController.AddToHistory(treeListNodeAsDBTreeNode);
-		if(treeListNodeAsDBTreeNode != null && treeListNodeAsDBTreeNode.ObjectType == SharedObjectTypeEnum.ObjectType.Domain)
+		if(treeListNodeAsDBTreeNode != null && treeListNodeAsDBTreeNode.ObjectType == SharedObjectTypeEnum.ObjectType.FolderDomains)
 		{
 			NavigationOnboardingController.ShowDomainsFolderOpenedOnboarding(treeListNode, FindForm());
 		}
