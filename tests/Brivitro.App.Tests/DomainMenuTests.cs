@@ -60,8 +60,7 @@ namespace Brivitro.App.Tests
         /// <summary>
         /// The "Add ... area" item of a business domain, a data domain and a business area inserts an area of that domain
         /// (a subarea under the area), titled by its class ("New business area", "New data area": its class is its
-        /// domain's type, BUSINESS or DATA, with "_AREA"), with the workflow's first status. No error box from the add; the
-        /// upper tree's finder (ContainersMenuTreeList, mended elsewhere) may not yet find the new area's parent node.
+        /// domain's type, BUSINESS or DATA, with "_AREA"), with the workflow's first status, and no error box.
         /// </summary>
         [Theory]
         [InlineData("Sales", "Add Business area", "New business area", 5, null)]
@@ -76,8 +75,7 @@ namespace Brivitro.App.Tests
                 Application.DoEvents();
 
                 repository.Verify(x => x.Area.Insert(It.Is<Repository.EntityFrameworkModel.Models.Areas>(a => a.Title == title && a.DomainId == domainId && a.ParentAreaId == parentAreaId && a.WorkflowStatusId == 4)));
-                Assert.All(GeneralHandlingSupport.StoredHandlingResults.OfType<Tools.Exceptions.HandlingResult>().Select(x => x.Details),
-                    error => Assert.True(error.Contains("ContainersMenuTreeList.") || error.Contains("Could not locate parent for the area"), error));
+                Assert.Equal("", MainWindowTests.StoredErrors());
             });
         }
 

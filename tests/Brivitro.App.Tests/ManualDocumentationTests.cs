@@ -28,7 +28,8 @@ namespace Brivitro.App.Tests
         /// <summary>
         /// The Databases folder's Add source > Manual database and Manual reporting (the menu that a right-click builds),
         /// and the ribbon's Manual database and, under the report catalog licence, Manual reporting, each insert a manual
-        /// documentation of its class into the repository, which shows in the Databases folder; no "no workflow" box.
+        /// documentation of its class into the repository, which shows in the Databases folder, also when the tree is read
+        /// anew; no error box.
         /// </summary>
         [Fact]
         public void AddSourceOfTheDatabasesFolderAndRibbon_InsertManualDocumentations()
@@ -61,11 +62,16 @@ namespace Brivitro.App.Tests
                     Application.DoEvents();
                 }
 
-                Assert.DoesNotContain("have no workflow", MainWindowTests.StoredErrors());
+                Assert.Equal("", MainWindowTests.StoredErrors());
                 repository.Verify(x => x.Database.Insert(It.Is<DatabaseRow>(d => d.Class == "MANUAL" && d.Type == "MANUAL" && d.Title == "New manual")), Times.Exactly(2));
                 repository.Verify(x => x.Database.Insert(It.Is<DatabaseRow>(d => d.Class == "REPORTING" && d.Title == "New reporting")), Times.Exactly(2));
-                Assert.Equal(new[] { "New manual", "New manual", "New reporting", "New reporting" },
-                    containers.GetNodeList().Where(x => x.ParentNode?.GetDisplayText(0) == "Databases").Select(x => x.GetDisplayText(0)));
+                string[] UnderDatabases() => containers.GetNodeList().Where(x => x.ParentNode?.GetDisplayText(0) == "Databases").Select(x => x.GetDisplayText(0)).ToArray();
+                Assert.Equal(new[] { "New manual", "New manual", "New reporting", "New reporting" }, UnderDatabases());
+
+                // Read back when the upper tree is read anew, they stay in the Databases folder.
+                repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new[] { 9, 10 }.Select(x => repository.Object.Database.GetDataByIdForMenu(x)).ToList());
+                ((MenuTree.Views.ContainersMenuControl)containers.Parent).ReloadDataFromDataLayer();
+                Assert.Equal(new[] { "New manual", "New reporting" }, UnderDatabases());
             });
         }
     }

@@ -127,6 +127,8 @@ namespace Brivitro.App.MenuTree
                             break;
                         case SharedDatabaseClassEnum.DatabaseClass.GenericDatabase:
                         case SharedDatabaseClassEnum.DatabaseClass.Database:
+                        case SharedDatabaseClassEnum.DatabaseClass.Manual:
+                        case SharedDatabaseClassEnum.DatabaseClass.Reporting:
                             databasesNode.Nodes.Add(node);
                             node.ParentNode = databasesNode;
                             break;
