@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Brivitro.App.Forms;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controls;
 using Brivitro.App.Tools.GeneralHandling;
@@ -13,6 +14,7 @@ using Brivitro.Shared.Enums;
 using Brivitro.SQLServerExpressInstaller.Tests;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Moq;
 using Xunit;
 
@@ -45,9 +47,31 @@ namespace Brivitro.App.Tests
                 // The repository gives the inserted area its id, and reads it back with its class from its domain's type.
                 Repository.EntityFrameworkModel.Models.Areas inserted = null;
                 reads.Setup(x => x.Area.Insert(It.IsAny<Repository.EntityFrameworkModel.Models.Areas>())).Callback((Repository.EntityFrameworkModel.Models.Areas area) => (inserted = area).AreaId = 9);
-                reads.Setup(x => x.Area.GetAreaForMenu(9)).Returns(() => new AreaForMenuObject { Id = 9, Title = inserted.Title, DomainId = inserted.DomainId, ParentAreaId = inserted.ParentAreaId, Type = inserted.DomainId == 5 ? "BUSINESS_AREA" : "DATA_AREA" });
-            }, (mainForm, containers, content) => test(repository, containers));
+                reads.Setup(x => x.Area.GetAreaForMenu(9)).Returns(() => new AreaForMenuObject { Id = 9, Title = inserted.Title, DomainId = inserted.DomainId, ParentAreaId = inserted.ParentAreaId, Type = inserted.DomainId == 6 ? "DATA_AREA" : "BUSINESS_AREA" });
+                reads.Setup(x => x.Area.GetAreaForMenuByDomain(It.IsAny<int>())).Returns((int domainId) => inserted?.DomainId == domainId ? new List<AreaForMenuObject> { new() { Id = 9, Title = inserted.Title, DomainId = domainId, Type = "BUSINESS_AREA" } } : new());
+                // The domain and area as the repository reads them to copy them: their class from the domain's type.
+                reads.Setup(x => x.Domain.GetDomainById(5)).Returns(() => new DomainObject { Id = 5, Type = "BUSINESS", Title = "Sales" });
+                reads.Setup(x => x.Area.GetAreaObjectsByDomainId(5)).Returns(() => new List<AreaObject> { new() { AreaId = 8, Type = "BUSINESS", Title = "North", DomainId = 5 } });
+                reads.Setup(x => x.Area.Get(8)).Returns(() => new Repository.EntityFrameworkModel.Models.Areas { AreaId = 8, DomainId = 5, Title = "North", WorkflowStatusId = 4 });
+                Repository.EntityFrameworkModel.Models.Domains insertedDomain = null;
+                reads.Setup(x => x.Domain.Insert(It.IsAny<Repository.EntityFrameworkModel.Models.Domains>())).Callback((Repository.EntityFrameworkModel.Models.Domains domain) => (insertedDomain = domain).DomainId = 10);
+                reads.Setup(x => x.Domain.GetDomainForMenu(10)).Returns(() => new DomainForMenuObject { Id = 10, Title = insertedDomain.Title, Type = insertedDomain.Type });
+                reads.Setup(x => x.IgnoredObjects.Query()).Returns(new List<Repository.EntityFrameworkModel.Models.IgnoredObjects>().AsQueryable());
+                // The custom fields (none), which the window's first read of the navigation (failing here) reads too.
+                var customFields = new Mock<Data.MetadataServer.CustomFieldDB>(null, null);
+                customFields.Setup(x => x.GetCustomFields(It.IsAny<int?>(), It.IsAny<bool?>())).Returns(new List<Model.Data.CustomFields.CustomFieldObject>());
+                reads.Setup(x => x.CustomField).Returns(customFields.Object);
+            }, (mainForm, containers, content) =>
+            {
+                BrivitroDesktop.MainControl.LoadCustomFields();
+                test(repository, containers);
+            });
         }
+
+        /// <summary>The upper tree's nodes, each with the branch above it ("Business domains > Sales > North").</summary>
+        private static string[] Branches(TreeList tree) => tree.GetNodeList().Select(Branch).ToArray();
+
+        private static string Branch(TreeListNode node) => node.ParentNode == null ? node.Text : Branch(node.ParentNode) + " > " + node.Text;
 
         private static BarItem[] MenuOnRightClick(ContainersMenuTreeList containers, string node)
         {
@@ -76,6 +100,88 @@ namespace Brivitro.App.Tests
 
                 repository.Verify(x => x.Area.Insert(It.Is<Repository.EntityFrameworkModel.Models.Areas>(a => a.Title == title && a.DomainId == domainId && a.ParentAreaId == parentAreaId && a.WorkflowStatusId == 4)));
                 Assert.Equal("", MainWindowTests.StoredErrors());
+            });
+        }
+
+        /// <summary>
+        /// "Duplicate" of a business domain inserts its copy (its title numbered, the repository holding no other copy) with
+        /// copies of its areas, and of an area a copy beside it in its domain; the copy is placed in the tree (a domain's under
+        /// Business domains, its areas as the repository reads them back; an area's under its domain) and opened, and no
+        /// error box shows.
+        /// </summary>
+        [Theory]
+        [InlineData("Sales", "Sales (2)", "North", 10, "Business domains > Sales (2) > North")]
+        [InlineData("North", null, "North (2)", 5, "Business domains > Sales > North (2)")]
+        public void DuplicateOfADomainsMenu_InsertsTheCopy_PlacedAndOpenedInTheTree(string node, string domainCopy, string areaCopy, int areaDomainId, string branch)
+        {
+            using var licence = MainWindowTests.Licence("BUSINESS_DOMAINS_2");
+            WithDomains((repository, containers) =>
+            {
+                ((BarButtonItem)MenuOnRightClick(containers, node).Single(x => x.Caption == "Duplicate")).PerformClick();
+                Application.DoEvents();
+
+                repository.Verify(x => x.Domain.Insert(It.Is<Repository.EntityFrameworkModel.Models.Domains>(d => d.Title == domainCopy && d.Type == "BUSINESS")), Times.Exactly(domainCopy == null ? 0 : 1));
+                repository.Verify(x => x.Area.Insert(It.Is<Repository.EntityFrameworkModel.Models.Areas>(a => a.Title == areaCopy && a.DomainId == areaDomainId && a.ParentAreaId == null)));
+                Assert.Contains(branch, Branches(containers));
+                Assert.Equal(domainCopy ?? areaCopy, containers.FocusedDBTreeNode.Title);
+                Assert.Equal("", MainWindowTests.StoredErrors());
+            });
+        }
+
+        /// <summary>
+        /// "Refresh" of a domain reads it and its areas again from the repository: an area added there since shows under it.
+        /// </summary>
+        [Fact]
+        public void RefreshOfADomainsMenu_ReadsItsAreasAgain()
+        {
+            WithDomains((repository, containers) =>
+            {
+                // Opening the domain reads the links of the domains and areas, as the window's first read (failing here) does.
+                MainWindowTests.Click(containers, "Stock", MouseButtons.Left);
+                repository.Setup(x => x.Domain.GetDomainForMenu(6)).Returns(new DomainForMenuObject { Id = 6, Type = "DATA", Title = "Stock" });
+                repository.Setup(x => x.Area.GetAreaForMenuByDomain(6)).Returns(new List<AreaForMenuObject> { new() { Id = 12, Type = "DATA_AREA", Title = "Shelves", DomainId = 6 } });
+
+                ((BarButtonItem)MenuOnRightClick(containers, "Stock").Single(x => x.Caption == "Refresh")).PerformClick();
+
+                Assert.Contains("Data domains > Stock > Shelves", Branches(containers));
+                Assert.Equal("", MainWindowTests.StoredErrors());
+            });
+        }
+
+        /// <summary>
+        /// "Remove from repository" of a domain or an area, confirmed, deletes it in the repository and takes it (a domain
+        /// with its areas) out of the tree; the confirmation is the only box shown.
+        /// </summary>
+        [Theory]
+        [InlineData("Sales", "Business domains")]
+        [InlineData("North", "Business domains > Sales")]
+        public void RemoveOfADomainsMenu_DeletesItAndTakesItOutOfTheTree(string node, string remaining)
+        {
+            using var licence = MainWindowTests.Licence("BUSINESS_DOMAINS_2");
+            WithDomains((repository, containers) =>
+            {
+                var remove = (BarButtonItem)MenuOnRightClick(containers, node).Single(x => x.Caption == "Remove from repository");
+                // The boxes are shown, and answered from the message loop that they run: Yes to the confirmation.
+                GeneralHandlingSupport.OverrideHandlingMethod = null;
+                var boxes = new List<string>();
+                using var timer = new Timer { Interval = 100, Enabled = true };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToList())
+                    {
+                        boxes.Add(box.Text);
+                        var yes = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Yes");
+                        if (yes != null) yes.PerformClick(); else box.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                remove.PerformClick();
+
+                if (node == "Sales")
+                    repository.Verify(x => x.Domain.Delete(It.Is<IEnumerable<int>>(ids => ids.SequenceEqual(new[] { 5 }))));
+                else
+                    repository.Verify(x => x.Area.DeleteAreas(It.Is<IEnumerable<int>>(ids => ids.SequenceEqual(new[] { 8 }))));
+                Assert.Equal(new[] { "Delete" }, boxes);
+                Assert.DoesNotContain(Branches(containers), x => x.StartsWith(remaining + " > "));
             });
         }
 

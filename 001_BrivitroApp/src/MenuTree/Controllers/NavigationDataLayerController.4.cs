@@ -130,10 +130,10 @@ namespace Brivitro.App.MenuTree.Controllers
             // generic per-type store.
             switch (objectType)
             {
-                case SharedObjectTypeEnum.ObjectType.AreaGroup:
+                case SharedObjectTypeEnum.ObjectType.Area:
                     DeleteAreaFromDataLayer(objectId);
                     break;
-                case SharedObjectTypeEnum.ObjectType.DomainGroup:
+                case SharedObjectTypeEnum.ObjectType.Domain:
                     DeleteDomainFromDataLayer(objectId);
                     break;
                 case ObjectType.Glossary:
@@ -252,8 +252,8 @@ namespace Brivitro.App.MenuTree.Controllers
                 {
                     ObjectType.Glossary => ReloadGlossary(dbTreeNode.Id),
                     ObjectType.Database => ReloadDatabase(dbTreeNode.Id),
-                    ObjectType.AreaGroup => ReloadArea(dbTreeNode.Id),
-                    ObjectType.DomainGroup => ReloadDomain(dbTreeNode.Id),
+                    ObjectType.Area => ReloadArea(dbTreeNode.Id),
+                    ObjectType.Domain => ReloadDomain(dbTreeNode.Id),
                     _ => true,
                 };
 
@@ -272,14 +272,14 @@ namespace Brivitro.App.MenuTree.Controllers
             // rather than reusing the emptied dictionary.
             allMenuAreaLinks?.Clear();
             allMenuAreaLinks = null;
-            GetLinkedObjects(SharedObjectTypeEnum.ObjectType.AreaGroup);
+            GetLinkedObjects(SharedObjectTypeEnum.ObjectType.AreaToSoftwareListLink);
         }
 
         private void ReloadAllDomainsLinks()
         {
             allMenuDomainLinks?.Clear();
             allMenuDomainLinks = null;
-            GetLinkedObjects(SharedObjectTypeEnum.ObjectType.DomainGroup);
+            GetLinkedObjects(SharedObjectTypeEnum.ObjectType.DomainToSoftwareListLink);
         }
 
         private bool ReloadDomainLinks(int domainId)

@@ -331,9 +331,9 @@ namespace Brivitro.App.MenuTree.Controls
                 return null;
             }
             var dbFolderNode = folderNode != null ? folderNode.ToDBTreeNode() : null;
-            // Matches only DataArea nodes by Id, so a domain with the same Id is not returned as
-            // an area.
-            if (dbFolderNode != null && dbFolderNode.Id == objectId && dbFolderNode?.ObjectType == SharedObjectTypeEnum.ObjectType.DataArea)
+            // Matches only area nodes (their object type is Area) by Id, so a domain with the same Id
+            // is not returned as an area.
+            if (dbFolderNode != null && dbFolderNode.Id == objectId && dbFolderNode?.ObjectType == SharedObjectTypeEnum.ObjectType.Area)
             {
                 return folderNode;
             }

@@ -37,10 +37,13 @@ namespace Brivitro.Model.Data.Areas
             ErdShowNullable = source.ErdShowNullable;
             ErdLinkStyle = source.ErdLinkStyle;
             WorkflowStatusId = source.WorkflowStatusId;
-            DatabaseClass = source.DatabaseClass;
             CustomFields = source.CustomFields;
         }
-        public Brivitro.Shared.Enums.SharedDatabaseClassEnum.DatabaseClass? DatabaseClass { get; set; }
+        /// <summary>
+        /// The area's class, read from its domain's Type with the "_AREA" ending (BUSINESS gives BusinessArea); null when
+        /// that names no known class.
+        /// </summary>
+        public Brivitro.Shared.Enums.SharedDatabaseClassEnum.DatabaseClass? DatabaseClass => Brivitro.Shared.Enums.SharedDatabaseClassEnum.StringToType(Type + "_AREA", true);
         public void Initialize(System.Data.Common.DbDataReader dbDataReader)
         {
             DbDataReaderInitializer.Initialize(this, dbDataReader);

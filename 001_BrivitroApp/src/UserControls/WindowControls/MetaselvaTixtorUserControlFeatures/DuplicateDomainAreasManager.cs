@@ -215,10 +215,10 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             }
             if (newAreaToOpenAndAddFollowing != null)
             {
-                // For an area, the parent container class is Folder when the node's class is
-                // Domain, and Area otherwise.
+                // For an area, the new node is placed under its domain, the copied node's container,
+                // found by the domain's class.
                 navigationController.AddAndOpenContainerNode(newAreaToOpenAndAddFollowing.Id, copiedDBTreeNode.Class.Value,
-                  copiedDBTreeNode.ContainerId, copiedDBTreeNode.Class == DatabaseClass.Domain ? DatabaseClass.Folder : DatabaseClass.Area);
+                  copiedDBTreeNode.ContainerId, copiedDBTreeNode.ContainerClass);
             }
         }
 
