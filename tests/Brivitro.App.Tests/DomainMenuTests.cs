@@ -186,6 +186,37 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
+        /// The HTML documentation of the repository, as the generator exports it, lists its business domain under Business
+        /// Domains and its data domain under Data Domains, each read with its class from its stored type.
+        /// </summary>
+        [Fact]
+        public void HtmlExport_ListsTheBusinessAndTheDataDomain()
+        {
+            WithDomains((repository, containers) =>
+            {
+                repository.Setup(x => x.Domain.GetDomainObjects()).Returns(new List<DomainObject> { new() { Id = 5, Type = "BUSINESS", Title = "Sales" }, new() { Id = 6, Type = "DATA", Title = "Stock" } });
+                var exported = new Mock<DataRepository.Repositories.IRepository>();
+                exported.Setup(x => x.GetDocumentations()).Returns(new List<DataRepository.Models.IDocumentation>());
+                exported.Setup(x => x.GetGlossaries()).Returns(new List<DataRepository.Models.IGlossary>());
+                exported.Setup(x => x.GetDomains()).Returns(new DataRepository.Repositories.DbCachedRepository().GetDomains());
+                var folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+                try
+                {
+                    var templates = Tools.Export.Universal.TemplatesFactory.MakeHtmlTemplatesManager();
+                    Tools.CommandLine.ExportCommand.ExportProcessor.Export(templates, templates.ListTemplates().Single(x => x.Name == "Default"), folder, exported.Object, true, "Repository");
+
+                    var menu = Newtonsoft.Json.Linq.JObject.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "data", "menu.json")));
+                    string Folder(string type) => string.Join(", ", menu.Descendants().OfType<Newtonsoft.Json.Linq.JObject>().Where(x => (string)x["menu_type"] == type).SelectMany(x => x["children"]).Select(x => (string)x["name"]));
+                    Assert.Equal(("Sales", "Stock"), (Folder("business_domains"), Folder("data_domains")));
+                }
+                finally
+                {
+                    System.IO.Directory.Delete(folder, true);
+                }
+            });
+        }
+
+        /// <summary>
         /// Without the business domains licence, a business domain's menu shows the items that need it disabled; a data
         /// domain needs none.
         /// </summary>

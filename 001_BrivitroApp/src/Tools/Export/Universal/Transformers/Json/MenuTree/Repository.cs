@@ -49,7 +49,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.MenuTree
             // If Domains is null, ?. yields null and the folder is skipped. Where is lazy: Any()
             // and ToMenuTree each enumerate it. Domains of any other DatabaseClass appear in
             // neither folder.
-            var businessDomainsModels = Model.Domains?.Where(x=>x.DatabaseClass == SharedDatabaseClassEnum.DatabaseClass.Domain);
+            var businessDomainsModels = Model.Domains?.Where(x=>x.DatabaseClass == SharedDatabaseClassEnum.DatabaseClass.BusinessDomain);
             if (businessDomainsModels != null && businessDomainsModels.Any())
             {
                 var businessDomains = new BusinessDomains(this)
