@@ -56,6 +56,10 @@ namespace Brivitro.App.Tests
                 Repository.EntityFrameworkModel.Models.Domains insertedDomain = null;
                 reads.Setup(x => x.Domain.Insert(It.IsAny<Repository.EntityFrameworkModel.Models.Domains>())).Callback((Repository.EntityFrameworkModel.Models.Domains domain) => (insertedDomain = domain).DomainId = 10);
                 reads.Setup(x => x.Domain.GetDomainForMenu(10)).Returns(() => new DomainForMenuObject { Id = 10, Title = insertedDomain.Title, Type = insertedDomain.Type });
+                reads.Setup(x => x.AreaLinks.Query()).Returns(new List<Repository.EntityFrameworkModel.Models.AreaLinks>().AsQueryable());
+                // The documentation Shop with its table orders, to be linked.
+                reads.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new List<Model.Data.Documentations.DocumentationForMenuObject> { new() { DatabaseId = 3, Name = "Shop", Title = "Shop", Class = "DATABASE" } });
+                reads.Setup(x => x.Table.GetObjectsByTypeForMenu(SharedObjectTypeEnum.ObjectType.Table)).Returns(new List<Model.Data.Common.Objects.ObjectForMenuObject> { new() { Id = 7, DatabaseId = 3, ObjectType = "TABLE", BaseName = "orders" } });
                 reads.Setup(x => x.IgnoredObjects.Query()).Returns(new List<Repository.EntityFrameworkModel.Models.IgnoredObjects>().AsQueryable());
                 // The custom fields (none), which the window's first read of the navigation (failing here) reads too.
                 var customFields = new Mock<Data.MetadataServer.CustomFieldDB>(null, null);
@@ -72,6 +76,26 @@ namespace Brivitro.App.Tests
         private static string[] Branches(TreeList tree) => tree.GetNodeList().Select(Branch).ToArray();
 
         private static string Branch(TreeListNode node) => node.ParentNode == null ? node.Text : Branch(node.ParentNode) + " > " + node.Text;
+
+        /// <summary>
+        /// Lets the boxes show, and answers them from the message loop that they run: Yes to a confirmation, each box's
+        /// title added to <paramref name="boxes"/>.
+        /// </summary>
+        private static Timer AnsweringYes(List<string> boxes)
+        {
+            GeneralHandlingSupport.OverrideHandlingMethod = null;
+            var timer = new Timer { Interval = 100, Enabled = true };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToList())
+                {
+                    boxes.Add(box.Text);
+                    var yes = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Yes");
+                    if (yes != null) yes.PerformClick(); else box.DialogResult = DialogResult.Cancel;
+                }
+            };
+            return timer;
+        }
 
         private static BarItem[] MenuOnRightClick(ContainersMenuTreeList containers, string node)
         {
@@ -161,19 +185,8 @@ namespace Brivitro.App.Tests
             WithDomains((repository, containers) =>
             {
                 var remove = (BarButtonItem)MenuOnRightClick(containers, node).Single(x => x.Caption == "Remove from repository");
-                // The boxes are shown, and answered from the message loop that they run: Yes to the confirmation.
-                GeneralHandlingSupport.OverrideHandlingMethod = null;
                 var boxes = new List<string>();
-                using var timer = new Timer { Interval = 100, Enabled = true };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToList())
-                    {
-                        boxes.Add(box.Text);
-                        var yes = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Yes");
-                        if (yes != null) yes.PerformClick(); else box.DialogResult = DialogResult.Cancel;
-                    }
-                };
+                using var timer = AnsweringYes(boxes);
                 remove.PerformClick();
 
                 if (node == "Sales")
@@ -182,6 +195,43 @@ namespace Brivitro.App.Tests
                     repository.Verify(x => x.Area.DeleteAreas(It.Is<IEnumerable<int>>(ids => ids.SequenceEqual(new[] { 8 }))));
                 Assert.Equal(new[] { "Delete" }, boxes);
                 Assert.DoesNotContain(Branches(containers), x => x.StartsWith(remaining + " > "));
+            });
+        }
+
+        /// <summary>
+        /// A table dragged from the lower tree onto a business domain or its area, with the licence, is linked to it once the
+        /// link is confirmed: the repository's link insert is reached and no error box shows. Without the licence a business
+        /// domain takes no drop.
+        /// </summary>
+        [Theory]
+        [InlineData("Sales", true)]
+        [InlineData("North", true)]
+        [InlineData("Sales", false)]
+        public void TableDraggedOntoADomainOrArea_IsLinkedToIt(string target, bool licensed)
+        {
+            using var licence = licensed ? MainWindowTests.Licence("BUSINESS_DOMAINS_2") : null;
+            WithDomains((repository, containers) =>
+            {
+                // The table, as the lower tree shows it once its documentation is opened, dropped on the node.
+                MainWindowTests.Click(containers, "Shop", MouseButtons.Left);
+                Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
+                var orders = Find(containers.FindForm()).OfType<ContentMenuTreeList>().Single().GetNodeList().Single(x => x.Text == "orders").ToDBTreeNode();
+                var node = containers.GetNodeList().Single(x => x.Text == target);
+                node.EnsureVisible();
+                var point = containers.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+                var drag = new DragEventArgs(new DataObject(orders), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
+                void Raise(string dragEvent, DragEventArgs e) => typeof(Control).GetMethod(dragEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(containers, new object[] { e });
+                var boxes = new List<string>();
+                using var timer = AnsweringYes(boxes);
+
+                Raise("OnDragEnter", drag);
+                Raise("OnDragOver", drag);
+                Raise("OnDragDrop", new DragEventArgs(drag.Data, 0, point.X, point.Y, DragDropEffects.All, drag.Effect));
+
+                Assert.Equal(licensed ? DragDropEffects.Link : DragDropEffects.None, drag.Effect);
+                repository.Verify(x => x.DomainLinks.Insert(It.Is<Repository.EntityFrameworkModel.Models.DomainLinks>(l => l.DomainId == 5 && l.ObjectId == 7 && l.ObjectType == "TABLE")), Times.Exactly(licensed && target == "Sales" ? 1 : 0));
+                repository.Verify(x => x.AreaLinks.Insert(It.Is<Repository.EntityFrameworkModel.Models.AreaLinks>(l => l.AreaId == 8 && l.ObjectId == 7 && l.ObjectType == "TABLE")), Times.Exactly(target == "North" ? 1 : 0));
+                Assert.Equal(licensed ? new[] { "Linking confirmation" } : new string[0], boxes);
             });
         }
 

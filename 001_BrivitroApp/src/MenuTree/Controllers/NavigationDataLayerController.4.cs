@@ -25,8 +25,8 @@ namespace Brivitro.App.MenuTree.Controllers
             // linkedObject falls into the default arm, whose message then dereferences it.
             Dictionary<int, HashSet<LinkedObject>> typeDictionary = linkedObject?.ParentObjectTypeEnum switch
             {
-                SharedObjectTypeEnum.ObjectType.DomainGroup => allMenuDomainLinks,
-                SharedObjectTypeEnum.ObjectType.AreaGroup => allMenuAreaLinks,
+                SharedObjectTypeEnum.ObjectType.Domain => allMenuDomainLinks,
+                SharedObjectTypeEnum.ObjectType.Area => allMenuAreaLinks,
                 _ => throw new ArgumentException($"The type '{linkedObject.ParentObjectType}' is not supported for linking objects."),
             };
 
@@ -42,8 +42,8 @@ namespace Brivitro.App.MenuTree.Controllers
                 // not added.
                 objectLinks = linkedObject?.ParentObjectTypeEnum switch
                 {
-                    SharedObjectTypeEnum.ObjectType.DomainGroup => StaticData.UnitOfWork.DomainLinks.GetLinkedObjectsByDomainId(linkedObject.ParentId).ToHashSet(),
-                    SharedObjectTypeEnum.ObjectType.AreaGroup => StaticData.UnitOfWork.AreaLinks.GetLinkedObjectsByAreaId(linkedObject.ParentId).ToHashSet(),
+                    SharedObjectTypeEnum.ObjectType.Domain => StaticData.UnitOfWork.DomainLinks.GetLinkedObjectsByDomainId(linkedObject.ParentId).ToHashSet(),
+                    SharedObjectTypeEnum.ObjectType.Area => StaticData.UnitOfWork.AreaLinks.GetLinkedObjectsByAreaId(linkedObject.ParentId).ToHashSet(),
                     _ => throw new ArgumentException($"The type '{linkedObject.ParentObjectType}' is not supported for linking objects."),
                 };
 

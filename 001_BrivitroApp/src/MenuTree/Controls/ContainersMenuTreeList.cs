@@ -122,7 +122,7 @@ namespace Brivitro.App.MenuTree.Controls
 
                 // Areas sit under domains rather than directly under a folder, so they are
                 // searched depth-first below the chosen domains.
-                if (containerType == SharedObjectTypeEnum.ObjectType.DataArea)
+                if (containerType == SharedObjectTypeEnum.ObjectType.Area)
                 {
                     IEnumerable<TreeListNode> searchList = null;
                     if (SharedDatabaseClassEnum.IsDomainClass(parentContainerClass))

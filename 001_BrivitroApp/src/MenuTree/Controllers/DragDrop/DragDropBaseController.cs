@@ -218,7 +218,7 @@ namespace Brivitro.App.MenuTree.Controllers.DragDrop
                 return false;
             });
 
-            var businessDomainClass = SharedDatabaseClassEnum.DatabaseClass.Business;
+            var businessDomainClass = SharedDatabaseClassEnum.DatabaseClass.BusinessDomain;
 
             DragDropScenarioPredicates.Add(DragDropScenario.AreaToAnotherDomain, draggedObject =>
             {

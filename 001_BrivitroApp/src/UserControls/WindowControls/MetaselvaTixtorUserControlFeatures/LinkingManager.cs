@@ -67,9 +67,9 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             // database is touched.
             var result = parentObjectType switch
             {
-                SharedObjectTypeEnum.ObjectType.DataDomain
+                SharedObjectTypeEnum.ObjectType.Domain
                     => LinkToDomainDBInternal(parentId, objects),
-                SharedObjectTypeEnum.ObjectType.DataArea
+                SharedObjectTypeEnum.ObjectType.Area
                     => LinkToAreaDBInternal(parentId, objects),
                 _ => throw new ArgumentException($"The type '{parentObjectType}' is not supported for linking objects."),
             };
@@ -116,9 +116,9 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 
             bool result = parentObjectType switch
             {
-                SharedObjectTypeEnum.ObjectType.DataDomain
+                SharedObjectTypeEnum.ObjectType.Domain
                     => LinkToDomainDBInternal(parentId, objectsToAdd),
-                SharedObjectTypeEnum.ObjectType.DataArea
+                SharedObjectTypeEnum.ObjectType.Area
                     => LinkToAreaDBInternal(parentId, objectsToAdd),
                 _ => throw new ArgumentException($"The type '{parentObjectType}' is not supported for linking objects."),
             };
@@ -148,9 +148,9 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
         {
             var result = parentObjectType switch
             {
-                SharedObjectTypeEnum.ObjectType.DataDomain
+                SharedObjectTypeEnum.ObjectType.Domain
                     => DeleteLinksFromDomainInternal(areaLinkIds, ownerForm),
-                SharedObjectTypeEnum.ObjectType.DataArea
+                SharedObjectTypeEnum.ObjectType.Area
                     => DeleteLinksFromAreaInternal(areaLinkIds, ownerForm),
                 _ => throw new ArgumentException($"{parentObjectType} is not a valid object type for this operation"),
             };
@@ -193,9 +193,9 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
                 // been deleted.
                 var thisResult = parentObjectType switch
                 {
-                    SharedObjectTypeEnum.ObjectType.DataDomain
+                    SharedObjectTypeEnum.ObjectType.Domain
                         => DeleteLinksFromDomainInternal(domainId, objectsToDelete),
-                    SharedObjectTypeEnum.ObjectType.DataArea
+                    SharedObjectTypeEnum.ObjectType.Area
                         => DeleteLinksFromAreaInternal(domainId, objectsToDelete),
                     _ => throw new ArgumentException($"{parentObjectType} is not a valid object type for this operation"),
                 };
@@ -228,9 +228,9 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
         {
             bool result = linkableContainerType switch
             {
-                SharedObjectTypeEnum.ObjectType.DataDomain
+                SharedObjectTypeEnum.ObjectType.Domain
                     => DeleteLinkFromDomainInternal(linkableContainerId, linkableContainerTitle, objectName, objectId, objectType, requireConfirmation),
-                SharedObjectTypeEnum.ObjectType.DataArea
+                SharedObjectTypeEnum.ObjectType.Area
                     => DeleteLinkFromAreaInternal(linkableContainerId, linkableContainerTitle, objectName, objectId, objectType, requireConfirmation),
                 _ => throw new ArgumentException($"Type {linkableContainerType.TypeToString()} is an invalid type for unlinking"),
             };
@@ -253,15 +253,15 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
         private bool DeleteLinkFromAreaInternal(int areaId, string areaTitle, string objectName, int objectId, SharedObjectTypeEnum.ObjectType objectType, bool requireConfirmation)
         {
             // Declining returns before any read or write, so nothing changes.
-            if (requireConfirmation && !unlinkingConfirmationService.ConfirmUnlinking(objectName, objectType, areaTitle, SharedObjectTypeEnum.ObjectType.DataArea, BrivitroDesktop.MainForm))
+            if (requireConfirmation && !unlinkingConfirmationService.ConfirmUnlinking(objectName, objectType, areaTitle, SharedObjectTypeEnum.ObjectType.Area, BrivitroDesktop.MainForm))
             {
                 return false;
             }
 
             // The container's contents are read before the delete so tracking sees the prior set.
-            var initial = navigationDataLayerController.GetObjectsLinkedToLinkableContainer(SharedObjectTypeEnum.ObjectType.DataArea, areaId).ToList();
+            var initial = navigationDataLayerController.GetObjectsLinkedToLinkableContainer(SharedObjectTypeEnum.ObjectType.Area, areaId).ToList();
 
-            var link = new Model.Data.Common.Objects.LinkedObject(objectId, objectType.TypeToString(), areaId, SharedObjectTypeEnum.ObjectType.DataArea.TypeToString());
+            var link = new Model.Data.Common.Objects.LinkedObject(objectId, objectType.TypeToString(), areaId, SharedObjectTypeEnum.ObjectType.Area.TypeToString());
 
             // Any failure to delete or save is swallowed and reported as false. The navigation
             // tree is then not updated.
@@ -279,7 +279,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             navigationDataLayerController.DeleteLink(link);
 
             TrackLinkedObjects(
-                navigationController.FindContainerNode(areaId, SharedObjectTypeEnum.ObjectType.DataArea).ToDBTreeNode().Class,
+                navigationController.FindContainerNode(areaId, SharedObjectTypeEnum.ObjectType.Area).ToDBTreeNode().Class,
                 initial,
                 [],
                 new ObjectWithIdAndType(objectId, objectType.TypeToString()).YieldArray());
@@ -291,14 +291,14 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
         private bool DeleteLinkFromDomainInternal(int domainId, string domainTitle, string objectName, int objectId, SharedObjectTypeEnum.ObjectType objectType, bool requireConfirmation)
         {
             // Declining returns before any read or write, so nothing changes.
-            if (requireConfirmation && !unlinkingConfirmationService.ConfirmUnlinking(objectName, objectType, domainTitle, SharedObjectTypeEnum.ObjectType.DataDomain, BrivitroDesktop.MainForm))
+            if (requireConfirmation && !unlinkingConfirmationService.ConfirmUnlinking(objectName, objectType, domainTitle, SharedObjectTypeEnum.ObjectType.Domain, BrivitroDesktop.MainForm))
             {
                 return false;
             }
 
-            var initial = navigationDataLayerController.GetObjectsLinkedToLinkableContainer(SharedObjectTypeEnum.ObjectType.DataDomain, domainId).ToList();
+            var initial = navigationDataLayerController.GetObjectsLinkedToLinkableContainer(SharedObjectTypeEnum.ObjectType.Domain, domainId).ToList();
 
-            var link = new Model.Data.Common.Objects.LinkedObject(objectId, objectType.TypeToString(), domainId, SharedObjectTypeEnum.ObjectType.DataDomain.TypeToString());
+            var link = new Model.Data.Common.Objects.LinkedObject(objectId, objectType.TypeToString(), domainId, SharedObjectTypeEnum.ObjectType.Domain.TypeToString());
 
             try
             {
@@ -313,7 +313,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 
             navigationDataLayerController.DeleteLink(link);
 
-            var parentType = navigationController.FindContainerNode(domainId, SharedObjectTypeEnum.ObjectType.DataDomain).ToDBTreeNode().Class;
+            var parentType = navigationController.FindContainerNode(domainId, SharedObjectTypeEnum.ObjectType.Domain).ToDBTreeNode().Class;
 
 
             TrackLinkedObjects(
