@@ -25,8 +25,8 @@ namespace Brivitro.App.MenuTree.Controllers
             // linkedObject falls into the default arm, whose message then dereferences it.
             Dictionary<int, HashSet<LinkedObject>> typeDictionary = linkedObject?.ParentObjectTypeEnum switch
             {
-                SharedObjectTypeEnum.ObjectType.DomainGroup => allMenuDomainLinks,
-                SharedObjectTypeEnum.ObjectType.AreaGroup => allMenuAreaLinks,
+                SharedObjectTypeEnum.ObjectType.Domain => allMenuDomainLinks,
+                SharedObjectTypeEnum.ObjectType.Area => allMenuAreaLinks,
                 _ => throw new ArgumentException($"The type '{linkedObject.ParentObjectType}' is not supported for linking objects."),
             };
 
@@ -42,8 +42,8 @@ namespace Brivitro.App.MenuTree.Controllers
                 // not added.
                 objectLinks = linkedObject?.ParentObjectTypeEnum switch
                 {
-                    SharedObjectTypeEnum.ObjectType.DomainGroup => StaticData.UnitOfWork.DomainLinks.GetLinkedObjectsByDomainId(linkedObject.ParentId).ToHashSet(),
-                    SharedObjectTypeEnum.ObjectType.AreaGroup => StaticData.UnitOfWork.AreaLinks.GetLinkedObjectsByAreaId(linkedObject.ParentId).ToHashSet(),
+                    SharedObjectTypeEnum.ObjectType.Domain => StaticData.UnitOfWork.DomainLinks.GetLinkedObjectsByDomainId(linkedObject.ParentId).ToHashSet(),
+                    SharedObjectTypeEnum.ObjectType.Area => StaticData.UnitOfWork.AreaLinks.GetLinkedObjectsByAreaId(linkedObject.ParentId).ToHashSet(),
                     _ => throw new ArgumentException($"The type '{linkedObject.ParentObjectType}' is not supported for linking objects."),
                 };
 
@@ -130,10 +130,10 @@ namespace Brivitro.App.MenuTree.Controllers
             // generic per-type store.
             switch (objectType)
             {
-                case SharedObjectTypeEnum.ObjectType.AreaGroup:
+                case SharedObjectTypeEnum.ObjectType.Area:
                     DeleteAreaFromDataLayer(objectId);
                     break;
-                case SharedObjectTypeEnum.ObjectType.DomainGroup:
+                case SharedObjectTypeEnum.ObjectType.Domain:
                     DeleteDomainFromDataLayer(objectId);
                     break;
                 case ObjectType.Glossary:
@@ -252,8 +252,8 @@ namespace Brivitro.App.MenuTree.Controllers
                 {
                     ObjectType.Glossary => ReloadGlossary(dbTreeNode.Id),
                     ObjectType.Database => ReloadDatabase(dbTreeNode.Id),
-                    ObjectType.AreaGroup => ReloadArea(dbTreeNode.Id),
-                    ObjectType.DomainGroup => ReloadDomain(dbTreeNode.Id),
+                    ObjectType.Area => ReloadArea(dbTreeNode.Id),
+                    ObjectType.Domain => ReloadDomain(dbTreeNode.Id),
                     _ => true,
                 };
 
@@ -272,14 +272,14 @@ namespace Brivitro.App.MenuTree.Controllers
             // rather than reusing the emptied dictionary.
             allMenuAreaLinks?.Clear();
             allMenuAreaLinks = null;
-            GetLinkedObjects(SharedObjectTypeEnum.ObjectType.AreaGroup);
+            GetLinkedObjects(SharedObjectTypeEnum.ObjectType.AreaToSoftwareListLink);
         }
 
         private void ReloadAllDomainsLinks()
         {
             allMenuDomainLinks?.Clear();
             allMenuDomainLinks = null;
-            GetLinkedObjects(SharedObjectTypeEnum.ObjectType.DomainGroup);
+            GetLinkedObjects(SharedObjectTypeEnum.ObjectType.DomainToSoftwareListLink);
         }
 
         private bool ReloadDomainLinks(int domainId)

@@ -122,7 +122,7 @@ namespace Brivitro.App.MenuTree.Controls
 
                 // Areas sit under domains rather than directly under a folder, so they are
                 // searched depth-first below the chosen domains.
-                if (containerType == SharedObjectTypeEnum.ObjectType.DataArea)
+                if (containerType == SharedObjectTypeEnum.ObjectType.Area)
                 {
                     IEnumerable<TreeListNode> searchList = null;
                     if (SharedDatabaseClassEnum.IsDomainClass(parentContainerClass))
@@ -331,9 +331,9 @@ namespace Brivitro.App.MenuTree.Controls
                 return null;
             }
             var dbFolderNode = folderNode != null ? folderNode.ToDBTreeNode() : null;
-            // Matches only DataArea nodes by Id, so a domain with the same Id is not returned as
-            // an area.
-            if (dbFolderNode != null && dbFolderNode.Id == objectId && dbFolderNode?.ObjectType == SharedObjectTypeEnum.ObjectType.DataArea)
+            // Matches only area nodes (their object type is Area) by Id, so a domain with the same Id
+            // is not returned as an area.
+            if (dbFolderNode != null && dbFolderNode.Id == objectId && dbFolderNode?.ObjectType == SharedObjectTypeEnum.ObjectType.Area)
             {
                 return folderNode;
             }
