@@ -78,10 +78,10 @@ namespace Brivitro.App.Tests
         private static string Branch(TreeListNode node) => node.ParentNode == null ? node.Text : Branch(node.ParentNode) + " > " + node.Text;
 
         /// <summary>
-        /// Lets the boxes show, and answers them from the message loop that they run: Yes to a confirmation, each box's
-        /// title added to <paramref name="boxes"/>.
+        /// Lets the boxes show, and answers them from the message loop that they run: Yes (or OK) to a confirmation, each
+        /// box's title added to <paramref name="boxes"/>.
         /// </summary>
-        private static Timer AnsweringYes(List<string> boxes)
+        internal static Timer AnsweringYes(List<string> boxes)
         {
             GeneralHandlingSupport.OverrideHandlingMethod = null;
             var timer = new Timer { Interval = 100, Enabled = true };
@@ -90,7 +90,7 @@ namespace Brivitro.App.Tests
                 foreach (var box in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToList())
                 {
                     boxes.Add(box.Text);
-                    var yes = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text == "Yes");
+                    var yes = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text is "Yes" or "OK");
                     if (yes != null) yes.PerformClick(); else box.DialogResult = DialogResult.Cancel;
                 }
             };

@@ -12,6 +12,7 @@ using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
 using Brivitro.SQLServerExpressInstaller.Tests;
 using DevExpress.XtraTreeList.Nodes;
+using Moq;
 using Xunit;
 
 namespace Brivitro.App.Tests
@@ -31,10 +32,14 @@ namespace Brivitro.App.Tests
         public void Dispose() => GeneralHandlingSupport.OverrideHandlingMethod = null;
 
         /// <summary>The main window on the repository, its domains stored as the program writes them (BUSINESS, DATA).</summary>
-        private static void WithDomains(Action<ContainersMenuTreeList, ContentMenuTreeList> test)
+        private static void WithDomains(Action<ContainersMenuTreeList, ContentMenuTreeList> test) => WithDomains((repository, containers, content) => test(containers, content));
+
+        private static void WithDomains(Action<Mock<Data.MetadataServer.IUnitOfWork>, ContainersMenuTreeList, ContentMenuTreeList> test)
         {
+            Mock<Data.MetadataServer.IUnitOfWork> reads = null;
             MainWindowTests.WithMainWindow(repository =>
             {
+                reads = repository;
                 repository.Setup(x => x.Domain.GetAllDomainsForMenu()).Returns(new List<DomainForMenuObject>
                 {
                     new() { Id = 21, Type = "BUSINESS", Title = "Sales" },
@@ -63,7 +68,7 @@ namespace Brivitro.App.Tests
                     new DomainLinks { DomainId = 22, ObjectId = 8, ObjectType = "TABLE" }
                 });
                 repository.Setup(x => x.AreaLinks.GetAll()).Returns(new[] { new AreaLinks { AreaId = 31, ObjectId = 9, ObjectType = "VIEW" } });
-            }, (mainForm, containers, content) => test(containers, content));
+            }, (mainForm, containers, content) => test(reads, containers, content));
         }
 
         /// <summary>A tree's nodes in order, each with the branch above it ("Shop > Tables > orders").</summary>
@@ -110,6 +115,30 @@ namespace Brivitro.App.Tests
                 MainWindowTests.Click(containers, "Sales", MouseButtons.Left);
                 Assert.Empty(Branches(content));
                 Assert.Equal("", MainWindowTests.StoredErrors());
+            });
+        }
+
+        /// <summary>
+        /// "Unlink from Domain" on an object that a domain's double-click lists, confirmed, deletes its link in the repository
+        /// and takes it out of the lower tree.
+        /// </summary>
+        [Fact]
+        public void UnlinkFromDomain_OnALinkedObject_DeletesTheLink()
+        {
+            WithDomains((repository, containers, content) =>
+            {
+                MainWindowTests.Click(containers, "Finance data", MouseButtons.Left);
+                MainWindowTests.Click(content, "customers", MouseButtons.Right);
+                var menu = MainWindowTests.MenuOf(content);
+                menu.HidePopup();
+                var unlink = menu.ItemLinks.Select(x => x.Item).OfType<DevExpress.XtraBars.BarButtonItem>().Single(x => x.Caption == "Unlink from Domain");
+                var boxes = new List<string>();
+                using var timer = DomainMenuTests.AnsweringYes(boxes);
+                unlink.PerformClick();
+
+                repository.Verify(x => x.DomainLinks.DeleteByDomainIdsAndObjectTypeAndObjectId(It.Is<IList<int>>(ids => ids.SequenceEqual(new[] { 22 })), "TABLE", 8));
+                Assert.Equal(new[] { "Remove link" }, boxes);
+                Assert.DoesNotContain("Shop > Tables > customers", Branches(content));
             });
         }
     }

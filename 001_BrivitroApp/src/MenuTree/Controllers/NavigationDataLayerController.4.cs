@@ -67,7 +67,7 @@ namespace Brivitro.App.MenuTree.Controllers
             // The cache is loaded lazily on the first add, so the new object is added on top of
             // the full set rather than into an empty cache.
             if (allMenuDomains == null)
-                ReloadData(SharedObjectTypeEnum.ObjectType.DomainGroup);
+                ReloadData(SharedObjectTypeEnum.ObjectType.Domain);
 
             // An existing entry with the same id is kept and returned; the passed object is then
             // discarded.
@@ -79,7 +79,7 @@ namespace Brivitro.App.MenuTree.Controllers
             if (areaForMenuObject == null)
                 return null;
             if (allMenuDomains == null)
-                ReloadData(SharedObjectTypeEnum.ObjectType.AreaGroup);
+                ReloadData(SharedObjectTypeEnum.ObjectType.Area);
 
             return allMenuAreas.GetOrAdd(areaForMenuObject.Id, _ => areaForMenuObject);
         }
@@ -115,8 +115,8 @@ namespace Brivitro.App.MenuTree.Controllers
         {
             Dictionary<int, HashSet<LinkedObject>> typeDictionary = linkedObject?.ParentObjectTypeEnum switch
             {
-                SharedObjectTypeEnum.ObjectType.DomainGroup => allMenuDomainLinks,
-                SharedObjectTypeEnum.ObjectType.AreaGroup => allMenuAreaLinks,
+                SharedObjectTypeEnum.ObjectType.Domain => allMenuDomainLinks,
+                SharedObjectTypeEnum.ObjectType.Area => allMenuAreaLinks,
                 _ => throw new ArgumentException($"The type '{linkedObject.ParentObjectType}' is not supported for linking objects."),
             };
 
