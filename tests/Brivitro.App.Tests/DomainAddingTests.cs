@@ -97,7 +97,6 @@ namespace Brivitro.App.Tests
                 reads.Setup(x => x.Database.GetDataByIdForMenu(2)).Returns(new DocumentationForMenuObject { DatabaseId = 2, Name = "GLOSSARY2", Title = "New glossary", Class = "GLOSSARY" });
             }, (mainForm, containers, content) =>
             {
-                Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
                 foreach (var (folder, item, added) in new[] { ("Business domains", "New Business domain", "New business domain"), ("Glossaries", "Add Glossary", "New glossary") })
                 {
                     ItemOfRightClick(containers, folder, item).PerformClick();
@@ -106,7 +105,7 @@ namespace Brivitro.App.Tests
                     Assert.Equal("", MainWindowTests.StoredErrors());
                     Assert.Equal((folder, added, 2), (containers.FocusedNode?.ParentNode?.GetDisplayText(0), containers.FocusedDBTreeNode?.Name, containers.FocusedDBTreeNode?.Id));
                     Assert.True(containers.OptionsBehavior.Editable);
-                    Assert.Equal(added, Find(mainForm).OfType<MenuTree.Views.ContentMenuControl>().Single().OpenedContainer?.Name);
+                    Assert.Equal(added, ObjectPageTests.Find(mainForm).OfType<MenuTree.Views.ContentMenuControl>().Single().OpenedContainer?.Name);
                     containers.SwitchOffEditablitity();
                 }
             });
@@ -127,8 +126,7 @@ namespace Brivitro.App.Tests
                 MainWindowTests.Click(containers, "Glossaries", MouseButtons.Left);
                 Assert.Equal("Glossaries", containers.FocusedDBTreeNode?.Name);
 
-                Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
-                Find(mainForm).OfType<MenuTree.Views.ContainersMenuControl>().Single().ReloadDataFromDataLayer();
+                ObjectPageTests.Find(mainForm).OfType<MenuTree.Views.ContainersMenuControl>().Single().ReloadDataFromDataLayer();
 
                 Assert.Equal("Glossaries", containers.FocusedDBTreeNode?.Name);
                 Assert.Equal("", MainWindowTests.StoredErrors());

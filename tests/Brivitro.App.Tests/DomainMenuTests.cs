@@ -14,7 +14,6 @@ using Brivitro.Shared.Enums;
 using Brivitro.SQLServerExpressInstaller.Tests;
 using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using Moq;
 using Xunit;
 
@@ -71,11 +70,6 @@ namespace Brivitro.App.Tests
                 test(repository, containers);
             });
         }
-
-        /// <summary>The upper tree's nodes, each with the branch above it ("Business domains > Sales > North").</summary>
-        private static string[] Branches(TreeList tree) => tree.GetNodeList().Select(Branch).ToArray();
-
-        private static string Branch(TreeListNode node) => node.ParentNode == null ? node.Text : Branch(node.ParentNode) + " > " + node.Text;
 
         /// <summary>
         /// Lets the boxes show, and answers them from the message loop that they run: Yes (or OK) to a confirmation, each
@@ -146,7 +140,7 @@ namespace Brivitro.App.Tests
 
                 repository.Verify(x => x.Domain.Insert(It.Is<Repository.EntityFrameworkModel.Models.Domains>(d => d.Title == domainCopy && d.Type == "BUSINESS")), Times.Exactly(domainCopy == null ? 0 : 1));
                 repository.Verify(x => x.Area.Insert(It.Is<Repository.EntityFrameworkModel.Models.Areas>(a => a.Title == areaCopy && a.DomainId == areaDomainId && a.ParentAreaId == null)));
-                Assert.Contains(branch, Branches(containers));
+                Assert.Contains(branch, DomainTreeTests.Branches(containers));
                 Assert.Equal(domainCopy ?? areaCopy, containers.FocusedDBTreeNode.Title);
                 Assert.Equal("", MainWindowTests.StoredErrors());
             });
@@ -167,7 +161,7 @@ namespace Brivitro.App.Tests
 
                 ((BarButtonItem)MenuOnRightClick(containers, "Stock").Single(x => x.Caption == "Refresh")).PerformClick();
 
-                Assert.Contains("Data domains > Stock > Shelves", Branches(containers));
+                Assert.Contains("Data domains > Stock > Shelves", DomainTreeTests.Branches(containers));
                 Assert.Equal("", MainWindowTests.StoredErrors());
             });
         }
@@ -194,7 +188,7 @@ namespace Brivitro.App.Tests
                 else
                     repository.Verify(x => x.Area.DeleteAreas(It.Is<IEnumerable<int>>(ids => ids.SequenceEqual(new[] { 8 }))));
                 Assert.Equal(new[] { "Delete" }, boxes);
-                Assert.DoesNotContain(Branches(containers), x => x.StartsWith(remaining + " > "));
+                Assert.DoesNotContain(DomainTreeTests.Branches(containers), x => x.StartsWith(remaining + " > "));
             });
         }
 
@@ -214,8 +208,7 @@ namespace Brivitro.App.Tests
             {
                 // The table, as the lower tree shows it once its documentation is opened, dropped on the node.
                 MainWindowTests.Click(containers, "Shop", MouseButtons.Left);
-                Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
-                var orders = Find(containers.FindForm()).OfType<ContentMenuTreeList>().Single().GetNodeList().Single(x => x.Text == "orders").ToDBTreeNode();
+                var orders = ObjectPageTests.Find(containers.FindForm()).OfType<ContentMenuTreeList>().Single().GetNodeList().Single(x => x.Text == "orders").ToDBTreeNode();
                 var node = containers.GetNodeList().Single(x => x.Text == target);
                 node.EnsureVisible();
                 var point = containers.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + 2));

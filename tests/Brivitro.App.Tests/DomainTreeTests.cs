@@ -72,7 +72,7 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>A tree's nodes in order, each with the branch above it ("Shop > Tables > orders").</summary>
-        private static string[] Branches(MenuTreeList tree) => tree.GetNodeList().Select(Branch).ToArray();
+        internal static string[] Branches(DevExpress.XtraTreeList.TreeList tree) => tree.GetNodeList().Select(Branch).ToArray();
 
         private static string Branch(TreeListNode node) => node.ParentNode == null ? node.Text : Branch(node.ParentNode) + " > " + node.Text;
 

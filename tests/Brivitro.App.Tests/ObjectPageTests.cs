@@ -30,7 +30,7 @@ namespace Brivitro.App.Tests
     {
         public void Dispose() => GeneralHandlingSupport.OverrideHandlingMethod = null;
 
-        private static Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
+        internal static Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
 
         /// <summary>
         /// The main window as the start form opens it after a sign-in; the start form hands the program its container's unit

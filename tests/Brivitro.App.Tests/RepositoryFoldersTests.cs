@@ -95,8 +95,7 @@ namespace Brivitro.App.Tests
         {
             WithFinance((mainForm, containers) =>
             {
-                Control[] Find(Control control) => control.Controls.Cast<Control>().SelectMany(x => Find(x).Prepend(x)).ToArray();
-                Find(mainForm).OfType<MenuTree.Views.ContainersMenuControl>().Single()
+                ObjectPageTests.Find(mainForm).OfType<MenuTree.Views.ContainersMenuControl>().Single()
                     .AddAndOpenContainerNode(6, Shared.Enums.SharedDatabaseClassEnum.DatabaseClass.BusinessDomain, null, null);
 
                 Assert.Equal("Business domains", containers.GetNodeList().Single(x => x.Text == "Sales").ParentNode.GetDisplayText(0));
