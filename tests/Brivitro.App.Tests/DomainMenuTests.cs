@@ -40,14 +40,14 @@ namespace Brivitro.App.Tests
             {
                 repository = reads;
                 reads.Setup(x => x.Domain.GetAllDomainsForMenu()).Returns(new List<DomainForMenuObject> { new() { Id = 5, Type = "BUSINESS", Title = "Sales" }, new() { Id = 6, Type = "DATA", Title = "Stock" } });
-                reads.Setup(x => x.Area.GetAllAreasForMenu()).Returns(new List<AreaForMenuObject> { new() { Id = 8, Type = "BUSINESS_AREA", Title = "North", DomainId = 5 } });
+                reads.Setup(x => x.Area.GetAllAreasForMenu()).Returns(new List<AreaForMenuObject> { new() { Id = 8, Type = "BUSINESS", Title = "North", DomainId = 5 } });
                 reads.Setup(x => x.WorkflowCategoryTypes.GetAllWorkflowCategoryTypeModels()).Returns(new List<WorkflowCategoryTypeModel> { new() { WorkflowId = 1, CategoryType = WorkflowCategoryTypeEnum.WorkflowCategoryType.Area } });
                 reads.Setup(x => x.WorkflowStatus.GetAllStatusModels()).Returns(new List<WorkflowStatusModel> { new() { WorkflowId = 1, WorkflowStatusId = 4, Name = "Draft" } });
                 // The repository gives the inserted area its id, and reads it back with its class from its domain's type.
                 Repository.EntityFrameworkModel.Models.Areas inserted = null;
                 reads.Setup(x => x.Area.Insert(It.IsAny<Repository.EntityFrameworkModel.Models.Areas>())).Callback((Repository.EntityFrameworkModel.Models.Areas area) => (inserted = area).AreaId = 9);
-                reads.Setup(x => x.Area.GetAreaForMenu(9)).Returns(() => new AreaForMenuObject { Id = 9, Title = inserted.Title, DomainId = inserted.DomainId, ParentAreaId = inserted.ParentAreaId, Type = inserted.DomainId == 6 ? "DATA_AREA" : "BUSINESS_AREA" });
-                reads.Setup(x => x.Area.GetAreaForMenuByDomain(It.IsAny<int>())).Returns((int domainId) => inserted?.DomainId == domainId ? new List<AreaForMenuObject> { new() { Id = 9, Title = inserted.Title, DomainId = domainId, Type = "BUSINESS_AREA" } } : new());
+                reads.Setup(x => x.Area.GetAreaForMenu(9)).Returns(() => new AreaForMenuObject { Id = 9, Title = inserted.Title, DomainId = inserted.DomainId, ParentAreaId = inserted.ParentAreaId, Type = inserted.DomainId == 6 ? "DATA" : "BUSINESS" });
+                reads.Setup(x => x.Area.GetAreaForMenuByDomain(It.IsAny<int>())).Returns((int domainId) => inserted?.DomainId == domainId ? new List<AreaForMenuObject> { new() { Id = 9, Title = inserted.Title, DomainId = domainId, Type = "BUSINESS" } } : new());
                 // The domain and area as the repository reads them to copy them: their class from the domain's type.
                 reads.Setup(x => x.Domain.GetDomainById(5)).Returns(() => new DomainObject { Id = 5, Type = "BUSINESS", Title = "Sales" });
                 reads.Setup(x => x.Area.GetAreaObjectsByDomainId(5)).Returns(() => new List<AreaObject> { new() { AreaId = 8, Type = "BUSINESS", Title = "North", DomainId = 5 } });
@@ -157,7 +157,7 @@ namespace Brivitro.App.Tests
                 // Opening the domain reads the links of the domains and areas, as the window's first read (failing here) does.
                 MainWindowTests.Click(containers, "Stock", MouseButtons.Left);
                 repository.Setup(x => x.Domain.GetDomainForMenu(6)).Returns(new DomainForMenuObject { Id = 6, Type = "DATA", Title = "Stock" });
-                repository.Setup(x => x.Area.GetAreaForMenuByDomain(6)).Returns(new List<AreaForMenuObject> { new() { Id = 12, Type = "DATA_AREA", Title = "Shelves", DomainId = 6 } });
+                repository.Setup(x => x.Area.GetAreaForMenuByDomain(6)).Returns(new List<AreaForMenuObject> { new() { Id = 12, Type = "DATA", Title = "Shelves", DomainId = 6 } });
 
                 ((BarButtonItem)MenuOnRightClick(containers, "Stock").Single(x => x.Caption == "Refresh")).PerformClick();
 

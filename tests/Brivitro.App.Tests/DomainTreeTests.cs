@@ -31,7 +31,10 @@ namespace Brivitro.App.Tests
 
         public void Dispose() => GeneralHandlingSupport.OverrideHandlingMethod = null;
 
-        /// <summary>The main window on the repository, its domains stored as the program writes them (BUSINESS, DATA).</summary>
+        /// <summary>
+        /// The main window on the repository, its domains stored as the program writes them (BUSINESS, DATA), its area read
+        /// as the repository's mapping reads it (its domain's type).
+        /// </summary>
         private static void WithDomains(Action<ContainersMenuTreeList, ContentMenuTreeList> test) => WithDomains((repository, containers, content) => test(containers, content));
 
         private static void WithDomains(Action<Mock<Data.MetadataServer.IUnitOfWork>, ContainersMenuTreeList, ContentMenuTreeList> test)
@@ -47,7 +50,7 @@ namespace Brivitro.App.Tests
                 });
                 repository.Setup(x => x.Area.GetAllAreasForMenu()).Returns(new List<AreaForMenuObject>
                 {
-                    new() { Id = 31, Type = "BUSINESS_AREA", Title = "Online orders", DomainId = 21, DomainTitle = "Sales" }
+                    new() { Id = 31, Type = "BUSINESS", Title = "Online orders", DomainId = 21, DomainTitle = "Sales" }
                 });
                 repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new List<DocumentationForMenuObject>
                 {

@@ -178,9 +178,9 @@ namespace Brivitro.App.MenuTree
             {
                 switch (areaMenuObject.DatabaseClass)
                 {
-                    case SharedDatabaseClassEnum.DatabaseClass.Data:
+                    case SharedDatabaseClassEnum.DatabaseClass.DataArea:
                         return "data_area";
-                    case SharedDatabaseClassEnum.DatabaseClass.Business:
+                    case SharedDatabaseClassEnum.DatabaseClass.BusinessArea:
                         return "business_area";
                     default:
                         return String.Empty;

@@ -1,7 +1,7 @@
--- The areas of the domain @domain_id for the menu, with the domain; an area's class is its domain's type followed by
--- _AREA.
+-- The areas of the domain @domain_id for the menu, with the domain; an area's type is its domain's type, which the area
+-- reads with _AREA as its class.
 SELECT a.[area_id] AS [id],
-    d.[type] + N'_AREA' AS [type],
+    d.[type],
     a.[title],
     a.[domain_id],
     d.[title] AS [domain_title],

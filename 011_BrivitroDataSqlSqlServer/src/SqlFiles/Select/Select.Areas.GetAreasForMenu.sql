@@ -1,7 +1,7 @@
--- The area @area_id for the menu (every area when it is null), with its domain; its class is its domain's type
--- followed by _AREA (BUSINESS gives BUSINESS_AREA).
+-- The area @area_id for the menu (every area when it is null), with its domain; its type is its domain's type
+-- (BUSINESS or DATA), which the area reads with _AREA as its class.
 SELECT a.[area_id] AS [id],
-    d.[type] + N'_AREA' AS [type],
+    d.[type],
     a.[title],
     a.[domain_id],
     d.[title] AS [domain_title],

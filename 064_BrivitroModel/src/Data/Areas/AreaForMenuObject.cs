@@ -22,9 +22,10 @@ namespace Brivitro.Model.Data.Areas
         public int? WorkflowStatusId { get; set; }
 
         /// <summary>
-        /// The area's class, read from Type; null when Type names no known class.
+        /// The area's class, read from its domain's Type with the "_AREA" ending (BUSINESS gives BusinessArea); null when
+        /// that names no known class.
         /// </summary>
-        public SharedDatabaseClassEnum.DatabaseClass? DatabaseClass => SharedDatabaseClassEnum.StringToType(Type, true);
+        public SharedDatabaseClassEnum.DatabaseClass? DatabaseClass => SharedDatabaseClassEnum.StringToType(Type + "_AREA", true);
 
         public SharedObjectTypeEnum.ObjectType ObjectTypeEnum => SharedObjectTypeEnum.ObjectType.Area;
         public string DisplayName => Title;
