@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brivitro.App.Forms;
 using Brivitro.App.MenuTree.Controls;
@@ -29,8 +30,11 @@ namespace Brivitro.App.Tests
 
         public void Dispose() => GeneralHandlingSupport.OverrideHandlingMethod = null;
 
-        /// <summary>The main window on the repository holding the glossary, with the glossary opened in the lower tree by a double-click in the upper one.</summary>
-        private static void WithGlossaryOpened(Action<ContainersMenuTreeList, ContentMenuTreeList> test)
+        /// <summary>
+        /// The main window on the repository holding the glossary (with its terms, or with none yet as a new one has), with the
+        /// glossary opened in the lower tree by a double-click in the upper one.
+        /// </summary>
+        private static void WithGlossaryOpened(Action<ContainersMenuTreeList, ContentMenuTreeList> test, bool withTerms = true)
         {
             var termTypes = new List<GlossaryTermTypes>
             {
@@ -42,7 +46,8 @@ namespace Brivitro.App.Tests
             MainWindowTests.WithMainWindow(repository =>
             {
                 repository.Setup(x => x.Glossary.GetDataForMenu()).Returns(new List<DocumentationForMenuObject> { new() { DatabaseId = 4, Name = "Business glossary", Title = "Business glossary", Class = "GLOSSARY" } });
-                repository.Setup(x => x.Term.GetAllTermsForMenu()).Returns(terms);
+                if (withTerms)
+                    repository.Setup(x => x.Term.GetAllTermsForMenu()).Returns(terms);
                 repository.Setup(x => x.GlossaryTermTypes.GetAll()).Returns(termTypes);
             }, (mainForm, containers, content) =>
             {
@@ -91,6 +96,30 @@ namespace Brivitro.App.Tests
                 Assert.Contains(Items(content, "Customer"), x => x.Caption == "Add business term" && x.Enabled);
                 Assert.Equal("", MainWindowTests.StoredErrors());
             });
+        }
+
+        /// <summary>
+        /// A glossary with no terms yet leaves the lower tree empty: a right-click on its empty space shows the glossary's menu,
+        /// which closes (as on Escape or a click outside it) with no node focused.
+        /// </summary>
+        [Fact]
+        public void GlossaryWithoutTerms_MenuOfTheEmptyLowerTree_Closes()
+        {
+            using var licence = MainWindowTests.Licence("BUSINESS_GLOSSARY");
+            WithGlossaryOpened((containers, content) =>
+            {
+                Assert.Empty(content.GetNodeList());
+                // A press of the right button on the tree's empty space, where no node is.
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(content, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) });
+                Application.DoEvents();
+                var menu = MainWindowTests.MenuOf(content);
+                Assert.Contains(menu.ItemLinks, x => x.Item.Caption == "Add Entry");
+
+                menu.HidePopup();
+
+                Assert.Equal("", MainWindowTests.StoredErrors());
+            }, withTerms: false);
         }
     }
 }

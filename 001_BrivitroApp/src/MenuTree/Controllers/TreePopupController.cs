@@ -98,11 +98,11 @@ public class TreePopupController
 			Form = BrivitroDesktop.MainControl
 		};
 		TreePopupMenu = new PopupMenu(TreeBarManager);
-		// Repaints the focused node when the menu closes. This assumes a node still has focus;
-		// after a click on empty space no node may be focused.
+		// Repaints the focused node when the menu closes; after a click on empty space no node
+		// may be focused, and there is nothing to repaint.
 		TreePopupMenu.CloseUp += (sender, e) =>
 		{
-			MenuTreeList.FocusedNode.Refresh();
+			MenuTreeList.FocusedNode?.Refresh();
 		};
 		TreePopupMenu.ItemLinks.Clear();
 		// Only the repository controller sets up buttons here; the others add theirs on each
