@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Brivitro.App.Licences;
 using Brivitro.SQLServerExpressInstaller.Tests;
+using Moq;
 using Xunit;
 using Functionality = Brivitro.LicenseShared.Licenses.Enums.FunctionalityEnum.Functionality;
 
@@ -82,6 +83,74 @@ namespace Brivitro.App.Tests
                 Assert.Contains("Edit Lookup values", items);
                 Assert.Contains("Add new linked Glossary term", items);
                 Assert.Equal("", MainWindowTests.StoredErrors());
+            });
+        }
+
+        /// <summary>The repository's lookups as the data layer reads them: country_codes in the documentation Sales.</summary>
+        private static void CountryCodes(Mock<Data.MetadataServer.IUnitOfWork> repository)
+            => repository.Setup(x => x.Lookups.GetObjectsForMenu()).Returns(new List<Model.Data.Common.Objects.ObjectForMenuObject> { new() { Id = 5, DatabaseId = 3, ObjectType = "LOOKUP", BaseName = "country_codes" } });
+
+        /// <summary>
+        /// A documentation's double-click lists its lookups in the lower tree, in a Lookups folder after its tables, under a
+        /// licence holding reference data, and not without it.
+        /// </summary>
+        [Fact]
+        public void DocumentationsLookups_AreListedUnderReferenceDataOnly()
+        {
+            using (MainWindowTests.Licence("REFERENCE_DATA"))
+                MainWindowTests.WithSalesOpened((mainForm, content) => Assert.Equal(new[] { "Tables", "Tables > customers", "Tables > orders", "Lookups", "Lookups > country_codes" },
+                    DomainTreeTests.Branches(content)), CountryCodes);
+            MainWindowTests.WithSalesOpened((mainForm, content) => Assert.Equal(new[] { "Tables", "Tables > customers", "Tables > orders" }, DomainTreeTests.Branches(content)), CountryCodes);
+            Assert.Equal("", MainWindowTests.StoredErrors());
+        }
+
+        /// <summary>
+        /// Under reference data, the "Add Lookup" item of the menu that the lower tree builds for a documentation's Lookups
+        /// folder opens the New Lookup form, whose Save creates the lookup named in it in the documentation.
+        /// </summary>
+        [Fact]
+        public void LookupsFolder_AddLookupOfItsMenu_CreatesALookupInTheDocumentation()
+        {
+            using var licence = MainWindowTests.Licence("REFERENCE_DATA");
+            Mock<Data.MetadataServer.IUnitOfWork> repository = null;
+            MainWindowTests.WithSalesOpened((mainForm, content) =>
+            {
+                MainWindowTests.Click(content, "Lookups", MouseButtons.Right);
+                var menu = MainWindowTests.MenuOf(content);
+                var addLookup = menu.ItemLinks.Select(x => x.Item).OfType<DevExpress.XtraBars.BarButtonItem>().Single(x => x.Caption == "Add Lookup");
+                menu.HidePopup();
+
+                // The form is modal: it is filled and saved from the message loop that it runs.
+                var forms = new List<string>();
+                using var timer = new Timer { Interval = 100, Enabled = true };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.OfType<Forms.Lookups.DesignLookupForm>().Where(x => x.Visible && x.Modal).ToList())
+                    {
+                        forms.Add(form.Text);
+                        form.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single(x => x.Name == "nameTextEdit").Text = "currencies";
+                        form.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().Single(x => x.Name == "saveSimpleButton").PerformClick();
+                        if (form.DialogResult != DialogResult.OK)
+                            form.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                addLookup.PerformClick();
+
+                Assert.Equal(new[] { "New Lookup in Sales" }, forms);
+                Assert.Equal("", MainWindowTests.StoredErrors());
+                repository.Verify(x => x.Lookups.CreateLookupAsync("currencies", null, 3, 5, It.IsAny<System.Threading.CancellationToken>()));
+            }, reads =>
+            {
+                repository = reads;
+                CountryCodes(reads);
+                // A workflow for lookups, whose default status (5) a new lookup gets; the repository's custom fields (none);
+                // the id (12) that the repository gives the new lookup, and its row, which the tree reads to add it.
+                reads.Setup(x => x.Workflow.GetAllWorkflowModels()).Returns(new List<Model.Data.Workflows.WorkflowModel> { new() { WorkflowId = 1, Name = "Lookups" } });
+                reads.Setup(x => x.WorkflowStatus.GetAllStatusModels()).Returns(new List<Model.Data.Workflows.WorkflowStatusModel> { new() { WorkflowId = 1, WorkflowStatusId = 5, Name = "Draft", Sort = 1 } });
+                reads.Setup(x => x.WorkflowCategoryTypes.GetAllWorkflowCategoryTypeModels()).Returns(new List<Model.Data.Workflows.WorkflowCategoryTypeModel> { new() { WorkflowId = 1, CategoryType = Shared.Enums.WorkflowCategoryTypeEnum.WorkflowCategoryType.Lookup } });
+                reads.Setup(x => x.CustomField).Returns(new Mock<Data.MetadataServer.CustomFieldDB>(null, null).Object);
+                reads.Setup(x => x.Lookups.CreateLookupAsync("currencies", null, 3, 5, It.IsAny<System.Threading.CancellationToken>())).ReturnsAsync(12);
+                reads.Setup(x => x.Lookups.GetLookupWithDatabase(12)).Returns(new Repository.EntityFrameworkModel.Models.Lookups { LookupId = 12, DatabaseId = 3, Name = "currencies", Database = new() { DatabaseId = 3, Name = "Sales", Title = "Sales", Class = "DATABASE" } });
             });
         }
     }

@@ -174,15 +174,17 @@ namespace Brivitro.App.Tests
 
         /// <summary>
         /// The main window as the program builds it on a repository of its version holding a documentation, Sales, with two
-        /// tables; the documentation is opened in the lower tree by a double-click in the upper one.
+        /// tables (and what else the given reads hold); the documentation is opened in the lower tree by a double-click in the
+        /// upper one.
         /// </summary>
-        private static void WithSalesOpened(Action<MainForm, ContentMenuTreeList> test)
+        internal static void WithSalesOpened(Action<MainForm, ContentMenuTreeList> test, Action<Mock<Data.MetadataServer.IUnitOfWork>> reads = null)
         {
             var tables = new[] { "orders", "customers" }.Select((x, i) => new Model.Data.Common.Objects.ObjectForMenuObject { Id = 7 + i, DatabaseId = 3, ObjectType = "TABLE", BaseName = x }).ToList();
             WithMainWindow(repository =>
             {
                 repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new List<Model.Data.Documentations.DocumentationForMenuObject> { new() { DatabaseId = 3, Name = "Sales", Title = "Sales", Class = "DATABASE" } });
                 repository.Setup(x => x.Table.GetObjectsByTypeForMenu(Shared.Enums.SharedObjectTypeEnum.ObjectType.Table)).Returns(tables);
+                reads?.Invoke(repository);
             }, (mainForm, containers, content) =>
             {
                 Click(containers, "Sales", MouseButtons.Left);

@@ -142,8 +142,8 @@ namespace Brivitro.App.MenuTree
                         foreach (var item in SharedObjectTypeEnum.GetTreeFoldersInOrder())
                         {
                             // The flat database view loads only folder types the code knows how to
-                            // show. External models are included only with the lookups licence.
-                            if (item == SharedObjectTypeEnum.ObjectType.ExternalModel && Forms.Lookups.LookupsHelper.HasLicense
+                            // show. Lookups are included only with the lookups licence.
+                            if (item == SharedObjectTypeEnum.ObjectType.Lookup && Forms.Lookups.LookupsHelper.HasLicense
                                 || item == SharedObjectTypeEnum.ObjectType.Glossary
                                 || SharedObjectTypeEnum.IsTableLikeObject(item) || SharedObjectTypeEnum.IsProcedureLikeObject(item) || SharedObjectTypeEnum.IsReportLikeObject(item))
                             {

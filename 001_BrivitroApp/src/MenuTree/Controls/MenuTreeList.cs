@@ -490,12 +490,12 @@ public class MenuTreeList : TreeList
 			if (this.FocusedColumn?.FieldName == MenuTreeList.NAME_COLUMN_FIELD_NAME)
 			{
 				// The editor is seeded with the generated full name for regular objects and with
-				// the base name for external models, rather than with the displayed cell text.
+				// the base name for lookups, rather than with the displayed cell text.
 				if (FocusedDBTreeNode.ObjectType.GetSupport().IsRegularObject == true)
 				{
 					editor.EditValue = Brivitro.Helpers.NamesGenerator.GetName(FocusedDBTreeNode.Schema, FocusedDBTreeNode.BaseName, FocusedDBTreeNode.Title, FocusedDBTreeNode.ObjectType, true);
 				}
-				else if (FocusedDBTreeNode.ObjectType == SharedObjectTypeEnum.ObjectType.ExternalModel)
+				else if (FocusedDBTreeNode.ObjectType == SharedObjectTypeEnum.ObjectType.Lookup)
 				{
 					editor.EditValue = FocusedDBTreeNode.BaseName;
 				}

@@ -40,7 +40,7 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
             // ConfigureLookupNodeButtons.
             if (dbTreeNode == null ||
                 dbTreeNode.ContainedObjectsObjectType != SharedObjectTypeEnum.ObjectType.Lookup ||
-                dbTreeNode.ObjectType != SharedObjectTypeEnum.ObjectType.ObjectsFolder || popupMenu == null) return;
+                dbTreeNode.ObjectType != SharedObjectTypeEnum.ObjectType.FolderForDatabase || popupMenu == null) return;
 
             // Without a Lookups license no buttons at all are added, unlike glossaries, where the
             // bulk-add action is only disabled.
