@@ -25,6 +25,16 @@ namespace Brivitro.App.Tests
 
         public void Dispose() => GeneralHandlingSupport.OverrideHandlingMethod = null;
 
+        /// <summary>The item of the Databases folder's Add source, in the menu that a right-click on the folder builds.</summary>
+        private static BarButtonItem AddSource(MenuTree.Controls.ContainersMenuTreeList containers, string caption)
+        {
+            MainWindowTests.Click(containers, "Databases", MouseButtons.Right);
+            var menu = MainWindowTests.MenuOf(containers);
+            menu.HidePopup();
+            var addSource = menu.ItemLinks.Select(x => x.Item).OfType<BarSubItem>().Single(x => x.Caption == "Add source");
+            return addSource.ItemLinks.Select(x => x.Item).OfType<BarButtonItem>().Single(x => x.Caption == caption);
+        }
+
         /// <summary>
         /// The Databases folder's Add source > Manual database and Manual reporting (the menu that a right-click builds),
         /// and the ribbon's Manual database and, under the report catalog licence, Manual reporting, each insert a manual
@@ -36,26 +46,18 @@ namespace Brivitro.App.Tests
         {
             using var licence = MainWindowTests.Licence("REPORT_CATALOG");
             Mock<Data.MetadataServer.IUnitOfWork> repository = null;
-            var inserted = new DocumentationForMenuObject[2];
+            var inserted = new System.Collections.Generic.List<DatabaseRow>();
             MainWindowTests.WithMainWindow(reads =>
             {
                 repository = reads;
-                // The inserted documentation gets the id 9 (a manual database) or 10 (a manual reporting).
-                reads.Setup(x => x.Database.Insert(It.IsAny<DatabaseRow>())).Callback((DatabaseRow d) => d.DatabaseId = d.Class == "MANUAL" ? 9 : 10);
-                reads.Setup(x => x.Database.GetDataByIdForMenu(It.IsAny<int>())).Returns((int id) => new DocumentationForMenuObject { DatabaseId = id, Name = "MANUAL" + id, Title = id == 9 ? "New manual" : "New reporting", Class = id == 9 ? "MANUAL" : "REPORTING", Type = "MANUAL" });
+                // Each inserted documentation gets the next id from 9 (9 a manual database, 10 a manual reporting, ...) and is read back as inserted.
+                reads.Setup(x => x.Database.Insert(It.IsAny<DatabaseRow>())).Callback((DatabaseRow d) => { inserted.Add(d); d.DatabaseId = 8 + inserted.Count; });
+                reads.Setup(x => x.Database.GetDataByIdForMenu(It.IsAny<int>())).Returns((int id) => new DocumentationForMenuObject { DatabaseId = id, Name = "MANUAL" + id, Title = inserted[id - 9].Title, Class = inserted[id - 9].Class, Type = "MANUAL" });
             }, (mainForm, containers, content) =>
             {
-                BarButtonItem AddSource(string caption)
-                {
-                    MainWindowTests.Click(containers, "Databases", MouseButtons.Right);
-                    var menu = MainWindowTests.MenuOf(containers);
-                    menu.HidePopup();
-                    var addSource = menu.ItemLinks.Select(x => x.Item).OfType<BarSubItem>().Single(x => x.Caption == "Add source");
-                    return addSource.ItemLinks.Select(x => x.Item).OfType<BarButtonItem>().Single(x => x.Caption == caption);
-                }
                 var ribbon = mainForm.Controls.OfType<UserControls.Base.BaseRibbonControl>().Single().Items.OfType<BarButtonItem>().ToList();
 
-                foreach (var item in new[] { AddSource("Manual database"), AddSource("Manual reporting"), ribbon.Single(x => x.Caption == "Manual database"), ribbon.Single(x => x.Caption == "Manual reporting") })
+                foreach (var item in new[] { AddSource(containers, "Manual database"), AddSource(containers, "Manual reporting"), ribbon.Single(x => x.Caption == "Manual database"), ribbon.Single(x => x.Caption == "Manual reporting") })
                 {
                     Assert.True(item.Enabled, item.Caption);
                     item.PerformClick();
@@ -69,9 +71,32 @@ namespace Brivitro.App.Tests
                 Assert.Equal(new[] { "New manual", "New manual", "New reporting", "New reporting" }, UnderDatabases());
 
                 // Read back when the upper tree is read anew, they stay in the Databases folder.
-                repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new[] { 9, 10 }.Select(x => repository.Object.Database.GetDataByIdForMenu(x)).ToList());
+                repository.Setup(x => x.Database.GetDataWithoutGlossaryForMenu()).Returns(new[] { 9, 10, 11, 12 }.Select(x => repository.Object.Database.GetDataByIdForMenu(x)).ToList());
                 ((MenuTree.Views.ContainersMenuControl)containers.Parent).ReloadDataFromDataLayer();
-                Assert.Equal(new[] { "New manual", "New reporting" }, UnderDatabases());
+                Assert.Equal(new[] { "New manual", "New manual", "New reporting", "New reporting" }, UnderDatabases());
+            });
+        }
+
+        /// <summary>
+        /// The Databases folder's Add source > Manual database opens the new manual documentation to be named: it is the
+        /// focused node of the upper tree, under Databases, the lower tree shows it and its name is editable; no error box.
+        /// </summary>
+        [Fact]
+        public void AddSourceManualDatabase_OpensTheNewDocumentationToBeNamed()
+        {
+            MainWindowTests.WithMainWindow(reads =>
+            {
+                reads.Setup(x => x.Database.Insert(It.IsAny<DatabaseRow>())).Callback((DatabaseRow d) => d.DatabaseId = 9);
+                reads.Setup(x => x.Database.GetDataByIdForMenu(9)).Returns(new DocumentationForMenuObject { DatabaseId = 9, Name = "MANUAL9", Title = "New manual", Class = "MANUAL", Type = "MANUAL" });
+            }, (mainForm, containers, content) =>
+            {
+                AddSource(containers, "Manual database").PerformClick();
+                Application.DoEvents();
+
+                Assert.Equal("", MainWindowTests.StoredErrors());
+                Assert.Equal(("Databases", "New manual", 9), (containers.FocusedNode?.ParentNode?.GetDisplayText(0), containers.FocusedNode?.GetDisplayText(0), containers.FocusedDBTreeNode?.Id));
+                Assert.True(containers.OptionsBehavior.Editable);
+                Assert.Equal(9, ObjectPageTests.Find(mainForm).OfType<MenuTree.Views.ContentMenuControl>().Single().OpenedContainer?.Id);
             });
         }
     }

@@ -247,6 +247,8 @@ namespace Brivitro.App.MenuTree.Controls
                         return FindContainerNode(BusinessDomainsFolder, id);
                     case SharedDatabaseClassEnum.DatabaseClass.Database:
                     case SharedDatabaseClassEnum.DatabaseClass.GenericDatabase:
+                    case SharedDatabaseClassEnum.DatabaseClass.Manual:
+                    case SharedDatabaseClassEnum.DatabaseClass.Reporting:
                         return FindContainerNode(DataSourcesFolder, id);
                     case SharedDatabaseClassEnum.DatabaseClass.DataDomain:
                     case SharedDatabaseClassEnum.DatabaseClass.DataArea:
