@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Brivitro.App.Forms;
 using Brivitro.App.MenuTree.Controls;
@@ -110,9 +109,7 @@ namespace Brivitro.App.Tests
             {
                 Assert.Empty(content.GetNodeList());
                 // A press of the right button on the tree's empty space, where no node is.
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(content, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0) });
-                Application.DoEvents();
+                MainWindowTests.Click(content, 10, 10, MouseButtons.Right);
                 var menu = MainWindowTests.MenuOf(content);
                 Assert.Contains(menu.ItemLinks, x => x.Item.Caption == "Add Entry");
 

@@ -229,8 +229,14 @@ namespace Brivitro.App.Tests
         {
             var node = tree.GetNodeList().Single(x => x.Text == text);
             node.EnsureVisible();
+            Click(tree, node.Bounds.X + 2, node.Bounds.Y + 2, button);
+        }
+
+        /// <summary>A click at a point of a tree, node or empty space: a double-click of the left button, a press of another.</summary>
+        internal static void Click(MenuTreeList tree, int x, int y, MouseButtons button)
+        {
             typeof(Control).GetMethod(button == MouseButtons.Left ? "OnMouseDoubleClick" : "OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(tree, new object[] { new MouseEventArgs(button, button == MouseButtons.Left ? 2 : 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0) });
+                .Invoke(tree, new object[] { new MouseEventArgs(button, button == MouseButtons.Left ? 2 : 1, x, y, 0) });
             Application.DoEvents();
         }
 
