@@ -58,7 +58,6 @@ namespace Brivitro.App
         {
             builder.RegisterType<ErdMapperProfile>().As<Profile>().SingleInstance();
             builder.RegisterType<DatabaseMapperProfile>().As<Profile>().SingleInstance();
-            builder.RegisterType<ErdMapperProfile>().As<Profile>().SingleInstance();
             builder.RegisterType<SchedulerMapperProfile>().As<Profile>().SingleInstance();
             builder.RegisterType<IgnoredObjectsMapper>().As<Profile>().SingleInstance();
             builder.RegisterType<MapperProfile>().As<Profile>().SingleInstance();
