@@ -7,21 +7,23 @@ namespace Brivitro.CLI.CommandLines.Base
         public abstract void Run();
 
         /// <summary>
-        /// Any exception is printed along with its inner message and never rethrown, so the exit
-        /// code does not show a failure.
+        /// Any exception is printed along with its inner message and the exit code 1 is
+        /// returned, so the exit code shows a failure.
         /// </summary>
-        public void OnExecute(CommandLineApplication app)
+        public int OnExecute(CommandLineApplication app)
         {
             try
             {
                 Run();
                 // Printed only when Run finished without throwing.
                 Console.WriteLine("Done");
+                return 0;
             }
             catch (Exception exc)
             {
                 Console.WriteLine(exc.Message.ToString());
                 Console.WriteLine(exc.InnerException?.Message);
+                return 1;
             }
         }
     }
@@ -33,18 +35,20 @@ namespace Brivitro.CLI.CommandLines.Base
         /// <summary>
         /// Same handling as the synchronous version, but awaits Run first.
         /// </summary>
-        public async Task OnExecute(CommandLineApplication app)
+        public async Task<int> OnExecute(CommandLineApplication app)
         {
             try
             {
                 await Run();
 
                 Console.WriteLine("Done");
+                return 0;
             }
             catch (Exception exc)
             {
                 Console.WriteLine(exc.Message.ToString());
                 Console.WriteLine(exc.InnerException?.Message);
+                return 1;
             }
         }
     }
