@@ -154,7 +154,7 @@ namespace Brivitro.Model.Data.CustomConnectors
 
             xmlSignature.SigningKey = rsaProvider;
 
-            return xmlSignature.CheckSignature();
+            return xmlSignature.CheckSignature(rsaProvider);
         }
 
         /// <summary>
