@@ -49,6 +49,7 @@ namespace Brivitro.App.Classes.Synchronize
         /// </summary>
         private string SetUrl(string name, TableauProduct.TableauProductEnum? tableauProduct)
         {
+            TableauConnector.TableauConnection connection = null;
             try
             {
                 // Tableau Cloud has parameters in url in connection string
@@ -57,7 +58,7 @@ namespace Brivitro.App.Classes.Synchronize
                     return name;
                 }
 
-                TableauConnector.TableauConnection connection = Brivitro.TableauConnector.RequestHelper.OpenConnection(ConnectionStringForGettingDatabasesList, false, Brivitro.Import.Tools.SqlCommands.CommandsWithTimeout.Timeout);
+                connection = Brivitro.TableauConnector.RequestHelper.OpenConnection(ConnectionStringForGettingDatabasesList, false, Brivitro.Import.Tools.SqlCommands.CommandsWithTimeout.Timeout);
                 JToken jsonResult = (Brivitro.TableauConnector.RequestHelper.SendRESTGETRequest(connection.Url, "sites", connection.Token))["sites"]["site"];
                 foreach (var s in jsonResult)
                 {
@@ -68,12 +69,24 @@ namespace Brivitro.App.Classes.Synchronize
                         return s["contentUrl"].Value<string>();
                     }
                 }
-                new Brivitro.Import.SourcesSupports.ConnectionsSupports.TableauConnectionsSupport().CloseConnection(connection);
                 return name;
             }
             catch
             {
                 return name;
+            }
+            finally
+            {
+                if (connection != null)
+                {
+                    try
+                    {
+                        new Brivitro.Import.SourcesSupports.ConnectionsSupports.TableauConnectionsSupport().CloseConnection(connection);
+                    }
+                    catch
+                    {
+                    }
+                }
             }
         }
     }
