@@ -26,7 +26,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
             return connString
             .Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
-            .Select(part => part.Split('='))
+            .Select(part => part.Split(new[] { '=' }, 2))
             .Where(part => part.Length == 2)
             .ToDictionary(split => split[0].ToLower(), split => split[1]);
         }

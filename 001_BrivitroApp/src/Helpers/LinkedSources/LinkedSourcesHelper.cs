@@ -483,14 +483,14 @@ namespace Brivitro.App.Helpers.LinkedSources
             if (string.IsNullOrEmpty(connectionString))
                 return result;
             
-            // Pairs are split on every ';' and '=' with no quoting rules, so a value that itself
-            // contains '=' (for example a base64 value ending in "==") gives more than two parts
-            // and the whole pair is skipped, as are empty segments.
+            // Pairs are split on every ';' and at the first '=' with no quoting rules, so a value
+            // that itself contains '=' (for example a base64 value ending in "==") is kept whole;
+            // segments without '=' are skipped.
             var keyValuePairs = connectionString.Split(';');
     
             foreach (var keyValuePair in keyValuePairs)
             {
-                var parts = keyValuePair.Split('=');
+                var parts = keyValuePair.Split(new[] { '=' }, 2);
         
                 if (parts.Length == 2)
                 {
