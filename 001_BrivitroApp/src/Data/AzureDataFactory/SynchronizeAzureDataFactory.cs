@@ -355,11 +355,22 @@ namespace Brivitro.App.Data.AzureDataFactory
                 }
                 foreach (var item in queryByFactoryResult.Value)
                 {
-                    // The same parameters object is passed for the activity runs query, so the
-                    // activity runs are filtered by the same time window, the same "Succeeded"
-                    // status filter and the same continuation token.
-                    ActivityRunsQueryResponse queryResponse = DataFactoryManagementClient.ActivityRuns.QueryByPipelineRun(SynchronizeParameters.Host, SynchronizeParameters.DatabaseName, item.RunId, parameters);
-                    result.Add(new PipelineRunWithActivityRuns(item, queryResponse.Value));
+                    // The activity runs query uses the same time window and "Succeeded" status
+                    // filter, with its own continuation token, and is paged until no token
+                    // comes back.
+                    List<ActivityRun> activityRuns = new List<ActivityRun>();
+                    string activityContinuationToken = null;
+                    do
+                    {
+                        RunFilterParameters activityParameters = new RunFilterParameters(startTime, endTime, activityContinuationToken, new List<RunQueryFilter> { runFilterParameters }, null);
+                        ActivityRunsQueryResponse queryResponse = DataFactoryManagementClient.ActivityRuns.QueryByPipelineRun(SynchronizeParameters.Host, SynchronizeParameters.DatabaseName, item.RunId, activityParameters);
+                        if (queryResponse?.Value != null)
+                        {
+                            activityRuns.AddRange(queryResponse.Value);
+                        }
+                        activityContinuationToken = queryResponse?.ContinuationToken;
+                    } while (!string.IsNullOrWhiteSpace(activityContinuationToken));
+                    result.Add(new PipelineRunWithActivityRuns(item, activityRuns));
                 }
                 nextPageLink = queryByFactoryResult?.ContinuationToken;
             } while (!string.IsNullOrWhiteSpace(nextPageLink));
@@ -509,7 +520,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
                                             foreach (var o in tablesForLinkedSourceId)
                                             {
-                                                if (regex.IsMatch(o.Location))
+                                                if (o.Location != null && regex.IsMatch(o.Location))
                                                 {
                                                     tableInDb = o;
                                                     break;
@@ -782,7 +793,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                                         var regex = new Regex(regexPattern);
                                         foreach (var o in tablesForLinkedSourceId)
                                         {
-                                            if (regex.IsMatch(o.Location))
+                                            if (o.Location != null && regex.IsMatch(o.Location))
                                             {
                                                 tableInDb = o;
                                                 break;
@@ -1214,7 +1225,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
                     foreach (var o in tablesForLinkedSourceId)
                     {
-                        if (regex.IsMatch(o.Location))
+                        if (o.Location != null && regex.IsMatch(o.Location))
                         {
                             customColumnsFlowTables.Add(o);
                         }
@@ -1329,13 +1340,13 @@ namespace Brivitro.App.Data.AzureDataFactory
                         ProgressManager?.UpdateRowObjects(ImportProgressTaskEnum.ImportProgressTask.GetDataLineage);
                     }
                 }
+                customColumnsFlowTables.Clear();
             }
             else if (datasetRuntime is Helpers.AzureDataFactorySynapse.Models.Runtime.TableDatasetRuntime)
             {
-                // The file and table branches build and add their processes here. Their
-                // customColumnsFlowTables still reaches the shared loop at the end of the method,
-                // which then adds processes for the same tables again, using the passed unit of
-                // work.
+                // The file and table branches build and add their processes here, then empty
+                // customColumnsFlowTables so the shared loop at the end of the method does not
+                // add processes for the same tables again.
                 if (datasetRuntime.SourceQuery?.SourceQueryType == SourceQueryType.Table)
                 {
                     var filter = DataFlowHelpersShared.ConnectionPredicate(datasetRuntime.Schema, datasetRuntime.Name);
@@ -1445,6 +1456,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                             ProgressManager?.UpdateRowObjects(ImportProgressTaskEnum.ImportProgressTask.GetDataLineage);
                         }
                     }
+                    customColumnsFlowTables.Clear();
                 }
                 else
                 {
@@ -1795,7 +1807,7 @@ namespace Brivitro.App.Data.AzureDataFactory
             {
                 throw new ArgumentException("Unknown dataset type");
             }
-            // Shared tail for the REST branch, and reached by the file and table branches as well.
+            // Shared tail for the REST branch; the file and table branches reach it with no tables.
             // Unlike those branches, it reads through the passed unit of work and reports no
             // progress.
             foreach (var tableInDb in customColumnsFlowTables)
