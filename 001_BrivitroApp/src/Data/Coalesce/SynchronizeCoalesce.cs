@@ -154,6 +154,10 @@ namespace Brivitro.App.Data.Coalesce
 				{
 					continue;
 				}
+				if (node.Metadata?.Columns == null)
+				{
+					continue;
+				}
 				// Positions are 1-based and follow the order of the node's metadata columns.
 				var position = 1;
 				foreach (var column in node.Metadata.Columns)
