@@ -906,7 +906,7 @@ namespace Brivitro.App.Data.Databricks
             // an inflow. For example, the path "raw/sales" matches both "raw/sales/2024" and
             // "raw/sales".
             var inflowTableObjects = tablesObject.Where(x => !string.IsNullOrWhiteSpace(x.Location) && !string.IsNullOrWhiteSpace(fileInfoPath) && x.Location.Contains(fileInfoPath)).Cast<IDataLineageTableObject>().ToList();
-            if (inflowTableObjects is null)
+            if (inflowTableObjects.IsNullOrEmpty())
             {
                 return new List<DataProcessRow>();
             }
@@ -982,7 +982,6 @@ namespace Brivitro.App.Data.Databricks
                 // taken only the first time.
                 if ( pipeline?.PipelineId != null && !existingPipelines.Contains(pipeline.PipelineId))
                 {
-                    existingPipelines.Add(pipeline.PipelineId);
                     if(!(pipeline.LatestUpdates is null))
                     {
                         if (!latestUpdatesPerPipeline.ContainsKey(pipeline.PipelineId))
@@ -1006,6 +1005,7 @@ namespace Brivitro.App.Data.Databricks
                         }
                     }
                     
+                    existingPipelines.Add(pipeline.PipelineId);
                     // The row is looked up by external id among the imported objects. If it is not
                     // found, null is added, and the caller skips it.
                     pipelineObjectRows.Add(SynchronizeParameters.ImportDatabaseRow.TableRows.Where(x => string.Equals(x.ExternalId, pipeline.PipelineId)).FirstOrDefault());
