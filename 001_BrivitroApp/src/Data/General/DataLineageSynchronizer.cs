@@ -160,9 +160,14 @@ namespace Brivitro.App.Data.General
                 foreach (DataProcessRow dataProcess in lineageParent.DataProcesses)
                 {
                     progressManager?.UpdateRowProgress(ImportProgressStepEnum.ImportProgressStep.SynchronizeLineageObjectFlows);
-                    // Cancellation only stops the inner loop for the current parent; the outer
-                    // loop continues and the later stages still run.
-                    if (cancellationToken.IsCancellationRequested) break;
+                    // Cancellation ends the run early with the result as it stands, so the
+                    // later stages do not run and mark no stored flow for deletion. It still
+                    // counts as success: the import handles a cancelled lineage step itself.
+                    if (cancellationToken.IsCancellationRequested)
+                    {
+                        lineageSyncResult.Success = true;
+                        return lineageSyncResult;
+                    }
                     ObjectLevelFlowSyncResult returnedValue =
                         AddObjectLevelFlows(syncData, objectRows, lineageSyncResult, lineageParent, dataProcess);
                     if (!returnedValue.IsSuccess)
@@ -220,7 +225,11 @@ namespace Brivitro.App.Data.General
                 foreach (DataProcessRow dataProcess in lineageParent.DataProcesses)
                 {
                     progressManager?.UpdateRowProgress(ImportProgressStepEnum.ImportProgressStep.SynchronizeLineageColumnFlows);
-                    if (cancellationToken.IsCancellationRequested) break;
+                    if (cancellationToken.IsCancellationRequested)
+                    {
+                        lineageSyncResult.Success = true;
+                        return lineageSyncResult;
+                    }
                     ColumnLevelFlowsSyncResult returnedValue =
                         AddColumnFlows(syncData, lineageSyncResult, lineageParent, dataProcess);
                     if (!returnedValue.IsSuccess)
