@@ -956,11 +956,12 @@ public class SynchronizeHevo : SynchronizeDatabaseQuery
             return new List<DataProcessRow>();
         }
 
-        // Keys are table names. A documented database holding two tables with the same name makes
-        // ToDictionary throw ArgumentException.
+        // Keys are table names. When a documented database holds two tables with the same name,
+        // only the first one is used.
         var tables = LinkedSourcesHelper.GetTablesForLinkedSourceId(sourceLinkedSource.Id)
             .Where(table => table?.Name != null)
-            .ToDictionary(table => table.Name, table => table);
+            .GroupBy(table => table.Name)
+            .ToDictionary(group => group.Key, group => group.First());
 
         var result = new List<DataProcessRow>();
 
