@@ -30,7 +30,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         /// </summary>
         public void UpdateTablesStatisticsInRepository(int databaseId, IEnumerable<ObjectForBasicStatistics> itemsToAdd, DbTransaction transaction = null)
         {
-            Commands.Manipulation.BasicStatistics.UpdateTablesStatistics(databaseId, itemsToAdd, null);
+            Commands.Manipulation.BasicStatistics.UpdateTablesStatistics(databaseId, itemsToAdd, transaction);
         }
     }
 }
