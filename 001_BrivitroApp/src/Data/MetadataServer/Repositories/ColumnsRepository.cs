@@ -75,9 +75,8 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             // The object type filter is optional. An empty type leaves every object type in play.
             result = string.IsNullOrEmpty(objectType) ? result : result.Where(column => column.Table.ObjectType == objectType);
             
-            // The projection is to a non-nullable int, so when nothing matches this yields 0
-            // rather than null.
-            return result.Select(column => column.ColumnId).FirstOrDefault();
+            // The projection is to a nullable int, so when nothing matches this yields null.
+            return result.Select(column => (int?)column.ColumnId).FirstOrDefault();
         }
 
         public ColumnWithTableAndDatabaseObject GetDataByName(int databaseId, string schema, string tableName, string objectTypes, string columnName, string path)
@@ -682,7 +681,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             {
                 // An empty string means there are no links to save, and the column is returned
                 // without SolmeTra.
-                if (row.LinkedTermsCommaSeparatedString?.Length < 1) return result;
+                if (string.IsNullOrEmpty(row.LinkedTermsCommaSeparatedString)) return result;
                 var termsToSaveStrings = row.LinkedTermsCommaSeparatedString.Split(',', StringSplitOptions.None);
                 if (termsToSaveStrings?.Length > 0)
                 {
