@@ -42,12 +42,11 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                 .Select(x =>
                 {
                     // The first row of each group is modified in place and kept, so the input row
-                    // objects change. The SelectMany also includes this row's own data, so it is
-                    // appended to itself: a row with 2 PK entries ends up with 4, even when the
-                    // group has only one row.
+                    // objects change. The SelectMany skips this row, so its own data is not
+                    // appended to itself.
                     RelationColumnRow firstColumn = x.First();
                     firstColumn.PkUniqueConstraintsDataContainer.Data.AddRange(
-                        x.SelectMany(y => y.PkUniqueConstraintsDataContainer.Data).ToList());
+                        x.Skip(1).SelectMany(y => y.PkUniqueConstraintsDataContainer.Data).ToList());
                     return firstColumn;
                 })
                 .GroupBy(x => new { x.Id, x.ColumnPkId })
@@ -57,7 +56,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                     // the first pass.
                     RelationColumnRow firstColumn = x.First();
                     firstColumn.FkUniqueConstraintsDataContainer.Data.AddRange(
-                        x.SelectMany(y => y.FkUniqueConstraintsDataContainer.Data).ToList());
+                        x.Skip(1).SelectMany(y => y.FkUniqueConstraintsDataContainer.Data).ToList());
                     return firstColumn;
                 });
         }
