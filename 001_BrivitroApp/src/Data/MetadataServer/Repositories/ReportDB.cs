@@ -509,12 +509,14 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         {
             try
             {
-                // When a transaction is given, the update joins it. The exception is still
-                // swallowed here, so the caller's transaction is not told that this step failed.
+                // When a transaction is given, the update joins it, and a failure is passed on
+                // to the caller so that its transaction learns that this step failed.
                 Commands.Manipulation.Reports.BulkCopyReportsUpdateSingle(id, keyValuePairs, transaction);
             }
             catch (Exception ex)
             {
+                if (transaction != null)
+                    throw;
                 GeneralExceptionHandling.Handle(ex, "Error while updating Reports", owner);
             }
         }
