@@ -58,10 +58,11 @@ namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub
 
 		public async Task<IList<int>> GetLookupSuggestionsProgressDataAsync()
 		{
-			var result = await GetSuggestedLookups().ToArrayAsync();
+			// Decided suggestions are all counted; undecided ones only while no lookup has their name.
+			var result = await table.Where(x => x.Approved != null || !context.Lookups.Any(y => y.Name == x.Lookup)).ToArrayAsync();
 			var resultCount = result.Length;
 			var approvedCount = result.Where(x => x.Approved.GetValueOrDefault()).Count();
-			var declinedCount = result.Where(x => !x.Approved.GetValueOrDefault()).Count();
+			var declinedCount = result.Where(x => x.Approved == false).Count();
 
 			// Callers read the result by position: total, approved, declined.
 			return new[] { resultCount, approvedCount, declinedCount };
