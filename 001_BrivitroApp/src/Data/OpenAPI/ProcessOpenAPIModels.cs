@@ -574,9 +574,9 @@ internal static class ProcessOpenAPIModels
                 continue;
             }
 
-            // The recursion gets the caller's set, not the copy that holds this member's id. The
-            // copy only skips a member whose reference is already seen.
-            var flattenedSchema = FlattenAllOfSchemas(childSchema, seenIdentifiers);
+            // The recursion gets the copy that holds this member's id, so a member whose reference
+            // is already on the path is skipped.
+            var flattenedSchema = FlattenAllOfSchemas(childSchema, currentSeenIdentifiers);
             foreach (var property in flattenedSchema.Properties)
             {
                 // Properties from later allOf members overwrite earlier ones that have the same
@@ -776,6 +776,11 @@ internal static class ProcessOpenAPIModels
             };
 
             AddChildColumn(locationColumn, currentParameterColumn);
+
+            if (parameter.Schema is null)
+            {
+                continue;
+            }
 
             var parameterColumn = GetColumnSynchronizationObjectsFromOpenAPISchema(parameter.Schema, currentParameterColumn).ToArray();
 
