@@ -69,7 +69,7 @@ namespace Brivitro.App.Data.OpenAPI
                     // public method treats null as a failed read.
                     openAPIPathOperationItems = SynchronizeParameters.MetadataObject is OpenApiDocument openApiDocument
                                             ? OpenAPIPathOperationItem.FromOpenAPIDocument(openApiDocument)
-                                                                        .Where(x => OperationsToImport.Contains(x.OperationType.ToString().ToUpper()))
+                                                                        .Where(x => OperationsToImport == null || OperationsToImport.Contains(x.OperationType.ToString().ToUpper()))
                                                                         .ToList()
                                             : null;
                 }
