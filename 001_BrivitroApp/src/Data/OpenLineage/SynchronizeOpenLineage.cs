@@ -786,7 +786,7 @@ public class SynchronizeOpenLineage : SynchronizeDatabaseQuery
         var inflowColumns = App.StaticData.UnitOfWork.Column.GetDataByTable(dataFlowRowIn.ObjectId, true);
         var outflowColumns = App.StaticData.UnitOfWork.Column.GetDataByTable(dataFlowRowOut.ObjectId, true);
 
-        foreach (var inColumn in inflowColumns)
+        foreach (var inColumn in inflowColumns ?? Enumerable.Empty<ColumnObject>())
         {
             var outColumn = outflowColumns != null ? outflowColumns.FirstOrDefault(x => x.Name == inColumn.Name) : null;
             if (inColumn != null && outColumn != null)
