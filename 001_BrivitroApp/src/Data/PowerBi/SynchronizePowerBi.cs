@@ -950,11 +950,12 @@ namespace Brivitro.App.Data.PowerBi
                             }
                             else
                             {
-                                // Because days run backwards, each later match overwrites the date
-                                // with an older day. When the loop ends, LastReportViewedDate
-                                // holds the earliest day in the range on which the user viewed the
+                                // Because days run backwards, a later match has an older day and
+                                // does not replace the date. When the loop ends, LastReportViewedDate
+                                // holds the most recent day in the range on which the user viewed the
                                 // report.
-                                reportViewerRow.LastReportViewedDate = day; // we are iterating backwards so the day will be the older than in previous iteration
+                                if (day > reportViewerRow.LastReportViewedDate)
+                                    reportViewerRow.LastReportViewedDate = day; // we are iterating backwards so the day will be the older than in previous iteration
                             }
 
                             reportViewerRowsDict[key] = reportViewerRow;
