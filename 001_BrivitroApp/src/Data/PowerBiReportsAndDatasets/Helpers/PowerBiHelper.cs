@@ -358,7 +358,7 @@ public static class PowerBiHelper
         {
             // Blocks on the async call, so this must not run where blocking a synchronization
             // context would deadlock.
-            var response = clientHttp.GetAsync(apiUrl).Result;
+            var response = clientHttp.GetAsync(apiUrl).GetAwaiter().GetResult();
             var json = response?.Content?.ReadAsStringAsync()?.Result;
             // The response status is not checked, so an error body is deserialized as if it were a
             // dataflow.
@@ -375,6 +375,9 @@ public static class PowerBiHelper
             }
         }
         catch (HttpOperationException)
+        {
+        }
+        catch (HttpRequestException)
         {
         }
         return new Brivitro.MicrosoftModel.PowerBiModel.PBIDataflowFromApi.Root();
