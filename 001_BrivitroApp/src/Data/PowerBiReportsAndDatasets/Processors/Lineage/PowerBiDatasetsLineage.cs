@@ -193,10 +193,10 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
 
                             foreach (var extractMeasure in referencesTableColumns)
                             {
-                                // A table name that already contains the dataset name is used as
-                                // is. Otherwise it is prefixed, for example "Sales" in dataset
+                                // A table name that already starts with the dataset name and a dot
+                                // is used as is. Otherwise it is prefixed, for example "Sales" in dataset
                                 // "Model" becomes "Model.Sales", to match DisplayName.
-                                var extractMeasureTableName = extractMeasure.TableName.Contains(datasetMainObject.Name) ? extractMeasure.TableName : $"{datasetMainObject.Name}.{extractMeasure.TableName}";
+                                var extractMeasureTableName = extractMeasure.TableName.StartsWith(datasetMainObject.Name + ".") ? extractMeasure.TableName : $"{datasetMainObject.Name}.{extractMeasure.TableName}";
                                 // The comparison is ordinal and case-sensitive against
                                 // DisplayName, and the first matching table wins.
                                 var referenceTable = filteredListDatasetTables.Values.FirstOrDefault(c => string.Equals(c.DisplayName, extractMeasureTableName));
@@ -538,11 +538,15 @@ namespace Brivitro.App.Data.PowerBiReportsAndDatasets.Processors.Lineage
 
             foreach (var table in renamedColumnsByTable)
             {
+                if (!string.Equals(table.Key, datasetTableName))
+                {
+                    continue;
+                }
+
                 var renamedColumns = table.Value;
                 var externalId = datasetTable.ExternalId ?? "";
-                // Every table's rename map is stored under this dataset table's external id, so
-                // each iteration overwrites the previous one and the last table in
-                // renamedColumnsByTable wins. ProcessColumnDataForLineage reads this entry back
+                // Only the rename map of the entity named like this dataflow table is stored
+                // under this dataset table's external id. ProcessColumnDataForLineage reads this entry back
                 // for Dataflow lineage, keyed by the outflow's ObjectExternalId.
                 renamedDataflowColumnsDictionary[externalId] = renamedColumns;
             }
