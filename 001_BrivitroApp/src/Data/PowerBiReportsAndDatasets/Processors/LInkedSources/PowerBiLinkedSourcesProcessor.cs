@@ -263,7 +263,7 @@ public class PowerBiLinkedSourcesProcessor
             if (string.IsNullOrWhiteSpace(dataSource.Name))
                 continue;
 
-            ConnectionDetails details = LinkedSourcesHelper.GetConnectionDetailsFromConnectionString(dataSource.ConnectionProperties.ConnectString);
+            ConnectionDetails details = LinkedSourcesHelper.GetConnectionDetailsFromConnectionString(dataSource.ConnectionProperties?.ConnectString);
             var documentationsIds = PowerBiLineagesHelper.GetDocumentationsIds(dataLineageContext.DatabasesList, details);
 
             if (!documentationsIds.IsNullOrEmpty())
@@ -291,7 +291,7 @@ public class PowerBiLinkedSourcesProcessor
                     synchronizeParameters.ImportDatabaseRow.IdValue,
                     UserTypeEnum.UserType.Website,
                     null,
-                    LinkedSourcesHelper.GetPropertiesOfDataSource(dataSource.ConnectionProperties.ConnectString));
+                    LinkedSourcesHelper.GetPropertiesOfDataSource(dataSource.ConnectionProperties?.ConnectString));
 
                 linkedSources.Add(LinkedSourcesHelper.RemoveSensitiveData(linkedSourceWithoutDatabase));
             }

@@ -82,10 +82,9 @@ internal class PowerBiRdlDatasetsLineage
         {
             return;
         }
-        // Data sources are searched across all paginated reports, not only the one owning the
-        // dataset, so equally named sources in other reports also produce processes.
+        // Data sources are searched only in the paginated reports that own the dataset.
         var dataSources = rdlReportsContents
-            .Where(rdlReport => rdlReport?.DataSources != null)
+            .Where(rdlReport => rdlReport?.DataSources != null && rdlReport.DataSets != null && rdlReport.DataSets.Contains(matchedPair.Item1))
             .SelectMany(rdlReport => rdlReport.DataSources)
             .Where(datasource => string.Equals(matchedPair?.Item1?.Query?.DataSourceName, datasource?.Name));
 
@@ -250,7 +249,7 @@ internal class PowerBiRdlDatasetsLineage
         {
             if (table.Key.Equals(datasource.Name))
             {
-                var connectionDetails = LinkedSourcesHelper.GetConnectionDetailsFromConnectionString(datasource.ConnectionProperties.ConnectString);
+                var connectionDetails = datasource.ConnectionProperties == null ? null : LinkedSourcesHelper.GetConnectionDetailsFromConnectionString(datasource.ConnectionProperties.ConnectString);
                 int? tableId = GetTableId(connectionDetails, table.Value);
                 if (tableId != null)
                 {
