@@ -192,6 +192,7 @@ internal class PowerBiRdlReportsLineage
                     // Only the first '[' that reaches a new maximum depth is kept. A later group
                     // at the same depth does not move the start.
                     deepestStartIndex = i;
+                    deepestEndIndex = null;
                 }
             }
             else if (input[i] == ']')
