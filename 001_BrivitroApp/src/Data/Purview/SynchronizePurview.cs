@@ -99,8 +99,7 @@ namespace Brivitro.App.Data.Purview
                 if (purviewGuidWithType == null)
                 {
                     purviewGuidWithType = new ConcurrentBag<ObjectImportStructure>();
-                    // Discovery is seeded with the root entity, which is never imported itself;
-                    // see ShouldContinueProcessing.
+                    // Discovery is seeded with the root entity, which is never imported itself.
                     purviewGuidWithType.Add(new ObjectImportStructure(DatabaseGuid, MainObjectType));
                 }
 
@@ -191,7 +190,7 @@ namespace Brivitro.App.Data.Purview
                     });
 
                     // Only adds entries not already queued, so the loop can reach a state where no
-                    // new entries appear and the count condition settles.
+                    // new entries appear and the loop ends.
                     PurviewGuidWithType.AddRangeWithoutDuplicates(relatedObjects);
                 } while (ShouldContinueProcessing(objectSynchronizationObjects.Count, ignoredObjectsGuid.Count));
             }
@@ -268,7 +267,7 @@ namespace Brivitro.App.Data.Purview
             }
 
             // Entities excluded by the model or by name filters are remembered as ignored, which
-            // both counts toward the loop end condition and stops them being reprocessed.
+            // stops them being reprocessed.
             if (!mappedModel.IsImported || IsObjectFilteredOut(PurviewAttributesHelper.GetAttribute(detailedEntity.Entity.Attributes, "name"), mappedModel.ObjectTypeValue))
             {
                 ignoredObjectsGuid.Add(detailedEntity.Entity.Guid);
@@ -279,7 +278,7 @@ namespace Brivitro.App.Data.Purview
             {
                 // Child entities are fetched one by one here; the object is built from the parent
                 // entity plus all of its children's attributes.
-                IEnumerable<AtlasEntity> attributeEntities = objectImportStructure.ChildrenObjectGuids.Select(obj => GetEntityByGuid(obj.Guid).Entity);
+                IEnumerable<AtlasEntity> attributeEntities = objectImportStructure.ChildrenObjectGuids.Select(obj => GetEntityByGuid(obj.Guid)?.Entity).Where(childEntity => childEntity != null);
                 // Classification descriptions are cached before the snapshot below, so this object
                 // sees its own classifications in the dictionary copy.
                 GetClassification(detailedEntity.Entity);
@@ -582,13 +581,17 @@ namespace Brivitro.App.Data.Purview
             }
         }
 
+        // Queue size seen at the last check; the queue starts with the single root entry.
+        private int lastQueuedCount = 1;
+
         private bool ShouldContinueProcessing(int objectSynchronizationObjectsCount, int ignoredObjectsGuidCount)
         {
-            // Loop stops once every queued entry is accounted for: imported objects, ignored ones,
-            // children already folded into their parents, plus one for the root (the main object
-            // is never imported itself). Example: 12 queued, 7 imported, 2 ignored, 2 children, +1
-            // root gives 12, not below 12, so discovery ends.
-            return objectSynchronizationObjectsCount + ignoredObjectsGuidCount + PurviewGuidWithType.Sum(x => x.ChildrenObjectGuids.Count) + 1 < PurviewGuidWithType.Count;
+            // Loop stops once a pass queues no new entries, so every queued entry has been
+            // processed at least once.
+            int queuedCount = PurviewGuidWithType.Count;
+            bool queueGrew = queuedCount > lastQueuedCount;
+            lastQueuedCount = queuedCount;
+            return queueGrew;
         }
 
         #region Not supported
