@@ -13,10 +13,10 @@ namespace Brivitro.App.Data.Redash.RedashHelpers;
 internal static class RedashRegexHelper
 {
 	/// <summary>
-	/// Matches a {{ name }} placeholder plus any quote or bracket wrapped round it; group 1 holds
+	/// Matches a {{ name }} placeholder plus any quote wrapped round it; group 1 holds
 	/// the name up to the first closing brace.
 	/// </summary>
-	private static readonly Regex queriesParametersRegex = new Regex(@"\(?'?\{\{\s?([^}]+)\}\}'?\)?", RegexOptions.Compiled);
+	private static readonly Regex queriesParametersRegex = new Regex(@"'?\{\{\s?([^}]+)\}\}'?", RegexOptions.Compiled);
 	public static List<IStatement> GetQueriesParametersStatments(Query query, System.Collections.Concurrent.ConcurrentBag<LinkedSource> linkedSource)
 	{
 		LineageLoggerManager.TextWriterWrapper fileWriter = LineageLoggerManager.TextWriterWrapper.Null;
