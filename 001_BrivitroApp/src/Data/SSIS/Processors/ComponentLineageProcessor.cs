@@ -317,6 +317,7 @@ namespace Brivitro.App.Data.SSIS.Processors
 
             var dataProcess = SSISComponentLineageHelper.CreateDataComponentProcessRow(component, rowComponent);
             ProcessComponentForColumnLineage(connectionType.Value, dataProcess, tableDbObject, component);
+            dataProcesses.Add(dataProcess);
         }
 
         /// <summary>
@@ -559,7 +560,7 @@ namespace Brivitro.App.Data.SSIS.Processors
         private void GetOutputComponentColumnLineage(PipelineComponent component, DataProcessRow dataProcess,
             List<ColumnObject> columns, DataFlowRow inFlow, DataFlowRow outFlow)
         {
-            if (component?.ComponentInput == null || dataProcess == null || columns == null || inFlow == null || outFlow == null)
+            if (component?.ComponentOutput == null || dataProcess == null || columns == null || inFlow == null || outFlow == null)
             {
                 return;
             }
