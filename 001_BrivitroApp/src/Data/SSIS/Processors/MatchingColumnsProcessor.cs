@@ -147,7 +147,7 @@ public class MatchingColumnsProcessor
             // no reference to any input (like in .jdbc query) trying SourceColumn (if exist) or external metadata column
             // external control few IFs to optimize time consuming when there is no match
             var inputLineageId = midOutput.Properties
-                .FirstOrDefault(p => propertyNames.Any(name => p.Name.Contains(name)))
+                ?.FirstOrDefault(p => propertyNames.Any(name => p.Name.Contains(name)))
                 ?.Value;
 
             // With no such reference the path ends here and nothing is saved.
