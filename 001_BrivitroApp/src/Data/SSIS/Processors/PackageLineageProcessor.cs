@@ -561,21 +561,22 @@ namespace Brivitro.App.Data.SSIS.Processors
                 var structures = concurrentUnitOfWork.Value.Table.GetStructuresByDatabase(database.DatabaseId, false);
 
                 // First, try to match by checking if the structure's location matches the task's remote path.
-                tables.AddRange(structures.Where(structure => structure.Location == task.RemotePath));
+                var databaseTables = structures.Where(structure => structure.Location == task.RemotePath).ToList();
 
                 // If no match has been found, check if the structure's location matches the variable value.
-                if (tables.IsNullOrEmpty())
+                if (databaseTables.IsNullOrEmpty())
                 {
                     var variable = package.GetVariableByName(task.RemotePath);
                     if (variable != null)
                     {
-                        tables.AddRange(structures.Where(structure => structure.Location == variable.Value));
+                        databaseTables.AddRange(structures.Where(structure => structure.Location == variable.Value));
                     }
                 }
 
-                // This iterates the accumulated list, so structures from earlier databases are
-                // added again on every later database.
-                foreach (var table in tables)
+                tables.AddRange(databaseTables);
+
+                // Only this database's structures are added here, so each one is added once.
+                foreach (var table in databaseTables)
                 {
                     var dataFlow =
                         Helpers.SSISPackageLineageHelper.CreateDataFlowRowForSSIS(table, FlowDirectionEnum.Direction.Inflow,
@@ -634,9 +635,9 @@ namespace Brivitro.App.Data.SSIS.Processors
 
                 tables.AddRange(matchingStructures);
 
-                // As with the inflows, the whole accumulated list is re-added for each database,
-                // so multiple databases produce repeated outflow rows.
-                foreach (var table in tables)
+                // As with the inflows, only this database's structures are added here, so each
+                // one is added once.
+                foreach (var table in matchingStructures)
                 {
                     var dataFlow =
                         Helpers.SSISPackageLineageHelper.CreateDataFlowRowForSSIS(table, FlowDirectionEnum.Direction.Outflow, dataProcess);
