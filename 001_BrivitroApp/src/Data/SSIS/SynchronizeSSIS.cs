@@ -507,7 +507,7 @@ namespace Brivitro.App.Data.SSIS
 
                         foreach (var componentConnection in pipelineComponent.ComponentConnections)
                         {
-                            if (package?.ExternalConnectionManagers == null || componentConnection?.ConnectionManagerRefID == null)
+                            if (componentConnection?.ConnectionManagerRefID == null)
                             {
                                 continue;
                             }
