@@ -623,16 +623,15 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
 
                         processRow.OutflowRows.Add(dataFlowRowOut);
 
-                        foreach (var item in processRow.InflowRows.Zip(processRow.OutflowRows, (a, b) => new { a, b }))
-                        {
-                            processRow.Columns.AddRange(GetReportColumnFlows(item.a, item.b, processRow, reportColumns, referencedDataSet));
-                        }
+                        processRow.Columns.AddRange(GetReportColumnFlows(dataFlowRowIn, dataFlowRowOut, processRow, reportColumns, referencedDataSet));
                     }
-                    dataProcesses.Add(processRow);
                     ProgressManager?.UpdateRowObjects(ImportProgressTaskEnum.ImportProgressTask.DataLineage, 1);
                 }
             }
         }
+
+        if (processRow.InflowRows.Any())
+            dataProcesses.Add(processRow);
     }
 
     private IEnumerable<DataProcessRow> GetDatasourcesToDatasetsLineages(IEnumerable<Models.ObjectRow> datasets, CancellationToken cancellationToken, BackgroundWorkerManager backgroundWorkerManager = null)
@@ -947,14 +946,16 @@ public class SynchronizeSSRS : SynchronizeDatabaseQuery, ISynchronizeDatabase
             logWriter = LineageLoggerManager.GetLogWriter();
             logWriter.Writer.WriteLine($"Parsing procedure [{dataset.Name}]");
             var statements = new SqlInterpreter(dataset.Definition, StreamWriter.Null).GetStatements();
+            var textLineageGenerated = false;
             foreach (var statement in statements)
             {
                 if (statement is Call call)
                 {
                     GetDataSetLineageForStoredProcedure(dataSet, columns, externalDocumentations, dataset, dataProcesses, call.ObjectIdentifier);
                 }
-                else
+                else if (!textLineageGenerated)
                 {
+                    textLineageGenerated = true;
                     // from sql dataflow generator
                     var generator = new DataFlowGenerator("SQL Process", columns, string.Empty, SynchronizeParameters.ImportDatabaseRow, externalDocumentations: externalDocumentations);
                     DataFlowGenerationResult result = null;
