@@ -983,10 +983,9 @@ namespace Brivitro.App.Data.SapBusinessObjects
                                 // the same object twice from producing duplicate lineage rows.
                                 foreach (var sourceColumn in GetStringsBetweenSquareBrackets(variable.Definition).Distinct())
                                 {
-                                    // Unlike the dimension path, Dictionary and Expressions are
-                                    // not null-checked here, so a provider without a dictionary
-                                    // throws at this point.
-                                    var sourceColumnInDatasource = dataProvider.Dictionary.Expressions.FirstOrDefault(x => x.Name == sourceColumn);
+                                    // As in the dimension path, a provider without a dictionary
+                                    // or expressions yields no source column here.
+                                    var sourceColumnInDatasource = dataProvider.Dictionary?.Expressions?.FirstOrDefault(x => x.Name == sourceColumn);
 
                                     if (sourceColumnInDatasource != null)
                                     {
