@@ -2441,7 +2441,7 @@ WHERE
 					continue;
 				}
 
-				var relatedTables = objectsCache.GetValueOrDefault(stream.SourceObjectDatabaseName);
+				var relatedTables = stream.SourceObjectDatabaseName == null ? null : objectsCache.GetValueOrDefault(stream.SourceObjectDatabaseName);
 				var relatedTable =
 					relatedTables?.FirstOrDefault(table => (stream.SourceObjectSchemaName?.Equals(table.Schema) ?? true)
 				                                                && (stream.SourceObjectName?.Equals(table.Name) ?? false));
@@ -2554,10 +2554,10 @@ WHERE
 
 				// With no streams on tables or views, the UNION ALL query would be empty, so it is
 				// not run.
-				var columns = (query == string.Empty) ? new List<ColumnSynchronizationObject>() : ExecuteQueryForColumns(query);
+				var columns = (query == string.Empty) ? new List<ColumnSynchronizationObject>() : ExecuteQueryForColumns(query).ToList();
 				var metadataColumns = GetStreamsMetadataColumns(streamsOnTablesAndViews);
-				// Both sequences are lazy. The column query runs only when the result is
-				// enumerated, after this try block has finished.
+				// The column query runs here, inside this try block. The metadata columns are
+				// built lazily when the result is enumerated.
 				return new ColumnsSynchronizationResult(true, columns.Concat(metadataColumns));
 			}
 
