@@ -259,7 +259,7 @@ internal class SynchronizeSnowflakeEnterpriseLineage : SynchronizeSnowflake
     {
       var destinationColumn = GetTableColumn(table.Id, targetColumn.ColumnName);
 
-      foreach (var sourceObject in targetColumn.DirectSources)
+      foreach (var sourceObject in targetColumn.DirectSources ?? [])
       {
         // A null source name becomes an empty string, which fails the three-part check below and
         // is logged rather than throwing.
