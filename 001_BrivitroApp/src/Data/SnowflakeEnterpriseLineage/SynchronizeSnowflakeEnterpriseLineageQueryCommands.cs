@@ -297,16 +297,10 @@ $@"WITH
          WHERE ""CC"".""MAIN_QUERY_ID"" = ""FO"".""MAIN_QUERY_ID""
            AND ""CC"".""ROOT_QUERY_ID"" = ""FO"".""ROOT_QUERY_ID""
            AND ""CC"".""ROOT_QUERY_HASH"" = ""FO"".""ROOT_QUERY_HASH""
-           -- skip already existing outflows. This works the same as (easier to read):
-           -- AND NOT (
-           --   ""CC"".""OBJECT_DOMAIN"" = ""FO"".""OBJECT_DOMAIN""
-           --   AND ""CC"".""OBJECT_NAME"" = ""FO"".""OBJECT_NAME""
-           -- but snowflake then throws ""Unsupported subquery type cannot be evaluated"" error
-           -- but after applying de-morgans law it somehow works
-           AND (
-             ""CC"".""OBJECT_DOMAIN"" <> ""FO"".""OBJECT_DOMAIN""
-             OR ""CC"".""OBJECT_NAME"" <> ""FO"".""OBJECT_NAME""
-           )
+           -- skip already existing outflows: an object is skipped when the same query
+           -- already has lineage rows for that exact object
+           AND ""CC"".""OBJECT_DOMAIN"" = ""FO"".""OBJECT_DOMAIN""
+           AND ""CC"".""OBJECT_NAME"" = ""FO"".""OBJECT_NAME""
      )
      AND ""FO"".""OBJECT_DOMAIN"" IS NOT NULL
      AND ""FO"".""OBJECT_NAME"" IS NOT NULL
