@@ -213,8 +213,8 @@ namespace Brivitro.App.Data.SqlServer.Polybase
                                         MaxDegreeOfParallelism = ThreadingHelper.GetMaxDegreeOfParallelism(),
                                     };
                                     // Parallel workers share the cache dictionary, the bag and the
-                                    // unit of work. The bag is concurrent, but the dictionary is a
-                                    // plain Dictionary.
+                                    // unit of work. The bag is concurrent; the dictionary is a
+                                    // plain Dictionary, so its lookup and fill are locked.
                                     Parallel.ForEach(dataSource.Tables, parallelOptions, externalTable =>
                                     {
                                         AddExternalTableProcess(externalTable, server, dataProcesses, externalTables, tablesAndViewsByLinkedSourceIdCache, unitOfWork.Value, progressManager);
@@ -252,10 +252,13 @@ namespace Brivitro.App.Data.SqlServer.Polybase
             }
 
             List<TableObject> tableAndViews;
-            if (!tablesAndViewsByLinkedSourceIdCache.TryGetValue(externalTableRow.LinkedSourceId.Value, out tableAndViews))
+            lock (tablesAndViewsByLinkedSourceIdCache)
             {
-                tableAndViews = LinkedSourcesHelper.GetTablesForLinkedSourceId(externalTableRow.LinkedSourceId, unitOfWork);
-                tablesAndViewsByLinkedSourceIdCache.TryAdd(externalTableRow.LinkedSourceId.Value, tableAndViews);
+                if (!tablesAndViewsByLinkedSourceIdCache.TryGetValue(externalTableRow.LinkedSourceId.Value, out tableAndViews))
+                {
+                    tableAndViews = LinkedSourcesHelper.GetTablesForLinkedSourceId(externalTableRow.LinkedSourceId, unitOfWork);
+                    tablesAndViewsByLinkedSourceIdCache.TryAdd(externalTableRow.LinkedSourceId.Value, tableAndViews);
+                }
             }
 
             // For storage servers, a prefix match on the object location connects files or folders
