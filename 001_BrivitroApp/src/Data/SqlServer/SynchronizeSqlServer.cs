@@ -633,7 +633,7 @@ public class SynchronizeSqlServer : SynchronizeDatabaseQuery, ISynchronizeDataba
 
         SynonymsCache = synonyms;
 
-        synchronizationObjects = synchronizationObjects.Where(x => !x.Type.IsNullOrEmpty()).ToList();
+        synchronizationObjects.RemoveAll(x => x.Type.IsNullOrEmpty());
     }
 
     private List<LinkedSourceRow> GetLinkedServers()
