@@ -130,7 +130,7 @@ namespace Brivitro.App.Data.SsasMultidimensional
                                 // measure with no database name becomes "Cube.Measure" rather than
                                 // ".Cube.Measure". The result must equal the cube measure's
                                 // ExternalId in the cache.
-                                var columnIdParts = new[] { measureObject.ParentDatabase?.Name, measureObject.Parent?.Name, measureObject.Name }.Where(part => !string.IsNullOrEmpty(part)).ToArray();
+                                var columnIdParts = new[] { measureObject.ParentDatabase?.Name, measureObject.ParentCube?.Name, measureObject.Name }.Where(part => !string.IsNullOrEmpty(part)).ToArray();
                                 var columnId = string.Join(".", columnIdParts);
 
                                 cubeColumnRowsCache.TryGetValue(columnId, out ColumnRowSummary cubeColumn);
