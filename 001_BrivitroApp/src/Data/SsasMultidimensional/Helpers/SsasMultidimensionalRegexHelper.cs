@@ -12,11 +12,12 @@ namespace Brivitro.App.Data.SsasMultidimensional.Helpers
         #region Regex Patterns
 
        /// <summary>
-       /// The lazy Expression group runs to the first semicolon after AS. That means trailing
+       /// The lazy Expression group runs to the first semicolon after AS that is outside a quoted
+       /// string or a bracketed name. That means trailing
        /// properties such as DISPLAY_FOLDER end up inside Expression, which is why the property
        /// patterns below search the expression.
        /// </summary>
-       static readonly Regex commandScriptPattern = new Regex(@"(?is)CREATE\s+MEMBER\s+(?<Name>.+?)\s+AS\s+(?<Expression>.+?)\s*;", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Singleline);
+       static readonly Regex commandScriptPattern = new Regex(@"(?is)CREATE\s+MEMBER\s+(?<Name>.+?)\s+AS\s+(?<Expression>(?>'[^']*'|""[^""]*""|\[[^\]]*\]|[^;])+?)\s*;", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Singleline);
         static readonly Regex associatedMeasureGroupPattern = new Regex(@"ASSOCIATED_MEASURE_GROUP\s*=\s*'([^']*)'", RegexOptions.Compiled | RegexOptions.IgnoreCase);
         static readonly Regex displayFolderPattern = new Regex(@"DISPLAY_FOLDER\s*=\s*'([^']*)'", RegexOptions.Compiled | RegexOptions.IgnoreCase);
         /// <summary>
