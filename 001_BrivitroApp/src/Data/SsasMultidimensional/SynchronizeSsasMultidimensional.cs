@@ -460,7 +460,7 @@ namespace Brivitro.App.Data.SsasMultidimensional
                     {
                         if (string.IsNullOrEmpty(dataSource.ConnectionString))
                         {
-                            return result;
+                            continue;
                         }
 
                         // The connection string is parsed to find which stored database the data
