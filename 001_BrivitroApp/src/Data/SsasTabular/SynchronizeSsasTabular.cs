@@ -749,9 +749,10 @@ namespace Brivitro.App.Data.SsasTabular
             ConcurrentBag<DataProcessRow> dataProcessesList, CancellationToken cancellationToken)
         {
             // Captures the source name, the query text, and any optional third argument. The lazy
-            // Query group with Singleline lets the query span several lines. With two arguments,
-            // Query runs to the last ")" of the match.
-            var matchesNativeQuery = Regex.Matches(expression, @"Value\.NativeQuery\(#""(?<SourceName>.+?)"",\s*(?<Query>.+?)(?:,\s*(?<Parameter>.+))?\)",
+            // Query group with Singleline lets the query span several lines. A quoted query is read
+            // as one whole M string, commas included; otherwise, with two arguments, Query runs to
+            // the last ")" of the match.
+            var matchesNativeQuery = Regex.Matches(expression, @"Value\.NativeQuery\(#""(?<SourceName>.+?)"",\s*(?<Query>""(?:[^""]|"""")*""|.+?)(?:,\s*(?<Parameter>.+))?\)",
                             RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
             foreach (Match match in matchesNativeQuery)
