@@ -256,9 +256,12 @@ namespace Brivitro.App.Data.TableauReporting
                 return false;
             }
 
-            // Unlike the workbook and data source lookups, this has no fallback key for a missing
-            // project Id and reads flowRest.Project.Id directly.
-            if (!ProjectsWithTopLevelProjects.TryGetValue(flowRest.Project.Id,
+            // Like the workbook and data source lookups, a missing project Id uses the fixed key.
+            string projectId = string.IsNullOrEmpty(flowRest?.Project?.Id)
+                ? "BRIVITRO_SCHEMA_PERSONAL_SPACE"
+                : flowRest.Project.Id;
+
+            if (!ProjectsWithTopLevelProjects.TryGetValue(projectId,
                 out var topLevelProjectId))
             {
                 return false;
