@@ -55,7 +55,7 @@ namespace Brivitro.App.Data.TableauReporting
         {
             var dataProcessRow = new DataProcessRow(new SynchronizationDataProcessObject(dataset, "Default process"))
             {
-                LineageSource = LineageSource.Tableau
+                LineageSource = LineageSource.TableauReporting
             };
 
             var inDataFlow = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(sourceObject, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)), ManagingRowsEnum.ManagingRows.Add)
