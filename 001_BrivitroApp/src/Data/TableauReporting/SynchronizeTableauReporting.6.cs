@@ -257,7 +257,7 @@ internal partial class SynchronizeTableauReporting : SynchronizeDatabaseQuery, I
                     Source = UserTypeEnum.UserType.Human,
                     LineageSource = processRow.LineageSource,
                     InflowColumnType =
-                        SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.ReportColumn),
+                        SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.Column),
                     OutflowColumnType =
                         SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.ReportColumn)
                 };
