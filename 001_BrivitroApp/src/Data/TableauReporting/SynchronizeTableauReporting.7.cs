@@ -145,9 +145,8 @@ namespace Brivitro.App.Data.TableauReporting
                                     {
                                         // Only upstream columns that belong to the input table are
                                         // linked, because an output column can draw from several
-                                        // tables. This line assumes every upstream column carries
-                                        // a Table.
-                                        if (column.Table.Id == inflowTableDataset.ExternalId)
+                                        // tables. Upstream columns without a Table are skipped.
+                                        if (column.Table?.Id == inflowTableDataset.ExternalId)
                                         {
                                             var InflowFlow = new DataFlowRow(dataProcess, new Model.Data.DataLineage.SynchronizationDataFlowObject(inflowTableDataset,
                                                 FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
@@ -271,7 +270,7 @@ namespace Brivitro.App.Data.TableauReporting
                                             // first such field is used. This step reads
                                             // sysColumnIN.Id, so it depends on the system table
                                             // listing the upstream column.
-                                            var outputColumn = datasourceOutput.FieldsConnection.Nodes.Where(x => x.UpstreamColumnsConnection.Nodes.Any(y => y.Id == sysColumnIN.Id)).FirstOrDefault();
+                                            var outputColumn = sysColumnIN == null ? null : datasourceOutput.FieldsConnection.Nodes.Where(x => x.UpstreamColumnsConnection.Nodes.Any(y => y.Id == sysColumnIN.Id)).FirstOrDefault();
                                             if (outputColumn != null)
                                             {
                                                 var outflowColumn = outflowColumns.Where(x => x.ExternalId == outputColumn.Id).FirstOrDefault();
