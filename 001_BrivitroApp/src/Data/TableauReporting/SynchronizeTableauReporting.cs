@@ -303,11 +303,11 @@ namespace Brivitro.App.Data.TableauReporting
         private static string GetTopLevelProjectId(ProjectRest project, Dictionary<string, ProjectRest> projectLookup)
         {
             // The walk follows parents until it reaches an empty ParentProjectId. A parent Id
-            // missing from the lookup throws KeyNotFoundException, and a cycle in the parent links
-            // never ends.
-            while (!string.IsNullOrEmpty(project.ParentProjectId))
+            // missing from the lookup ends the walk at the last project found, and a cycle in the
+            // parent links never ends.
+            while (!string.IsNullOrEmpty(project.ParentProjectId) && projectLookup.TryGetValue(project.ParentProjectId, out var parent))
             {
-                project = projectLookup[project.ParentProjectId];
+                project = parent;
             }
             return project.Id;
         }
@@ -323,7 +323,7 @@ namespace Brivitro.App.Data.TableauReporting
             while (project != null && !string.IsNullOrEmpty(project.ParentProjectId))
             {
                 path.Add(project.Name);
-                // Unlike GetTopLevelProjectId, a missing parent does not throw here. The walk
+                // As in GetTopLevelProjectId, a missing parent does not throw here. This walk
                 // stops with project set to null, and a null name is then added, which string.Join
                 // writes as an empty segment. For example, "/EMEA/Monthly" results when EMEA's
                 // parent is unknown.
