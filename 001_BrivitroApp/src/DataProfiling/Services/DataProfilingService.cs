@@ -392,8 +392,9 @@ public class DataProfilingService : IDataProfilingService
 					column = unitOfWork.Column.AttachEntity(column);
 					column.Title = columnNavigationObject.Title;
 					column.Description = columnNavigationObject.Description;
+					column.ModifiedBy = LoginStrategy.GetUserName();
 					unitOfWork.Column.SetPropertiesModified(column,
-						column => column.Description, column => column.ModifiedBy);
+						column => column.Title, column => column.Description, column => column.ModifiedBy);
 					// Custom fields are copied onto the attached stub, after the description is
 					// marked modified.
 					DbContextMapperHelper.CopyCFsFromDesktop(column, columnNavigationObject.CustomFields);
