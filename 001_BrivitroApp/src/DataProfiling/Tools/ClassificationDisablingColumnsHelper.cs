@@ -37,7 +37,7 @@ namespace Brivitro.App.DataProfiling.Tools
                 customFieldContainer.RetrieveCustomFields(column);
 
                 if (customFieldContainer?.CustomFieldsData == null)
-                    return;
+                    continue;
 
                 var classificatorCustomFieldsWithData = customFieldContainer
                     ?.CustomFieldsData?.Where(x =>
