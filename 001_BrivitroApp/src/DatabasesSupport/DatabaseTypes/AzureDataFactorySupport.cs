@@ -149,8 +149,12 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                             apiClient2.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", bearerToken);
                             var url2 = new Uri($"https://management.azure.com/subscriptions/{subscriptionId}/resourcegroups/{rg.Name}/providers/Microsoft.DataFactory/factories?api-version=2018-06-01");
                             // Unlike GetStringAsync above, GetAsync does not throw on a
-                            // non-success status code. The body is read and parsed either way.
+                            // non-success status code. Such a group is skipped.
                             var response2 = await apiClient2.GetAsync(url2);
+                            if (!response2.IsSuccessStatusCode)
+                            {
+                                continue;
+                            }
                             dynamic results2 = JsonConvert.DeserializeObject(await response2.Content.ReadAsStringAsync());
                             // The null-conditional only guards a null results2. The value and
                             // Count lookups are resolved at run time against whatever JSON came
