@@ -86,7 +86,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
 
         public bool SupportsReadingExternalDependencies => databaseSupport.SupportsReadingExternalDependencies;
 
-        public bool SupportsReadingDefinitionsFromSeparateQueries => databaseSupport.SupportsReadingExternalDependencies;
+        public bool SupportsReadingDefinitionsFromSeparateQueries => databaseSupport.SupportsReadingDefinitionsFromSeparateQueries;
 
         public Image TypeImage => databaseSupport.TypeImage;
 
