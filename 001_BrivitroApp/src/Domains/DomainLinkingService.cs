@@ -59,6 +59,10 @@ namespace Brivitro.App.Domains
             }
 
             unitOfWork.Save();
+            RecalculationPermissionsService recalculationPermissionsService =
+                new RecalculationPermissionsService(concurrentUnitOfWorkFactory);
+            recalculationPermissionsService.RecalculateCacheForDomainsAndAreasAsync(CancellationToken.None);
+            recalculationPermissionsService.RecalculateCacheForDatabasesAsync(CancellationToken.None);
         }
 
         /// <summary>
