@@ -32,10 +32,9 @@ public class ErdNodeColumnManager : IErdNodeColumnManager
                 mappedColumns.Select(mappedColumn => mappedColumn.AreaId).Contains(erdNodeColumn.AreaId)
                 && mappedColumns.Select(mappedColumn => mappedColumn.ColumnId).Contains(erdNodeColumn.ColumnId)).ToList();
 
-            // A column is inserted when its area or its column id is absent from those loaded
-            // rows.
-            foreach (var column in mappedColumns.Where(mappedColumn => !existingColumns.Select(a => a.AreaId).Contains(mappedColumn.AreaId)
-                                                    || !existingColumns.Select(b => b.ColumnId).Contains(mappedColumn.ColumnId)).ToList())
+            // A column is inserted when no loaded row has both its area and its column id.
+            foreach (var column in mappedColumns.Where(mappedColumn => !existingColumns.Any(a => a.AreaId == mappedColumn.AreaId
+                                                    && a.ColumnId == mappedColumn.ColumnId)).ToList())
             {
                 unitOfWork.ErdNodeColumn.Insert(column);
             }
