@@ -53,12 +53,12 @@ namespace Brivitro.App.Erd.Services
 
                 // Reads stored nodes whose AreaId and TableId both occur among the incoming nodes.
                 var existingNodes = unitOfWork.ErdNode.Query().Where(node => mappedNodes.Select(mappedNode => mappedNode.AreaId).Contains(node.AreaId) &&
-                                                                             mappedNodes.Select(mappedNode => mappedNode.TableId).Contains(node.TableId));
+                                                                             mappedNodes.Select(mappedNode => mappedNode.TableId).Contains(node.TableId)).ToList();
 
-                // A mapped node is skipped only when its AreaId and its TableId each appear among
-                // the stored rows, not necessarily in the same row.
-                var newNodesToInsert = mappedNodes.Where(node => !existingNodes.Select(existingNode => existingNode.AreaId).Contains(node.AreaId)
-                                                                    || !existingNodes.Select(existingNode => existingNode.TableId).Contains(node.TableId));
+                // A mapped node is skipped only when a single stored row has both its AreaId and
+                // its TableId.
+                var newNodesToInsert = mappedNodes.Where(node => !existingNodes.Any(existingNode => existingNode.AreaId == node.AreaId
+                                                                    && existingNode.TableId == node.TableId));
                 unitOfWork.ErdNode.InsertRange(newNodesToInsert);
 
                 // Saving gives the inserted entities their generated NodeId, which the loop below
@@ -70,9 +70,11 @@ namespace Brivitro.App.Erd.Services
                 {
                     // This relies on mappedNodes[i] being the mapping of nodes[i], so both lists
                     // must keep the same order.
+                    var storedNode = existingNodes.FirstOrDefault(existingNode => existingNode.AreaId == mappedNodes[i].AreaId
+                                                                    && existingNode.TableId == mappedNodes[i].TableId);
                     foreach (var column in nodes[i].Columns)
                     {
-                        column.NodeId = mappedNodes[i].NodeId;
+                        column.NodeId = storedNode != null ? storedNode.NodeId : mappedNodes[i].NodeId;
                     }
                 }
             }
