@@ -308,7 +308,7 @@ namespace Brivitro.App.Forms.Lookups
                     columnProfiledDataObject.ColumnId, customFieldsSupport, columnDatabaseId, dataProfilingManagerService)
             { ValuesListMode = TopAllRandomEnum.GetStringValue(TopAllRandomEnum.TopAllRandom.All) };
             List<ClassificatorCustomField> classificatorFields = ClassificationDisablingColumnsHelper.ReturnClassificatorFields();
-            if (classificatorFields.IsFieldNotEmpty())
+            if (!classificatorFields.IsFieldNotEmpty())
             {
                 return;
             }
