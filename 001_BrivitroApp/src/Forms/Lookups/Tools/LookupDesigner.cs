@@ -393,7 +393,7 @@ namespace Brivitro.App.Forms.Lookups.Tools
                 // The comparison ignores case, so "Abc" and "abc" collide. The row matches itself,
                 // so a duplicate means a count above 1.
                 row.AlreadyExists = DataSourceValues.Where(x =>
-                    x.Value?.ToLower() == row.Value.ToLower()).Count() > 1;
+                    x.Value?.ToLower() == row.Value?.ToLower()).Count() > 1;
                 row.IsNameEmpty = string.IsNullOrEmpty(row.Value);
 
             }
