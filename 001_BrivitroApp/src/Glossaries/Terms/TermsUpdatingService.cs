@@ -98,11 +98,11 @@ namespace Brivitro.App.Glossaries.Terms
                 if (ids.IsListNullOrEmpty() || string.IsNullOrWhiteSpace(fieldName))
                     return;
 
-                // The workflow status column goes through its own bulk path, and only when the
-                // value is an int; all other fields are passed as strings with the first letter
+                // The workflow status column goes through the terms' own bulk path, and only when
+                // the value is an int; all other fields are passed as strings with the first letter
                 // upper-cased.
                 if (fieldName == WORKFLOW_STATUS_COLUMN_FIELDNAME && value is int workflowStatusId)
-                    unitOfWork.Domain.BulkCopyDomainWorkflowStatusIdUpdate(ids, workflowStatusId);
+                    unitOfWork.Term.BulkUpdateWorkflowStatusIdTerms(ids, workflowStatusId);
                 else
                     unitOfWork.Term.BulkUpdateTerms(ids, value?.ToString(), fieldName.FirstCharToUpper());
             }
