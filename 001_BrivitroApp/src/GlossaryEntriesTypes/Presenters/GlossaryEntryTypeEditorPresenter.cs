@@ -102,9 +102,9 @@ namespace Brivitro.App.GlossaryEntriesTypes.Presenters
             var result = generalMessageBoxesService.ShowQuestion(Strings.GlossaryEntryType_Ask_Save_Changes,
                 Strings.GlossaryEntryType_Ask_Save_Changes_Title, MessageBoxButtons.YesNoCancel, View).DialogResult;
 
-            // A Yes whose save fails validation still closes, discarding the input.
+            // A Yes whose save fails validation keeps the window open.
             if (result == DialogResult.Yes)
-                Save();
+                return Save();
             else if (result is DialogResult.Cancel or DialogResult.None)
                 return false;
 
