@@ -34,12 +34,12 @@ namespace Brivitro.App.GlossaryEntriesTypes.Services
                 .Where(x => x.RowState != Model.Enums.ManagingRowsEnum.ManagingRows.Deleted).ToList();
 
             // Case-insensitive: "Term" and "term" clash.
-            if (allEnteries.Any(t => t.Title.Equals(type.Title, StringComparison.OrdinalIgnoreCase)))
+            if (allEnteries.Any(t => t.Title?.Equals(type.Title, StringComparison.OrdinalIgnoreCase) == true))
             {
                 result.AddError(Consts.TITLE_FIELD, Strings.GlossaryEntryTypeValidation_Title_Must_Be_Unique, ErrorLevel.Error);
             }
 
-            if (allEnteries.Any(x => x.ListName.Equals(type.ListName, StringComparison.OrdinalIgnoreCase)))
+            if (allEnteries.Any(x => x.ListName?.Equals(type.ListName, StringComparison.OrdinalIgnoreCase) == true))
             {
                 result.AddError(Consts.LIST_NAME_FIELD, Strings.GlossaryEntryTypeValidation_List_Name_Must_Be_Unique, ErrorLevel.Error);
             }
