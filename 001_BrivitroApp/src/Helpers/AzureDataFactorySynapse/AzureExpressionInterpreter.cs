@@ -154,7 +154,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse {
             return functionName.ToLower() switch
             {
                 "concat" => ConcatenateArguments( arguments ),
-                "tolower" => arguments.Count > 0 ? arguments[ 0 ]?.ToString()?.ToLower() : originalExpression,
+                "tolower" => arguments.Count > 0 ? arguments[ 0 ]?.ToString()?.ToLower() : string.Empty,
                 "utcnow" => GetUtcNow( arguments ),
                 _ => originalExpression
             };
