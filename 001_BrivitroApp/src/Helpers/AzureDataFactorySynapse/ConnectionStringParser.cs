@@ -86,7 +86,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse
                 var builder = new MongoUrlBuilder(connectionString);
                 // A single-host URL fills Server. With several hosts, the first listed host is
                 // used.
-                var host = builder.Server?.Host ?? builder.Servers?.FirstOrDefault().Host;
+                var host = builder.Servers?.FirstOrDefault()?.Host;
                 return new AzureDatabaseConnectionDetails(host, builder.DatabaseName);
             }
             catch
