@@ -255,7 +255,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.Models
 
                             if (runEnvironment.ActivityRuns != null)
                             {
-                                var lookUpActivity = runEnvironment.ActivityRuns?.FirstOrDefault(x => x.ActivityType == "Lookup");
+                                var lookUpActivity = runEnvironment.ActivityRuns?.FirstOrDefault(x => x.ActivityType == "Lookup" && (string.IsNullOrEmpty(lookUpActivityName) || x.ActivityName == lookUpActivityName));
                                 if (lookUpActivity != null)
                                 {
                                     // The Lookup output is expanded into numbered items. Their
