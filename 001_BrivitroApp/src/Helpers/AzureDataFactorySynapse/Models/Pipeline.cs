@@ -231,10 +231,10 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.Models
 
                 if (switchActivityInner is Microsoft.Azure.Management.DataFactory.Models.SwitchActivity switchActivity)
                 {
-                    if (switchActivity.Cases == null || switchActivity.DefaultActivities == null)
+                    if (switchActivity.Cases == null)
                         continue;
 
-                    var switchDefaults = new List<Microsoft.Azure.Management.DataFactory.Models.Activity>(switchActivity.DefaultActivities);
+                    var switchDefaults = new List<Microsoft.Azure.Management.DataFactory.Models.Activity>(switchActivity.DefaultActivities ?? new List<Microsoft.Azure.Management.DataFactory.Models.Activity>());
                     var cases = new List<Microsoft.Azure.Management.DataFactory.Models.Activity>(switchActivity.Cases.SelectMany(el => el.Activities).ToList());
 
                     foreach (var activityInside in switchDefaults.Concat(cases))
@@ -247,10 +247,10 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.Models
 
                 var ifConditionActivity = activity as Microsoft.Azure.Management.DataFactory.Models.IfConditionActivity;
 
-                if (ifConditionActivity != null && ifConditionActivity.IfTrueActivities != null && ifConditionActivity.IfFalseActivities != null)
+                if (ifConditionActivity != null && ifConditionActivity.IfTrueActivities != null)
                 {
                     var ifTrueActivities = new List<Microsoft.Azure.Management.DataFactory.Models.Activity>(ifConditionActivity.IfTrueActivities);
-                    var ifFalseActivities = new List<Microsoft.Azure.Management.DataFactory.Models.Activity>(ifConditionActivity.IfFalseActivities);
+                    var ifFalseActivities = new List<Microsoft.Azure.Management.DataFactory.Models.Activity>(ifConditionActivity.IfFalseActivities ?? new List<Microsoft.Azure.Management.DataFactory.Models.Activity>());
 
                     foreach (var activityInside in ifTrueActivities.Concat(ifFalseActivities))
                     {
