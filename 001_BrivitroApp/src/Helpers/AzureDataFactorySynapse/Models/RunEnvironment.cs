@@ -119,12 +119,12 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.Models
             // The row numbers are 1-based and follow the array order.
             int counter = 1;
 
-            // Every array element is cast to JObject, so an array of scalars throws here.
-            foreach (JObject item in valueArray)
+            // An element that is not an object, such as a string or a number, adds no parameters.
+            foreach (JToken item in valueArray)
             {
                 Tuple<int, List<Parameter>> tuple = new Tuple<int, List<Parameter>>(counter, new List<Parameter>());
 
-                foreach (JProperty property in item.Properties())
+                foreach (JProperty property in (item as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
                 {
                     if (property.Value != null)
                     {
@@ -190,11 +190,11 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.Models
 
             int counter = 1;
 
-            foreach (JObject item in jsonArray)
+            foreach (JToken item in jsonArray)
             {
                 Tuple<int, List<Parameter>> tuple = new Tuple<int, List<Parameter>>(counter, new List<Parameter>());
 
-                foreach (JProperty property in item.Properties())
+                foreach (JProperty property in (item as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
                 {
                     if (property.Value != null)
                     {
