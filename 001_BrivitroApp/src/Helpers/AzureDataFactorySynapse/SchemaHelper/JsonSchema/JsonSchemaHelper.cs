@@ -29,8 +29,8 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.SchemaHelper.JsonSchema
         }
 
         /// <summary>
-        /// Shared by the JSON column classes. The "[]" suffix is tested first, and null, empty or
-        /// unknown types give Column.
+        /// Shared by the JSON column classes. A "[]" suffix gives List unless the map names the
+        /// type, as for "object[]", and null, empty or unknown types give Column.
         /// </summary>
         public static SharedObjectSubtypeEnum.ObjectSubtype GetObjectSubtype(string dataType)
         {
@@ -46,7 +46,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.SchemaHelper.JsonSchema
                 { "object", SharedObjectSubtypeEnum.ObjectSubtype.Object}
             };
 
-            if (dataType.EndsWith("[]"))
+            if (dataType.EndsWith("[]") && !subtypeMapping.ContainsKey(dataType))
             {
                 return SharedObjectSubtypeEnum.ObjectSubtype.List;
             }
