@@ -315,7 +315,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     new()
                     {
                         ExternalAttribute = "description",
-                        BrivitroField = "description",
+                        BrivitroField = "Description",
                         AttributeOrigin = (CatalogAttributeOriginEnum.ApacheAtlasCrawled)
                     },
                     new()
