@@ -100,7 +100,7 @@ internal class AvroModel : ICatalogServiceModel
                 ExternalServiceType = "avro",
                 IsImported = true,
                 AttributesMapping = AvroFixedattributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Enum
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.DataType
             }
         ];
     }
@@ -621,8 +621,8 @@ internal class AvroModel : ICatalogServiceModel
     ];
 
     /// <summary>
-    /// Has exactly the eight common attributes. Although this entry maps to the same object type as
-    /// avro_enum, it has no "symbols" attribute.
+    /// Has exactly the eight common attributes. Like avro_primitive, this entry maps to the data
+    /// type object type, and it has no "symbols" attribute.
     /// </summary>
     private static List<CatalogAttributesModel> AvroFixedattributes =>
     [        
