@@ -91,7 +91,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Databricks UC",
                     IsImported = true,
                     AttributesMapping = DatabricksViewColumnattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Schema
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column
                 }
 
             };
