@@ -25,8 +25,8 @@ internal class OracleModel : ICatalogServiceModel
     /// <summary>
     /// The collection expression builds a new list on every call. A caller can therefore reorder or
     /// edit the result without affecting later callers. ExternalTypeGuid is the identifying key.
-    /// ObjectTypeValue is not unique: Column is used by foreign key, parameter, index, view column
-    /// and table column, and Schema by schema, synonym, type and type attribute. Any lookup from
+    /// ObjectTypeValue is not unique: Column is used by foreign key, parameter, index, view column,
+    /// result set column and table column, and Schema by schema, synonym, type and type attribute. Any lookup from
     /// ObjectTypeValue back to an entry can return more than one match. IsImported is false for
     /// oracle_schema, oracle_synonym, oracle_type, oracle_type_attribute and oracle_synonym_source,
     /// and true for all the others.
@@ -142,7 +142,7 @@ internal class OracleModel : ICatalogServiceModel
                 IsImported = true,
                 ExternalServiceType = "Oracle",
                 AttributesMapping = OracleStoredProcedureResultSetColumnAttributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.StoredProcedureResultSet
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column
             },
 
             new() {
