@@ -176,7 +176,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     new CatalogAttributesModel
                     {
                         ExternalAttribute = "status",
-                        BrivitroField = nameof(CatalogModelHelper.PropertyProcedureStatusOptionName),
+                        BrivitroField = CatalogModelHelper.PropertyProcedureStatusOptionName,
                         AttributeOrigin = CatalogAttributeOriginEnum.Business,
                     },
                 ];
