@@ -77,7 +77,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
 					ExternalServiceType = "rdbms",
 					IsImported = true,
 					AttributesMapping = RdbmsTableattributes,
-					ObjectTypeValue = Shared.Enums.SharedObjectTypeEnum.ObjectType.Database
+					ObjectTypeValue = Shared.Enums.SharedObjectTypeEnum.ObjectType.Table
                 },
             };
 			// Returns six entries, one per type listed above, in the order they were written.
