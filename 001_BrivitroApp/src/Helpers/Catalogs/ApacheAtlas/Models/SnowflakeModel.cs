@@ -35,8 +35,8 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
         public List<CatalogModel> GetModel()
         {
             // Entries are in no particular order, neither by name nor by hierarchy.
-            // ObjectTypeValue is shared by many entries: 10 use Other, 3 use Database, and Column,
-            // Procedure and Function are each used twice. Only ExternalName and ExternalTypeGuid
+            // ObjectTypeValue is shared by many entries: 10 use Other, 3 use Database, 3 use
+            // Column, and Procedure is used twice. Only ExternalName and ExternalTypeGuid
             // tell the entries apart. ParentExternalTypeGuid is set on snowflake_view_query alone,
             // where it repeats the ExternalTypeGuid of snowflake_view as a literal. If the view's
             // identifier changes, that copy has to change with it. Every other entry, the column
@@ -65,7 +65,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Snowflake",
                     IsImported = true,
                     AttributesMapping = SnowflakeStreamColumnattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Function
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column
                 },
                 new CatalogModel
                 {
