@@ -86,7 +86,7 @@ namespace Brivitro.App.Helpers.Catalogs.AutomaticMapping.Models
                     ExternalServiceType = "rdbms",
                     IsImported = true,
                     AttributesMapping = RdbmsDbAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Table
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Database
                 },
             };
         }
