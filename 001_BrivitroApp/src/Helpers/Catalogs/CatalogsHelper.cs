@@ -63,9 +63,8 @@ public static class CatalogsHelper
     {
         var models = CatalogModelFromJson(databaseRow.Param1).ToList();
         var actualModels = GetNewCatalogModel(databaseRow, databaseType);
-        // Unlike the fresh path, this call has no null fallback, so an unsupported database type
-        // throws here.
-        var mainObjectType = CatalogModelImporterFactory.GetCatalogModelImporter(databaseType).GetMainObjectType(databaseRow);
+        // As in the fresh path, an unsupported database type has no importer and so no main object type.
+        var mainObjectType = CatalogModelImporterFactory.GetCatalogModelImporter(databaseType)?.GetMainObjectType(databaseRow);
 
         // The main object type is dropped from the stored list; the Purview importer also skips it
         // when building fresh models, so it does not come back.
