@@ -218,6 +218,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public int Length { get; }
         public bool Contains(DocumentPosition position) { return position != null && position.ToInt() >= Start.ToInt() && position.ToInt() <= End.ToInt(); }
         public SubDocument BeginUpdateDocument() { return null; }
+        public void EndUpdateDocument(SubDocument document) { }
     }
 
     public class CharacterPropertiesBase

@@ -186,6 +186,7 @@ namespace Brivitro.App.Helpers.Controls
 
                 wholeBodyFormatting.FontName = FontName;
                 documentUpdater.EndUpdateCharacters(wholeBodyFormatting);
+                Table.Range.EndUpdateDocument(documentUpdater);
             }
         }
 
@@ -370,6 +371,7 @@ namespace Brivitro.App.Helpers.Controls
             characters.HighlightColor = null;
             characters.ForeColor = isDarkTheme ? System.Drawing.Color.White : System.Drawing.Color.Black;
             document.EndUpdateCharacters(characters);
+            Table.Range.EndUpdateDocument(document);
         }
 
         /// <summary>
