@@ -374,8 +374,8 @@ namespace Brivitro.App.Helpers.Controls {
 
 		/// <summary>
 		/// A leading tab character is removed as a single character. Otherwise up to 4 leading
-		/// whitespace characters are removed. For example, "  x" loses 2 characters and "      x"
-		/// loses 4.
+		/// whitespace characters before the line's end are removed. For example, "  x" loses 2
+		/// characters and "      x" loses 4.
 		/// </summary>
 		void RemoveTabFromStart(Paragraph paragraph) {
 			string paragraphText = richEditServer.Document.GetText(paragraph.Range);
@@ -385,7 +385,7 @@ namespace Brivitro.App.Helpers.Controls {
 			} else {
 				int i = 0;
 				for (; i < TAB_REPLACEMENT_LENGTH && i < paragraphText.Length; i++) {
-					if (!char.IsWhiteSpace(paragraphText[i])) {
+					if (!char.IsWhiteSpace(paragraphText[i]) || paragraphText[i] == '\r' || paragraphText[i] == '\n') {
 						break;
 					}
 				}
