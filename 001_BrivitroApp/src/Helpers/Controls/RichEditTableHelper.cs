@@ -196,9 +196,9 @@ namespace Brivitro.App.Helpers.Controls
             string rtfForTable = GetRtfForTable(richEditControl, htmlUserControl);
             dataObject.SetData(RTF_FOR_TABLE_CLIPBOARD_FORMAT, rtfForTable);
 
-            Clipboard.Clear();
             try
             {
+                Clipboard.Clear();
                 // copy=true keeps the data after the app exits; setting is retried 5 times, 200 ms
                 // apart.
                 Clipboard.SetDataObject(dataObject, true, 5, 200);
@@ -208,7 +208,7 @@ namespace Brivitro.App.Helpers.Controls
                 GeneralMessageBoxesHandling.Show(
                     "The clipboard is currently inaccessible, likely due to its use by another application. Please ensure that no other programs are interacting with the clipboard and try again. If the issue persists, restarting the system may help to resolve the problem.",
                     "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Clipboard.Clear();
+                try { Clipboard.Clear(); } catch (ExternalException) { }
                 return false;
             }
             catch (Exception ex)
