@@ -148,14 +148,19 @@ namespace Brivitro.App.Helpers.FileImport
 
         private string GetFileLocation()
         {
-            // FTP keeps the full location. SFTP removes every occurrence of the connection's
-            // parent folder. For example, parent "/home/u" and "/home/u/in/a.csv" give "in/a.csv"
+            // FTP keeps the full location. SFTP removes the connection's parent folder when it
+            // prefixes the location. For example, parent "/home/u" and "/home/u/in/a.csv" give "in/a.csv"
             // after trimming leading slashes.
             var fileLocation = (ftpSftpFile.IsFromFtp
                 ? Location
-                : Location.Replace(ftpSftpClient.GetParentFolder(), ""));
+                : RemovePrefix(Location, ftpSftpClient.GetParentFolder()));
 
             return fileLocation.TrimStart('/');
+        }
+
+        private static string RemovePrefix(string value, string prefix)
+        {
+            return value.StartsWith(prefix, StringComparison.Ordinal) ? value.Substring(prefix.Length) : value;
         }
     }
 }
