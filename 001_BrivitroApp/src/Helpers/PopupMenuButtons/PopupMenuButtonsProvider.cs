@@ -357,7 +357,8 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                     if (support.Key != SharedObjectTypeEnum.ObjectType.Lookup || LookupsHelper.HasLicense)
                     {
                         var addBulkContainerButton = GetBulkAddObjectsButton(barManager, dbTreeNode, support.Key);
-                        bulkAddParentBarItem.AddItem(addBulkContainerButton);
+                        if (addBulkContainerButton != null)
+                            bulkAddParentBarItem.AddItem(addBulkContainerButton);
                     }
                 }
             }
@@ -2295,7 +2296,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
         public BarButtonItem GetDuplicateObjectButton(BarManager barManager, DBTreeNode dbTreeNode)
         {
             // Only domains and areas, as linkable containers, are meant to be duplicated.
-            if (dbTreeNode == null && !SharedObjectTypeEnum.IsLinkableContainer(dbTreeNode.ContainedObjectsObjectType))
+            if (dbTreeNode == null || !SharedObjectTypeEnum.IsLinkableContainer(dbTreeNode.ObjectType))
             {
                 return null;
             }
