@@ -290,12 +290,18 @@ namespace Brivitro.App.ImportDescriptions.Processing.DataToImport
 
                 // When a parent title is given, only entries whose ParentId matches one of the
                 // found parent ids survive; this is what resolves entries sharing a title and
-                // type. An empty result here falls through to the count checks and sets no error.
+                // type. An empty result here sets an error on the row.
                 foundEntries = foundEntries.Where(foundEntry => parentEntriesIds.Contains(foundEntry.ParentId)).ToList();
+
+                if (!foundEntries.Any())
+                {
+                    model.VerificationResult = Result.Error(nameof(model.ParentEntryTitle), "Entry not found under the given parent.");
+                    return;
+                }
             }
 
-            // Exactly one match fills the current description, custom fields and target id; zero
-            // matches after parent filtering leave the row with no id and no error.
+            // Exactly one match fills the current description, custom fields and target id; more
+            // than one match sets an error.
             if (foundEntries.Count == 1)
             {
                 var foundEntry = foundEntries.First();
