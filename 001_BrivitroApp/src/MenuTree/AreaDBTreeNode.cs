@@ -67,9 +67,8 @@ namespace Brivitro.App.MenuTree
         {
             get
             {
-                // Throws if Nodes is non-empty but holds no AreaDBTreeNode, since Max over an
-                // empty sequence throws.
-                return Nodes.Any() ? Nodes.Flatten(x => x.Nodes).OfType<AreaDBTreeNode>().Max(x => x.AreaLevel) - AreaLevel : 0;
+                // Returns 0 if Nodes is non-empty but holds no AreaDBTreeNode.
+                return Nodes.Any() ? Nodes.Flatten(x => x.Nodes).OfType<AreaDBTreeNode>().Select(x => x.AreaLevel - AreaLevel).DefaultIfEmpty(0).Max() : 0;
             }
         }
 
