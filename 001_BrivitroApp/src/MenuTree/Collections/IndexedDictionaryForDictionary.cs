@@ -19,9 +19,13 @@ namespace Brivitro.App.MenuTree.Collections
 		public Dictionary<int, Tobj> this[Tt key]
 		{
 			get => allMenuObjects[key];
-			// Assigning here replaces the inner dictionary without touching indexedByDB, so the
-			// objects indexed for the old dictionary stay reachable through TryGetIndexed.
-			set => allMenuObjects[key] = value;
+			// Assigning here drops the old dictionary's objects from indexedByDB and indexes the
+			// objects of the new dictionary.
+			set
+			{
+				Remove(key);
+				Add(key, value);
+			}
 		}
 
 		public ICollection<Tt> Keys => allMenuObjects.Keys;
