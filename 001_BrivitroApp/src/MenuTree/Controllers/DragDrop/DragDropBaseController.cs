@@ -1477,13 +1477,14 @@ namespace Brivitro.App.MenuTree.Controllers.DragDrop
                 try
                 {
                     // Moves the area with all its descendants, then applies the default status of
-                    // the target domain's class whether or not the workflows match.
+                    // the target domain's class when the workflows differ.
                     unitOfWork.Area.UpdateAreasDomain(areasIds, newDomainId);
                     updateOk = true;
                     _ = new RecalculationPermissionsService(StaticData.ConcurrentUnitOfWorkFactory)
                                 .RecalculateCacheForDomainsAndAreasWithAncestorsAsync(CancellationToken.None);
                     // update workflow statuses
-                    unitOfWork.Area.UpdateAreasWorkflowStatus(areasIds, defaultWorkflowStatus.WorkflowStatusId);
+                    if (!sameWorkflows)
+                        unitOfWork.Area.UpdateAreasWorkflowStatus(areasIds, defaultWorkflowStatus.WorkflowStatusId);
                 }
                 catch (Exception exc)
                 {
