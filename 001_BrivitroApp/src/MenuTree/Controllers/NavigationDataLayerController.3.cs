@@ -285,9 +285,9 @@ namespace Brivitro.App.MenuTree.Controllers
             containerNodes.Add(objectFolder);
             // The folder always goes into containerNodes. When containerNodes is not the
             // container's own Nodes collection, it is also attached to the container itself so
-            // that it shows in both places. containerNode is dereferenced here without a null
-            // check, even though the check above allows it to be null.
-            if (containerNode.Nodes != containerNodes)
+            // that it shows in both places. A null containerNode skips this step, as the check
+            // above allows it to be null.
+            if (containerNode != null && containerNode.Nodes != containerNodes)
                 containerNode.Nodes.Add(objectFolder);
         }
 
