@@ -215,10 +215,12 @@ namespace Brivitro.App.MenuTree.Controls
                     };
                     if (dataAreaNode != null && parentContainerId.HasValue)
                     {
-                        // The parent is found with FindAreaNode, which compares node Id rather
-                        // than ContainerId, so parentContainerId has to hold the Id of a node
-                        // under the folder.
-                        searchList = FindAreaNode(dataAreaNode, parentContainerId.Value)?.Nodes;
+                        // The parent is found with FindAreaNode, which compares the Id of area
+                        // nodes only, so a parent that is a domain, or an area of the same Id that
+                        // does not hold the node, leaves the search to the whole folder below.
+                        var foundUnderParent = FindAreaNode(FindAreaNode(dataAreaNode, parentContainerId.Value), id);
+                        if (foundUnderParent != null)
+                            return foundUnderParent;
                     }
 
                     if (searchList == null)
@@ -349,8 +351,8 @@ namespace Brivitro.App.MenuTree.Controls
                     return null;
                 }
 
-                // Unlike the check on the node itself, this accepts a child of any object type
-                // whose Id matches, and throws if more than one child matches.
+                // Like the check on the node itself, this accepts only an area child whose Id
+                // matches, and throws if more than one such child matches.
                 foundNode = folderNode.Nodes.SingleOrDefault(x =>
                 {
                     var dbNode = x != null ? x.ToDBTreeNode() : null;
@@ -358,7 +360,7 @@ namespace Brivitro.App.MenuTree.Controls
                     {
                         return false;
                     }
-                    return dbNode.Id == objectId;
+                    return dbNode.Id == objectId && dbNode.ObjectType == SharedObjectTypeEnum.ObjectType.Area;
                 });
 
                 if (foundNode != null) // if found - return
