@@ -659,14 +659,20 @@ public class MenuTreeList : TreeList
 		}
 		//to show wait form
 		var controlNeedsResumeDrawing = MetaselvaTixtorUserControl.SuspendDrawing();
-		LoadAndOpenNode(hitInfo.Node);
-		if (controlNeedsResumeDrawing)
+		try
 		{
-			MetaselvaTixtorUserControl.ResumeDrawing();
+			LoadAndOpenNode(hitInfo.Node);
 		}
-		if (!previousWaitFormVisibility)
+		finally
 		{
-			MetaselvaTixtorUserControl.SetWaitFormVisibility(false);
+			if (controlNeedsResumeDrawing)
+			{
+				MetaselvaTixtorUserControl.ResumeDrawing();
+			}
+			if (!previousWaitFormVisibility)
+			{
+				MetaselvaTixtorUserControl.SetWaitFormVisibility(false);
+			}
 		}
 		this.Focus();
 		this.owningDockPanel?.HideSliding();
