@@ -243,6 +243,9 @@ namespace Brivitro.App.NavigationControl
             // deleted.
             foreach (var entry in navigationHistoryEntries)
             {
+                if (entry?.NodeData == null)
+                    continue;
+
                 string nodeHashSet = $"{entry.NodeData.Id}_{entry.NodeData.Type.TypeToString()}";
                 if (deletedObjectsHashSet.Contains(nodeHashSet))
                 {
