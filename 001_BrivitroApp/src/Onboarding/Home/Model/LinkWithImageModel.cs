@@ -34,12 +34,10 @@ namespace Brivitro.App.Onboarding.Home.Model
                 {
                     // Strips an optional PNG data-URI prefix before decoding.
                     byte[] bytes = Convert.FromBase64String(Base64Image.Replace("data:image/png;base64,", ""));
-                    // The bitmap is returned after its stream is disposed, which GDI+ may later
-                    // need for decoding.
-                    using (var ms = new MemoryStream(bytes, 0, bytes.Length))
-                    {
-                        return Image.FromStream(ms, true);
-                    }
+                    // The stream stays open for the bitmap's lifetime, since GDI+ may later
+                    // need it for decoding.
+                    var ms = new MemoryStream(bytes, 0, bytes.Length);
+                    return Image.FromStream(ms, true);
                 }
                 catch (Exception)
                 {
