@@ -31,7 +31,7 @@ namespace Brivitro.App.Onboarding.Home.Support
                 {
                     ScrollParent(e, tablePanel);
                 }
-                else if (e.Delta < 0 && lastVisibleRowHandle.HasValue && gridView != null && gridView.IsRowVisible((int)lastVisibleRowHandle) == RowVisibleState.Visible)
+                else if (e.Delta < 0 && lastVisibleRowHandle.HasValue && gridView != null && (int)lastVisibleRowHandle == gridView.GetVisibleRowHandle(gridView.RowCount - 1) && gridView.IsRowVisible((int)lastVisibleRowHandle) == RowVisibleState.Visible)
                 {
                     // For negative delta at the end of the grid, scroll the parent
                     ScrollParent(e, tablePanel);
