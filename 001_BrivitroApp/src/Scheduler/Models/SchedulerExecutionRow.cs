@@ -42,7 +42,7 @@ namespace Brivitro.App.Scheduler.Models
 
         public SchedulerExecutionRow(Hangfire.Common.Job hangfireJob, Brivitro.Repository.EntityFrameworkModel.Models.Job repositoryJob)
         {
-            ExecutionId = repositoryJob.Id;
+            ExecutionId = repositoryJob?.Id ?? 0;
             // Only the first job argument is read as parameters; when it is not IParams, Type and
             // DatabaseId stay unset (-1).
             Parameters = hangfireJob?.Args[0] as IParams;
