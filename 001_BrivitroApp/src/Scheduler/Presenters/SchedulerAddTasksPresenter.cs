@@ -186,7 +186,7 @@ public sealed class SchedulerAddTasksPresenter : BasePresenter<ISchedulerAddTask
         // Only tasks whose validation result is ValidationSucceeded are saved; a task never
         // validated has a null ValidationResult and is skipped, so selection and configuration
         // alone do not schedule anything.
-        var parameters = models.SelectMany(x => x.SelectedTasks).ToList().Where(task => task.ValidationResult?.Data == ValidatorTaskState.ValidationSucceeded).ToList();
+        var parameters = models.Where(x => x.IsSelected).SelectMany(x => x.SelectedTasks).ToList().Where(task => task.ValidationResult?.Data == ValidatorTaskState.ValidationSucceeded).ToList();
         // Read without the flag passed during schedule validation; the wizard has already checked
         // the schedule, so Data is used directly here.
         var repeatability = taskSchedulePresenter.GetRepeatabilityModel(false).Data;
