@@ -275,8 +275,8 @@ public sealed class SchedulerNewJobPresenter : BasePresenter<ISchedulerNewJobVie
 
     private DatabaseRow ParseDatabaseRowFromCmdFileContent()
     {
-        // When adding, there is no stored command file to parse.
-        if (!View.IsEditing)
+        // When adding, or once the data source has changed, there is no stored command file to parse.
+        if (!View.IsEditing || schedulerCommandLineBasedJobParameters is null)
         {
             return null;
         }
@@ -342,7 +342,11 @@ public sealed class SchedulerNewJobPresenter : BasePresenter<ISchedulerNewJobVie
             // The data quality file is regenerated so the severity chosen in the view is written
             // into it. If generation fails, the existing file is kept and validation below
             // decides.
-            var refreshCmdFileResult = schedulerCommandFileService.Generate(ParseDatabaseRowFromCmdFileContent(), JobType.DataQuality, View.JobParameters);
+            var refreshCmdFileResult = schedulerCommandFileService.Generate(
+                this.schedulerCommandLineBasedJobParameters is null
+                    ? null
+                    : databaseRowFromCommandLineFileParser.Parse(this.schedulerCommandLineBasedJobParameters.FileName, this.schedulerCommandLineBasedJobParameters.FileContent),
+                JobType.DataQuality, View.JobParameters);
             if (!refreshCmdFileResult.IsFailure)
             {
                 taskRow.ParametersData.CommandLineBasedJobParameters = refreshCmdFileResult.Data;
@@ -377,13 +381,6 @@ public sealed class SchedulerNewJobPresenter : BasePresenter<ISchedulerNewJobVie
         }
 
         var jobExecutor = jobExecutorBuilder.Build();
-
-        // A new task with a cron expression returns false before Execute, so such a task is never
-        // registered when adding. Editing is not affected.
-        if (!string.IsNullOrEmpty(repeatabilityModel?.CronExpression) && !View.IsEditing)
-        {
-            return false;
-        }
 
         jobExecutor.Execute(schedulerHangfireRepositoryProvider);
         TaskAddedOrRefreshed = true;
