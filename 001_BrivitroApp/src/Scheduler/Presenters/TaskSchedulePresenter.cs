@@ -38,12 +38,18 @@ public class TaskSchedulePresenter : BasePresenter<ITaskScheduleView>, ITaskSche
             // One-time schedules and missing cron expressions return early, keeping the
             // placeholder text; an exception from the occurrence service also keeps it.
             if (repeatabilityModel is OneTimeRepeatabilityModel)
+            {
+                View.SetNextOccurrencesDescription(cronOccurrencesString);
                 return;
+            }
 
             var cronExpression = repeatabilityModel?.CronExpression;
 
             if (string.IsNullOrEmpty(cronExpression))
+            {
+                View.SetNextOccurrencesDescription(cronOccurrencesString);
                 return;
+            }
 
             // Shows the next 5 occurrences in the schedule's own time zone.
             cronOccurrencesString = cronOccurrencesService.PrintOccurrences(cronExpression, repeatabilityModel.TimeZoneInfo, 5);
