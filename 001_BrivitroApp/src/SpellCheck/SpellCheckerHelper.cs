@@ -106,9 +106,11 @@ namespace Brivitro.App.SpellCheck
                 spellChecker.SetSpellCheckerOptions(checkedControl, new OptionsSpelling());
             }
             
-            // Each call adds another handler that is never removed, so a checker initialised twice
-            // gets the culture set twice per change.
-            DictionaryChanged += (e) => { SetCultureInSpellCheck(spellChecker, e); };
+            // Each call adds another handler that is removed only when the checker is disposed, so a
+            // checker initialised twice gets the culture set twice per change.
+            DictionaryChangedHandler handler = (e) => { SetCultureInSpellCheck(spellChecker, e); };
+            DictionaryChanged += handler;
+            spellChecker.Disposed += (s, a) => { DictionaryChanged -= handler; };
         }
 
         public static void SetCultureInSpellCheck(SpellChecker spellChecker, CultureInfo e)
