@@ -154,6 +154,7 @@ namespace Brivitro.App
                     loginForm.OpenRecentPage(false, false);
                     if (loginForm.ShowDialog() == DialogResult.OK)
                     {
+                        await AfterLoginFormAsync();
                         ShowMainForm();
                     }
                 }
