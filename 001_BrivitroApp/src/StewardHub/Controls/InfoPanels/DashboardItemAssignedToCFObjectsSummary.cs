@@ -79,6 +79,7 @@ namespace Brivitro.App.StewardHub.Controls.InfoPanels
 						: row.ObjectType.TypeToString();
 					// The target screen receives the custom field id as text plus a tuple of
 					// object type and database id.
+					e.Handled = true;
 					await stewardHubNavigationController.OpenNodeParametrizedAsync(StewardHubNavigationNodeCodeEnum.NavigationNodeCode.UserCFAssignToObjects, customField.CustomFieldId.ToString(), (type, datbaseId));
 				}
 				// Marking the event handled keeps the hyperlink editor from opening the link text

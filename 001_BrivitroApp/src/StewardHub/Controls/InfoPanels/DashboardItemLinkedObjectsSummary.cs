@@ -83,6 +83,7 @@ namespace Brivitro.App.StewardHub.Controls.InfoPanels
                     // source alone; other rows pass their type name as the filter.
                     string selectedObjectType = focusedObjectRow.ObjectType == Shared.Enums.SharedObjectTypeEnum.ObjectType.Repository
                             || focusedObjectRow.ObjectType == Shared.Enums.SharedObjectTypeEnum.ObjectType.Database ? string.Empty : focusedObjectRow.ObjectType.TypeToString();
+                    e.Handled = true;
                     await stewardHubNavigationController.OpenNodeParametrizedAsync(linkArea, (selectedObjectType, selectedDatabaseId));
                 }
 

@@ -81,6 +81,7 @@ namespace Brivitro.App.StewardHub.Controls.InfoPanels
                     // database id alone.
                     string selectedObjectType = focusedObjectRow.ObjectType == Shared.Enums.SharedObjectTypeEnum.ObjectType.Repository
                             || focusedObjectRow.ObjectType == Shared.Enums.SharedObjectTypeEnum.ObjectType.Database ? string.Empty : focusedObjectRow.ObjectType.TypeToString();
+                    e.Handled = true;
                     await stewardHubNavigationController.OpenNodeParametrizedAsync(linkArea, (selectedObjectType, selectedDatabaseId));
                 }
 
@@ -114,6 +115,7 @@ namespace Brivitro.App.StewardHub.Controls.InfoPanels
                     int selectedDatabaseId = focusedObjectRow.DatabaseId;
                     string selectedObjectType = focusedObjectRow.ObjectType == Shared.Enums.SharedObjectTypeEnum.ObjectType.Repository
                             || focusedObjectRow.ObjectType == Shared.Enums.SharedObjectTypeEnum.ObjectType.Database ? string.Empty : focusedObjectRow.ObjectType.TypeToString();
+                    e.Handled = true;
                     await stewardHubNavigationController.OpenNodeParametrizedAsync(linkArea, (selectedObjectType, selectedDatabaseId));
                 }
 
