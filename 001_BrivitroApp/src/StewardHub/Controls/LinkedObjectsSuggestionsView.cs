@@ -339,6 +339,7 @@ namespace Brivitro.App.StewardHub.Controls
                 }
 
                 GridView.GridControl.EndUpdate();
+                GridView.RefreshData();
                 SetSelectionCounterLabel();
             }
             catch
