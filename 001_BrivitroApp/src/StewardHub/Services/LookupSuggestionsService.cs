@@ -25,6 +25,6 @@ public class LookupSuggestionsService : ILookupSuggestionsService
 
         // The first percentage is unrecognized over total and the second is approved over
         // unrecognized, truncated by the int cast.
-        return new StewardHubProgressData("Lookups suggestions", (int)(1.0f * unrecognized / total * 100), "Progress", $"{unrecognized}/{total}", (int)(1.0f * approved / unrecognized * 100), "Approved/Rejected", $"{approved}/{rejected}", "Review suggestions");
+        return new StewardHubProgressData("Lookups suggestions", total == 0 ? 0 : (int)(1.0f * unrecognized / total * 100), "Progress", $"{unrecognized}/{total}", unrecognized == 0 ? 0 : (int)(1.0f * approved / unrecognized * 100), "Approved/Rejected", $"{approved}/{rejected}", "Review suggestions");
     }
 }
