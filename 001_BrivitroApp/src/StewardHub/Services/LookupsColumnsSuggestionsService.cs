@@ -23,8 +23,8 @@ public class LookupsColumnsSuggestionsService : ILookupsColumnsSuggestionsServic
         // Rejected is derived rather than read, e.g. 40 unrecognized with 30 approved gives 10
         // rejected.
         int rejected = unrecognized - approved;
-        // Float division means an empty total or an empty unrecognized count yields NaN or
-        // infinity before the int cast.
-        return new StewardHubProgressData("Lookup column links suggestions", (int)(1.0f * unrecognized / total * 100), "Progress", $"{unrecognized}/{total}", (int)(1.0f * approved / unrecognized * 100), "Approved/Rejected", $"{approved}/{rejected}", "Review suggestions");
+        // An empty total or an empty unrecognized count gives a zero percentage rather than
+        // NaN or infinity before the int cast.
+        return new StewardHubProgressData("Lookup column links suggestions", total == 0 ? 0 : (int)(1.0f * unrecognized / total * 100), "Progress", $"{unrecognized}/{total}", unrecognized == 0 ? 0 : (int)(1.0f * approved / unrecognized * 100), "Approved/Rejected", $"{approved}/{rejected}", "Review suggestions");
     }
 }
