@@ -22,7 +22,7 @@ public class LookupsTermsSuggestionsService : ILookupsTermsSuggestionsService
         int approved = result[2];
         // Rejected comes from reviewed minus approved, e.g. 20 reviewed and 5 approved gives 15.
         int rejected = unrecognized - approved;
-        // Percentages go through float, e.g. 20 of 80 gives 25; zero denominators are not guarded.
-        return new StewardHubProgressData("Lookup term links suggestions", (int)(1.0f * unrecognized / total * 100), "Progress", $"{unrecognized}/{total}", (int)(1.0f * approved / unrecognized * 100), "Approved/Rejected", $"{approved}/{rejected}", "Review suggestions");
+        // Percentages go through float, e.g. 20 of 80 gives 25; a zero denominator gives 0.
+        return new StewardHubProgressData("Lookup term links suggestions", total == 0 ? 0 : (int)(1.0f * unrecognized / total * 100), "Progress", $"{unrecognized}/{total}", unrecognized == 0 ? 0 : (int)(1.0f * approved / unrecognized * 100), "Approved/Rejected", $"{approved}/{rejected}", "Review suggestions");
     }
 }
