@@ -37,12 +37,12 @@ public class StewardHubReloadService : IStewardHubReloadService
         var t4 = unitOfWork4.Value.StewardHub.LookupsTermsSuggestions.LoadLookupsTermLinkDetailsSuggestionsAsync(cancellationToken);
 
         using var unitOfWork5 = concurrentUnitOfWorkFactory.Create();
-        // This load's task is neither stored nor awaited, so its completion and errors are not
+        // This load's task is stored and awaited with the others, so its completion and errors are
         // observed by WhenAll.
-        unitOfWork5.Value.StewardHub.PrimaryKeySuggestionsRepository.LoadPrimaryDetailsSuggestionsAsync(cancellationToken);
+        var t5 = unitOfWork5.Value.StewardHub.PrimaryKeySuggestionsRepository.LoadPrimaryDetailsSuggestionsAsync(cancellationToken);
 
         // The using declarations dispose the units of work only when the method ends, after the
         // awaited loads finish.
-        await Task.WhenAll(t1, t2, t3, t4);
+        await Task.WhenAll(t1, t2, t3, t4, t5);
     }
 }
