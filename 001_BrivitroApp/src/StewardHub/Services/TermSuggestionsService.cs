@@ -23,8 +23,8 @@ public class TermSuggestionsService : ITermSuggestionsService
         // Rejected is derived, e.g. 50 unrecognized and 35 approved gives 15.
         int rejected = unrecognized - approved;
 
-        // Float percentages, e.g. 50 of 200 gives 25; a zero total or zero reviewed count is not
-        // guarded.
-        return new StewardHubProgressData("Term suggestions", (int)(1.0f * unrecognized / total * 100), "Progress", $"{unrecognized}/{total}", (int)(1.0f * approved / unrecognized * 100), "Approved/Rejected", $"{approved}/{rejected}", "Review suggestions");
+        // Float percentages, e.g. 50 of 200 gives 25; a zero total or zero reviewed count gives
+        // 0.
+        return new StewardHubProgressData("Term suggestions", total == 0 ? 0 : (int)(1.0f * unrecognized / total * 100), "Progress", $"{unrecognized}/{total}", unrecognized == 0 ? 0 : (int)(1.0f * approved / unrecognized * 100), "Approved/Rejected", $"{approved}/{rejected}", "Review suggestions");
     }
 }
