@@ -60,6 +60,8 @@ namespace Brivitro.App.Tools
                         owner: grid?.GridControl?.FindForm()).DialogResult != DialogResult.Yes)
                     {
                         CellSelector.SelectCells(selectedCells, grid);
+                        e.SuppressKeyPress = true;
+                        e.Handled = true;
                         return;
                     }
                 }
@@ -68,6 +70,8 @@ namespace Brivitro.App.Tools
                     // Declining the generic count confirmation also leaves the values untouched
                     // and restores the selection.
                     CellSelector.SelectCells(selectedCells, grid);
+                    e.SuppressKeyPress = true;
+                    e.Handled = true;
                     return;
                 }
                 SetValues(grid, value, editableCells, hasSingleValue);
