@@ -36,6 +36,8 @@ namespace Brivitro.App.Tools
                 if (!ShowDialog(selectedRowsWithChangedValues, value))
                 {
                     CellSelector.SelectCells(selectedCells, grid); // select boxes again as pressing escape unselects them
+                    e.SuppressKeyPress = true;
+                    e.Handled = true;
                     return;
                 }
 
