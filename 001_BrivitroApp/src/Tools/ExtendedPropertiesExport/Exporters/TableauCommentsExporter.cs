@@ -67,6 +67,7 @@ namespace Brivitro.App.Tools.ExtendedPropertiesExport.Exporters
                             id
                             name
                             luid
+                            connectionType
                             columns {{
                                 id
                                 name
