@@ -139,11 +139,11 @@ namespace Brivitro.App.Tools.MessageBoxes
         }
 
         /// <summary>
-        /// Passing no owner throws, since ResolveOwner rejects null.
+        /// Passing no owner handles the exception without an owner form.
         /// </summary>
         public HandlingResult Handle(Exception exception, string prefixMessage = null, IBaseView owner = null)
         {
-            return GeneralExceptionHandling.Handle(exception, prefixMessage, owner: ResolveOwner(owner));
+            return GeneralExceptionHandling.Handle(exception, prefixMessage, owner: owner == null ? null : ResolveOwner(owner));
         }
 
         public GeneralMessageBoxesHandling.HandlingDialogResult ShowCustom(string message, string title, MessageBoxButtons messageBoxButtons, MessageBoxIcon messageBoxIcon, string details = null, int numberOfSelectedButton = 1, IBaseView owner = null, string messageSimple = null, MessageBoxParameters parameters = null)
