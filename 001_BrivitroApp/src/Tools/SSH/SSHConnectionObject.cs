@@ -29,7 +29,7 @@ namespace Brivitro.App.Tools.SSH
         {
             // Reopening always tears down the previous tunnel first, so one object never holds two
             // live clients or forwarded ports.
-            if (Client?.IsConnected ?? false)
+            if (Client != null || Port != null)
             {
                 CloseSSHConnection();
             }
