@@ -27,7 +27,13 @@ public static class ClipboardSupport
                 INACCESSIBLE_CLIPBOARD_TEXT,
                 "Error",
                 icon: MessageBoxIcon.Error);
-            Clipboard.Clear();
+            try
+            {
+                Clipboard.Clear();
+            }
+            catch (ExternalException)
+            {
+            }
         }
         catch (Exception ex)
         {
