@@ -45,6 +45,21 @@ namespace Brivitro.App.UserControls
         }
 
         /// <summary>
+        /// Gives the zero-based line of the end of the text, counted the same way as
+        /// GetCursorLine. It is -1 when that chain is null.
+        /// </summary>
+        private static int GetLastLine(object sender)
+        {
+            MemoEdit memoEdit = GetMemoEdit(sender);
+            var textBoxMaskBox = FindTextBoxMaskBox(memoEdit);
+            int end = memoEdit?.Text?.Length ?? -1;
+            if (textBoxMaskBox == null)
+                return memoEdit?.MaskBox?.GetLineFromCharIndex(end) ?? -1;
+            else
+                return textBoxMaskBox.GetLineFromCharIndex(end);
+        }
+
+        /// <summary>
         /// Returns the first TextBox child, or null when none exists.
         /// </summary>
         private static TextBox FindTextBoxMaskBox(MemoEdit edit)
@@ -115,8 +130,8 @@ namespace Brivitro.App.UserControls
         }
 
         /// <summary>
-        /// Mid-text Down is left to the editor. Example: "a\r\nb" has two Lines, so the caret on
-        /// line 1 counts as the bottom.
+        /// Mid-text Down is left to the editor. Example: "a\r\nb" ends on line 1, so the caret on
+        /// line 1 counts as the bottom; a word-wrapped line counts as the lines it shows.
         /// </summary>
         void ProcessDownKey(object sender, KeyEventArgs e)
         {
@@ -133,7 +148,7 @@ namespace Brivitro.App.UserControls
                     e.Handled = true;
                 }
                 else if (string.IsNullOrEmpty(edit?.Text)
-                    || GetCursorLine(sender) == edit?.Lines?.Length - 1)
+                    || GetCursorLine(sender) == GetLastLine(sender))
                 {//return if bottom
                     ProcessToNewRowOnKeyDown(sender);
                     e.Handled = true;
