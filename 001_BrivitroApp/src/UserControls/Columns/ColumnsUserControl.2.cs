@@ -487,10 +487,9 @@ namespace Brivitro.App.UserControls.Columns
             // The displayed custom field name is turned back into its id before the row is
             // flagged, so the saved value is the id.
             CustomFieldsParser.ParseDisplayedNameToIdForUserCF(tableColumnsGridView, e);
-            // The focused row is flagged as modified, so an edit reaching this handler from any
-            // other row flags the wrong row.
+            // The row whose cell changed is flagged as modified; non-data rows are skipped.
             SetParentTabPageAsModified();
-            (tableColumnsGridView.GetFocusedRow() as ColumnRow).SetModified();
+            (tableColumnsGridView.GetRow(e.RowHandle) as ColumnRow)?.SetModified();
         }
     }
 }
