@@ -84,6 +84,7 @@ public class DataFlowGenerator
                         if (cancellationToken.IsCancellationRequested)
                         {
                             state.Break();
+                            return;
                         }
                         var startDatetime = DateTime.Now;
                         try
