@@ -389,7 +389,7 @@ public partial class DataFlowRowGenerator
 
         // The OUTPUT INTO target matched no documented table, so a declared table variable with
         // that name receives the lineage.
-        if (outputTables.Count == 0 && output != null)
+        if (outputTables.Count == 0 && output != null && intoTable != null)
         {
             var declaration = declarations.Where(x => x.Name == intoTable.Name).FirstOrDefault();
 
