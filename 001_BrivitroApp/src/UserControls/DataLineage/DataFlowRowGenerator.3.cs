@@ -278,7 +278,7 @@ public partial class DataFlowRowGenerator {
                     parsedColumn: parsedColumn,
                     orderedColumnsForObject: orderedColumnLevelObjects, 
                     outputObjectColumnIndex: ref currentColumnIndex,
-                    columnIndex: i,
+                    columnIndex: j,
                     recursionLevel: recursionLevel + 1,
                     namePriority: false));
             }
