@@ -317,6 +317,7 @@ namespace Brivitro.App.UserControls.DataLineage
             {
                 foreach (var table in tables)
                 {
+                    if (databaseToSearch == null) break;
                     var tableWrapper = new ParserTableWrapper(table, sqlLanguage.ShouldTreatSchemaAsDatabase());
                     var tableObject = DataLineageCache.GetTableObject(databaseToSearch.DatabaseId,
                         tableWrapper.Name,
@@ -428,7 +429,7 @@ namespace Brivitro.App.UserControls.DataLineage
                     // A function over a single star argument, such as fun(t.*), must not narrow
                     // the star to one index, so the positional filter is cleared for that
                     // recursion and all star columns flow into the function.
-                    var addParentColumn = column.IsFunction && column.Source.Columns.Count == 1 && column.Source.Columns[0].IsStar;
+                    var addParentColumn = column.IsFunction && column.Source?.Columns?.Count == 1 && column.Source.Columns[0].IsStar;
                     var recursiveContext =
                         (inputContext with
                         {
