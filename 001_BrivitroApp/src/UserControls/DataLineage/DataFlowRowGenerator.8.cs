@@ -294,7 +294,7 @@ namespace Brivitro.App.UserControls.DataLineage
 
             // The database id falls back to the current database and then to 0 when neither is
             // known.
-            var foundObject = DataLineageCache.GetTableObject(foundDatabase?.Id ?? DatabaseRow?.Id ?? 0,
+            var foundObject = DataLineageCache.GetTableObject(foundDatabase?.DatabaseId ?? DatabaseRow?.Id ?? 0,
                                        tableName,
                                        tableSchema,
                                        SearchingOptions.DefaultSchema,
