@@ -160,6 +160,7 @@ namespace Brivitro.App.UserControls.DataLineage
                     catched = ex;
                 }
             });
+            thread.IsBackground = true;
             thread.Start();
 
             var stopwatch = new System.Diagnostics.Stopwatch();
