@@ -392,7 +392,7 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
             // lineage instead of failing.
             if (correspondingProcessesWithValuesCount > 1 || (correspondingProcessesWithValuesCount == 1
                 && !string.IsNullOrWhiteSpace(propertySelector(dataObject))
-                && correspondingProcesses.First() != propertySelector(dataObject)))
+                && correspondingProcesses.First(obj => !string.IsNullOrWhiteSpace(obj)) != propertySelector(dataObject)))
             {
                 propertyErrorObject?.SetError(propertyName, propertyName + " is ambiguously defined in Data Lineage. Check if external id and other process properties are consistent", ErrorType.Critical);
                 isValid = false;
@@ -404,9 +404,9 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
             }
             else
             {
-                // Takes the first matching lineage value, which can be blank when an earlier
-                // lineage row left it empty; a null is never copied over what the row already has.
-                var valueToCopy = correspondingProcesses.FirstOrDefault();
+                // Takes the first non-blank matching lineage value; a null is never copied over
+                // what the row already has.
+                var valueToCopy = correspondingProcesses.FirstOrDefault(obj => !string.IsNullOrWhiteSpace(obj));
                 if (valueToCopy != null)
                     propertySetter(dataObject, valueToCopy);
             }
@@ -442,7 +442,7 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
             {
                 // Unlike the required case, this overwrites a value the row already has, because
                 // the lineage value wins when exactly one is defined.
-                var valueToCopy = correspondingProcesses.FirstOrDefault();
+                var valueToCopy = correspondingProcesses.FirstOrDefault(obj => !string.IsNullOrWhiteSpace(obj));
                 if (valueToCopy != null)
                     propertySetter(dataObject, valueToCopy);
             }
