@@ -180,11 +180,12 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
             // A missing object or column is reported on the column-name cell, because the match
             // needs schema, name, type and column name together.
             string propertyName = nameof(ImportTablesForeignKeysColumnsModel.ForeignColumnName);
-            var column = columnsData.FirstOrDefault(x =>
+            var column = columnsData.Where(x =>
                 x.ObjectSchema == dataObject.ForeignTableSchema
                 && x.ObjectName == dataObject.ForeignTableName
                 && x.ObjectObjectType == dataObject.ForeignTableObjectType
-                && x.ColumnName == dataObject.ForeignColumnName);
+                && x.ColumnName == dataObject.ForeignColumnName)
+                .OrderByDescending(x => x.ColumnPath == dataObject.ForeignColumnPath).FirstOrDefault();
 
             if (column == null)
             {
@@ -206,11 +207,12 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
         private static bool ValidatePrimaryObject(ImportTablesForeignKeysColumnsModel dataObject, List<ImportColumnsModel> columnsData)
         {
             string propertyName = nameof(ImportTablesForeignKeysColumnsModel.PrimaryColumnName);
-            var column = columnsData.FirstOrDefault(x =>
+            var column = columnsData.Where(x =>
                 x.ObjectSchema == dataObject.PrimaryTableSchema
                 && x.ObjectName == dataObject.PrimaryTableName
                 && x.ObjectObjectType == dataObject.PrimaryTableObjectType
-                && x.ColumnName == dataObject.PrimaryColumnName);
+                && x.ColumnName == dataObject.PrimaryColumnName)
+                .OrderByDescending(x => x.ColumnPath == dataObject.PrimaryColumnPath).FirstOrDefault();
 
             if (column == null)
             {

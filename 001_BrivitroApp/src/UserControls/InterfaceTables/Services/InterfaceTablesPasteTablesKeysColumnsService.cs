@@ -229,11 +229,12 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
             var modelError = dataObject as IPropertyErrors;
 
             string propertyName = "ColumnName";
-            var column = columnsData.FirstOrDefault(x =>
+            var column = columnsData.Where(x =>
                 x.ObjectSchema == dataObject.TableSchema
                 && x.ObjectName == dataObject.TableName
                 && x.ObjectObjectType == dataObject.TableObjectType
-                && x.ColumnName == dataObject.ColumnName);
+                && x.ColumnName == dataObject.ColumnName)
+                .OrderByDescending(x => x.ColumnPath == dataObject.ColumnPath).FirstOrDefault();
 
             if (column == null)
             {
