@@ -659,18 +659,16 @@ namespace Brivitro.App.UserControls.LookupValues
         /// </summary>
         public void AfterRowsDeleted()
         {
-            // ToDictionary throws if two rows share an Id, for example two unsaved rows both with
-            // Id 0.
-            var lookupValuesRowsDictionary = lookupValuesRows.ToDictionary(x => x.Id);
+            // Rows are copied as a list, so several unsaved rows sharing an Id such as 0 are allowed.
+            var lookupValuesRowsDictionary = lookupValuesRows.ToList();
 
             foreach (var deletedRow in DeletedRows)
             {
-                lookupValuesRowsDictionary.Remove(deletedRow);
+                lookupValuesRowsDictionary.RemoveAll(x => x.Id == deletedRow);
             }
 
-            // Row order follows the dictionary, which is not guaranteed to match the previous list
-            // order.
-            lookupValuesRows = new BindingList<LookupValueRow>(lookupValuesRowsDictionary.Values.ToArray());
+            // Row order follows the previous list order.
+            lookupValuesRows = new BindingList<LookupValueRow>(lookupValuesRowsDictionary.ToArray());
             AfterSettingDataSource();
         }
 
