@@ -221,8 +221,8 @@ namespace Brivitro.App.UserControls.OverriddenControls
         }
 
         /// <summary>
-        /// One image per data source item, in the same order. An empty Type gets a blank 16x16
-        /// bitmap so later images keep their positions.
+        /// One image per data source item, in the same order. An empty Type, or one whose icon
+        /// cannot be found, gets a blank 16x16 bitmap so later images keep their positions.
         /// </summary>
         public void SetupImageCollection()
         {
@@ -242,16 +242,25 @@ namespace Brivitro.App.UserControls.OverriddenControls
                     }
                     else
                     {
-                        var icon = String.IsNullOrEmpty(i.Type)
-                           ? new Bitmap(16, 16)
-                           : IconsSupport.GetDatabaseIconByName16(SharedDatabaseTypeEnum.StringToType(i.Type), i.ObjectTypeEnum);
+                        Image icon;
+                        try
+                        {
+                            icon = String.IsNullOrEmpty(i.Type)
+                               ? new Bitmap(16, 16)
+                               : IconsSupport.GetDatabaseIconByName16(SharedDatabaseTypeEnum.StringToType(i.Type), i.ObjectTypeEnum);
+                        }
+                        catch
+                        {
+                            // blank icon for custom types keeps later images in position
+                            icon = new Bitmap(16, 16);
+                        }
                         imageCollection.AddImage(icon);
                     }
                 }
             }
             catch
             {
-                // no icons for custom types
+                // ignored
             }
             finally
             {
