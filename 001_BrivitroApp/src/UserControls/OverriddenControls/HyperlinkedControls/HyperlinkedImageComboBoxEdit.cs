@@ -91,8 +91,9 @@ namespace Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls
         protected override void UpdateMenu()
         {
             // GetNodeData returns null for values that are neither documentation nor domain
-            // objects; reading Type from it then throws.
-            var isOpenInWebSupported = ObjectTypeHelper.GetUISupport(GetNodeData().Type)?.IsOpenInWebSupported ?? false;
+            // objects; open-in-web is then not supported.
+            var nodeData = GetNodeData();
+            var isOpenInWebSupported = nodeData != null && (ObjectTypeHelper.GetUISupport(nodeData.Type)?.IsOpenInWebSupported ?? false);
             var isOpenInWebButtonVisible = OpenInPortalProperties.OpenInPortalEnabled & isOpenInWebSupported;
             // The item is looked up by its caption, so this string must match the caption
             // HyperlinkPopupHelper gives the open-in-web button.
