@@ -238,9 +238,9 @@ namespace Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls
 
         protected override void UpdateMenu()
         {
-            // With no node value NodeForJiraEdit is null and this line throws before the menu is
-            // updated.
-            var isOpenInWebSupported = ObjectTypeHelper.GetUISupport(NodeForJiraEdit.NodeData.Type)?.IsOpenInWebSupported ?? false;
+            // With no node value NodeForJiraEdit is null and open in web is treated as
+            // unsupported.
+            var isOpenInWebSupported = NodeForJiraEdit != null && (ObjectTypeHelper.GetUISupport(NodeForJiraEdit.NodeData.Type)?.IsOpenInWebSupported ?? false);
             var isOpenInWebButtonVisible = OpenInPortalProperties.OpenInPortalEnabled & isOpenInWebSupported;
             Menu.Items["Open in Brivitro Portal"].Visible = isOpenInWebButtonVisible;
             base.UpdateMenu();
