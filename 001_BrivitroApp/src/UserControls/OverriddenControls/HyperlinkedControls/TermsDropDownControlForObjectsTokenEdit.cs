@@ -28,9 +28,9 @@ namespace Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls
                                     .OrderBy(x => x.DisplayText).ToList();
             var allAreas = domains.Where(x => x.NodeData.Type == SharedObjectTypeEnum.ObjectType.Area)
                                   .OrderBy(x => x.DisplayText).ToList();
-            // The edit value must be a List of NodeData; any other value gives null here and the
-            // Contains calls below then throw.
-            var selectedObjects = OwnerEdit.EditValue as List<NodeData>;
+            // The edit value must be a List of NodeData; any other value is treated as an empty
+            // selection.
+            var selectedObjects = OwnerEdit.EditValue as List<NodeData> ?? new List<NodeData>();
             foreach (var domain in allDomains)
             {
                 // Each area is added right after its own domain, so areas whose container is not a
