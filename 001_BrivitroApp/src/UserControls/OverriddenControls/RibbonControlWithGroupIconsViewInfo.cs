@@ -49,8 +49,8 @@ namespace Brivitro.App.UserControls.OverriddenControls
 
             GroupObjectInfoArgs info = viewInfo.GetDrawInfo();
             // The image is drawn only when it fits beside the caption text; e.g. text ending at 90
-            // with a 16-wide image needs a caption width above 106, else nothing is drawn.
-            if (info.TextBounds.Right + imageSize.Width < info.CaptionBounds.Width)
+            // with a 16-wide image needs a caption right edge above 106, else nothing is drawn.
+            if (info.TextBounds.Right + imageSize.Width < info.CaptionBounds.Right)
                 e.Cache.DrawImage(image, GetImageRectangle(info.TextBounds, imageSize));
         }
 
