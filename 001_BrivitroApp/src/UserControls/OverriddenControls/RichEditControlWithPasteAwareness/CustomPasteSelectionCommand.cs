@@ -28,12 +28,16 @@ namespace Brivitro.App.UserControls.OverriddenControls.RichEditControlWithPasteA
         }
 
         /// <summary>
-        /// Inserts only the clipboard's text at the caret, dropping any formatting, then raises the
-        /// paste event.
+        /// Inserts only the clipboard's text in place of the selection, or at the caret, dropping any
+        /// formatting, then raises the paste event.
         /// </summary>
         public override void ForceExecute(ICommandUIState state)
         {
-            Control.Document.InsertText(Control.Document.CaretPosition, Clipboard.GetText());
+            DocumentRange selection = Control.Document.Selection;
+            if (selection.Length > 0)
+                Control.Document.Replace(selection, Clipboard.GetText());
+            else
+                Control.Document.InsertText(Control.Document.CaretPosition, Clipboard.GetText());
             (Control as IRichEditControlWithPasteAwareness)?.TriggerTextPastedEvent();
         }
     }
