@@ -155,7 +155,7 @@ namespace Brivitro.App.UserControls.PanelControls
 
             foreach (var x in ((GridView.DataSource as IEnumerable)
                 .OfType<IObjectWithLinkedTerms>()
-                .SelectMany(x => x.LinkedTermsDataContainer.Data)
+                .SelectMany(x => x.LinkedTermsDataContainer?.Data ?? Enumerable.Empty<DataLinkData>())
                 .OfType<IObjectForExcelPopup>())
                 .GroupBy(x => x.IdWithBraces))
             {
