@@ -52,7 +52,7 @@ public class DataSourceSummaryPopupManager : BaseSummaryPopupManager
             popupMenu.InsertButtonIfNotNull(popupMenuButtonsProvider.GetOpenInWebButton(barManager, contextNode, true), ++i);
             // Outside a linkable container the menu offers adding sources and objects; inside one
             // it offers going to the object's context instead.
-            if (!summaryUserControl.Node.IsInLinkableContainer)
+            if (summaryUserControl.Node?.IsInLinkableContainer != true)
             {
                 popupMenu.InsertButtonIfNotNull(popupMenuButtonsProvider.GetAddSourceButton(barManager), ++i);
                 popupMenu.StartGroupBefore(i);

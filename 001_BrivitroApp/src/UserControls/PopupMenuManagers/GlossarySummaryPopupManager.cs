@@ -51,9 +51,8 @@ namespace Brivitro.App.UserControls.PopupMenuManagers
                 // placed at the front.
                 int currentIndex = 1;
                 popupMenu.InsertButtonIfNotNull(popupMenuButtonsProvider.GetOpenInWebButton(barManager, databaseNode, true));
-                // Node is dereferenced without a null check here, so this path relies on the
-                // summary control having a node whenever a matching tree node was found.
-                if (!summaryUserControl.Node.IsInLinkableContainer)
+                // A summary control without a node counts as outside a linkable container.
+                if (summaryUserControl.Node?.IsInLinkableContainer != true)
                 {
                     popupMenu.InsertButtonIfNotNull(popupMenuButtonsProvider.GetAddGlossaryButton(barManager), ++currentIndex);
                     popupMenu.StartGroupBefore(currentIndex);
