@@ -63,9 +63,9 @@ public class ContainerManager : IContainerManager
         // Only resume drawing if this call did the suspending; otherwise an outer suspension would
         // be ended early.
         var suspended = MetaselvaTixtorUserControl.SuspendDrawing();
-        // The parent id and class come only from the caller's data; when the data was generated
-        // here, both are null.
-        navigationController.AddAndOpenContainerNode(containerId.Value, containerSupport.ContainerClass, (containerData as IContainerWithParent)?.ClosestParentId, (containerData as IContainerWithParent)?.ClosestParentClass);
+        // The parent id and class come from the data used for the add, whether passed in by the
+        // caller or generated here.
+        navigationController.AddAndOpenContainerNode(containerId.Value, containerSupport.ContainerClass, (dataForNewContainer as IContainerWithParent)?.ClosestParentId, (dataForNewContainer as IContainerWithParent)?.ClosestParentClass);
         if(suspended)
             MetaselvaTixtorUserControl.ResumeDrawing();
         // The name editor opens only after the node is added and opened, since it needs that node.
