@@ -146,10 +146,8 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
                         return;
                 }
 
-                // One default status, taken from the class of the first old area, is applied to
-                // every copied descendant at all three levels. With no old areas, the class is
-                // null.
-                var defaultStatusFirstLevelAreas = this.workflowDataController.GetDefaultStatusForTypeOrClass(ObjectType.Area, allOldAreas.FirstOrDefault()?.DatabaseClass);
+                // Each copied descendant at all three levels gets the default status of its own
+                // class.
                 // For a domain copy, copiedMainArea is null, so this selects the areas with no
                 // parent, which are the domain's top-level areas, and newArea?.Id passes a null
                 // parent. For an area copy, it selects the direct children of the copied area and
@@ -157,23 +155,28 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
                 // copied; deeper descendants are left out.
                 foreach (AreaObject areaObjectFirstLevel in allOldAreas.Where(x => x.ParentAreaId == copiedMainArea?.Id))
                 {
-                    AreaObject firstLevelArea = DuplicateArea(areaObjectFirstLevel, newDomain?.Id ?? copiedDBTreeNode.ContainerId, defaultStatusFirstLevelAreas?.WorkflowStatusId, customFieldsSupport,
+                    AreaObject firstLevelArea = DuplicateArea(areaObjectFirstLevel, newDomain?.Id ?? copiedDBTreeNode.ContainerId, this.workflowDataController.GetDefaultStatusForTypeOrClass(ObjectType.Area, areaObjectFirstLevel.DatabaseClass)?.WorkflowStatusId, customFieldsSupport,
                         historyModelListToBulkInsert, false, allNewLinkedObjects, allOldLinkedObjects, newArea?.Id);
+                    if (firstLevelArea == null)
+                        continue;
                     allNewAreas.Add(firstLevelArea);
 
                     //second level areas
                     foreach (AreaObject areaObjectSecondLevel in allOldAreas.Where(x => x.ParentAreaId == areaObjectFirstLevel.Id))
                     {
-                        var secondLevelArea = DuplicateArea(areaObjectSecondLevel, newDomain?.Id ?? copiedDBTreeNode.ContainerId, defaultStatusFirstLevelAreas?.WorkflowStatusId, customFieldsSupport,
+                        var secondLevelArea = DuplicateArea(areaObjectSecondLevel, newDomain?.Id ?? copiedDBTreeNode.ContainerId, this.workflowDataController.GetDefaultStatusForTypeOrClass(ObjectType.Area, areaObjectSecondLevel.DatabaseClass)?.WorkflowStatusId, customFieldsSupport,
                             historyModelListToBulkInsert, false, allNewLinkedObjects, allOldLinkedObjects, firstLevelArea.Id);
+                        if (secondLevelArea == null)
+                            continue;
                         allNewAreas.Add(secondLevelArea);
 
                         //third level area
                         foreach (AreaObject areaObjectThirdLevel in allOldAreas.Where(x => x.ParentAreaId == areaObjectSecondLevel.Id))
                         {
-                            var thirdLevelArea = DuplicateArea(areaObjectThirdLevel, newDomain?.Id ?? copiedDBTreeNode.ContainerId, defaultStatusFirstLevelAreas?.WorkflowStatusId, customFieldsSupport,
+                            var thirdLevelArea = DuplicateArea(areaObjectThirdLevel, newDomain?.Id ?? copiedDBTreeNode.ContainerId, this.workflowDataController.GetDefaultStatusForTypeOrClass(ObjectType.Area, areaObjectThirdLevel.DatabaseClass)?.WorkflowStatusId, customFieldsSupport,
                                 historyModelListToBulkInsert, false, allNewLinkedObjects, allOldLinkedObjects, secondLevelArea.Id);
-                            allNewAreas.Add(thirdLevelArea);
+                            if (thirdLevelArea != null)
+                                allNewAreas.Add(thirdLevelArea);
                         }
                     }
                 }
