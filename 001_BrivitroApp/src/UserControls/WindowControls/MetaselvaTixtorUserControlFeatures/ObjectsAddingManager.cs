@@ -280,11 +280,11 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
                         {
                             navigationController.OpenContentFolderNode(containerId, containerClass, objectType, null);
                         }
-                        else if (form.ObjectModels.Count() == 1)
+                        else if (form.ObjectModels.Count() == 1 && form.ObjectModels.First().ObjectId.HasValue)
                         {
                             var objectModel = form.ObjectModels.First();
-                            // ObjectId.Value throws when the single model has no id, because the
-                            // loop above skipped it without failing.
+                            // A single model with no id opens nothing, as the loop above skipped
+                            // it without failing.
                             navigationController.OpenObjectNode(containerId, containerClass, objectModel.ObjectId.Value, objectModel.ObjectType);
                         }
                     }
