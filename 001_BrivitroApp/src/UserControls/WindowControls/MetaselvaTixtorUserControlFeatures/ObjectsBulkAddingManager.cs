@@ -83,7 +83,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
                     return;
                 // When no table was inserted, FirstOrDefault passes 0 as the id to open.
                 navigationController.OpenObjectNode(invokingDBNode.ContainerId, invokingDBNode.ContainerClass, 
-                    bulkTablesForm.Inserter.Tables.Select(x => x.TableId.Value).FirstOrDefault(), objectType.Value);
+                    bulkTablesForm.Inserter.Tables.Where(x => x.TableId.HasValue).Select(x => x.TableId.Value).FirstOrDefault(), objectType.Value);
                 
                 foreach (var model in bulkTablesForm.Inserter.Tables)
                 {
