@@ -62,15 +62,21 @@ public class AgentWindowsServiceManager
         var result = process?.StandardOutput?.ReadToEnd();
         process?.WaitForExit();
 
-        // Parses the text output of "sc qc"; the value follows the first ": " on the line, with
-        // quotes removed.
+        // Parses the text output of "sc qc"; the value follows the first ": " on the line, and the
+        // directory of the executable is returned without the start parameter and quotes.
         var directoryLine = result?.Split('\n')?.FirstOrDefault(str => str.Contains("BINARY_PATH_NAME"));
         if (directoryLine == null)
         {
             return null;
         }
 
-        return directoryLine.Split(": ")[1].Trim().Replace(@"""", "");
+        var binaryPath = directoryLine.Split(": ")[1].Trim();
+        if (binaryPath.EndsWith(SERVICE_START_PARAM))
+        {
+            binaryPath = binaryPath[..^SERVICE_START_PARAM.Length];
+        }
+
+        return Path.GetDirectoryName(binaryPath.Trim().Replace(@"""", ""));
     }
 
     public string GetServiceAccountLogin()
