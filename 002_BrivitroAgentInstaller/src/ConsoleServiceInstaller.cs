@@ -6,6 +6,7 @@ namespace Brivitro.AgentInstaller;
 
 internal class ConsoleServiceInstaller
 {
+    private bool reinstallFailed;
     public void ServiceInstallation()
     {
         AgentWindowsServiceManager serviceManager = new AgentWindowsServiceManager();
@@ -22,10 +23,14 @@ internal class ConsoleServiceInstaller
             // When the service already exists, its directory and account are checked before it is
             // started.
             HandleExistingService(serviceManager);
+            if (reinstallFailed)
+            {
+                return;
+            }
         }
 
         // This runs after a fresh install or after handling an existing one, whatever choice was
-        // made there.
+        // made there, unless a chosen reinstall failed.
         StartService(serviceManager);
     }
     
@@ -83,7 +88,8 @@ internal class ConsoleServiceInstaller
             switch (response)
             {
                 case "y":
-                    return ReinstallService(serviceManager);
+                    reinstallFailed = !ReinstallService(serviceManager);
+                    return !reinstallFailed;
                 case "n":
                     return false;
                 default:
@@ -162,6 +168,10 @@ internal class ConsoleServiceInstaller
         {
             reinstalled = HandleDifferentServiceDirectory(serviceManager);
             Console.WriteLine();
+            if (reinstallFailed)
+            {
+                return;
+            }
         }
 
         // A fresh reinstall has already asked for the account, so the account prompt is asked only
