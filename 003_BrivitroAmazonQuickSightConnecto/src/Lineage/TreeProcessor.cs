@@ -56,9 +56,9 @@ namespace Brivitro.AmazonQuickSightConnector.Lineage
                     {
                         if (dataTransform.RenameColumnOperation != null)
                         {
-                            // Only the first mapping with that name is renamed, so duplicates keep
-                            // the old name.
-                            var sourceMap = columnMap.ColumnMappings.FirstOrDefault(x => x.TargetColumnName == dataTransform.RenameColumnOperation.ColumnName);
+                            // Every mapping with that name is renamed, so duplicates take the new
+                            // name too.
+                            foreach (var sourceMap in columnMap.ColumnMappings.Where(x => x.TargetColumnName == dataTransform.RenameColumnOperation.ColumnName).ToList())
                             if (sourceMap != null)
                             {
                                 sourceMap.TargetColumnName = dataTransform.RenameColumnOperation.NewColumnName;
@@ -74,7 +74,7 @@ namespace Brivitro.AmazonQuickSightConnector.Lineage
 
                                 foreach (var field in fieldNames)
                                 {
-                                    var sourceMap = columnMap.ColumnMappings.FirstOrDefault(x => x.TargetColumnName == field);
+                                    foreach (var sourceMap in columnMap.ColumnMappings.Where(x => x.TargetColumnName == field).ToList())
                                     if (sourceMap != null)
                                     {
                                         // Adding while walking outer loops is allowed, as lookups
