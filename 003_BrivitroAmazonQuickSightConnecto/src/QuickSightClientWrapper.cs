@@ -239,10 +239,10 @@ namespace Brivitro.AmazonQuickSightConnector
         {
             var missingPermissions = new List<string>();
 
-            // The list call runs outside HandlePermission, so a denied list call throws straight
-            // out of the test instead of being collected.
-            var dataSets = await ListDataSetsAsync(TEST_LIMIT, firstPageOnly: true);
-            await HandlePermission(() => Task.FromResult(dataSets), "ListDataSets");
+            // The list call runs inside HandlePermission, so a denied list call is collected and
+            // leaves the list empty.
+            List<DataSetSummary> dataSets = new();
+            await HandlePermission(async () => dataSets = await ListDataSetsAsync(TEST_LIMIT, firstPageOnly: true), "ListDataSets");
 
             var firstDataSet = dataSets.FirstOrDefault();
             // Describe calls are probed only when the first page holds an item; an empty account
@@ -252,8 +252,8 @@ namespace Brivitro.AmazonQuickSightConnector
                 await HandlePermission(() => DescribeDataSetAsync(firstDataSet.DataSetId), "DescribeDataSet");
             }
 
-            var analyses = await ListAnalysesAsync(TEST_LIMIT, firstPageOnly: true);
-            await HandlePermission(() => Task.FromResult(analyses), "ListAnalyses");
+            List<AnalysisSummary> analyses = new();
+            await HandlePermission(async () => analyses = await ListAnalysesAsync(TEST_LIMIT, firstPageOnly: true), "ListAnalyses");
 
             var firstAnalysis = analyses.FirstOrDefault();
             if (!string.IsNullOrWhiteSpace(firstAnalysis?.AnalysisId))
@@ -264,8 +264,8 @@ namespace Brivitro.AmazonQuickSightConnector
                 await HandlePermission(() => DescribeAnalysisDefinitionAsync(firstAnalysis.AnalysisId), "DescribeAnalysisDefinition");
             }
 
-            var dashboards = await ListDashboardsAsync(TEST_LIMIT, true);
-            await HandlePermission(() => Task.FromResult(dashboards), "ListDashboards");
+            List<DashboardSummary> dashboards = new();
+            await HandlePermission(async () => dashboards = await ListDashboardsAsync(TEST_LIMIT, true), "ListDashboards");
 
             var firstDashboard = dashboards.FirstOrDefault();
             if (!string.IsNullOrWhiteSpace(firstDashboard?.DashboardId))
