@@ -165,11 +165,11 @@ namespace Brivitro.AmazonQuickSightConnector
             foreach (var dashboardSummary in dashboardsSummaries)
             {
                 if (string.IsNullOrEmpty(dashboardSummary?.DashboardId)) { continue; }
-                // This call is outside the try block, so any failure describing a dashboard stops
-                // the whole load instead of producing an error entry.
-                var dashboardDescription = quickSightClientWrapper.DescribeDashboardAsync(dashboardSummary.DashboardId).Result;
                 try
                 {
+                    // This call is inside the try block, so a known failure describing a dashboard
+                    // produces an error entry instead of stopping the whole load.
+                    var dashboardDescription = quickSightClientWrapper.DescribeDashboardAsync(dashboardSummary.DashboardId).ConfigureAwait(false).GetAwaiter().GetResult();
                     if (quickSightClientWrapper.IsDashboardsDefinitionSupported)
                     {
                         var dashboardDefinition = quickSightClientWrapper.DescribeDashboardDefinitionAsync(dashboardSummary.DashboardId).ConfigureAwait(false).GetAwaiter().GetResult();
