@@ -35,11 +35,11 @@ namespace Brivitro.ApacheAtlasCatalog.Helpers
             var glossaries = await GetGlossaryAsync(atlasConnection);
             foreach (var glossary in glossaries)
             {
-                // A glossary with no terms ends the whole method here, so any later glossaries in
-                // the list are returned with their term stubs unexpanded.
-                if (!glossary.Terms.Any())
+                // A glossary with no terms (the catalog leaves the list out) is skipped, and later
+                // glossaries in the list are still expanded.
+                if (glossary.Terms == null || !glossary.Terms.Any())
                 {
-                    return glossaries;
+                    continue;
                 }
 
                 // The listed terms are only references; the list is replaced with fully loaded
