@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace Brivitro.ApacheAtlasCatalog.Models.TypeModels.ModelsForDeserialization
 {
@@ -8,6 +9,7 @@ namespace Brivitro.ApacheAtlasCatalog.Models.TypeModels.ModelsForDeserialization
         public string Description { get; set; }
         public string ServiceType { get; set; }
 
+        [JsonProperty(PropertyName = "elementDefs")]
         public List<EnumElementDefinition> ElementDefinitions { get; set; }
     }
 }
