@@ -178,6 +178,9 @@ namespace Brivitro.Data.Odbc
                 throw ex;
             }
 
+            OdbcWrapper.SQLFreeHandle(OdbcWrapper.SQL_HANDLE_DBC, handle);
+            OdbcWrapper.SQLFreeHandle(OdbcWrapper.SQL_HANDLE_ENV, envHandle);
+
             return lstResult;
         }
 
