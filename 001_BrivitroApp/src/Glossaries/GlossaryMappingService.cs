@@ -19,9 +19,9 @@ namespace Brivitro.App.Glossaries
             this.unitOfWork = unitOfWork;
         }
 
-        public void UpdateGlossaryMappingObjectType(int objectId, SharedObjectTypeEnum.ObjectType newObjectType)
+        public void UpdateGlossaryMappingObjectType(int objectId, SharedObjectTypeEnum.ObjectType objectType, SharedObjectTypeEnum.ObjectType newObjectType)
         {
-            unitOfWork.GlossaryMappings.UpdateGlossaryMappingObjectType(objectId, newObjectType);
+            unitOfWork.GlossaryMappings.UpdateGlossaryMappingObjectType(objectId, objectType, newObjectType);
             unitOfWork.Save();
         }
 

@@ -20,5 +20,5 @@ public interface IGlossaryMappingService
     /// <summary>
     /// Changes the object type recorded for one object's mappings.
     /// </summary>
-    void UpdateGlossaryMappingObjectType(int objectId, SharedObjectTypeEnum.ObjectType newObjectType);
+    void UpdateGlossaryMappingObjectType(int objectId, SharedObjectTypeEnum.ObjectType objectType, SharedObjectTypeEnum.ObjectType newObjectType);
 }

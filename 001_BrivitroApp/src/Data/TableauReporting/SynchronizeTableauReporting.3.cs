@@ -333,7 +333,8 @@ namespace Brivitro.App.Data.TableauReporting
                         UnitOfWork.DataFlowsDB.UpdateObjectTypeInDataFlow(existsTable.Id, SharedObjectTypeEnum.ObjectType.Table,
                             SharedObjectTypeEnum.ObjectType.TableauDatabaseTable);
                         new Glossaries.GlossaryMappingService(UnitOfWork)
-                            .UpdateGlossaryMappingObjectType(existsTable.Id, SharedObjectTypeEnum.ObjectType.TableauDatabaseTable);
+                            .UpdateGlossaryMappingObjectType(existsTable.Id, SharedObjectTypeEnum.ObjectType.Table,
+                                SharedObjectTypeEnum.ObjectType.TableauDatabaseTable);
                     }
                 }
             }

@@ -22,17 +22,20 @@ public sealed class GlossaryMappingsRepository : Repository<GlossaryMappings>, I
     }
 
     /// <summary>
-    /// Only the first mapping with this object id is changed; other mappings of the same object
-    /// keep their type. Changes reach the database only when the context is saved.
+    /// Every mapping of this object (its id and type) is changed. Changes reach the database only
+    /// when the context is saved.
     /// </summary>
-    public void UpdateGlossaryMappingObjectType(int objectId, SharedObjectTypeEnum.ObjectType newObjectType)
+    public void UpdateGlossaryMappingObjectType(int objectId, SharedObjectTypeEnum.ObjectType objectType, SharedObjectTypeEnum.ObjectType newObjectType)
     {
-        // Tracking is required so the property changes below are picked up on save.
-        GlossaryMappings glossaryMapping = table
+        // Tracking is required so the property changes below are picked up on save. Objects of
+        // other kinds have ids of their own, so the type is matched too.
+        string type = SharedObjectTypeEnum.TypeToString(objectType);
+        List<GlossaryMappings> glossaryMappings = table
             .AsTracking()
-            .FirstOrDefault(x => x.ObjectId == objectId);
+            .Where(x => x.ObjectId == objectId && x.ObjectType == type)
+            .ToList();
 
-        if (glossaryMapping is not null)
+        foreach (GlossaryMappings glossaryMapping in glossaryMappings)
         {
             glossaryMapping.ObjectType = SharedObjectTypeEnum.TypeToString(newObjectType);
             glossaryMapping.ModifiedBy = LoginStrategy.GetUserName();

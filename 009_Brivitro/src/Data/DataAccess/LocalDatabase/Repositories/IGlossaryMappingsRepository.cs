@@ -35,7 +35,7 @@ namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
         /// remove.
         /// </summary>
         void RemoveGlossaryMappings(int objectId, string objectType, int elementId, string elementType, List<int> idsToDelete);
-        void UpdateGlossaryMappingObjectType(int objectId, SharedObjectTypeEnum.ObjectType newObjectType);
+        void UpdateGlossaryMappingObjectType(int objectId, SharedObjectTypeEnum.ObjectType objectType, SharedObjectTypeEnum.ObjectType newObjectType);
         /// <summary>
         /// The dictionary is keyed by mapping id and holds a string value for each mapping.
         /// </summary>
