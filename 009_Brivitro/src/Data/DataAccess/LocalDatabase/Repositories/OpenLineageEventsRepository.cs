@@ -19,13 +19,13 @@ namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
             DateTime cutoffDate = DateTime.UtcNow.AddDays(-lastDays);
             var groupedEvents = Query()
                 .Where(e => e.EventTime >= cutoffDate)
-                .GroupBy(e => new { e.JobName, e.JobNamespace, e.RunId });
+                .GroupBy(e => new { e.JobName, e.JobNamespace });
 
-            // A run qualifies when any of its events in the window is COMPLETE; its earlier events
+            // For each job, the run of its latest COMPLETE event in the window qualifies; its earlier events
             // are then returned even if they fall before the cutoff.
             var completedRunIds = groupedEvents
                 .Where(g => g.Any(e => e.EventType == COMPLETE_TYPE))
-                .Select(g => g.OrderByDescending(e => e.EventTime).First().RunId).ToList();
+                .Select(g => g.Where(e => e.EventType == COMPLETE_TYPE).OrderByDescending(e => e.EventTime).First().RunId).ToList();
 
             return Query()
                 .Where(e => completedRunIds.Contains(e.RunId))
