@@ -227,7 +227,7 @@ public sealed partial class TermRepository : Repository<GlossaryTerms>, ITermRep
                                 .Select(area1 => area1.AreaId)
                                 .Union(context.Areas.Where(area2 => area2.ParentAreaId == areaId)
                                     .Select(area2 => area2.AreaId))
-                                .Union(context.Areas.Join(context.Areas,
+                                .Union(context.Areas.Where(area2 => area2.ParentAreaId == areaId).Join(context.Areas,
                                     area2 => (int?)area2.AreaId,
                                     area3 => area3.ParentAreaId,
                                     (area2, area3) => area3.AreaId))
