@@ -130,9 +130,9 @@ public abstract class BulkCommand<P, T, U, ConnectionType>
                     // Value null checks tell "no override" apart from a real match.
                     if (customField.Value != null && customField.Key!=null)
                     {
-                        // Quotes are doubled here even though the value goes through SqlBulkCopy
-                        // rather than SQL text, so each apostrophe is stored as two.
-                        row[column.Name] = CustomFieldsConsts.GetTrimmedData(column.Name, customField.Value.Value).Replace("'", "''");
+                        // The value goes through SqlBulkCopy rather than SQL text, so it is
+                        // stored as is.
+                        row[column.Name] = CustomFieldsConsts.GetTrimmedData(column.Name, customField.Value.Value);
                         continue;
                     }
                 }
@@ -189,7 +189,7 @@ public class BulkDeleteCommand<T, ConnectionType> : BulkCommand<BulkDeleteComman
     protected override void SetColumnsInDataTable(DataTable dataTable)
     {
         if (ColumnForInClause is not null)
-            dataTable.Columns.Add(ColumnForInClause.Name, ColumnForInClause.Type);
+            dataTable.Columns.Add(ColumnForInClause.Name, Nullable.GetUnderlyingType(ColumnForInClause.Type) ?? ColumnForInClause.Type);
     }
 
     public async Task BulkDeleteObjectsAsync(T[] objects, CancellationToken cancellationToken, DbTransaction internalTransaction)
@@ -248,11 +248,11 @@ public class BulkDeleteCommand<T, ConnectionType> : BulkCommand<BulkDeleteComman
             await bulkCopy.WriteToServerAsync(dataTable, cancellationToken);
         }
 
-        // Without an In column no temp table is created, yet the DROP below still runs on that
-        // name.
+        // Without an In column no temp table is created, so the DROP below is skipped.
         await InitDeleteCommand(tempTableName, internalTransaction).ExecuteNonQueryManagedAsync(cancellationToken);
 
-        await commandsBase.CreateCommand($"DROP TABLE {tempTableName};", internalTransaction).ExecuteNonQueryManagedAsync(cancellationToken);
+        if (ColumnForInClause is not null)
+            await commandsBase.CreateCommand($"DROP TABLE {tempTableName};", internalTransaction).ExecuteNonQueryManagedAsync(cancellationToken);
     }
 
     public void BulkDeleteObjects(T[] objects, DbTransaction internalTransaction)
@@ -305,7 +305,8 @@ public class BulkDeleteCommand<T, ConnectionType> : BulkCommand<BulkDeleteComman
 
         InitDeleteCommand(tempTableName, internalTransaction).ExecuteNonQueryManaged();
 
-        commandsBase.CreateCommand($"DROP TABLE {tempTableName};", internalTransaction).ExecuteNonQueryManaged();
+        if (ColumnForInClause is not null)
+            commandsBase.CreateCommand($"DROP TABLE {tempTableName};", internalTransaction).ExecuteNonQueryManaged();
     }
         
     private DbCommand InitDeleteCommand(string tempTableName, DbTransaction internalTransaction)
@@ -485,7 +486,7 @@ public class BulkInsertWithCFCommand<T, ConnectionType> : BulkInsertCommand<T, C
             {
                 // When no FieldName is known the lowercased key is used as the column name.
                 string fieldname = customField.Value?.CustomField?.FieldName ?? customField.Key.ToLower();
-                row[fieldname] = customField.Value?.Value?.Replace($"'", $"''");
+                row[fieldname] = customField.Value?.Value;
             }
         }
     }
@@ -538,7 +539,7 @@ public class BulkUpdateCommand<T, ConnectionType> : BulkCommand<BulkUpdateComman
     /// <summary>
     /// Fills a placeholder so the row can be copied into a cloned table that has NOT NULL columns;
     /// the placeholder is never updated into the target. DateTime gets DateTime.Now, others the
-    /// type's default instance, which for string fails for lack of a parameterless constructor.
+    /// type's default instance; string gets an empty string.
     /// </summary>
     public BulkUpdateCommand<T, ConnectionType> AddNotNullField(string columnName, Type columnType)
     {
@@ -546,7 +547,7 @@ public class BulkUpdateCommand<T, ConnectionType> : BulkCommand<BulkUpdateComman
         {
             Name = columnName,
             Type = columnType,
-            FillData = (_ => columnType == typeof(DateTime) ? DateTime.Now : Activator.CreateInstance(columnType)),
+            FillData = (_ => columnType == typeof(DateTime) ? DateTime.Now : columnType == typeof(string) ? string.Empty : Activator.CreateInstance(columnType)),
             IsPrimaryKey = false,
             IsForUpdate = false,
         };
@@ -715,7 +716,7 @@ public class BulkUpdateWithCFCommand<T, ConnectionType> : BulkUpdateCommand<T, C
 
             // "field0" is outside the staged range and would throw when set, so it is skipped.
             if (fieldname != "field0")
-                row[fieldname] = customField.Value?.Value?.Replace($"'", $"''");
+                row[fieldname] = customField.Value?.Value;
         }
     }
 
