@@ -337,9 +337,9 @@ namespace Brivitro.Data.Sql.Base.Commands.Common
         }
 
         /// <summary>
-        /// With no transaction this runs on a new, unopened connection. With a table name it binds
-        /// table_name for the GetIdentityCurrent script. A null, DBNull or non-convertible result
-        /// yields null instead of throwing.
+        /// With no transaction this runs on a new connection, opened here and closed after the
+        /// query. With a table name it binds table_name for the GetIdentityCurrent script. A null,
+        /// DBNull or non-convertible result yields null instead of throwing.
         /// </summary>
         protected int? GetIdentityPrivate(DbTransaction transaction, string tableName = null)
         {
@@ -359,6 +359,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Common
                 {
                     ConnectionString = ConfigurationData.ConnectionString
                 };
+                command.Connection.Open();
             }
             else
             {
@@ -367,7 +368,18 @@ namespace Brivitro.Data.Sql.Base.Commands.Common
             command.CommandTimeout = ConfigurationData.CommandsTimeout;
             command.Transaction = transaction;
 
-            object result = (command.ExecuteScalar());
+            object result;
+            try
+            {
+                result = (command.ExecuteScalar());
+            }
+            finally
+            {
+                if (transaction == null)
+                {
+                    command.Connection.Close();
+                }
+            }
             if (!(result is DBNull) && result != null)
             {
                 try
