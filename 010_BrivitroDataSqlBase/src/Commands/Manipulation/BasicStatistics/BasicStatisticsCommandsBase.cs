@@ -41,10 +41,11 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.BasicStatistics
         {
             var options = new ParallelOptions()
             {
-                MaxDegreeOfParallelism = ThreadingHelper.GetMaxDegreeOfParallelism()
+                MaxDegreeOfParallelism = transaction == null ? ThreadingHelper.GetMaxDegreeOfParallelism() : 1
             };
 
-            // Items run concurrently in no fixed order. Each one gets its own RunTransactionally
+            // Items run concurrently in no fixed order, or one at a time when a transaction is
+            // passed, since its connection is shared. Each one gets its own RunTransactionally
             // call with the same transaction argument. An exception in any item surfaces as an
             // AggregateException once the loop stops.
             Parallel.ForEach(itemsToAdd, options, (item, state) =>
