@@ -7,16 +7,20 @@ using Autofac;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Classes.Synchronize.DataLineage;
 using Brivitro.App.Data;
+using Brivitro.App.Data.General;
 using Brivitro.App.Data.MetadataServer;
+using Brivitro.App.Tools.GeneralHandling;
 using Brivitro.App.UserControls.DataLineage;
 using Brivitro.Connectors.Tests;
 using Brivitro.DataProcessing.CustomFields;
+using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Models;
 using Brivitro.Import.Tools;
 using Brivitro.Model.Data.Object;
 using Brivitro.Model.Data.Tables.Columns;
 using Brivitro.Repository.EntityFrameworkModel.Models;
 using Brivitro.Shared.Enums;
+using Microsoft.OpenApi.Models;
 using Xunit;
 
 namespace Brivitro.App.Tests
@@ -158,6 +162,23 @@ namespace Brivitro.App.Tests
         }
 
         [Fact]
+        public void Coalesce_NodesWithoutMetadataOrColumns_AreImportedBesideTheColumnsOfTheOthers()
+        {
+            using var server = new LocalHttpServer((method, path, body) => path.StartsWith("/workspaces/3/nodes")
+                ? (200, "{\"data\":[{\"id\":\"6f1c2d3e-4a5b-4c6d-8e9f-0a1b2c3d4e5f\",\"name\":\"STG_ORDERS\",\"schema\":\"STAGE\",\"metadata\":{\"columns\":["
+                    + "{\"columnID\":\"c1\",\"name\":\"ID\",\"dataType\":\"NUMBER\",\"sources\":[]}]}},"
+                    + "{\"id\":\"7a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c5d\",\"name\":\"STG_CUSTOMERS\",\"schema\":\"STAGE\"},"
+                    + "{\"id\":\"8b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d6e\",\"name\":\"STG_ITEMS\",\"schema\":\"STAGE\",\"metadata\":{}}]}")
+                : (404, "{}"));
+            var row = new CoalesceDatabaseRow(SharedDatabaseTypeEnum.DatabaseType.Coalesce, "coalesce", server.BaseUrl + "/", "token", "3", "Coalesce", null, Filter("CoalesceProcess"));
+
+            var (objects, columns, _) = Import(row);
+
+            Assert.Equal(new[] { "DATA_LINEAGE_PROCESS STG_CUSTOMERS", "DATA_LINEAGE_PROCESS STG_ITEMS", "DATA_LINEAGE_PROCESS STG_ORDERS" }, Names(objects));
+            Assert.Equal(("STG_ORDERS", "ID"), columns.Select(x => (x.TableName, x.Name)).Single());
+        }
+
+        [Fact]
         public void Redash_ImportsQueriesVisualizationsAndDashboards_AndTheirLineage()
         {
             using var server = new LocalHttpServer((method, path, body) => path switch
@@ -269,6 +290,159 @@ namespace Brivitro.App.Tests
             Assert.Equal(("orders", "id"), columns.Select(x => (x.TableName, x.Name)).Single());
             var lineage = Assert.Single(synchronize.GetDataLineage(null, CancellationToken.None));
             Assert.Equal("orders_copy", lineage.OutflowRows.Single().ObjectName);
+        }
+
+        [Fact]
+        public void OpenApi_WithNoOperationKindsChosen_ImportsAnOperationWithAContentParameterAndAnAllOfCycle()
+        {
+            // A schema that lists itself among its allOf members, used by the response's schema.
+            var audited = new OpenApiSchema { Type = "object", Reference = new OpenApiReference { Id = "Audited", Type = ReferenceType.Schema } };
+            audited.AllOf.Add(audited);
+            audited.Properties["changedBy"] = new OpenApiSchema { Type = "string" };
+            var order = new OpenApiSchema { Type = "object", AllOf = { audited }, Properties = { ["id"] = new OpenApiSchema { Type = "integer" } } };
+            var document = new OpenApiDocument
+            {
+                Paths = new OpenApiPaths
+                {
+                    ["/orders"] = new OpenApiPathItem
+                    {
+                        Operations =
+                        {
+                            [OperationType.Get] = new OpenApiOperation
+                            {
+                                OperationId = "listOrders",
+                                // The filter parameter is described by a content map, so it has no schema.
+                                Parameters =
+                                {
+                                    new OpenApiParameter { Name = "filter", In = ParameterLocation.Query, Content = { ["application/json"] = new OpenApiMediaType { Schema = order } } },
+                                    new OpenApiParameter { Name = "limit", In = ParameterLocation.Query, Schema = new OpenApiSchema { Type = "integer" } }
+                                },
+                                Responses = new OpenApiResponses { ["200"] = new OpenApiResponse { Content = { ["application/json"] = new OpenApiMediaType { Schema = order } } } }
+                            }
+                        }
+                    }
+                }
+            };
+            var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.OpenAPI) { Name = "shop", Tag = document };
+            row.Filter.SetRulesFromXml(Filter("Table", "Connection"));
+
+            var (objects, columns, _) = Import(row);
+
+            Assert.Single(objects);
+            Assert.Contains(columns, x => x.Name == "limit");
+            Assert.Contains(columns, x => x.Name == "changedBy");
+        }
+
+        /// <summary>
+        /// The repository as answers by method name, for every part of it; each call made is recorded by name.
+        /// </summary>
+        public class RepositoryAnswers : DispatchProxy
+        {
+            public Dictionary<string, object> Answers { get; set; }
+
+            public List<string> Calls { get; set; }
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                var type = method.ReturnType;
+                if (method.Name.StartsWith("get_") && type.IsInterface)
+                {
+                    var part = DispatchProxy.Create(type, typeof(RepositoryAnswers));
+                    ((RepositoryAnswers)part).Answers = Answers;
+                    ((RepositoryAnswers)part).Calls = Calls;
+                    return part;
+                }
+                Calls.Add(method.Name);
+                if (Answers.TryGetValue(method.Name, out var answer))
+                    return answer;
+                if (type.IsValueType && type != typeof(void))
+                    return Activator.CreateInstance(type);
+                return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? Activator.CreateInstance(type) : null;
+            }
+        }
+
+        private static IUnitOfWork Repository(Dictionary<string, object> answers, List<string> calls = null)
+        {
+            var repository = DispatchProxy.Create<IUnitOfWork, RepositoryAnswers>();
+            ((RepositoryAnswers)(object)repository).Answers = answers;
+            ((RepositoryAnswers)(object)repository).Calls = calls ?? new();
+            return repository;
+        }
+
+        [Fact]
+        public void Hevo_SourceDatabaseWithTwoTablesOfTheSameNameInOtherSchemas_GivesTheLineageOfTheInputObject()
+        {
+            using var server = new LocalHttpServer((method, path, body) => path.Split('?')[0] switch
+            {
+                "/api/public/v2.0/pipelines" => (200, "{\"data\":[{\"id\":7,\"status\":\"ACTIVE\"}],\"pagination\":{}}"),
+                "/api/public/v2.0/pipelines/7" => (200, "{\"data\":{\"id\":7,\"status\":\"ACTIVE\",\"source\":{\"name\":\"shop-db\",\"type\":\"MYSQL\"},\"destination\":{\"name\":\"dwh\",\"type\":\"SNOWFLAKE\"}}}"),
+                "/api/public/v2.0/pipelines/7/objects" => (200, "{\"data\":[{\"name\":\"orders\"}],\"pagination\":{}}"),
+                "/api/public/v2.0/pipelines/7/event-types" => (200, "{\"data\":[],\"pagination\":{}}"),
+                _ => (404, "{}")
+            });
+            var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.Hevo) { Name = "7", User = "key", Password = "secret", Host = server.BaseUrl };
+            row.Filter.SetRulesFromXml(Filter("HevoSources"));
+            // The source's documented database holds "orders" in two schemas.
+            var repository = Repository(new()
+            {
+                [nameof(Brivitro.App.Data.MetadataServer.Repositories.ITableDB.GetObjectsByLinkedSourceId)] = new List<Brivitro.Model.Data.Tables.Tables.TableObject>
+                {
+                    new() { Id = 11, Schema = "sales", Name = "orders" }, new() { Id = 12, Schema = "archive", Name = "orders" }
+                }
+            });
+            var unitOfWork = StaticData.UnitOfWork;
+            StaticData.UnitOfWork = repository;
+            try
+            {
+                var (objects, _, synchronize) = Import(row);
+                row.LinkedSourceRows.Add(new LinkedSourceRow(5) { Name = "shop-db" });
+
+                Assert.Equal(new[] { "HEVO_SOURCE orders" }, Names(objects));
+                Assert.Equal("orders -> orders", Flows(synchronize, objects));
+            }
+            finally
+            {
+                StaticData.UnitOfWork = unitOfWork;
+            }
+        }
+
+        [Fact]
+        public void Lineage_CancelledWhileItsObjectFlowsAreSynchronized_StopsWithoutMarkingTheStoredFlowsForDeletion()
+        {
+            // The table's process and its flow from another object, as the repository holds them from the last import.
+            var storedFlow = new DataFlowRow
+            {
+                Id = 20, ProcessId = 10, ProcessorId = 1, ObjectId = 2, Source = UserTypeEnum.UserType.Import,
+                Direction = FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)
+            };
+            var calls = new List<string>();
+            var repository = Repository(new()
+            {
+                [nameof(Brivitro.App.Data.MetadataServer.Repositories.IDataProcessesDB.GetProcessesByProcessors)] = new List<DataProcessRow>
+                {
+                    new() { Id = 10, ParentId = 1, ParentObjectType = SharedObjectTypeEnum.ObjectType.Table, Name = "Default process", Source = UserTypeEnum.UserType.Import }
+                },
+                [nameof(Brivitro.App.Data.MetadataServer.Repositories.IDataFlowsDB.GetFlowsByProcessors)] = new System.ComponentModel.BindingList<DataFlowRow> { storedFlow },
+                [nameof(Brivitro.App.Data.MetadataServer.Repositories.IDataFlowsDB.GetFlowsByProcessIdsArray)] = new System.ComponentModel.BindingList<DataFlowRow>()
+            }, calls);
+            var table = new ObjectRow { ObjectId = 1, ExternalId = "orders", Type = SharedObjectTypeEnum.ObjectType.Table, ToSynchronize = true };
+            var process = new DataProcessRow { Name = "Default process", ParentExternalId = "orders", ParentObjectType = SharedObjectTypeEnum.ObjectType.Table };
+            using var cancellation = new CancellationTokenSource();
+            cancellation.Cancel();
+            GeneralHandlingSupport.OverrideHandlingMethod = HandlingMethodEnumeration.HandlingMethod.ThrowAlways;
+            try
+            {
+                var result = new DataLineageSynchronizer(true, true, false, repository).Synchronize(new List<DataProcessRow> { process },
+                    new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.SqlServer) { Id = 1 }, new[] { table }, true, cancellation.Token);
+
+                Assert.True(result.Success);
+                Assert.Empty(result.FlowsToDelete);
+                Assert.DoesNotContain(nameof(Brivitro.App.Data.MetadataServer.Repositories.IDataFlowsDB.SoftDelete), calls);
+            }
+            finally
+            {
+                GeneralHandlingSupport.OverrideHandlingMethod = null;
+            }
         }
     }
 }
