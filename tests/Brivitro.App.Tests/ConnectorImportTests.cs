@@ -85,6 +85,23 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
+        /// The repository as the program's main unit of work reads it, holding nothing: its parts are themselves, and every
+        /// list it is asked for is empty.
+        /// </summary>
+        public class NothingStored : DispatchProxy
+        {
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                var type = method.ReturnType;
+                if (method.Name.StartsWith("get_") && type.IsInterface && !type.IsGenericType)
+                    return DispatchProxy.Create(type, typeof(NothingStored));
+                if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(List<>) || type.GetGenericTypeDefinition() == typeof(IEnumerable<>)))
+                    return Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()));
+                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+            }
+        }
+
+        /// <summary>
         /// Runs <paramref name="work"/> with the program's units of work on the repository holding <paramref name="events"/>
         /// and <paramref name="columns"/>.
         /// </summary>
@@ -200,6 +217,49 @@ namespace Brivitro.App.Tests
             Assert.Equal(3, columns.Count(x => x.Name == "total"));
             // The query gives its visualizations, which the dashboard shows in one process.
             Assert.Equal("Orders -> Orders.Details; Orders -> Orders.Totals; Orders.Totals,Orders.Details -> Sales", OnRepository(Array.Empty<OpenLineageEvents>(), () => Flows(synchronize, objects)));
+        }
+
+        [Fact]
+        public void Ssrs_ImportsAReportOnTwoDataSets_AndItsLineageFromBothOnce()
+        {
+            const string ns = "http://schemas.microsoft.com/sqlserver/reporting/2010/03/01/ReportServer";
+            string rdl = "<Report xmlns=\"http://schemas.microsoft.com/sqlserver/reporting/2016/01/reportdefinition\"><DataSources><DataSource Name=\"DS1\"><ConnectionProperties>"
+                + "<DataProvider>SQL</DataProvider><ConnectString>Data Source=sql1;Initial Catalog=Sales</ConnectString></ConnectionProperties></DataSource></DataSources><DataSets>"
+                + string.Concat(new[] { "Orders", "Customers" }.Select(name => $"<DataSet Name=\"{name}\"><Query><DataSourceName>DS1</DataSourceName><CommandText>SELECT id FROM dbo.{name}</CommandText></Query></DataSet>"))
+                + "</DataSets></Report>";
+            string Envelope(string body) => "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Header><ServerInfoHeader xmlns=\"" + ns + "\">"
+                + "<ReportServerVersionNumber>2019.150</ReportServerVersionNumber></ServerInfoHeader></s:Header><s:Body>" + body + "</s:Body></s:Envelope>";
+            using var server = new LocalHttpServer((method, path, body) =>
+            {
+                if (body.Contains("<ListChildren"))
+                    return (200, Envelope($"<ListChildrenResponse xmlns=\"{ns}\"><CatalogItems><CatalogItem><ID>r1</ID><Name>Sales</Name><Path>/Sales</Path><TypeName>Report</TypeName></CatalogItem></CatalogItems></ListChildrenResponse>"));
+                if (body.Contains("<GetPermissions"))
+                    return (200, Envelope($"<GetPermissionsResponse xmlns=\"{ns}\"><Permissions><Operation>Read Properties</Operation><Operation>Read Report Definition</Operation></Permissions></GetPermissionsResponse>"));
+                if (body.Contains("<GetItemDefinition"))
+                    return (200, Envelope($"<GetItemDefinitionResponse xmlns=\"{ns}\"><Definition>{Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(rdl))}</Definition></GetItemDefinitionResponse>"));
+                if (body.Contains("<GetItemDataSources"))
+                    return (200, Envelope($"<GetItemDataSourcesResponse xmlns=\"{ns}\"><DataSources><DataSource><Name>DS1</Name><DataSourceDefinition><Extension>SQL</Extension><ConnectString>Data Source=sql1;Initial Catalog=Sales</ConnectString></DataSourceDefinition></DataSource></DataSources></GetItemDataSourcesResponse>"));
+                return (500, Envelope("<s:Fault><faultcode>s:Client</faultcode><faultstring>unknown</faultstring></s:Fault>"));
+            }) { ContentType = "text/xml; charset=utf-8" };
+            var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.SSRS)
+            {
+                Name = "reports", Host = server.BaseUrl + "/ReportServer/ReportService2010.asmx", Param1 = server.BaseUrl + "/Reports", User = "user", Password = "pw",
+                SelectedAuthenticationType = AuthenticationType.AuthenticationTypeEnum.Password
+            };
+            row.Filter.SetRulesFromXml(Filter("Report", "Dataset"));
+
+            var (objects, _, synchronize) = Import(row);
+            StaticData.UnitOfWork = DispatchProxy.Create<IUnitOfWork, NothingStored>();
+            try
+            {
+                Assert.Equal(new[] { "DATASET Customers", "DATASET Orders", "REPORT Sales" }, Names(objects));
+                // One process of the report, with a flow from each of its datasets.
+                Assert.Equal("Orders,Customers -> Sales,Sales", Flows(synchronize, objects));
+            }
+            finally
+            {
+                StaticData.UnitOfWork = null;
+            }
         }
 
         [Fact]
