@@ -4,11 +4,19 @@ using System.Windows.Forms;
 using Autofac;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Databases.Services;
+using Brivitro.App.Common;
 using Brivitro.App.Forms;
+using Brivitro.App.Forms.Lookups;
+using Brivitro.App.GlossaryEntriesTypes;
+using Brivitro.App.GlossaryEntriesTypes.Forms;
+using Brivitro.App.GlossaryEntriesTypes.Models;
+using Brivitro.App.GlossaryEntriesTypes.Presenters;
+using Brivitro.App.GlossaryEntriesTypes.Services;
 using Brivitro.App.ImportDescriptions.Tools;
 using Brivitro.App.MenuTree;
 using Brivitro.App.ObjectViewer;
 using Brivitro.App.Tools.GeneralHandling;
+using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
 using Brivitro.App.UserControls.PanelControls.BaseControls;
 using Brivitro.App.UserControls.WindowControls;
@@ -17,6 +25,7 @@ using Brivitro.Model.Data.Documentations;
 using Brivitro.Shared.Enums;
 using Brivitro.SQLServerExpressInstaller.Tests;
 using DevExpress.XtraEditors;
+using Moq;
 using Xunit;
 
 namespace Brivitro.App.Tests
@@ -144,6 +153,57 @@ namespace Brivitro.App.Tests
             Assert.Equal((SharedObjectTypeEnum.ObjectType?)SharedObjectTypeEnum.ObjectType.Column, definition.ObjectType);
             Assert.Equal(((int?)7, "TABLE", (int?)12, "COLUMN", "Who ordered"),
                 (definition.ObjectId, definition.ObjectTypeString, definition.ElementId, definition.ElementTypeString, definition.Description));
+        }
+
+        [Fact]
+        public void ClosingAnEditedGlossaryEntryType_SavedWithYes_OnATitleInUse_KeepsTheEditorOpen()
+        {
+            // The configuration's rows: a blank one just added, the one edited and another.
+            var edited = new GlossaryEntryTypeRow { TypeId = 1, Title = "Metric", ListName = "Metrics", IconId = 2 };
+            var rows = new[] { new GlossaryEntryTypeRow(), edited, new GlossaryEntryTypeRow { TypeId = 2, Title = "Rule", ListName = "Rules", IconId = 3 } };
+            var messageBoxes = new Mock<IGeneralMessageBoxesService>();
+            messageBoxes.Setup(x => x.ShowQuestion(It.IsAny<string>(), It.IsAny<string>(), MessageBoxButtons.YesNoCancel, It.IsAny<IBaseView>()))
+                .Returns(new GeneralMessageBoxesHandling.HandlingDialogResult(null, DialogResult.Yes));
+            using var view = new GlossaryEntryTypeEditorView();
+            var presenter = new GlossaryEntryTypeEditorPresenter(view, messageBoxes.Object, new GlossaryEntryTypeValidator());
+            presenter.SetParameters(edited, rows);
+            view.Show();
+
+            view.Controls.Find(Consts.TITLE_FIELD, true).Single().Text = "Rule";
+
+            // As the editor's closing asks: the save fails on the title in use, so the editor stays with what was typed and
+            // the row keeps its title.
+            Assert.False(presenter.Close());
+            Assert.Equal("Rule", view.GlossaryEntryType.Title);
+            Assert.Equal("Metric", edited.Title);
+            Assert.False(presenter.DataSaved);
+        }
+
+        [Fact]
+        public void SavingANewLookup_WithAValueNotYetTyped_AsksForTheValues()
+        {
+            using var form = new DesignLookupForm(null, 3, "Sales", null, null, null, null, null);
+            form.Show();
+            form.Controls.Find("nameTextEdit", true).Single().Text = "countries";
+
+            form.Controls.OfType<SimpleButton>().Single(x => x.Text == "Add value").PerformClick();
+            form.Controls.OfType<SimpleButton>().Single(x => x.Text == "Save").PerformClick();
+
+            var message = StoredError();
+            Assert.Equal("Values must not be empty or repeated.", message.Message);
+            Assert.Null(message.Exception);
+            Assert.NotEqual(DialogResult.OK, form.DialogResult);
+        }
+
+        [Fact]
+        public void HandlingAnErrorWithNoOwner_ReportsThatError()
+        {
+            var error = new InvalidOperationException("The diagram could not be copied.");
+
+            // As the ERD duplication reports its failure.
+            new GeneralMessageBoxesService().Handle(error, "Error while duplicating ERD diagram.", null);
+
+            Assert.Same(error, StoredError().Exception);
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Autofac;
+using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Forms;
 using Brivitro.App.MenuTree.Controls;
 using Brivitro.App.Tools.GeneralHandling;
@@ -106,6 +108,22 @@ namespace Brivitro.App.Tests
             ((ITabChangable)BrivitroDesktop.MainControl.GetVisibleUserControl()).ChangeTab(SharedObjectTypeEnum.ObjectType.Column);
 
             Assert.True(columns.ParentDocument.IsActive);
+        }
+
+        [Fact]
+        public void ChangingACellOfARowOtherThanTheFocusedOne_MarksThatRowForSaving()
+        {
+            using var mainForm = OpenMainWindow(out var scope);
+            using var _ = scope;
+            var columns = Find(OpenNode(mainForm, SharedObjectTypeEnum.ObjectType.Table)).OfType<ColumnsUserControl>().Single();
+            var rows = new BindingList<ColumnRow> { new() { Id = 1, Name = "id" }, new() { Id = 2, Name = "customer_id" } };
+            columns.GridView.GridControl.DataSource = rows;
+            columns.GridView.FocusedRowHandle = 0;
+
+            // As a bulk change writes the value into each row chosen.
+            columns.GridView.SetRowCellValue(1, nameof(ColumnRow.Description), "Who ordered");
+
+            Assert.Equal((ManagingRowsEnum.ManagingRows.Unchanged, ManagingRowsEnum.ManagingRows.Modified), (rows[0].RowState, rows[1].RowState));
         }
     }
 }
