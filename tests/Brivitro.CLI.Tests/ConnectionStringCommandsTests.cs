@@ -88,5 +88,21 @@ namespace Brivitro.CLI.Tests
             await Run("cs", "clear");
             Assert.Equal(string.Empty, StoredConnectionString());
         }
+
+        [Fact]
+        public async Task Upgrade_OfAStoredStringThatIsNoConnectionString_ExitsWithAFailure()
+        {
+            await Run("cs", "set", "-cs", "not a connection string");
+
+            Console.SetOut(new StringWriter());
+            try
+            {
+                Assert.Equal(1, await Program.Main(new[] { "upgrade" }));
+            }
+            finally
+            {
+                Console.SetOut(previousOut);
+            }
+        }
     }
 }
