@@ -85,23 +85,6 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// The repository as the program's main unit of work reads it, holding nothing: its parts are themselves, and every
-        /// list it is asked for is empty.
-        /// </summary>
-        public class NothingStored : DispatchProxy
-        {
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                var type = method.ReturnType;
-                if (method.Name.StartsWith("get_") && type.IsInterface && !type.IsGenericType)
-                    return DispatchProxy.Create(type, typeof(NothingStored));
-                if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(List<>) || type.GetGenericTypeDefinition() == typeof(IEnumerable<>)))
-                    return Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()));
-                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-            }
-        }
-
-        /// <summary>
         /// Runs <paramref name="work"/> with the program's units of work on the repository holding <paramref name="events"/>
         /// and <paramref name="columns"/>.
         /// </summary>
@@ -249,7 +232,7 @@ namespace Brivitro.App.Tests
             row.Filter.SetRulesFromXml(Filter("Report", "Dataset"));
 
             var (objects, _, synchronize) = Import(row);
-            StaticData.UnitOfWork = DispatchProxy.Create<IUnitOfWork, NothingStored>();
+            StaticData.UnitOfWork = Repository(new());
             try
             {
                 Assert.Equal(new[] { "DATASET Customers", "DATASET Orders", "REPORT Sales" }, Names(objects));
@@ -394,7 +377,8 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// The repository as answers by method name, for every part of it; each call made is recorded by name.
+        /// The repository as answers by method name, for every part of it (a list it has no answer for is empty); each call
+        /// made is recorded by name.
         /// </summary>
         public class RepositoryAnswers : DispatchProxy
         {
@@ -417,7 +401,9 @@ namespace Brivitro.App.Tests
                     return answer;
                 if (type.IsValueType && type != typeof(void))
                     return Activator.CreateInstance(type);
-                return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? Activator.CreateInstance(type) : null;
+                if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(List<>) || type.GetGenericTypeDefinition() == typeof(IEnumerable<>)))
+                    return Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()));
+                return null;
             }
         }
 
