@@ -56,14 +56,19 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
-        /// The repository's part of a lineage, in memory: the OpenLineage events it holds, and the columns stored for the
-        /// imported objects by their ids.
+        /// The repository's part of a lineage, in memory: the OpenLineage events it holds, the columns stored for the
+        /// imported objects by their ids, and other answers by method name (a list it has no answer for is empty); each call
+        /// made is recorded by name.
         /// </summary>
         public class RepositoryInMemory : DispatchProxy
         {
             public OpenLineageEvents[] Events { get; set; }
 
-            public Dictionary<int, List<ColumnObject>> Columns { get; set; }
+            public Dictionary<int, List<ColumnObject>> Columns { get; set; } = new();
+
+            public Dictionary<string, object> Answers { get; set; } = new();
+
+            public List<string> Calls { get; set; } = new();
 
             protected override object Invoke(MethodInfo method, object[] args)
             {
@@ -73,14 +78,23 @@ namespace Brivitro.App.Tests
                     var part = DispatchProxy.Create(type, typeof(RepositoryInMemory));
                     ((RepositoryInMemory)part).Events = Events;
                     ((RepositoryInMemory)part).Columns = Columns;
+                    ((RepositoryInMemory)part).Answers = Answers;
+                    ((RepositoryInMemory)part).Calls = Calls;
                     return part;
                 }
+                Calls.Add(method.Name);
+                if (Answers.TryGetValue(method.Name, out var answer))
+                    return answer;
                 if (method.Name == nameof(Brivitro.Data.DataAccess.LocalDatabase.Repositories.IOpenLineageEventsRepository.GetCompletedRunEventsGroupedByRunId))
                     return Events.GroupBy(x => x.RunId).ToList();
                 if (type == typeof(List<ColumnObject>) && method.Name == nameof(Brivitro.App.Data.MetadataServer.Repositories.IColumnsRepository.GetDataByTable)
                     && Columns.TryGetValue((int)args[0], out var columns))
                     return columns;
-                return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? Activator.CreateInstance(type) : null;
+                if (type.IsValueType && type != typeof(void))
+                    return Activator.CreateInstance(type);
+                if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(List<>) || type.GetGenericTypeDefinition() == typeof(IEnumerable<>)))
+                    return Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()));
+                return null;
             }
         }
 
@@ -376,42 +390,11 @@ namespace Brivitro.App.Tests
             Assert.Contains(columns, x => x.Name == "changedBy");
         }
 
-        /// <summary>
-        /// The repository as answers by method name, for every part of it (a list it has no answer for is empty); each call
-        /// made is recorded by name.
-        /// </summary>
-        public class RepositoryAnswers : DispatchProxy
-        {
-            public Dictionary<string, object> Answers { get; set; }
-
-            public List<string> Calls { get; set; }
-
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                var type = method.ReturnType;
-                if (method.Name.StartsWith("get_") && type.IsInterface)
-                {
-                    var part = DispatchProxy.Create(type, typeof(RepositoryAnswers));
-                    ((RepositoryAnswers)part).Answers = Answers;
-                    ((RepositoryAnswers)part).Calls = Calls;
-                    return part;
-                }
-                Calls.Add(method.Name);
-                if (Answers.TryGetValue(method.Name, out var answer))
-                    return answer;
-                if (type.IsValueType && type != typeof(void))
-                    return Activator.CreateInstance(type);
-                if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(List<>) || type.GetGenericTypeDefinition() == typeof(IEnumerable<>)))
-                    return Activator.CreateInstance(typeof(List<>).MakeGenericType(type.GetGenericArguments()));
-                return null;
-            }
-        }
-
         private static IUnitOfWork Repository(Dictionary<string, object> answers, List<string> calls = null)
         {
-            var repository = DispatchProxy.Create<IUnitOfWork, RepositoryAnswers>();
-            ((RepositoryAnswers)(object)repository).Answers = answers;
-            ((RepositoryAnswers)(object)repository).Calls = calls ?? new();
+            var repository = DispatchProxy.Create<IUnitOfWork, RepositoryInMemory>();
+            ((RepositoryInMemory)(object)repository).Answers = answers;
+            ((RepositoryInMemory)(object)repository).Calls = calls ?? new();
             return repository;
         }
 

@@ -21,7 +21,6 @@ namespace Brivitro.App.Tests
         private static DataFlowGenerationResult Generate(ObjectRow row, CancellationToken token = default)
         {
             var repository = DispatchProxy.Create<Data.MetadataServer.IUnitOfWork, ConnectorImportTests.RepositoryInMemory>();
-            ((ConnectorImportTests.RepositoryInMemory)(object)repository).Columns = new();
             var database = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.PostgreSql) { Id = 1, Name = "shop" };
             var generator = new DataFlowGenerator("SQL Process", new List<ColumnRow>(), "public", database, new[] { row },
                 unitOfWork: repository);

@@ -8,8 +8,10 @@ namespace Brivitro.Connectors.Tests
 {
     public class QuickSightDataSetTests
     {
-        [Fact]
-        public void TracesRenamedAndCalculatedColumnsBackToTheSourceTable()
+        /// <summary>
+        /// The data set Orders on the source table orders of the data source src-1, with one logical table.
+        /// </summary>
+        private static QuickSightDataSet Orders(List<InputColumn> inputColumns, List<TransformOperation> transforms, List<OutputColumn> outputColumns)
         {
             var dataSet = new DataSet
             {
@@ -23,27 +25,30 @@ namespace Brivitro.Connectors.Tests
                         {
                             DataSourceArn = "arn:aws:quicksight:eu-west-1:1:datasource/src-1",
                             Name = "orders",
-                            InputColumns = new List<InputColumn> { new InputColumn { Name = "amt", Type = "DECIMAL" } }
+                            InputColumns = inputColumns
                         }
                     }
                 },
                 LogicalTableMap = new Dictionary<string, LogicalTable>
                 {
-                    ["l1"] = new LogicalTable
-                    {
-                        Alias = "orders",
-                        Source = new LogicalTableSource { PhysicalTableId = "p1" },
-                        DataTransforms = new List<TransformOperation>
-                        {
-                            new TransformOperation { RenameColumnOperation = new RenameColumnOperation { ColumnName = "amt", NewColumnName = "Amount" } },
-                            new TransformOperation { CreateColumnsOperation = new CreateColumnsOperation { Columns = new List<CalculatedColumn> { new CalculatedColumn { ColumnName = "Net", Expression = "{Amount} * 0.8" } } } }
-                        }
-                    }
+                    ["l1"] = new LogicalTable { Alias = "orders", Source = new LogicalTableSource { PhysicalTableId = "p1" }, DataTransforms = transforms }
                 },
-                OutputColumns = new List<OutputColumn> { new OutputColumn { Name = "Amount", Type = "DECIMAL" }, new OutputColumn { Name = "Net", Type = "DECIMAL" } }
+                OutputColumns = outputColumns
             };
+            return new QuickSightDataSet(dataSet, new List<QuickSightDataSet>());
+        }
 
-            var quickSightDataSet = new QuickSightDataSet(dataSet, new List<QuickSightDataSet>());
+        [Fact]
+        public void TracesRenamedAndCalculatedColumnsBackToTheSourceTable()
+        {
+            var quickSightDataSet = Orders(
+                new List<InputColumn> { new InputColumn { Name = "amt", Type = "DECIMAL" } },
+                new List<TransformOperation>
+                {
+                    new TransformOperation { RenameColumnOperation = new RenameColumnOperation { ColumnName = "amt", NewColumnName = "Amount" } },
+                    new TransformOperation { CreateColumnsOperation = new CreateColumnsOperation { Columns = new List<CalculatedColumn> { new CalculatedColumn { ColumnName = "Net", Expression = "{Amount} * 0.8" } } } }
+                },
+                new List<OutputColumn> { new OutputColumn { Name = "Amount", Type = "DECIMAL" }, new OutputColumn { Name = "Net", Type = "DECIMAL" } });
 
             var table = Assert.Single(quickSightDataSet.DatasetTables);
             Assert.Equal("src-1", table.SourceDataSourceId);
@@ -54,40 +59,15 @@ namespace Brivitro.Connectors.Tests
         [Fact]
         public void TracesACalculatedColumnOfTwoFields_ThroughARenameAndAColumnBuiltOnIt_ToBothSourceColumns()
         {
-            var dataSet = new DataSet
-            {
-                DataSetId = "ds1",
-                Name = "Orders",
-                PhysicalTableMap = new Dictionary<string, PhysicalTable>
+            var table = Assert.Single(Orders(
+                new List<InputColumn> { new InputColumn { Name = "qty", Type = "INTEGER" }, new InputColumn { Name = "price", Type = "DECIMAL" } },
+                new List<TransformOperation>
                 {
-                    ["p1"] = new PhysicalTable
-                    {
-                        RelationalTable = new RelationalTable
-                        {
-                            DataSourceArn = "arn:aws:quicksight:eu-west-1:1:datasource/src-1",
-                            Name = "orders",
-                            InputColumns = new List<InputColumn> { new InputColumn { Name = "qty", Type = "INTEGER" }, new InputColumn { Name = "price", Type = "DECIMAL" } }
-                        }
-                    }
+                    new TransformOperation { CreateColumnsOperation = new CreateColumnsOperation { Columns = new List<CalculatedColumn> { new CalculatedColumn { ColumnName = "Total", Expression = "{qty} * {price}" } } } },
+                    new TransformOperation { CreateColumnsOperation = new CreateColumnsOperation { Columns = new List<CalculatedColumn> { new CalculatedColumn { ColumnName = "WithTax", Expression = "{Total} * 1.2" } } } },
+                    new TransformOperation { RenameColumnOperation = new RenameColumnOperation { ColumnName = "Total", NewColumnName = "Gross" } }
                 },
-                LogicalTableMap = new Dictionary<string, LogicalTable>
-                {
-                    ["l1"] = new LogicalTable
-                    {
-                        Alias = "orders",
-                        Source = new LogicalTableSource { PhysicalTableId = "p1" },
-                        DataTransforms = new List<TransformOperation>
-                        {
-                            new TransformOperation { CreateColumnsOperation = new CreateColumnsOperation { Columns = new List<CalculatedColumn> { new CalculatedColumn { ColumnName = "Total", Expression = "{qty} * {price}" } } } },
-                            new TransformOperation { CreateColumnsOperation = new CreateColumnsOperation { Columns = new List<CalculatedColumn> { new CalculatedColumn { ColumnName = "WithTax", Expression = "{Total} * 1.2" } } } },
-                            new TransformOperation { RenameColumnOperation = new RenameColumnOperation { ColumnName = "Total", NewColumnName = "Gross" } }
-                        }
-                    }
-                },
-                OutputColumns = new List<OutputColumn> { new OutputColumn { Name = "Gross", Type = "DECIMAL" }, new OutputColumn { Name = "WithTax", Type = "DECIMAL" } }
-            };
-
-            var table = Assert.Single(new QuickSightDataSet(dataSet, new List<QuickSightDataSet>()).DatasetTables);
+                new List<OutputColumn> { new OutputColumn { Name = "Gross", Type = "DECIMAL" }, new OutputColumn { Name = "WithTax", Type = "DECIMAL" } }).DatasetTables);
 
             Assert.Equal(new[] { "qty", "price" }, table.ColumnMap.ColumnMappings.Where(mapping => mapping.TargetColumnName == "Gross").Select(mapping => mapping.SourceColumnName));
             Assert.Equal(new[] { "qty", "price" }, table.ColumnMap.ColumnMappings.Where(mapping => mapping.TargetColumnName == "WithTax").Select(mapping => mapping.SourceColumnName));
