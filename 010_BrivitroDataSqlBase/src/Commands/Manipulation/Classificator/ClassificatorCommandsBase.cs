@@ -32,9 +32,9 @@ public class ClassificatorCommandsBase<ConnectionType> : CommandsBase<Connection
     public void UpdateClassification(int classificationId, int? field1Id, int? field2Id, int? field3Id,
         int? field4Id, int? field5Id, DbTransaction transaction = null)
     {
-        // The command is chosen by this method's name. No transaction is passed here, so the
-        // update runs outside any transaction the caller holds.
-        GetCommand(MethodInfo.GetCurrentMethod())
+        // The command is chosen by this method's name. The caller's transaction, if any, is
+        // passed along, so the update runs inside it.
+        GetCommand(MethodInfo.GetCurrentMethod(), transaction)
         .AddParameter("classificator_id", classificationId)
         .AddParameter("custom_field_1_id", field1Id)
         .AddParameter("custom_field_2_id", field2Id)
@@ -631,8 +631,8 @@ public class ClassificatorCommandsBase<ConnectionType> : CommandsBase<Connection
     }
 
     /// <summary>
-    /// A null list does nothing. Each model is updated on its own call in list order, and no
-    /// transaction is passed to these calls.
+    /// A null list does nothing. Each model is updated on its own call in list order, and the
+    /// given transaction is passed to these calls.
     /// </summary>
     public void SaveClassificatorProfilingDisabled(List<ClassificatorModel> classificatorCustomFields, DbTransaction transaction = null)
     {
@@ -640,7 +640,7 @@ public class ClassificatorCommandsBase<ConnectionType> : CommandsBase<Connection
 
         foreach (var classifierModel in classificatorCustomFields)
         {
-            UpdateClassificatorProfilingDisabled(classifierModel);
+            UpdateClassificatorProfilingDisabled(classifierModel, transaction);
         }
     }
     #endregion
