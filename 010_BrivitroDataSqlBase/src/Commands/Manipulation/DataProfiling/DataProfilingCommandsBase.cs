@@ -194,18 +194,18 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.DataProfiling
         /// </summary>
         public void InsertOrUpdateColumnProfile(ColumnProfiledDataObject column, DbTransaction transaction = null)
         {
-            // The check, the delete and the insert run without the caller's transaction, so they
-            // do not join it.
-            if (CheckColumnProfileExist(column.ColumnId))
+            // The check, the delete and the insert run within the caller's transaction when one
+            // is given.
+            if (CheckColumnProfileExist(column.ColumnId, transaction))
             {
-                DeleteColumnProfile(column.ColumnId);
+                DeleteColumnProfile(column.ColumnId, transaction);
             }
 
             if (column.ColumnProfile is null) { return; }
 
             // The profile collection is copied to an array because the bulk insert takes an array.
             var columnProfilesArray = column.ColumnProfile.ToArray();
-            InsertColumnProfile(columnProfilesArray);
+            InsertColumnProfile(columnProfilesArray, transaction);
         }
 
         /// <summary>
