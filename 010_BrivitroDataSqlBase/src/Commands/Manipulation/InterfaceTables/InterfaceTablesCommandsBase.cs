@@ -54,8 +54,8 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.InterfaceTables
             {
                 var subtypes = SharedObjectSubtypeEnum.GetListOfSubtypesString(objectType);
                 var objectTypeString = SharedObjectTypeEnum.TypeToString(objectType);
-                // This call does not pass the transaction argument.
-                ValidateImportTablesTableObjectTypeSubtype(databaseName, objectTypeString, subtypes);
+                // This call passes the transaction argument.
+                ValidateImportTablesTableObjectTypeSubtype(databaseName, objectTypeString, subtypes, transaction);
             }
             ValidateImportTablesTableExternalId(databaseName, transaction);
         }
@@ -140,8 +140,8 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.InterfaceTables
             {
                 var subtypes = SharedObjectSubtypeEnum.GetListOfSubtypesString(objectType);
                 var objectTypeString = SharedObjectTypeEnum.TypeToString(objectType);
-                // This call does not pass the transaction argument.
-                ValidateImportProceduresTableObjectTypeSubtype(databaseName, objectTypeString, subtypes);
+                // This call passes the transaction argument.
+                ValidateImportProceduresTableObjectTypeSubtype(databaseName, objectTypeString, subtypes, transaction);
             }
         }
         private void ValidateImportProceduresTableTypes(string databaseName, string objectTypes, DbTransaction transaction = null)
@@ -207,8 +207,8 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.InterfaceTables
             {
                 var subtypes = SharedObjectSubtypeEnum.GetListOfSubtypesString(objectType);
                 var objectTypeString = SharedObjectTypeEnum.TypeToString(objectType);
-                // This call does not pass the transaction argument.
-                ValidateImportReportsReportObjectTypeSubtype(databaseName, objectTypeString, subtypes);
+                // This call passes the transaction argument.
+                ValidateImportReportsReportObjectTypeSubtype(databaseName, objectTypeString, subtypes, transaction);
             }
         }
         public void ValidateImportLinkedSourcesTable(string databaseName, DbTransaction transaction = null)
