@@ -383,8 +383,8 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Lookups
             cancellationToken.ThrowIfCancellationRequested();
             ProgressInvoker?.StepProgressWaitForm(minorActionStep);
             var syncDate = DateTime.Now;
-            // This call passes no transaction, unlike the linking call above it.
-            UpdateColumnsLastLookupSynchronizationDate(new[] { columnId }, syncDate);
+            // This call passes the same transaction as the linking call above it.
+            UpdateColumnsLastLookupSynchronizationDate(new[] { columnId }, syncDate, transaction);
             ProgressInvoker?.StepProgressWaitForm(minorActionStep);
             // The result carries the same sync date that was stored for the column.
             return new LinkColumnWithValuesResult(syncDate, numberOfAddedValues);
