@@ -6,6 +6,7 @@ using Brivitro.Data.Sql.Base.Configuration;
 using Brivitro.Data.Sql.Base.Support.Extensions;
 using System;
 using System.Data.Common;
+using System.Globalization;
 using System.Reflection;
 
 namespace Brivitro.Data.Sql.Base.Commands.Manipulation.ReportsUsage
@@ -42,17 +43,17 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.ReportsUsage
                     ", internalTransaction).ExecuteNonQueryManaged();
 
                 // Audit fields take DateTime.Now and the login user for each row, so rows in one
-                // batch can differ by a few milliseconds. Dates are sent as strings formatted with
-                // the current culture.
+                // batch can differ by a few milliseconds. Dates are sent as ISO 8601 strings
+                // formatted with the invariant culture (the start and end days without a time).
                 CreateBulkInsertOperation<ReportUsageMetrics>(tempTableName)
                     .AddField("report_id", typeof(int), o => o.ReportId)
-                    .AddField("start_date", typeof(string), o => o.StartDate.ToString())
-                    .AddField("end_date", typeof(string), o => o.EndDate.ToString())
+                    .AddField("start_date", typeof(string), o => o.StartDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture))
+                    .AddField("end_date", typeof(string), o => o.EndDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture))
                     .AddField("num_views", typeof(int), o => o.NumViews)
                     .AddField("num_viewers", typeof(int), o => o.NumViewers)
-                    .AddField("creation_date", typeof(string), o => DateTime.Now.ToString())
+                    .AddField("creation_date", typeof(string), o => DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture))
                     .AddField("created_by", typeof(string), o => LoginStrategy.GetUserName())
-                    .AddField("last_modification_date", typeof(string), o => DateTime.Now.ToString())
+                    .AddField("last_modification_date", typeof(string), o => DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture))
                     .AddField("modified_by", typeof(string), o => LoginStrategy.GetUserName())
                     .AddSqlBulkCopyOptions(Microsoft.Data.SqlClient.SqlBulkCopyOptions.KeepIdentity)
                     .BulkInsertObjects(reportsUsageMetrics, internalTransaction);
@@ -83,15 +84,15 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.ReportsUsage
                     SELECT * INTO {tempTableName} FROM {tableName} WHERE 1=0;
                     ", internalTransaction).ExecuteNonQueryManaged();
 
-                // LastReportViewedDate is passed through unchanged, while the audit columns are
-                // stamped per row at insert time.
+                // LastReportViewedDate and the audit columns, stamped per row at insert time, are
+                // sent as ISO 8601 strings formatted with the invariant culture.
                 CreateBulkInsertOperation<ReportViewer>(tempTableName)
                     .AddField("report_id", typeof(int), o => o.ReportId)
                     .AddField("user_external_id", typeof(string), o => o.UserExternalId)
-                    .AddField("last_report_viewed_date", typeof(string), o => o.LastReportViewedDate)
-                    .AddField("creation_date", typeof(string), o => DateTime.Now.ToString())
+                    .AddField("last_report_viewed_date", typeof(string), o => o.LastReportViewedDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture))
+                    .AddField("creation_date", typeof(string), o => DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture))
                     .AddField("created_by", typeof(string), o => LoginStrategy.GetUserName())
-                    .AddField("last_modification_date", typeof(string), o => DateTime.Now.ToString())
+                    .AddField("last_modification_date", typeof(string), o => DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture))
                     .AddField("modified_by", typeof(string), o => LoginStrategy.GetUserName())
                     .AddSqlBulkCopyOptions(Microsoft.Data.SqlClient.SqlBulkCopyOptions.KeepIdentity)
                     .BulkInsertObjects(reportsUsageMetrics, internalTransaction);
