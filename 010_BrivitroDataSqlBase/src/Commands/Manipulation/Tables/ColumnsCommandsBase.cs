@@ -61,9 +61,9 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Tables
                     {
                         throw new OperationCanceledException();
                     }    
-                    UpdateCustomField(x, y);
-                    additionalSaveAction?.Invoke(x, y);
-                }, transaction);
+                    UpdateCustomField(x, internalTransaction);
+                    additionalSaveAction?.Invoke(x, internalTransaction);
+                }, y);
                 afterSavingAction?.Invoke(x);
             }, items, transaction);
         }
