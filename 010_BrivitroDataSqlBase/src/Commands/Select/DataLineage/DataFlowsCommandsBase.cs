@@ -255,10 +255,15 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.DataLineage
         }
 
         /// <summary>
-        /// The ids are joined into the SQL text, so an empty list gives an empty IN list.
+        /// The ids are joined into the SQL text, so an empty list returns false without querying.
         /// </summary>
         public bool CheckIfFlowsAreAssignedInColumns(List<int> dataFlowsIDs, DbTransaction? transaction = null)
         {
+            if (dataFlowsIDs.Count == 0)
+            {
+                return false;
+            }
+
             return GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddCustomParameter("IDS", string.Join(",", dataFlowsIDs))
                 .ExecuteForBoolean("are_in_columns");
