@@ -221,16 +221,16 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.LinkedSources
         private static string SelectColumnsInternal()
         {
             // The CTE counts linked processes, procedures and tables per source. Because all three
-            // are LEFT JOINs on one source, the counts multiply. For example, 2 processes and 3
-            // tables give 6 rows, so both counts read 6. COUNT ignores nulls, so a missing kind
-            // counts 0.
+            // are LEFT JOINs on one source, the rows multiply, so each count takes distinct ids.
+            // For example, 2 processes and 3 tables give 6 rows, yet the counts read 2 and 3.
+            // COUNT ignores nulls, so a missing kind counts 0.
             return
                 "WITH linked_objects AS (\r\n" +
                 "\t    SELECT\r\n" +
                 "\t\t    [linked_sources].[linked_source_id] AS [linked_source_id],\r\n" +
-                "\t\t    COUNT([data_processes].[process_id]) AS [linked_processes_count],\r\n" +
-                "\t\t    COUNT([procedures].[procedure_id]) AS [linked_procedures_count],\r\n" +
-                "\t\t    COUNT([tables].[table_id]) AS [linked_tables_count]\r\n" +
+                "\t\t    COUNT(DISTINCT [data_processes].[process_id]) AS [linked_processes_count],\r\n" +
+                "\t\t    COUNT(DISTINCT [procedures].[procedure_id]) AS [linked_procedures_count],\r\n" +
+                "\t\t    COUNT(DISTINCT [tables].[table_id]) AS [linked_tables_count]\r\n" +
                 "\t    FROM [linked_sources]\r\n" +
                 "\t\t    LEFT JOIN [databases] ON [linked_sources].[database_id] = [databases].[database_id]\r\n" +
                 "\t\t    LEFT JOIN [data_processes]  ON [data_processes].[linked_source_id] = [linked_sources].[linked_source_id]\r\n" +
