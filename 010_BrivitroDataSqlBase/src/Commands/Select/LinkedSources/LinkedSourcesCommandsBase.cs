@@ -296,15 +296,14 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.LinkedSources
         }
 
         /// <summary>
-        /// Here databases is an INNER JOIN, so sources with no matching database row are dropped,
-        /// unlike the domain and area variants. The filtering comes from the WHERE clause that
-        /// follows.
+        /// Here databases is an outer join, as in the domain and area variants, so sources with no
+        /// matching database row are kept. The filtering comes from the WHERE clause that follows.
         /// </summary>
         private static string FromNestedInternal()
         {
             return
                 "FROM [linked_sources]\r\n" +
-                "            INNER JOIN [databases] ON [linked_sources].[database_id] = [databases].[database_id]\r\n" +
+                "            LEFT OUTER JOIN [databases] ON [linked_sources].[database_id] = [databases].[database_id]\r\n" +
                 "            LEFT JOIN [databases] [source_database] ON [linked_sources].[source_database_id] = [source_database].[database_id]\r\n" +
                 "            LEFT JOIN [linked_objects] ON [linked_sources].[linked_source_id] = [linked_objects].[linked_source_id]";
         }

@@ -115,7 +115,7 @@ internal class LookupSummaryViewCommandBuilder
     /// </summary>
     private static string FromNestedInternal() =>
         @"FROM [lookups]
-            INNER JOIN [databases] ON [lookups].[database_id] = [databases].[database_id]";
+            LEFT OUTER JOIN [databases] ON [lookups].[database_id] = [databases].[database_id]";
 
     /// <summary>
     /// Takes lookups linked to the domain directly plus those linked to any area of that domain;
