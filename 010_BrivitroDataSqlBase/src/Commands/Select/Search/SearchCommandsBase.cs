@@ -52,8 +52,9 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Search
                     true));
             }
 
-            // This throws when customFieldSearchItems is null, even though the sum above allows
-            // null.
+            // A null list of specific custom fields is treated as an empty one, as the sum above
+            // does.
+            customFieldSearchItems = customFieldSearchItems ?? new List<CustomFieldSearchItem>();
             foreach (var item in customFieldSearchItems)
             {
                 var item2 = new List<CustomFieldSearchItem>() { item };
