@@ -286,9 +286,8 @@ public class LookupsCommandsBase<ConnectionType> : CommandsBase<ConnectionType>,
 
     public List<ExtendedBaseDataObjectWithHost> GetObjectsByIDsForExport(List<int> objectIDs, DbTransaction transaction = null)
     {
-        // A null list gives an empty result without querying; an empty list still runs the command
-        // with an empty IDS.
-        if (objectIDs == null)
+        // A null or empty list gives an empty result without querying.
+        if (objectIDs == null || objectIDs.Count == 0)
         {
             return new List<ExtendedBaseDataObjectWithHost>();
         }

@@ -34,7 +34,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
 
         public List<ExtendedBaseDataObjectWithHost> GetObjectsByIDsForExport(List<int> objectIDs, DbTransaction transaction = null)
         {
-            if (objectIDs == null)
+            if (objectIDs == null || objectIDs.Count == 0)
             {
                 return new List<ExtendedBaseDataObjectWithHost>();
             }
