@@ -270,10 +270,9 @@ namespace Brivitro.DataProcessing.CustomFields
                     // still has its old values deleted and gets none inserted.
                     deleteCustomFieldObjectsValuesDelegate(customFieldId, objectType, objectIdsToUpdate);
 
-                    // GetValuesForUpdate can return null, and SelectMany throws on a null inner
-                    // sequence, so a null FieldValue on this path can raise an exception.
+                    // GetValuesForUpdate can return null; such a field contributes no values.
                     var objectIdValuesToInsert =
-                        definitionCfIdGroup.SelectMany(x => x.Definition.GetValuesForUpdate()?.Select(z => (x.ObjectId, z))).ToArray();
+                        definitionCfIdGroup.SelectMany(x => x.Definition.GetValuesForUpdate()?.Select(z => (x.ObjectId, z)) ?? Enumerable.Empty<(int, string)>()).ToArray();
 
                     insertCustomFieldValuesDelegate(customFieldId, objectType, objectIdValuesToInsert);
                 }
@@ -304,7 +303,7 @@ namespace Brivitro.DataProcessing.CustomFields
                 var customFieldId = definitionCfIdGroup.Key;
 
                 var objectIdValuesToInsert =
-                    definitionCfIdGroup.SelectMany(x => x.Definition.GetValuesForUpdate()?.Select(z => (x.ObjectId, z))).ToArray();
+                    definitionCfIdGroup.SelectMany(x => x.Definition.GetValuesForUpdate()?.Select(z => (x.ObjectId, z)) ?? Enumerable.Empty<(int, string)>()).ToArray();
 
                 insertCustomFieldValuesDelegate(customFieldId, objectType, objectIdValuesToInsert);
             }
