@@ -207,8 +207,8 @@ namespace Brivitro.DataProcessing.Synchronize.Classes
             bool procedureLikeVisibility = this.ProcedureVisibility && SharedObjectTypeEnum.IsProcedureLikeObject(objectType);
             bool columnVisibility = this.ColumnVisibility && objectType == SharedObjectTypeEnum.ObjectType.Column;
             bool relationVisibility = this.RelationVisibility && objectType == SharedObjectTypeEnum.ObjectType.ChildRelation;
-            // The documentation flag covers both the Root and View object kinds.
-            bool documentationVisibility = this.DocumentationVisibility && (objectType == SharedObjectTypeEnum.ObjectType.Root || objectType == SharedObjectTypeEnum.ObjectType.View);
+            // The documentation flag covers the Root object kind.
+            bool documentationVisibility = this.DocumentationVisibility && objectType == SharedObjectTypeEnum.ObjectType.Root;
             bool termVisibility = this.TermVisibility && objectType == SharedObjectTypeEnum.ObjectType.Term;
             bool lookupVisibility = this.LookupVisibility && objectType == SharedObjectTypeEnum.ObjectType.Lookup;
             bool lookupValueVisibility = this.LookupValueVisibility && objectType == SharedObjectTypeEnum.ObjectType.LookupValue;
