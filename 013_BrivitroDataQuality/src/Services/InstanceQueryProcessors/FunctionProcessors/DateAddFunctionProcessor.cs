@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 namespace Brivitro.DataQuality.Services.InstanceQueryProcessors.FunctionProcessors
 {
     /// <summary>
-    /// Rewrites brivitro.date_add(date, part, n) through the engine helper. The greedy groups need
+    /// Rewrites brivitro.date_add(date, part, n) through the engine helper. The groups need
     /// ", " separators, and n must be an integer, which may be negative.
     /// </summary>
     public sealed class DateAddFunctionProcessor : IInstanceQueryFunctionProcessor
@@ -24,7 +24,7 @@ namespace Brivitro.DataQuality.Services.InstanceQueryProcessors.FunctionProcesso
             }
 
             var result = new Result<string?>();
-            var matches = Regex.Matches(ruleDefinition, @"brivitro\.date_add\((?<date>.+), (?<datepart>.+), (?<minus>-?)(?<value>\d+)\)");
+            var matches = Regex.Matches(ruleDefinition, @"brivitro\.date_add\((?<date>.+?), (?<datepart>[^,]+), (?<minus>-?)(?<value>\d+)\)");
 
             foreach (Match match in matches)
             {
