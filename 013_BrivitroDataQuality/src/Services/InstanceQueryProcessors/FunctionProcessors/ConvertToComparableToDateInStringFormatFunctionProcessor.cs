@@ -8,7 +8,7 @@ namespace Brivitro.DataQuality.Services.InstanceQueryProcessors.FunctionProcesso
 {
     /// <summary>
     /// Replaces each brivitro.convert_to_comparable_to_date_in_string_format(x) with the engine's
-    /// expression. The lazy match stops at the first ')', so nested parentheses in x break it.
+    /// expression. The input group tracks nested parentheses, so x may hold a parenthesised call.
     /// </summary>
     public sealed class ConvertToComparableToDateInStringFormatFunctionProcessor : IInstanceQueryFunctionProcessor
     {
@@ -23,7 +23,7 @@ namespace Brivitro.DataQuality.Services.InstanceQueryProcessors.FunctionProcesso
             }
 
             var result = new Result<string?>();
-            var matches = Regex.Matches(ruleDefinition, @"brivitro\.convert_to_comparable_to_date_in_string_format\((?<input>.*?)\)");
+            var matches = Regex.Matches(ruleDefinition, @"brivitro\.convert_to_comparable_to_date_in_string_format\((?<input>(?:[^()]|(?<open>\()|(?<-open>\)))*(?(open)(?!)))\)");
 
             foreach (Match match in matches)
             {

@@ -7,8 +7,8 @@ using System.Text.RegularExpressions;
 namespace Brivitro.DataQuality.Services.InstanceQueryProcessors.FunctionProcessors
 {
     /// <summary>
-    /// Replaces each brivitro.empty_string(x) with the engine's empty-string check. Inputs with
-    /// parentheses break the lazy match, and the leftover call is then reported.
+    /// Replaces each brivitro.empty_string(x) with the engine's empty-string check. The input
+    /// group tracks nested parentheses, so x may hold a parenthesised call.
     /// </summary>
     public sealed class EmptyStringFunctionProcessor : IInstanceQueryFunctionProcessor
     {
@@ -23,7 +23,7 @@ namespace Brivitro.DataQuality.Services.InstanceQueryProcessors.FunctionProcesso
             }
 
             var result = new Result<string?>();
-            var matches = Regex.Matches(ruleDefinition, @"brivitro\.empty_string\((?<input>.*?)\)");
+            var matches = Regex.Matches(ruleDefinition, @"brivitro\.empty_string\((?<input>(?:[^()]|(?<open>\()|(?<-open>\)))*(?(open)(?!)))\)");
 
             foreach (Match match in matches)
             {

@@ -18,9 +18,9 @@ public sealed class ValidJsonFunctionProcessor : IInstanceQueryFunctionProcessor
         }
 
         Result<string> result = new();
-        // The lazy group ends at the first ")", so a nested call passes only the text up to the
-        // first closing parenthesis.
-        string pattern = @"brivitro\.valid_json\((?<input>.*?)\)";
+        // The input group tracks nested parentheses, so a nested call passes the whole balanced
+        // argument up to the matching closing parenthesis.
+        string pattern = @"brivitro\.valid_json\((?<input>(?:[^()]|(?<open>\()|(?<-open>\)))*(?(open)(?!)))\)";
         MatchCollection matches = Regex.Matches(ruleDefinition, pattern);
 
         foreach (Match match in matches)
