@@ -37,8 +37,8 @@ WHERE {VariablesHelpers.NullValuesFilterVariableFormatted}
     OR {definitionInfo.ClrFunctionName}({VariablesHelpers.ColumnNameVariableFormatted}) = 0)");
                 }
 
-                // The regex is checked before it goes into a quoted SQL literal. It is not
-                // escaped, so a single quote in the pattern ends the literal.
+                // The regex is checked before it goes into a quoted SQL literal. Single quotes
+                // in the pattern are doubled so they stay inside the literal.
                 var regexResult = _ruleRegexValidator.Validate(definitionInfo);
 
                 if (regexResult.IsFailure)
@@ -46,7 +46,7 @@ WHERE {VariablesHelpers.NullValuesFilterVariableFormatted}
                     return regexResult;
                 }
 
-                var regex = regexResult.Data;
+                var regex = regexResult.Data?.Replace("'", "''");
 
                 return Result.Success((string?)$@"SELECT *
 FROM {{{{ {VariablesHelpers.TableNameVariableName} }}}}

@@ -28,7 +28,7 @@ namespace Brivitro.DataQuality.Services.InstanceQueryProcessors
             return Result.Success((string?)$@"SELECT *
     FROM {{{{ {VariablesHelpers.TableNameVariableName} }}}}
     WHERE {{{{ {VariablesHelpers.NullValuesFilterVariableName} }}}}
-brivitro.regex_not({VariablesHelpers.ColumnNameVariableFormatted}, '{result.Data}')");
+brivitro.regex_not({VariablesHelpers.ColumnNameVariableFormatted}, '{result.Data?.Replace("'", "''")}')");
         }
     }
 }
