@@ -14,7 +14,7 @@ namespace Brivitro.DataQuality.Services.InstanceQueryProcessors
             if (likePattern.Contains(VariablesHelpers.ColumnNameVariableFormatted,
                                      StringComparison.OrdinalIgnoreCase) == false)
             {
-                return $"{objectName} NOT LIKE N'{likePattern}' COLLATE Latin1_General_BIN";
+                return $"{objectName} NOT LIKE N'{likePattern.Replace("'", "''")}' COLLATE Latin1_General_BIN";
             }
             else
             {
