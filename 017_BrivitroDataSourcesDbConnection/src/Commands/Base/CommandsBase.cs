@@ -116,8 +116,8 @@ namespace Brivitro.DataSources.DbConnection.Commands.Base
             dbCommand.CommandText = commandText;
 
             // This reads the property again, which may try to reopen the connection. The saved
-            // connection takes priority even when a transaction is given.
-            if (SavedConnection != null)
+            // connection takes priority unless the given transaction belongs to another connection.
+            if (SavedConnection != null && (transaction == null || transaction.Connection == SavedConnection))
             {
                 dbCommand.Connection = SavedConnection;
             }
