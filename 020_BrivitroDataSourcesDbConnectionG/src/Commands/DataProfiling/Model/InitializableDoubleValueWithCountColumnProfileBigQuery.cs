@@ -14,7 +14,7 @@ namespace Brivitro.DataSources.DbConnection.GoogleBigquery.Commands.DataProfilin
     {
         public void Initialize(BigQueryRow bigQueryRow)
         {
-            Value = (double?)GetNumericValue(bigQueryRow.Field<string>("value"), bigQueryRow);
+            Value = (double?)GetNumericValue("value", bigQueryRow);
             Count = bigQueryRow.Field<long>("count");
         }
 
