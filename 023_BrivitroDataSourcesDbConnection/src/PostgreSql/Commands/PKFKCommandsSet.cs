@@ -188,7 +188,7 @@ namespace Brivitro.DataSources.DbConnection.PostgreSql.Commands
             var NotNullCondition = fkColumns.Select(x => "\"fk\"." + QuoteIdentifier(x.Name) + " is not null").ToList();
             var pkObjectNameFF = PostgreSqlCommandsHelper.GetObjectName(pkObjectSchema, pkObjectName);
             var fkObjectNameFF = PostgreSqlCommandsHelper.GetObjectName(fkObjectSchema, fkObjectName);
-            var columnNamesFI = string.Join(", ", fkColumns.Select(x => x.Name ?? ""));
+            var columnNamesFI = string.Join(", ", fkColumns.Select(x => QuoteIdentifier(x.Name)));
             var columnNamesFF = string.Join(",", fkColumns.Select(x => "\"fk\"." + AddCasting(x)));
             var columnNamesFV = string.Join("|| ',' ||", fkColumns.Select(x => "fk." + AddCasting(x)));
             var pkColumnNameFF = AddCasting(pkColumns.FirstOrDefault());
