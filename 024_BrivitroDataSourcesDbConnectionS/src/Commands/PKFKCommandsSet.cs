@@ -159,7 +159,7 @@ namespace Brivitro.DataSources.DbConnection.Snowflake.Commands
                 catch (Exception ex) when (ex.InnerException is SnowflakeDbException sqlEx && sqlEx.ErrorCode == 604)
                 {
                     sw.Stop();
-                    if (sw.ElapsedMilliseconds >= command.CommandTimeout)
+                    if (sw.Elapsed.TotalSeconds >= command.CommandTimeout)
                     {
                         throw new PKFKTestException(
                             "Query was canceled. Try to increase Command Timeout in options");
