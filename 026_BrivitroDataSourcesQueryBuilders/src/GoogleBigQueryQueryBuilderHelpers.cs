@@ -36,7 +36,7 @@ namespace Brivitro.DataSources.QueryBuilders
 
         public string GetMaxResultsQueryPart(int? maxResults)
         {
-            return $"LIMIT {maxResults}";
+            return maxResults.HasValue ? $"LIMIT {maxResults}" : string.Empty;
         }
 
         public string GetStringFieldName(string fieldName)
