@@ -6,7 +6,7 @@ namespace Brivitro.DataSources.QueryBuilders
     {
         public override string GetTableSample(double tableSamplePercent, bool objectIsView, int? maxResults, bool objectIsExternalTable, bool isServerlessPoolType)
         {
-            return objectIsView || isServerlessPoolType || objectIsExternalTable ? string.Empty : $"TABLESAMPLE({Math.Round(tableSamplePercent, 2)} PERCENT) WITH (NOLOCK)";
+            return objectIsView || isServerlessPoolType || objectIsExternalTable ? string.Empty : $"TABLESAMPLE({Math.Round(tableSamplePercent, 2).ToString(System.Globalization.CultureInfo.InvariantCulture)} PERCENT) WITH (NOLOCK)";
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Brivitro.DataSources.QueryBuilders
         {
             return objectIsView
                 ? string.Empty
-                : $"TABLESAMPLE SYSTEM({tableSamplePercent:F6})";
+                : $"TABLESAMPLE SYSTEM({tableSamplePercent.ToString("F6", System.Globalization.CultureInfo.InvariantCulture)})";
         }
     }
 }

@@ -63,7 +63,7 @@ namespace Brivitro.DataSources.QueryBuilders
 
         public string GetTableSample(double tableSamplePercent, bool objectIsView, int? maxResults, bool objectIsExternalTable = false, bool isServerlessPoolType = false)
         {
-            return tableSamplePercent.Equals(null) || objectIsView ? string.Empty : $" TABLESAMPLE SYSTEM({tableSamplePercent} PERCENT) ";
+            return tableSamplePercent.Equals(null) || objectIsView ? string.Empty : $" TABLESAMPLE SYSTEM({tableSamplePercent.ToString(System.Globalization.CultureInfo.InvariantCulture)} PERCENT) ";
         }
 
         public string GetNowFunction()

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace Brivitro.DataSources.QueryBuilders
@@ -70,7 +71,7 @@ namespace Brivitro.DataSources.QueryBuilders
                 throw new ArgumentException("Invalid type of interval (unit) passed to INTERVAL: " + datePart);
             }
 
-            return $@"{date} + INTERVAL '{datePartValue}' {intervalUnit}";
+            return $@"{date} + INTERVAL '{datePartValue}' {intervalUnit}(9)";
         }
 
         public override string GetTrimFunction(string input)
@@ -99,7 +100,12 @@ namespace Brivitro.DataSources.QueryBuilders
 
         public override string GetTableSample(double tableSamplePercent, bool objectIsView, int? maxResults, bool objectIsExternalTable = false, bool isServerlessPoolType = false)
         {
-            return $"SAMPLE({tableSamplePercent:F6})";
+            if (tableSamplePercent <= 0 || tableSamplePercent >= 100)
+            {
+                return string.Empty;
+            }
+
+            return $"SAMPLE({tableSamplePercent.ToString("F6", CultureInfo.InvariantCulture)})";
         }
 
         public override string ConvertToComparableToDateInStringFormat(string input)
