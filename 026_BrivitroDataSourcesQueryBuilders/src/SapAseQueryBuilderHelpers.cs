@@ -4,14 +4,14 @@ namespace Brivitro.DataSources.QueryBuilders
     {
         public override string GetFieldName(string fieldName)
         {
-            return fieldName;
+            return $"[{fieldName.Replace("]", "]]")}]";
         }
 
         public override string GetObjectName(string objectSchema, string objectName)
         {
             return !string.IsNullOrEmpty(objectSchema)
-                ? $@"{objectSchema}.{objectName}"
-                : objectName;
+                ? $@"{GetFieldName(objectSchema)}.{GetFieldName(objectName)}"
+                : GetFieldName(objectName);
         }
 
         public override string GetMaxResultsQueryPart(int? maxResults)
