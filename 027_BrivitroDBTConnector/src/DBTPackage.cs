@@ -92,7 +92,7 @@ namespace Brivitro.DBTConnector
         /// </summary>
         public Node GetModelNode(string nodeUnqiueId)
         {
-            var manifestNode = Manifest.GetNode(nodeUnqiueId);
+            var manifestNode = Manifest?.GetNode(nodeUnqiueId);
             var catalogNode = Catalog?.GetNode(nodeUnqiueId);
             if (manifestNode == null)
             {
@@ -132,6 +132,10 @@ namespace Brivitro.DBTConnector
         public List<Relationship> GetRelationships()
         {
             var result = new List<Relationship>();
+            if (Manifest == null)
+            {
+                return result;
+            }
             var relationshipNodes = Manifest.GetRelationshipTestNodes();
             foreach (var relationshipNode in relationshipNodes)
             {
@@ -172,7 +176,7 @@ namespace Brivitro.DBTConnector
 
         public Source GetSourceNode(string sourceUniqueId)
         {
-            var sourceNode = Manifest.GetSourceOrSeedNode(sourceUniqueId);
+            var sourceNode = Manifest?.GetSourceOrSeedNode(sourceUniqueId);
             if (sourceNode == null)
             {
                 return null;
@@ -184,6 +188,10 @@ namespace Brivitro.DBTConnector
         public List<Source> GetSourceNodes()
         {
             var result = new List<Source>();
+            if (Manifest == null)
+            {
+                return result;
+            }
             var sourceNodes = Manifest.GetSourceOrSeedNodes();
             foreach (var sourceNode in sourceNodes)
             {
