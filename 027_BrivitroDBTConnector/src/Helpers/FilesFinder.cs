@@ -52,15 +52,16 @@ public class FilesFinder
         var yamlProjectFilePath = Path.Combine(path, YAML_PROJECT_FILE_NAME);
         var fileContent = ReadFile(yamlProjectFilePath);
         var dbtProject = ParseProject(deserializer, yamlProjectFilePath, fileContent);
-        // Projects that omit target-path are rejected here; no default folder is assumed.
-        if (string.IsNullOrEmpty(dbtProject.TargetPath))
+        // Projects that omit target-path use the default folder, "target".
+        var projectTargetPath = dbtProject.TargetPath;
+        if (string.IsNullOrEmpty(projectTargetPath))
         {
-            throw new DBTException("Could not find definition of target-path in dbt_project.yml");
+            projectTargetPath = "target";
         }
 
         // Relative values resolve against the project folder; an absolute target-path replaces it
         // entirely under Path.Combine.
-        var targetPath = Path.Combine(path, dbtProject.TargetPath);
+        var targetPath = Path.Combine(path, projectTargetPath);
         ValidateTargetPath(targetPath);
             
         return targetPath;
