@@ -22,7 +22,7 @@ namespace Brivitro.Import.ConnectionHelpers.AzureAuthentication
         private readonly string[] scopes;
         public string[] Scopes { get { return scopes; } }
         /// <summary>
-        /// True when no token exists yet or its extended expiry falls within ten minutes. For
+        /// True when no token exists yet or its expiry falls within ten minutes. For
         /// example, expiry at 12:05 is close to expire at 11:56.
         /// </summary>
         public bool IsTokenCloseToExpire
@@ -31,7 +31,7 @@ namespace Brivitro.Import.ConnectionHelpers.AzureAuthentication
             {
                 if (authenticationResult is not null)
                 {
-                    return authenticationResult.ExtendedExpiresOn.UtcDateTime < DateTime.UtcNow.Add(new TimeSpan(0, 10, 0));
+                    return authenticationResult.ExpiresOn.UtcDateTime < DateTime.UtcNow.Add(new TimeSpan(0, 10, 0));
                 }
 
                 return true;
