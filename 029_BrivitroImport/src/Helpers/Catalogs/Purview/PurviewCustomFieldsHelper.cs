@@ -122,7 +122,7 @@ namespace Brivitro.Import.Helpers.Catalogs.Purview
                         if (serialization.TryGetValue(value, out var attribute))
                             result[(int)key!] = attribute;
                         else
-                            result[(int)key!] = String.Empty;
+                            result.TryAdd((int)key!, String.Empty);
             }
             return result;
         }
