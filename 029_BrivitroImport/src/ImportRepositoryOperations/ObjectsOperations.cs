@@ -135,7 +135,7 @@ namespace Brivitro.Import.ImportRepositoryOperations
             var sqlParameters = new List<SqlParameter> { databaseIdParameter, externalIdParameter, nameParameter, schemaParameter, objectTypeParameter, modifiedByParameter };
             string typeTable = GetTypeTable(objectType);
 
-            string filter = string.IsNullOrWhiteSpace(externalId) ? $"[name] = {nameParameter.ParameterName} AND [schema] = {schemaParameter.ParameterName}" : $"[external_id] = {externalIdParameter.ParameterName}";
+            string filter = string.IsNullOrWhiteSpace(externalId) ? $"[name] = {nameParameter.ParameterName} AND COALESCE([schema], '') = COALESCE({schemaParameter.ParameterName}, '')" : $"[external_id] = {externalIdParameter.ParameterName}";
             string command =
             $@"
             UPDATE {typeTable}
@@ -184,7 +184,7 @@ namespace Brivitro.Import.ImportRepositoryOperations
             var dbmsModifyDateParameter = new SqlParameter("@modified_date", dbmsModifyDate != null ? (object)dbmsModifyDate.Value : DBNull.Value);
 
             var sqlParameters = new List<SqlParameter> { databaseIdParameter, externalIdParameter, nameParameter, schemaParameter, objectTypeParameter, dbmsModifyDateParameter };
-                        string filter = string.IsNullOrWhiteSpace(externalId) ? $"[t1].[name] = {nameParameter.ParameterName} AND [t1].[schema] = { schemaParameter.ParameterName}" : $"[t1].[external_id] = { externalIdParameter.ParameterName}";
+                        string filter = string.IsNullOrWhiteSpace(externalId) ? $"[t1].[name] = {nameParameter.ParameterName} AND COALESCE([t1].[schema], '') = COALESCE({ schemaParameter.ParameterName}, '')" : $"[t1].[external_id] = { externalIdParameter.ParameterName}";
 
             string command =
             $@"
