@@ -600,8 +600,9 @@ public class TmpImportProceduresOperationsCommands : ITmpImportObjectsOperations
     }
 
     /// <summary>
-    /// Turns empty or whitespace-only external_id values into NULL, so that the name-and-schema
-    /// match, which only runs for NULL external_id, applies to them.
+    /// Turns empty or whitespace-only external_id values into NULL, in the documentation's
+    /// procedures and in this update's staged rows, so that the name-and-schema match, which only
+    /// runs for NULL external_id, applies to them.
     /// </summary>
     public string UpdateObjectsEmptyExternalId(SqlParameter databaseIdParam, SqlParameter updateIdParam)
     {
@@ -614,6 +615,15 @@ public class TmpImportProceduresOperationsCommands : ITmpImportObjectsOperations
                 [database_id] = {databaseIdParam}
             AND	[external_id] = ''
             -- enough check for any whitespaces as sql server ignores trailing whitespaces
+
+        UPDATE
+            [tmp_import_procedures]
+        SET
+            [external_id] = NULL
+        WHERE
+                [database_id] = {databaseIdParam}
+            AND [update_id] = {updateIdParam}
+            AND	[external_id] = ''
         ";
     }
 

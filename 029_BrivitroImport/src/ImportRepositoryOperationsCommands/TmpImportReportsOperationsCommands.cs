@@ -633,8 +633,9 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands
 
         /// <summary>
         /// Clears blank external_ids across the whole documentation, not only rows from this
-        /// update. Because trailing spaces are ignored in the comparison, '' also matches values
-        /// made only of spaces.
+        /// update, and in this update's staged rows, so that the name match applies to them.
+        /// Because trailing spaces are ignored in the comparison, '' also matches values made only
+        /// of spaces.
         /// </summary>
         public string UpdateObjectsEmptyExternalId(SqlParameter databaseIdParam, SqlParameter updateIdParam)
         {
@@ -647,6 +648,15 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands
                 [database_id] = {databaseIdParam}
             AND	[external_id] = ''
             -- enough check for any whitespaces as sql server ignores trailing whitespaces
+
+        UPDATE
+            [tmp_import_reports]
+        SET
+            [external_id] = NULL
+        WHERE
+                [database_id] = {databaseIdParam}
+            AND [update_id] = {updateIdParam}
+            AND	[external_id] = ''
         ";
         }
 
