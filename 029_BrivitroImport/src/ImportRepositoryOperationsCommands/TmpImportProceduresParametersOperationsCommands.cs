@@ -448,7 +448,7 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands
                 AND procedure_id IS NOT NULL
                 AND (sct_inserted = 1 OR sct_updated = 1);
 
-                /** will fail if at the same time updated/added and deleted. got to merge it or self join**/
+                /** a procedure can appear in several rows here; the MERGE source keeps one row per procedure **/
             
             -- Add rows for deleted parameters
             INSERT INTO #temp_parameters_changes
@@ -482,7 +482,7 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands
 
 
             MERGE [procedures_changes] AS [target]
-            USING (SELECT DISTINCT * FROM #temp_parameters_changes) AS [source]
+            USING (SELECT * FROM (SELECT *, ROW_NUMBER() OVER (PARTITION BY procedure_id, update_id ORDER BY procedure_id) AS rn FROM #temp_parameters_changes) AS [t] WHERE [t].rn = 1) AS [source]
             ON 
                 [target].[procedure_id] = [source].[procedure_id]
             AND ISNULL([target].[update_id], 0) = ISNULL([source].[update_id], 0)
@@ -521,9 +521,8 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands
                 DROP TABLE tempdb..#temp_parameters_changes;
         END;
         ";
-            // A MERGE fails when one target row matches several source rows. DISTINCT collapses
-            // the repeats that appear when one procedure has several changed parameters, but only
-            // when all copied columns agree.
+            // A MERGE fails when one target row matches several source rows. ROW_NUMBER keeps a
+            // single source row per procedure and update_id, even when the copied columns differ.
             return query;
         }
 

@@ -475,7 +475,7 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands
 
 
             MERGE [reports_changes] AS [target]
-            USING (SELECT DISTINCT * FROM #temp_parameters_changes) AS [source]
+            USING (SELECT * FROM (SELECT *, ROW_NUMBER() OVER (PARTITION BY report_id, update_id ORDER BY report_id) AS rn FROM #temp_parameters_changes) AS [t] WHERE [t].rn = 1) AS [source]
             ON 
                 [target].[report_id] = [source].[report_id]
             AND ISNULL([target].[update_id], 0) = ISNULL([source].[update_id], 0)
