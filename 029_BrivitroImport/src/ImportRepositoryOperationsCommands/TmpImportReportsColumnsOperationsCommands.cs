@@ -742,6 +742,7 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands {
             [tmp_import_columns] ic
         INNER JOIN [columns] c ON
                 ic.[external_id] = c.[external_id]
+            AND COALESCE(ic.[parent_external_id], '') = COALESCE(c.[parent_external_id], '')
             AND ic.[report_id] = c.[report_id]
         WHERE 
                 ic.column_id IS NULL
