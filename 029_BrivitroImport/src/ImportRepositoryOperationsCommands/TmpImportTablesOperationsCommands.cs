@@ -14,9 +14,9 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands
     class TmpImportTablesOperationsCommands : ITmpImportObjectsOperationsCommands
     {
         /// <summary>
-        /// Turns empty external_id values into NULL before matching. Otherwise '' values would
-        /// match each other in UpdateTmpObjectsObjectId, and the name-based fallback would not
-        /// apply to them.
+        /// Turns empty external_id values into NULL before matching, in the documentation's tables
+        /// and in this update's staged rows. Otherwise '' values would match each other in
+        /// UpdateTmpObjectsObjectId, and the name-based fallback would not apply to them.
         /// </summary>
         public string UpdateObjectsEmptyExternalId(SqlParameter databaseIdParam, SqlParameter updateIdParam)
         {
@@ -31,6 +31,15 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands
                 [database_id] = {databaseIdParam}
             AND	[external_id] = ''
             -- enough check for any whitespaces as sql server ignores trailing whitespaces
+
+        UPDATE
+            [tmp_import_tables]
+        SET
+            [external_id] = NULL
+        WHERE
+                [database_id] = {databaseIdParam}
+            AND [update_id] = {updateIdParam}
+            AND	[external_id] = ''
         ";
         }
 
@@ -582,8 +591,8 @@ namespace Brivitro.Import.ImportRepositoryOperationsCommands
             {modifiedByParam},
             it.[title],
             1,
-            GETDATE(),
             COALESCE({serverTimeParam}, GETDATE()),
+            suser_sname(),
             it.[location],
             it.[url],
             it.[embed_url],
