@@ -392,7 +392,7 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
     /// </summary>
     public string MergeObjectsChangesOnTriggersChanged(SqlParameter databaseIdParam, SqlParameter updateIdParam)
     {
-        // DISTINCT collapses several triggers on one table into one source row. Without it, MERGE
+        // Grouping by table collapses several triggers on one table into one source row. Without it, MERGE
         // would fail when more than one source row matches the same target row.
         return $@"
         IF EXISTS
@@ -462,7 +462,18 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
 
 
             MERGE [tables_changes] AS [target]
-            USING (SELECT DISTINCT * FROM #temp_triggers_changes) AS [source]
+            USING
+            (
+                SELECT
+                    update_id,
+                    table_id,
+                    MAX(object_type) AS object_type,
+                    MAX(database_id) AS database_id,
+                    MAX([object_name]) AS [object_name],
+                    MAX(object_schema) AS object_schema
+                FROM #temp_triggers_changes
+                GROUP BY update_id, table_id
+            ) AS [source]
             ON 
                 [target].[table_id] = [source].[table_id]
             AND ISNULL([target].[update_id], 0) = ISNULL([source].[update_id], 0)
