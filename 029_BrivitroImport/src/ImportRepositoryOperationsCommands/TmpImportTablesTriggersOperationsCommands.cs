@@ -720,6 +720,7 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
     {
         return $@"
         DECLARE @cf_name NVARCHAR(50);
+        DECLARE @sql NVARCHAR(MAX);
 
         DECLARE cf_cursor CURSOR FOR   
             SELECT DISTINCT
@@ -739,7 +740,7 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
 
         WHILE @@FETCH_STATUS = 0
         BEGIN
-            EXEC('
+            SET @sql = N'
             UPDATE tr
             SET
                 tr.'+QUOTENAME(@cf_name)+' = itr.'+QUOTENAME(@cf_name)+'
@@ -750,10 +751,11 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
             INNER JOIN [tmp_import_triggers] itr ON
                 tr.[trigger_id] = itr.[trigger_id]
             WHERE
-                    itr.[update_id] = '+{updateIdParam}+'
-                AND itr.[database_id] = '+{databaseIdParam}+'
-                AND	t.[update_id] = '+{updateIdParam}+';
-            ')
+                    itr.[update_id] = '+CONVERT(NVARCHAR(MAX), {updateIdParam})+'
+                AND itr.[database_id] = '+CONVERT(NVARCHAR(MAX), {databaseIdParam})+'
+                AND	t.[update_id] = '+CONVERT(NVARCHAR(MAX), {updateIdParam})+';
+            ';
+            EXEC(@sql);
             FETCH NEXT FROM cf_cursor INTO @cf_name;
         END
 

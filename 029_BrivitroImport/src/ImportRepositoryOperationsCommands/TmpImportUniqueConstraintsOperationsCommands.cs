@@ -169,6 +169,7 @@ public class TmpImportUniqueConstraintsOperationsCommands : ITmpImportUniqueCons
         return
         $@"
         DECLARE @cf_name NVARCHAR(50);
+        DECLARE @sql NVARCHAR(MAX);
 
         DECLARE cf_cursor CURSOR FOR   
             SELECT DISTINCT
@@ -188,7 +189,7 @@ public class TmpImportUniqueConstraintsOperationsCommands : ITmpImportUniqueCons
 
         WHILE @@FETCH_STATUS = 0
         BEGIN
-            EXEC('
+            SET @sql = N'
             UPDATE uc
             SET
                 uc.'+QUOTENAME(@cf_name)+' = iuc.'+QUOTENAME(@cf_name)+'
@@ -203,10 +204,11 @@ public class TmpImportUniqueConstraintsOperationsCommands : ITmpImportUniqueCons
                 AND (iuc.[object_type] IS NULL OR t.[object_type] = iuc.[object_type])
                 AND t.[database_id] = iuc.[database_id]
             WHERE
-                    iuc.[update_id] = '+{updateIdParam}+'
-                AND iuc.[database_id] = '+{databaseIdParam}+'
-                AND t.[update_id] = '+{updateIdParam}+'
-                ')
+                    iuc.[update_id] = '+CONVERT(NVARCHAR(MAX), {updateIdParam})+'
+                AND iuc.[database_id] = '+CONVERT(NVARCHAR(MAX), {databaseIdParam})+'
+                AND t.[update_id] = '+CONVERT(NVARCHAR(MAX), {updateIdParam})+'
+                ';
+            EXEC(@sql);
             FETCH NEXT FROM cf_cursor INTO @cf_name;
         END
 
