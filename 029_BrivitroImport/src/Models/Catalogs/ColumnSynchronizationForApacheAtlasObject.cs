@@ -40,7 +40,7 @@ namespace Brivitro.Import.Models.Catalogs
 			this.IsIdentity = false;
 			this.Nullable = false;
 			ApacheAtlasAttributesHelper.SetAttributesValues(this, targetObj, logicalModel);
-			this.Initialize(ApacheAtlasExtendedPropertiesHelper.GetCustomFieldIdswithValues(targetObj, logicalModel.AttributesMapping));
+			this.Initialize(ApacheAtlasExtendedPropertiesHelper.GetCustomFieldIdswithValues(targetObj, logicalModel?.AttributesMapping));
 		}
 	}
 }

@@ -64,6 +64,9 @@ public static class ApacheAtlasAttributesHelper
     public static void SetAttributesValues<T>(this T atlas, Entity entity, CatalogModel logicalModel)
         where T : class
     {
+        if (logicalModel?.AttributesMapping == null)
+            return;
+
         foreach(var mappedAttribute in logicalModel.AttributesMapping)
         {
             if(mappedAttribute.BrivitroField == null || entity.Attributes == null)

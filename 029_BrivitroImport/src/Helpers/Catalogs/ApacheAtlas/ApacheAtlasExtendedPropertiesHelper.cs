@@ -17,6 +17,9 @@ namespace Brivitro.Import.Helpers.Catalogs.ApacheAtlas
         Entity entityModel,
         List<CatalogAttributesModel> attributesMapping)
         {
+            // No catalog model (no mapping) gives no custom field values.
+            if (attributesMapping == null)
+                return new Dictionary<int, string>();
             var technical = MatchTechnicalPropertiesNameAndValue(entityModel.Attributes, attributesMapping);
             var classification = MatchClassificationNameAndValue(entityModel.Classifications, attributesMapping);
             var business = MatchBusinessMetaDataNameAndValue(entityModel.BusinessMetaData, attributesMapping);
