@@ -29,7 +29,7 @@ namespace Brivitro.Import.Models.Catalogs
 			this.ModifyDate = DateTime.Now;
 			// Runs after the defaults above, so any value it assigns overrides them.
 			ApacheAtlasAttributesHelper.SetAttributesValues(this, obj, logicalModel);
-			this.Initialize(ApacheAtlasExtendedPropertiesHelper.GetCustomFieldIdswithValues(obj, logicalModel.AttributesMapping));
+			this.Initialize(ApacheAtlasExtendedPropertiesHelper.GetCustomFieldIdswithValues(obj, logicalModel?.AttributesMapping));
 		}
 	}
 }
