@@ -48,7 +48,7 @@ namespace Brivitro.Import.Models.Purview
 
             // Custom fields come last. They are built from the entity, the model's attribute
             // mapping and the classification map.
-            Initialize(PurviewCustomFieldsHelper.GetCustomFieldIdsWithValues(entity, logicalModel.AttributesMapping,
+            Initialize(PurviewCustomFieldsHelper.GetCustomFieldIdsWithValues(entity, logicalModel?.AttributesMapping,
                 classification));
         }
     }
