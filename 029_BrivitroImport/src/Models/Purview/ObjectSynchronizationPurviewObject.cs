@@ -32,7 +32,7 @@ namespace Brivitro.Import.Models.Purview
 			// precedence over them.
 			PurviewAttributesHelper.SetAttributesValues(this, entity, logicalModel);
 			PurviewAttributesHelper.SetAttributesForEntitiesValues(this, childrenEntities, childrenModels);
-			this.Initialize(PurviewCustomFieldsHelper.GetCustomFieldIdsWithValues(entity, logicalModel.AttributesMapping, classification),
+			this.Initialize(PurviewCustomFieldsHelper.GetCustomFieldIdsWithValues(entity, logicalModel?.AttributesMapping, classification),
 				PurviewCustomFieldsHelper.GetCustomFieldIdsWithValuesForChildrenObjects(childrenEntities, childrenModels, classification));
 		}
 	}
