@@ -235,7 +235,7 @@ $@"SELECT
 	REC.OBJECTOWNERID AS TABLE_SCHEMA,
     '{tableType}' AS TABLE_TYPE,
 	DBF.FIELDNAME AS NAME,
-	DBF.DECIMALPOS AS POSITION,
+	RECF.FIELDNUM AS POSITION,
 	DBF.DESCRLONG AS DESCRIPTION,
 	CASE
 		WHEN DBF.FIELDTYPE = 0 THEN 'Character'
@@ -252,7 +252,7 @@ $@"SELECT
 	DBF.LENGTH AS DATA_LENGTH,
 	NULL AS CONSTRAINT_TYPE,
 	0 AS NULLABLE,
-	DBF.DEFCNTRYYR AS DEFAULT_VALUE,
+	RECF.DEFFIELDNAME AS DEFAULT_VALUE,
 	0 AS IS_IDENTITY,
     0 AS IS_COMPUTED,
     NULL AS COMPUTED_FORMULA
@@ -306,7 +306,7 @@ WHERE REC.OBJECTOWNERID IN ({GetOwnerNamesForCondition()})
         /// </summary>
         private string GetEpSelectForColumns(string[] fields, string[] eps)
         {
-            int length = fields.Length;
+            int length = fields?.Length ?? 0;
             var sqlBuilder = new StringBuilder();
 
             sqlBuilder.AppendLine();
