@@ -218,16 +218,17 @@ INNER JOIN pg_catalog.pg_namespace AS fk_nsp
  ON fk_table.relnamespace = fk_nsp.oid
 INNER JOIN pg_catalog.pg_class AS ref_table
  ON fk_c.confrelid = ref_table.oid
-       AND fk_c.connamespace = ref_table.relnamespace
 INNER JOIN pg_catalog.pg_namespace AS ref_nsp
  ON ref_table.relnamespace = ref_nsp.oid
 INNER JOIN (
     SELECT
         conname,
+        conrelid,
         generate_series(1, get_array_length(SPLIT_TO_ARRAY(array_to_string(conkey, ','), ',')), 1) AS column_i
     FROM
         pg_catalog.pg_constraint) AS cc
     ON fk_c.conname = cc.conname
+    AND fk_c.conrelid = cc.conrelid
 INNER JOIN pg_catalog.pg_attribute AS fk_col
     ON fk_c.conrelid = fk_col.attrelid
     AND fk_c.conkey[cc.column_i] = fk_col.attnum
@@ -309,8 +310,8 @@ order by table_schema, table_name, position";
 
         /// <summary>
         /// Reads primary keys and unique constraints, one row per column. The series of column
-        /// positions is matched on both the constraint name and its namespace, so constraints with
-        /// the same name in other schemas do not add extra rows.
+        /// positions is matched on both the constraint name and its table, so constraints with
+        /// the same name in other schemas or tables do not add extra rows.
         /// </summary>
         public override IEnumerable<string> UniqueConstraintsQuery()
         {
@@ -334,12 +335,12 @@ INNER JOIN pg_catalog.pg_namespace AS pk_nsp
 INNER JOIN (
     SELECT
         conname,
-        connamespace,
+        conrelid,
         generate_series(1, get_array_length(SPLIT_TO_ARRAY(array_to_string(conkey, ','), ',')), 1) AS column_i
     FROM
         pg_catalog.pg_constraint) AS cc
     ON pk_c.conname = cc.conname
-    AND pk_c.connamespace = cc.connamespace
+    AND pk_c.conrelid = cc.conrelid
     INNER JOIN pg_catalog.pg_attribute AS pk_col
     ON pk_c.conrelid = pk_col.attrelid
     AND pk_c.conkey[cc.column_i] = pk_col.attnum
