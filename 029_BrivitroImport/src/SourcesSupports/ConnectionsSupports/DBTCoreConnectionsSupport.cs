@@ -50,7 +50,7 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
                     {
                         manifest = System.IO.File.ReadAllText(builder[MANIFEST_PATH].ToString());
                     }
-                    catch (System.IO.FileNotFoundException)
+                    catch (System.Exception e) when (e is System.IO.FileNotFoundException || e is System.IO.DirectoryNotFoundException)
                     {
                         throw new DBTException("Could not find specified manifest.json file.");
                     }
@@ -62,7 +62,7 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
                         // error.
                         catalog = builder.TryGetValue(CATALOG_PATH, out testObject) ? System.IO.File.ReadAllText(testObject.ToString()) : string.Empty;
                     }
-                    catch (System.IO.FileNotFoundException)
+                    catch (System.Exception e) when (e is System.IO.FileNotFoundException || e is System.IO.DirectoryNotFoundException)
                     {
                         throw new DBTException("Could not find specified catalog.json file.");
                     }
