@@ -34,10 +34,10 @@ public class HiveMetastoreMySqlConnectionsSupport : MySqlConnectionsSupport
                 !string.IsNullOrWhiteSpace(hiveDatabaseName) &&
                 !string.IsNullOrWhiteSpace(hiveCatalogName))
             {
-                // Failures below return a new result without the open connection, so the caller
-                // never gets it back to close.
+                // Failures below close the connection and return a new result without it.
                 if (!HiveMetastoreMySqlDatabasesSupport.VerifyIfDBMSDatabaseIsHiveMetastore(dbmsDatabaseName, connection))
                 {
+                    connection.Dispose();
                     return new ConnectionResult(null, "The database <i>" + dbmsDatabaseName + "</i> is not an Hive Metastore 3.x database", true);
                 }
 
@@ -56,6 +56,7 @@ public class HiveMetastoreMySqlConnectionsSupport : MySqlConnectionsSupport
                     // absent.
                     if (command?.ExecuteScalar() == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The catalog <i>{hiveCatalogName}</i> does not exist in the " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
                     }
@@ -75,6 +76,7 @@ public class HiveMetastoreMySqlConnectionsSupport : MySqlConnectionsSupport
                     command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
                     if (command?.ExecuteScalar() == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The database <i>{hiveDatabaseName}</i> does not exist " +
                             $"in the <i>{hiveCatalogName}</i> catalog in " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
@@ -107,6 +109,7 @@ public class HiveMetastoreMySqlConnectionsSupport : MySqlConnectionsSupport
             {
                 if (!HiveMetastoreMySqlDatabasesSupport.VerifyIfDBMSDatabaseIsHiveMetastore(dbmsDatabaseName, connection))
                 {
+                    connection.Dispose();
                     return new ConnectionResult(null, "The database <i>" + dbmsDatabaseName + "</i> is not an Hive Metastore 3.x database", true);
                 }
 
@@ -123,6 +126,7 @@ public class HiveMetastoreMySqlConnectionsSupport : MySqlConnectionsSupport
                     // A null scalar means no matching catalog row.
                     if (await command?.ExecuteScalarAsync(cancellationToken) == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The catalog <i>{hiveCatalogName}</i> does not exist in the " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
                     }
@@ -142,6 +146,7 @@ public class HiveMetastoreMySqlConnectionsSupport : MySqlConnectionsSupport
                     command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
                     if (await command?.ExecuteScalarAsync(cancellationToken) == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The database <i>{hiveDatabaseName}</i> does not exist " +
                             $"in the <i>{hiveCatalogName}</i> catalog in " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);

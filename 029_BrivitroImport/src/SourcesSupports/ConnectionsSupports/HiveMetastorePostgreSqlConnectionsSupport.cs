@@ -37,6 +37,7 @@ public class HiveMetastorePostgreSqlConnectionsSupport : PostgreSqlConnectionsSu
                 // Failures below return a new result without the open connection.
                 if (!HiveMetastorePostgreSqlDatabasesSupport.VerifyIfDBMSDatabaseIsHiveMetastore(dbmsDatabaseName, connection))
                 {
+                    connection.Dispose();
                     return new ConnectionResult(null, "The database <i>" + dbmsDatabaseName + "</i> is not an Hive Metastore 3.x database", true);
                 }
 
@@ -53,6 +54,7 @@ public class HiveMetastorePostgreSqlConnectionsSupport : PostgreSqlConnectionsSu
                     // absent.
                     if (command?.ExecuteScalar() == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The catalog <i>{hiveCatalogName}</i> does not exist in the " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
                     }
@@ -72,6 +74,7 @@ public class HiveMetastorePostgreSqlConnectionsSupport : PostgreSqlConnectionsSu
                     command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
                     if (command?.ExecuteScalar() == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The database <i>{hiveDatabaseName}</i> does not exist " +
                             $"in the <i>{hiveCatalogName}</i> catalog in " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
@@ -104,6 +107,7 @@ public class HiveMetastorePostgreSqlConnectionsSupport : PostgreSqlConnectionsSu
             {
                 if (!HiveMetastorePostgreSqlDatabasesSupport.VerifyIfDBMSDatabaseIsHiveMetastore(dbmsDatabaseName, connection))
                 {
+                    connection.Dispose();
                     return new ConnectionResult(null, "The database <i>" + dbmsDatabaseName + "</i> is not an Hive Metastore 3.x database", true);
                 }
 
@@ -117,6 +121,7 @@ public class HiveMetastorePostgreSqlConnectionsSupport : PostgreSqlConnectionsSu
                     // A null scalar means no matching catalog row.
                     if (await command?.ExecuteScalarAsync(cancellationToken) == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The catalog <i>{hiveCatalogName}</i> does not exist in the " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
                     }
@@ -136,6 +141,7 @@ public class HiveMetastorePostgreSqlConnectionsSupport : PostgreSqlConnectionsSu
                     command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
                     if (await command?.ExecuteScalarAsync(cancellationToken) == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The database <i>{hiveDatabaseName}</i> does not exist " +
                             $"in the <i>{hiveCatalogName}</i> catalog in " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);

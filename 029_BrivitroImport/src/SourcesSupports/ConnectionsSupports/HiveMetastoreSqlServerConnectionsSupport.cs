@@ -37,6 +37,7 @@ public class HiveMetastoreSqlServerConnectionsSupport : SqlServerConnectionsSupp
                 // Failures below return a new result without the open connection.
                 if (!HiveMetastoreSqlServerDatabasesSupport.VerifyIfDBMSDatabaseIsHiveMetastore(dbmsDatabaseName, connection))
                 {
+                    connection.Dispose();
                     return new ConnectionResult(null, "The database <i>" + dbmsDatabaseName + "</i> is not a Hive Metastore 3.x database", true);
                 }
 
@@ -57,6 +58,7 @@ public class HiveMetastoreSqlServerConnectionsSupport : SqlServerConnectionsSupp
                     // absent.
                     if (command?.ExecuteScalar() == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The catalog <i>{hiveCatalogName}</i> does not exist in the " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
                     }
@@ -76,6 +78,7 @@ public class HiveMetastoreSqlServerConnectionsSupport : SqlServerConnectionsSupp
                     command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
                     if (command?.ExecuteScalar() == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The database <i>{hiveDatabaseName}</i> does not exist " +
                             $"in the <i>{hiveCatalogName}</i> catalog in " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
@@ -108,6 +111,7 @@ public class HiveMetastoreSqlServerConnectionsSupport : SqlServerConnectionsSupp
             {
                 if (!HiveMetastoreSqlServerDatabasesSupport.VerifyIfDBMSDatabaseIsHiveMetastore(dbmsDatabaseName, connection))
                 {
+                    connection.Dispose();
                     return new ConnectionResult(null, "The database <i>" + dbmsDatabaseName + "</i> is not a Hive Metastore 3.x database", true);
                 }
 
@@ -124,6 +128,7 @@ public class HiveMetastoreSqlServerConnectionsSupport : SqlServerConnectionsSupp
                     // A null scalar means no matching catalog row.
                     if (await command?.ExecuteScalarAsync(cancellationToken) == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The catalog <i>{hiveCatalogName}</i> does not exist in the " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
                     }
@@ -143,6 +148,7 @@ public class HiveMetastoreSqlServerConnectionsSupport : SqlServerConnectionsSupp
                     command?.Parameters.AddWithValue("@catalogName", hiveCatalogName);
                     if (await command?.ExecuteScalarAsync(cancellationToken) == null)
                     {
+                        connection.Dispose();
                         return new ConnectionResult(null, $"The database <i>{hiveDatabaseName}</i> does not exist " +
                             $"in the <i>{hiveCatalogName}</i> catalog in " +
                             $"<i>{dbmsDatabaseName}</i> Hive Metastore database", true);
