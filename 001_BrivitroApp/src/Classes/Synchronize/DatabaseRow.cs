@@ -565,7 +565,7 @@ namespace Brivitro.App.Classes.Synchronize
                 Password = Password,
                 AuthenticationType = SelectedAuthenticationType,
                 Port = Port,
-                IdentifierName = ServiceName,
+                IdentifierName = InstanceIdentifier == InstanceIdentifierEnum.InstanceIdentifier.SID ? OracleSid : ServiceName,
                 WithDatabase = withDatabase,
                 IsServiceName = InstanceIdentifier != InstanceIdentifierEnum.InstanceIdentifier.SID,
                 IsSrv = MongoDBIsSrv,

@@ -106,7 +106,8 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
                     Password = decryptedPassword,
                     AuthenticationType = Shared.Enums.AuthenticationType.AuthenticationTypeEnum.Password,
                     Port = this.Port,
-                    IdentifierName = this.ServiceName,
+                    IdentifierName = this.InstanceIdentifier == "SID" ? this.SID : this.ServiceName,
+                    IsServiceName = this.InstanceIdentifier != "SID",
                     WithPooling = withPooling,
                     IsDirectConnect = ConnectionTypeEnum.StringToType(ConnectionType)
                         == ConnectionTypeEnum.ConnectionType.Direct,
