@@ -502,11 +502,10 @@ namespace Brivitro.Import.Tools
             IEnumerable<ObjectRow> objectsForSynch)
         {
             // A type that came with the column wins over any lookup. ObjectObjectType is preferred
-            // when it is not null, even if TableType is the only non-blank one. An empty
-            // ObjectObjectType can therefore still be returned ahead of a filled TableType.
+            // when it is not blank, and TableType is used otherwise.
             if (!string.IsNullOrWhiteSpace(columnForSynchronization.ObjectObjectType)
                 || !string.IsNullOrWhiteSpace(columnForSynchronization.TableType))
-                return columnForSynchronization.ObjectObjectType ?? columnForSynchronization.TableType;
+                return !string.IsNullOrWhiteSpace(columnForSynchronization.ObjectObjectType) ? columnForSynchronization.ObjectObjectType : columnForSynchronization.TableType;
 
             // The owner is looked up by external id when the column has one, and otherwise by
             // schema and name. The first match is taken, so if several rows share a key the
