@@ -43,6 +43,7 @@ public class PermissionRecalculationService : PermissionRecalculationServiceBase
             this._logger.LogError(ex, $"An error occurred with permission recalculation.",
                 permissionObjectType);
             await transaction.RollbackAsync();
+            throw;
         }
     }
 
