@@ -53,6 +53,7 @@ public class SqlClientPermissionRecalculationService : PermissionRecalculationSe
         catch (Exception ex)
         {
             await transaction.RollbackAsync();
+            throw;
         }
     }
 
