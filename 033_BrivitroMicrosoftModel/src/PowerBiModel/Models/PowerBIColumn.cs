@@ -299,6 +299,7 @@ namespace Brivitro.MicrosoftModel.PowerBiModel.Models
 		{
 			Name = field.Name;
 
+			ParentExternalId = dataSet.MyExternalId;
 			ExternalId = ParentExternalId + $".{field.Name}";
 			Position = columnPosition;
 
