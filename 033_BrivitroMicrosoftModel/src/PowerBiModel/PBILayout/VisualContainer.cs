@@ -20,6 +20,8 @@ namespace Brivitro.MicrosoftModel.PowerBiModel.PBILayout
         /// "Widht" and not "Width".
         /// </summary>
         public double Widht { get; set; }
+        [JsonProperty("width")]
+        private double WidthJson { set { Widht = value; } }
         public double Height { get; set; }
 
         public string Config { get; set; }
