@@ -216,8 +216,8 @@ namespace Brivitro.MicrosoftModel.SSRSModel.Models.Reports
         }
 
         /// <summary>
-        /// Each read rebuilds the list and also appends to the members' grouped data types, so
-        /// repeated reads keep lengthening those strings.
+        /// Each read rebuilds the list and also rebuilds the members' grouped data types, so
+        /// repeated reads give the same strings.
         /// </summary>
         public override List<ReportItem> Children
         {
@@ -230,6 +230,7 @@ namespace Brivitro.MicrosoftModel.SSRSModel.Models.Reports
                     // last.
                     foreach (var chartMember in ChartCategoryHierarchy.ChartMembers)
                     {
+                        chartMember.GroupedDatatypes = string.Empty;
                         foreach (var sortExpression in chartMember.SortExpressions)
                         {
                             // A sort expression on the member's own column is folded into the
@@ -270,6 +271,7 @@ namespace Brivitro.MicrosoftModel.SSRSModel.Models.Reports
                 {
                     foreach (var chartMember in ChartSeriesHierarchy.ChartMembers)
                     {
+                        chartMember.GroupedDatatypes = string.Empty;
                         foreach (var sortExpression in chartMember.SortExpressions)
                         {
                             if (chartMember.ColumnName == sortExpression.ColumnName)

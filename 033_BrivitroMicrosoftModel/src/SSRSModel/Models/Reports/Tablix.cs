@@ -146,6 +146,7 @@ namespace Brivitro.MicrosoftModel.SSRSModel.Models.Reports
 
                             foreach (SortExpression sortExpression in item.SortExpressions ?? new List<SortExpression>())
                             {
+                                sortExpression.GroupedDataTypes = string.Empty;
                                 sortExpressions.Add(sortExpression);
                             }
 
@@ -161,9 +162,9 @@ namespace Brivitro.MicrosoftModel.SSRSModel.Models.Reports
                                     var sortExpression = sortExpressions.Where(x => x.ColumnName == groupExpressionReportItem.ColumnName).FirstOrDefault();
                                     if(sortExpression != null)
                                     {
-                                        // The sort expression object is shared with the member, so
-                                        // every read appends again. For example, after two reads
-                                        // with a "Text" group, ", Text" appears twice.
+                                        // The sort expression object is shared with the member; its
+                                        // grouped types are reset when copied above, so repeated
+                                        // reads give the same text.
                                         sortExpression.GroupedDataTypes = sortExpression.GroupedDataTypes + ", " + groupExpressionReportItem.Datatype;
                                     }
                                     else
@@ -195,6 +196,7 @@ namespace Brivitro.MicrosoftModel.SSRSModel.Models.Reports
 
                             foreach (SortExpression sortExpression in item.SortExpressions ?? new List<SortExpression>())
                             {
+                                sortExpression.GroupedDataTypes = string.Empty;
                                 sortExpressions.Add(sortExpression);
                             }
 
