@@ -134,7 +134,7 @@ namespace Brivitro.MicrosoftModel.SSRSModel.Models.Reports
 
                 // Only top-level members are read for groups and sorts; groups and sorts on nested
                 // members are not reached here.
-                if (this.TablixColumnHierarchy != null)
+                if (this.TablixColumnHierarchy?.TablixMembers != null)
                 {
                     foreach (var item in this.TablixColumnHierarchy.TablixMembers)
                     {
@@ -186,7 +186,7 @@ namespace Brivitro.MicrosoftModel.SSRSModel.Models.Reports
 
                 // Row groups and sorts are handled exactly like column groups and sorts above, and
                 // they come after them.
-                if (this.TablixRowHierarchy != null)
+                if (this.TablixRowHierarchy?.TablixMembers != null)
                 {
                     foreach (var item in this.TablixRowHierarchy.TablixMembers)
                     {
