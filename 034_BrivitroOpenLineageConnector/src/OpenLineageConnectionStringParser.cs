@@ -71,7 +71,7 @@ public class OpenLineageConnectionStringParser
       }
       else
       {
-         return new ConnectionDetails(openLineageNamespace, openLineageNamespace, null, null);
+         return new ConnectionDetails(openLineageNamespace, openLineageName, null, null);
       }
 
       // The port is taken from the URI, so a namespace without an explicit port yields the scheme
