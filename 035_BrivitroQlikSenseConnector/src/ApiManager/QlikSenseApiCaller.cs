@@ -43,6 +43,7 @@ namespace Brivitro.QlikSenseConnector.ApiManager
                 try
                 {
                     json = client.GetResponse(next); // GET to the API     
+                    json.Wait();
                 }
                 catch { break; }
 
@@ -70,6 +71,7 @@ namespace Brivitro.QlikSenseConnector.ApiManager
             try
             {
                 response = client.GetResponse(url);
+                response.Wait();
             }
             catch { return ""; }
 
@@ -88,6 +90,7 @@ namespace Brivitro.QlikSenseConnector.ApiManager
                 string ScriptId = GetScriptId(AppId);
                 string url = $"{client.host}/api/v1/apps/{AppId}/scripts/{ScriptId}";
                 response = client.GetResponse(url);
+                response.Wait();
             }
             catch { return ""; }
 
@@ -104,6 +107,7 @@ namespace Brivitro.QlikSenseConnector.ApiManager
                 try
                 {
                     json = client.GetResponse(next); // GET to the API     
+                    json.Wait();
                 }
                 catch { break; }
 
@@ -130,6 +134,7 @@ namespace Brivitro.QlikSenseConnector.ApiManager
             try
             {
                 json = client.GetResponse(url); // GET to the API    
+                json.Wait();
             }
             catch { return Fields; }
 
@@ -151,6 +156,7 @@ namespace Brivitro.QlikSenseConnector.ApiManager
                 try
                 {
                     json = client.GetResponse(next); // GET to the API     
+                    json.Wait();
                 }
                 catch { return Sources; }
                 Sources data = JsonConvert.DeserializeObject<Sources>(json.Result); // map response from the api to list of type Sources
@@ -277,7 +283,7 @@ namespace Brivitro.QlikSenseConnector.ApiManager
             string[] fields = sqlSplit[0].Replace("SELECT ", "").Replace("\"", "").Split(',');
             // All spaces are removed from the table part, so "FROM dbo. Orders" becomes
             // "dbo.Orders".
-            string table = sqlSplit[1].Replace(" ", "").Replace(";", "").Replace("\"", "");
+            string table = Regex.Split(sqlSplit[1], @"\b(WHERE|INNER|LEFT|RIGHT|FULL|CROSS|JOIN|ORDER\s+BY|GROUP\s+BY|HAVING|UNION)\b")[0].Replace(" ", "").Replace(";", "").Replace("\"", "");
             List<ScriptFields> Fields = new List<ScriptFields>();
             foreach (string field in fields)
             {
@@ -296,9 +302,9 @@ namespace Brivitro.QlikSenseConnector.ApiManager
 
         public string ParseConnectionString(string script)
         {
-            // Example: "CUSTOM CONNECT TO \"abc\";" gives abc; trailing ';' is removed after the
-            // quote trim, so a quote before ';' stays.
-            string result = script.Replace("CUSTOM CONNECT TO ", "").Trim('\"').TrimEnd(';');
+            // Example: "CUSTOM CONNECT TO \"abc\";" gives abc; trailing ';' is removed before the
+            // quote trim.
+            string result = script.Replace("CUSTOM CONNECT TO ", "").TrimEnd(';').Trim('\"');
             return result;
         }
         public void Dispose()
