@@ -264,9 +264,8 @@ namespace Brivitro.QlikSenseConnector
                 var table1KeyColumnItem = table1KeyColumn?.FirstOrDefault(x => x.Tags.Contains("$key"));
                 var table2KeyColumnItem = table2KeyColumn?.FirstOrDefault(x => x.Tags.Contains("$key"));
 
-                // With more than two tables, the pair uses the first table and the last, while the
-                // key columns come from the first two; these differ when there are three or more.
-                string fromTable = tables.First(), toTable = tables.Last();
+                // The pair uses the first two tables, the same ones the key columns come from.
+                string fromTable = tables[0], toTable = tables[1];
                 string keyColumn = table1KeyColumnItem?.Name, relatedKeyColumn = table2KeyColumnItem?.Name;
                 // Table1 is the primary side by default. It is swapped when table2 is PRIMARY_KEY
                 // and table1 is not, or when table2 is PERFECT_KEY and table1 is neither
@@ -293,8 +292,8 @@ namespace Brivitro.QlikSenseConnector
                     //Need to swap key columns and tables
                     if (KeyStatus == 1)
                     {
-                        fromTable = tables.Last();
-                        toTable = tables.First();
+                        fromTable = tables[1];
+                        toTable = tables[0];
                         //swap
                         keyColumn = table2KeyColumnItem?.Name;
                         relatedKeyColumn = table1KeyColumnItem?.Name;
