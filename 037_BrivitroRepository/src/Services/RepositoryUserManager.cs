@@ -113,7 +113,7 @@ public class RepositoryUserManager : IRepositoryUserManager
 
             if (recalculateCache)
             {
-                await RecalculateCache(db);
+                await RecalculateCache(db, connectionStringBuilder.ConnectionString);
             }
        
             return new RepositoryAccess.DedicatedUser()
@@ -142,12 +142,13 @@ public class RepositoryUserManager : IRepositoryUserManager
     }
 
     /// <summary>
-    /// All three steps use the same database as db, and they run in this order.
+    /// All three steps use the same database as db, and they run in this order; the recalculation
+    /// services connect with the given connection string.
     /// </summary>
-    private async Task RecalculateCache(SqlConnection db)
+    private async Task RecalculateCache(SqlConnection db, string connectionString)
     {
-        await sqlClientPermissionRecalculationService.AreaAncestorsRecalculate(db.ConnectionString);
-        await sqlClientPermissionRecalculationService.RecalculateAll(db.ConnectionString);
+        await sqlClientPermissionRecalculationService.AreaAncestorsRecalculate(connectionString);
+        await sqlClientPermissionRecalculationService.RecalculateAll(connectionString);
         var commandRecalculateLineage = new SqlCommand(CacheDataFlowsRecalculationQueryProvider.GetCacheDataFlowsRecalculationSQL(), db);
         await commandRecalculateLineage.ExecuteNonQueryAsync();
     }
