@@ -38,8 +38,8 @@ namespace Brivitro.Repository.Services
             //scenario for patch upgrade
             else
             {
-                // No trailing dot, so build 1 would also match a build 10 script.
-                return x => x.Contains($"{scriptsPart}._{version.Major}_{version.Minor}_{version.Build}");
+                // The trailing dot keeps build 1 from also matching a build 10 script.
+                return x => x.Contains($"{scriptsPart}._{version.Major}_{version.Minor}_{version.Build}.");
             }
         }
     }
