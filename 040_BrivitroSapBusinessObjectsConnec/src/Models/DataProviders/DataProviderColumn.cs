@@ -30,7 +30,7 @@ public class DataProviderColumn
         this.Name = expression.Name;
         this.Type = expression.Qualification;
         this.DataType = expression.DataType;
-        this.Formula = expression.AggregationFunction;
+        this.AggregationFunction = expression.AggregationFunction;
         this.Path = path;
         this.Level = level;
         this.Position = position;
