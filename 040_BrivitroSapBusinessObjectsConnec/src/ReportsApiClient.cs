@@ -49,8 +49,8 @@ public class ReportsApiClient : ApiClient, IReportsApi
 
 		ListElementsResponse? response = await HttpGet<ListElementsResponse>(httpClient, request,
 			cancellationToken);
-		// Only the outer response is null-checked; a response with no Elements object throws
-		// NullReferenceException here.
-		return response?.Elements.Element ?? Array.Empty<Element>();
+		// Both the outer response and its Elements object are null-checked; a missing list gives
+		// an empty sequence.
+		return response?.Elements?.Element ?? Array.Empty<Element>();
 	}
 }
