@@ -31,8 +31,7 @@ public static class CronExpressionHumanizer
         var humanizedCron = GetHumanizedCron(cronExpressionRaw);
         humanizedCron = RemoveOnlyOnPhrase(humanizedCron);
         humanizedCron = UseEveryDayPhrase(cronExpressionRaw, humanizedCron, localTimeZone.Id);
-        // The zone label goes before the first comma, so the description must contain a comma by
-        // this point; IndexOf returning -1 would make Insert throw.
+        // The zone label goes before the first comma, or at the end when the description has none.
         humanizedCron = SetTimeZoneInfo(humanizedCron, localTimeZone);
         humanizedCron = ConvertDaysNamesToAbbreviations(humanizedCron);
         
@@ -59,6 +58,10 @@ public static class CronExpressionHumanizer
     public static string SetTimeZoneInfo(string humanizedCron, TimeZoneInfo timeZoneInfo)
     {
         var index = humanizedCron.IndexOf(",", 0);
+        if (index < 0)
+        {
+            index = humanizedCron.Length;
+        }
         return humanizedCron.Insert(index, " (" + GetTimeZoneInfo(timeZoneInfo) + ")");
     }
 
