@@ -42,7 +42,7 @@ public class JobExecutor<TParams> : IJobExecutor
 
         // "Now" is taken in the model's time zone so that StartTime, which is given in that zone,
         // can be compared with it.
-        var now = TimeZoneInfo.ConvertTime(DateTime.Now, repeatability?.TimeZoneInfo);
+        var now = TimeZoneInfo.ConvertTime(DateTime.Now, repeatability?.TimeZoneInfo ?? TimeZoneInfo.Local);
         var startTime = repeatability?.StartTime - now;
         // A start time at or before now, or no repeatability model at all, makes the job run
         // immediately.
