@@ -274,7 +274,7 @@ namespace Brivitro.SSRSConnector
             {
                 // Blocks on the async call. Permissions on the root are requested only to read the
                 // server header that comes with the response.
-                var permissions = ReportingService2010SoapClient.GetPermissionsAsync(trustedUserHeader, "/").Result;
+                var permissions = ReportingService2010SoapClient.GetPermissionsAsync(trustedUserHeader, "/").GetAwaiter().GetResult();
                 if (permissions?.ServerInfoHeader?.ReportServerVersion != null)
                 {
                     // The product prefix is removed, leaving just the version text.
