@@ -12,6 +12,7 @@ namespace Brivitro.SQLServerExpressInstaller
             // Get the http headers first to examine the content length
             using (var response = await client.GetAsync(requestUri, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
             {
+                response.EnsureSuccessStatusCode();
                 var contentLength = response.Content.Headers.ContentLength;
 
                 using (var download = await response.Content.ReadAsStreamAsync(cancellationToken))
