@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using Brivitro.MemoryCache.Base.Interfaces;
 
 namespace Brivitro.MemoryCache.Base;
@@ -6,7 +7,7 @@ namespace Brivitro.MemoryCache.Base;
 /// </summary>
 internal class CacheVersionManager : ICacheVersionManager
 {
-    private readonly Dictionary<Type, object> cacheVersions = new();
+    private readonly ConcurrentDictionary<Type, object> cacheVersions = new();
 
     public object? GetVersion(Type type)
     {
