@@ -16,18 +16,13 @@ public abstract class ParameterizedCache<T> : IParameterizedCache<T>
     private readonly ICacheCancellationTokenManager cacheCancellationTokenManager;
 
     /// <summary>
-    /// Replaced on Clear; entries stored earlier keep the old, now cancelled, token and are
-    /// evicted.
-    /// </summary>
-    private CancellationToken cancellationToken;
-
-    /// <summary>
-    /// Built fresh on each use so new entries pick up the current token after a Clear.
+    /// Built fresh on each use so new entries pick up the type's current token after a Clear on
+    /// any instance; entries stored earlier keep the old, now cancelled, token and are evicted.
     /// </summary>
     private MemoryCacheEntryOptions CacheOptions => new()
     {
         AbsoluteExpirationRelativeToNow = Expiration,
-        ExpirationTokens = { new CancellationChangeToken(cancellationToken) }
+        ExpirationTokens = { new CancellationChangeToken(cacheCancellationTokenManager.GetCancellationToken(cacheType)) }
     };
 
     protected abstract string CacheKey { get; }
@@ -47,10 +42,6 @@ public abstract class ParameterizedCache<T> : IParameterizedCache<T>
 
         cacheType = GetType();
         semaphore = cacheSemaphoreManager.GetSemaphore(cacheType);
-
-        // Instances of the same type share one token source, so Clear on any instance evicts
-        // entries of all of them.
-        cancellationToken = this.cacheCancellationTokenManager.GetCancellationToken(cacheType);
     }
 
     public T GetOrCreate(object key, Func<T> factory)
@@ -145,12 +136,13 @@ public abstract class ParameterizedCache<T> : IParameterizedCache<T>
         cacheStorage.Remove(GetCacheKey(key));
     }
 
+    /// <summary>
+    /// Instances of the same type share one token source, so Clear on any instance evicts entries
+    /// of all of them.
+    /// </summary>
     public void Clear()
     {
         cacheCancellationTokenManager.Cancel(cacheType);
-        // Fetch the new token right after cancelling; otherwise entries would be stored with a
-        // cancelled token and evicted at once.
-        cancellationToken = cacheCancellationTokenManager.GetCancellationToken(cacheType);
     }
 
     /// <summary>
