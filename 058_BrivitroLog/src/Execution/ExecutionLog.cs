@@ -55,8 +55,8 @@ namespace Brivitro.Log.Execution
         public static FixedSizedQueue<string> LastExecutedSqlFiles { get; private set; } = new FixedSizedQueue<string>(5);
 
         /// <summary>
-        /// Command text must start with exactly this prefix and have a newline after the name for
-        /// the file name to be picked up.
+        /// Command text must start with exactly this prefix for the file name to be picked up; the
+        /// name runs to the end of the first line.
         /// </summary>
         public const string FILE_NAME_PREFIX = "-- Filename: ";
 
@@ -293,9 +293,9 @@ namespace Brivitro.Log.Execution
                 if (command.CommandText.StartsWith(FILE_NAME_PREFIX))
                 {
                     // For "-- Filename: a.sql" followed by a newline, the name becomes "a.sql";
-                    // text with the prefix but no newline makes IndexOf return -1 and Substring
-                    // throw.
-                    sqlFile = command.CommandText.Substring(0, command.CommandText.IndexOf(Environment.NewLine)).Remove(0, FILE_NAME_PREFIX.Length);
+                    // text with the prefix but no newline uses the rest of the text as the name.
+                    int nameEnd = command.CommandText.IndexOfAny(new[] { '\r', '\n' });
+                    sqlFile = command.CommandText.Substring(0, nameEnd < 0 ? command.CommandText.Length : nameEnd).Remove(0, FILE_NAME_PREFIX.Length);
                 }
                 LastExecutedSqlFiles?.Enqueue(sqlFile);
 
