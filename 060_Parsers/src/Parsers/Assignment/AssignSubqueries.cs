@@ -120,7 +120,7 @@ internal class AssignSubqueries
                 column.Source.Columns.Add(assignable);
             }
 
-            if (assignable.IsResult)
+            if (assignable.IsResult && assignable.Source.Columns.Count > 0)
             {
                 var wasAssigned =
                     TryAssignSubColumn(new List<Column>(1) {assignable.Source.Columns[0]}, column);
