@@ -74,14 +74,14 @@ internal class AssignTables
     {
         if (column.IsStar)
         {
-            column.UnwrapStarColumn(tables);
+            column.UnwrapStarColumn(tables ?? Array.Empty<Table>());
             return;
         }
 
         AssignEachTableBasedOnType(column, tables);
 
         // The updating table is applied only when it is not already one of the tables.
-        if (!tables.Contains(updatingTable))
+        if (tables == null || !tables.Contains(updatingTable))
         {
             column.SetTableRefsToUpdatingTable(updatingTable);
         }
@@ -93,7 +93,7 @@ internal class AssignTables
     /// </summary>
     private void AssignEachTableBasedOnType(Column column, ICollection<Table> tables)
     {
-        foreach (var table in tables)
+        foreach (var table in tables ?? Array.Empty<Table>())
         {
             if (table is Subquery subquery)
             {
