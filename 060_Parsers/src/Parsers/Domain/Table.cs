@@ -114,16 +114,19 @@ namespace Parsers.Domain
         }
 
         /// <summary>
-        /// Only the first key column is made non-nullable; a key with no columns throws in First().
+        /// Every key column found in Columns is made non-nullable.
         /// </summary>
         internal void AddPrimaryKey(PrimaryKey primaryKey)
         {
             this.PrimaryKeys.Add(primaryKey);
 
             // update column nullability
-            var keyColumn = this.Columns.FirstOrDefault(c => c.Name.Equals(primaryKey.Columns.First()));
-            if (keyColumn == null) return;
-            keyColumn.Nullable = false;
+            foreach (var keyName in primaryKey.Columns)
+            {
+                var keyColumn = this.Columns.FirstOrDefault(c => c.Name.Equals(keyName));
+                if (keyColumn == null) continue;
+                keyColumn.Nullable = false;
+            }
         }
     }
 }
