@@ -416,7 +416,8 @@ public static class CollectionExtensions
 		{
 			if (sourceColumn.Source.TableRefs.Count == 0)
 			{
-				return cteQueries.ReplaceTableRefsIfAssignedCte(sourceColumn);
+				result.AddRange(cteQueries.ReplaceTableRefsIfAssignedCte(sourceColumn));
+				continue;
 			}
 
 			var cteAsTable = sourceColumn.Source.TableRefs
