@@ -22,13 +22,14 @@ namespace Parsers.Extensions.MySql
 
             if (view.Query is null) return view;
 
-            // Declared column names rename result columns by position; more names than result
-            // columns would index past the list.
+            // Declared column names rename result columns by position; names beyond the last
+            // result column are skipped.
             if (context.declaredNames is not null)
             {
                 var i = 0;
                 foreach (var uid in context.declaredNames.uid())
                 {
+                    if (i >= view.Query.ResultColumns.Count) break;
                     view.Query.ResultColumns[i++].Name = uid.GetFullText().RemoveWrapping();
                 }
             }
