@@ -14,10 +14,10 @@ namespace Parsers.Extensions.MySql
             var spName = context.fullId()?.name?.GetText()?.RemoveWrapping()
                          ?? context.fullId()?.uid()?.FirstOrDefault()?.GetText()?.RemoveWrapping();
 
-            // With more than one uid, the last one is taken as the schema; a single-part name has
+            // With more than one uid, the first one is taken as the schema; a single-part name has
             // no schema.
             var db = context.fullId()?.uid()?.Length > 1?
-                context.fullId()?.uid()?.LastOrDefault()?.GetText()?.RemoveWrapping()
+                context.fullId()?.uid()?.FirstOrDefault()?.GetText()?.RemoveWrapping()
                     : null;
 
             ObjectIdentifier identifier = new(spName, database: null, schema: db);
