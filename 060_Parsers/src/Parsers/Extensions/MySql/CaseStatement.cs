@@ -18,7 +18,7 @@ internal static class CaseStatement
             .ToList();
 
         // ELSE is stored as a final alternative with an empty condition.
-        if (elseStatements is not null) alternatives.Add(new Alternative(string.Empty, elseStatements));
+        if (elseStatements is { Count: > 0 }) alternatives.Add(new Alternative(string.Empty, elseStatements));
 
         return new Conditional(context.GetPosition(), context.GetFullText(), alternatives);
     }
