@@ -1,4 +1,5 @@
 #nullable enable
+using System.Linq;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
 using Parsers.Logging;
@@ -40,10 +41,15 @@ internal static class CreateViewExtensions
 		}
 
 		// Declared names rename result columns by position, so view v (a, b) names the first two
-		// columns a and b; this needs at least as many result columns as names.
+		// columns a and b; names beyond the last result column are skipped.
 		var i = 0;
 		foreach (var nameContext in context.declaredNames.uid())
 		{
+			if (i >= view.Query!.ResultColumns.Count())
+			{
+				break;
+			}
+
 			var declaredName = nameContext.GetFullText().RemoveWrapping();
 			view.Query!.ResultColumns[i++].Name = declaredName;
 		}
