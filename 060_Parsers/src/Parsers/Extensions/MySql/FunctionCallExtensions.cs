@@ -109,9 +109,6 @@ internal static class FunctionCallExtensions
             ?.ToList();
         strings.AddRangeIfNotNull(context.decimalLiteral()?.Select(s => s.GetText().RemoveWrapping()));
         columns.AddRangeIfNotNull(strings?.Select(s => Column.NewConstant(s)));
-        // Each literal constant is added a second time here, so every literal appears twice in the
-        // sources.
-        columns.AddRangeIfNotNull(strings?.Select(s => Column.NewConstant(s)));
 
         return Column.NewFunction(null, context.GetFullText(), context.GetPosition(), columns, functionName);
     }
