@@ -48,15 +48,22 @@ internal static class TableSourceExtensions
     {
         foreach (var context in contexts)
         {
-            // Only the first subquery found under each source is taken. A second subquery inside
-            // the same source is not returned here.
-            if (context.GetFirstDescendant<MySqlParser.SubqueryTableItemContext>() is { } elem
-                && elem.selectStatement()?.GetQuery(ctes) is { } query)
-            {
-                // A subquery without an alias gets an empty alias.
-                var alias = elem.alias?.GetText()?.RemoveWrapping() ?? string.Empty;
+            // The first subquery found under the source item and under each joined item is taken.
+            var items = new[] { context.tableSourceItem() }
+                .Concat(context.joinPart()?.Select(joinPart => joinPart.tableSourceItem())
+                        ?? Enumerable.Empty<MySqlParser.TableSourceItemContext>());
 
-                yield return new DerivedTable(alias, query);
+            foreach (var item in items)
+            {
+                if (item is not null
+                    && item.GetFirstDescendant<MySqlParser.SubqueryTableItemContext>() is { } elem
+                    && elem.selectStatement()?.GetQuery(ctes) is { } query)
+                {
+                    // A subquery without an alias gets an empty alias.
+                    var alias = elem.alias?.GetText()?.RemoveWrapping() ?? string.Empty;
+
+                    yield return new DerivedTable(alias, query);
+                }
             }
         }
     }
