@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
 
@@ -38,7 +39,7 @@ internal static class WithStatementExtensions
             {
                 var alias = uids[j].GetText()?.RemoveWrapping() ?? string.Empty;
 
-                if (!string.IsNullOrEmpty(alias))
+                if (!string.IsNullOrEmpty(alias) && j < cteBody.ResultColumns.Count())
                 {
                     cteBody.ResultColumns[j].Name = alias; //Rename if alias is provided
                 }

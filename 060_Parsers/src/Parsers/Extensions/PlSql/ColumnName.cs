@@ -54,14 +54,14 @@ internal static class ColumnName
     }
 
     /// <summary>
-    /// Pairs aliases with result columns by position, so resultColumns must have at least as many
-    /// entries as contextCollection and each Source must already hold a column.
+    /// Pairs aliases with result columns by position; aliases beyond the last result column are
+    /// skipped. Each Source must already hold a column.
     /// </summary>
     internal static void AssignColumnAliases(
         this IList<PlSqlParser.Column_nameContext> contextCollection,
         List<Column> resultColumns)
     {
-        for (var index = 0; index < contextCollection.Count; index++)
+        for (var index = 0; index < contextCollection.Count && index < resultColumns.Count; index++)
         {
             var aliasText = contextCollection[index].identifier()?.GetText()?.RemoveWrapping();
 
