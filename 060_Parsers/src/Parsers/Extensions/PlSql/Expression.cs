@@ -32,8 +32,11 @@ internal static class Expression
             allTableSources = [updatingTable];
             allTableSources.AddRangeIfNotNull(tableSources);
         }
-
-        allTableSources?.AddRangeIfNotNull(tableSources);
+        else
+        {
+            allTableSources = [];
+            allTableSources.AddRangeIfNotNull(tableSources);
+        }
 
         var cteColumns = subqueryContext!.subquery_factoring_clause()?.factoring_element()?.GetCteData();
 
