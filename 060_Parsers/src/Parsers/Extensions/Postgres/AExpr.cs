@@ -97,14 +97,12 @@ internal static class AExpr
 
         // this is a case for situations like table.Column = DEFAULT and constantValue = DEF with columnRef = DEFAULT
         // which is invalid and very corner case scenario but crashes a lot of things
+        // An expression with neither, such as ARRAY[], becomes an expression without sources.
         if (constant is null && references.Count == 0)
         {
             var expressionColumns = context.a_expr()?.GetColumns();
-            if (expressionColumns is { Count: > 0 })
-            {
-                return Column.NewExpression(alias, context.GetFullText(),
-                    functionPosition, expressionColumns);
-            }
+            return Column.NewExpression(alias, context.GetFullText(),
+                functionPosition, expressionColumns);
         }
 
         // With no reference this is a constant, one reference maps straight to that column, and
