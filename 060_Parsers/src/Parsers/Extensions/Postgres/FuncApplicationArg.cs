@@ -32,7 +32,6 @@ internal static class FuncApplicationArg
     {
         var argument = context.func_arg_expr();
         var arguments = context.func_arg_list()?.func_arg_expr() ?? [];
-        arguments.AddIfNotNull(argument);
-        return arguments;
+        return argument is null ? arguments : [.. arguments, argument];
     }
 }
