@@ -49,9 +49,9 @@ internal static class FuncTarget
     private static PostgreSQLParser.Func_arg_exprContext[] RetrieveArgumentsContext(this PostgreSQLParser.Func_exprContext context)
     {
         var argument = context?.func_application()?.func_application_arg();
-        var arguments = argument?.func_arg_list()?.func_arg_expr() ?? [];
+        var arguments = new List<PostgreSQLParser.Func_arg_exprContext>(argument?.func_arg_list()?.func_arg_expr() ?? []);
         arguments.AddIfNotNull(argument?.func_arg_expr());
-        return arguments;
+        return arguments.ToArray();
     }
 
     /// <summary>
