@@ -11,9 +11,8 @@ internal static class SelectStmt
         this SelectstmtContext? context,
         Dictionary<string, Query>? cteDefinedInProcedureStep = null)
     {
-        // Only the first select clause found is used, including one nested inside a CTE when it
-        // comes first.
-        var selectContext = context?.GetFirstDescendant<Select_clauseContext>()!;
+        // Only the first select clause found outside WITH clauses is used.
+        var selectContext = context?.GetFirstDescendantExcept<Select_clauseContext, With_clauseContext>()!;
         var ctedata = (context?.GetFirstDescendant<With_clauseContext>()
             ?.GetCteData())
             .MergeWith(cteDefinedInProcedureStep!);
