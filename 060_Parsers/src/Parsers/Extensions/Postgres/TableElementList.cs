@@ -29,7 +29,7 @@ internal static class TableElementList
                 // so it yields duplicate keys.
                 foreach (var constraint in tableElement.columnDef()?.colquallist()?.colconstraint() ?? Array.Empty<ColconstraintContext>())
                 {
-                    if (constraint.colconstraintelem().primary_constraint() is not null)
+                    if (constraint.colconstraintelem()?.primary_constraint() is not null)
                     {
                         columnsWithConstraints.Add(tableElement.columnDef()!);
                     }
@@ -117,7 +117,7 @@ internal static class TableElementList
                 else if (constraint.colconstraintelem()?.generated_constraint()?.IDENTITY_P() is not null)
                     column.IsIdentity = true;
 
-                if (constraint.colconstraintelem().default_constraint() is not null)
+                if (constraint.colconstraintelem()?.default_constraint() is not null)
                     column.DefaultValue = constraint.colconstraintelem().default_constraint().b_expr().GetFullText();
 
                 // The text of a generated expression is stored as the computed value; an identity
@@ -205,7 +205,7 @@ internal static class TableElementList
                 {
                     // As with primary keys, several unique constraints on one column add that
                     // column more than once.
-                    if (constraint.colconstraintelem().unique_constraint() is not null)
+                    if (constraint.colconstraintelem()?.unique_constraint() is not null)
                     {
                         columnsWithConstraints.Add(tableElement.columnDef());
                     }
