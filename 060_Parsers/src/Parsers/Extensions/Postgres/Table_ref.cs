@@ -121,6 +121,6 @@ internal static class Table_ref
             return new DerivedTable(alias ?? string.Empty, query);
         }
 
-        return context.table_ref().GetJoinedTable();
+        return context.table_ref()?.GetJoinedTable();
     }
 }
