@@ -46,7 +46,7 @@ namespace Parsers.Extensions.Snowflake
             var aliasesContext = context.column_list()?.column_name() ?? Array.Empty<SnowflakeParser.Column_nameContext>();
             // Aliases map to result columns by position: the i-th name renames the i-th column,
             // and empty names keep the original.
-            for (var i = 0; i < aliasesContext.Length; i++)
+            for (var i = 0; i < aliasesContext.Length && i < data.ResultColumns.Count(); i++)
             {
                 var aliasName = aliasesContext[i]?.GetText()?.RemoveWrapping() ?? string.Empty;
                 if (!string.IsNullOrEmpty(aliasName))
