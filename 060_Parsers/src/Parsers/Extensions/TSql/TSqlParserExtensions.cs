@@ -324,9 +324,9 @@ internal static class TSqlParserExtensions
 
         foreach (var constraint in constraints)
         {
-            // The column constraint counts as a foreign key only when its text contains FOREIGN in
-            // upper case; the match is case-sensitive.
-            if (constraint.GetFullText().Contains("FOREIGN"))
+            // The column constraint counts as a foreign key when it holds the FOREIGN keyword token,
+            // in any letter case, as HasForeignConstraint checks.
+            if (constraint.HasChildOfTokenType(TSqlParser.FOREIGN))
             {
                 var foreignKey = new ForeignKey();
                 foreignKey.ForeignTable = constraint.table_name().GetText().RemoveWrapping();
