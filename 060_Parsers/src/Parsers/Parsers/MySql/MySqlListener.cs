@@ -298,7 +298,9 @@ internal class MySqlListener : MySqlParserBaseListener, IListener
         // as for functions.
         var name = context.fullId().name?.GetText()?.RemoveWrapping() ?? context.fullId().GetText().RemoveWrapping();
         // Unlike functions, a missing schema becomes an empty string here.
-        var schema = context.fullId().uid().FirstOrDefault()?.GetText().RemoveWrapping() ?? string.Empty;
+        var schema = context.fullId().name != null
+            ? context.fullId().uid().FirstOrDefault()?.GetText().RemoveWrapping() ?? string.Empty
+            : string.Empty;
 
         procedure.Identifier = new ObjectIdentifier(name, string.Empty, schema, string.Empty);
         Logger.Info($"Parsing object CREATE PROCEDURE ; {procedure} ; {context.GetPosition()}");
