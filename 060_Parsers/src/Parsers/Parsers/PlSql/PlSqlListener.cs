@@ -196,16 +196,15 @@ namespace Parsers.Parsers.PlSql
 
 			if (viewAliasConstraint is not null)
 			{
-				for (int i = 0; i < viewAliasConstraint.Count; i++)
+				for (int i = 0; i < viewAliasConstraint.Count && i < view.Query.ResultColumns.Count; i++)
 				{
 					// The identifier text is preferred, and the raw alias text is used only when
 					// no identifier node exists.
 					var name = viewAliasConstraint[i].identifier()?.GetText()?.RemoveWrapping()
 						?? viewAliasConstraint[i].GetText()?.RemoveWrapping();
 
-					// Aliases are matched to result columns by position, so the alias list is
-					// assumed to be no longer than ResultColumns; a longer list would index past
-					// the end and throw.
+					// Aliases are matched to result columns by position; aliases beyond the
+					// number of ResultColumns are not applied.
 					view.Query.ResultColumns[i].Name = name;
 				}
 			}
@@ -422,9 +421,10 @@ namespace Parsers.Parsers.PlSql
 			string? procedureName = context.procedure_name?.id_expression()?.GetText()?.RemoveWrapping()
 				?? context.procedure_name?.identifier()?.GetText()?.RemoveWrapping();
 
-			// For an unqualified name the schema gets that same identifier text, so Name and
-			// Schema are equal.
-			string? procedureSchema = context.procedure_name?.identifier()?.GetText()?.RemoveWrapping();
+			// For an unqualified name the schema is left empty.
+			string? procedureSchema = context.procedure_name?.id_expression() is not null
+				? context.procedure_name?.identifier()?.GetText()?.RemoveWrapping()
+				: string.Empty;
 
 			var procedure = new Procedure
 			{
@@ -478,7 +478,9 @@ namespace Parsers.Parsers.PlSql
 			{
 				Name = context.function_name.id_expression()?.GetText()?.RemoveWrapping()
 					?? context.function_name?.identifier()?.GetText()?.RemoveWrapping(),
-					Schema = context.function_name?.identifier()?.GetText()?.RemoveWrapping(),
+					Schema = context.function_name?.id_expression() is not null
+						? context.function_name?.identifier()?.GetText()?.RemoveWrapping()
+						: string.Empty,
 				Body = context.GetFullText()
 			};
 
