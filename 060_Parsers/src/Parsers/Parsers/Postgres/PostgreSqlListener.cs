@@ -369,18 +369,18 @@ public class PostgreSqlListener : PostgreSQLParserBaseListener, IListener
 
         Logger.Info($"Parsing object INDEX stmt ; {(!string.IsNullOrEmpty(indexName) ? $"Name: {indexName} " : "")}{(!string.IsNullOrEmpty(schemaName) ? $"Table-Schema: {schemaName} " : "")}{(!string.IsNullOrEmpty(tableName) ? $"Schema: {tableName} " : "")}; {context.GetPosition()}");
 
-        // Each index element becomes its own single-column unique key under the same index name,
-        // so a two-column unique index yields two keys, each holding one column.
+        // All index elements go into one unique key under the index name, so a two-column unique
+        // index yields one key holding both columns.
+        UniqueKey uk = new UniqueKey();
+
+        uk.Name = indexName;
+
         foreach (var element in context.index_params().index_elem())
         {
-            UniqueKey uk = new UniqueKey();
-
-            uk.Name = indexName;
-
-            uk.Columns.Add(element.colid().GetText().RemoveWrapping());
-
-            AddTableUniqueKeyFound?.Invoke(schemaName, tableName, uk);
+            uk.Columns.Add(element.colid()?.GetText().RemoveWrapping() ?? element.GetFullText());
         }
+
+        AddTableUniqueKeyFound?.Invoke(schemaName, tableName, uk);
     }
 
     public override void EnterCreateAggregateFunction(PostgreSQLParser.CreateAggregateFunctionContext context)
