@@ -300,10 +300,9 @@ public class PostgreSqlListener : PostgreSQLParserBaseListener, IListener
 
         view.Query = selectClauseCtx.GetQuery();
 
-        // Names from the view's declared column list overwrite result column names by position, so
-        // the query must yield at least as many result columns as names declared, or indexing past
-        // ResultColumns throws.
-        for (int i = 0; i < columnNamesAssigned.Count; i++)
+        // Names from the view's declared column list overwrite result column names by position;
+        // names beyond the query's result columns are skipped.
+        for (int i = 0; i < columnNamesAssigned.Count && i < view.Query.ResultColumns.Count; i++)
         {
             view.Query.ResultColumns[i].Name = columnNamesAssigned[i];
         }

@@ -146,9 +146,13 @@ internal class SnowflakeListener: SnowflakeParserBaseListener, IListener
         foreach (var columnNameContext in columnNameContexts)
         {
             // The parenthesised names are matched to result columns by position, so the first name
-            // renames the first result column. If the list has more names than the query has
-            // result columns, this indexing throws.
-            var resultColumn = view.Query.ResultColumns[columnNameIndex++];
+            // renames the first result column. Names beyond the query's result columns are skipped.
+            var resultColumn = view.Query.ResultColumns.ElementAtOrDefault(columnNameIndex++);
+            if (resultColumn == null)
+            {
+                Logger.Warn($"View column list has more names than the query has result columns ; {name}");
+                break;
+            }
             var columnName = columnNameContext.GetText()?.RemoveWrapping();
 
             resultColumn.Name = columnName;
