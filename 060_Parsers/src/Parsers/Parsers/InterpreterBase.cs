@@ -345,13 +345,9 @@ namespace Parsers.Parsers
             if (table == null)
                 return;
 
-            table.PrimaryKeys.Add(primaryKey);
-
-            // Only the first key column becomes non-nullable. The name match here is
-            // case-sensitive, unlike the table lookup.
-            var column = table.Columns.FirstOrDefault(c => c.Name.Equals(primaryKey.Columns.First()));
-            if (column == null) return;
-            column.Nullable = false;
+            // Every key column becomes non-nullable. The name match here is case-sensitive,
+            // unlike the table lookup.
+            table.AddPrimaryKey(primaryKey);
         }
         protected void OnTableUniqueKeyFound(string schema, string tableName, UniqueKey? key)
         {

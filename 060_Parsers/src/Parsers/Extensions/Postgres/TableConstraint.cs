@@ -17,7 +17,7 @@ internal static class TableConstraint
 
     /// <summary>
     /// Returns null when the constraint is not a primary key or has no column list, and otherwise
-    /// one PrimaryKey per column, all sharing the constraint name.
+    /// one PrimaryKey holding all its columns under the constraint name.
     /// </summary>
     internal static List<PrimaryKey>? GetPrimaryConstraints(this TableconstraintContext context)
     {
@@ -36,21 +36,18 @@ internal static class TableConstraint
             return primaryKeys;
         }
 
+        // A composite key (a, b) gives one key with two columns.
+        var primaryKey = new PrimaryKey
+        {
+            Name = name
+        };
+
         foreach (var column in columnContextList)
         {
-            // A composite key (a, b) gives two single-column keys named alike, not one key with
-            // two columns.
-            var primaryKey = new PrimaryKey
-            {
-                Name = name,
-                Columns =
-                {
-                    column.colid()?.GetText().RemoveWrapping()
-                }
-            };
-
-            primaryKeys.Add(primaryKey);
+            primaryKey.Columns.Add(column.colid()?.GetText().RemoveWrapping());
         }
+
+        primaryKeys.Add(primaryKey);
 
         return primaryKeys;
     }

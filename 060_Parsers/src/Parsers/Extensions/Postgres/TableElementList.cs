@@ -41,19 +41,19 @@ internal static class TableElementList
         {
             if (constraintCtx.constraintelem().PRIMARY() is null) continue;
 
-            // Each listed column gives its own PrimaryKey, so PRIMARY KEY (a, b) gives two
-            // entries.
+            // One PrimaryKey holds all listed columns, so PRIMARY KEY (a, b) gives one entry.
+            var primaryKey = new PrimaryKey()
+            {
+                Name = constraintCtx.name()?.GetText().RemoveWrapping()
+            };
+
             foreach (var column in constraintCtx.constraintelem()?.columnlist()?.columnElem() ??
                                    Array.Empty<ColumnElemContext>())
             {
-                var primaryKey = new PrimaryKey()
-                {
-                    Name = constraintCtx.name()?.GetText().RemoveWrapping()
-                };
-
                 primaryKey.Columns.Add(column.GetText().RemoveWrapping());
-                primaryKeys.Add(primaryKey);
             }
+
+            primaryKeys.Add(primaryKey);
         }
 
         foreach (var column in columnsWithConstraints)

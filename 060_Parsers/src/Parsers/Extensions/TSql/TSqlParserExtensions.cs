@@ -276,18 +276,16 @@ internal static class TSqlParserExtensions
             return null;
         }
 
-        // Each column becomes its own PrimaryKey, so a composite key on (a, b) yields two
-        // single-column keys rather than one key with two columns.
-        var primaryKeys = new List<PrimaryKey>();
+        // One PrimaryKey holds all columns, so a composite key on (a, b) yields one key with two
+        // columns.
+        PrimaryKey key = new();
 
         foreach (var column in context.column_name_list_with_order().id_())
         {
-            PrimaryKey key = new();
             key.Columns.Add(column.GetText().RemoveWrapping());
-            primaryKeys.Add(key);
         }
 
-        return primaryKeys;
+        return new List<PrimaryKey> { key };
     }
 
     internal static ForeignKey? GetForeignKey(this TSqlParser.Table_constraintContext context)

@@ -98,20 +98,20 @@ internal static class TableConstraint
                 constraint = "PK_" + table.Identifier.Name + "_" + new Random().Next();
             }
 
-            // Each listed column becomes its own single-column key sharing one name, so a
-            // composite key is split into several entries.
+            // One key holds all listed columns under the constraint name, so a composite key
+            // stays one entry.
+            var primaryKey = new PrimaryKey
+            {
+                Name = constraint
+            };
+            table.PrimaryKeys.Add(primaryKey);
             foreach (var tableColumns in context.column_name_list_with_order().id_())
             {
-                var primaryKey = new PrimaryKey
-                {
-                    Name = constraint
-                };
                 primaryKey.Columns.Add(tableColumns.GetText().RemoveWrapping());
-                table.PrimaryKeys.Add(primaryKey);
 
                 // Key columns are matched by exact, case-sensitive name; a column not yet declared
                 // on the table keeps its nullability.
-                var column = table.Columns.FirstOrDefault(c => c.Name.Equals(primaryKey.Columns.FirstOrDefault()));
+                var column = table.Columns.FirstOrDefault(c => c.Name.Equals(primaryKey.Columns.LastOrDefault()));
                 if (column != null)
                 {
                     column.Nullable = false;

@@ -208,21 +208,19 @@ public class TSqlListener : TSqlParserBaseListener, IListener
                     constraintName = $"PK_{table.Identifier.Name}_{_randomGenerator.Next()}";
                 }
                 
-                // One PrimaryKey entry is added per listed column, all sharing the constraint
-                // name. So PRIMARY KEY (a, b) gives two single-column keys named alike rather than
-                // one composite key.
+                // One PrimaryKey entry holds all listed columns under the constraint name, so
+                // PRIMARY KEY (a, b) gives one composite key.
+                var primaryKey = new PK();
+                primaryKey.Name = constraintName;
+                table.PrimaryKeys.Add(primaryKey);
                 foreach (var key in constraint.column_name_list_with_order().id_())
                 {
-                    var primaryKey = new PK();
-                    primaryKey.Name = constraintName;
                     primaryKey.Columns.Add(key.GetText().RemoveWrapping());
-                    
-                    table.PrimaryKeys.Add(primaryKey);
                     
                     // Matching is an exact, case-sensitive string comparison. A key column with no
                     // matching definition in this statement is kept as a key, but no column's
                     // nullability changes.
-                    var column = table.Columns.FirstOrDefault(c => c.Name.Equals(primaryKey.Columns.FirstOrDefault()));
+                    var column = table.Columns.FirstOrDefault(c => c.Name.Equals(primaryKey.Columns.LastOrDefault()));
                     if (column != null)
                     {
                         column.Nullable = false;
@@ -253,7 +251,7 @@ public class TSqlListener : TSqlParserBaseListener, IListener
                 // Unlike primary keys, an unnamed table-level unique constraint keeps a null name.
                 var constraintName = constraint.constraint?.GetText().RemoveWrapping();
 
-                // As with primary keys, each column becomes its own single-column UniqueKey.
+                // Each column becomes its own single-column UniqueKey.
                 foreach (var key in constraint.column_name_list_with_order().id_())
                 {
                     var uniqueKey = new UniqueKey();
@@ -380,15 +378,23 @@ public class TSqlListener : TSqlParserBaseListener, IListener
 
         metaObject.Query = query;
         
-        // An explicit column list renames the view's result columns in order. Only columns with
-        // IsResult advance the position, so a name is retried on the same column until a result
-        // column takes it.
+        // An explicit column list renames the view's result columns in order. Columns without
+        // IsResult are skipped, so each name goes to the next result column.
         var aliasesColumnNames = context.GetColumnNames();
         if (aliasesColumnNames != null && aliasesColumnNames.Count > 0)
         {
             int backupClumnListPosition = 0;
             foreach (var name in aliasesColumnNames)
             {
+                while (backupClumnListPosition < metaObject.Query.ResultColumns.Count
+                       && !metaObject.Query.ResultColumns[backupClumnListPosition].IsResult)
+                {
+                    backupClumnListPosition++;
+                }
+                if (backupClumnListPosition >= metaObject.Query.ResultColumns.Count)
+                {
+                    break;
+                }
                 var column = metaObject.Query.ResultColumns[backupClumnListPosition];
                 if (column.IsResult)
                 {
