@@ -98,7 +98,7 @@ public partial class TSqlParser : Parser {
 			State=3011;
 			Match(SIGNATURE);
 			State=3012;
-			Match(TO);
+			Match(FROM);
 			State=3016;
 			ErrorHandler.Sync(this);
 			// Both choices begin with an identifier, so one token of lookahead cannot tell them
