@@ -54,10 +54,11 @@ namespace Brivitro.SSISConnector.DtsxParser
             Name = p.ObjectName ?? p.Property.Where(p => p.Name.Equals("ObjectName")).Select(p => p.Value).FirstOrDefault();
             Variables = p.Variables != null ? p.Variables.Select(var => new Variable(var)).ToList() : new List<Variable>();
             PackageParameters = p.PackageParameters ?? new List<PackageParameter>();
-            // This replaces the project-level managers passed to the constructor with the
+            // The tasks are read while ExternalConnectionManagers still holds the project-level
+            // managers passed to the constructor, so their references resolve; it then holds the
             // package's own list, which may be null.
-            ExternalConnectionManagers = p.ConnectionManagers;
             ParseExecutablesInPackage(p, Containers, Tasks);
+            ExternalConnectionManagers = p.ConnectionManagers;
         }
 
         private void ParseExecutablesInPackage(PackageExecutable package, List<Container> containers, List<Task> tasks)
