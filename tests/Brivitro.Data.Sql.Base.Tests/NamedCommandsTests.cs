@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Brivitro.Data.Sql.Base.Commands.Manipulation.DataProfiling;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.Tables;
 using Brivitro.Data.Sql.Base.Commands.Select.LinkedSources;
 using Brivitro.Data.Sql.Base.Commands.Select.Reports;
 using Brivitro.Data.Sql.Base.Commands.Select.ReportsUsage;
+using Brivitro.Data.Sql.Base.Commands.Select.Search;
+using Brivitro.Model.Data.DataProfiling;
+using Brivitro.Model.Data.Search;
 using Brivitro.Shared.Enums;
 using Microsoft.Data.Sqlite;
 using Xunit;
@@ -81,6 +86,64 @@ namespace Brivitro.Data.Sql.Base.Tests
             var linkedSources = commands.GetLinkedSourcesByDomainWithoutDescription(9, false, false);
 
             Assert.Equal(new[] { (3, 2, "warehouse") }, linkedSources.Select(x => (x.Id, x.ReferencingCount, x.Name)));
+        }
+
+        [Fact]
+        public void Nested_domain_summary_counts_each_object_read_through_a_source_once()
+        {
+            using SqliteRepository repository = new SqliteRepository(
+                "CREATE TABLE databases (database_id INTEGER, type TEXT, title TEXT, class TEXT, multiple_schemas INTEGER, show_schema INTEGER, show_schema_override INTEGER, name TEXT, host TEXT, sql_dialect TEXT);" +
+                "CREATE TABLE linked_sources (linked_source_id INTEGER, database_id INTEGER, source_database_id INTEGER, name TEXT, title TEXT, source TEXT, status TEXT, sql_dialect TEXT, default_schema TEXT, connection_details TEXT, creation_date TEXT, created_by TEXT, last_modification_date TEXT, modified_by TEXT);" +
+                "CREATE TABLE domains (domain_id INTEGER);" +
+                "CREATE TABLE areas (area_id INTEGER, domain_id INTEGER);" +
+                "CREATE TABLE domain_links (domain_id INTEGER, object_type TEXT, object_id INTEGER);" +
+                "CREATE TABLE area_links (area_id INTEGER, object_type TEXT, object_id INTEGER);" +
+                "CREATE TABLE data_processes (process_id INTEGER, linked_source_id INTEGER);" +
+                "CREATE TABLE procedures (procedure_id INTEGER, linked_source_id INTEGER);" +
+                "CREATE TABLE tables (table_id INTEGER, linked_source_id INTEGER);" +
+                "INSERT INTO databases (database_id, title) VALUES (7, 'Pipelines');" +
+                "INSERT INTO linked_sources (linked_source_id, database_id, name) VALUES (3, 7, 'warehouse');" +
+                "INSERT INTO domains VALUES (9);" +
+                "INSERT INTO domain_links VALUES (9, 'LINKED_SOURCE', 3);" +
+                "INSERT INTO data_processes VALUES (20, 3), (21, 3);" +
+                "INSERT INTO tables VALUES (10, 3), (11, 3), (12, 3);");
+            LinkedSourcesCommandsBase<SqliteConnection> commands = new LinkedSourcesCommandsBase<SqliteConnection>(repository);
+
+            var linkedSources = commands.GetLinkedSourcesByDomainWithoutDescription(9, false, true);
+
+            Assert.Equal(new[] { (3, 5) }, linkedSources.Select(x => (x.Id, x.ReferencingCount)));
+        }
+
+        [Fact]
+        public void Search_without_specific_custom_fields_finds_objects_by_the_common_words()
+        {
+            using SqliteRepository repository = new SqliteRepository(
+                "CREATE TABLE objects (documentation_id INTEGER, object_id INTEGER, object_type TEXT, name TEXT, title TEXT);" +
+                "INSERT INTO objects VALUES (1, 10, 'TABLE', 'orders', NULL), (1, 11, 'TABLE', 'customers', 'Customer orders'), (1, 12, 'TABLE', 'products', NULL);");
+            SearchCommandsBase<SqliteConnection> commands = new SearchCommandsBase<SqliteConnection>(repository);
+
+            var results = commands.Search(null, null, new List<string> { "TABLE" }, new List<CustomFieldSearchItem>(), "orders", null);
+
+            Assert.Equal(new[] { 10, 11 }, results.Select(x => x.ObjectId.Value).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void Replacing_a_column_profile_in_the_callers_transaction_is_undone_by_its_rollback()
+        {
+            using SqliteRepository repository = new SqliteRepository(
+                "CREATE TABLE column_profile (column_id INTEGER, type TEXT, row_count INTEGER);" +
+                "INSERT INTO column_profile VALUES (10, 'RANGE', 4), (10, 'RANGE', 6), (11, 'RANGE', 1);");
+            DataProfilingCommandsBase<SqliteConnection> commands = new DataProfilingCommandsBase<SqliteConnection>(repository);
+
+            using (SqliteConnection connection = new SqliteConnection(repository.ConnectionString))
+            {
+                connection.Open();
+                using SqliteTransaction transaction = connection.BeginTransaction(deferred: true);
+                commands.InsertOrUpdateColumnProfile(new ColumnProfiledDataObject { ColumnId = 10 }, transaction);
+                transaction.Rollback();
+            }
+
+            Assert.Equal(2, repository.Count("SELECT COUNT(*) FROM column_profile WHERE column_id = 10"));
         }
 
         [Fact]

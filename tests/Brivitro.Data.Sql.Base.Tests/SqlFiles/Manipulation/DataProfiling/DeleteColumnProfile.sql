@@ -1,0 +1,2 @@
+DELETE FROM column_profile
+WHERE column_id = @column_id;
