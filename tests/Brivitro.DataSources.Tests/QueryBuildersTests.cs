@@ -13,7 +13,7 @@ namespace Brivitro.DataSources.Tests
         [InlineData(SharedDatabaseTypeEnum.DatabaseType.PostgreSql, "\"sales\".\"orders\"", "LIMIT 10")]
         [InlineData(SharedDatabaseTypeEnum.DatabaseType.Oracle, "\"sales\".\"orders\"", "ROWNUM <= 10")]
         [InlineData(SharedDatabaseTypeEnum.DatabaseType.Db2, "\"sales\".\"orders\"", "FETCH FIRST 10 ROWS ONLY")]
-        [InlineData(SharedDatabaseTypeEnum.DatabaseType.SapAse, "sales.orders", "TOP 10")]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.SapAse, "[sales].[orders]", "TOP 10")]
         public void Factory_picks_the_dialect_of_the_source_for_profiling_query_parts(SharedDatabaseTypeEnum.DatabaseType databaseType, string objectName, string maxResultsPart)
         {
             var queryBuilder = QueryBuilderFactory.GetQueryBuilder(databaseType);
