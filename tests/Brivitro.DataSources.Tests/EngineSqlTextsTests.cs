@@ -7,9 +7,11 @@ using System.Threading.Tasks;
 using Brivitro.DataSources.Base.Exceptions;
 using Brivitro.DataSources.Base.Models;
 using Brivitro.DataSources.Commands;
+using Brivitro.DataSources.DbConnection.Commands.Base;
 using Brivitro.DataSources.Common.Enums;
 using Brivitro.DataSources.Factories;
 using Brivitro.Tests.Shared;
+using Npgsql;
 using Xunit;
 using Type = Brivitro.DataSources.Common.Enums.ProfilingDatabaseTypeEnum.ProfilingDatabaseType;
 
@@ -122,6 +124,22 @@ namespace Brivitro.DataSources.Tests
             {
                 Assert.Contains(await commands.BasicStatistics.ObjectQueryTimestamps(db.Database, 0, CancellationToken.None), x => x.Name == "orders");
             }
+        }
+
+        [Fact]
+        public void A_command_on_the_kept_connection_runs_in_the_given_transaction_of_another_connection()
+        {
+            var db = TestDatabase.PostgreSql;
+            var connectionString = $"Host={db.Host};Port={db.Port};Database={db.Database};Username={db.User};Password={db.Password}";
+            var commands = CommandsFactory.GetDbConnectionCommands(Type.PostgreSql, ConnectionData.Default(connectionString), 30, null);
+            commands.KeepAndUseOneConnectionInProfiling();
+            using var connection = new NpgsqlConnection(connectionString);
+            connection.Open();
+            using var transaction = connection.BeginTransaction();
+
+            using var command = ((CommandsBase<NpgsqlConnection>)commands.DataProfiling).CreateCommand("SELECT pg_backend_pid()", transaction);
+
+            Assert.Equal(connection.ProcessID, Convert.ToInt32(command.ExecuteScalar()));
         }
     }
 }

@@ -1,6 +1,10 @@
+using System.Collections.Generic;
 using Brivitro.DataSources.Common.Enums;
 using Brivitro.DataSources.Common.Helpers;
+using Brivitro.DataSources.DbConnection.GoogleBigquery.Commands.DataProfiling.Model;
 using Brivitro.Shared.Enums;
+using Google.Apis.Bigquery.v2.Data;
+using Google.Cloud.BigQuery.V2;
 using Xunit;
 
 namespace Brivitro.DataSources.Tests
@@ -44,6 +48,17 @@ namespace Brivitro.DataSources.Tests
             Assert.Equal("ID", ColumnNameBuilder.GetColumnQueryName("ID", null, "raw", SharedDatabaseTypeEnum.DatabaseType.Oracle));
             Assert.Equal("address.city", ColumnNameBuilder.GetColumnQueryName("city", "address", "STRING", SharedDatabaseTypeEnum.DatabaseType.GoogleBigQuery));
             Assert.Equal("city", ColumnNameBuilder.GetColumnQueryName("city", " ", "STRING", SharedDatabaseTypeEnum.DatabaseType.GoogleBigQuery));
+        }
+
+        [Fact]
+        public void BigQuery_value_distribution_row_keeps_its_numeric_value()
+        {
+            var schema = new TableSchema { Fields = new List<TableFieldSchema> { new() { Name = "value", Type = "FLOAT64" }, new() { Name = "count", Type = "INT64" } } };
+            var profile = new InitializableDoubleValueWithCountColumnProfileBigQuery();
+
+            profile.Initialize(new BigQueryRow(schema, new object[] { 3.5, 2L }));
+
+            Assert.Equal<(double?, long)>((3.5, 2), (profile.Value, profile.Count));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Brivitro.DataSources.QueryBuilders;
 using Brivitro.Shared.Enums;
 using Xunit;
@@ -51,6 +52,24 @@ namespace Brivitro.DataSources.Tests
             Assert.Equal("TABLESAMPLE(25 PERCENT) WITH (NOLOCK)", azureDw.GetTableSample(25, false, 100));
             Assert.Equal(string.Empty, azureDw.GetTableSample(25, false, 100, isServerlessPoolType: true));
             Assert.Equal(string.Empty, azureDw.GetTableSample(25, true, 100));
+        }
+
+        [Fact]
+        public void Table_sample_percent_is_written_with_a_dot_in_any_culture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("SAMPLE(1.500000)", QueryBuilderFactory.GetQueryBuilder(SharedDatabaseTypeEnum.DatabaseType.Oracle).GetTableSample(1.5, false, 10));
+                Assert.Equal("TABLESAMPLE SYSTEM(1.500000)", QueryBuilderFactory.GetQueryBuilder(SharedDatabaseTypeEnum.DatabaseType.Db2).GetTableSample(1.5, false, 10));
+                Assert.Equal("TABLESAMPLE(1.5 PERCENT) WITH (NOLOCK)", QueryBuilderFactory.GetQueryBuilder(SharedDatabaseTypeEnum.DatabaseType.AzureSqlDataWarehouse).GetTableSample(1.5, false, 10));
+                Assert.Equal(" TABLESAMPLE SYSTEM(1.5 PERCENT) ", QueryBuilderFactory.GetQueryBuilder(SharedDatabaseTypeEnum.DatabaseType.GoogleBigQuery).GetTableSample(1.5, false, 10));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
