@@ -5,6 +5,7 @@ using Brivitro.DataQuality;
 using Brivitro.DataQuality.Models.InstanceQueryProcessors;
 using Brivitro.DataQuality.Queries.Providers;
 using Brivitro.DataQuality.Services.InstanceQueryProcessors;
+using Brivitro.DataSources.QueryBuilders;
 using Brivitro.Shared.Enums;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -13,15 +14,15 @@ namespace Brivitro.DataQuality.Tests
 {
     public class RuleInstanceQueryTests
     {
-        private static InstanceQueryProcessingDirectorContext Context(SharedDatabaseTypeEnum.DatabaseType databaseType, string ruleDefinition)
+        private static InstanceQueryProcessingDirectorContext Context(SharedDatabaseTypeEnum.DatabaseType databaseType, string ruleDefinition, string type = "SQL", string likePattern = null)
         {
             return new InstanceQueryProcessingDirectorContext
             {
                 ParametersInfo = new InstanceQueryProcessingInstanceInfo { Parameters = Array.Empty<Brivitro.DataQuality.Models.JsonParsers.RuleInstanceParameter>() },
                 DefinitionInfo = new InstanceQueryProcessingDefinitionInfo
                 {
-                    Type = "SQL",
-                    LikePattern = null,
+                    Type = type,
+                    LikePattern = likePattern,
                     RuleName = "Too long",
                     RuleDefinition = ruleDefinition,
                     ClrFunctionName = null,
@@ -67,6 +68,31 @@ namespace Brivitro.DataQuality.Tests
             Assert.True(sqlServer.IsSuccess);
             Assert.Contains("FROM [sales].[customers] WHERE LEN([name]) > 10", sqlServer.Data.RuleInstanceQuery);
             Assert.DoesNotContain("{{", sqlServer.Data.RuleInstanceQuery);
+        }
+
+        [Fact]
+        public void RuleFunctionsTakeRepeatedAndNestedCallsWhole()
+        {
+            var result = Director().Process(Context(SharedDatabaseTypeEnum.DatabaseType.PostgreSql,
+                "SELECT * FROM {{ table_name }} WHERE brivitro.date_add(created, day, 1) < brivitro.date_add(updated, day, -2)"
+                + " AND brivitro.valid_json(TRIM({{ column_name }})) = 0 AND brivitro.empty_string(LOWER({{ column_name }}))"));
+
+            Assert.True(result.IsSuccess);
+            Assert.Contains("WHERE created + INTERVAL '1 day' < updated + INTERVAL '-2 day'"
+                + " AND CASE WHEN TRIM(\"name\") IS JSON THEN 1 ELSE 0 END = 0 AND NULLIF(TRIM(LOWER(\"name\")), '') IS NULL", result.Data.RuleInstanceQuery);
+        }
+
+        [Fact]
+        public void QuotesInARegexOrLikePatternStayInsideTheSqlLiteral()
+        {
+            var sqlServer = QueryBuilderFactory.GetQueryBuilder(SharedDatabaseTypeEnum.DatabaseType.SqlServer);
+            var clr = Director().Process(Context(SharedDatabaseTypeEnum.DatabaseType.SqlServer, "^it's$", "REGEX"), new InstanceQueryProcessingOptions(true, false), sqlServer);
+            var like = Director().Process(Context(SharedDatabaseTypeEnum.DatabaseType.SqlServer, "^it's$", "REGEX", "it's%"), InstanceQueryProcessingOptions.Default, sqlServer);
+            var postgres = Director().Process(Context(SharedDatabaseTypeEnum.DatabaseType.PostgreSql, "^it's$", "REGEX"));
+
+            Assert.Contains("[dbo].[Brivitro_RegEx_IsMatch]([name], '^it''s$') = 0", clr.Data.RuleInstanceQuery);
+            Assert.Contains("[name] NOT LIKE N'it''s%' COLLATE Latin1_General_BIN", like.Data.RuleInstanceQuery);
+            Assert.Contains("\"name\" !~ '^it''s$'", postgres.Data.RuleInstanceQuery);
         }
 
         [Fact]
