@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Brivitro.DBTConnector;
 using Xunit;
@@ -35,6 +36,38 @@ namespace Brivitro.Connectors.Tests
                 (relationship.PKNode.Name, relationship.PKColumnName, relationship.FKNode.Name, relationship.FKColumnName));
             Assert.False(package.Manifest.IsColumnNullable("model.shop.customers", "id"));
             Assert.True(package.Manifest.IsColumnNullable("model.shop.orders", "customer_id"));
+        }
+
+        [Fact]
+        public void AManifestThatFailsToParseLeavesAnEmptyImportAfterTheWarning()
+        {
+            var package = new DBTPackage("{\"nodes\": {", null);
+
+            Assert.True(package.HasWarnings);
+            Assert.Empty(package.GetRelationships());
+            Assert.Empty(package.GetSourceNodes());
+            Assert.Null(package.GetModelNode("model.shop.customers"));
+            Assert.Null(package.GetSourceNode("source.shop.raw.customers"));
+        }
+
+        [Fact]
+        public void AProjectWithoutTargetPathIsReadFromItsTargetFolder()
+        {
+            var project = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(project, "target"));
+            try
+            {
+                File.WriteAllText(Path.Combine(project, "dbt_project.yml"), "name: shop\n");
+                File.WriteAllText(Path.Combine(project, "target", "manifest.json"), Manifest);
+
+                var package = new DBTPackage(project);
+
+                Assert.Equal(new[] { "customers", "orders" }, package.GetModelNodes().Select(node => node.Name).OrderBy(name => name));
+            }
+            finally
+            {
+                Directory.Delete(project, true);
+            }
         }
 
         [Fact]
