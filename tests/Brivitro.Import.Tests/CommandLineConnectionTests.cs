@@ -1,5 +1,6 @@
 using System.IO;
 using System.Xml.Serialization;
+using Brivitro.Import.Tools.CommandLine.Common;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
 using Xunit;
 
@@ -43,6 +44,23 @@ namespace Brivitro.Import.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void OracleConnectionWithSidConnectsToTheSid()
+        {
+            var connection = new OracleConnection
+            {
+                ConnectionType = "DIRECT",
+                Host = "db1",
+                Port = 1521,
+                InstanceIdentifier = "SID",
+                SID = "ORCL",
+                User = "reader",
+                Password = new XmlTextObject("secret", false)
+            };
+
+            Assert.Contains("(CONNECT_DATA=(SID=ORCL))", connection.GetConnectionString(false, false, false));
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.ConnectionsSupports;
 using Brivitro.Import.SourcesSupports.Factories;
 using Xunit;
@@ -22,6 +24,19 @@ namespace Brivitro.Import.Tests
         {
             var exception = Assert.Throws<ArgumentException>(() => ConnectionsSupportFactory.GetConnectionsSupport((SharedType)(-1)));
             Assert.Contains("-1", exception.Message);
+        }
+
+        [Fact]
+        public void DbtCoreManifestInAMissingFolderGivesAFailedConnection()
+        {
+            var support = ConnectionsSupportFactory.GetConnectionsSupport(SharedType.DbtCore);
+            string manifestPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "manifest.json");
+            string connectionString = support.GetConnectionString(new ConnectionStringParameters { Param2 = "Manual", Host = manifestPath });
+
+            var result = support.TryConnection(new TryConnectionParameters { ConnectionStringBuilder = () => connectionString });
+
+            Assert.False(result.IsSuccess);
+            Assert.Equal("Could not find specified manifest.json file.", result.Message);
         }
     }
 }
