@@ -52,6 +52,16 @@ namespace Brivitro.App.Tests
         }
 
         [Fact]
+        public void Oracle_CommandsFileConnectionWithSid_ConnectsToTheSid()
+        {
+            var connection = new OracleConnection { ConnectionType = "DIRECT", Host = "db1", Port = 1521, InstanceIdentifier = "SID", SID = "ORCL", User = "reader", Password = new XmlTextObject("secret", false) };
+            var row = new DatabaseRow();
+
+            Assert.True(connection.SetDataInDatabaseRow(row, null));
+            Assert.Contains("(CONNECT_DATA=(SID=ORCL))", row.ConnectionString);
+        }
+
+        [Fact]
         public void PostgreSql_MetadataIsRead()
         {
             var row = Connect(DatabaseType.PostgreSql, TestDatabase.PostgreSql);
