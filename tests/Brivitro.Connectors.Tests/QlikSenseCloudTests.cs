@@ -27,5 +27,20 @@ namespace Brivitro.Connectors.Tests
                 Assert.Equal("Bearer api-key", server.Requests.First().Headers["Authorization"]);
             }
         }
+
+        [Fact]
+        public void AFailedPageStopsPagingAndKeepsTheAppsAlreadyRead()
+        {
+            LocalHttpServer server = null;
+            server = new LocalHttpServer((method, path, body) => path == "/api/v1/items?resourceType=app"
+                ? (200, "{\"data\":[{\"name\":\"Sales\",\"resourceAttributes\":{\"id\":\"a1\"}}]," +
+                    "\"links\":{\"next\":{\"href\":\"" + server.BaseUrl + "/api/v1/items?resourceType=app&next=2\"}}}")
+                : (500, "{}"));
+            using (server)
+            using (var caller = new QlikSenseApiCaller("api-key", server.BaseUrl))
+            {
+                Assert.Equal(new[] { "a1" }, caller.GetApps().Data.Select(app => app.ResourceAttributes.Id));
+            }
+        }
     }
 }

@@ -50,5 +50,18 @@ namespace Brivitro.Connectors.Tests
             Assert.Equal(("id", "Int32"), (dataSet.Fields.Single().Name, dataSet.Fields.Single().TypeName));
             Assert.Same(model.EmbeddedDataSources[0], dataSet.DataSources["DS1"]);
         }
+
+        [Fact]
+        public void AFaultWhileReadingTheServerVersionIsReportedAsAnSsrsException()
+        {
+            using var server = new LocalHttpServer((method, path, body) =>
+                (500, Envelope("<s:Fault><faultcode>s:Client</faultcode><faultstring>The permissions granted to user 'ann' are insufficient.</faultstring></s:Fault>")))
+            { ContentType = "text/xml; charset=utf-8" };
+            var client = new WcfApiClient(server.BaseUrl + "/ReportServer/ReportService2010.asmx", server.BaseUrl + "/Reports", "ann", "pw");
+
+            var exception = Assert.Throws<Brivitro.MicrosoftModel.SSRSModel.SSRSException>(() => client.GetVersionString());
+
+            Assert.Equal("The permissions granted to user 'ann' are insufficient.", exception.Message);
+        }
     }
 }

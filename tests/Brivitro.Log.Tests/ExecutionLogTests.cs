@@ -38,6 +38,28 @@ namespace Brivitro.Log.Tests
         }
 
         [Fact]
+        public void Sql_file_name_ends_at_the_first_line_break_of_any_style()
+        {
+            string path = Path.Combine(Path.GetTempPath(), $"brivitro-log-{Guid.NewGuid():N}.log");
+            try
+            {
+                Assert.True(ExecutionLog.InitializeLog(path));
+
+                ExecutionLog.WriteExecutionLog(Stopwatch.StartNew(), new SqlCommand("-- Filename: Select.Reports.GetObject.sql\r\nSELECT 1"),
+                    null, null, Source.C_SharpManaged, QueryType.ExecuteReader);
+                ExecutionLog.WriteExecutionLog(Stopwatch.StartNew(), new SqlCommand("-- Filename: Select.Reports.GetList.sql"),
+                    null, null, Source.C_SharpManaged, QueryType.ExecuteReader);
+
+                Assert.Equal(new[] { "Select.Reports.GetObject.sql", "Select.Reports.GetList.sql" }, ExecutionLog.LastExecutedSqlFiles.queue.TakeLast(2));
+            }
+            finally
+            {
+                ExecutionLog.IsLogEnabled = false;
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void Queue_keeps_only_the_newest_items()
         {
             FixedSizedQueue<int> queue = new FixedSizedQueue<int>(3);
