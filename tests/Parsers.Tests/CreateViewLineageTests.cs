@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Parsers.Domain;
 using Parsers.Domain.Statements;
@@ -41,6 +42,40 @@ public class CreateViewLineageTests
         Assert.Equal(("order_id", "orders"), SourceOf(first));
         Assert.Equal(("name", "customers"), SourceOf(second));
     }
+
+    [Theory]
+    [InlineData(SqlLanguage.MySql, "CREATE VIEW sales.v (a, b, c) AS SELECT x, y FROM sales.t;")]
+    [InlineData(SqlLanguage.MySql, "ALTER VIEW sales.v (a, b, c) AS SELECT x, y FROM sales.t;")]
+    [InlineData(SqlLanguage.MySql, "CREATE VIEW sales.v AS WITH w (a, b, c) AS (SELECT x, y FROM sales.t) SELECT a, b FROM w;")]
+    [InlineData(SqlLanguage.PlSql, "CREATE VIEW sales.v (a, b, c) AS SELECT x, y FROM sales.t;")]
+    [InlineData(SqlLanguage.PlSql, "CREATE VIEW sales.v AS WITH w (a, b, c) AS (SELECT x, y FROM (SELECT x, y FROM sales.t)) SELECT a, b FROM w;")]
+    public void ColumnListLongerThanSelectKeepsView(SqlLanguage language, string script)
+    {
+        var interpreter = new SqlInterpreter(script, null, language);
+
+        var view = Assert.Single(interpreter.GetStatements().OfType<CreateView>()).View;
+
+        Assert.Equal(new[] { "a", "b" }, view.Query.ResultColumns.Select(c => c.Name));
+    }
+
+    [Fact]
+    public void FunctionLiteralsAreSourcesOnce()
+    {
+        var script = "CREATE VIEW sales.v AS SELECT SUBSTRING(code, 2, 3) AS c FROM sales.items;";
+        var interpreter = new SqlInterpreter(script, null, SqlLanguage.MySql);
+
+        var view = Assert.Single(interpreter.GetStatements().OfType<CreateView>()).View;
+        var function = Assert.Single(Assert.Single(view.Query.ResultColumns).Source.Columns);
+
+        Assert.Equal(new[] { "2", "3" }, function.Source.Columns.Where(c => c.IsConstant).Select(c => c.Name));
+    }
+
+    /// <summary>
+    /// Every (column, table) pair at the ends of a column's lineage.
+    /// </summary>
+    internal static IEnumerable<(string Column, string Table)> Leaves(Column column)
+        => column.Source.TableRefs.Select(t => (column.Name, t.Identifier.Name))
+            .Concat(column.Source.Columns.SelectMany(Leaves));
 
     /// <summary>
     /// The table column a result column is read from, as (column, table).

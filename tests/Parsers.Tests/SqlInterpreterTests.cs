@@ -1,5 +1,6 @@
 using System.Linq;
 using Parsers.Domain;
+using Parsers.Domain.Statements;
 using Parsers.Exceptions;
 using Xunit;
 
@@ -16,6 +17,67 @@ public class SqlInterpreterTests
 
         Assert.NotEmpty(interpreter.GetErrors());
         Assert.All(interpreter.GetErrors(), error => Assert.Equal(2, error.Line));
+    }
+
+    [Fact]
+    public void MySqlCallKeepsSchemaAndName()
+    {
+        var interpreter = new SqlInterpreter("CALL shop.refresh_totals(1);", null, SqlLanguage.MySql);
+
+        var call = Assert.Single(interpreter.GetStatements().OfType<Call>());
+
+        Assert.Equal(("shop", "refresh_totals"), (call.ObjectIdentifier.Schema, call.ObjectIdentifier.Name));
+    }
+
+    [Fact]
+    public void MySqlProcedureWithoutSchemaHasNoSchema()
+    {
+        var interpreter = new SqlInterpreter("CREATE PROCEDURE refresh_totals() BEGIN SELECT 1; END;", null, SqlLanguage.MySql);
+
+        var procedure = Assert.Single(interpreter.GetStatements().OfType<CreateProcedure>()).Procedure;
+
+        Assert.Equal(("refresh_totals", ""), (procedure.Identifier.Name, procedure.Identifier.Database));
+    }
+
+    [Fact]
+    public void MySqlUpdateReadsEveryJoinedSubquery()
+    {
+        var script = "UPDATE orders o\n"
+            + "JOIN (SELECT id, SUM(x) AS a FROM s1 GROUP BY id) sa ON sa.id = o.id\n"
+            + "JOIN (SELECT id, SUM(y) AS b FROM s2 GROUP BY id) sb ON sb.id = o.id\n"
+            + "SET o.total = sa.a + sb.b;";
+        var interpreter = new SqlInterpreter(script, null, SqlLanguage.MySql);
+
+        var update = Assert.Single(interpreter.GetStatements().OfType<Update>());
+        var value = Assert.Single(update.UpdatedColumns).Value;
+
+        Assert.Contains(("y", "s2"), CreateViewLineageTests.Leaves(value));
+    }
+
+    [Fact]
+    public void PlSqlUpdateSubqueryNamesEachSourceTableOnce()
+    {
+        var script = "UPDATE orders o SET total = (SELECT SUM(amount) FROM lines WHERE order_id = o.id)\n"
+            + "FROM customers c WHERE c.id = o.customer_id;";
+        var interpreter = new SqlInterpreter(script, null, SqlLanguage.PlSql);
+
+        var update = Assert.Single(interpreter.GetStatements().OfType<Update>());
+        var tables = CreateViewLineageTests.Leaves(Assert.Single(update.UpdatedColumns).Value)
+            .Where(leaf => leaf.Column == "amount").Select(leaf => leaf.Table).ToList();
+
+        Assert.Equal(tables.Distinct(), tables);
+    }
+
+    [Fact]
+    public void CteReadInsideExpressionLeadsToItsTable()
+    {
+        var script = "WITH c AS (SELECT id, total FROM sales.orders)\n"
+            + "SELECT 1 + (SELECT MAX(total) FROM c) AS top_total FROM sales.customers;";
+        var interpreter = new SqlInterpreter(script, null, SqlLanguage.PostgreSql);
+
+        var query = Assert.Single(interpreter.GetStatements().OfType<Query>());
+
+        Assert.Contains(("total", "orders"), CreateViewLineageTests.Leaves(Assert.Single(query.ResultColumns)));
     }
 
     [Fact]
