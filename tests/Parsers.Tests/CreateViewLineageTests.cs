@@ -78,6 +78,29 @@ public class CreateViewLineageTests
             .Concat(column.Source.Columns.SelectMany(Leaves));
 
     /// <summary>
+    /// A column list with more names than the query has result columns (a star select) renames
+    /// what it can; the view and the statements after it are still interpreted.
+    /// </summary>
+    [Theory]
+    [InlineData(SqlLanguage.Snowflake,
+        "CREATE OR REPLACE VIEW sales.v (a, b, c) AS SELECT * FROM sales.orders;\nCREATE OR REPLACE VIEW sales.w AS SELECT id FROM sales.orders;")]
+    [InlineData(SqlLanguage.Snowflake,
+        "CREATE OR REPLACE VIEW sales.v AS WITH c (a, b) AS (SELECT * FROM sales.orders) SELECT a FROM c;\nCREATE OR REPLACE VIEW sales.w AS SELECT id FROM sales.orders;")]
+    [InlineData(SqlLanguage.PostgreSql,
+        "CREATE VIEW sales.v (a, b, c) AS SELECT * FROM sales.orders;\nCREATE VIEW sales.w AS SELECT id FROM sales.orders;")]
+    [InlineData(SqlLanguage.TSql,
+        "CREATE VIEW dbo.v (a, b, c) AS SELECT * FROM dbo.orders\nGO\nCREATE VIEW dbo.w AS SELECT id FROM dbo.orders\nGO")]
+    public void ColumnListLongerThanTheQueryKeepsTheView(SqlLanguage language, string script)
+    {
+        var interpreter = new SqlInterpreter(script, null, language);
+
+        var views = interpreter.GetStatements().OfType<CreateView>().Select(v => v.View).ToList();
+
+        Assert.Equal(new[] { "v", "w" }, views.Select(v => v.Name));
+        Assert.Equal("a", views[0].Query.ResultColumns[0].Name);
+    }
+
+    /// <summary>
     /// The table column a result column is read from, as (column, table).
     /// </summary>
     private static (string Column, string Table) SourceOf(Column resultColumn)

@@ -19,6 +19,53 @@ public class SqlInterpreterTests
         Assert.All(interpreter.GetErrors(), error => Assert.Equal(2, error.Line));
     }
 
+    /// <summary>
+    /// Statements that used to throw while the tree was walked, which dropped the whole script.
+    /// </summary>
+    [Theory]
+    [InlineData(SqlLanguage.TSql, "CreateTable",
+        "CREATE TABLE dbo.orders (id int primary key, customer_id int foreign key references dbo.customers(id))\nGO")]
+    [InlineData(SqlLanguage.PostgreSql, "CreateTable",
+        "CREATE TABLE sales.customers (id int PRIMARY KEY, name text COLLATE \"C\" NOT NULL);")]
+    [InlineData(SqlLanguage.PostgreSql, "Query",
+        "SELECT ARRAY[]::text[] AS tags, o.id FROM sales.orders o;")]
+    [InlineData(SqlLanguage.PostgreSql, "Query",
+        "SELECT concat_ws(',', VARIADIC o.parts) AS label FROM sales.orders o;")]
+    [InlineData(SqlLanguage.PostgreSql, "Call",
+        "CALL sales.tag_order(1, VARIADIC ARRAY['a', 'b']);")]
+    [InlineData(SqlLanguage.PostgreSql, "CreateTable",
+        "CREATE TABLE sales.customers (id int, email text);\nCREATE UNIQUE INDEX ux_email ON sales.customers (lower(email));")]
+    public void StatementIsInterpretedWithoutAbortingTheScript(SqlLanguage language, string statementType, string script)
+    {
+        var interpreter = new SqlInterpreter(script, null, language);
+
+        var statements = interpreter.GetStatements().ToList();
+
+        Assert.Empty(interpreter.GetErrors());
+        Assert.Equal(statementType, Assert.Single(statements).GetType().Name);
+    }
+
+    /// <summary>
+    /// A key over two columns is one key holding both, and both columns become not nullable.
+    /// </summary>
+    [Theory]
+    [InlineData(SqlLanguage.TSql,
+        "CREATE TABLE dbo.lines (order_id int, line_no int, CONSTRAINT PK_lines PRIMARY KEY (order_id, line_no))\nGO")]
+    [InlineData(SqlLanguage.PostgreSql,
+        "CREATE TABLE sales.lines (order_id int, line_no int, PRIMARY KEY (order_id, line_no));")]
+    [InlineData(SqlLanguage.PostgreSql,
+        "CREATE TABLE sales.lines (order_id int NOT NULL, line_no int NOT NULL);\nCREATE UNIQUE INDEX ux_lines ON sales.lines (order_id, line_no);")]
+    public void CompositeKeyIsOneKey(SqlLanguage language, string script)
+    {
+        var interpreter = new SqlInterpreter(script, null, language);
+
+        var table = Assert.Single(interpreter.GetStatements().OfType<CreateTable>()).CreatedTable;
+
+        var keyColumns = table.PrimaryKeys.Select(k => k.Columns).Concat(table.UniqueKeys.Select(k => k.Columns));
+        Assert.Equal(new[] { "order_id", "line_no" }, Assert.Single(keyColumns));
+        Assert.All(table.Columns, column => Assert.False(column.Nullable));
+    }
+
     [Fact]
     public void MySqlCallKeepsSchemaAndName()
     {
