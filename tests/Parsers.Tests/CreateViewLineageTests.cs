@@ -43,21 +43,6 @@ public class CreateViewLineageTests
         Assert.Equal(("name", "customers"), SourceOf(second));
     }
 
-    [Theory]
-    [InlineData(SqlLanguage.MySql, "CREATE VIEW sales.v (a, b, c) AS SELECT x, y FROM sales.t;")]
-    [InlineData(SqlLanguage.MySql, "ALTER VIEW sales.v (a, b, c) AS SELECT x, y FROM sales.t;")]
-    [InlineData(SqlLanguage.MySql, "CREATE VIEW sales.v AS WITH w (a, b, c) AS (SELECT x, y FROM sales.t) SELECT a, b FROM w;")]
-    [InlineData(SqlLanguage.PlSql, "CREATE VIEW sales.v (a, b, c) AS SELECT x, y FROM sales.t;")]
-    [InlineData(SqlLanguage.PlSql, "CREATE VIEW sales.v AS WITH w (a, b, c) AS (SELECT x, y FROM (SELECT x, y FROM sales.t)) SELECT a, b FROM w;")]
-    public void ColumnListLongerThanSelectKeepsView(SqlLanguage language, string script)
-    {
-        var interpreter = new SqlInterpreter(script, null, language);
-
-        var view = Assert.Single(interpreter.GetStatements().OfType<CreateView>()).View;
-
-        Assert.Equal(new[] { "a", "b" }, view.Query.ResultColumns.Select(c => c.Name));
-    }
-
     [Fact]
     public void FunctionLiteralsAreSourcesOnce()
     {
@@ -78,10 +63,20 @@ public class CreateViewLineageTests
             .Concat(column.Source.Columns.SelectMany(Leaves));
 
     /// <summary>
-    /// A column list with more names than the query has result columns (a star select) renames
-    /// what it can; the view and the statements after it are still interpreted.
+    /// A column list with more names than the query has result columns renames what it can; the
+    /// view and the statements after it are still interpreted.
     /// </summary>
     [Theory]
+    [InlineData(SqlLanguage.MySql,
+        "CREATE VIEW sales.v (a, b, c) AS SELECT x, y FROM sales.t;\nCREATE VIEW sales.w AS SELECT id FROM sales.t;")]
+    [InlineData(SqlLanguage.MySql,
+        "ALTER VIEW sales.v (a, b, c) AS SELECT x, y FROM sales.t;\nCREATE VIEW sales.w AS SELECT id FROM sales.t;")]
+    [InlineData(SqlLanguage.MySql,
+        "CREATE VIEW sales.v AS WITH q (a, b, c) AS (SELECT x, y FROM sales.t) SELECT a, b FROM q;\nCREATE VIEW sales.w AS SELECT id FROM sales.t;")]
+    [InlineData(SqlLanguage.PlSql,
+        "CREATE VIEW sales.v (a, b, c) AS SELECT x, y FROM sales.t;\nCREATE VIEW sales.w AS SELECT id FROM sales.t;")]
+    [InlineData(SqlLanguage.PlSql,
+        "CREATE VIEW sales.v AS WITH q (a, b, c) AS (SELECT x, y FROM (SELECT x, y FROM sales.t)) SELECT a, b FROM q;\nCREATE VIEW sales.w AS SELECT id FROM sales.t;")]
     [InlineData(SqlLanguage.Snowflake,
         "CREATE OR REPLACE VIEW sales.v (a, b, c) AS SELECT * FROM sales.orders;\nCREATE OR REPLACE VIEW sales.w AS SELECT id FROM sales.orders;")]
     [InlineData(SqlLanguage.Snowflake,
