@@ -392,7 +392,7 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
     /// </summary>
     public string MergeObjectsChangesOnTriggersChanged(SqlParameter databaseIdParam, SqlParameter updateIdParam)
     {
-        // DISTINCT collapses several triggers on one table into one source row. Without it, MERGE
+        // Grouping by table collapses several triggers on one table into one source row. Without it, MERGE
         // would fail when more than one source row matches the same target row.
         return $@"
         IF EXISTS
@@ -462,7 +462,18 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
 
 
             MERGE [tables_changes] AS [target]
-            USING (SELECT DISTINCT * FROM #temp_triggers_changes) AS [source]
+            USING
+            (
+                SELECT
+                    update_id,
+                    table_id,
+                    MAX(object_type) AS object_type,
+                    MAX(database_id) AS database_id,
+                    MAX([object_name]) AS [object_name],
+                    MAX(object_schema) AS object_schema
+                FROM #temp_triggers_changes
+                GROUP BY update_id, table_id
+            ) AS [source]
             ON 
                 [target].[table_id] = [source].[table_id]
             AND ISNULL([target].[update_id], 0) = ISNULL([source].[update_id], 0)
@@ -709,6 +720,7 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
     {
         return $@"
         DECLARE @cf_name NVARCHAR(50);
+        DECLARE @sql NVARCHAR(MAX);
 
         DECLARE cf_cursor CURSOR FOR   
             SELECT DISTINCT
@@ -728,7 +740,7 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
 
         WHILE @@FETCH_STATUS = 0
         BEGIN
-            EXEC('
+            SET @sql = N'
             UPDATE tr
             SET
                 tr.'+QUOTENAME(@cf_name)+' = itr.'+QUOTENAME(@cf_name)+'
@@ -739,10 +751,11 @@ public class TmpImportTablesTriggersOperationsCommands : ITmpImportTriggersOpera
             INNER JOIN [tmp_import_triggers] itr ON
                 tr.[trigger_id] = itr.[trigger_id]
             WHERE
-                    itr.[update_id] = '+{updateIdParam}+'
-                AND itr.[database_id] = '+{databaseIdParam}+'
-                AND	t.[update_id] = '+{updateIdParam}+';
-            ')
+                    itr.[update_id] = '+CONVERT(NVARCHAR(MAX), {updateIdParam})+'
+                AND itr.[database_id] = '+CONVERT(NVARCHAR(MAX), {databaseIdParam})+'
+                AND	t.[update_id] = '+CONVERT(NVARCHAR(MAX), {updateIdParam})+';
+            ';
+            EXEC(@sql);
             FETCH NEXT FROM cf_cursor INTO @cf_name;
         END
 

@@ -276,18 +276,16 @@ internal static class TSqlParserExtensions
             return null;
         }
 
-        // Each column becomes its own PrimaryKey, so a composite key on (a, b) yields two
-        // single-column keys rather than one key with two columns.
-        var primaryKeys = new List<PrimaryKey>();
+        // One PrimaryKey holds all columns, so a composite key on (a, b) yields one key with two
+        // columns.
+        PrimaryKey key = new();
 
         foreach (var column in context.column_name_list_with_order().id_())
         {
-            PrimaryKey key = new();
             key.Columns.Add(column.GetText().RemoveWrapping());
-            primaryKeys.Add(key);
         }
 
-        return primaryKeys;
+        return new List<PrimaryKey> { key };
     }
 
     internal static ForeignKey? GetForeignKey(this TSqlParser.Table_constraintContext context)
@@ -324,9 +322,9 @@ internal static class TSqlParserExtensions
 
         foreach (var constraint in constraints)
         {
-            // The column constraint counts as a foreign key only when its text contains FOREIGN in
-            // upper case; the match is case-sensitive.
-            if (constraint.GetFullText().Contains("FOREIGN"))
+            // The column constraint counts as a foreign key when it holds the FOREIGN keyword token,
+            // in any letter case, as HasForeignConstraint checks.
+            if (constraint.HasChildOfTokenType(TSqlParser.FOREIGN))
             {
                 var foreignKey = new ForeignKey();
                 foreignKey.ForeignTable = constraint.table_name().GetText().RemoveWrapping();
