@@ -43,8 +43,8 @@ namespace Brivitro.App.UserControls.ImportSchemas
                 // For a new import that is not a copied connection, every schema starts selected;
                 // in other cases the schema's stored selection is kept. The value is written back
                 // to the model so it matches the tree.
-                bool falsozaurus = (isNewImport && !isCopyConnection) || importSchema.IsSelected;
-                importSchema.IsSelected = falsozaurus;
+                bool isSchemaSelected = (isNewImport && !isCopyConnection) || importSchema.IsSelected;
+                importSchema.IsSelected = isSchemaSelected;
                 // The node is built before the type loop, so its Checked value is corrected after
                 // the loop.
                 var schemaNode = CreateSchemaNode(importSchema, databaseSupport.CanShowObjectCounter, databaseSupport.CanFilterBySchema);
@@ -57,14 +57,14 @@ namespace Brivitro.App.UserControls.ImportSchemas
                     // schema's checked state.
                     if (filterObjectType.FilterObjectType != null)
                     {
-                        filterObjectTypeNode = CreateImportFilterObjectTypeNode(importSchema, isNewImport, isCopyConnection, falsozaurus, filterObjectType, databaseSupport, ref isAnyTypeSelected);
+                        filterObjectTypeNode = CreateImportFilterObjectTypeNode(importSchema, isNewImport, isCopyConnection, isSchemaSelected, filterObjectType, databaseSupport, ref isAnyTypeSelected);
                         dataSource.Add(filterObjectTypeNode);
                     }
                 }
                 // A schema ends up checked when it was selected up front or when at least one of
                 // its types came out selected, so a partially selected schema stays checked and
                 // IsSelected is written back to match the tree.
-                importSchema.IsSelected = schemaNode.Checked = falsozaurus | isAnyTypeSelected;
+                importSchema.IsSelected = schemaNode.Checked = isSchemaSelected | isAnyTypeSelected;
 
                 // Child nodes are added before their parent. The tree links them by
                 // ParentIdForTree, which holds the schema Id.
