@@ -117,29 +117,29 @@ namespace Brivitro.App.MenuTree.Controllers.TreePopupControllers
 
             // Tracks whether rename, unlink or remove has already opened a separator, so only the
             // first of them present starts the group.
-            bool separatorForOdvatajcButtonsAdded = false;
+            bool separatorForRenameUnlinkRemoveButtonsAdded = false;
             if (renameButton != null)
             {
                 Tools.UI.PopupMenus.StartGroupBeforeLastItem(treePopupMenu);
-                separatorForOdvatajcButtonsAdded = true;
+                separatorForRenameUnlinkRemoveButtonsAdded = true;
             }
 
             var unlinkObjectButton = popupMenuButtonsProvider.GetUnlinkObjectFromDomainArea(treeBarManager, dbTreeNode);
             Tools.UI.PopupMenus.InsertButtonIfNotNull(treePopupMenu, unlinkObjectButton);
 
-            if (!separatorForOdvatajcButtonsAdded && unlinkObjectButton != null)
+            if (!separatorForRenameUnlinkRemoveButtonsAdded && unlinkObjectButton != null)
             {
                 Tools.UI.PopupMenus.StartGroupBeforeLastItem(treePopupMenu);
-                separatorForOdvatajcButtonsAdded = true;
+                separatorForRenameUnlinkRemoveButtonsAdded = true;
             }
 
             var removeFromRepositoryButton = popupMenuButtonsProvider.GetRemoveFromRepositoryButton(treeBarManager, dbTreeNode);
             Tools.UI.PopupMenus.InsertButtonIfNotNull(treePopupMenu, removeFromRepositoryButton);
 
-            if (!separatorForOdvatajcButtonsAdded && removeFromRepositoryButton != null)
+            if (!separatorForRenameUnlinkRemoveButtonsAdded && removeFromRepositoryButton != null)
             {
                 Tools.UI.PopupMenus.StartGroupBeforeLastItem(treePopupMenu);
-                separatorForOdvatajcButtonsAdded = true;
+                separatorForRenameUnlinkRemoveButtonsAdded = true;
             }
 
             // Separators are set only after all items are in, because they are keyed to items that
