@@ -213,26 +213,25 @@ namespace Brivitro.App.Tools.ERD
             // tables related to other areas, then outside tables. The later GroupBy keeps the
             // first item per Id and ObjectType, so an earlier source wins when one table comes
             // back from several queries.
-            var taT = await StaticData.UnitOfWork.Table.GetTablesAndViewsIgnoredOnERDAsync(AreaId, tablesIds, cancellationTokenSource);
-            AddNodes(proposedObjects, ignoredNodes, taT, ERDNodeSource.Module, allDocumentationsData, databaseExportData, setLinks);
+            var ignoredTablesAndViews = await StaticData.UnitOfWork.Table.GetTablesAndViewsIgnoredOnERDAsync(AreaId, tablesIds, cancellationTokenSource);
+            AddNodes(proposedObjects, ignoredNodes, ignoredTablesAndViews, ERDNodeSource.Module, allDocumentationsData, databaseExportData, setLinks);
 
             var nodesWithRelationsOut = await StaticData.UnitOfWork.Table.GetTablesWithInterAreaRelationAsync(AreaId, tablesIds, cancellationTokenSource);
             AddNodes(proposedObjects, ignoredNodes, nodesWithRelationsOut, ERDNodeSource.ConnectedWithArea, allDocumentationsData, databaseExportData, setLinks);
 
-            // Despite the name, this holds TableId values of the nodes on the diagram and of the
-            // just-found candidates, excluding outside ones, so the outside queries do not offer
-            // them again.
-            var databaseIdsThatNodesAreIn = Elements.Nodes.Union(ignoredNodes).Where(x => x.NodeSource != ERDNodeSource.OutsideTheModule).Select(x => x.TableId).ToList();
+            // TableId values of the nodes on the diagram and of the just-found candidates,
+            // excluding outside ones, so the outside queries do not offer them again.
+            var tableIdsOfNodes = Elements.Nodes.Union(ignoredNodes).Where(x => x.NodeSource != ERDNodeSource.OutsideTheModule).Select(x => x.TableId).ToList();
 
             if (ShowObjectsFromAllDbs)
             {
-                var t = await StaticData.UnitOfWork.Table.GetAllDocsTablesAndViewsOutsideAreaOnErdAsync(databaseIdsThatNodesAreIn, cancellationTokenSource);
+                var t = await StaticData.UnitOfWork.Table.GetAllDocsTablesAndViewsOutsideAreaOnErdAsync(tableIdsOfNodes, cancellationTokenSource);
                 AddNodes(proposedObjects, ignoredNodes, t, ERDNodeSource.OutsideTheModule, allDocumentationsData, databaseExportData, setLinks);
             }
             else if (databaseIDs != null && databaseIDs.Count > 0)
             {
-                var taTWDB = await StaticData.UnitOfWork.Table.GetTablesAndViewsOutsideAreaOnErdAsync(databaseIDs, databaseIdsThatNodesAreIn, cancellationTokenSource);
-                AddNodes(proposedObjects, ignoredNodes, taTWDB, ERDNodeSource.OutsideTheModule, allDocumentationsData, databaseExportData, setLinks);
+                var outsideTablesAndViews = await StaticData.UnitOfWork.Table.GetTablesAndViewsOutsideAreaOnErdAsync(databaseIDs, tableIdsOfNodes, cancellationTokenSource);
+                AddNodes(proposedObjects, ignoredNodes, outsideTablesAndViews, ERDNodeSource.OutsideTheModule, allDocumentationsData, databaseExportData, setLinks);
             }
 
             // Cancellation is checked only after all queries have run. A cancelled reload drops
@@ -274,24 +273,24 @@ namespace Brivitro.App.Tools.ERD
             var proposedObjects = new System.Collections.Generic.List<ObjectBrowserItem>();
             var ignoredNodes = new System.Collections.Generic.List<Brivitro.App.Tools.ERD.Diagram.Node>();
 
-            var taT = Brivitro.App.StaticData.UnitOfWork.Table.GetTablesAndViewsIgnoredOnERD(AreaId, NodesTableIds.ToList());
-            AddNodes(proposedObjects, ignoredNodes, taT, ERDNodeSource.Module, allDocumentationsData, databaseExportData, setLinks);
+            var ignoredTablesAndViews = Brivitro.App.StaticData.UnitOfWork.Table.GetTablesAndViewsIgnoredOnERD(AreaId, NodesTableIds.ToList());
+            AddNodes(proposedObjects, ignoredNodes, ignoredTablesAndViews, ERDNodeSource.Module, allDocumentationsData, databaseExportData, setLinks);
 
             var nodesWithRelationsOut = Brivitro.App.StaticData.UnitOfWork.Table.GetTablesWithInterAreaRelation(AreaId, NodesTableIds.ToList());
             AddNodes(proposedObjects, ignoredNodes, nodesWithRelationsOut, ERDNodeSource.ConnectedWithArea, allDocumentationsData, databaseExportData, setLinks);
             // Same table-id filter as the async version. It is computed before this call's new
             // ignored list is stored.
-            var databaseIdsThatNodesAreIn = Elements.Nodes.Union(IgnoredNodes).Where(x => x.NodeSource != ERDNodeSource.OutsideTheModule).Select(x => x.TableId).ToList();
+            var tableIdsOfNodes = Elements.Nodes.Union(IgnoredNodes).Where(x => x.NodeSource != ERDNodeSource.OutsideTheModule).Select(x => x.TableId).ToList();
 
             if (ShowObjectsFromAllDbs)
             {
-                var t = Brivitro.App.StaticData.UnitOfWork.Table.GetAllDocsTablesAndViewsOutsideAreaOnErd(databaseIdsThatNodesAreIn);
+                var t = Brivitro.App.StaticData.UnitOfWork.Table.GetAllDocsTablesAndViewsOutsideAreaOnErd(tableIdsOfNodes);
                 AddNodes(proposedObjects, ignoredNodes, t, ERDNodeSource.OutsideTheModule, allDocumentationsData, databaseExportData, setLinks);
             }
             else if (databaseIDs != null && databaseIDs.Count > 0)
             {
-                var taTWDB = Brivitro.App.StaticData.UnitOfWork.Table.GetTablesAndViewsOutsideAreaOnErd(databaseIDs, databaseIdsThatNodesAreIn);
-                AddNodes(proposedObjects, ignoredNodes, taTWDB, ERDNodeSource.OutsideTheModule, allDocumentationsData, databaseExportData, setLinks);
+                var outsideTablesAndViews = Brivitro.App.StaticData.UnitOfWork.Table.GetTablesAndViewsOutsideAreaOnErd(databaseIDs, tableIdsOfNodes);
+                AddNodes(proposedObjects, ignoredNodes, outsideTablesAndViews, ERDNodeSource.OutsideTheModule, allDocumentationsData, databaseExportData, setLinks);
             }
 
             if (proposedObjects.Any())
