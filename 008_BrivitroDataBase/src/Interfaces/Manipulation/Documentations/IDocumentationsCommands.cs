@@ -93,10 +93,7 @@ namespace Brivitro.Data.Base.Interfaces.Manipulation.Documentations
         void UpdateDocumentationWithoutDescription(Brivitro.Data.Base.Commands.Parameters.Types.Database item, DbTransaction transaction = null);
         void UpdateDocumentationCustomFields(int databaseId, Dictionary<string, CustomFieldWithValue> customFields, DbTransaction transaction = null);
         void UpdateDocumentationTitle(int? databaseId, string title, DbTransaction transaction = null);
-        /// <summary>
-        /// The second parameter is named title but is the value written as the type.
-        /// </summary>
-        void UpdateDocumentationType(int? databaseId, string title, DbTransaction transaction = null);
+        void UpdateDocumentationType(int? databaseId, string type, DbTransaction transaction = null);
         void UpdateDocumentationClass(int? databaseId, string databaseClass, DbTransaction transaction = null);
         void UpdateDocumentationFilter(int? databaseId, string filter, DbTransaction transaction = null);
         void DeleteDocumentations(int[] documentationsIds, DbTransaction transaction = null);
