@@ -23,10 +23,7 @@ namespace Brivitro.Data.Base.Interfaces.Select.Documentations
         /// too.
         /// </summary>
         List<DocumentationObject> GetDataByDomainWithoutGlossary(int domainId, bool includeNestedAreas, DbTransaction transaction = null);
-        /// <summary>
-        /// The parameter is named domainId even though the method selects by area.
-        /// </summary>
-        List<DocumentationObject> GetDataByAreaWithoutGlossary(int domainId, bool includeNestedAreas, DbTransaction transaction = null);
+        List<DocumentationObject> GetDataByAreaWithoutGlossary(int areaId, bool includeNestedAreas, DbTransaction transaction = null);
         /// <summary>
         /// Name and host are both needed because the same database name can be documented from more
         /// than one host.
