@@ -42,10 +42,7 @@ namespace Brivitro.Data.Base.Interfaces.Select.Erd
         List<RelationLinkObject> GetDataByRelationsWithOtherArea(int areaId, DbTransaction transaction = null);
         List<RelationLinkObject> GetDataBySavedNodesInArea(int areaId, DbTransaction transaction = null);
         List<ErdNode> GetExistingErdNodesByAreaId(int areaId, DbTransaction transaction = null);
-        /// <summary>
-        /// The parameter is named nodeId although the method name says area.
-        /// </summary>
-        List<ErdNodeColumn> GetExistingErdColumnsByAreaId(int nodeId, DbTransaction transaction = null);
+        List<ErdNodeColumn> GetExistingErdColumnsByAreaId(int areaId, DbTransaction transaction = null);
         List<ErdNodeColumnObject> GetErdNodeColumns(int areaId, int tableId, DbTransaction transaction = null);
         List<ErdNodeColumnObject> GetAllErdNodeColumnsByAreaId(int areaId, DbTransaction transaction = null);
         /// <summary>
