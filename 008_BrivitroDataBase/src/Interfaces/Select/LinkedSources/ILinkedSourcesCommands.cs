@@ -15,10 +15,7 @@ namespace Brivitro.Data.Base.Interfaces.Select.LinkedSources
         Task<List<LinkedSourceObjectForMenuObject>> GetAllLinkedSourcesForMenuAsync(DbTransaction transaction = null);
         List<LinkedSourceObjectForMenuObject> GetLinkedSourcesForMenuByDatabase(int? databaseId, DbTransaction transaction = null);
         List<LinkedSourceObjectForMenuObject> GetLinkedSourcesForMenuBySourceDB(int? sourceDatabaseId, DbTransaction transaction = null);
-        /// <summary>
-        /// The parameter is named lookupId although it identifies a linked source.
-        /// </summary>
-        LinkedSourceObject GetLinkedSource(int lookupId, DbTransaction transaction = null);
+        LinkedSourceObject GetLinkedSource(int linkedSourceId, DbTransaction transaction = null);
         List<LinkedSourceObjectWithoutDescription> GetLinkedSourcesByDatabaseWithoutDescription(int databaseId, DbTransaction transaction = null);
         /// <summary>
         /// isTreeView and includeNestedAreas shape the result for tree display and nested areas; a
