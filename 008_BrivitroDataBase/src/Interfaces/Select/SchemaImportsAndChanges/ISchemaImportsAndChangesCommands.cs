@@ -24,10 +24,6 @@ namespace Brivitro.Data.Base.Interfaces.Select.SchemaImportsAndChanges
         List<SchemaImportsAndChangesImportObject> GetObjectImports(int? documentationId, string objectType, int? objectId, string objectSchema, string objectName, DbTransaction transaction = null);
         List<SchemaImportsAndChangesImportObject> GetObjectImportsOnExternalId(int? documentationId, string objectType, int? objectId, string objectExternalId, DbTransaction transaction = null);
         List<SchemaImportsAndChangesImportObject> GetDomainImports(int? domainId, bool includeNestedArea, DbTransaction transaction = null);
-        /// <summary>
-        /// The parameter is named domainId even though this method returns area imports; pass the
-        /// identifier the implementation expects.
-        /// </summary>
-        List<SchemaImportsAndChangesImportObject> GetAreaImports(int? domainId, bool includeNestedArea, DbTransaction transaction = null);
+        List<SchemaImportsAndChangesImportObject> GetAreaImports(int? areaId, bool includeNestedArea, DbTransaction transaction = null);
     }
 }
