@@ -13,8 +13,8 @@ namespace Brivitro.Data.Base.Interfaces.Manipulation.Tables
         void UpdateUserUniqueConstraintAndColumns(ObjectUniqueConstraint item, DbTransaction transaction = null);
         void InsertUniqueConstraintAndColumns(ObjectUniqueConstraint item, DbTransaction transaction = null);
         /// <summary>
-        /// Takes an optional transaction even though the name says it runs transactionally, so a
-        /// caller may pass one in.
+        /// Runs in the caller's transaction when one is passed in, otherwise in a transaction of
+        /// its own.
         /// </summary>
         void UpdateUniqueConstraintTransactionally(ObjectUniqueConstraint item, DbTransaction transaction = null);
         /// <summary>
