@@ -403,7 +403,7 @@ namespace Brivitro.App.Tools.CommandLine.RefreshProfilingCommand
                             profilingPerformanceLog?.GetColumnProfilingEnded();
                             profilingPerformanceLog?.MeasuredOperationStarted();
 
-                            SaveColumnProfiledData(columnDictionary.Value);
+                            CountUpdatedProfiledColumn(columnDictionary.Value);
 
                             profilingPerformanceLog?.SaveProfiledDataEnded();
                         }
@@ -619,10 +619,10 @@ namespace Brivitro.App.Tools.CommandLine.RefreshProfilingCommand
         }
 
         /// <summary>
-        /// Despite its name this only bumps the per-type counters used in the summary; repository
-        /// writes happen in bulk after all tables are profiled.
+        /// Only bumps the per-type counters used in the summary; repository writes happen in bulk
+        /// after all tables are profiled.
         /// </summary>
-        private void SaveColumnProfiledData(ColumnNavigationObject columnNavigationObject)
+        private void CountUpdatedProfiledColumn(ColumnNavigationObject columnNavigationObject)
         {
             var column = columnNavigationObject?.Column;
             if (column == null) return;
