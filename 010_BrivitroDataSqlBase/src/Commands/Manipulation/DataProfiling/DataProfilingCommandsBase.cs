@@ -317,8 +317,8 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.DataProfiling
         }
 
         /// <summary>
-        /// Despite the name, the values written come from the object, so the caller must have set
-        /// them to the cleared state; only the filter flag is forced to false here.
+        /// The values written come from the object, so the caller must have set them to the
+        /// cleared state; only the filter flag is forced to false here.
         /// </summary>
         public void ClearOnlyValueSectionInProfilingData(ColumnProfiledDataObject column, DbTransaction transaction = null)
         {
