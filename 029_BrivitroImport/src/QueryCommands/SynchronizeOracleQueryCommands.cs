@@ -522,9 +522,9 @@ ORDER BY OBJ.OBJECT_NAME";
             string tableFilterString = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables,
                    FilterObjectType.Table, "COL.OWNER", "COL.TABLE_NAME");
 
-            // Despite its name, this string filters views and materialized views. It is applied to
-            // every object that is not a TABLE.
-            string triggerFilterString = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables,
+            // Filters views and materialized views. It is applied to every object that is not a
+            // TABLE.
+            string viewFilterString = SynchronizeParameters.Filter.GetFilterString("AND", RestrictionsForTables,
                    FilterObjectType.View, "COL.OWNER", "COL.TABLE_NAME");
 
             // From version 12 the columns come straight from TAB_COLS, with USER_GENERATED = 'YES'
@@ -570,7 +570,7 @@ INNER JOIN {ObjectsPrivileges}  OBJ
     AND OBJ.OBJECT_TYPE IN ('TABLE', 'VIEW', 'MATERIALIZED VIEW')
     AND COL.USER_GENERATED = 'YES'
     AND COL.OWNER IN ({SynchronizeParameters.SchemasListForCondition})
-    AND ((OBJ.OBJECT_TYPE='TABLE' {tableFilterString}) OR (OBJ.OBJECT_TYPE<>'TABLE' {triggerFilterString}))
+    AND ((OBJ.OBJECT_TYPE='TABLE' {tableFilterString}) OR (OBJ.OBJECT_TYPE<>'TABLE' {viewFilterString}))
 LEFT JOIN (SELECT DISTINCT TABLE_NAME, COLUMN_NAME, OWNER, COMMENTS FROM {ColCommentsPrivileges}) COM
     ON COL.TABLE_NAME = COM.TABLE_NAME
     AND COL.COLUMN_NAME = COM.COLUMN_NAME
@@ -629,7 +629,7 @@ WHERE COL.TABLE_NAME = COM.TABLE_NAME
     AND COL.COLUMN_NAME = TAB_COLS.COLUMN_NAME
     AND COL.OWNER = TAB_COLS.OWNER
     AND COL.OWNER IN ({SynchronizeParameters.SchemasListForCondition})
-    AND ((OBJ.OBJECT_TYPE='TABLE' {tableFilterString}) OR (OBJ.OBJECT_TYPE<>'TABLE' {triggerFilterString}))";
+    AND ((OBJ.OBJECT_TYPE='TABLE' {tableFilterString}) OR (OBJ.OBJECT_TYPE<>'TABLE' {viewFilterString}))";
             }
 
             //sequences
