@@ -302,20 +302,19 @@ namespace Brivitro.MicrosoftModel.PowerBiModel {
 			return froms.Where(x => x.Name.Equals(sourceRef)).Select(x => x.Entity).FirstOrDefault();
 		}
 		private string GetVisualFieldDisplayName(PBILayout.VisualModels.QueryCommands.Select select, PBILayout.VisualModels.DataTransforms.DataTransforms dataTransforms) {
-			// Despite the names, both flags are true when the corresponding array is missing or
-			// empty.
-			bool hasSelect = dataTransforms?.QueryMetadata?.Select==null || dataTransforms.QueryMetadata.Select.Length==0;
-			bool hasSelects = dataTransforms?.Selects == null || dataTransforms?.Selects.Length==0;
+			// Both flags are true when the corresponding array is missing or empty.
+			bool isQueryMetadataSelectEmpty = dataTransforms?.QueryMetadata?.Select==null || dataTransforms.QueryMetadata.Select.Length==0;
+			bool isSelectsEmpty = dataTransforms?.Selects == null || dataTransforms?.Selects.Length==0;
 
 			string displayName = null;
 			string queryName = select.Name;
 						
 			// A display name from dataTransforms.Selects takes priority; the QueryMetadata
 			// restatement is used only when no display name is found there.
-			if(!hasSelects)
+			if(!isSelectsEmpty)
 				displayName = dataTransforms.Selects.Where(x => x.QueryName.Equals(queryName)).Select(x => x.DisplayName).FirstOrDefault();
 			
-			if (displayName == null && !hasSelect)
+			if (displayName == null && !isQueryMetadataSelectEmpty)
 				displayName = dataTransforms.QueryMetadata.Select.Where(x => x.Name.Equals(queryName)).Select(x => x.Restatement).FirstOrDefault();
 				
 			return displayName;
