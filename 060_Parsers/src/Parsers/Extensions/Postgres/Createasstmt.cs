@@ -40,8 +40,7 @@ namespace Parsers.Extensions.Postgres
                 return null;
 
             var qualifiedName = context.create_as_target()?.qualified_name();
-            // withData is true only when WITH NO DATA is written, despite its name.
-            bool withData = context.with_data_clause()?.NO() is not null;
+            bool withNoData = context.with_data_clause()?.NO() is not null;
 
             // when a select with an aggregate function is assigned the new name of the mapped table is assigned to the expression field;
             // therefore we can exploite that.
@@ -49,17 +48,17 @@ namespace Parsers.Extensions.Postgres
             {
                 string? tmpTableName = qualifiedName?.GetTableName();
                 string tmpTableSchema = qualifiedName?.GetTableSchema() ?? string.Empty;
-                return CreateTable.NewTableCopiedFrom(tmpTableName, tmpTableSchema, tableFrom, context.GetPosition(), context.GetFullText(), withData, string.Empty);
+                return CreateTable.NewTableCopiedFrom(tmpTableName, tmpTableSchema, tableFrom, context.GetPosition(), context.GetFullText(), withNoData, string.Empty);
             }
 
             // A VALUES source yields the empty query.
             if (context.HasValuesClause())
-                return new CreateTable(context.GetPosition(), context.GetFullText(), qualifiedName?.GetTableName(), Query.Empty, withData, qualifiedName?.GetTableSchema(), string.Empty);
+                return new CreateTable(context.GetPosition(), context.GetFullText(), qualifiedName?.GetTableName(), Query.Empty, withNoData, qualifiedName?.GetTableSchema(), string.Empty);
 
             Query query = context.selectstmt()?.GetQuery() ?? Query.Empty;
             context.create_as_target()?.opt_column_list()?.columnlist()?.AssignDefinedColumnNames(query.ResultColumns);
 
-            return new CreateTable(context.GetPosition(), context.GetFullText(), qualifiedName?.GetTableName(), query, withData, qualifiedName?.GetTableSchema(), string.Empty);
+            return new CreateTable(context.GetPosition(), context.GetFullText(), qualifiedName?.GetTableName(), query, withNoData, qualifiedName?.GetTableSchema(), string.Empty);
         }
 
 
