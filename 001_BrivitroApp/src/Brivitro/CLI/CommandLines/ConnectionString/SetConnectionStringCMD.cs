@@ -55,10 +55,8 @@ namespace Brivitro.CLI.CommandLines.ConnectionString
             }
             else
             {
-                // Despite the variable name, this value is still encrypted; it is decrypted on the
-                // next line.
-                var decryptedCS = connectionStringReader.GetConnectionString(appSettingsPath);
-                var connectionStringParams = SimpleAES.GetDecrypted(decryptedCS);
+                var encryptedConnectionString = connectionStringReader.GetConnectionString(appSettingsPath);
+                var connectionStringParams = SimpleAES.GetDecrypted(encryptedConnectionString);
                 var connectionString = new SqlConnectionStringBuilder(connectionStringParams);
                 if (WindowsAuthentication)
                 {
