@@ -107,7 +107,7 @@ public class AzureResources
                                         // The linked service is checked separately, so one
                                         // connection shared by several datasets is added only
                                         // once.
-                                        if (!LinkedServiceRuntimeManager.CheckIfDatasetWithExternalIdExists(datasetRuntime.LinkedService.ExternalId))
+                                        if (!LinkedServiceRuntimeManager.CheckIfLinkedServiceWithExternalIdExists(datasetRuntime.LinkedService.ExternalId))
                                         {
                                             LinkedServiceRuntimeManager.AddOrUpdate(datasetRuntime.LinkedService);
                                         }

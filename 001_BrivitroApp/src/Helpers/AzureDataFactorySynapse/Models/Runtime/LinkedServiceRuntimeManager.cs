@@ -26,10 +26,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.Models.Runtime
             }
         }
 
-        /// <summary>
-        /// Looks up linked services by ExternalId, despite the dataset wording in its name.
-        /// </summary>
-        public bool CheckIfDatasetWithExternalIdExists(string externalId)
+        public bool CheckIfLinkedServiceWithExternalIdExists(string externalId)
         {
             return LinkedServiceRuntimes.TryGetValue(externalId, out _);
         }
