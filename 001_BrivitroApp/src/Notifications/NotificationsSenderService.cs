@@ -142,11 +142,9 @@ namespace Brivitro.App.Notifications
             // insert.
             int notificationTextId =
                 NotificationsHelper.NotificationTextObjects[notificationTextName];
-            // Despite the variable name, true means the person opted out, so the method returns
-            // without inserting anything.
-            bool assignedPersonCareAboutNotifications = await unitOfWork.Notification
+            bool assignedPersonDoesNotWantNotification = await unitOfWork.Notification
                 .CheckIfUserDontWantNotificationAsync(notificationTextId, assingedPersonId);
-            if (assignedPersonCareAboutNotifications)
+            if (assignedPersonDoesNotWantNotification)
             {
                 return;
             }
