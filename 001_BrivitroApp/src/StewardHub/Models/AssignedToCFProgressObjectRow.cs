@@ -37,12 +37,12 @@ public class AssignedToCFProgressObjectRow: IStewardHubDashboardProgressRow
     }
     
     /// <summary>
-    /// The first argument is added to the assigned count despite its parameter name. Calls
-    /// accumulate, so call ClearProgressCount before refilling the row to avoid double counting.
+    /// Calls accumulate, so call ClearProgressCount before refilling the row to avoid double
+    /// counting.
     /// </summary>
-    public void AddProgressCount(int notLinkedCount, int totalCount)
+    public void AddProgressCount(int assignedCount, int totalCount)
     {
-        this.assignedCount += notLinkedCount;
+        this.assignedCount += assignedCount;
         this.totalCount += totalCount;
     }
     
