@@ -137,12 +137,9 @@ public sealed class AreasRepository : Repository<AreasRepositoryNamespace>, IAre
         return table.Where(x => areasIDs.Contains(x.AreaId)).ProjectTo<AreaObject>(mapper.ConfigurationProvider).ToList();
     }
 
-    /// <summary>
-    /// Checks for an area id, despite the parameter name objectId.
-    /// </summary>
-    public bool Exists(int objectId)
+    public bool Exists(int areaId)
     {
-        return table.Any(x => x.AreaId == objectId);
+        return table.Any(x => x.AreaId == areaId);
     }
 
     /// <summary>

@@ -15,7 +15,7 @@ namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
         /// areaId is nullable here, while the domain form of this lookup takes only the title.
         /// </summary>
         List<string> GetTitleExistingNumbers(string title, int? areaId);
-        bool Exists(int objectId);
+        bool Exists(int areaId);
         void DeleteAreas(IEnumerable<int> areaIds);
         List<AreaForMenuObject> GetAllAreasForMenu();
         Task<List<AreaForMenuObject>> GetAllAreasForMenuAsync();
