@@ -385,8 +385,7 @@ namespace Brivitro.App.Data.AmazonQuickSight
 
         /// <summary>
         /// Links each dashboard to the analyses it was published from, when those analyses are also
-        /// being added in this run. The variable named sourceDataSet actually holds an analysis
-        /// row.
+        /// being added in this run.
         /// </summary>
         private List<DataProcessRow> GetDashboardsLineage(List<ObjectRow> dashboardsObjects, List<ObjectRow> analysesObjects, Dictionary<int, List<ColumnObject>> analysesColumnsCache)
         {
@@ -398,11 +397,11 @@ namespace Brivitro.App.Data.AmazonQuickSight
 
                 foreach (var downstreamAnalysis in dashboardShape.DownstreamAnalyses)
                 {
-                    var sourceDataSet = analysesObjects.FirstOrDefault(x => x.ExternalId == downstreamAnalysis);
-                    if (sourceDataSet == null) continue;
+                    var sourceAnalysis = analysesObjects.FirstOrDefault(x => x.ExternalId == downstreamAnalysis);
+                    if (sourceAnalysis == null) continue;
 
                     var dataProcessRow = new DataProcessRow(new SynchronizationDataProcessObject(dashboard, "Default process")) { LineageSource = LineageSourceEnum.LineageSource.AQReportToDashboard };
-                    var dataFlowRowIn = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(sourceDataSet, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)), ManagingRowsEnum.ManagingRows.Add) { LineageSource = dataProcessRow.LineageSource };
+                    var dataFlowRowIn = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(sourceAnalysis, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Outflow)), ManagingRowsEnum.ManagingRows.Add) { LineageSource = dataProcessRow.LineageSource };
                     var dataFlowRowOut = new DataFlowRow(dataProcessRow, new SynchronizationDataFlowObject(dashboard, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)), ManagingRowsEnum.ManagingRows.Add) { LineageSource = dataProcessRow.LineageSource };
                     dataProcessRow.InflowRows.Add(dataFlowRowIn);
                     dataProcessRow.OutflowRows.Add(dataFlowRowOut);
