@@ -786,8 +786,7 @@ namespace Brivitro.App.Data.Redash
                             IsDbVersionWithLimit);
 
                         columns.Add(redashColumnSynchronization);
-                        // The arguments are passed by position. The dashboard slug fills the
-                        // parameter named externalId and the widget id fills the one named
+                        // The dashboard slug fills dashboardId and the widget column's id fills
                         // parentExternalId.
                         columns.AddRange(GetVisualizationColumnsForDashboard(visualization.Columns, parentExternalId, visualizationId, name1, name));
                     }
@@ -800,7 +799,7 @@ namespace Brivitro.App.Data.Redash
         /// <summary>
         /// Get columns for visualization, which is on dashboards
         /// </summary>
-        private List<ColumnSynchronizationObject> GetVisualizationColumnsForDashboard(List<VisualizationObjectColumn> columns, string externalId, string parentExternalId, string parentName, string importRowName)
+        private List<ColumnSynchronizationObject> GetVisualizationColumnsForDashboard(List<VisualizationObjectColumn> columns, string dashboardId, string parentExternalId, string parentName, string importRowName)
         {
             List<ColumnSynchronizationObject> list = new();
 
@@ -814,7 +813,7 @@ namespace Brivitro.App.Data.Redash
                 }
 
                 // dashboard columns for visualization are 3rd level - TableDashboard and ColumnWidgetVisualisation
-                var redashColumnSynchronization = new ColumnSynchronizationForRedashObject(new RedashColumn(column, externalId, rank++, 2, parentExternalId, parentName), GetCustomFieldsData(), importRowName, IsDbVersionWithLimit);
+                var redashColumnSynchronization = new ColumnSynchronizationForRedashObject(new RedashColumn(column, dashboardId, rank++, 2, parentExternalId, parentName), GetCustomFieldsData(), importRowName, IsDbVersionWithLimit);
                 list.Add(redashColumnSynchronization);
             }
 
