@@ -705,15 +705,15 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
 
             try
             {
-                var dbronnection = this.unitOfWork.Database.Get(dbTreeNode.ContainerId);
+                var dbConnection = this.unitOfWork.Database.Get(dbTreeNode.ContainerId);
                 // A connection that no longer exists is ignored silently.
-                if (dbronnection == null)
+                if (dbConnection == null)
                     return;
 
                 // The override is stored and saved before the tree is updated, so the tree never
                 // shows a setting that failed to save.
-                dbronnection.ShowSchemaOverride = value;
-                this.unitOfWork.Database.Update(dbronnection);
+                dbConnection.ShowSchemaOverride = value;
+                this.unitOfWork.Database.Update(dbConnection);
                 this.unitOfWork.Save();
                 this.navigationController.UpdateDatabaseObject(dbTreeNode.ContainerId, value);
             }

@@ -95,16 +95,16 @@ public sealed class LookupsColumnsSuggestionsRepository : Repository<Suggestions
     /// </summary>
     public async Task<IList<int>> GetLookupColumnLinksSuggestionsProgressDataAsync()
     {
-        var totalSuggestionden = await context.SuggestionsLookupsColumnLinks.Where(y => !(y.Column.LookupId != null && y.Approved == null)).Select(x =>
+        var countedSuggestions = await context.SuggestionsLookupsColumnLinks.Where(y => !(y.Column.LookupId != null && y.Approved == null)).Select(x =>
             new
             {
                 SuggestionId = x.SuggestionId,
                 Approved = x.Approved,
             }).ToArrayAsync();
         
-        var recordsForReview = totalSuggestionden.Count();
-        var recordsMarkedAsApproved = totalSuggestionden.Where(x => x.Approved.GetValueOrDefault()).Count();
-        var recordsMarkedAsRejected = totalSuggestionden.Where(x => !x.Approved.GetValueOrDefault()).Count();
+        var recordsForReview = countedSuggestions.Count();
+        var recordsMarkedAsApproved = countedSuggestions.Where(x => x.Approved.GetValueOrDefault()).Count();
+        var recordsMarkedAsRejected = countedSuggestions.Where(x => !x.Approved.GetValueOrDefault()).Count();
 
         return new [] { recordsForReview, recordsMarkedAsApproved, recordsMarkedAsRejected };
     }
