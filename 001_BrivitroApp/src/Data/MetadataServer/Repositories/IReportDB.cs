@@ -128,7 +128,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         /// updateDefinition and updateLocation are flags passed beside the matching values, so a
         /// value can be supplied along with a flag telling whether it is applied.
         /// </summary>
-        void UpdateManualReport(int tableId, string schema, string name, string externalId, string title, string location, 
+        void UpdateManualReport(int reportId, string schema, string name, string externalId, string title, string location, 
             string type, string definition, bool updateDefinition, bool updateLocation, string source, string url, string embedUrl, Form owner = null);
         /// <summary>
         /// Takes an exception handler and returns a bool.

@@ -359,11 +359,11 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             }
         }
 
-        public void UpdateManualReport(int tableId, string schema, string name, string externalId, string title, string location, string type, string definition, bool updateDefinition, bool updateLocation, string source, string url, string embedUrl, Form owner = null)
+        public void UpdateManualReport(int reportId, string schema, string name, string externalId, string title, string location, string type, string definition, bool updateDefinition, bool updateLocation, string source, string url, string embedUrl, Form owner = null)
         {
             try
             {
-                Commands.Manipulation.Reports.UpdateManualReport(tableId, schema, name, externalId, title, location, type, definition, updateDefinition, updateLocation, source, url, embedUrl);
+                Commands.Manipulation.Reports.UpdateManualReport(reportId, schema, name, externalId, title, location, type, definition, updateDefinition, updateLocation, source, url, embedUrl);
             }
             catch (Exception ex)
             {

@@ -25,10 +25,9 @@ namespace Brivitro.Data.Base.Interfaces.Manipulation.Reports
             string descriptionSearch, Dictionary<string, CustomFieldWithValue> customFields,
             DbTransaction transaction = null);
         /// <summary>
-        /// Definition and location change only when their update flags are true; the first
-        /// parameter is named tableId.
+        /// Definition and location change only when their update flags are true.
         /// </summary>
-        void UpdateManualReport(int tableId, string schema, string name, string externalId, string title, string location, string type,
+        void UpdateManualReport(int reportId, string schema, string name, string externalId, string title, string location, string type,
             string definition, bool updateDefinition, bool updateLocation, string source, string url, string embedUrl,
             DbTransaction transaction = null);
         /// <summary>
