@@ -128,7 +128,7 @@ namespace Brivitro.Scripts.Tests
             ["PARAMETERS_FILTER"] = " AND LOWER([current].[name]) LIKE N'%a%'",
             ["LOOKUPS_FILTER"] = " AND LOWER([current].[title]) LIKE N'%a%'",
             ["PROCEDURES_PARAMETERS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
-            ["Select.Glossaries.GetColumnsObjectsFromParentWithSolmeTra:TABLES_COLUMNS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
+            ["Select.Glossaries.GetColumnsObjectsFromParentWithDataLinks:TABLES_COLUMNS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
             ["Select.Lookups.GetLinkableColumns:TABLES_COLUMNS_FILTER"] = " AND LOWER([td].[name] + N'.' + [t].[name] + N'.' + [c].[name]) LIKE N'%a%'",
             // part 7
             ["PROCESS_IDS"] = "1, 2",
@@ -197,8 +197,8 @@ namespace Brivitro.Scripts.Tests
             string search = new GlossarySearch(configuration).Script(Enum.GetValues<SharedObjectTypeEnum.ObjectType>());
             string customFields = new CustomFieldsList(configuration).Text();
 
-            Assert.Equal(8, UnionColumns("Select.Glossaries.GetObjectsWithSolmeTra", search).Count);
-            Assert.Single(UnionColumns("Select.Glossaries.GetObjectsWithSolmeTra", search).Distinct());
+            Assert.Equal(8, UnionColumns("Select.Glossaries.GetObjectsWithDataLinks", search).Count);
+            Assert.Single(UnionColumns("Select.Glossaries.GetObjectsWithDataLinks", search).Distinct());
             Assert.Equal(6, UnionColumns("Select.CustomFields.GetCustomFields", customFields).Count);
             Assert.Single(UnionColumns("Select.CustomFields.GetCustomFields", customFields).Distinct());
         }
@@ -236,7 +236,7 @@ namespace Brivitro.Scripts.Tests
         {
             public GlossarySearch(ConfigurationData configuration) : base(configuration) { }
 
-            public string Script(IEnumerable<SharedObjectTypeEnum.ObjectType> types) => PrepareGetObjectsWithSolmeTraScript(types, true);
+            public string Script(IEnumerable<SharedObjectTypeEnum.ObjectType> types) => PrepareGetObjectsWithDataLinksScript(types, true);
         }
 
         private sealed class CustomFieldsList : Brivitro.Data.Sql.Base.Commands.Select.CustomFields.CustomFieldsCommandsBase<SqlConnection>

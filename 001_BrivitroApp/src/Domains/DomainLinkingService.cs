@@ -137,7 +137,7 @@ namespace Brivitro.App.Domains
         public void ProcessSavingSolmeTra(int domainId,
             IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink)
         {
-            unitOfWork.DomainLinks.ProcessSavingSolmeTra(domainId, objectsWithLink);
+            unitOfWork.DomainLinks.ProcessSavingDataLinks(domainId, objectsWithLink);
             RecalculationPermissionsService recalculationPermissionsService =
                 new RecalculationPermissionsService(concurrentUnitOfWorkFactory);
             recalculationPermissionsService.RecalculateCacheForDomainsAndAreasAsync(CancellationToken.None);

@@ -85,7 +85,7 @@ namespace Brivitro.App.Forms
             }
 
             Text = "Object links to the '" + term.Title + "' Term";
-            foreach (var link in StaticData.UnitOfWork.GlossaryMappings.GetSolmeTra<DataLinkObjectExtended>(termId))
+            foreach (var link in StaticData.UnitOfWork.GlossaryMappings.GetDataLinks<DataLinkObjectExtended>(termId))
             {
                 var item = new LinkItem(new ObjectWithDataLinkExtended
                 {
@@ -124,7 +124,7 @@ namespace Brivitro.App.Forms
                 var shownItems = new List<LinkItem>();
                 if (!string.IsNullOrEmpty(filter))
                 {
-                    var objects = await StaticData.UnitOfWork.GlossaryMappings.GetObjectsWithSolmeTraAsync(termId, filter, false,
+                    var objects = await StaticData.UnitOfWork.GlossaryMappings.GetObjectsWithDataLinksAsync(termId, filter, false,
                         GetLinkableTypes(), MAX_SEARCH_RESULTS, true, out _);
                     if (token.IsCancellationRequested)
                     {

@@ -119,7 +119,7 @@ namespace Brivitro.App.Classes.Synchronize
         /// <summary>
         /// A report column shown in the columns grid of <paramref name="objectRow"/>.
         /// </summary>
-        public ColumnRow(ObjectRow objectRow, ColumnWithSolmeTraObject column, BaseCustomFieldsSupport customFieldsSupport)
+        public ColumnRow(ObjectRow objectRow, ColumnWithDataLinksObject column, BaseCustomFieldsSupport customFieldsSupport)
             : this(column, customFieldsSupport)
         {
             SetParentObject(objectRow);

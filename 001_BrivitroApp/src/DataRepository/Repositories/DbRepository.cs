@@ -404,7 +404,7 @@ internal class DbRepository : IRepository
 
     private static List<DataLinkObjectExtended> GetSolmeTra(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
-        return StaticData.Commands.Select.Glossaries.GetSolmeTra<DataLinkObjectExtended>(null, objectId, SharedObjectTypeEnum.TypeToString(objectType));
+        return StaticData.Commands.Select.Glossaries.GetDataLinks<DataLinkObjectExtended>(null, objectId, SharedObjectTypeEnum.TypeToString(objectType));
     }
 
     #endregion

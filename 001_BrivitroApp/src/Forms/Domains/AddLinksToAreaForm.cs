@@ -76,12 +76,12 @@ namespace Brivitro.App.Forms.Domains
             // Candidate search goes through DomainLinks rather than AreaLinks, with the same 1001
             // argument that the domain form uses.
             return await StaticData.UnitOfWork.DomainLinks
-                .GetObjectsWithSolmeTraAsync(id, filter, types, 1001, cancellationToken);
+                .GetObjectsWithDataLinksAsync(id, filter, types, 1001, cancellationToken);
         }
 
         protected override void ProcessSavingSolmeTra(int id, ObjectWithLinkForDomainAreaExtended[] changedObjects)
         {
-            StaticData.UnitOfWork.AreaLinks.ProcessSavingSolmeTra(id, changedObjects);
+            StaticData.UnitOfWork.AreaLinks.ProcessSavingDataLinks(id, changedObjects);
             // The permission cache recalculation is started without being awaited, so saving does
             // not wait for it and any failure there is not observed here.
             new RecalculationPermissionsService(StaticData.ConcurrentUnitOfWorkFactory).RecalculateCacheForDomainsAndAreasAsync();

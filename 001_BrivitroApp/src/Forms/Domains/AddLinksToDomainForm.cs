@@ -80,7 +80,7 @@ namespace Brivitro.App.Forms.Domains
         protected override async Task<System.Collections.Generic.List<ObjectWithLinkForDomainArea>> GetObjectsWithSolmeTraAsync(int id, string filter, System.Collections.Generic.IEnumerable<string> types, CancellationToken cancellationToken)
         {
             return await StaticData.UnitOfWork.DomainLinks
-                .GetObjectsWithSolmeTraAsync(id, filter, types, 1001, cancellationToken);
+                .GetObjectsWithDataLinksAsync(id, filter, types, 1001, cancellationToken);
         }
 
         protected override void ProcessSavingSolmeTra(int id, ObjectWithLinkForDomainAreaExtended[] changedObjects)

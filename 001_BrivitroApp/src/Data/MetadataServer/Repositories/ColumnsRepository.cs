@@ -332,7 +332,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             try
             {
                 var columns = rows.Select(x => ConvertRowToColumnWithSolmeTra(x)).ToArray();
-                Commands.Manipulation.Columns.UpdateColumnsWithSolmeTra(columns);
+                Commands.Manipulation.Columns.UpdateColumnsWithDataLinks(columns);
                 var followingService = new FollowingService(App.StaticData.UnitOfWork);
                 foreach (var column in columns)
                 {
@@ -644,9 +644,9 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         /// precedence. Otherwise the comma-separated string of term titles is matched against the
         /// row's linked terms.
         /// </summary>
-        private ColumnWithSolmeTra ConvertRowToColumnWithSolmeTra(ColumnRowSummary row)
+        private ColumnWithDataLinks ConvertRowToColumnWithSolmeTra(ColumnRowSummary row)
         {
-            var result = new ColumnWithSolmeTra();
+            var result = new ColumnWithDataLinks();
             var column = new Brivitro.Data.Base.Commands.Parameters.Types.Column()
             {
                 ColumnId = row.Id,
@@ -669,7 +669,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                 // A link's owner is the report for report-like objects and the table otherwise,
                 // and the column is the link destination. The matching ReportId or TableId must be
                 // set.
-                result.SolmeTra = row.LinkedTermsToInsert?.Select(x => new DataLinkObjectBase(
+                result.DataLinks = row.LinkedTermsToInsert?.Select(x => new DataLinkObjectBase(
                     x.TermId.Value,
                     SharedObjectTypeEnum.TypeToString(row.DataLinkObjectType),
                     SharedObjectTypeEnum.IsReportLikeObject(row.DataLinkObjectType) ? row.ReportId.Value : row.TableId.Value,
@@ -689,7 +689,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                     // example, "A, B" yields "A" and " B", and " B" does not match a term titled
                     // "B".
                     var termsToSave = row.LinkedTermIds.Where(x => termsToSaveStrings.Contains(x.TermTitle));
-                    result.SolmeTra = termsToSave.Select(x => new DataLinkObjectBase(
+                    result.DataLinks = termsToSave.Select(x => new DataLinkObjectBase(
                         x.TermId.Value,
                         SharedObjectTypeEnum.TypeToString(row.DataLinkObjectType),
                         SharedObjectTypeEnum.IsReportLikeObject(row.DataLinkObjectType) ? row.ReportId.Value : row.TableId.Value,

@@ -72,7 +72,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             string objectExternalId = null);
         List<ColumnObject> GetColumns(int reportId, bool notDeletedOnly = false);
         List<ColumnObject> GetColumnsByName(int reportId, bool notDeletedOnly = false);
-        List<ColumnWithSolmeTraObject> GetColumnsWithSolmeTra(int reportId, bool notDeletedOnly = false);
+        List<ColumnWithDataLinksObject> GetColumnsWithSolmeTra(int reportId, bool notDeletedOnly = false);
         ReportObject GetDataById(int reportId);
         List<ObjectDeletedFromDatabaseObject> GetDataDeletedFromDBMS(int databaseId, string filter, string objectType);
         /// <summary>

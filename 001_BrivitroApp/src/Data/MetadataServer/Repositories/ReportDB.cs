@@ -211,7 +211,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
 
         public List<ParameterWithReferenceObject> GetParametersWithSolmeTra(int reportId, bool notDeletedOnly = false)
         {
-            return Commands.Select.Reports.GetParametersWithSolmeTra(reportId, MetadataServer.CommonDBSupport.GetNotStatusValue(notDeletedOnly));
+            return Commands.Select.Reports.GetParametersWithDataLinks(reportId, MetadataServer.CommonDBSupport.GetNotStatusValue(notDeletedOnly));
         }
 
         public ParameterObject GetParameter(int reportId, int parameterId, bool notDeletedOnly = false)
@@ -251,9 +251,9 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
 
         }
 
-        public List<ColumnWithSolmeTraObject> GetColumnsWithSolmeTra(int reportId, bool notDeletedOnly = false)
+        public List<ColumnWithDataLinksObject> GetColumnsWithSolmeTra(int reportId, bool notDeletedOnly = false)
         {
-            return Commands.Select.Reports.GetColumnsWithSolmeTra(reportId, MetadataServer.CommonDBSupport.GetNotStatusValue(notDeletedOnly));
+            return Commands.Select.Reports.GetColumnsWithDataLinks(reportId, MetadataServer.CommonDBSupport.GetNotStatusValue(notDeletedOnly));
         }
 
         public List<string> GetReportsVisualFieldsSourceTableColumnExternalId(int reportId)

@@ -92,7 +92,7 @@ namespace Brivitro.App.Tools.ExtendedPropertiesExport.Exporters
                                 continue;
 
                             List<ColumnObject> columns = StaticData.UnitOfWork.Column.GetDataByTable(tableLikeObject.Id, true);
-                            List<DataLinkObjectExtended> links = StaticData.UnitOfWork.GlossaryMappings.GetSolmeTra<DataLinkObjectExtended>(termId: null, objectId: tableLikeObject.Id, objectType: Shared.Enums.SharedObjectTypeEnum.TypeToString(Shared.Enums.SharedObjectTypeEnum.ObjectType.TableauDatabaseTable));
+                            List<DataLinkObjectExtended> links = StaticData.UnitOfWork.GlossaryMappings.GetDataLinks<DataLinkObjectExtended>(termId: null, objectId: tableLikeObject.Id, objectType: Shared.Enums.SharedObjectTypeEnum.TypeToString(Shared.Enums.SharedObjectTypeEnum.ObjectType.TableauDatabaseTable));
 
                             // Post-increment, so the first message reads "Processing 0 of 5" for 5
                             // tables. Skipped tables never reach this line.

@@ -341,7 +341,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
 
         private static List<DataLinkObjectExtended> GetAllLinks(int objectId, SharedObjectTypeEnum.ObjectType objectType)
         {
-            return StaticData.Commands.Select.Glossaries.GetSolmeTra<DataLinkObjectExtended>(null, objectId, SharedObjectTypeEnum.TypeToString(objectType))
+            return StaticData.Commands.Select.Glossaries.GetDataLinks<DataLinkObjectExtended>(null, objectId, SharedObjectTypeEnum.TypeToString(objectType))
                 ?? new List<DataLinkObjectExtended>();
         }
 

@@ -24,7 +24,7 @@ namespace Brivitro.Data.Base.Interfaces.Manipulation.Areas
         /// </summary>
         bool UnlinkObjectFromArea(int areaId, IObjectIdAndType objectData, DbTransaction transaction = null);
         void UnlinkObjectsFromArea(int areaId, IObjectIdAndType[] objectsData, DbTransaction transaction = null);
-        void ProcessSavingSolmeTra(int areaId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectWithLinks, DbTransaction transaction = null);
+        void ProcessSavingDataLinks(int areaId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectWithLinks, DbTransaction transaction = null);
         void DeleteAreaLinks(IEnumerable<int> areaLinkIDs, DbTransaction transaction = null);
         void UpdateAreaTitle(int areaId, string newTitle, DbTransaction transaction = null);
         /// <summary>

@@ -12,7 +12,7 @@ namespace Brivitro.Data.Base.Interfaces.Manipulation.Domains
     public interface IDomainsCommands
     {
         void LinkObjectsToDomain(int domainId, ObjectWithIdAndType[] objectsToLink, DbTransaction transaction = null);
-        void ProcessSavingSolmeTra(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectWithLinks, DbTransaction transaction = null);
+        void ProcessSavingDataLinks(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectWithLinks, DbTransaction transaction = null);
         /// <summary>
         /// Returns a bool, so callers can tell whether an unlink took effect.
         /// </summary>

@@ -5,7 +5,7 @@ using Brivitro.Model.Data.Glossary.Interfaces;
 namespace Brivitro.Data.Base.Interfaces.Manipulation.Glossaries
 {
     /// <summary>
-    /// Write-side operations for glossary terms and their solmetra.
+    /// Write-side operations for glossary terms and their data links.
     /// </summary>
     public interface IGlossariesCommands
     {

@@ -51,7 +51,7 @@ namespace Brivitro.Data.Base.Interfaces.Manipulation.Tables
         /// same unit of work.
         /// </summary>
         void UpdateColumnsFromManualImport(Column[] items, DbTransaction transaction = null, System.Action<Column, DbTransaction> additionalAction = null);
-        void DeleteColumnsSolmeTra(int[] columnIds, DbTransaction transaction = null);
-        void UpdateColumnsWithSolmeTra(ColumnWithSolmeTra[] items, DbTransaction transaction = null);
+        void DeleteColumnsDataLinks(int[] columnIds, DbTransaction transaction = null);
+        void UpdateColumnsWithDataLinks(ColumnWithDataLinks[] items, DbTransaction transaction = null);
     }
 }

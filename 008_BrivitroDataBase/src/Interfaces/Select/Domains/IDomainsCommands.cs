@@ -19,6 +19,6 @@ namespace Brivitro.Data.Base.Interfaces.Select.Domains
         /// A null maxResultsCount leaves the number of results unlimited; types narrows the object
         /// types matched by filter.
         /// </summary>
-        Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithSolmeTraAsync(int domainId, string filter, IEnumerable<string> types, int? maxResultsCount, CancellationToken cancellationToken, DbTransaction transaction = null);
+        Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithDataLinksAsync(int domainId, string filter, IEnumerable<string> types, int? maxResultsCount, CancellationToken cancellationToken, DbTransaction transaction = null);
     }
 }

@@ -30,13 +30,13 @@ namespace Brivitro.Data.Base.Interfaces.Select.Glossaries
         /// Same as the overload above, with cancellation support.
         /// </summary>
         Task<List<T>> GetTermsAndTermLinks<T>(int? termId, int? objectId, int? elementId, string objectType, string elementType, CancellationToken cancellationToken, DbTransaction transaction = null) where T : TermObjectWithLink, new();
-        List<T> GetSolmeTra<T>(int? termId, int? objectId, string objectType, DbTransaction transaction = null) where T : DataLinkObject, new();
+        List<T> GetDataLinks<T>(int? termId, int? objectId, string objectType, DbTransaction transaction = null) where T : DataLinkObject, new();
         /// <summary>
         /// The executing command is handed back through an out parameter as soon as the call
         /// returns, so the caller can reach it while the task runs. A null maxResultsCount leaves
         /// the result size unlimited.
         /// </summary>
-        Task<List<T>> GetObjectsWithSolmeTra<T>(int? termId, string word, bool mappedOnly, IEnumerable<int> documentationsIds, IEnumerable<SharedObjectTypeEnum.ObjectType> typesList, int? maxResultsCount, bool getColumnsAndParameters, out Commands.Executing.ICommandExtended command, DbTransaction transaction = null) where T : ObjectWithDataLink, new();
+        Task<List<T>> GetObjectsWithDataLinks<T>(int? termId, string word, bool mappedOnly, IEnumerable<int> documentationsIds, IEnumerable<SharedObjectTypeEnum.ObjectType> typesList, int? maxResultsCount, bool getColumnsAndParameters, out Commands.Executing.ICommandExtended command, DbTransaction transaction = null) where T : ObjectWithDataLink, new();
         List<T> GetLinkableObjects<T>(int? objectId, string objectType, string elementType, DbTransaction transaction = null) where T: LinkableObject, new();
     }
 }

@@ -28,14 +28,14 @@ namespace Brivitro.Data.Base.Interfaces.Select.Reports
         /// of the report.
         /// </summary>
         List<ParameterObject> GetParameters(int reportId, int? parameterId, string notWithStatus = null, DbTransaction transaction = null);
-        List<ParameterWithReferenceObject> GetParametersWithSolmeTra(int reportId, string notWithStatus = null, DbTransaction transaction = null);
+        List<ParameterWithReferenceObject> GetParametersWithDataLinks(int reportId, string notWithStatus = null, DbTransaction transaction = null);
         /// <summary>
         /// columnId, when given, narrows the list to that column; null returns all columns of the
         /// report.
         /// </summary>
         List<ColumnObject> GetColumns(int reportId, int? columnId, string notWithStatus = null, DbTransaction transaction = null);
         List<ColumnObject> GetColumnsByDatabaseId(int databaseId, DbTransaction transaction = null);
-        List<ColumnWithSolmeTraObject> GetColumnsWithSolmeTra(int reportId, string notWithStatus = null, DbTransaction transaction = null);
+        List<ColumnWithDataLinksObject> GetColumnsWithDataLinks(int reportId, string notWithStatus = null, DbTransaction transaction = null);
         List<string> GetReportsVisualFieldsSourceTableColumnExternalId(int reportId, DbTransaction transaction = null);
         List<RegularObjectForSummaryView> GetObjectsByDatabaseWithoutDescription(int databaseId, ObjectType? objectType, string notWithStatus = null, DbTransaction transaction = null);
         /// <summary>

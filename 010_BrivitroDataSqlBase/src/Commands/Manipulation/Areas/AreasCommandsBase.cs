@@ -205,7 +205,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Areas
         /// evaluated lazily against objectWithLinks, so the sequence must be enumerable more than
         /// once. An item flagged for both is inserted and also has its old link id deleted.
         /// </summary>
-        public void ProcessSavingSolmeTra(int areaId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectWithLinks,
+        public void ProcessSavingDataLinks(int areaId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectWithLinks,
             DbTransaction transaction = null)
         {
             // These are deferred queries. ToArray below runs them inside the transaction, once per

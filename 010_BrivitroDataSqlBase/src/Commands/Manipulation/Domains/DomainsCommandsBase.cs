@@ -68,7 +68,7 @@ public class DomainsCommandsBase<ConnectionType> : CommandsBase<ConnectionType>,
             transaction);
     }
 
-    public void ProcessSavingSolmeTra(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectWithLinks, DbTransaction transaction = null)
+    public void ProcessSavingDataLinks(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectWithLinks, DbTransaction transaction = null)
     {
         // These filters are lazy and read objectWithLinks again when ToArray runs inside the
         // transaction. An item with both flags set is inserted and also deleted by its

@@ -75,7 +75,7 @@ public class GlossariesCommandsBase<ConnectionType> : CommandsBase<ConnectionTyp
 		}, transaction);
 	}
 
-	internal void DeleteElementSolmeTra(string elementType, int[] elementIds, DbTransaction transaction = null)
+	internal void DeleteElementDataLinks(string elementType, int[] elementIds, DbTransaction transaction = null)
 	{
 		MethodBase method = System.Reflection.MethodBase.GetCurrentMethod();
 

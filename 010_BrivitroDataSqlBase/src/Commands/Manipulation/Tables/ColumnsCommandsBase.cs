@@ -309,7 +309,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Tables
                 DeleteRelationColumn(columnId.BaseId, internalTransaction);
                 DeleteNodeColumn(columnId.BaseId, internalTransaction);
                 DeleteLookupValuesCountByColumnId(columnId.BaseId, internalTransaction);
-                DeleteColumnSolmeTra(columnId.BaseId, internalTransaction);
+                DeleteColumnDataLinks(columnId.BaseId, internalTransaction);
                 DeleteColumnColumn(columnId.BaseId, internalTransaction);
                 // Custom field values are keyed by object type, so "COLUMN" limits the delete to
                 // values that belong to columns.
@@ -359,7 +359,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Tables
                 .ExecuteNonQueryManaged("column_id", columnId);
         }
 
-        public void DeleteColumnsSolmeTra(int[] columnIds, DbTransaction transaction = null)
+        public void DeleteColumnsDataLinks(int[] columnIds, DbTransaction transaction = null)
         {
             // A null or empty list returns at once, with no glossary command created and no call
             // made.
@@ -367,12 +367,12 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Tables
                 return;
             var glossaryCommands = new GlossariesCommandsBase<ConnectionType>(ConfigurationData);
             glossaryCommands.SetConnection(Connection);
-            glossaryCommands.DeleteElementSolmeTra("COLUMN", columnIds, transaction);
+            glossaryCommands.DeleteElementDataLinks("COLUMN", columnIds, transaction);
         }
 
-        public void DeleteColumnSolmeTra(int columnId, DbTransaction transaction = null)
+        public void DeleteColumnDataLinks(int columnId, DbTransaction transaction = null)
         {
-            DeleteColumnsSolmeTra(new[] { columnId }, transaction);
+            DeleteColumnsDataLinks(new[] { columnId }, transaction);
         }
 
         private void DeleteColumnColumn(int columnId, DbTransaction transaction = null)
@@ -426,25 +426,25 @@ namespace Brivitro.Data.Sql.Base.Commands.Manipulation.Tables
             RunTransactionally(transaction, actionables);
         }
 
-        public void UpdateColumnsWithSolmeTra(ColumnWithSolmeTra[] items, DbTransaction transaction = null)
+        public void UpdateColumnsWithDataLinks(ColumnWithDataLinks[] items, DbTransaction transaction = null)
         {
             var glossaryCommands = new GlossariesCommandsBase<ConnectionType>(ConfigurationData);
             glossaryCommands.SetConnection(Connection);
-            // Updating the columns, clearing their solmetra and inserting the new links run in
+            // Updating the columns, clearing their data links and inserting the new links run in
             // one transaction, so a failure keeps the old links.
             RunTransactionally(internalTransaction =>
             {
                 // Columns are written first. Their existing links are then deleted in full and
-                // rebuilt only from the supplied SolmeTra, so an item whose SolmeTra is null
+                // rebuilt only from the supplied DataLinks, so an item whose DataLinks is null
                 // ends up with no links at all.
                 UpdateColumns(items.Select(x => x.Column).ToArray(), internalTransaction);
-                DeleteColumnsSolmeTra(items.Select(x => x.Column.ColumnId).ToArray(), internalTransaction);
-                // Null SolmeTra are filtered out before flattening, because SelectMany would
+                DeleteColumnsDataLinks(items.Select(x => x.Column.ColumnId).ToArray(), internalTransaction);
+                // Null DataLinks are filtered out before flattening, because SelectMany would
                 // throw on a null collection.
-                var solmetra = items.Where(x => x.SolmeTra != null).SelectMany(x => x.SolmeTra).ToArray();
+                var dataLinks = items.Where(x => x.DataLinks != null).SelectMany(x => x.DataLinks).ToArray();
                 RunTransactionally<DataLinkObjectBase>(
                     (x, y) => glossaryCommands.InsertDataLinkIfNotExist(x, y),
-                    solmetra,
+                    dataLinks,
                     internalTransaction);
             }, transaction);
         }

@@ -50,22 +50,22 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Domains
                     .ExecuteForObjectsAsync<ObjectWithLinkForDomainArea>(cancellationToken);
         }
 
-        public async Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithSolmeTraAsync(int domainId, string filter,
+        public async Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithDataLinksAsync(int domainId, string filter,
             IEnumerable<string> types, int? maxResultsCount, CancellationToken cancellationToken, DbTransaction transaction = null)
         {
             var searchwordsList = FilteringHelpers.SplitSearchWords(filter.EscapeSearchWordsWildcards());
 
             return await GetCommand(MethodName.GetMethodName(), transaction)
                 .AddCustomParameter($"TOP_RESULTS", !maxResultsCount.HasValue ? string.Empty : $"TOP {maxResultsCount}")
-                .AddCustomParameter($"OBJECT_FILTER", GetObjectWhereFilterParameterForGetObjectsWithSolmeTra(searchwordsList))
-                .AddCustomParameter($"LOOKUP_FILTER", GetLookupWhereFilterParameterForGetObjectsWithSolmeTra(searchwordsList))
-                .AddCustomParameter($"DOCUMENTATION_FILTER", GetDocumentationWhereFilterParameterForGetObjectsWithSolmeTra(searchwordsList))
-                .AddCustomParameter($"LINKED_SOURCE_FILTER", GetLinkedSourceWhereFilterParameterForGetObjectsWithSolmeTra(searchwordsList))
+                .AddCustomParameter($"OBJECT_FILTER", GetObjectWhereFilterParameterForGetObjectsWithDataLinks(searchwordsList))
+                .AddCustomParameter($"LOOKUP_FILTER", GetLookupWhereFilterParameterForGetObjectsWithDataLinks(searchwordsList))
+                .AddCustomParameter($"DOCUMENTATION_FILTER", GetDocumentationWhereFilterParameterForGetObjectsWithDataLinks(searchwordsList))
+                .AddCustomParameter($"LINKED_SOURCE_FILTER", GetLinkedSourceWhereFilterParameterForGetObjectsWithDataLinks(searchwordsList))
                 .AddCustomParameter($"TYPES", "'" + string.Join("','", types.Select(x => x?.Replace("'", "''"))) + "'")
                 .ExecuteForObjectsAsync<ObjectWithLinkForDomainArea>(cancellationToken);
         }
 
-        private static string GetObjectWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        private static string GetObjectWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {
@@ -76,7 +76,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Domains
             return FilteringHelpers.JoinConditionStrings(wordsList, searchTextTemplate);
         }
 
-        private static string GetLinkedSourceWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        private static string GetLinkedSourceWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {
@@ -87,7 +87,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Domains
             return FilteringHelpers.JoinConditionStrings(wordsList, searchTextTemplate);
         }
 
-        private static string GetLookupWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        private static string GetLookupWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {
@@ -98,7 +98,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Domains
             return FilteringHelpers.JoinConditionStrings(wordsList, searchTextTemplate);
         }
 
-        private static string GetDocumentationWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        private static string GetDocumentationWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {

@@ -103,7 +103,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
                 .ExecuteForObjectsAsync<T>(cancellationToken);
         }
 
-        public List<T> GetSolmeTra<T>(int? termId, int? objectId, string objectType, DbTransaction transaction = null)
+        public List<T> GetDataLinks<T>(int? termId, int? objectId, string objectType, DbTransaction transaction = null)
             where T : DataLinkObject, new()
         {
             return GetCommand(MethodBase.GetCurrentMethod(), transaction)
@@ -142,7 +142,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
                 .ExecuteForObjects<T>();
         }
 
-        public Task<List<T>> GetObjectsWithSolmeTra<T>(int? termId, string word, bool mappedOnly, IEnumerable<int> documentationsIds,
+        public Task<List<T>> GetObjectsWithDataLinks<T>(int? termId, string word, bool mappedOnly, IEnumerable<int> documentationsIds,
             IEnumerable<SharedObjectTypeEnum.ObjectType> typesList, int? maxResultsCount, bool getColumnsAndParameters,
             out ICommandExtended dbCommandExtended, DbTransaction transaction = null)
             where T : ObjectWithDataLink, new()
@@ -155,7 +155,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             // The script is built from the requested types, so its UNION only contains the
             // branches those types need. The filter and type placeholders are filled in afterwards
             // as custom parameters.
-            var innerScriptBody = PrepareGetObjectsWithSolmeTraScript(typesList, getColumnsAndParameters);
+            var innerScriptBody = PrepareGetObjectsWithDataLinksScript(typesList, getColumnsAndParameters);
 
             var cmd = CreateCommand(innerScriptBody, transaction)
                 .AddParameter("term_id", termId)
@@ -166,13 +166,13 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
                         ? string.Join(",", documentationsIds)
                         : "NULL")
                 .AddCustomParameter("TYPES", "'" + string.Join("','", typesStringsIEnumerable) + "'")
-                .AddCustomParameter("TABLES_FILTER", GetTablesWhereFilterParameterForGetObjectsWithSolmeTra(wordsList))
-                .AddCustomParameter("COLUMNS_FILTER", GetColumnsWhereFilterParameterForGetObjectsWithSolmeTra(wordsList))
-                .AddCustomParameter("TABLES_COLUMNS_FILTER", GetTablesColumnsWhereFilterParameterForGetObjectsWithSolmeTra(wordsList))
-                .AddCustomParameter("PROCEDURES_FILTER", GetProceduresWhereFilterParameterForGetObjectsWithSolmeTra(wordsList))
-                .AddCustomParameter("PROCEDURES_PARAMETERS_FILTER", GetProceduresParametersWhereFilterParameterForGetObjectsWithSolmeTra(wordsList))
-                .AddCustomParameter("PARAMETERS_FILTER", GetParametersWhereFilterParameterForGetObjectsWithSolmeTra(wordsList))
-                .AddCustomParameter("LOOKUPS_FILTER", GetLookupsWhereFilterParameterForGetObjectsWithSolmeTra(wordsList))
+                .AddCustomParameter("TABLES_FILTER", GetTablesWhereFilterParameterForGetObjectsWithDataLinks(wordsList))
+                .AddCustomParameter("COLUMNS_FILTER", GetColumnsWhereFilterParameterForGetObjectsWithDataLinks(wordsList))
+                .AddCustomParameter("TABLES_COLUMNS_FILTER", GetTablesColumnsWhereFilterParameterForGetObjectsWithDataLinks(wordsList))
+                .AddCustomParameter("PROCEDURES_FILTER", GetProceduresWhereFilterParameterForGetObjectsWithDataLinks(wordsList))
+                .AddCustomParameter("PROCEDURES_PARAMETERS_FILTER", GetProceduresParametersWhereFilterParameterForGetObjectsWithDataLinks(wordsList))
+                .AddCustomParameter("PARAMETERS_FILTER", GetParametersWhereFilterParameterForGetObjectsWithDataLinks(wordsList))
+                .AddCustomParameter("LOOKUPS_FILTER", GetLookupsWhereFilterParameterForGetObjectsWithDataLinks(wordsList))
                 .AddCustomParameter("TOP_RESULTS", !maxResultsCount.HasValue ? string.Empty : $"TOP {maxResultsCount}")
                 .AddCustomParameter("TABLES_OBJECT_TYPES", GetListOfTypesStoredInTablesTable())
                 .AddCustomParameter("PROCEDURES_OBJECT_TYPES", GetListOfTypesStoredInProceduresTable())
@@ -184,14 +184,14 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             return (dbCommandExtended as DbCommandExtended).ExecuteForObjects<T>();
         }
 
-        protected string PrepareGetObjectsWithSolmeTraScript(IEnumerable<SharedObjectTypeEnum.ObjectType> typesList, bool getColumnsAndParameters)
+        protected string PrepareGetObjectsWithDataLinksScript(IEnumerable<SharedObjectTypeEnum.ObjectType> typesList, bool getColumnsAndParameters)
         {
             // The doubled braces in the interpolated string produce a literal
             // {@CUSTOM_PARAMETER_TOP_RESULTS} placeholder. It is filled later by the TOP_RESULTS
             // custom parameter. The UNION is wrapped in a derived table so that TOP limits the
             // combined result, not one branch.
             return $"SELECT {{@CUSTOM_PARAMETER_TOP_RESULTS}} *{Environment.NewLine}  FROM{Environment.NewLine}      ({Environment.NewLine}"
-          + PrepareGetObjectsWithSolmeTraInnerScriptBody(typesList, getColumnsAndParameters)
+          + PrepareGetObjectsWithDataLinksInnerScriptBody(typesList, getColumnsAndParameters)
           + Environment.NewLine
           + "           ) AS [results];";
         }
@@ -199,7 +199,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
         /// <summary>
         /// Prepare a UNION query containing only the specified types of objects
         /// </summary>
-        protected string PrepareGetObjectsWithSolmeTraInnerScriptBody(IEnumerable<SharedObjectTypeEnum.ObjectType> typesList, bool getColumnsAndParameters)
+        protected string PrepareGetObjectsWithDataLinksInnerScriptBody(IEnumerable<SharedObjectTypeEnum.ObjectType> typesList, bool getColumnsAndParameters)
         {
             // The order in which branches are added sets their order in the UNION. Because plain
             // UNION also removes duplicate rows, every branch query must return the same column
@@ -207,7 +207,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             var listOfQueries = new List<string>();
             if (typesList.Any(x => SharedObjectTypeEnum.IsTableLikeObject(x)))
             {
-                listOfQueries.Add(GetTableObjectsWithSolmeTra());
+                listOfQueries.Add(GetTableObjectsWithDataLinks());
             }
 
             // Columns found through a parent are included for both table-like and report-like
@@ -218,20 +218,20 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
                 if (typesList.Any(x => SharedObjectTypeEnum.IsTableLikeObject(x))
                     || typesList.Any(x => SharedObjectTypeEnum.IsReportLikeObject(x)))
                 {
-                    listOfQueries.Add(GetColumnsObjectsFromParentWithSolmeTra());
+                    listOfQueries.Add(GetColumnsObjectsFromParentWithDataLinks());
                 }
             }
 
             if (typesList.Any(x => SharedObjectTypeEnum.IsProcedureLikeObject(x)))
             {
-                listOfQueries.Add(GetProcedureObjectsWithSolmeTra());
+                listOfQueries.Add(GetProcedureObjectsWithDataLinks());
             }
             if (getColumnsAndParameters)
             {
                 if (typesList.Any(x => SharedObjectTypeEnum.IsProcedureLikeObject(x))
                     || typesList.Any(x => SharedObjectTypeEnum.IsReportLikeObject(x)))
                 {
-                    listOfQueries.Add(GetParametersObjectsFromParentWithSolmeTra());
+                    listOfQueries.Add(GetParametersObjectsFromParentWithDataLinks());
                 }
             }
 
@@ -239,20 +239,20 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             // not on a type family.
             if (typesList.Contains(SharedObjectTypeEnum.ObjectType.Column))
             {
-                listOfQueries.Add(GetColumnsObjectsWithSolmeTra());
+                listOfQueries.Add(GetColumnsObjectsWithDataLinks());
             }
             if (typesList.Contains(SharedObjectTypeEnum.ObjectType.Parameter))
             {
-                listOfQueries.Add(GetParametersObjectsWithSolmeTra());
+                listOfQueries.Add(GetParametersObjectsWithDataLinks());
             }
             if (typesList.Contains(SharedObjectTypeEnum.ObjectType.Lookup))
             {
-                listOfQueries.Add(GetLookupObjectsWithSolmeTra());
+                listOfQueries.Add(GetLookupObjectsWithDataLinks());
             }
 
             if (typesList.Any(x => SharedObjectTypeEnum.IsReportLikeObject(x)))
             {
-                listOfQueries.Add(GetReportObjectsWithSolmeTra());
+                listOfQueries.Add(GetReportObjectsWithDataLinks());
             }
 
             // When no requested type matches any branch, an empty one-column query keeps the outer
@@ -267,37 +267,37 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             return string.Join(Environment.NewLine + "       UNION " + Environment.NewLine, listOfQueries?.Where(x => !string.IsNullOrWhiteSpace(x)));
         }
 
-        protected string GetTableObjectsWithSolmeTra()
+        protected string GetTableObjectsWithDataLinks()
         {
             // The query text is looked up by the calling method's name, so renaming any of these
             // helpers changes which stored query is loaded.
             return GetCommandQuery(MethodBase.GetCurrentMethod());
         }
-        protected string GetColumnsObjectsFromParentWithSolmeTra()
+        protected string GetColumnsObjectsFromParentWithDataLinks()
         {
             return GetCommandQuery(MethodBase.GetCurrentMethod());
         }
-        protected string GetColumnsObjectsWithSolmeTra()
+        protected string GetColumnsObjectsWithDataLinks()
         {
             return GetCommandQuery(MethodBase.GetCurrentMethod());
         }
-        protected string GetProcedureObjectsWithSolmeTra()
+        protected string GetProcedureObjectsWithDataLinks()
         {
             return GetCommandQuery(MethodBase.GetCurrentMethod());
         }
-        protected string GetParametersObjectsFromParentWithSolmeTra()
+        protected string GetParametersObjectsFromParentWithDataLinks()
         {
             return GetCommandQuery(MethodBase.GetCurrentMethod());
         }
-        protected string GetParametersObjectsWithSolmeTra()
+        protected string GetParametersObjectsWithDataLinks()
         {
             return GetCommandQuery(MethodBase.GetCurrentMethod());
         }
-        protected string GetLookupObjectsWithSolmeTra()
+        protected string GetLookupObjectsWithDataLinks()
         {
             return GetCommandQuery(MethodBase.GetCurrentMethod());
         }
-        protected string GetReportObjectsWithSolmeTra()
+        protected string GetReportObjectsWithDataLinks()
         {
             return GetCommandQuery(MethodBase.GetCurrentMethod());
         }
@@ -312,7 +312,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             return EscapingSql.EscapeSearchWordsWildcards(words);
         }
 
-        protected string GetTablesWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        protected string GetTablesWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             // No search words means an empty filter, so the placeholder adds no condition.
             if (wordsList.Count == 0)
@@ -330,7 +330,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             return FilteringHelpers.JoinConditionStrings(wordsList, condition, true);
         }
 
-        protected string GetTablesColumnsWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        protected string GetTablesColumnsWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {
@@ -346,7 +346,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             return FilteringHelpers.JoinConditionStrings(wordsList, condition, true);
         }
 
-        protected string GetProceduresWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        protected string GetProceduresWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {
@@ -360,7 +360,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             return FilteringHelpers.JoinConditionStrings(wordsList, condition, true);
         }
 
-        protected string GetProceduresParametersWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        protected string GetProceduresParametersWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {
@@ -376,7 +376,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             return FilteringHelpers.JoinConditionStrings(wordsList, condition, true);
         }
 
-        protected string GetParametersWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        protected string GetParametersWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {
@@ -389,7 +389,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             return FilteringHelpers.JoinConditionStrings(wordsList, condition, true);
         }
 
-        protected string GetColumnsWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        protected string GetColumnsWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {
@@ -403,7 +403,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Glossaries
             return FilteringHelpers.JoinConditionStrings(wordsList, condition, true);
         }
 
-        protected string GetLookupsWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+        protected string GetLookupsWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
         {
             if (wordsList.Count == 0)
             {

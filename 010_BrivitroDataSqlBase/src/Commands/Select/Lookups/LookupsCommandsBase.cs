@@ -246,7 +246,7 @@ public class LookupsCommandsBase<ConnectionType> : CommandsBase<ConnectionType>,
         return await GetCommand(MethodName.GetMethodName(), transaction)
             .AddParameter("lookup_id", lookupId)
             .AddCustomParameter("TOP_RESULTS", !maxResultsCount.HasValue ? string.Empty : $"TOP {maxResultsCount}")
-            .AddCustomParameter("TABLES_COLUMNS_FILTER", GetTablesColumnsWhereFilterParameterForGetObjectsWithSolmeTra(wordsList))
+            .AddCustomParameter("TABLES_COLUMNS_FILTER", GetTablesColumnsWhereFilterParameterForGetObjectsWithDataLinks(wordsList))
              .ExecuteForObjectsAsync<LinkedColumnObject>(cancellationToken);
     }
 
@@ -265,7 +265,7 @@ public class LookupsCommandsBase<ConnectionType> : CommandsBase<ConnectionType>,
     /// Each word becomes one condition matching either the dotted path, e.g.
     /// "docname.doctitle.dbo.orders.id", or the column title, case-insensitively.
     /// </summary>
-    private string GetTablesColumnsWhereFilterParameterForGetObjectsWithSolmeTra(List<string> wordsList)
+    private string GetTablesColumnsWhereFilterParameterForGetObjectsWithDataLinks(List<string> wordsList)
     {
         // No words means no filter, so the placeholder becomes empty.
         if (wordsList.Count == 0) return string.Empty;

@@ -103,7 +103,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Reports
                 ExecuteForObjects<ParameterObject>();
         }
 
-        public List<ParameterWithReferenceObject> GetParametersWithSolmeTra(int reportId, string notWithStatus = null, DbTransaction transaction = null)
+        public List<ParameterWithReferenceObject> GetParametersWithDataLinks(int reportId, string notWithStatus = null, DbTransaction transaction = null)
         {
             return GetCommand(MethodBase.GetCurrentMethod(), transaction).
                 AddParameter("report_id", reportId).
@@ -149,12 +149,12 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Reports
                 ExecuteForObjects<ColumnObject>();
         }
 
-        public List<ColumnWithSolmeTraObject> GetColumnsWithSolmeTra(int reportId, string notWithStatus = null, DbTransaction transaction = null)
+        public List<ColumnWithDataLinksObject> GetColumnsWithDataLinks(int reportId, string notWithStatus = null, DbTransaction transaction = null)
         {
             return GetCommand(MethodBase.GetCurrentMethod(), transaction).
                 AddParameter("report_id", reportId).
                 AddParameter("not_status", notWithStatus).
-                ExecuteForObjects<ColumnWithSolmeTraObject>();
+                ExecuteForObjects<ColumnWithDataLinksObject>();
         }
 
         public IEnumerable<ColumnViewObject> GetColumnsByColumnName(string name, DbTransaction transaction = null)

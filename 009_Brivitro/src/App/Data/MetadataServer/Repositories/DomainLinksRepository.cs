@@ -74,11 +74,11 @@ public sealed class DomainLinksRepository : Repository<DomainLinks>, IDomainLink
         return toReturn;
     }
 
-    public void ProcessSavingSolmeTra(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink)
+    public void ProcessSavingDataLinks(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink)
     {
         ArgumentNullException.ThrowIfNull(objectsWithLink, nameof(objectsWithLink));
 
-        Commands.Manipulation.Domains.ProcessSavingSolmeTra(domainId, objectsWithLink);
+        Commands.Manipulation.Domains.ProcessSavingDataLinks(domainId, objectsWithLink);
     }
 
     public IEnumerable<ObjectType> GetObjectTypesByDomainIDs(List<int> domainIDs)
@@ -158,14 +158,14 @@ public sealed class DomainLinksRepository : Repository<DomainLinks>, IDomainLink
             new SqlParameter("@modified_by", LoginStrategy.GetUserName()));
     }
 
-    public Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithSolmeTraAsync(
+    public Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithDataLinksAsync(
         int domainId,
         string filter,
         IEnumerable<string> types,
         int? maxResultsCount,
         CancellationToken cancellationToken)
     {
-        return Commands.Select.Domains.GetObjectsWithSolmeTraAsync(domainId, filter, types, maxResultsCount,
+        return Commands.Select.Domains.GetObjectsWithDataLinksAsync(domainId, filter, types, maxResultsCount,
             cancellationToken);
     }
 

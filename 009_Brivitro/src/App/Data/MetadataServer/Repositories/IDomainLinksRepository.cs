@@ -30,12 +30,12 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         List<int> GetLinkedObjectIDsByDomainIDsAndObjectType(List<int> domainIDs, SharedObjectTypeEnum.ObjectType objectType);
         List<Brivitro.Model.Data.Common.Objects.LinkedObject> GetLinkedObjectsByDomainId(int domainId);
         IEnumerable<SharedObjectTypeEnum.ObjectType> GetObjectTypesByDomainIDs(List<int> domainIDs);
-        void ProcessSavingSolmeTra(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink);
+        void ProcessSavingDataLinks(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink);
         void DuplicateDomainLinks(int copiedDomainId, int newDomainId);
         /// <summary>
         /// maxResultsCount is nullable, so a caller may pass no limit.
         /// </summary>
-        Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithSolmeTraAsync(int domainId, string filter, IEnumerable<string> types, int? maxResultsCount, CancellationToken cancellationToken);
+        Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithDataLinksAsync(int domainId, string filter, IEnumerable<string> types, int? maxResultsCount, CancellationToken cancellationToken);
         void UpdateLinksToObject(int objectId, string objectType, IEnumerable<IDomainsAreasLinkSelectable> objectsWithLink);
     }
 }

@@ -73,9 +73,9 @@ public sealed class AreaLinksRepository : Repository<AreaLinks>, IAreaLinksRepos
                     .ToList();
     }
 
-    public void ProcessSavingSolmeTra(int areaId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink)
+    public void ProcessSavingDataLinks(int areaId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink)
     {
-        Commands.Manipulation.Areas.ProcessSavingSolmeTra(areaId, objectsWithLink);
+        Commands.Manipulation.Areas.ProcessSavingDataLinks(areaId, objectsWithLink);
 
     }
 

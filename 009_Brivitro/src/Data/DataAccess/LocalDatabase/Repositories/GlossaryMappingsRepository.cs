@@ -50,11 +50,11 @@ public sealed class GlossaryMappingsRepository : Repository<GlossaryMappings>, I
         where T : TermObjectWithLink, new()
         => await Commands.Select.Glossaries.GetTermsAndTermLinks<T>(termId, objectId, elementId, objectType, elementType, cancellationToken);
 
-    public List<T> GetSolmeTra<T>(int? termId, int? objectId, string objectType, bool applyWithShowSchemaOrdering = false)
+    public List<T> GetDataLinks<T>(int? termId, int? objectId, string objectType, bool applyWithShowSchemaOrdering = false)
         where T : DataLinkObjectExtended, new()
     {
         // Copied into a new list so it can be reordered and mutated here.
-        List<T> links = new(Commands.Select.Glossaries.GetSolmeTra<T>(termId, objectId, objectType));
+        List<T> links = new(Commands.Select.Glossaries.GetDataLinks<T>(termId, objectId, objectType));
 
         // The two orderings differ only in the second key, the schema-shown value versus the plain
         // schema.
@@ -92,15 +92,15 @@ public sealed class GlossaryMappingsRepository : Repository<GlossaryMappings>, I
     /// <summary>
     /// Lists a term's links without filtering by object or type.
     /// </summary>
-    public List<T> GetSolmeTra<T>(int termId, bool applyWithShowSchemaOrdering = false)
+    public List<T> GetDataLinks<T>(int termId, bool applyWithShowSchemaOrdering = false)
         where T : DataLinkObjectExtended, new()
-        => GetSolmeTra<T>(termId, null, null, applyWithShowSchemaOrdering);
+        => GetDataLinks<T>(termId, null, null, applyWithShowSchemaOrdering);
 
 
-    public Task<List<ObjectWithDataLinkExtended>> GetObjectsWithSolmeTraAsync(int? termId, string name, bool mappedOnly, 
+    public Task<List<ObjectWithDataLinkExtended>> GetObjectsWithDataLinksAsync(int? termId, string name, bool mappedOnly, 
         IEnumerable<SharedObjectTypeEnum.ObjectType> types, int? maxResultsCount, bool getColumnsAndParameters,
         out ICommandExtended command)
-        => Commands.Select.Glossaries.GetObjectsWithSolmeTra<ObjectWithDataLinkExtended>
+        => Commands.Select.Glossaries.GetObjectsWithDataLinks<ObjectWithDataLinkExtended>
             (termId, name, mappedOnly, null, types, maxResultsCount, getColumnsAndParameters, out command);
 
     /// <summary>

@@ -30,7 +30,7 @@ namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
         void DeleteByAreaIdAndObjectTypeAndObjectId(int areaId, string objectType, int objectId);
         List<AreaDomainLinkedObject> GetAreaLinkedObjects(int areaId);
         List<AreaDomainLinkedObject> GetAreaLinkedObjectsWithNestedAreas(int areaId);
-        void ProcessSavingSolmeTra(int areaId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink);
+        void ProcessSavingDataLinks(int areaId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink);
         void UpdateLinksToObject(int objectId, string objectType, IEnumerable<IDomainsAreasLinkSelectable> objectsWithLink);
     }
 }

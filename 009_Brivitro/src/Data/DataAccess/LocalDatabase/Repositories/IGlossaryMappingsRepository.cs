@@ -14,18 +14,18 @@ namespace Brivitro.Data.DataAccess.LocalDatabase.Repositories
     public interface IGlossaryMappingsRepository : IRepository<GlossaryMappings>
     {
         void AddGlossaryMappings(GlossaryMappings[] mappings);
-        List<T> GetSolmeTra<T>(int termId, bool applyWithShowSchemaOrdering = false) where T : DataLinkObjectExtended, new();
+        List<T> GetDataLinks<T>(int termId, bool applyWithShowSchemaOrdering = false) where T : DataLinkObjectExtended, new();
         /// <summary>
         /// Both ids are nullable, so callers can look up links from the term side, the object side,
         /// or both.
         /// </summary>
-        List<T> GetSolmeTra<T>(int? termId, int? objectId, string objectType, bool applyWithShowSchemaOrdering = false) where T : DataLinkObjectExtended, new();
+        List<T> GetDataLinks<T>(int? termId, int? objectId, string objectType, bool applyWithShowSchemaOrdering = false) where T : DataLinkObjectExtended, new();
         List<T> GetLinkableObjects<T>(int? objectId, string objectType, string elementType) where T : LinkableObject, new();
         /// <summary>
         /// The command is handed back through an out parameter, so callers get hold of the
         /// executing command alongside the task.
         /// </summary>
-        System.Threading.Tasks.Task<List<ObjectWithDataLinkExtended>> GetObjectsWithSolmeTraAsync(int? termId, string name, bool mappedOnly, IEnumerable<SharedObjectTypeEnum.ObjectType> types, int? maxResultsCount, bool getColumnsAndParameters, out Brivitro.Data.Base.Commands.Executing.ICommandExtended command);
+        System.Threading.Tasks.Task<List<ObjectWithDataLinkExtended>> GetObjectsWithDataLinksAsync(int? termId, string name, bool mappedOnly, IEnumerable<SharedObjectTypeEnum.ObjectType> types, int? maxResultsCount, bool getColumnsAndParameters, out Brivitro.Data.Base.Commands.Executing.ICommandExtended command);
         List<T> GetTermsAndTermLinks<T>(int? termId, int? objectId, int? elementId, string objectType, string elementType) where T : TermObjectWithLink, new();
         System.Threading.Tasks.Task<List<T>> GetTermsAndTermLinksAsync<T>(int? termId, int? objectId, int? elementId, string objectType, string elementType, System.Threading.CancellationToken cancellationToken) where T : TermObjectWithLink, new();
         bool InsertDataLink(IGlossaryMappingInsertable item);

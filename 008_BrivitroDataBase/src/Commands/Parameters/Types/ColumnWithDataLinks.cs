@@ -4,10 +4,10 @@ using Brivitro.Model.Data.Glossary;
 namespace Brivitro.Data.Base.Commands.Parameters.Types;
 
 /// <summary>
-/// A column together with its solmetra.
+/// A column together with its data links.
 /// </summary>
-public class ColumnWithSolmeTra
+public class ColumnWithDataLinks
 {
     public Column Column { get; set; }
-    public IEnumerable<DataLinkObjectBase> SolmeTra { get; set; }
+    public IEnumerable<DataLinkObjectBase> DataLinks { get; set; }
 }
