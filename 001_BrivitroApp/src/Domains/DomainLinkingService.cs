@@ -134,7 +134,7 @@ namespace Brivitro.App.Domains
         /// No Save is called here. The recalculation starts right after the repository call
         /// returns.
         /// </summary>
-        public void ProcessSavingSolmeTra(int domainId,
+        public void ProcessSavingDataLinks(int domainId,
             IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink)
         {
             unitOfWork.DomainLinks.ProcessSavingDataLinks(domainId, objectsWithLink);

@@ -21,6 +21,6 @@ namespace Brivitro.App.Domains
         /// Applies saved link changes for one domain from an extended list of objects and their
         /// links.
         /// </summary>
-        void ProcessSavingSolmeTra(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink);
+        void ProcessSavingDataLinks(int domainId, IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink);
     }
 }

@@ -96,7 +96,7 @@ namespace Brivitro.App.Forms
                 var changedTerms = terms.Where(x => x.IsModified).ToList();
                 if (changedTerms.Count > 0)
                 {
-                    new GlossaryMappingService(StaticData.UnitOfWork).ProcessSavingSolmeTra(changedTerms);
+                    new GlossaryMappingService(StaticData.UnitOfWork).ProcessSavingDataLinks(changedTerms);
                     DialogResult = DialogResult.OK;
                 }
                 else

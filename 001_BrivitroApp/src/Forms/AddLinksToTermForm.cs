@@ -195,7 +195,7 @@ namespace Brivitro.App.Forms
                 var changed = itemsByKey.Values.Select(x => x.Link).Where(x => x.IsModified).ToList();
                 if (changed.Count > 0)
                 {
-                    new GlossaryMappingService(StaticData.UnitOfWork).ProcessSavingSolmeTra(changed);
+                    new GlossaryMappingService(StaticData.UnitOfWork).ProcessSavingDataLinks(changed);
                 }
 
                 DialogResult = DialogResult.OK;

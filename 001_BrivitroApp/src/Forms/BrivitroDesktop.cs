@@ -24,6 +24,6 @@ namespace Brivitro.App.Forms
         public static CustomFieldsSupport CustomFieldsSupport => MainControl?.CustomFieldsSupport;
         public static GlossaryClassSupport GlossarySupport => MainControl?.GlossarySupport;
         public static SplashScreenManager SplashScreenManager => MainControl?.SplashScreenManager;
-        public static SolmeTraSupport SolmeTraSupport => MainControl?.SolmeTraSupport;
+        public static DataLinksSupport DataLinksSupport => MainControl?.DataLinksSupport;
     }
 }

@@ -28,7 +28,7 @@ namespace Brivitro.App.Glossaries
         /// <summary>
         /// Does nothing on a null or empty list.
         /// </summary>
-        public void ProcessSavingSolmeTra(IEnumerable<ObjectWithDataLinkExtended> items)
+        public void ProcessSavingDataLinks(IEnumerable<ObjectWithDataLinkExtended> items)
         {
             if (items.IsNullOrEmpty())
                 return;
@@ -64,7 +64,7 @@ namespace Brivitro.App.Glossaries
             unitOfWork.Save();
         }
 
-        public void ProcessSavingSolmeTra(IEnumerable<DataLinkObjectExtended> items)
+        public void ProcessSavingDataLinks(IEnumerable<DataLinkObjectExtended> items)
         {
             if (items.IsNullOrEmpty())
                 return;
@@ -99,7 +99,7 @@ namespace Brivitro.App.Glossaries
             unitOfWork.Save();
         }
 
-        public void ProcessSavingSolmeTra(IEnumerable<TermObjectWithLinkExtended> items)
+        public void ProcessSavingDataLinks(IEnumerable<TermObjectWithLinkExtended> items)
         {
             if (items.IsNullOrEmpty())
                 return;

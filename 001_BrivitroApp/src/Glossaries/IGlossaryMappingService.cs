@@ -8,15 +8,15 @@ using Brivitro.Model.Data.Glossary.Interfaces;
 namespace Brivitro.App.Glossaries;
 
 /// <summary>
-/// Saves links between glossary entries and other objects. The three ProcessSavingSolmeTra
+/// Saves links between glossary entries and other objects. The three ProcessSavingDataLinks
 /// overloads take different link shapes.
 /// </summary>
 public interface IGlossaryMappingService
 {
     bool InsertDataLink(IGlossaryMappingInsertable item);
-    void ProcessSavingSolmeTra(IEnumerable<DataLinkObjectExtended> items);
-    void ProcessSavingSolmeTra(IEnumerable<ObjectWithDataLinkExtended> items);
-    void ProcessSavingSolmeTra(IEnumerable<TermObjectWithLinkExtended> items);
+    void ProcessSavingDataLinks(IEnumerable<DataLinkObjectExtended> items);
+    void ProcessSavingDataLinks(IEnumerable<ObjectWithDataLinkExtended> items);
+    void ProcessSavingDataLinks(IEnumerable<TermObjectWithLinkExtended> items);
     /// <summary>
     /// Changes the object type recorded for one object's mappings.
     /// </summary>

@@ -25,7 +25,7 @@ namespace Brivitro.App.Columns.Providers
             this.unitOfWork = unitOfWork;
         }
 
-        public BindingList<ColumnRow> GetTableColumnsWithSolmeTra(Brivitro.Import.Models.ObjectRow objectRow, int tableId, bool notDeletedOnly, bool contextShowSchema = false, CustomFieldsSupport customFieldsSupport = null)
+        public BindingList<ColumnRow> GetTableColumnsWithDataLinks(Brivitro.Import.Models.ObjectRow objectRow, int tableId, bool notDeletedOnly, bool contextShowSchema = false, CustomFieldsSupport customFieldsSupport = null)
         {
             // The query can return one row per column per reference, unique constraint or linked
             // term, so the same column Id may appear several times.
@@ -70,13 +70,13 @@ namespace Brivitro.App.Columns.Providers
             return new BindingList<ColumnRow>(hierarchicalList);
         }
 
-        public BindingList<ColumnRow> GetReportColumnsWithSolmeTra(Brivitro.Import.Models.ObjectRow objectRow, int reportId, bool notDeletedOnly, CustomFieldsSupport customFieldsSupport = null)
+        public BindingList<ColumnRow> GetReportColumnsWithDataLinks(Brivitro.Import.Models.ObjectRow objectRow, int reportId, bool notDeletedOnly, CustomFieldsSupport customFieldsSupport = null)
         {
-            var columnsWithSolmeTra = unitOfWork.Report.GetColumnsWithSolmeTra(reportId, notDeletedOnly);
+            var columnsWithDataLinks = unitOfWork.Report.GetColumnsWithDataLinks(reportId, notDeletedOnly);
 
             // Unlike tables, report columns merge only references and linked terms. Unique
             // constraints are left as the first row supplied them.
-            var result = columnsWithSolmeTra.Select(column =>
+            var result = columnsWithDataLinks.Select(column =>
                     new ColumnRow(objectRow, column, customFieldsSupport))
                 .GroupBy(columnRow => columnRow.Id)
                 .Select(columnGroup =>

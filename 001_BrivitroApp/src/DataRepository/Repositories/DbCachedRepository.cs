@@ -28,9 +28,9 @@ internal class DbCachedRepository : DbRepository
     private readonly IDictionary<int, IGlossary> glossaries;
     private readonly IDictionary<int, ITerm> terms;
 
-    private readonly IDictionary<int, List<DataLinkObjectExtended>> tableLikeObjectSolmeTra;
-    private readonly IDictionary<int, List<DataLinkObjectExtended>> procedureLikeObjectSolmeTra;
-    private readonly IDictionary<int, List<DataLinkObjectExtended>> reportLikeObjectSolmeTra;
+    private readonly IDictionary<int, List<DataLinkObjectExtended>> tableLikeObjectDataLinks;
+    private readonly IDictionary<int, List<DataLinkObjectExtended>> procedureLikeObjectDataLinks;
+    private readonly IDictionary<int, List<DataLinkObjectExtended>> reportLikeObjectDataLinks;
 
     public DbCachedRepository(DocumentationModulesContainer scope = null, 
         ExcludedObjects excluded = null, 
@@ -45,9 +45,9 @@ internal class DbCachedRepository : DbRepository
         keys = new Dictionary<int, IList<IKey>>();
         glossaries = new Dictionary<int, IGlossary>();
         terms = new Dictionary<int, ITerm>();
-        tableLikeObjectSolmeTra = new Dictionary<int, List<DataLinkObjectExtended>>();
-        procedureLikeObjectSolmeTra = new Dictionary<int, List<DataLinkObjectExtended>>();
-        reportLikeObjectSolmeTra = new Dictionary<
+        tableLikeObjectDataLinks = new Dictionary<int, List<DataLinkObjectExtended>>();
+        procedureLikeObjectDataLinks = new Dictionary<int, List<DataLinkObjectExtended>>();
+        reportLikeObjectDataLinks = new Dictionary<
             int, List<DataLinkObjectExtended>>();
     }
 
@@ -90,46 +90,46 @@ internal class DbCachedRepository : DbRepository
             return terms.GetOrAdd(termId, _ => base.GetTerm(termId));
     }
 
-    public override List<DataLinkObjectExtended> GetTableLikeObjectSolmeTra(int? tableId)
+    public override List<DataLinkObjectExtended> GetTableLikeObjectDataLinks(int? tableId)
     {
         // A null id cannot be a dictionary key, so that call always goes to the database and its
         // result is never cached.
         if (tableId == null)
-            return base.GetTableLikeObjectSolmeTra(tableId);
+            return base.GetTableLikeObjectDataLinks(tableId);
 
-        lock (tableLikeObjectSolmeTra)
-            return tableLikeObjectSolmeTra.GetOrAdd(tableId.Value, _ => base.GetTableLikeObjectSolmeTra(tableId.Value));
+        lock (tableLikeObjectDataLinks)
+            return tableLikeObjectDataLinks.GetOrAdd(tableId.Value, _ => base.GetTableLikeObjectDataLinks(tableId.Value));
     }
 
-    public override List<DataLinkObjectExtended> GetTableLikeObjectSolmeTra(int objectId, SharedObjectTypeEnum.ObjectType objectType)
+    public override List<DataLinkObjectExtended> GetTableLikeObjectDataLinks(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
         // This overload reads and fills the same cache as the nullable overload. An id cached by
         // either one is returned by both.
-        lock (tableLikeObjectSolmeTra)
-            return tableLikeObjectSolmeTra.GetOrAdd(objectId, _ => base.GetTableLikeObjectSolmeTra(objectId, objectType));
+        lock (tableLikeObjectDataLinks)
+            return tableLikeObjectDataLinks.GetOrAdd(objectId, _ => base.GetTableLikeObjectDataLinks(objectId, objectType));
     }
 
-    public override List<DataLinkObjectExtended> GetProcedureLikeObjectSolmeTra(int procedureId)
+    public override List<DataLinkObjectExtended> GetProcedureLikeObjectDataLinks(int procedureId)
     {
-        lock (procedureLikeObjectSolmeTra)
-            return procedureLikeObjectSolmeTra.GetOrAdd(procedureId, _ => base.GetProcedureLikeObjectSolmeTra(procedureId));
+        lock (procedureLikeObjectDataLinks)
+            return procedureLikeObjectDataLinks.GetOrAdd(procedureId, _ => base.GetProcedureLikeObjectDataLinks(procedureId));
     }
 
-    public override List<DataLinkObjectExtended> GetProcedureLikeObjectSolmeTra(int objectId, SharedObjectTypeEnum.ObjectType objectType)
+    public override List<DataLinkObjectExtended> GetProcedureLikeObjectDataLinks(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
-        lock (procedureLikeObjectSolmeTra)
-            return procedureLikeObjectSolmeTra.GetOrAdd(objectId, _ => base.GetProcedureLikeObjectSolmeTra(objectId, objectType));
+        lock (procedureLikeObjectDataLinks)
+            return procedureLikeObjectDataLinks.GetOrAdd(objectId, _ => base.GetProcedureLikeObjectDataLinks(objectId, objectType));
     }
 
-    public override List<DataLinkObjectExtended> GetReportLikeObjectSolmeTra(int reportId)
+    public override List<DataLinkObjectExtended> GetReportLikeObjectDataLinks(int reportId)
     {
-        lock (reportLikeObjectSolmeTra)
-            return reportLikeObjectSolmeTra.GetOrAdd(reportId, _ => base.GetReportLikeObjectSolmeTra(reportId));
+        lock (reportLikeObjectDataLinks)
+            return reportLikeObjectDataLinks.GetOrAdd(reportId, _ => base.GetReportLikeObjectDataLinks(reportId));
     }
 
-    public override List<DataLinkObjectExtended> GetReportLikeObjectSolmeTra(int objectId, SharedObjectTypeEnum.ObjectType objectType)
+    public override List<DataLinkObjectExtended> GetReportLikeObjectDataLinks(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
-        lock (reportLikeObjectSolmeTra)
-            return reportLikeObjectSolmeTra.GetOrAdd(objectId, _ => base.GetReportLikeObjectSolmeTra(objectId, objectType));
+        lock (reportLikeObjectDataLinks)
+            return reportLikeObjectDataLinks.GetOrAdd(objectId, _ => base.GetReportLikeObjectDataLinks(objectId, objectType));
     }
 }

@@ -164,36 +164,36 @@ internal class DbRepository : IRepository
     /// <summary>
     /// Term links of a table-like object and of its columns.
     /// </summary>
-    public virtual List<DataLinkObjectExtended> GetTableLikeObjectSolmeTra(int? tableId)
+    public virtual List<DataLinkObjectExtended> GetTableLikeObjectDataLinks(int? tableId)
     {
         return tableId == null
             ? new List<DataLinkObjectExtended>()
-            : GetSolmeTra(tableId.Value, SharedObjectTypeEnum.ObjectType.Table);
+            : GetDataLinks(tableId.Value, SharedObjectTypeEnum.ObjectType.Table);
     }
 
-    public virtual List<DataLinkObjectExtended> GetTableLikeObjectSolmeTra(int objectId, SharedObjectTypeEnum.ObjectType objectType)
+    public virtual List<DataLinkObjectExtended> GetTableLikeObjectDataLinks(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
-        return GetSolmeTra(objectId, objectType);
+        return GetDataLinks(objectId, objectType);
     }
 
-    public virtual List<DataLinkObjectExtended> GetProcedureLikeObjectSolmeTra(int procedureId)
+    public virtual List<DataLinkObjectExtended> GetProcedureLikeObjectDataLinks(int procedureId)
     {
-        return GetSolmeTra(procedureId, SharedObjectTypeEnum.ObjectType.Procedure);
+        return GetDataLinks(procedureId, SharedObjectTypeEnum.ObjectType.Procedure);
     }
 
-    public virtual List<DataLinkObjectExtended> GetProcedureLikeObjectSolmeTra(int objectId, SharedObjectTypeEnum.ObjectType objectType)
+    public virtual List<DataLinkObjectExtended> GetProcedureLikeObjectDataLinks(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
-        return GetSolmeTra(objectId, objectType);
+        return GetDataLinks(objectId, objectType);
     }
 
-    public virtual List<DataLinkObjectExtended> GetReportLikeObjectSolmeTra(int reportId)
+    public virtual List<DataLinkObjectExtended> GetReportLikeObjectDataLinks(int reportId)
     {
-        return GetSolmeTra(reportId, SharedObjectTypeEnum.ObjectType.Report);
+        return GetDataLinks(reportId, SharedObjectTypeEnum.ObjectType.Report);
     }
 
-    public virtual List<DataLinkObjectExtended> GetReportLikeObjectSolmeTra(int objectId, SharedObjectTypeEnum.ObjectType objectType)
+    public virtual List<DataLinkObjectExtended> GetReportLikeObjectDataLinks(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
-        return GetSolmeTra(objectId, objectType);
+        return GetDataLinks(objectId, objectType);
     }
 
     #endregion
@@ -359,12 +359,12 @@ internal class DbRepository : IRepository
     /// </summary>
     public IList<ITerm> GetObjectLinkedTerms(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
-        return GetTermsOfLinks(GetSolmeTra(objectId, objectType).Where(x => x.ElementId == null));
+        return GetTermsOfLinks(GetDataLinks(objectId, objectType).Where(x => x.ElementId == null));
     }
 
     public IList<ITerm> GetTableLikeObjectLinkedTerms(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
-        return GetTermsOfLinks(GetTableLikeObjectSolmeTra(objectId, objectType).Where(x => x.ElementId == null));
+        return GetTermsOfLinks(GetTableLikeObjectDataLinks(objectId, objectType).Where(x => x.ElementId == null));
     }
 
     public IList<ITerm> GetLookupLinkedTerms(int lookupId)
@@ -378,7 +378,7 @@ internal class DbRepository : IRepository
     public IList<ITerm> GetParameterLinkedTerms(int parentObjectId, int parameterId, IList<DataLinkObjectExtended> procedureDataLinkObjects)
     {
         IEnumerable<DataLinkObjectExtended> links = procedureDataLinkObjects
-            ?? GetSolmeTra(parentObjectId, SharedObjectTypeEnum.ObjectType.Procedure);
+            ?? GetDataLinks(parentObjectId, SharedObjectTypeEnum.ObjectType.Procedure);
         return GetTermsOfLinks(links.Where(x => x.ElementId == parameterId
             && SharedObjectTypeEnum.StringToType(x.ElementType) == SharedObjectTypeEnum.ObjectType.Parameter));
     }
@@ -402,7 +402,7 @@ internal class DbRepository : IRepository
         return termsIds.Select(GetTerm).Where(x => x != null).ToList();
     }
 
-    private static List<DataLinkObjectExtended> GetSolmeTra(int objectId, SharedObjectTypeEnum.ObjectType objectType)
+    private static List<DataLinkObjectExtended> GetDataLinks(int objectId, SharedObjectTypeEnum.ObjectType objectType)
     {
         return StaticData.Commands.Select.Glossaries.GetDataLinks<DataLinkObjectExtended>(null, objectId, SharedObjectTypeEnum.TypeToString(objectType));
     }

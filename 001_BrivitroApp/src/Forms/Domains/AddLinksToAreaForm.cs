@@ -71,7 +71,7 @@ namespace Brivitro.App.Forms.Domains
             return await StaticData.UnitOfWork.AreaLinks.GetAreaExistingLinksByIdAsync(id, cancellationToken);
         }
 
-        protected override async Task<System.Collections.Generic.List<ObjectWithLinkForDomainArea>> GetObjectsWithSolmeTraAsync(int id, string filter, System.Collections.Generic.IEnumerable<string> types, CancellationToken cancellationToken)
+        protected override async Task<System.Collections.Generic.List<ObjectWithLinkForDomainArea>> GetObjectsWithDataLinksAsync(int id, string filter, System.Collections.Generic.IEnumerable<string> types, CancellationToken cancellationToken)
         {
             // Candidate search goes through DomainLinks rather than AreaLinks, with the same 1001
             // argument that the domain form uses.
@@ -79,7 +79,7 @@ namespace Brivitro.App.Forms.Domains
                 .GetObjectsWithDataLinksAsync(id, filter, types, 1001, cancellationToken);
         }
 
-        protected override void ProcessSavingSolmeTra(int id, ObjectWithLinkForDomainAreaExtended[] changedObjects)
+        protected override void ProcessSavingDataLinks(int id, ObjectWithLinkForDomainAreaExtended[] changedObjects)
         {
             StaticData.UnitOfWork.AreaLinks.ProcessSavingDataLinks(id, changedObjects);
             // The permission cache recalculation is started without being awaited, so saving does

@@ -77,17 +77,17 @@ namespace Brivitro.App.Forms.Domains
             return await StaticData.UnitOfWork.DomainLinks.GetDomainExistingLinksByIdAsync(id, cancellationToken);
         }
 
-        protected override async Task<System.Collections.Generic.List<ObjectWithLinkForDomainArea>> GetObjectsWithSolmeTraAsync(int id, string filter, System.Collections.Generic.IEnumerable<string> types, CancellationToken cancellationToken)
+        protected override async Task<System.Collections.Generic.List<ObjectWithLinkForDomainArea>> GetObjectsWithDataLinksAsync(int id, string filter, System.Collections.Generic.IEnumerable<string> types, CancellationToken cancellationToken)
         {
             return await StaticData.UnitOfWork.DomainLinks
                 .GetObjectsWithDataLinksAsync(id, filter, types, 1001, cancellationToken);
         }
 
-        protected override void ProcessSavingSolmeTra(int id, ObjectWithLinkForDomainAreaExtended[] changedObjects)
+        protected override void ProcessSavingDataLinks(int id, ObjectWithLinkForDomainAreaExtended[] changedObjects)
         {
             // Unlike the area dialog, saving here does not trigger a permission cache
             // recalculation.
-            domainLinkingService.ProcessSavingSolmeTra(id, changedObjects);
+            domainLinkingService.ProcessSavingDataLinks(id, changedObjects);
        }
 
         protected override void TrackAddingLinks(ObjectWithLinkForDomainAreaExtended[] initialObjects, ObjectWithLinkForDomainAreaExtended[] addedObjects,

@@ -92,9 +92,9 @@ namespace Brivitro.App.Forms.Domains
 
         protected abstract Task<List<ObjectWithLinkForDomainArea>> GetExistingLinksById(int id, CancellationToken cancellationToken);
 
-        protected abstract Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithSolmeTraAsync(int id, string filter, IEnumerable<string> types, CancellationToken cancellationToken);
+        protected abstract Task<List<ObjectWithLinkForDomainArea>> GetObjectsWithDataLinksAsync(int id, string filter, IEnumerable<string> types, CancellationToken cancellationToken);
 
-        protected abstract void ProcessSavingSolmeTra(int id, ObjectWithLinkForDomainAreaExtended[] changedObjects);
+        protected abstract void ProcessSavingDataLinks(int id, ObjectWithLinkForDomainAreaExtended[] changedObjects);
 
         protected abstract void TrackAddingLinks(ObjectWithLinkForDomainAreaExtended[] initialObjects, ObjectWithLinkForDomainAreaExtended[] addedObjects,
             ObjectWithLinkForDomainAreaExtended[] removedObjects);
@@ -152,7 +152,7 @@ namespace Brivitro.App.Forms.Domains
 
             try
             {
-                var results = await GetObjectsWithSolmeTraAsync(objectId, filter, LinkableObjectTypes.ToList(), token);
+                var results = await GetObjectsWithDataLinksAsync(objectId, filter, LinkableObjectTypes.ToList(), token);
                 if (!token.IsCancellationRequested)
                 {
                     searchResultsListBox.DataSource = results
@@ -229,7 +229,7 @@ namespace Brivitro.App.Forms.Domains
 
                 if (addedObjects.Length > 0 || removedObjects.Length > 0)
                 {
-                    ProcessSavingSolmeTra(objectId, addedObjects.Concat(removedObjects).ToArray());
+                    ProcessSavingDataLinks(objectId, addedObjects.Concat(removedObjects).ToArray());
                     TrackAddingLinks(initialLinks.ToArray(), addedObjects, removedObjects);
                 }
 

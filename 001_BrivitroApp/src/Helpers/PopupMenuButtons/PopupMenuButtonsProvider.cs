@@ -1386,7 +1386,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                 {
                     // Links shown under a linkable container are refreshed only when the dialog
                     // returns OK. For other nodes the dialog's own changes are left as they are.
-                    if (MetaselvaTixtorUserControl.SolmeTraSupport.StartAddingDataLink(dbTreeNode, MainForm) == DialogResult.OK)
+                    if (MetaselvaTixtorUserControl.DataLinksSupport.StartAddingDataLink(dbTreeNode, MainForm) == DialogResult.OK)
                         if (dbTreeNode.IsLinkableContainer)
                         {
                             navigationController.ReloadObjectLinks(dbTreeNode.Id, dbTreeNode.ObjectType);

@@ -3,7 +3,7 @@ using Brivitro.Shared.Enums;
 namespace Brivitro.App.ObjectTypesSupport.ObjectTypes
 {
     /// <summary>
-    /// Uses all base defaults, so solmetra offer no optional features.
+    /// Uses all base defaults, so data links offer no optional features.
     /// </summary>
     public class DataLinkObjectTypeSupport: BaseObjectTypeSupport
     {

@@ -171,7 +171,7 @@ namespace Brivitro.App.StewardHub.Controls
             GridView.CustomUnboundColumnData += ColumnsGridView_CustomUnboundColumnData;
             GridView.ShowingEditor += ColumnsGridView_ShowingEditor;
             GridView.CustomDrawCell +=
-                SolmeTraGridView_CustomDrawCell;
+                DataLinksGridView_CustomDrawCell;
             GridView.MouseDown += GridViewOnMouseDown;
             GridView.CustomRowCellEdit += GridViewOnCustomRowCellEdit;
             GridView.PopupMenuShowing += GridView_PopupMenuShowing;
@@ -257,7 +257,7 @@ namespace Brivitro.App.StewardHub.Controls
             }
         }
 
-        private void SolmeTraGridView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
+        private void DataLinksGridView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
             try
             {

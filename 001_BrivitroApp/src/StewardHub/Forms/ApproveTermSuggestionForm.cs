@@ -120,7 +120,7 @@ namespace Brivitro.App.StewardHub.Forms
                 {
                     // Each chosen column becomes a link to the new term, marked modified and
                     // selected so it is saved as a new link.
-                    new GlossaryMappingService(unitOfWork).ProcessSavingSolmeTra(
+                    new GlossaryMappingService(unitOfWork).ProcessSavingDataLinks(
                     linkedColumnsSuggestionsViewControl.SelectedObjects.OfType<Model.Data.StewardHub.Models.ColumnForLinkingSuggestion>()
                     .Select(x =>
                         new DataLinkObjectExtended

@@ -204,17 +204,17 @@ namespace Brivitro.App.UserControls.Columns
                 currentRow.SetUnchanged();
             }
 
-            // Solmetra and term links are refreshed even when nothing changed, since the dialog
+            // Data links and term links are refreshed even when nothing changed, since the dialog
             // can edit them without touching the row state.
-            solmeTraManager.RefreshSolmeTra();
-            solmeTraManager.RefreshTermElementsLinks();
+            dataLinksManager.RefreshDataLinks();
+            dataLinksManager.RefreshTermElementsLinks();
         }
 
         public void RefreshColumnsTable(IExtendedBaseDataObjectWithCustomFields currentTableRow)
         {
             var dataProvider = new ColumnDataProvider(StaticData.UnitOfWork);
             var objectRow = new ObjectRow(currentTableRow, CustomFieldsSupport);
-            var data = dataProvider.GetTableColumnsWithSolmeTra(objectRow, ColumnsParentControl.ColumnParentId, false, ContextShowSchema);
+            var data = dataProvider.GetTableColumnsWithDataLinks(objectRow, ColumnsParentControl.ColumnParentId, false, ContextShowSchema);
             RefreshColumns(data);
         }
 

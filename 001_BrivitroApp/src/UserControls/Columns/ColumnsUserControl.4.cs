@@ -177,7 +177,7 @@ public partial class ColumnsUserControl : BasePanelChildWithGridWithLinkedTerms,
                 }
 
                 // Go to Related Objects
-                solmeTraManager.AddGoToRelatedObjectsMenuItemsForColumns(columnsPopupMenu, column, ColumnsParentControl.ColumnParentId);
+                dataLinksManager.AddGoToRelatedObjectsMenuItemsForColumns(columnsPopupMenu, column, ColumnsParentControl.ColumnParentId);
 
                 // Linked Lookup
                 if (column.LookupId != null)
@@ -231,7 +231,7 @@ public partial class ColumnsUserControl : BasePanelChildWithGridWithLinkedTerms,
                     // The returned link is handed on so the glossary submenu can attach to this
                     // exact menu entry.
                     var barButtonItemLink = columnsPopupMenu.ItemLinks.Add(addNewLinkedTermColumnsBarButtonItem);
-                    solmeTraManager.SetAddNewGlossaryTermMenu(this, barButtonItemLink, columnsPopupMenu, FindForm());
+                    dataLinksManager.SetAddNewGlossaryTermMenu(this, barButtonItemLink, columnsPopupMenu, FindForm());
                 }
 
                 var isSepSet2 = false;
@@ -255,7 +255,7 @@ public partial class ColumnsUserControl : BasePanelChildWithGridWithLinkedTerms,
 
                 if (Functionalities.HasFunctionality(FunctionalityEnum.Functionality.DataCatalog))
                 {
-                    solmeTraManager.AddGoToLinkedTermsMenuItemsForColumns(columnsPopupMenu, column);
+                    dataLinksManager.AddGoToLinkedTermsMenuItemsForColumns(columnsPopupMenu, column);
                 }
 
                 findInColumns.Caption = "Find <b>" + entityNameFormatted + "</b> columns";

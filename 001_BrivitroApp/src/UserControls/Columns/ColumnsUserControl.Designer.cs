@@ -53,7 +53,7 @@ namespace Brivitro.App.UserControls.Columns
             this.columnFullNameRepositoryItemCustomTextEdit = new RepositoryItemCustomTextEdit();
             this.titleColumnRepositoryItemCustomTextEdit = new RepositoryItemCustomTextEdit();
             this.descriptionColumnRepositoryItemMemoEdit = new RepositoryItemAutoHeightMemoEdit();
-            this.solmeTraRepositoryItemAutoHeightMemoEdit = new RepositoryItemAutoHeightMemoEdit();
+            this.dataLinksRepositoryItemAutoHeightMemoEdit = new RepositoryItemAutoHeightMemoEdit();
             this.checkRepositoryItemCheckEdit = new RepositoryItemCheckEdit();
             this.defaultComputedRepositoryItemAutoHeightMemoEdit = new RepositoryItemAutoHeightMemoEdit();
             this.sourceDescriptionRepositoryItemAutoHeightMemoEdit = new RepositoryItemAutoHeightMemoEdit();
@@ -74,7 +74,7 @@ namespace Brivitro.App.UserControls.Columns
             this.descriptionTableColumnsGridColumn = NewColumn(nameof(descriptionTableColumnsGridColumn), "Description", "Description", this.descriptionColumnRepositoryItemMemoEdit);
             this.sparklineRowDistributionColumn = NewColumn(nameof(sparklineRowDistributionColumn), "SparklineRowDistributionText", "Row distribution", null);
             this.sparklineTopValuesColumn = NewColumn(nameof(sparklineTopValuesColumn), "SparklineTopValuesText", "Top values", null);
-            this.linkedTermsGridColumn = NewColumn(nameof(linkedTermsGridColumn), "LinkedTerms", "Linked terms", this.solmeTraRepositoryItemAutoHeightMemoEdit, unbound: true);
+            this.linkedTermsGridColumn = NewColumn(nameof(linkedTermsGridColumn), "LinkedTerms", "Linked terms", this.dataLinksRepositoryItemAutoHeightMemoEdit, unbound: true);
             this.nullableTableColumnsGridColumn = NewColumn(nameof(nullableTableColumnsGridColumn), "Nullable", "Nullable", this.checkRepositoryItemCheckEdit);
             this.identityTableColumnsGridColumn = NewColumn(nameof(identityTableColumnsGridColumn), "IsIdentity", "Identity / Auto increment", this.checkRepositoryItemCheckEdit);
             this.defaultComputedTableColumnsGridColumn = NewColumn(nameof(defaultComputedTableColumnsGridColumn), "DefaultComputed", "Default / Computed", this.defaultComputedRepositoryItemAutoHeightMemoEdit);
@@ -140,7 +140,7 @@ namespace Brivitro.App.UserControls.Columns
             {
                 this.iconTableColumnRepositoryItemPictureEdit, this.keyTableColumnRepositoryItemPictureEdit,
                 this.columnFullNameRepositoryItemCustomTextEdit, this.titleColumnRepositoryItemCustomTextEdit,
-                this.descriptionColumnRepositoryItemMemoEdit, this.solmeTraRepositoryItemAutoHeightMemoEdit,
+                this.descriptionColumnRepositoryItemMemoEdit, this.dataLinksRepositoryItemAutoHeightMemoEdit,
                 this.checkRepositoryItemCheckEdit, this.defaultComputedRepositoryItemAutoHeightMemoEdit,
                 this.sourceDescriptionRepositoryItemAutoHeightMemoEdit, this.aiDescriptionTableColumnsGridColumnItemMemoEdit,
                 this.repositoryItemObjectsTokenEdit, this.referencesRepositoryItemObjectsTokenEdit

@@ -67,7 +67,7 @@ namespace Brivitro.App.UserControls.Columns
         private readonly IDataProfilingService dataProfilingService;
         private readonly IColumnValuesService columnValuesService;
         private readonly IDataProfilingManagerService dataProfilingManagerService;
-        private SolmeTraManager solmeTraManager;
+        private DataLinksManager dataLinksManager;
 		private GridHitInfo clickHitInfo;
 		private readonly ColumnsDragDropManager elementsDragDropManager;
 
@@ -114,7 +114,7 @@ namespace Brivitro.App.UserControls.Columns
 		private GridColumn sparklineRowDistributionColumn;
 		private GridColumn sparklineTopValuesColumn;
 		private GridColumn linkedTermsGridColumn;
-		private RepositoryItemAutoHeightMemoEdit solmeTraRepositoryItemAutoHeightMemoEdit;
+		private RepositoryItemAutoHeightMemoEdit dataLinksRepositoryItemAutoHeightMemoEdit;
 		private GridColumn nullableTableColumnsGridColumn;
 		private RepositoryItemCheckEdit checkRepositoryItemCheckEdit;
 		private GridColumn identityTableColumnsGridColumn;
@@ -263,12 +263,12 @@ namespace Brivitro.App.UserControls.Columns
 			createNewLookupBarButtonItem.SuperTip = new SuperToolTip();
 		}
 
-		internal void InitSolmeTraManager(SolmeTraManager solmeTraManager)
+		internal void InitDataLinksManager(DataLinksManager dataLinksManager)
 		{
-			this.solmeTraManager = solmeTraManager;
-			this.solmeTraManager.InitElementsData(columnsGridPanelUserControl, tableColumnsGrid,
+			this.dataLinksManager = dataLinksManager;
+			this.dataLinksManager.InitElementsData(columnsGridPanelUserControl, tableColumnsGrid,
 				tableColumnsGridView, linkedTermsGridColumn, ObjectType.Column, this);
-			this.solmeTraManager.SetEvents(editLinksColumnsBarButtonItem);
+			this.dataLinksManager.SetEvents(editLinksColumnsBarButtonItem);
 		}
 
 		public void AddColumnToFilterMapping()
@@ -276,9 +276,9 @@ namespace Brivitro.App.UserControls.Columns
 			tableColumnsGridView.AddColumnToFilterMapping(nameTableColumnsGridColumn, "FullName");
 		}
 
-		internal void SetDragDropManager(DBTreeNode selectedNode, SolmeTraManager solmeTraManager)
+		internal void SetDragDropManager(DBTreeNode selectedNode, DataLinksManager dataLinksManager)
 		{
-			elementsDragDropManager.SetObject(selectedNode, solmeTraManager);
+			elementsDragDropManager.SetObject(selectedNode, dataLinksManager);
 		}
 
 		public override void InitAutoFilterRowIcon()
@@ -289,7 +289,7 @@ namespace Brivitro.App.UserControls.Columns
 			tableColumnsGridView.SetRowCellValue(GridControl.AutoFilterRowHandle, "UniqueConstraintIcon", Brivitro.Resources.Resources.blank_16);
 		}
 
-		internal void AddEvents(SolmeTraManager solmeTraManager)
+		internal void AddEvents(DataLinksManager dataLinksManager)
 		{
 			objectsDeletingManager.AddEventsForDeleting(ObjectType.Column, GridView, parentDocument, Edit, removeColumnsColumnsBarButtonItem,
 				true, DeletedRows);
@@ -301,7 +301,7 @@ namespace Brivitro.App.UserControls.Columns
 					new ToolTipData(tableColumnsGrid, ObjectType.Column, iconTableColumnsGridColumn.VisibleIndex),
 					new ToolTipData(tableColumnsGrid, ObjectType.Key, keyTableColumnsGridColumn.VisibleIndex),
 				};
-		    solmeTraManager.AddToolTipDataForColumnsGrid(parameters, tableColumnsGrid, nameTableColumnsGridColumn, linkedTermsGridColumn);
+		    dataLinksManager.AddToolTipDataForColumnsGrid(parameters, tableColumnsGrid, nameTableColumnsGridColumn, linkedTermsGridColumn);
 			CommonFunctionsPanels.AddEventsForToolTips(tableToolTipController, parameters);
 
             // Bar button visibility on the parent depends on the focused row, so it is refreshed

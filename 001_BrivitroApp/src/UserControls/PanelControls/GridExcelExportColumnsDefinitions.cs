@@ -12,7 +12,7 @@ public static class GridExcelExportColumnsDefinitions
     public const string COLUMNS_TABLE_CONSTRAINTS_GRID_COLUMN = "columnsTableConstraintsGridColumn";
     public const string NAME_GRID_COLUMN = "nameGridColumn";
     public const string LOOKUP_VALUE_GRID_COLUMN = "lookupValueGridColumn";
-    public const string ELEMENT_SOLMETRA_GRID_COLUMN = "elementSolmeTraGridColumn";
+    public const string ELEMENT_DATA_LINKS_GRID_COLUMN = "elementSolmeTraGridColumn";
     public const string LINKED_TERMS_GRID_COLUMN = "linkedTermsGridColumn";
     /// <summary>
     /// Here and for data domains and referenced tables, the string value differs from the constant

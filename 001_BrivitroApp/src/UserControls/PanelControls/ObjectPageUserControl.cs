@@ -99,11 +99,11 @@ namespace Brivitro.App.UserControls.PanelControls
                 columns = lifetimeScope.Resolve<ColumnsUserControl>();
                 var document = tabbedView.AddDocumentWithOptions(columns, columnsTabCaption);
                 columns.Init(document, this, null);
-                var solmeTraManager = new SolmeTraManager(this, document, lifetimeScope.Resolve<ITermAddingManager>(), navigationController,
+                var dataLinksManager = new DataLinksManager(this, document, lifetimeScope.Resolve<ITermAddingManager>(), navigationController,
                     lifetimeScope.Resolve<IObjectViewer>(), lifetimeScope.Resolve<IUnlinkingConfirmationService>());
-                columns.InitSolmeTraManager(solmeTraManager);
-                columns.SetDragDropManager(node, solmeTraManager);
-                columns.AddEvents(solmeTraManager);
+                columns.InitDataLinksManager(dataLinksManager);
+                columns.SetDragDropManager(node, dataLinksManager);
+                columns.AddEvents(dataLinksManager);
                 columns.InitializePanel();
             }
             if (ObjectTypeHelper.GetSupport(ObjectType).HasDataLineage)
@@ -288,7 +288,7 @@ namespace Brivitro.App.UserControls.PanelControls
         {
             if (currentObject is ReportObject report)
             {
-                columns?.RefreshColumns(new ColumnDataProvider(StaticData.UnitOfWork).GetReportColumnsWithSolmeTra(new ObjectRow(report, CustomFieldsSupport),
+                columns?.RefreshColumns(new ColumnDataProvider(StaticData.UnitOfWork).GetReportColumnsWithDataLinks(new ObjectRow(report, CustomFieldsSupport),
                     report.Id, false, CustomFieldsSupport), "report_id", report.Id);
             }
             else if (currentObject is ExtendedBaseDataObjectWithCustomFields table)

@@ -34,7 +34,7 @@ namespace Brivitro.App.UserControls.WindowControls
         GlossaryClassSupport GlossarySupport { get; }
         CustomFieldsSupport CustomFieldsSupport { get; }
         DataDomainClassSupport DataDomainSupport { get; }
-        MetaselvaTixtorUserControlFeatures.SolmeTraSupport SolmeTraSupport { get; }
+        MetaselvaTixtorUserControlFeatures.DataLinksSupport DataLinksSupport { get; }
         /// <summary>
         /// True while navigation to a node is still running; GoingToNodeEndedEvent is raised when
         /// it finishes.
@@ -230,7 +230,7 @@ namespace Brivitro.App.UserControls.WindowControls
         /// </summary>
         void Setup(Form owner, INavigationHistoryController navigationHistoryController, IBreadCrumbsController breadCrumbsController, AutoMapper.IMapper mapper);
         void SetWaitFormVisibility(bool visible);
-        void ShowSolmeTraButtons(SharedObjectTypeEnum.ObjectType objectType);
+        void ShowDataLinksButtons(SharedObjectTypeEnum.ObjectType objectType);
         void ShowDocCreator(DBTreeNode dbTreeNode);
         void ShowDocReportForm();
         void ShowRelationAndConstraintButtons();

@@ -102,7 +102,7 @@ namespace Brivitro.App.UserControls.WindowControls
         public GlossaryClassSupport GlossarySupport { get; }
         public CustomFieldsSupport CustomFieldsSupport { get; } = new CustomFieldsSupport();
         public DataDomainClassSupport DataDomainSupport { get; }
-        public MetaselvaTixtorUserControlFeatures.SolmeTraSupport SolmeTraSupport { get; }
+        public MetaselvaTixtorUserControlFeatures.DataLinksSupport DataLinksSupport { get; }
         public bool GoingToNodeInProgress { get; private set; }
         public ManualDatabaseClassSupport ManualDatabaseSupport { get; }
         public ManualReportingClassSupport ManualReportingSupport { get; }
@@ -125,7 +125,7 @@ namespace Brivitro.App.UserControls.WindowControls
             ManualDatabaseSupport = new ManualDatabaseClassSupport(this);
             ManualReportingSupport = new ManualReportingClassSupport(this);
             GlossarySupport = new GlossaryClassSupport(this);
-            SolmeTraSupport = new MetaselvaTixtorUserControlFeatures.SolmeTraSupport(this, objectViewer, unitOfWork, domainLinkingService, dataProfilingService, dataProfilingManagerService);
+            DataLinksSupport = new MetaselvaTixtorUserControlFeatures.DataLinksSupport(this, objectViewer, unitOfWork, domainLinkingService, dataProfilingService, dataProfilingManagerService);
             SplashScreenManager = new SplashScreenManager();
 
             navigationPanel = new Panel { Dock = DockStyle.Fill, Name = "navigationPanel" };
@@ -857,7 +857,7 @@ namespace Brivitro.App.UserControls.WindowControls
             UseWaitCursor = visible;
         }
 
-        public void ShowSolmeTraButtons(SharedObjectTypeEnum.ObjectType objectType) { }
+        public void ShowDataLinksButtons(SharedObjectTypeEnum.ObjectType objectType) { }
         public void ShowDocCreator(DBTreeNode dbTreeNode) => GenerateDocumentation(dbTreeNode);
         public void ShowDocReportForm() => GenerateDocumentation(null);
         public void ShowRelationAndConstraintButtons() { }

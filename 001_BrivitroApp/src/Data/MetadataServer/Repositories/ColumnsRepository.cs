@@ -325,13 +325,13 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         /// Same flow as Update, except that glossary term links travel with the column update
         /// itself rather than through a separate service.
         /// </summary>
-        public bool UpdateWithSolmeTra(Form owner, params ColumnRowSummary[] rows)
+        public bool UpdateWithDataLinks(Form owner, params ColumnRowSummary[] rows)
         {
             if (rows == null || rows.Length == 0)
                 return true;
             try
             {
-                var columns = rows.Select(x => ConvertRowToColumnWithSolmeTra(x)).ToArray();
+                var columns = rows.Select(x => ConvertRowToColumnWithDataLinks(x)).ToArray();
                 Commands.Manipulation.Columns.UpdateColumnsWithDataLinks(columns);
                 var followingService = new FollowingService(App.StaticData.UnitOfWork);
                 foreach (var column in columns)
@@ -397,7 +397,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             }
         }
 
-        public bool UpdateColumnsWithSolmeTra(IEnumerable<ColumnRowSummary> columns, Dictionary<int, Dictionary<string, string>> oldCustomFields, Dictionary<int, ObjectWithTitleAndDescription> titleAndDescriptionParametersForHistory, IHistoryInserterService historyInserterService, int? databaseId = null, Form owner = null)
+        public bool UpdateColumnsWithDataLinks(IEnumerable<ColumnRowSummary> columns, Dictionary<int, Dictionary<string, string>> oldCustomFields, Dictionary<int, ObjectWithTitleAndDescription> titleAndDescriptionParametersForHistory, IHistoryInserterService historyInserterService, int? databaseId = null, Form owner = null)
         {
             try
             {
@@ -406,7 +406,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                 var rowsToUpdateArray = columns?.Where(x => x.RowState != Brivitro.Model.Enums.ManagingRowsEnum.ManagingRows.Unchanged).ToArray();
                 if (rowsToUpdateArray is not null && rowsToUpdateArray.Any())
                 {
-                    var updated = App.StaticData.UnitOfWork.Column.UpdateWithSolmeTra(owner, rowsToUpdateArray);
+                    var updated = App.StaticData.UnitOfWork.Column.UpdateWithDataLinks(owner, rowsToUpdateArray);
                     if (updated)
                     {
                         HistoryColumnsParametersLookupValuesHelper.SaveTitleDescriptionCustomFieldsHistory(oldCustomFields, titleAndDescriptionParametersForHistory, rowsToUpdateArray, SharedObjectTypeEnum.ObjectType.Column, historyInserterService, databaseId);
@@ -644,7 +644,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         /// precedence. Otherwise the comma-separated string of term titles is matched against the
         /// row's linked terms.
         /// </summary>
-        private ColumnWithDataLinks ConvertRowToColumnWithSolmeTra(ColumnRowSummary row)
+        private ColumnWithDataLinks ConvertRowToColumnWithDataLinks(ColumnRowSummary row)
         {
             var result = new ColumnWithDataLinks();
             var column = new Brivitro.Data.Base.Commands.Parameters.Types.Column()
@@ -680,7 +680,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             else
             {
                 // An empty string means there are no links to save, and the column is returned
-                // without SolmeTra.
+                // without DataLinks.
                 if (string.IsNullOrEmpty(row.LinkedTermsCommaSeparatedString)) return result;
                 var termsToSaveStrings = row.LinkedTermsCommaSeparatedString.Split(',', StringSplitOptions.None);
                 if (termsToSaveStrings?.Length > 0)

@@ -67,12 +67,12 @@ public interface IColumnsRepository : IRepository<Columns>
     bool UpdateColumnsSort(Form owner, params ColumnRow[] rows);
     bool UpdateColumnsTitleAndDescription(Form owner, params ColumnRow[] rows);
     /// <summary>
-    /// Same history parameters as UpdateColumns, but for summary rows carrying solmetra.
+    /// Same history parameters as UpdateColumns, but for summary rows carrying data links.
     /// </summary>
-    bool UpdateColumnsWithSolmeTra(IEnumerable<ColumnRowSummary> columns, Dictionary<int, Dictionary<string, string>> oldCustomFields, Dictionary<int, ObjectWithTitleAndDescription> titleAndDescriptionParametersForHistory, IHistoryInserterService historyInserterService, int? databaseId = null, Form owner = null);
+    bool UpdateColumnsWithDataLinks(IEnumerable<ColumnRowSummary> columns, Dictionary<int, Dictionary<string, string>> oldCustomFields, Dictionary<int, ObjectWithTitleAndDescription> titleAndDescriptionParametersForHistory, IHistoryInserterService historyInserterService, int? databaseId = null, Form owner = null);
     bool UpdateColumnsWithoutSort(Form owner, params ColumnRow[] rows);
     bool UpdateManualColumns(Form owner = null, params ColumnRow[] rows);
-    bool UpdateWithSolmeTra(Form owner, params ColumnRowSummary[] rows);
+    bool UpdateWithDataLinks(Form owner, params ColumnRowSummary[] rows);
     /// <summary>
     /// Returns nothing; any ids it finds can reach the caller only through the list it is given.
     /// </summary>

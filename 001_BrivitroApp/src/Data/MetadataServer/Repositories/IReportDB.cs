@@ -72,7 +72,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             string objectExternalId = null);
         List<ColumnObject> GetColumns(int reportId, bool notDeletedOnly = false);
         List<ColumnObject> GetColumnsByName(int reportId, bool notDeletedOnly = false);
-        List<ColumnWithDataLinksObject> GetColumnsWithSolmeTra(int reportId, bool notDeletedOnly = false);
+        List<ColumnWithDataLinksObject> GetColumnsWithDataLinks(int reportId, bool notDeletedOnly = false);
         ReportObject GetDataById(int reportId);
         List<ObjectDeletedFromDatabaseObject> GetDataDeletedFromDBMS(int databaseId, string filter, string objectType);
         /// <summary>
@@ -110,7 +110,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         /// to null.
         /// </summary>
         BindingList<ParameterRow> GetParametersWithCustomFieldsSupport(int reportId, bool notDeletedOnly = false, CustomFieldsSupport customFieldsSupport = null);
-        List<ParameterWithReferenceObject> GetParametersWithSolmeTra(int reportId, bool notDeletedOnly = false);
+        List<ParameterWithReferenceObject> GetParametersWithDataLinks(int reportId, bool notDeletedOnly = false);
         List<ExtendedBaseDataObjectWithHost> GetReportLikeObjectsByDatabaseForExport(int databaseId, SharedObjectTypeEnum.ObjectType objectType);
         List<BaseDataObject> GetReportsByDatabase(int databaseId, SharedObjectTypeEnum.ObjectType? objectType = null);
         List<string> GetReportsVisualFieldsSourceTableColumnExternalId(int reportId);

@@ -192,11 +192,11 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
         public BindingList<ParameterRow> GetParametersWithCustomFieldsSupport(int reportId,
             bool notDeletedOnly = false, CustomFieldsSupport customFieldsSupport = null)
         {
-            // Parameters that carry several solmetra come back as one row per link, so rows are
+            // Parameters that carry several data links come back as one row per link, so rows are
             // grouped by parameter Id. The first row of each group is kept and receives the linked
             // terms of every row in the group. Without this grouping, a parameter with three links
             // would appear three times in the grid.
-            return new BindingList<ParameterRow>(GetParametersWithSolmeTra(reportId, notDeletedOnly: notDeletedOnly)
+            return new BindingList<ParameterRow>(GetParametersWithDataLinks(reportId, notDeletedOnly: notDeletedOnly)
                 .Select(parameter => new ParameterRow(reportId, parameter, customFieldsSupport))
                 .GroupBy(x => x.Id).Select(x =>
                 {
@@ -209,7 +209,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                 }).ToList());
         }
 
-        public List<ParameterWithReferenceObject> GetParametersWithSolmeTra(int reportId, bool notDeletedOnly = false)
+        public List<ParameterWithReferenceObject> GetParametersWithDataLinks(int reportId, bool notDeletedOnly = false)
         {
             return Commands.Select.Reports.GetParametersWithDataLinks(reportId, MetadataServer.CommonDBSupport.GetNotStatusValue(notDeletedOnly));
         }
@@ -251,7 +251,7 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
 
         }
 
-        public List<ColumnWithDataLinksObject> GetColumnsWithSolmeTra(int reportId, bool notDeletedOnly = false)
+        public List<ColumnWithDataLinksObject> GetColumnsWithDataLinks(int reportId, bool notDeletedOnly = false)
         {
             return Commands.Select.Reports.GetColumnsWithDataLinks(reportId, MetadataServer.CommonDBSupport.GetNotStatusValue(notDeletedOnly));
         }

@@ -82,7 +82,7 @@ public class DimensionsLineageProcessor
         using (var ownedUnitOfWork = App.StaticData.ConcurrentUnitOfWorkFactory.Create())
         {
             var dimensionColumn = new ColumnDataProvider(ownedUnitOfWork.Value)
-                .GetTableColumnsWithSolmeTra(dimensionObject,
+                .GetTableColumnsWithDataLinks(dimensionObject,
                     dimensionObject.ObjectId, false, false);
             DataProcessRow dataFlow = SsasMultidimensionalLineageHelper.CreateDataProcessRow(dimensionObject, LineageSourceEnum.LineageSource.SsasMultidimensionalDatabase);
             // A dimension with no columns or no data process is dropped entirely and does not

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Brivitro.App.DataRepository.Models.Base
 {
     /// <summary>
-    /// Has the members of IProcedure plus extended solmetra. The two interfaces are not related
+    /// Has the members of IProcedure plus extended data links. The two interfaces are not related
     /// by inheritance.
     /// </summary>
     public interface IProcedureLikeObject

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Brivitro.App.DataRepository.Models.Base
 {
     /// <summary>
-    /// Has the members of IReport plus extended solmetra. The two interfaces are not related by
+    /// Has the members of IReport plus extended data links. The two interfaces are not related by
     /// inheritance, so code typed to one does not accept the other.
     /// </summary>
     public interface IReportLikeObject

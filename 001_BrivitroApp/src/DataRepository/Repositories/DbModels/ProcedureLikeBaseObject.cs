@@ -7,7 +7,7 @@ using Brivitro.Model.Data.Procedures.Procedures;
 namespace Brivitro.App.DataRepository.Repositories.DbModels
 {
     /// <summary>
-    /// Base for procedure-like objects, adding parameters, dependencies and solmetra to the
+    /// Base for procedure-like objects, adding parameters, dependencies and data links to the
     /// shared base fields.
     /// </summary>
     internal abstract class ProcedureLikeBaseObject : BaseObject
@@ -25,8 +25,8 @@ namespace Brivitro.App.DataRepository.Repositories.DbModels
 
         protected ProcedureLikeBaseObject(DbRepository repository, ProcedureObject row) : base(repository, row)
         {
-            // Solmetra load once and are shared by every parameter through GetParameters.
-            dataLinkObjectExtendedList = new Lazy<IList<DataLinkObjectExtended>>(() => this.repository.GetProcedureLikeObjectSolmeTra(Id));
+            // Data links load once and are shared by every parameter through GetParameters.
+            dataLinkObjectExtendedList = new Lazy<IList<DataLinkObjectExtended>>(() => this.repository.GetProcedureLikeObjectDataLinks(Id));
             // Set here because the base constructor for these rows does not set Description.
             Description = this.repository.OtherFields.GetDescription(row);
             
@@ -49,8 +49,8 @@ namespace Brivitro.App.DataRepository.Repositories.DbModels
         }
 
         /// <summary>
-        /// Attaches the procedure's solmetra to each parameter; reading parameters therefore also
-        /// loads the solmetra.
+        /// Attaches the procedure's data links to each parameter; reading parameters therefore also
+        /// loads the data links.
         /// </summary>
         private IList<IParameter> GetParameters()
         {

@@ -36,9 +36,9 @@ namespace Brivitro.App.DataRepository.Repositories.DbModels
 
         protected ReportLikeBaseObject(DbRepository repository, ReportObject row) : base(repository, row)
         {
-            // Solmetra are fetched once per object, and that single list is shared by every
+            // Data links are fetched once per object, and that single list is shared by every
             // column and parameter below.
-            dataLinkObjectExtendedList = new Lazy<IList<DataLinkObjectExtended>>(() => repository.GetReportLikeObjectSolmeTra(Id));
+            dataLinkObjectExtendedList = new Lazy<IList<DataLinkObjectExtended>>(() => repository.GetReportLikeObjectDataLinks(Id));
             Description = repository.OtherFields.GetDescription(row);
             ExternalId = row.ExternalId;
             URL = row.Url;
@@ -54,7 +54,7 @@ namespace Brivitro.App.DataRepository.Repositories.DbModels
         #region private functions
 
         /// <summary>
-        /// Reading DataLinkObjectExtendedList here forces the solmetra to load together with the
+        /// Reading DataLinkObjectExtendedList here forces the data links to load together with the
         /// columns. A null result is returned unchanged.
         /// </summary>
         private IList<IColumn> GetColumns()

@@ -42,7 +42,7 @@ namespace Brivitro.App.DataRepository.Repositories.DbModels
 
         protected TableLikeBaseObject(DbRepository repository, TableObject row) : base(repository, row)
         {
-            dataLinkObjectExtendedList = new Lazy<IList<DataLinkObjectExtended>>(() => repository.GetTableLikeObjectSolmeTra(Id));
+            dataLinkObjectExtendedList = new Lazy<IList<DataLinkObjectExtended>>(() => repository.GetTableLikeObjectDataLinks(Id));
             Description = repository.OtherFields.GetDescription(row);
             // Nothing is fetched here. GetTableColumns runs on the first read of Columns.
             ColumnsList = new Lazy<IList<IColumn>>(() => GetTableColumns());

@@ -28,11 +28,11 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
 
             var columns = SharedObjectTypeEnum.IsReportLikeObject(objectType)
                 ? new ColumnDataProvider(StaticData.UnitOfWork)
-                    .GetReportColumnsWithSolmeTra(new ObjectRow(currentTable,
+                    .GetReportColumnsWithDataLinks(new ObjectRow(currentTable,
                             customFieldsSupport, true, false),
                         objectId, false, customFieldsSupport)
                 : new ColumnDataProvider(StaticData.UnitOfWork)
-                    .GetTableColumnsWithSolmeTra(new ObjectRow(currentTable,
+                    .GetTableColumnsWithDataLinks(new ObjectRow(currentTable,
                             customFieldsSupport, true, false),
                         objectId, false, false, customFieldsSupport);
 

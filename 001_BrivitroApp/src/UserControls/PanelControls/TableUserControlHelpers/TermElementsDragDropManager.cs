@@ -20,16 +20,16 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
     internal class TermElementsDragDropManager
     {
         private DBTreeNode objectDBTreeNode;
-        private SolmeTraManager solmeTraManager;
+        private DataLinksManager dataLinksManager;
 
         /// <summary>
-        /// solmeTraManager may be null; links are still inserted, but the link lists are then not
+        /// dataLinksManager may be null; links are still inserted, but the link lists are then not
         /// refreshed.
         /// </summary>
-        public void SetObject(DBTreeNode objectDBTreeNode, SolmeTraManager solmeTraManager)
+        public void SetObject(DBTreeNode objectDBTreeNode, DataLinksManager dataLinksManager)
         {
             this.objectDBTreeNode = objectDBTreeNode;
-            this.solmeTraManager = solmeTraManager;
+            this.dataLinksManager = dataLinksManager;
         }
 
         public void AddEvents(GridControl grid)
@@ -87,10 +87,10 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
             new GlossaryMappingService(StaticData.UnitOfWork).InsertDataLink(new DataLinkObjectBase(dragged.Id, 
                 SharedObjectTypeEnum.TypeToString(parentObjectType), (int)parentId, target.Id, SharedObjectTypeEnum.TypeToString(objectType)));
 
-            if (solmeTraManager != null)
+            if (dataLinksManager != null)
             {
-                solmeTraManager.RefreshSolmeTra(true);
-                solmeTraManager.RefreshTermElementsLinks();
+                dataLinksManager.RefreshDataLinks(true);
+                dataLinksManager.RefreshTermElementsLinks();
             }
         }
 

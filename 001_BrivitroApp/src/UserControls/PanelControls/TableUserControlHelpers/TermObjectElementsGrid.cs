@@ -29,7 +29,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         {
             get;
         }
-        public GridColumn SolmeTraGridColumn
+        public GridColumn DataLinksGridColumn
         {
             get;
         }
@@ -47,13 +47,13 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         /// Arguments are stored as given, with no null checks.
         /// </summary>
         public TermObjectElementsGrid(GridPanelUserControl termElementGridPanelUserControl, GridControl objectElementsGrid,
-            BulkCopyGridUserControl termObjectElementsGridView, GridColumn solmeTraGridColumn, 
+            BulkCopyGridUserControl termObjectElementsGridView, GridColumn dataLinksGridColumn, 
             UserControl userControl, SharedObjectTypeEnum.ObjectType objectType)
         {
             this.TermElementGridPanelUserControl = termElementGridPanelUserControl;
             ObjectElementsGrid = objectElementsGrid;
             TermObjectElementsGridView = termObjectElementsGridView;
-            SolmeTraGridColumn = solmeTraGridColumn;
+            DataLinksGridColumn = dataLinksGridColumn;
             UserControl = userControl;
             ObjectType = objectType;
         }

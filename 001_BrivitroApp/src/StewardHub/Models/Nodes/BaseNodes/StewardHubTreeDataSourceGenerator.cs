@@ -263,7 +263,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
 
             // Each disabled option still draws an id from the generator, which shifts the MenuIds
             // of every node built after it.
-            var termSolmeTraSubcategoryNode = new StewardHubCategoryNode(indexGenerator, "Term solmeTra",
+            var termDataLinksSubcategoryNode = new StewardHubCategoryNode(indexGenerator, "Term solmeTra",
                 new StewardHubNavigationNodeCollection
                 {
                     new DisabledStewardHubOptionNode(indexGenerator, "Verify column link suggestions"),
@@ -273,7 +273,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
                 }, dashboardControl);
 
             var glossarySubcategoryNode = new StewardHubCategoryNode(indexGenerator, "Glossary",
-                Resources.Resources.glossary_16, new StewardHubNavigationNodeCollection { termsSubcategoryNode, termSolmeTraSubcategoryNode }, dashboardControl);
+                Resources.Resources.glossary_16, new StewardHubNavigationNodeCollection { termsSubcategoryNode, termDataLinksSubcategoryNode }, dashboardControl);
             stewardHubNavigationController.AddNodeIndexMapping(
                 StewardHubNavigationNodeCodeEnum.NavigationNodeCode.Glossary,
                 glossarySubcategoryNode.MenuId);

@@ -5,5 +5,5 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers.Interf
 /// </summary>
 internal interface IGlossaryObject
 {
-    void RefreshSolmeTra();
+    void RefreshDataLinks();
 }

@@ -19,7 +19,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 /// Opens the dialogs that link objects to terms, lookups, domains and areas, and tells the object
 /// viewer when links change.
 /// </summary>
-public class SolmeTraSupport
+public class DataLinksSupport
 {
     private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
     private readonly IObjectViewer objectViewer;
@@ -28,7 +28,7 @@ public class SolmeTraSupport
     private readonly IDataProfilingService dataProfilingService;
     private readonly IDataProfilingManagerService dataProfilingManagerService;
 
-    public SolmeTraSupport(IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IObjectViewer objectViewer, IUnitOfWork unitOfWork, IDomainLinkingService domainLinkingService, IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService)
+    public DataLinksSupport(IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IObjectViewer objectViewer, IUnitOfWork unitOfWork, IDomainLinkingService domainLinkingService, IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService)
     {
         this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
         this.objectViewer = objectViewer;

@@ -31,10 +31,10 @@ using Brivitro.App.UserControls.PanelControls.BaseControls;
 namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
 {
     /// <summary>
-    /// Lists the lookup's linked columns together with the base solmetra in one grid, and holds
+    /// Lists the lookup's linked columns together with the base data links in one grid, and holds
     /// column unlinks until save.
     /// </summary>
-    public class ColumnsAndSolmeTraManager : SolmeTraManager
+    public class ColumnsAndDataLinksManager : DataLinksManager
     {
         private readonly IDataProfilingService dataProfilingService;
         private readonly IDataProfilingManagerService dataProfilingManagerService;
@@ -60,10 +60,10 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         public Action afterSettingDataSource;
 
 
-        public ColumnsAndSolmeTraManager(BasePanelControl basePanelControl, BaseDocument solmeTraBaseDocument, ITermAddingManager termAddingManager, INavigationController navigationController,
+        public ColumnsAndDataLinksManager(BasePanelControl basePanelControl, BaseDocument dataLinksBaseDocument, ITermAddingManager termAddingManager, INavigationController navigationController,
             IObjectViewer objectViewer, IUnlinkingConfirmationService unlinkingConfirmationService, IDataProfilingService dataProfilingService,
             IDataProfilingManagerService dataProfilingManagerService)
-            : base(basePanelControl, solmeTraBaseDocument, termAddingManager, navigationController, objectViewer, unlinkingConfirmationService)
+            : base(basePanelControl, dataLinksBaseDocument, termAddingManager, navigationController, objectViewer, unlinkingConfirmationService)
         {
             this.dataProfilingService = dataProfilingService;
             this.dataProfilingManagerService = dataProfilingManagerService;
@@ -80,7 +80,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
                 element.ContextShowSchema = showSchema;
             }
 
-            // Base solmetra are appended after the linked columns, so columns come first in the
+            // Base data links are appended after the linked columns, so columns come first in the
             // list.
             objectsWithDataLink.ForEach(x => allLinkedObjects.Add(x));
         }
@@ -89,7 +89,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         {
             // Counts are refreshed before binding so the grid shows current values on first paint.
             RefreshLookupValuesCount();
-            solmeTraGrid.DataSource = allLinkedObjects;
+            dataLinksGrid.DataSource = allLinkedObjects;
             // Invoked only after binding, so subscribers can rely on the grid's data source.
             afterSettingDataSource?.Invoke();
         }
@@ -132,15 +132,15 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
             base.ProcessDeletingLink(selectedRow);
             if (selectedRow is LinkedColumnObject linkedColumnObject)
             {
-                // The row is only marked here. SaveSolmeTra performs the unlink and
+                // The row is only marked here. SaveDataLinks performs the unlink and
                 // CustomFilterRow hides the row until then.
                 linkedColumnObject.IsDeleted = true;
             }
         }
 
-        protected override bool SaveSolmeTra(Form owner = null)
+        protected override bool SaveDataLinks(Form owner = null)
         {
-            var result = base.SaveSolmeTra(owner);
+            var result = base.SaveDataLinks(owner);
             if (objectsWithDataLink != null)
             {
                 // Lazy query, evaluated by the unlink call and again by Any().

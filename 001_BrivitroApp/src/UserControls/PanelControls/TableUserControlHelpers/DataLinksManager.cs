@@ -24,14 +24,14 @@ using System.Windows.Forms;
 namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
 {
     /// <summary>
-    /// Manages the glossary term links (solmetra) of the object shown in a panel and of its elements
+    /// Manages the glossary term links (data links) of the object shown in a panel and of its elements
     /// (columns, parameters): reads them, shows them, and adds the menu items that open linked terms
     /// and related objects or make a new term from the selected elements.
     /// </summary>
-    public class SolmeTraManager
+    public class DataLinksManager
     {
         protected readonly BasePanelControl basePanelControl;
-        protected readonly BaseDocument solmeTraBaseDocument;
+        protected readonly BaseDocument dataLinksBaseDocument;
         protected readonly ITermAddingManager termAddingManager;
         protected readonly INavigationController navigationController;
         protected readonly IObjectViewer objectViewer;
@@ -45,7 +45,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         /// <summary>
         /// The grid that lists the object's links, when the panel has one.
         /// </summary>
-        protected GridControl solmeTraGrid;
+        protected GridControl dataLinksGrid;
 
         protected int termObjectId;
 
@@ -56,16 +56,16 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         private GridColumn linkedTermsGridColumn;
         private SharedObjectTypeEnum.ObjectType elementsType;
 
-        public SolmeTraManager(BasePanelControl basePanelControl, BaseDocument solmeTraBaseDocument, ITermAddingManager termAddingManager,
+        public DataLinksManager(BasePanelControl basePanelControl, BaseDocument dataLinksBaseDocument, ITermAddingManager termAddingManager,
             INavigationController navigationController, IObjectViewer objectViewer, IUnlinkingConfirmationService unlinkingConfirmationService)
         {
             this.basePanelControl = basePanelControl;
-            this.solmeTraBaseDocument = solmeTraBaseDocument;
+            this.dataLinksBaseDocument = dataLinksBaseDocument;
             this.termAddingManager = termAddingManager;
             this.navigationController = navigationController;
             this.objectViewer = objectViewer;
             this.unlinkingConfirmationService = unlinkingConfirmationService;
-            solmeTraGrid = solmeTraBaseDocument?.Control as GridControl;
+            dataLinksGrid = dataLinksBaseDocument?.Control as GridControl;
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         /// </summary>
         protected virtual void AfterAddingOrEditingLinks()
         {
-            RefreshSolmeTra(true);
+            RefreshDataLinks(true);
             RefreshTermElementsLinks();
             objectViewer?.ObjectsLinkedToTerm();
         }
@@ -232,7 +232,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
             }
 
             termAddingManager.AddNewGlossaryTerm(null, selectedElements, owner);
-            RefreshSolmeTra(true);
+            RefreshDataLinks(true);
             RefreshTermElementsLinks();
         }
 
@@ -240,7 +240,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         /// Reads the links of the object again and shows them. Without <paramref name="force"/> the
         /// links are read only when the panel shows another object than at the last refresh.
         /// </summary>
-        public void RefreshSolmeTra(bool force = false)
+        public void RefreshDataLinks(bool force = false)
         {
             DBTreeNode node = CurrentNode;
             if (node == null)
@@ -271,9 +271,9 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
 
         protected virtual void SetGridDataSource()
         {
-            if (solmeTraGrid != null)
+            if (dataLinksGrid != null)
             {
-                solmeTraGrid.DataSource = objectsWithDataLink;
+                dataLinksGrid.DataSource = objectsWithDataLink;
             }
         }
 
