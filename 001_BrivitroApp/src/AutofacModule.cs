@@ -106,14 +106,14 @@ namespace Brivitro.App
             // The editor control is per scope, but its provider below is a single instance, so the
             // provider outlives any one scope; if it takes the control as a constructor argument,
             // it is resolved from the root and kept for the life of the container.
-            builder.RegisterType<MetaselvaTixtorUserControl>().AsImplementedInterfaces().InstancePerLifetimeScope();
-            builder.RegisterType<MetaselvaTixtorUserControlProvider>().AsImplementedInterfaces().SingleInstance();
+            builder.RegisterType<MetadataEditorUserControl>().AsImplementedInterfaces().InstancePerLifetimeScope();
+            builder.RegisterType<MetadataEditorUserControlProvider>().AsImplementedInterfaces().SingleInstance();
             // The page of an opened node and the tabs it is built from, new for each node and owned by the page; their term
             // adding and tree menu buttons as the main control's trees have them.
             builder.RegisterTypes(typeof(ObjectPageUserControl), typeof(ColumnsUserControl), typeof(DataLineageUserControl), typeof(AllLookupValuesUserControl),
                 typeof(ApprovedLookupValuesUserControl), typeof(ForReviewLookupValuesUserControl), typeof(RejectedLookupValuesUserControl),
                 typeof(DomainLinkableSummaryUserControl)).AsSelf().InstancePerDependency().ExternallyOwned();
-            builder.Register(c => new TermAddingManager(c.Resolve<IContainerManager>(), c.Resolve<IObjectsAddingManager>(), c.Resolve<IMetaselvaTixtorUserControl>().GlossarySupport,
+            builder.Register(c => new TermAddingManager(c.Resolve<IContainerManager>(), c.Resolve<IObjectsAddingManager>(), c.Resolve<IMetadataEditorUserControl>().GlossarySupport,
                 c.Resolve<INavigationController>(), c.Resolve<IUnitOfWork>(), c.Resolve<IGlossaryMappingService>())).As<ITermAddingManager>().InstancePerLifetimeScope();
             builder.RegisterType<PopupMenuButtonsProvider>().As<IPopupMenuButtonsProvider>()
                 .WithParameter(TypedParameter.From<IExceptionHandler>(new DefaultDesktopHandler())).InstancePerLifetimeScope();

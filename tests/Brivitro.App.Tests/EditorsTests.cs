@@ -66,7 +66,7 @@ namespace Brivitro.App.Tests
         public void DesigningTheOpenedObject_OpensItsDesigner_WhichReadsItFromTheRepository(SharedObjectTypeEnum.ObjectType objectType, string designer)
         {
             using var scope = MainWindowTests.ScopeWithoutSettings();
-            var mainControl = scope.Resolve<IMetaselvaTixtorUserControl>();
+            var mainControl = scope.Resolve<IMetadataEditorUserControl>();
             scope.Resolve<OpenedObjectViewer>().Open(new Node(objectType) { Id = 7, ContainerId = 3, BaseName = "orders" });
 
             mainControl.DesignSelectedObject();
@@ -82,7 +82,7 @@ namespace Brivitro.App.Tests
         {
             using var scope = MainWindowTests.ScopeWithoutSettings();
 
-            scope.Resolve<IMetaselvaTixtorUserControl>().EditCustomFields();
+            scope.Resolve<IMetadataEditorUserControl>().EditCustomFields();
 
             var error = StoredError();
             Assert.Contains(Unreachable, error.Details);
@@ -93,7 +93,7 @@ namespace Brivitro.App.Tests
         public void AddingAGlossary_AddsAContainerInTheRepository()
         {
             using var scope = MainWindowTests.ScopeWithoutSettings();
-            var mainControl = scope.Resolve<IMetaselvaTixtorUserControl>();
+            var mainControl = scope.Resolve<IMetadataEditorUserControl>();
 
             var exception = Assert.ThrowsAny<Exception>(() => mainControl.AddGlossary());
 

@@ -141,7 +141,7 @@ namespace Brivitro.App.Tests
             Assert.Single(controls.OfType<ContainersMenuTreeList>());
             Assert.Single(controls.OfType<ContentMenuTreeList>());
             Assert.Contains(BrivitroDesktop.SearchPanel, controls);
-            Assert.Same(BrivitroDesktop.MainControl, controls.OfType<UserControls.WindowControls.MetaselvaTixtorUserControl>().Single());
+            Assert.Same(BrivitroDesktop.MainControl, controls.OfType<UserControls.WindowControls.MetadataEditorUserControl>().Single());
             Assert.Equal(300, controls.OfType<SplitContainer>().Single(x => x.Name == "splitContainer").SplitterDistance);
             // The navigation is read once the window is shown: the repository is not there.
             Assert.Contains("establishing a connection to SQL Server", StoredErrors());

@@ -32,7 +32,7 @@ namespace Brivitro.App.Tests
                 // Its services read the repository's settings, and its tree starts from the repository's custom fields.
                 var exception = Assert.ThrowsAny<Exception>(() =>
                 {
-                    using var form = new StewardHubForm(Mock.Of<IMetaselvaTixtorUserControl>(), BrivitroDesktopController.Container);
+                    using var form = new StewardHubForm(Mock.Of<IMetadataEditorUserControl>(), BrivitroDesktopController.Container);
                     form.LoadHubAsync(CancellationToken.None).GetAwaiter().GetResult();
                 });
                 Assert.Matches(CommandsFileTests.RepositoryFailure, exception.ToString());

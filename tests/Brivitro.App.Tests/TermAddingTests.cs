@@ -115,7 +115,7 @@ namespace Brivitro.App.Tests
                 var customer = new TermDBTreeNode(new TermForMenuObject { Id = 10, DatabaseId = 4, Title = "Customer", BaseName = "Customer", ObjectType = "TERM", TypeId = 1 },
                     (DocumentationForMenuObject)glossary.ProgressObject) { ParentNode = new FolderDBTreeNode(TermTypes[0]) { ParentNode = glossary } };
                 // The adding manager of the window's scope, which the menu items call.
-                var scope = (ILifetimeScope)typeof(UserControls.WindowControls.MetaselvaTixtorUserControl)
+                var scope = (ILifetimeScope)typeof(UserControls.WindowControls.MetadataEditorUserControl)
                     .GetField("lifetimeScope", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(BrivitroDesktop.MainControl);
                 var adding = scope.Resolve<UserControls.WindowControls.MetaselvaTixtorUserControlFeatures.IObjectsAddingManager>();
 

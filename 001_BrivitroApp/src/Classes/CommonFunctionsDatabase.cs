@@ -80,7 +80,7 @@ namespace Brivitro.App.Classes
         /// navigation shows. Nothing opens when the container's source cannot be profiled (the
         /// profiling service tells the user why) or when no selected row is an object with an id.
         /// </summary>
-        public static void ProfileSelectedTables(GridView gridView, Brivitro.App.UserControls.WindowControls.IMetaselvaTixtorUserControl mainControl,
+        public static void ProfileSelectedTables(GridView gridView, Brivitro.App.UserControls.WindowControls.IMetadataEditorUserControl mainControl,
             Brivitro.App.MenuTree.Controllers.INavigationController navigationController, Brivitro.App.ObjectViewer.IObjectViewer objectViewer,
             Brivitro.App.DataProfiling.Services.IDataProfilingService dataProfilingService)
         {

@@ -15,7 +15,7 @@ namespace Brivitro.App.Forms
     public static class BrivitroDesktop
     {
         public static MainForm MainForm { get; set; } = null;
-        public static MetaselvaTixtorUserControl MainControl { get; set; } = null;
+        public static MetadataEditorUserControl MainControl { get; set; } = null;
         public static SearchPanelControl SearchPanel { get; set; } = null;
         /// <summary>
         /// These pass through to MainControl and give null while it is unassigned, so callers must

@@ -31,7 +31,7 @@ public interface IMainForm : IBaseView
     /// <summary>
     /// Hands the form its services after it is built, so call this before anything that uses them.
     /// </summary>
-    void SetParameters(StartForm startForm, IUrlProtocolService urlProtocolService, IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IMapper mapper);
+    void SetParameters(StartForm startForm, IUrlProtocolService urlProtocolService, IMetadataEditorUserControl metadataEditorUserControl, IMapper mapper);
     void SetRecentDropDownMenu();
     /// <summary>
     /// forceReloadTermTypes is a separate flag from loadTermTypes, for reloading term types already

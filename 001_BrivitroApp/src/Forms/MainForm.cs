@@ -38,7 +38,7 @@ namespace Brivitro.App.Forms
         private readonly IPresenterProvider presenterProvider;
         private StartForm startForm;
         private IUrlProtocolService urlProtocolService;
-        private IMetaselvaTixtorUserControl mainControl;
+        private IMetadataEditorUserControl mainControl;
         private readonly List<string> messages = new List<string>();
 
         public MainForm(INavigationController navigationController, INavigationDataLayerController navigationDataLayerController,
@@ -64,11 +64,11 @@ namespace Brivitro.App.Forms
             return StaticData.License?.IsValid == true && StaticData.License.HasFunctionality(functionality);
         }
 
-        public void SetParameters(StartForm startForm, IUrlProtocolService urlProtocolService, IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IMapper mapper)
+        public void SetParameters(StartForm startForm, IUrlProtocolService urlProtocolService, IMetadataEditorUserControl metadataEditorUserControl, IMapper mapper)
         {
             this.startForm = startForm;
             this.urlProtocolService = urlProtocolService;
-            mainControl = metaselvaTixtorUserControl;
+            mainControl = metadataEditorUserControl;
             if (mainControl is Control control)
             {
                 control.Dock = DockStyle.Fill;

@@ -35,7 +35,7 @@ namespace Brivitro.App.NavigationControl
         /// </summary>
         int UpperNavigationHistoryIndex { get; }
 
-        void Setup(IMetaselvaTixtorUserControl metaselvaTixtorUserControl, INavigationController navigationController);
+        void Setup(IMetadataEditorUserControl metadataEditorUserControl, INavigationController navigationController);
         void ClearUpperNavigationHistory();
         void ClearNavigationHistory();
         /// <summary>

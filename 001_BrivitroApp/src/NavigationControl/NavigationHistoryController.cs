@@ -16,7 +16,7 @@ namespace Brivitro.App.NavigationControl
     {
         private readonly List<NavigationHistoryEntry> fullHistory = new List<NavigationHistoryEntry>();
         private readonly List<NavigationHistoryEntry> upperHistory = new List<NavigationHistoryEntry>();
-        private IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+        private IMetadataEditorUserControl metadataEditorUserControl;
         private INavigationController navigationController;
 
         public event AfterNavigationHistoryChanged NavigationHistoryChanged;
@@ -37,9 +37,9 @@ namespace Brivitro.App.NavigationControl
         public List<NavigationHistoryEntry> FullNavigationHistoryEntries => fullHistory;
         public int UpperNavigationHistoryIndex { get; private set; }
 
-        public void Setup(IMetaselvaTixtorUserControl metaselvaTixtorUserControl, INavigationController navigationController)
+        public void Setup(IMetadataEditorUserControl metadataEditorUserControl, INavigationController navigationController)
         {
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
             this.navigationController = navigationController;
         }
 
@@ -107,7 +107,7 @@ namespace Brivitro.App.NavigationControl
         {
             // Marks navigation as running so AddToHistory ignores the visit it triggers.
             NavigationInProgress = true;
-            bool isDrawingSuspended = metaselvaTixtorUserControl.SuspendDrawing();
+            bool isDrawingSuspended = metadataEditorUserControl.SuspendDrawing();
 
             var entryToOpen = upperHistory[indexToOpen];
             var result = navigationController.OpenNodeByNodeData(entryToOpen.NodeData);
@@ -127,7 +127,7 @@ namespace Brivitro.App.NavigationControl
             // intact.
             if (isDrawingSuspended)
             {
-                metaselvaTixtorUserControl.ResumeDrawing();
+                metadataEditorUserControl.ResumeDrawing();
             }
             NavigationInProgress = false;
             return result;

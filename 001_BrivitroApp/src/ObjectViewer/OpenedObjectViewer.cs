@@ -13,7 +13,7 @@ namespace Brivitro.App.ObjectViewer
         public DBTreeNode CurrentlyOpenedDBTreeNode { get; private set; }
         public TreeListNode CurrentlyOpenedTreeListNode { get; private set; }
         /// <summary>
-        /// Follows the ERD group the open panel shows (MetaselvaTixtorUserControl.SetERDGroupVisibility).
+        /// Follows the ERD group the open panel shows (MetadataEditorUserControl.SetERDGroupVisibility).
         /// </summary>
         public bool IsERDVisible { get; set; }
 

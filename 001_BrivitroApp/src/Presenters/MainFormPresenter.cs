@@ -11,15 +11,15 @@ namespace Brivitro.App.Presenters
     /// </summary>
     public class MainFormPresenter : BasePresenter<IMainForm>, IMainFormPresenter
     {
-        private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
-        private readonly IMetaselvaTixtorUserControlProvider metaselvaTixtorUserControlProvider;
+        private readonly IMetadataEditorUserControl metadataEditorUserControl;
+        private readonly IMetadataEditorUserControlProvider metadataEditorUserControlProvider;
         private readonly IMapper mapper;
 
-        public MainFormPresenter(IMainForm view, IMetaselvaTixtorUserControl metaselvaTixtorUserControl,
-            IMetaselvaTixtorUserControlProvider metaselvaTixtorUserControlProvider, IMapper mapper)
+        public MainFormPresenter(IMainForm view, IMetadataEditorUserControl metadataEditorUserControl,
+            IMetadataEditorUserControlProvider metadataEditorUserControlProvider, IMapper mapper)
         {
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
-            this.metaselvaTixtorUserControlProvider = metaselvaTixtorUserControlProvider;
+            this.metadataEditorUserControl = metadataEditorUserControl;
+            this.metadataEditorUserControlProvider = metadataEditorUserControlProvider;
             this.mapper = mapper;
             BindView(view);
         }
@@ -35,38 +35,38 @@ namespace Brivitro.App.Presenters
 
         public void SetFormParameters(StartForm startForm, IUrlProtocolService urlProtocolService)
         {
-            metaselvaTixtorUserControlProvider.MainControl = metaselvaTixtorUserControl;
-            View.SetParameters(startForm, urlProtocolService, metaselvaTixtorUserControl, mapper);
+            metadataEditorUserControlProvider.MainControl = metadataEditorUserControl;
+            View.SetParameters(startForm, urlProtocolService, metadataEditorUserControl, mapper);
         }
 
         public void AddManualGlossary()
         {
-            metaselvaTixtorUserControl.AddGlossary();
+            metadataEditorUserControl.AddGlossary();
         }
 
         public void AddBusinessDomain()
         {
-            metaselvaTixtorUserControl.AddBusinessDomain();
+            metadataEditorUserControl.AddBusinessDomain();
         }
 
         public void AddManualReporting()
         {
-            metaselvaTixtorUserControl.AddManualReporting();
+            metadataEditorUserControl.AddManualReporting();
         }
 
         public void AddManualDatabase()
         {
-            metaselvaTixtorUserControl.AddManualDatabase();
+            metadataEditorUserControl.AddManualDatabase();
         }
 
         public void AddDataDomain()
         {
-            metaselvaTixtorUserControl.AddDataDomain();
+            metadataEditorUserControl.AddDataDomain();
         }
 
         public void OpenFromUrlProtocol()
         {
-            metaselvaTixtorUserControl.OpenNodeFromUrlProtocol();
+            metadataEditorUserControl.OpenNodeFromUrlProtocol();
         }
 
         public override void Dispose()

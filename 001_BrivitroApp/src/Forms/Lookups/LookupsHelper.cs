@@ -284,7 +284,7 @@ namespace Brivitro.App.Forms.Lookups
                 e.Info.SuperTip.Setup(ssI);
             }
         }
-        public static void ShowPreviewLookupValuesForm(int lookupId, int? lookupDatabaseId, string lookupName, IMetaselvaTixtorUserControl metaselvaTixtorUserControl)
+        public static void ShowPreviewLookupValuesForm(int lookupId, int? lookupDatabaseId, string lookupName, IMetadataEditorUserControl metadataEditorUserControl)
         {
             try
             {
@@ -297,23 +297,23 @@ namespace Brivitro.App.Forms.Lookups
                 // retargets it.
                 if (IsPreviewLookupValuesFormShown)
                 {
-                    PreviewLookupValuesForm?.SetParameters(lookupId, lookupDatabaseId.Value, lookupName, metaselvaTixtorUserControl);
+                    PreviewLookupValuesForm?.SetParameters(lookupId, lookupDatabaseId.Value, lookupName, metadataEditorUserControl);
                     PreviewLookupValuesForm?.Focus();
                     return;
                 }
                 PreviewLookupValuesForm form = new PreviewLookupValuesForm();
                 form.Init();
-                form.SetParameters(lookupId, lookupDatabaseId.Value, lookupName, metaselvaTixtorUserControl);
+                form.SetParameters(lookupId, lookupDatabaseId.Value, lookupName, metadataEditorUserControl);
                 form.Show();
             }
             catch (Exception ex)
             {
-                GeneralExceptionHandling.Handle(ex, metaselvaTixtorUserControl?.FindForm());
+                GeneralExceptionHandling.Handle(ex, metadataEditorUserControl?.FindForm());
                 // After a failure a half-initialised preview is closed.
                 PreviewLookupValuesForm?.Close();
             }
         }
-        public static bool ShowImportLookupValuesForm(int lookupId, string lookupName, IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService, int? focusedColumnId = null)
+        public static bool ShowImportLookupValuesForm(int lookupId, string lookupName, IMetadataEditorUserControl metadataEditorUserControl, IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService, int? focusedColumnId = null)
         {
             try
             {
@@ -329,7 +329,7 @@ namespace Brivitro.App.Forms.Lookups
             }
             catch (Exception ex)
             {
-                GeneralExceptionHandling.Handle(ex, metaselvaTixtorUserControl?.FindForm());
+                GeneralExceptionHandling.Handle(ex, metadataEditorUserControl?.FindForm());
             }
 
             return false;

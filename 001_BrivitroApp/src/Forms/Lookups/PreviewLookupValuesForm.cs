@@ -54,14 +54,14 @@ namespace Brivitro.App.Forms.Lookups
             Controls.Add(lookupLabelControl);
         }
 
-        public void SetParameters(int lookupId, int lookupDatabaseId, string lookupName, IMetaselvaTixtorUserControl metaselvaTixtorUserControl)
+        public void SetParameters(int lookupId, int lookupDatabaseId, string lookupName, IMetadataEditorUserControl metadataEditorUserControl)
         {
             LookupId = lookupId;
             LookupDatabaseId = lookupDatabaseId;
             Text = "Values of the '" + lookupName + "' Lookup";
             lookupLabelControl.Text = "Approved values of the '" + lookupName + "' Lookup:";
 
-            var owner = metaselvaTixtorUserControl?.FindForm();
+            var owner = metadataEditorUserControl?.FindForm();
             if (owner != null && Owner == null && !Visible)
             {
                 Owner = owner;

@@ -69,7 +69,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
         /// <summary>
         /// Gets the main control for metadata editing within Brivitro.
         /// </summary>
-        IMetaselvaTixtorUserControl MetaselvaTixtorUserControl => BrivitroDesktop.MainControl;
+        IMetadataEditorUserControl MetadataEditorUserControl => BrivitroDesktop.MainControl;
         /// <summary>
         /// Gets the main form of the Brivitro application.
         /// </summary>
@@ -174,7 +174,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.AddManualDatabase();
+                    MetadataEditorUserControl.AddManualDatabase();
                 }
                 catch (Exception ex)
                 {
@@ -195,7 +195,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.AddManualReporting();
+                    MetadataEditorUserControl.AddManualReporting();
                 }
                 catch (Exception ex)
                 {
@@ -216,7 +216,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.AddDatabase();
+                    MetadataEditorUserControl.AddDatabase();
                 }
                 catch (Exception ex)
                 {
@@ -435,7 +435,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.ProfileMultipleTables(dbTreeNode);
+                    MetadataEditorUserControl.ProfileMultipleTables(dbTreeNode);
                 }
                 catch (Exception ex)
                 {
@@ -484,7 +484,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                         return;
                     }
 
-                    CommonFunctionsDatabase.ProfileSelectedTables(gridView, MetaselvaTixtorUserControl, navigationController, objectViewer, dataProfilingService);
+                    CommonFunctionsDatabase.ProfileSelectedTables(gridView, MetadataEditorUserControl, navigationController, objectViewer, dataProfilingService);
                 }
                 catch (Exception ex)
                 {
@@ -522,7 +522,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.SynchronizeSchema(dbTreeNode, manualDatabaseImportChanges);
+                    MetadataEditorUserControl.SynchronizeSchema(dbTreeNode, manualDatabaseImportChanges);
                 }
                 catch (Exception ex)
                 {
@@ -561,7 +561,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                 {
                     // Passing true with the node opens the add-connection flow prefilled from the
                     // existing connection.
-                    MetaselvaTixtorUserControl.AddDatabase(true, dbTreeNode);
+                    MetadataEditorUserControl.AddDatabase(true, dbTreeNode);
                 }
                 catch (Exception ex)
                 {
@@ -590,7 +590,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.GenerateDocumentation(dbTreeNode);
+                    MetadataEditorUserControl.GenerateDocumentation(dbTreeNode);
                 }
                 catch (Exception ex)
                 {
@@ -617,7 +617,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.CopyDescriptions(dBTreeNode);
+                    MetadataEditorUserControl.CopyDescriptions(dBTreeNode);
                 }
                 catch (Exception ex)
                 {
@@ -779,7 +779,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.AddGlossary();
+                    MetadataEditorUserControl.AddGlossary();
                 }
                 catch (Exception ex)
                 {
@@ -872,7 +872,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.AddArea(dbTreeNode);
+                    MetadataEditorUserControl.AddArea(dbTreeNode);
                 }
                 catch (Exception ex)
                 {
@@ -917,10 +917,10 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                     switch (databaseClass)
                     {
                         case DatabaseClass.DataDomain:
-                            MetaselvaTixtorUserControl.AddDataDomain();
+                            MetadataEditorUserControl.AddDataDomain();
                             break;
                         case DatabaseClass.BusinessDomain:
-                            MetaselvaTixtorUserControl.AddBusinessDomain();
+                            MetadataEditorUserControl.AddBusinessDomain();
                             break;
                     }
                 }
@@ -1278,7 +1278,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                 {
                     // Pending edits must be saved or discarded before editors close and the tree
                     // reloads. If the user cancels, nothing is unlinked.
-                    if (!MetaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+                    if (!MetadataEditorUserControl.ContinueAfterPossibleChanges())
                         return;
                     navigationController.CloseEditors();
                     // The tree reloads and caches recalculate only when DeleteLink reports that
@@ -1287,10 +1287,10 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                     {
                         // Drawing is suspended before the full reload so the tree does not repaint
                         // for each node it rebuilds.
-                        layoutResumeSuspended = MetaselvaTixtorUserControl.SuspendDrawing();
+                        layoutResumeSuspended = MetadataEditorUserControl.SuspendDrawing();
                         navigationController.ReloadDataFromDataLayer(true);
 
-                        MetaselvaTixtorUserControl.RefreshProgressIfShown();
+                        MetadataEditorUserControl.RefreshProgressIfShown();
                         // Both permission caches are recalculated without awaiting the tasks, so
                         // the menu click returns at once while permissions catch up in the
                         // background. Each call gets its own service instance.
@@ -1306,7 +1306,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                 {
                     if (layoutResumeSuspended)
                     {
-                        MetaselvaTixtorUserControl.ResumeDrawing();
+                        MetadataEditorUserControl.ResumeDrawing();
                     }
                 }
             };
@@ -1386,7 +1386,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                 {
                     // Links shown under a linkable container are refreshed only when the dialog
                     // returns OK. For other nodes the dialog's own changes are left as they are.
-                    if (MetaselvaTixtorUserControl.DataLinksSupport.StartAddingDataLink(dbTreeNode, MainForm) == DialogResult.OK)
+                    if (MetadataEditorUserControl.DataLinksSupport.StartAddingDataLink(dbTreeNode, MainForm) == DialogResult.OK)
                         if (dbTreeNode.IsLinkableContainer)
                         {
                             navigationController.ReloadObjectLinks(dbTreeNode.Id, dbTreeNode.ObjectType);
@@ -1589,7 +1589,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                 {
                     try
                     {
-                        MetaselvaTixtorUserControl.EditTable(dbTreeNode);
+                        MetadataEditorUserControl.EditTable(dbTreeNode);
                     }
                     catch (Exception ex)
                     {
@@ -1603,7 +1603,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                 {
                     try
                     {
-                        MetaselvaTixtorUserControl.EditProcedure(dbTreeNode);
+                        MetadataEditorUserControl.EditProcedure(dbTreeNode);
                     }
                     catch (Exception ex)
                     {
@@ -1617,7 +1617,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                 {
                     try
                     {
-                        MetaselvaTixtorUserControl.EditReport(dbTreeNode);
+                        MetadataEditorUserControl.EditReport(dbTreeNode);
                     }
                     catch (Exception ex)
                     {
@@ -1679,7 +1679,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                         // Icon choice: a term type icon when the row has one, a domain image
                         // chosen by class for domains, and no icon otherwise.
                         form.SetParameters(history.Id, field, history.Name, history.Schema, history.ShowSchema, history.ShowSchemaOverride, history.Title, tableName, history.ObjectType, history.Subtype, history.Source, history.TypeIconId.HasValue ? GlossaryClassSupport.GetTermIcon(history.TypeIconId, true) : objectType == SharedObjectTypeEnum.ObjectType.Domain ? DomainsHelper.GetImageByType((history as DomainObjectWithoutDescription)?.Class) : null);
-                        form.ShowDialog(MetaselvaTixtorUserControl.FindForm());
+                        form.ShowDialog(MetadataEditorUserControl.FindForm());
                     }
                 }
                 catch (Exception ex)
@@ -1896,7 +1896,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                         return;
                     }
 
-                    MetaselvaTixtorUserControl.ProfileSingleTable(dbTreeNode);
+                    MetadataEditorUserControl.ProfileSingleTable(dbTreeNode);
                 }
                 catch (Exception ex)
                 {
@@ -1981,7 +1981,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.EditLookupValues(dbTreeNode);
+                    MetadataEditorUserControl.EditLookupValues(dbTreeNode);
                 }
                 catch (Exception ex)
                 {
@@ -2011,7 +2011,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.PreviewLookup(dbTreeNode);
+                    MetadataEditorUserControl.PreviewLookup(dbTreeNode);
                 }
                 catch (Exception ex)
                 {
@@ -2041,7 +2041,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.ImportLookupValues(dbTreeNode);
+                    MetadataEditorUserControl.ImportLookupValues(dbTreeNode);
                 }
                 catch (Exception ex)
                 {
@@ -2228,7 +2228,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
                         return;
                     // Pending edits are resolved first. Cancelling keeps the tree out of edit
                     // mode.
-                    if (!MetaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+                    if (!MetadataEditorUserControl.ContinueAfterPossibleChanges())
                         return;
                     // Renaming mode must be set before the editor opens so the tree treats the
                     // edit as a rename.
@@ -2277,7 +2277,7 @@ namespace Brivitro.App.Helpers.PopupMenuButtons
             {
                 try
                 {
-                    MetaselvaTixtorUserControl.ImportDescription(dbTreeNode);
+                    MetadataEditorUserControl.ImportDescription(dbTreeNode);
                 }
                 catch (Exception ex)
                 {

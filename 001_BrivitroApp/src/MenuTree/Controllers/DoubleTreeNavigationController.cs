@@ -54,7 +54,7 @@ namespace Brivitro.App.MenuTree.Controllers
         public DBTreeNode ContainerNode => contentMenuControl.OpenedContainer;
         public bool IncludeNestedAreas => contentMenuControl.IncludeNestedAreas;
         public ViewType ViewType => contentMenuControl.ViewType;
-        private IMetaselvaTixtorUserControl MetaselvaTixtorUserControl => BrivitroDesktop.MainControl;
+        private IMetadataEditorUserControl MetadataEditorUserControl => BrivitroDesktop.MainControl;
 
         #endregion
 
@@ -147,7 +147,7 @@ namespace Brivitro.App.MenuTree.Controllers
         {
             navigationDataLayerController.ReloadObjectLinks(objectId, objectType);
             contentMenuControl.ReloadDataFromDataLayer();
-            MetaselvaTixtorUserControl.RefreshObjectProgress(showWaitForm: true, objectId, objectType);
+            MetadataEditorUserControl.RefreshObjectProgress(showWaitForm: true, objectId, objectType);
         }
 
         public void ReloadWholeNavigation(
@@ -165,7 +165,7 @@ namespace Brivitro.App.MenuTree.Controllers
             // SuspendDrawing reports whether this call actually suspended drawing. Only that
             // caller resumes it, so a nested reload does not resume drawing that an outer caller
             // still expects to be suspended.
-            bool wasSuspended = MetaselvaTixtorUserControl.SuspendDrawing();
+            bool wasSuspended = MetadataEditorUserControl.SuspendDrawing();
 
             // The prior splash state is captured so the wait form is only shown and hidden by the
             // call that opened it. An outer caller that already shows it keeps it visible.
@@ -191,8 +191,8 @@ namespace Brivitro.App.MenuTree.Controllers
             navigationDataLayerController.ForceLoadingData();
             workflowsDataController.ReloadData();
 
-            MetaselvaTixtorUserControl.CustomFieldsSupport.LoadCustomFields(Licence.GetCustomFieldsLimit());
-            MetaselvaTixtorUserControl.GlossarySupport.LoadTermRelationshipTypes();
+            MetadataEditorUserControl.CustomFieldsSupport.LoadCustomFields(Licence.GetCustomFieldsLimit());
+            MetadataEditorUserControl.GlossarySupport.LoadTermRelationshipTypes();
             BrivitroDesktop.MainForm.SetFunctionality();
             // The containers tree is rebuilt before the backup is restored, because restoring
             // looks nodes up by id and by index path in the new tree.
@@ -226,7 +226,7 @@ namespace Brivitro.App.MenuTree.Controllers
             
             if (wasSuspended)
             {
-                MetaselvaTixtorUserControl.ResumeDrawing();
+                MetadataEditorUserControl.ResumeDrawing();
             }
 
             // This mirrors the show condition above, so the wait form is hidden only if this call
@@ -296,7 +296,7 @@ namespace Brivitro.App.MenuTree.Controllers
         {
             CloseEditors();
 
-            bool wasSuspended = MetaselvaTixtorUserControl.SuspendDrawing();
+            bool wasSuspended = MetadataEditorUserControl.SuspendDrawing();
 
             bool waitFormVisibilityBefore = BrivitroDesktop.SplashScreenManager.IsSplashFormVisible;
 
@@ -330,7 +330,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
             if (wasSuspended)
             {
-                MetaselvaTixtorUserControl.ResumeDrawing();
+                MetadataEditorUserControl.ResumeDrawing();
             }
 
             if (showWaitForm && waitFormVisibilityBefore == false)
@@ -393,7 +393,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
             if (!objectOpened)
             {
-                MetaselvaTixtorUserControl.GoHome();
+                MetadataEditorUserControl.GoHome();
             }
 
             // The containers tree is restored before the content tree, matching the order in which
@@ -439,12 +439,12 @@ namespace Brivitro.App.MenuTree.Controllers
 
         public void ReloadOpenedContainerContent(bool rememberFocusedNode, bool rememberExpandedNode)
         {
-            bool wasSuspended = MetaselvaTixtorUserControl.SuspendDrawing();
+            bool wasSuspended = MetadataEditorUserControl.SuspendDrawing();
             contentMenuControl.ReloadDataFromDataLayer(rememberFocusedNode, rememberExpandedNode);
 
             if (wasSuspended)
             {
-                MetaselvaTixtorUserControl.ResumeDrawing();
+                MetadataEditorUserControl.ResumeDrawing();
             }
         }
 
@@ -476,7 +476,7 @@ namespace Brivitro.App.MenuTree.Controllers
         {
             containersMenuControl.AddAndOpenContainerNode(containerId, containerClass, parentId, parentClass);
             SearchController.RefreshSearchDatabases();
-            MetaselvaTixtorUserControl.RebuildHomePage(false);
+            MetadataEditorUserControl.RebuildHomePage(false);
         }
 
         public void AddAndOpenObjectNode(
@@ -505,7 +505,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
                 // The flag is set only after the null checks, so the finally block never resumes
                 // drawing that this call did not suspend.
-                opened = MetaselvaTixtorUserControl.SuspendDrawing();
+                opened = MetadataEditorUserControl.SuspendDrawing();
                 containersMenuControl.LoadContainerNode(containerId.Value, containerType.Value);
 
                 if (!objectId.HasValue || !objectType.HasValue)
@@ -519,7 +519,7 @@ namespace Brivitro.App.MenuTree.Controllers
             {
                 if (opened)
                 {
-                    MetaselvaTixtorUserControl.ResumeDrawing();
+                    MetadataEditorUserControl.ResumeDrawing();
                 }
             }
         }
@@ -540,7 +540,7 @@ namespace Brivitro.App.MenuTree.Controllers
                     return false;
                 }
 
-                opened = MetaselvaTixtorUserControl.SuspendDrawing();
+                opened = MetadataEditorUserControl.SuspendDrawing();
                 containersMenuControl.LoadContainerNode(containerId.Value, containerClass.Value);
 
                 if (!objectId.HasValue || !objectType.HasValue)
@@ -554,7 +554,7 @@ namespace Brivitro.App.MenuTree.Controllers
             {
                 if (opened)
                 {
-                    MetaselvaTixtorUserControl.ResumeDrawing();
+                    MetadataEditorUserControl.ResumeDrawing();
                 }
             }
         }
@@ -575,7 +575,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
             if (goToExtendedObject.ElementId.HasValue)
             {
-                if (MetaselvaTixtorUserControl.GetVisibleUserControl() is ITabChangable objectControl)
+                if (MetadataEditorUserControl.GetVisibleUserControl() is ITabChangable objectControl)
                 {
                     objectControl.ChangeTab(SharedObjectTypeEnum.StringToType(goToExtendedObject.ElementObjectType));
                 }
@@ -590,7 +590,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
             if (elementId.HasValue)
             {
-                if (MetaselvaTixtorUserControl.GetVisibleUserControl() is ITabChangable objectControl)
+                if (MetadataEditorUserControl.GetVisibleUserControl() is ITabChangable objectControl)
                 {
                     objectControl.ChangeTab(elementType);
                 }
@@ -603,24 +603,24 @@ namespace Brivitro.App.MenuTree.Controllers
         /// </summary>
         public bool OpenContainerNode(int containerId, SharedDatabaseClassEnum.DatabaseClass containerClass, int? parentContainerId = null)
         {
-            bool waitFormVisibility = MetaselvaTixtorUserControl.GetWaitFormVisibility();
+            bool waitFormVisibility = MetadataEditorUserControl.GetWaitFormVisibility();
             if (!waitFormVisibility)
             {
-                MetaselvaTixtorUserControl.SetWaitFormVisibility(true);
+                MetadataEditorUserControl.SetWaitFormVisibility(true);
             }
 
-            var previouslyDrawingSuspended = MetaselvaTixtorUserControl.SuspendDrawing();
+            var previouslyDrawingSuspended = MetadataEditorUserControl.SuspendDrawing();
 
             var openedContainer = containersMenuControl.OpenContainerNode(containerId, containerClass, parentContainerId);
 
             if (previouslyDrawingSuspended)
             {
-                MetaselvaTixtorUserControl.ResumeDrawing();
+                MetadataEditorUserControl.ResumeDrawing();
             }
 
             if (!waitFormVisibility)
             {
-                MetaselvaTixtorUserControl.SetWaitFormVisibility(false);
+                MetadataEditorUserControl.SetWaitFormVisibility(false);
             }
 
             return openedContainer;
@@ -632,7 +632,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
             try
             {
-                previouslyDrawingSuspended = MetaselvaTixtorUserControl.SuspendDrawing();
+                previouslyDrawingSuspended = MetadataEditorUserControl.SuspendDrawing();
 
                 // The linkable container takes precedence over the owning container. With neither,
                 // -1 and the default class are passed to LoadContainerNode.
@@ -647,20 +647,20 @@ namespace Brivitro.App.MenuTree.Controllers
             {
                 if (previouslyDrawingSuspended)
                 {
-                    MetaselvaTixtorUserControl.ResumeDrawing();
+                    MetadataEditorUserControl.ResumeDrawing();
                 }
             }
         }
 
         public bool OpenContainersFolderNode(SharedDatabaseClassEnum.DatabaseClass databaseClass)
         {
-            var previouslyDrawingSuspended = MetaselvaTixtorUserControl.SuspendDrawing();
+            var previouslyDrawingSuspended = MetadataEditorUserControl.SuspendDrawing();
 
             bool isOpenedFolder = containersMenuControl.OpenFolderNode(databaseClass);
 
             if (previouslyDrawingSuspended)
             {
-                MetaselvaTixtorUserControl.ResumeDrawing();
+                MetadataEditorUserControl.ResumeDrawing();
             }
 
             return isOpenedFolder;
@@ -669,7 +669,7 @@ namespace Brivitro.App.MenuTree.Controllers
         public void OpenContentFolderNode(int containerId, SharedDatabaseClassEnum.DatabaseClass containerClass, SharedObjectTypeEnum.ObjectType? objectsContainedInFolder,
             object customInfo, bool expandFolderNodeAfterOpening = false)
         {
-            var previouslyDrawingSuspended = MetaselvaTixtorUserControl.SuspendDrawing();
+            var previouslyDrawingSuspended = MetadataEditorUserControl.SuspendDrawing();
 
             containersMenuControl.LoadContainerNode(containerId, containerClass);
             if (objectsContainedInFolder.HasValue)
@@ -679,7 +679,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
             if (previouslyDrawingSuspended)
             {
-                MetaselvaTixtorUserControl.ResumeDrawing();
+                MetadataEditorUserControl.ResumeDrawing();
             }
         }
         public bool OpenNode(DBTreeNode dbTreeNode)
@@ -986,7 +986,7 @@ namespace Brivitro.App.MenuTree.Controllers
 
         public void FillAndRefreshVisibleControls()
         {
-            BasePanelControl basePanelControl = MetaselvaTixtorUserControl.GetVisibleUserControl();
+            BasePanelControl basePanelControl = MetadataEditorUserControl.GetVisibleUserControl();
             basePanelControl?.FillControlProgressHighlights();
             basePanelControl?.SetRichEditControlBackground();
             basePanelControl?.SetTabsProgressHighlights();
@@ -995,12 +995,12 @@ namespace Brivitro.App.MenuTree.Controllers
                 x?.RefreshData();
             });
 
-            MetaselvaTixtorUserControl.GetVisibleSummaryUserControl()?.RefreshData();
+            MetadataEditorUserControl.GetVisibleSummaryUserControl()?.RefreshData();
         }
 
         public void CleanAndRefreshVisibleControls()
         {
-            BasePanelControl basePanelControl = MetaselvaTixtorUserControl.GetVisibleUserControl();
+            BasePanelControl basePanelControl = MetadataEditorUserControl.GetVisibleUserControl();
             basePanelControl?.ClearTabsHighlights();
             basePanelControl?.ClearControlProgressHighlights();
             basePanelControl?.SetRichEditControlBackground();
@@ -1010,7 +1010,7 @@ namespace Brivitro.App.MenuTree.Controllers
                 x?.RefreshData();
             });
 
-            MetaselvaTixtorUserControl.GetVisibleSummaryUserControl()?.RefreshData();
+            MetadataEditorUserControl.GetVisibleSummaryUserControl()?.RefreshData();
         }
 
         public void SetDockPanelHeader()

@@ -83,7 +83,7 @@ public class MenuTreeList : TreeList
 	public DBTreeNode FocusedDBTreeNode => FocusedNode?.ToDBTreeNode();
 	public virtual DBTreeNode MainNode => throw new MustBeOverriddenException(nameof(MainNode));
 
-	private IMetaselvaTixtorUserControl MetaselvaTixtorUserControl => BrivitroDesktop.MainControl;
+	private IMetadataEditorUserControl MetadataEditorUserControl => BrivitroDesktop.MainControl;
 
 	public ViewType CurrentViewType { get; set; }
 
@@ -652,13 +652,13 @@ public class MenuTreeList : TreeList
 		// The wait form is shown only if it was not already visible, and is hidden again only in
 		// that case. Drawing is resumed only when SuspendDrawing reports that this call suspended
 		// it. This keeps nested callers' state intact.
-		var previousWaitFormVisibility = MetaselvaTixtorUserControl.GetWaitFormVisibility();
+		var previousWaitFormVisibility = MetadataEditorUserControl.GetWaitFormVisibility();
 		if (!previousWaitFormVisibility)
 		{
-			MetaselvaTixtorUserControl.SetWaitFormVisibility(true);
+			MetadataEditorUserControl.SetWaitFormVisibility(true);
 		}
 		//to show wait form
-		var controlNeedsResumeDrawing = MetaselvaTixtorUserControl.SuspendDrawing();
+		var controlNeedsResumeDrawing = MetadataEditorUserControl.SuspendDrawing();
 		try
 		{
 			LoadAndOpenNode(hitInfo.Node);
@@ -667,11 +667,11 @@ public class MenuTreeList : TreeList
 		{
 			if (controlNeedsResumeDrawing)
 			{
-				MetaselvaTixtorUserControl.ResumeDrawing();
+				MetadataEditorUserControl.ResumeDrawing();
 			}
 			if (!previousWaitFormVisibility)
 			{
-				MetaselvaTixtorUserControl.SetWaitFormVisibility(false);
+				MetadataEditorUserControl.SetWaitFormVisibility(false);
 			}
 		}
 		this.Focus();
@@ -682,7 +682,7 @@ public class MenuTreeList : TreeList
 	{
 		// Nodes belonging to another tree are rejected. Loading also stops when the user declines
 		// to continue past pending changes in the editor.
-		if (treeListNode == null || treeListNode.TreeList != this || !MetaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+		if (treeListNode == null || treeListNode.TreeList != this || !MetadataEditorUserControl.ContinueAfterPossibleChanges())
 		{
 
 			return false;
@@ -700,7 +700,7 @@ public class MenuTreeList : TreeList
 
 	public bool LoadNode(TreeListNode treeListNode)
 	{
-		if (!MetaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+		if (!MetadataEditorUserControl.ContinueAfterPossibleChanges())
 		{
 			return false;
 		}
@@ -717,7 +717,7 @@ public class MenuTreeList : TreeList
 	private void ProcessNodeOpening(TreeListNode treeListNode, DBTreeNode treeListNodeAsDBTreeNode)
 	{
 		Brivitro.App.MenuTree.Controllers.SearchController.ClearSearchSelectionIfAnyResults();
-		MetaselvaTixtorUserControl.OpenPageControl(true, treeListNode);
+		MetadataEditorUserControl.OpenPageControl(true, treeListNode);
 		if (treeListNodeAsDBTreeNode != null && treeListNodeAsDBTreeNode.IsContainer && treeListNodeAsDBTreeNode.IsRepresentingSameObject(navigationController.ContainerNode))
 		{
 			breadCrumbsController.SetBreadCrumb(navigationController.ContainerNode);	
@@ -772,7 +772,7 @@ public class MenuTreeList : TreeList
 		try
 		{
 			// A drop is ignored when the user declines to continue past unsaved editor changes.
-			if (MetaselvaTixtorUserControl?.ContinueAfterPossibleChanges() != true)
+			if (MetadataEditorUserControl?.ContinueAfterPossibleChanges() != true)
 			{
 				return;
 			}

@@ -33,7 +33,7 @@ namespace Brivitro.App.StewardHub.Forms
         private readonly CancellationTokenSource cancellationTokenSource = new CancellationTokenSource();
 
         /// <param name="scope">Where the hub's services are resolved from.</param>
-        public StewardHubForm(IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IComponentContext scope)
+        public StewardHubForm(IMetadataEditorUserControl metadataEditorUserControl, IComponentContext scope)
         {
             Text = "Steward Hub";
             Size = new System.Drawing.Size(1100, 700);
@@ -43,7 +43,7 @@ namespace Brivitro.App.StewardHub.Forms
             var unitOfWork = scope.Resolve<IUnitOfWork>();
             stewardHubNavigationController = new StewardHubNavigationController(navigationTreeUserControl);
             customFieldsController = new CustomFieldsController(unitOfWork);
-            treeDataSourceGenerator = new StewardHubTreeDataSourceGenerator(stewardHubNavigationController, unitOfWork, metaselvaTixtorUserControl,
+            treeDataSourceGenerator = new StewardHubTreeDataSourceGenerator(stewardHubNavigationController, unitOfWork, metadataEditorUserControl,
                 scope.Resolve<INavigationController>(), scope.Resolve<INavigationDataLayerController>(), scope.Resolve<IWorkflowsDataController>(),
                 scope.Resolve<IStewardHubService>(), scope.Resolve<IMenuProgressController>(), scope.Resolve<IObjectsAddingManager>(),
                 new SynchronizationController(), new CancellationController(), customFieldsController, scope.Resolve<IConcurrentUnitOfWorkFactory>(),

@@ -47,7 +47,7 @@ public class BaseRibbonControl : RibbonControl
     readonly SemaphoreSlim searchingMutex = new SemaphoreSlim(1, 1);
     INavigationController navigationController;
     INavigationDataLayerController navigationDataLayerController;
-    IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+    IMetadataEditorUserControl metadataEditorUserControl;
     IUrlProtocolService urlProtocolService;
     CancellationTokenSource searchingCancellationTokenSource;
 
@@ -119,11 +119,11 @@ public class BaseRibbonControl : RibbonControl
         }
     }
 
-    public void SetParameters(INavigationController navigationController, INavigationDataLayerController dataLayerController, IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IUrlProtocolService urlProtocolService)
+    public void SetParameters(INavigationController navigationController, INavigationDataLayerController dataLayerController, IMetadataEditorUserControl metadataEditorUserControl, IUrlProtocolService urlProtocolService)
     {
         this.navigationController = navigationController;
         this.navigationDataLayerController = dataLayerController;
-        this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+        this.metadataEditorUserControl = metadataEditorUserControl;
         this.urlProtocolService = urlProtocolService;
     }
 
@@ -227,7 +227,7 @@ public class BaseRibbonControl : RibbonControl
             NoMatchesItem.HyperlinkClick += (_, _) =>
             {
                 SearchMenu?.HidePopup();
-                metaselvaTixtorUserControl.ShowSearchPanel();
+                metadataEditorUserControl.ShowSearchPanel();
             };
         }
         SearchMenu.ItemLinks.Add(NoMatchesItem);

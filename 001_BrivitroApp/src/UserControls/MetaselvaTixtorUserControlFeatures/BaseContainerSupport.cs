@@ -6,7 +6,7 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
 {
     public abstract class BaseContainerSupport<T> where T : class
     {
-        protected WindowControls.IMetaselvaTixtorUserControl metaselvaTixtorUserControl = null;
+        protected WindowControls.IMetadataEditorUserControl metadataEditorUserControl = null;
 
         public abstract SharedDatabaseClassEnum.DatabaseClass ContainerClass { get; }
         public abstract SharedObjectTypeEnum.ObjectType ContainerObjectType { get; }

@@ -14,9 +14,9 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
         public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.BusinessArea;
         public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.Area;
 
-        public BusinessAreaClassSupport(WindowControls.MetaselvaTixtorUserControl metaselvaTixtorUserControl)
+        public BusinessAreaClassSupport(WindowControls.MetadataEditorUserControl metadataEditorUserControl)
         {
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
         }
 
         public IContainerData GetDataForNewContainer()

@@ -15,9 +15,9 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
         public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.BusinessDomain;
         public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.Domain;
 
-        public BusinessDomainClassSupport(WindowControls.MetaselvaTixtorUserControl metaselvaTixtorUserControl)
+        public BusinessDomainClassSupport(WindowControls.MetadataEditorUserControl metadataEditorUserControl)
         {
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
         }
 
         public IContainerData GetDataForNewContainer()

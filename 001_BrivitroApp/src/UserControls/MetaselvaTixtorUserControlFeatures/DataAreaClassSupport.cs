@@ -14,9 +14,9 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
         public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.DataArea;
         public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.Area;
 
-        public DataAreaClassSupport(WindowControls.MetaselvaTixtorUserControl metaselvaTixtorUserControl)
+        public DataAreaClassSupport(WindowControls.MetadataEditorUserControl metadataEditorUserControl)
         {
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
         }
 
         public IContainerData GetDataForNewContainer()

@@ -15,9 +15,9 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
         public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.DataDomain;
         public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.Domain;
 
-        public DataDomainClassSupport(WindowControls.MetaselvaTixtorUserControl metaselvaTixtorUserControl)
+        public DataDomainClassSupport(WindowControls.MetadataEditorUserControl metadataEditorUserControl)
         {
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
         }
 
         public IContainerData GetDataForNewContainer()

@@ -29,9 +29,9 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
         /// <summary>Small term icons; a term type's icon index is its IconId - 1.</summary>
         public static ImageList TermIconsSmall { get; } = CreateTermIcons();
 
-        public GlossaryClassSupport(IMetaselvaTixtorUserControl metaselvaTixtorUserControl)
+        public GlossaryClassSupport(IMetadataEditorUserControl metadataEditorUserControl)
         {
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
         }
 
         private static ImageList CreateTermIcons()
@@ -79,7 +79,7 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
         /// </summary>
         public void StartAddingTermRelatedTerm(int termId, int? relatedTermId, Form owner)
         {
-            metaselvaTixtorUserControl?.ContinueAfterPossibleChanges();
+            metadataEditorUserControl?.ContinueAfterPossibleChanges();
         }
 
         public static Bitmap GetTermIcon(int? iconId, bool small)

@@ -15,9 +15,9 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
         public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.Manual;
         public override SharedObjectTypeEnum.ObjectType ContainerObjectType => SharedObjectTypeEnum.ObjectType.Container;
 
-        public ManualDatabaseClassSupport(WindowControls.MetaselvaTixtorUserControl metaselvaTixtorUserControl)
+        public ManualDatabaseClassSupport(WindowControls.MetadataEditorUserControl metadataEditorUserControl)
         {
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
         }
 
         public IContainerData GetDataForNewContainer()

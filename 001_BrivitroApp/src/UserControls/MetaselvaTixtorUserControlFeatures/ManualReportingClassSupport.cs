@@ -12,7 +12,7 @@ namespace Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures
     {
         public override SharedDatabaseClassEnum.DatabaseClass ContainerClass => SharedDatabaseClassEnum.DatabaseClass.Reporting;
 
-        public ManualReportingClassSupport(WindowControls.MetaselvaTixtorUserControl metaselvaTixtorUserControl) : base(metaselvaTixtorUserControl)
+        public ManualReportingClassSupport(WindowControls.MetadataEditorUserControl metadataEditorUserControl) : base(metadataEditorUserControl)
         {
         }
     }

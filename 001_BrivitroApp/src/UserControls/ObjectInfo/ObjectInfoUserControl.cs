@@ -63,7 +63,7 @@ namespace Brivitro.App.UserControls.ObjectInfo {
             }
         }
 
-        public IMetaselvaTixtorUserControl MainControl {
+        public IMetadataEditorUserControl MainControl {
             get {
                 return this.parentControl?.MainControl;
             }

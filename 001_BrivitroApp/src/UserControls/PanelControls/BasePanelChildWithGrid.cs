@@ -56,7 +56,7 @@ namespace Brivitro.App.UserControls.PanelControls
         protected bool? DatabaseShowSchemaOverride => parentControl.DatabaseShowSchemaOverride;
         protected SharedObjectTypeEnum.ObjectType ObjectType => parentControl.ObjectType;
 
-        public WindowControls.IMetaselvaTixtorUserControl MainControl => parentControl.MainControl;
+        public WindowControls.IMetadataEditorUserControl MainControl => parentControl.MainControl;
         public INavigationController NavigationController => parentControl.NavigationController;
         public INavigationDataLayerController NavigationDataLayerController => parentControl.NavigationDataLayerController;
         public Tools.IEdit Edit => parentControl.Edit;

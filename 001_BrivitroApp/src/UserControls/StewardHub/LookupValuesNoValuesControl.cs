@@ -23,7 +23,7 @@ namespace Brivitro.App.UserControls.StewardHub
     public class LookupValuesNoValuesControl : BaseStewardHubOptionView
     {
         private readonly IUnitOfWork unitOfWork;
-        private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+        private readonly IMetadataEditorUserControl metadataEditorUserControl;
         private readonly IWorkflowsDataController workflowsDataController;
         private readonly IHistoryInserterService historyInserterService;
         private readonly IDataProfilingService dataProfilingService;
@@ -35,12 +35,12 @@ namespace Brivitro.App.UserControls.StewardHub
 
         private LookupForStewardHub lookup;
 
-        public LookupValuesNoValuesControl(IUnitOfWork unitOfWork, IMetaselvaTixtorUserControl metaselvaTixtorUserControl,
+        public LookupValuesNoValuesControl(IUnitOfWork unitOfWork, IMetadataEditorUserControl metadataEditorUserControl,
             IWorkflowsDataController workflowsDataController, IHistoryInserterService historyInserterService,
             IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService)
         {
             this.unitOfWork = unitOfWork;
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
             this.workflowsDataController = workflowsDataController;
             this.historyInserterService = historyInserterService;
             this.dataProfilingService = dataProfilingService;
@@ -71,7 +71,7 @@ namespace Brivitro.App.UserControls.StewardHub
 
                 // The values come from the columns linked to the lookup; once some were imported
                 // the lookup is no longer without values.
-                if (LookupsHelper.ShowImportLookupValuesForm(lookup.Id, lookup.Name, metaselvaTixtorUserControl, dataProfilingService, dataProfilingManagerService)
+                if (LookupsHelper.ShowImportLookupValuesForm(lookup.Id, lookup.Name, metadataEditorUserControl, dataProfilingService, dataProfilingManagerService)
                     && unitOfWork.Lookups.GetApprovedLookupValues(lookup.Id).Count > 0)
                 {
                     if (lookup is IStewardHubNavigationObject navigationObject)

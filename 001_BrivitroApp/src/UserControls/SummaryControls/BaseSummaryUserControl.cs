@@ -79,7 +79,7 @@ namespace Brivitro.App.UserControls.SummaryControls
 
         protected bool shouldNotPerformAutomaticChangesOfColumnsVisibility = false;
 
-        protected readonly IMetaselvaTixtorUserControl mainControl;
+        protected readonly IMetadataEditorUserControl mainControl;
         protected virtual BulkCopyGridUserControl GridView { get; }
 
         public DBTreeNode Node { get; set; }
@@ -87,7 +87,7 @@ namespace Brivitro.App.UserControls.SummaryControls
         public ObjectType ListObjectsType { get; }
         public ObjectType? ParentNodeObjectType { get; protected set; }
         public DatabaseClass? DatabaseClass { get; protected set; }
-        public IMetaselvaTixtorUserControl MainControl => mainControl;
+        public IMetadataEditorUserControl MainControl => mainControl;
         public CustomFieldsSupport CustomFieldsSupport { get; protected set; }
         protected SummaryBulkCopy BulkCopy { get; set; }
         public bool ContextShowSchema => Node.ShowSchema;
@@ -110,7 +110,7 @@ namespace Brivitro.App.UserControls.SummaryControls
         }
 
         public BaseSummaryUserControl(ObjectType listObjectsType,
-            IMetaselvaTixtorUserControl metaselvaTixtorUserControl,
+            IMetadataEditorUserControl metadataEditorUserControl,
             INavigationController navigationController,
             INavigationDataLayerController navigationDataLayerController,
             IMenuProgressController menuProgressController,
@@ -128,7 +128,7 @@ namespace Brivitro.App.UserControls.SummaryControls
             this.objectViewer = objectViewer;
             this.workflowsDataController = workflowsDataController;
             ListObjectsType = listObjectsType;
-            mainControl = metaselvaTixtorUserControl;
+            mainControl = metadataEditorUserControl;
 
             this.popupMenuButtonsProvider = popupMenuButtonsProvider;
             this.navigationController = navigationController;

@@ -52,7 +52,7 @@ namespace Brivitro.App.UserControls.SummaryControls
         }
 
         public DomainLinkableSummaryUserControl(ObjectType listObjectsType,
-            IMetaselvaTixtorUserControl metaselvaTixtorUserControl,
+            IMetadataEditorUserControl metadataEditorUserControl,
             INavigationController navigationController,
             INavigationDataLayerController navigationDataLayerController,
             IMenuProgressController menuProgressController,
@@ -68,7 +68,7 @@ namespace Brivitro.App.UserControls.SummaryControls
             IDataProfilingService dataProfilingService,
             IDataProfilingManagerService dataProfilingManagerService,
             Workflows.Controllers.IWorkflowsDataController workflowsDataController = null) :
-            base(listObjectsType, metaselvaTixtorUserControl, navigationController, navigationDataLayerController, menuProgressController, objectsAddingManager, termAddingManager, containerManager, popupMenuButtonsProvider, objectViewer, historyInserterService, historyService, dataProfilingService, dataProfilingManagerService, workflowsDataController)
+            base(listObjectsType, metadataEditorUserControl, navigationController, navigationDataLayerController, menuProgressController, objectsAddingManager, termAddingManager, containerManager, popupMenuButtonsProvider, objectViewer, historyInserterService, historyService, dataProfilingService, dataProfilingManagerService, workflowsDataController)
         {
             this.areaLinkingService = areaLinkingService;
             this.domainLinkingService = domainLinkingService;

@@ -14,7 +14,7 @@ namespace Brivitro.App.UserControls.SummaryControls
         DBTreeNode Node { get; }
         CustomFieldsSupport CustomFieldsSupport { get; }
         ProgressTypeModel ProgressType { get; }
-        IMetaselvaTixtorUserControl MainControl { get; }
+        IMetadataEditorUserControl MainControl { get; }
         bool ContextShowSchema { get; }
         bool ProgressIsVisible { get; }
         /// <summary>

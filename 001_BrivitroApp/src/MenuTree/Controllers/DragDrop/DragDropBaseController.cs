@@ -65,7 +65,7 @@ namespace Brivitro.App.MenuTree.Controllers.DragDrop
 
         private Form MainForm => BrivitroDesktop.MainForm;
 
-        private IMetaselvaTixtorUserControl MainControl => BrivitroDesktop.MainControl;
+        private IMetadataEditorUserControl MainControl => BrivitroDesktop.MainControl;
         public TreeListNode TargetTreeNode { get; set; }
         protected DBTreeNode TargetDBNode { get; set; }
         public DragDropEffects? Action { get; set; }

@@ -29,7 +29,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes
 
         public LookupValuesNoValuesOptionNode(Helpers.INodeIndexGenerator indexGenerator,
             IUnitOfWork unitOfWork,
-            IMetaselvaTixtorUserControl metaselvaTixtorUserControl,
+            IMetadataEditorUserControl metadataEditorUserControl,
             IWorkflowsDataController workflowsDataController,
             IHistoryInserterService historyInserterService,
             IDataProfilingService dataProfilingService,
@@ -37,7 +37,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes
         {
             // The view gets every service it needs through this closure, so it is built only when
             // first shown and shares this node's unit of work.
-            boundedControl = new Lazy<BaseStewardHubOptionView>(() => new LookupValuesNoValuesControl(unitOfWork, metaselvaTixtorUserControl,
+            boundedControl = new Lazy<BaseStewardHubOptionView>(() => new LookupValuesNoValuesControl(unitOfWork, metadataEditorUserControl,
                 workflowsDataController, historyInserterService, dataProfilingService, dataProfilingManagerService));
 
             this.unitOfWork = unitOfWork;

@@ -43,7 +43,7 @@ namespace Brivitro.App.UserControls.PanelControls.BaseControls
 
         public CustomFieldsSupport CustomFieldsSupport { get; set; }
 
-        public IMetaselvaTixtorUserControl MainControl { get; set; }
+        public IMetadataEditorUserControl MainControl { get; set; }
 
         public INavigationController NavigationController { get; set; }
 

@@ -27,7 +27,7 @@ public class ContainerManager : IContainerManager
     private readonly IWorkflowsDataController workflowsDataController;
     private readonly WorkflowStatusHistoryService workflowsService;
 
-    private IMetaselvaTixtorUserControl MetaselvaTixtorUserControl => BrivitroDesktop.MainControl;
+    private IMetadataEditorUserControl MetadataEditorUserControl => BrivitroDesktop.MainControl;
 
     public ContainerManager(IHistoryInserterService historyInserterService, IFollowingService followingService, INavigationController navigationController, IContainerAddingServiceFactory containerAddingServiceFactory, IContainerTitleGeneratorFactory containerTitleGeneratorFactory, IWorkflowsDataController workflowsDataController)
     {
@@ -62,12 +62,12 @@ public class ContainerManager : IContainerManager
         containerSupport.TrackAfterNewContainerAdded(); // track
         // Only resume drawing if this call did the suspending; otherwise an outer suspension would
         // be ended early.
-        var suspended = MetaselvaTixtorUserControl.SuspendDrawing();
+        var suspended = MetadataEditorUserControl.SuspendDrawing();
         // The parent id and class come from the data used for the add, whether passed in by the
         // caller or generated here.
         navigationController.AddAndOpenContainerNode(containerId.Value, containerSupport.ContainerClass, (dataForNewContainer as IContainerWithParent)?.ClosestParentId, (dataForNewContainer as IContainerWithParent)?.ClosestParentClass);
         if(suspended)
-            MetaselvaTixtorUserControl.ResumeDrawing();
+            MetadataEditorUserControl.ResumeDrawing();
         // The name editor opens only after the node is added and opened, since it needs that node.
         if (openNameEditor)
             navigationController.OpenNameEditorAfterAddingContainer(containerId.Value, containerSupport.ContainerClass);

@@ -21,16 +21,16 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 /// </summary>
 public class DataLinksSupport
 {
-    private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+    private readonly IMetadataEditorUserControl metadataEditorUserControl;
     private readonly IObjectViewer objectViewer;
     private readonly IUnitOfWork unitOfWork;
     private readonly IDomainLinkingService domainLinkingService;
     private readonly IDataProfilingService dataProfilingService;
     private readonly IDataProfilingManagerService dataProfilingManagerService;
 
-    public DataLinksSupport(IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IObjectViewer objectViewer, IUnitOfWork unitOfWork, IDomainLinkingService domainLinkingService, IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService)
+    public DataLinksSupport(IMetadataEditorUserControl metadataEditorUserControl, IObjectViewer objectViewer, IUnitOfWork unitOfWork, IDomainLinkingService domainLinkingService, IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService)
     {
-        this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+        this.metadataEditorUserControl = metadataEditorUserControl;
         this.objectViewer = objectViewer;
         this.unitOfWork = unitOfWork;
         this.domainLinkingService = domainLinkingService;
@@ -44,7 +44,7 @@ public class DataLinksSupport
         {
             // Both checks run before any dialog opens; failing either returns Abort and no form is
             // created.
-            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metadataEditorUserControl.ContinueAfterPossibleChanges())
                 return DialogResult.Abort;
 
             using (var addLinksToTermForm = new AddLinksToTermForm())
@@ -72,7 +72,7 @@ public class DataLinksSupport
     {
         try
         {
-            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metadataEditorUserControl.ContinueAfterPossibleChanges())
                 return DialogResult.Abort;
 
             using (var addLinkToTermForm = new AddLinksToLookupForm(dataProfilingService, dataProfilingManagerService))
@@ -98,7 +98,7 @@ public class DataLinksSupport
     {
         try
         {
-            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metadataEditorUserControl.ContinueAfterPossibleChanges())
                 return DialogResult.Abort;
 
             using (var form = new AddLinksToDomainForm(unitOfWork, domainLinkingService))
@@ -122,7 +122,7 @@ public class DataLinksSupport
     {
         try
         {
-            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metadataEditorUserControl.ContinueAfterPossibleChanges())
                 return DialogResult.Abort;
 
             using (var form = new AddLinksToAreaForm())
@@ -205,12 +205,12 @@ public class DataLinksSupport
     {
         try
         {
-            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+            if (!Licenses.CheckRepositoryVersionAfterLogin() || !metadataEditorUserControl.ContinueAfterPossibleChanges())
                 return DialogResult.Abort;
 
             using (var linkObjectWithTermForm = new AddLinkToGlossaryForm())
             {
-                linkObjectWithTermForm.SetParameters(objectType, objectId, elementId, elementTypes, metaselvaTixtorUserControl.CustomFieldsSupport, contextShowSchema);
+                linkObjectWithTermForm.SetParameters(objectType, objectId, elementId, elementTypes, metadataEditorUserControl.CustomFieldsSupport, contextShowSchema);
                 // There is no IsDisposed check here, unlike the other dialogs, so ShowDialog is
                 // always called after SetParameters.
                 linkObjectWithTermForm.ShowDialog();

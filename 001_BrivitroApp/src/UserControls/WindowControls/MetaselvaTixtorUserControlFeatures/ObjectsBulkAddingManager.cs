@@ -18,9 +18,9 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
     /// </summary>
     public class ObjectsBulkAddingManager : IObjectsBulkAddingManager
     {
-        private IMetaselvaTixtorUserControl MetaselvaTixtorUserControl => metaselvaTixtorUserControlProvider.MainControl;
+        private IMetadataEditorUserControl MetadataEditorUserControl => metadataEditorUserControlProvider.MainControl;
 
-        private readonly IMetaselvaTixtorUserControlProvider metaselvaTixtorUserControlProvider;
+        private readonly IMetadataEditorUserControlProvider metadataEditorUserControlProvider;
         private readonly INavigationDataLayerController navigationDataLayerController;
         private readonly INavigationController navigationController;
         private readonly IMenuProgressController menuProgressController;
@@ -29,7 +29,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
         private readonly IHistoryInserterService historyInserterService;
         private readonly IHistoryService historyService;
 
-        public ObjectsBulkAddingManager(IMetaselvaTixtorUserControlProvider metaselvaTixtorUserControlProvider,
+        public ObjectsBulkAddingManager(IMetadataEditorUserControlProvider metadataEditorUserControlProvider,
             INavigationDataLayerController navigationDataLayerController,
             INavigationController navigationController,
             IMenuProgressController menuProgressController,
@@ -38,7 +38,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             IHistoryInserterService historyInserterService,
             IHistoryService historyService)
         {
-            this.metaselvaTixtorUserControlProvider = metaselvaTixtorUserControlProvider;
+            this.metadataEditorUserControlProvider = metadataEditorUserControlProvider;
             this.navigationDataLayerController = navigationDataLayerController;
             this.navigationController = navigationController;
             this.menuProgressController = menuProgressController;
@@ -62,7 +62,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
         {
             // Stops before the dialog if the user declines to continue with pending edits in the
             // current editor.
-            if (!MetaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+            if (!MetadataEditorUserControl.ContinueAfterPossibleChanges())
                 return;
             
             AddBulkTablesForm bulkTablesForm;
@@ -74,9 +74,9 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             {
                 // The wait form is hidden only after Insert returns; if Insert throws, it stays
                 // visible.
-                MetaselvaTixtorUserControl.SetWaitFormVisibility(true);
+                MetadataEditorUserControl.SetWaitFormVisibility(true);
                 bulkTablesForm.Insert();
-                MetaselvaTixtorUserControl.SetWaitFormVisibility(false);
+                MetadataEditorUserControl.SetWaitFormVisibility(false);
                 // No columns means nothing is opened or refreshed, even though the dialog was
                 // confirmed.
                 if (bulkTablesForm.Columns.Count == 0)
@@ -88,14 +88,14 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
                 foreach (var model in bulkTablesForm.Inserter.Tables)
                 {
                     // Tables without an id are refreshed with -1 instead of failing.
-                    MetaselvaTixtorUserControl.RefreshObjectProgress(false, model.TableId.GetValueOrDefault(-1), objectType.Value);
+                    MetadataEditorUserControl.RefreshObjectProgress(false, model.TableId.GetValueOrDefault(-1), objectType.Value);
                 }
             }
         }
 
         public void BulkAddTerms(DBTreeNode invokingNode)
         {
-            if (!MetaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+            if (!MetadataEditorUserControl.ContinueAfterPossibleChanges())
                 return;
             // The using block disposes the terms dialog on every path, including an early return
             // after Cancel.
@@ -104,7 +104,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             {
                 if (bulkTermsForm.ShowDialog() != DialogResult.OK)
                     return;
-                bulkTermsForm.Insert(MetaselvaTixtorUserControl.FindForm());
+                bulkTermsForm.Insert(MetadataEditorUserControl.FindForm());
                 // The whole tree is reloaded before opening the first term so the new term nodes
                 // exist to be selected; the current progress display settings are kept.
                 navigationController.ReloadWholeNavigation(true, menuProgressController.ProgressIsVisible,

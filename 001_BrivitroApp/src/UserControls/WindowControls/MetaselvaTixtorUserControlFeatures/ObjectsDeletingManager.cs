@@ -48,11 +48,11 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
         private readonly IDatabaseObjectDeletingService databaseObjectDeletionService;
         
         private IObjectViewer objectViewer;
-        private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+        private readonly IMetadataEditorUserControl metadataEditorUserControl;
         private readonly INavigationHistoryController navigationHistoryController;
 
         public ObjectsDeletingManager(INavigationController navigationController, INavigationDataLayerController navigationDataLayerController,
-            IMetaselvaTixtorUserControlProvider metaselvaTixtorUserControlProvider,
+            IMetadataEditorUserControlProvider metadataEditorUserControlProvider,
             IConfirmDeletingService confirmDeletingService,
             IObjectIgnoringService objectIgnoringService, IDatabaseObjectDeletingService databaseObjectDeletionService,
             INavigationHistoryController navigationHistoryController)
@@ -64,7 +64,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             this.databaseObjectDeletionService = databaseObjectDeletionService;
             // The main control is read once here, so later changes to the provider's control are
             // not seen.
-            metaselvaTixtorUserControl = metaselvaTixtorUserControlProvider.MainControl;
+            metadataEditorUserControl = metadataEditorUserControlProvider.MainControl;
             this.navigationHistoryController = navigationHistoryController;
         }
 
@@ -94,7 +94,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             if (ObjectTypeHelper.GetUISupport(dbTreeNodes[0].ObjectType)?.CanBeDeletedFromTree != true)
                 return;
 
-            if (!metaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+            if (!metadataEditorUserControl.ContinueAfterPossibleChanges())
                 return;
             
             // Editors are closed before confirmation so none stays open on an object about to be
@@ -135,7 +135,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             menuTreeAfterDeleteUpdater.AfterDelete();
             
             //deleting ids from our list of objects
-            var suspended = metaselvaTixtorUserControl.SuspendDrawing();
+            var suspended = metadataEditorUserControl.SuspendDrawing();
 
             // Removes each node from the in-memory menu layer so the reload below no longer shows
             // it.
@@ -158,14 +158,14 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
             if (dbTreeNodes[0].IsContainer)
                 SearchController.RefreshSearchDatabases();
 
-            metaselvaTixtorUserControl.RefreshProgressIfShown();
+            metadataEditorUserControl.RefreshProgressIfShown();
 
             CommonFunctionsDatabase.SetWaitFormVisibility(BrivitroDesktop.SplashScreenManager, false);
 
             // Drawing is resumed only if this call actually suspended it, so an outer suspension
             // is left intact.
             if (suspended == true)
-                metaselvaTixtorUserControl.ResumeDrawing();
+                metadataEditorUserControl.ResumeDrawing();
 
         }
 

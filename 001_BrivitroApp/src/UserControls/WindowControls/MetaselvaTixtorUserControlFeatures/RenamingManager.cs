@@ -28,7 +28,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 	{
 		private readonly MenuTreeList menuTreeList;
 		private readonly INavigationController navigationController;
-		private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+		private readonly IMetadataEditorUserControl metadataEditorUserControl;
 		private readonly IDatabaseUpdateService databaseUpdateService;
 		private readonly ITermsUpdatingService termsUpdatingService;
 		private readonly IHistoryService historyService;
@@ -38,12 +38,12 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 		private readonly IExceptionHandler exceptionHandler;
 		
 		public RenamingManager(MenuTreeList menuTreeList, IHistoryInserterService historyInserterService, 
-			INavigationController navigationController, IObjectViewer objectViewer,  IMetaselvaTixtorUserControl metaselvaTixtorUserControl, IDatabaseUpdateService databaseUpdateService, ITermsUpdatingService termsUpdatingService)
+			INavigationController navigationController, IObjectViewer objectViewer,  IMetadataEditorUserControl metadataEditorUserControl, IDatabaseUpdateService databaseUpdateService, ITermsUpdatingService termsUpdatingService)
 		{
 			this.menuTreeList = menuTreeList;
 			this.historyInserterService = historyInserterService;
 			this.navigationController = navigationController;
-			this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+			this.metadataEditorUserControl = metadataEditorUserControl;
 			this.databaseUpdateService = databaseUpdateService;
 			this.termsUpdatingService = termsUpdatingService;
 			this.objectViewer = objectViewer;
@@ -66,7 +66,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 			{
 				return;
 			}
-			if (!metaselvaTixtorUserControl.ContinueAfterPossibleChanges())
+			if (!metadataEditorUserControl.ContinueAfterPossibleChanges())
 			{
 				return;
 			}
@@ -119,7 +119,7 @@ namespace Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFea
 					}
 				}
 			}
-			this.metaselvaTixtorUserControl.Refresh();
+			this.metadataEditorUserControl.Refresh();
 			this.menuTreeList.SwitchOffEditablitity();
 		}
 		

@@ -24,7 +24,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
     {
         private readonly IStewardHubNavigationController stewardHubNavigationController;
         private readonly IUnitOfWork unitOfWork;
-        private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+        private readonly IMetadataEditorUserControl metadataEditorUserControl;
         private readonly INavigationController navigationController;
         private readonly INavigationDataLayerController navigationDataLayerController;
         private readonly IWorkflowsDataController workflowsDataController;
@@ -42,7 +42,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
         public StewardHubTreeDataSourceGenerator(
             IStewardHubNavigationController stewardHubNavigationController,
             IUnitOfWork unitOfWork,
-            IMetaselvaTixtorUserControl metaselvaTixtorUserControl,
+            IMetadataEditorUserControl metadataEditorUserControl,
             INavigationController navigationController,
             INavigationDataLayerController navigationDataLayerController,
             IWorkflowsDataController workflowsDataController,
@@ -60,7 +60,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
         {
             this.stewardHubNavigationController = stewardHubNavigationController;
             this.unitOfWork = unitOfWork;
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
             this.navigationController = navigationController;
             this.navigationDataLayerController = navigationDataLayerController;
             this.workflowsDataController = workflowsDataController;
@@ -322,7 +322,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
             var lookupValuesSubcategoryNode = new StewardHubCategoryNode(indexGenerator, "Lookup Values",
                 new StewardHubNavigationNodeCollection
                 {
-                    new LookupValuesNoValuesOptionNode(indexGenerator, unitOfWork, metaselvaTixtorUserControl, workflowsDataController, historyInserterService, dataProfilingService, dataProfilingManagerService),
+                    new LookupValuesNoValuesOptionNode(indexGenerator, unitOfWork, metadataEditorUserControl, workflowsDataController, historyInserterService, dataProfilingService, dataProfilingManagerService),
                     new LookupValuesForReviewOptionNode(indexGenerator, unitOfWork),
                     new LookupValuesImportOptionNode(indexGenerator, dataProfilingService, unitOfWork),
                     new LookupValuesRefreshOptionNode(indexGenerator, dataProfilingService, unitOfWork)

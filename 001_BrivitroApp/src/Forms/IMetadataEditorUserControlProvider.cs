@@ -5,7 +5,7 @@ namespace Brivitro.App.Forms;
 /// <summary>
 /// Holds the main metadata editor control; it can be set, so it may change after startup.
 /// </summary>
-public interface IMetaselvaTixtorUserControlProvider
+public interface IMetadataEditorUserControlProvider
 {
-    IMetaselvaTixtorUserControl MainControl { get; set; }
+    IMetadataEditorUserControl MainControl { get; set; }
 }

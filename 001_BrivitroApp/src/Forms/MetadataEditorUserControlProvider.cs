@@ -5,7 +5,7 @@ namespace Brivitro.App.Forms;
 /// <summary>
 /// Holds the main metadata control of the open main window for services that outlive it.
 /// </summary>
-public class MetaselvaTixtorUserControlProvider : IMetaselvaTixtorUserControlProvider
+public class MetadataEditorUserControlProvider : IMetadataEditorUserControlProvider
 {
-    public IMetaselvaTixtorUserControl MainControl { get; set; }
+    public IMetadataEditorUserControl MainControl { get; set; }
 }

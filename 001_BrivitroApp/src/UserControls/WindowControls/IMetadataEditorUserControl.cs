@@ -23,7 +23,7 @@ namespace Brivitro.App.UserControls.WindowControls
     /// Main editor surface. Features and panels reach the rest of the editor through this contract
     /// instead of the concrete control.
     /// </summary>
-    public interface IMetaselvaTixtorUserControl
+    public interface IMetadataEditorUserControl
     {
         /// <summary>
         /// Raised with the node that is now open, so navigation and breadcrumbs can follow it.

@@ -41,7 +41,7 @@ namespace Brivitro.App.UserControls.WindowControls
     /// opened object on the right. Toolbar visibility is passed on through events so the ribbon
     /// follows the focused panel.
     /// </summary>
-    public class MetaselvaTixtorUserControl : UserControl, IMetaselvaTixtorUserControl
+    public class MetadataEditorUserControl : UserControl, IMetadataEditorUserControl
     {
         private readonly IContainerManager containerManager;
         private readonly SplitContainer splitContainer;
@@ -111,7 +111,7 @@ namespace Brivitro.App.UserControls.WindowControls
         public EventHandler GetSuggestedDescriptions { get; set; }
         public EventHandler<RecentProject> OpenRecentEvent { get; set; }
 
-        public MetaselvaTixtorUserControl(IContainerManager containerManager, OpenedObjectViewer objectViewer, IUnitOfWork unitOfWork,
+        public MetadataEditorUserControl(IContainerManager containerManager, OpenedObjectViewer objectViewer, IUnitOfWork unitOfWork,
             IDomainLinkingService domainLinkingService, IDataProfilingService dataProfilingService, IDataProfilingManagerService dataProfilingManagerService,
             ILifetimeScope lifetimeScope)
         {
@@ -136,7 +136,7 @@ namespace Brivitro.App.UserControls.WindowControls
             splitContainer.Panel1.Controls.Add(navigationPanel);
             splitContainer.Panel2.Controls.Add(objectPanel);
             Controls.Add(splitContainer);
-            Name = "MetaselvaTixtorUserControl";
+            Name = "MetadataEditorUserControl";
         }
 
         /// <summary>The navigation panel that the tree controls are placed in.</summary>
