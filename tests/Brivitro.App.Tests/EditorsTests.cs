@@ -17,7 +17,7 @@ using Brivitro.App.MenuTree;
 using Brivitro.App.ObjectViewer;
 using Brivitro.App.Tools.GeneralHandling;
 using Brivitro.App.Tools.MessageBoxes;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.UserControls.PanelControls.BaseControls;
 using Brivitro.App.UserControls.WindowControls;
 using Brivitro.CustomControls;

@@ -117,7 +117,7 @@ namespace Brivitro.App.Tests
                 // The adding manager of the window's scope, which the menu items call.
                 var scope = (ILifetimeScope)typeof(UserControls.WindowControls.MetadataEditorUserControl)
                     .GetField("lifetimeScope", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(BrivitroDesktop.MainControl);
-                var adding = scope.Resolve<UserControls.WindowControls.MetaselvaTixtorUserControlFeatures.IObjectsAddingManager>();
+                var adding = scope.Resolve<UserControls.WindowControls.MetadataEditorUserControlFeatures.IObjectsAddingManager>();
 
                 Assert.Equal(new[] { "Add Term" }, AddInvoice(mainForm, () => adding.AddGlossaryEntryFromNode(mainForm, rules, out _, null, TermTypes[1])));
                 Assert.Equal(new[] { "Add Term" }, AddInvoice(mainForm, () => adding.AddGlossaryEntryFromNode(mainForm, customer, out _, null, TermTypes[0])));

@@ -1,9 +1,9 @@
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.UserControls;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.UserControls.Search;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using DevExpress.XtraSplashScreen;
 
 namespace Brivitro.App.Forms

@@ -6,7 +6,7 @@ using Brivitro.App.Areas.Services;
 using Brivitro.App.Documentation;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.ERD;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 using Brivitro.DataProcessing.Classes;
 using Brivitro.DataProcessing.Classes.PropertyChange;
 using Brivitro.Model.Data.Common.CustomFields;

@@ -9,7 +9,7 @@ using Brivitro.App.Forms.Domains.Tools;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.Exceptions;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Helpers.Validation;

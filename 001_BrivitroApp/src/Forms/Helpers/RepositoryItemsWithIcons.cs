@@ -239,7 +239,7 @@ namespace Brivitro.App.Forms.Helpers
                 ContextImageOptions =
                 {
                     Alignment = ContextImageAlignment.Near,
-                    Image = UserControls.MetaselvaTixtorUserControlFeatures.GlossaryClassSupport.GetTermIcon(termTypeTitle, true)
+                    Image = UserControls.MetadataEditorUserControlFeatures.GlossaryClassSupport.GetTermIcon(termTypeTitle, true)
                 }
             };
             return editor;

@@ -33,7 +33,7 @@ using Brivitro.App.UserControls;
 using Brivitro.App.UserControls.ConnectorsControls;
 using Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.Helpers.CustomControls.DockPanels;
 using Brivitro.Helpers.Extensions;
@@ -48,7 +48,7 @@ using System.Windows.Forms;
 using AutoMapper;
 using DevExpress.XtraEditors.Controls;
 using Brivitro.App.AIEngines.Services;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 using System.Linq;
 
 namespace Brivitro.App.MenuTree.Controls;

@@ -13,7 +13,7 @@ using Brivitro.App.StewardHub.Models.Nodes.BaseNodes;
 using Brivitro.App.StewardHub.Services;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.CustomControls;
 

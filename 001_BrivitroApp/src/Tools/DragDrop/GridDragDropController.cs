@@ -13,7 +13,7 @@ using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.MenuTree.Controllers.DragDrop;
 using Brivitro.App.ObjectViewer;
 using Brivitro.App.UserControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces.Exceptions;

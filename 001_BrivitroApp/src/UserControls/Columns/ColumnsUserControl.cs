@@ -32,7 +32,7 @@ using Brivitro.App.UserControls.Interfaces;
 using Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
 using Brivitro.App.UserControls.PanelControls;
 using Brivitro.App.UserControls.PanelControls.TableUserControlHelpers;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.CustomControls;
 using Brivitro.DataProcessing;
 using Brivitro.Helpers.Validation;

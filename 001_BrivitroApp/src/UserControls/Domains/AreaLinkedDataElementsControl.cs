@@ -7,7 +7,7 @@ using Brivitro.App.Diagrams.Commands;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.ObjectViewer;
 using Brivitro.App.UserControls.Interfaces;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Domains;
 using Brivitro.App.Glossaries;
 using Brivitro.App.Glossaries.Terms;

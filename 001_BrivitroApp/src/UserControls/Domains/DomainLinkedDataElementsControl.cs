@@ -11,7 +11,7 @@ using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.ObjectViewer;
 using Brivitro.App.UserControls.Interfaces;
 using Brivitro.App.UserControls.PanelControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Shared.Enums;
 using System.Collections.Generic;
 using System.Windows.Forms;

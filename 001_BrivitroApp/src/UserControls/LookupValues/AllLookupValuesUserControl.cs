@@ -7,7 +7,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Brivitro.App.Forms.Lookups;
 using Brivitro.App.Tools;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Model.Data.Lookups;
 using System.Collections.Generic;
 using System.Linq;

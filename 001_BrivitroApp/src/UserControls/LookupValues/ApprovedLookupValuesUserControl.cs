@@ -1,6 +1,6 @@
 using DevExpress.Data.Filtering;
 using Brivitro.App.Tools;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Model.Data.Lookups;
 using Brivitro.App.Classes.Synchronize.Lookups;
 using static Brivitro.Model.Enums.LookupValueStatusEnum;

@@ -2,7 +2,7 @@ using Brivitro.App.Configuration;
 using Brivitro.App.Forms.Tools;
 using Brivitro.App.History.Services;
 using Brivitro.App.Onboarding;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Model.Enums;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -1,5 +1,5 @@
 using Brivitro.App.Configuration;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Model.Enums;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;

@@ -9,7 +9,7 @@ using Brivitro.App.ObjectTypesSupport.Interfaces;
 using Brivitro.App.Tools;
 using Brivitro.App.Tools.UI;
 using Brivitro.App.UserControls.SummaryControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Shared.Enums;
 using TreeListNodeExtensions = Brivitro.App.MenuTree.TreeListNodeExtensions;

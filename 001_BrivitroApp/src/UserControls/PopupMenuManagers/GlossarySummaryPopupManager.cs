@@ -4,7 +4,7 @@ using Brivitro.App.Helpers.Enums;
 using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.UserControls.SummaryControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Model.Data.Glossary;
 using System.ComponentModel;
 using Brivitro.Shared.Enums;

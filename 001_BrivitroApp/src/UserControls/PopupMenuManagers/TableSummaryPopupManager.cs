@@ -9,7 +9,7 @@ using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.Tools.UI;
 using Brivitro.App.UserControls.SummaryControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Shared.Enums;
 using static Brivitro.Shared.Enums.SharedObjectTypeEnum;

@@ -7,7 +7,7 @@ using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.Tools.UI;
 using Brivitro.App.UserControls.SummaryControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Model.Data.Glossary;
 using Brivitro.Shared.Enums;
 using static Brivitro.Shared.Enums.SharedObjectTypeEnum;

@@ -11,7 +11,7 @@ using Brivitro.App.ObjectViewer;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Common.Interfaces.DragDrop;
 using Brivitro.Model.Data.Common.Objects;
@@ -57,7 +57,7 @@ namespace Brivitro.App.UserControls.SummaryControls
             INavigationDataLayerController navigationDataLayerController,
             IMenuProgressController menuProgressController,
             IObjectsAddingManager objectsAddingManager,
-            MetaselvaTixtorUserControlFeatures.ITermAddingManager termAddingManager,
+            MetadataEditorUserControlFeatures.ITermAddingManager termAddingManager,
             IContainerManager containerManager,
             IPopupMenuButtonsProvider popupMenuButtonsProvider,
             IObjectViewer objectViewer,

@@ -5,7 +5,7 @@ using Brivitro.App.Tools;
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.Tools.Search;
 using Brivitro.App.UserControls.DataLineage;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.UserControls.PanelControls.BaseControls;
 using Brivitro.App.UserControls.SchemaImportsAndChanges.Model;
 using Brivitro.App.UserControls.SummaryControls;
@@ -34,7 +34,7 @@ namespace Brivitro.App.UserControls.WindowControls
         GlossaryClassSupport GlossarySupport { get; }
         CustomFieldsSupport CustomFieldsSupport { get; }
         DataDomainClassSupport DataDomainSupport { get; }
-        MetaselvaTixtorUserControlFeatures.DataLinksSupport DataLinksSupport { get; }
+        MetadataEditorUserControlFeatures.DataLinksSupport DataLinksSupport { get; }
         /// <summary>
         /// True while navigation to a node is still running; GoingToNodeEndedEvent is raised when
         /// it finishes.

@@ -16,14 +16,14 @@ using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.Tools.Search;
 using Brivitro.App.UserControls.DataLineage;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.UserControls.PanelControls.Appearance;
 using Brivitro.App.UserControls.PanelControls;
 using Brivitro.App.UserControls.PanelControls.BaseControls;
 using Brivitro.App.UserControls.SchemaImportsAndChanges.Model;
 using Brivitro.App.UserControls.Search;
 using Brivitro.App.UserControls.SummaryControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Data.Base.Interfaces.Manipulation.Containers;
 using Brivitro.Helpers.CustomControls.DockPanels;
 using Brivitro.Shared.Enums;
@@ -102,7 +102,7 @@ namespace Brivitro.App.UserControls.WindowControls
         public GlossaryClassSupport GlossarySupport { get; }
         public CustomFieldsSupport CustomFieldsSupport { get; } = new CustomFieldsSupport();
         public DataDomainClassSupport DataDomainSupport { get; }
-        public MetaselvaTixtorUserControlFeatures.DataLinksSupport DataLinksSupport { get; }
+        public MetadataEditorUserControlFeatures.DataLinksSupport DataLinksSupport { get; }
         public bool GoingToNodeInProgress { get; private set; }
         public ManualDatabaseClassSupport ManualDatabaseSupport { get; }
         public ManualReportingClassSupport ManualReportingSupport { get; }
@@ -125,7 +125,7 @@ namespace Brivitro.App.UserControls.WindowControls
             ManualDatabaseSupport = new ManualDatabaseClassSupport(this);
             ManualReportingSupport = new ManualReportingClassSupport(this);
             GlossarySupport = new GlossaryClassSupport(this);
-            DataLinksSupport = new MetaselvaTixtorUserControlFeatures.DataLinksSupport(this, objectViewer, unitOfWork, domainLinkingService, dataProfilingService, dataProfilingManagerService);
+            DataLinksSupport = new MetadataEditorUserControlFeatures.DataLinksSupport(this, objectViewer, unitOfWork, domainLinkingService, dataProfilingService, dataProfilingManagerService);
             SplashScreenManager = new SplashScreenManager();
 
             navigationPanel = new Panel { Dock = DockStyle.Fill, Name = "navigationPanel" };

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Brivitro.App.Forms;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 using Brivitro.Data.Base.Commands.Parameters.Types;
 using Brivitro.Helpers;
 using Brivitro.Model.Data.Interfaces;

@@ -18,7 +18,7 @@ using DevExpress.XtraGrid.Columns;
 using Brivitro.App.UserControls;
 using Brivitro.Helpers.Extensions;
 using Brivitro.App.Tools;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 
 namespace Brivitro.App.ImportDescriptions.Processing.DataToImport
 {

@@ -23,7 +23,7 @@ using Brivitro.App.Tools.Lookups;
 using Brivitro.App.Tools.MessageBoxes;
 using Brivitro.App.UserControls;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Import.Interfaces.Exceptions;

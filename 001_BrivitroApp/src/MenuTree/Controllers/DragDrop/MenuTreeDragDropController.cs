@@ -8,7 +8,7 @@ using Brivitro.App.MenuTree.Views;
 using Brivitro.App.ObjectViewer;
 using Brivitro.App.Tools;
 using Brivitro.App.UserControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Data;
 using Brivitro.Data.DataAccess.LocalDatabase.Base;
 using Brivitro.Helpers.Extensions;

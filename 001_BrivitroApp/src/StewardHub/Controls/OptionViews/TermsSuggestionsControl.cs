@@ -7,7 +7,7 @@ using Brivitro.App.StewardHub.Forms;
 using Brivitro.App.StewardHub.Interfaces;
 using Brivitro.App.StewardHub.Services;
 using Brivitro.App.UserControls.StewardHub;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Glossary;

@@ -11,7 +11,7 @@ using Brivitro.App.StewardHub.Helpers;
 using Brivitro.App.StewardHub.Interfaces;
 using Brivitro.App.StewardHub.Models.Nodes.BaseNodes;
 using Brivitro.App.StewardHub.Services;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Workflows.Controllers;
 using System;
 using System.Collections.Generic;

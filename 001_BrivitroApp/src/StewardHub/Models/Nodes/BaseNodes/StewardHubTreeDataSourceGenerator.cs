@@ -7,7 +7,7 @@ using Brivitro.App.StewardHub.Controls.OptionViews;
 using Brivitro.App.StewardHub.Enums;
 using Brivitro.App.StewardHub.Services;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.Shared.Enums;
 using Brivitro.App.DataProfiling.Services;
