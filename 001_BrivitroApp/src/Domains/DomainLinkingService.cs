@@ -134,10 +134,10 @@ namespace Brivitro.App.Domains
         /// No Save is called here. The recalculation starts right after the repository call
         /// returns.
         /// </summary>
-        public void ProcessSavingSolmeTra(int domainId,
+        public void ProcessSavingDataLinks(int domainId,
             IEnumerable<ObjectWithLinkForDomainAreaExtended> objectsWithLink)
         {
-            unitOfWork.DomainLinks.ProcessSavingSolmeTra(domainId, objectsWithLink);
+            unitOfWork.DomainLinks.ProcessSavingDataLinks(domainId, objectsWithLink);
             RecalculationPermissionsService recalculationPermissionsService =
                 new RecalculationPermissionsService(concurrentUnitOfWorkFactory);
             recalculationPermissionsService.RecalculateCacheForDomainsAndAreasAsync(CancellationToken.None);

@@ -1,9 +1,9 @@
 using Brivitro.App.Tools.CustomFields;
 using Brivitro.App.UserControls;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.UserControls.Search;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using DevExpress.XtraSplashScreen;
 
 namespace Brivitro.App.Forms
@@ -15,7 +15,7 @@ namespace Brivitro.App.Forms
     public static class BrivitroDesktop
     {
         public static MainForm MainForm { get; set; } = null;
-        public static MetaselvaTixtorUserControl MainControl { get; set; } = null;
+        public static MetadataEditorUserControl MainControl { get; set; } = null;
         public static SearchPanelControl SearchPanel { get; set; } = null;
         /// <summary>
         /// These pass through to MainControl and give null while it is unassigned, so callers must
@@ -24,6 +24,6 @@ namespace Brivitro.App.Forms
         public static CustomFieldsSupport CustomFieldsSupport => MainControl?.CustomFieldsSupport;
         public static GlossaryClassSupport GlossarySupport => MainControl?.GlossarySupport;
         public static SplashScreenManager SplashScreenManager => MainControl?.SplashScreenManager;
-        public static SolmeTraSupport SolmeTraSupport => MainControl?.SolmeTraSupport;
+        public static DataLinksSupport DataLinksSupport => MainControl?.DataLinksSupport;
     }
 }

@@ -10,8 +10,8 @@ using Brivitro.App.Data.MetadataServer;
 using Brivitro.App.Glossaries;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.Tools.Exceptions;
-using Brivitro.App.UserControls.MetaselvaTixtorUserControlFeatures;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.MetadataEditorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.CustomControls;
 using Brivitro.Model.Data.Glossary;
@@ -120,7 +120,7 @@ namespace Brivitro.App.StewardHub.Forms
                 {
                     // Each chosen column becomes a link to the new term, marked modified and
                     // selected so it is saved as a new link.
-                    new GlossaryMappingService(unitOfWork).ProcessSavingSolmeTra(
+                    new GlossaryMappingService(unitOfWork).ProcessSavingDataLinks(
                     linkedColumnsSuggestionsViewControl.SelectedObjects.OfType<Model.Data.StewardHub.Models.ColumnForLinkingSuggestion>()
                     .Select(x =>
                         new DataLinkObjectExtended

@@ -11,7 +11,7 @@ using Brivitro.App.ObjectViewer;
 using Brivitro.App.Tools.Exceptions;
 using Brivitro.App.UserControls.OverriddenControls.HyperlinkedControls;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.Helpers.Extensions;
 using Brivitro.Model.Data.Common.Interfaces.DragDrop;
 using Brivitro.Model.Data.Common.Objects;
@@ -52,12 +52,12 @@ namespace Brivitro.App.UserControls.SummaryControls
         }
 
         public DomainLinkableSummaryUserControl(ObjectType listObjectsType,
-            IMetaselvaTixtorUserControl metaselvaTixtorUserControl,
+            IMetadataEditorUserControl metadataEditorUserControl,
             INavigationController navigationController,
             INavigationDataLayerController navigationDataLayerController,
             IMenuProgressController menuProgressController,
             IObjectsAddingManager objectsAddingManager,
-            MetaselvaTixtorUserControlFeatures.ITermAddingManager termAddingManager,
+            MetadataEditorUserControlFeatures.ITermAddingManager termAddingManager,
             IContainerManager containerManager,
             IPopupMenuButtonsProvider popupMenuButtonsProvider,
             IObjectViewer objectViewer,
@@ -68,7 +68,7 @@ namespace Brivitro.App.UserControls.SummaryControls
             IDataProfilingService dataProfilingService,
             IDataProfilingManagerService dataProfilingManagerService,
             Workflows.Controllers.IWorkflowsDataController workflowsDataController = null) :
-            base(listObjectsType, metaselvaTixtorUserControl, navigationController, navigationDataLayerController, menuProgressController, objectsAddingManager, termAddingManager, containerManager, popupMenuButtonsProvider, objectViewer, historyInserterService, historyService, dataProfilingService, dataProfilingManagerService, workflowsDataController)
+            base(listObjectsType, metadataEditorUserControl, navigationController, navigationDataLayerController, menuProgressController, objectsAddingManager, termAddingManager, containerManager, popupMenuButtonsProvider, objectViewer, historyInserterService, historyService, dataProfilingService, dataProfilingManagerService, workflowsDataController)
         {
             this.areaLinkingService = areaLinkingService;
             this.domainLinkingService = domainLinkingService;

@@ -7,7 +7,7 @@ using Brivitro.App.StewardHub.Controls.OptionViews;
 using Brivitro.App.StewardHub.Enums;
 using Brivitro.App.StewardHub.Services;
 using Brivitro.App.UserControls.WindowControls;
-using Brivitro.App.UserControls.WindowControls.MetaselvaTixtorUserControlFeatures;
+using Brivitro.App.UserControls.WindowControls.MetadataEditorUserControlFeatures;
 using Brivitro.App.Workflows.Controllers;
 using Brivitro.Shared.Enums;
 using Brivitro.App.DataProfiling.Services;
@@ -24,7 +24,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
     {
         private readonly IStewardHubNavigationController stewardHubNavigationController;
         private readonly IUnitOfWork unitOfWork;
-        private readonly IMetaselvaTixtorUserControl metaselvaTixtorUserControl;
+        private readonly IMetadataEditorUserControl metadataEditorUserControl;
         private readonly INavigationController navigationController;
         private readonly INavigationDataLayerController navigationDataLayerController;
         private readonly IWorkflowsDataController workflowsDataController;
@@ -42,7 +42,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
         public StewardHubTreeDataSourceGenerator(
             IStewardHubNavigationController stewardHubNavigationController,
             IUnitOfWork unitOfWork,
-            IMetaselvaTixtorUserControl metaselvaTixtorUserControl,
+            IMetadataEditorUserControl metadataEditorUserControl,
             INavigationController navigationController,
             INavigationDataLayerController navigationDataLayerController,
             IWorkflowsDataController workflowsDataController,
@@ -60,7 +60,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
         {
             this.stewardHubNavigationController = stewardHubNavigationController;
             this.unitOfWork = unitOfWork;
-            this.metaselvaTixtorUserControl = metaselvaTixtorUserControl;
+            this.metadataEditorUserControl = metadataEditorUserControl;
             this.navigationController = navigationController;
             this.navigationDataLayerController = navigationDataLayerController;
             this.workflowsDataController = workflowsDataController;
@@ -263,7 +263,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
 
             // Each disabled option still draws an id from the generator, which shifts the MenuIds
             // of every node built after it.
-            var termSolmeTraSubcategoryNode = new StewardHubCategoryNode(indexGenerator, "Term solmeTra",
+            var termDataLinksSubcategoryNode = new StewardHubCategoryNode(indexGenerator, "Term solmeTra",
                 new StewardHubNavigationNodeCollection
                 {
                     new DisabledStewardHubOptionNode(indexGenerator, "Verify column link suggestions"),
@@ -273,7 +273,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
                 }, dashboardControl);
 
             var glossarySubcategoryNode = new StewardHubCategoryNode(indexGenerator, "Glossary",
-                Resources.Resources.glossary_16, new StewardHubNavigationNodeCollection { termsSubcategoryNode, termSolmeTraSubcategoryNode }, dashboardControl);
+                Resources.Resources.glossary_16, new StewardHubNavigationNodeCollection { termsSubcategoryNode, termDataLinksSubcategoryNode }, dashboardControl);
             stewardHubNavigationController.AddNodeIndexMapping(
                 StewardHubNavigationNodeCodeEnum.NavigationNodeCode.Glossary,
                 glossarySubcategoryNode.MenuId);
@@ -322,7 +322,7 @@ namespace Brivitro.App.StewardHub.Models.Nodes.BaseNodes
             var lookupValuesSubcategoryNode = new StewardHubCategoryNode(indexGenerator, "Lookup Values",
                 new StewardHubNavigationNodeCollection
                 {
-                    new LookupValuesNoValuesOptionNode(indexGenerator, unitOfWork, metaselvaTixtorUserControl, workflowsDataController, historyInserterService, dataProfilingService, dataProfilingManagerService),
+                    new LookupValuesNoValuesOptionNode(indexGenerator, unitOfWork, metadataEditorUserControl, workflowsDataController, historyInserterService, dataProfilingService, dataProfilingManagerService),
                     new LookupValuesForReviewOptionNode(indexGenerator, unitOfWork),
                     new LookupValuesImportOptionNode(indexGenerator, dataProfilingService, unitOfWork),
                     new LookupValuesRefreshOptionNode(indexGenerator, dataProfilingService, unitOfWork)
