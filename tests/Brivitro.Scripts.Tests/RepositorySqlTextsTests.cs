@@ -15,39 +15,38 @@ namespace Brivitro.Scripts.Tests
     public class RepositorySqlTextsTests
     {
         /// <summary>
-        /// The parts of the repository's SQL texts that have landed: the prefixes (after SqlFiles.) of the texts
-        /// of Brivitro.Data.Sql.SqlServer, and the assemblies whose own texts are all in. A part adds its
-        /// prefixes here when its texts land.
+        /// The repository's SQL texts that are checked: the prefixes (after SqlFiles.) of the texts of
+        /// Brivitro.Data.Sql.SqlServer, and the assemblies whose own texts are all in.
         /// </summary>
-        private static readonly string[] LandedPrefixes =
+        private static readonly string[] CheckedPrefixes =
         {
-            // part 1: the schema, administration and progress
+            // the schema, administration and progress
             "Select.Repository.", "Select.Licenses.", "Select.Common.", "Select.Search.", "Select.Progress.", "Select.StewardHub.",
             "Manipulation.Permissions.", "Manipulation.DataFlows.", "Manipulation.Keywords.", "Manipulation.Notifications.",
             "Manipulation.Suggestions.",
-            // part 2: importing a source, the tables side
+            // importing a source, the tables side
             "Synchronization.Tables.", "Synchronization.Checking.", "Synchronization.Dependencies.", "Synchronization.Objects.",
             "Manipulation.ImportTables.", "Manipulation.Objects.", "Manipulation.Dependencies.", "Select.Dependencies.",
-            // part 3: importing procedures and reports, interface tables and the schema-change history
+            // importing procedures and reports, interface tables and the schema-change history
             "Synchronization.Procedures.", "Synchronization.Reports.", "Select.InterfaceTables.", "Manipulation.InterfaceTables.",
             "Manipulation.Reports.", "Select.ReportsUsage.", "Manipulation.ReportsUsage.", "Select.SchemaImportsAndChanges.",
             "Manipulation.SchemaImportsAndChanges.",
-            // part 4: browsing and reading the documentation
+            // browsing and reading the documentation
             "Select.Tables.", "Select.Procedures.", "Select.Reports.", "Select.ObjectBrowser.", "Select.Modules.", "Select.LinkedSources.",
             "Select.CustomConnectors.",
-            // part 5: editing objects and documentations
+            // editing objects and documentations
             "Manipulation.Tables.", "Manipulation.Procedures.", "Manipulation.Documentations.", "Manipulation.LinkedSources.",
             "Manipulation.CustomConnectors.", "Manipulation.ManualDatabases.", "Manipulation.BasicStatistics.",
             "Select.Documentations.", "Select.ManualDatabases.",
-            // part 6: glossary, domains and areas, custom fields, lookups
+            // glossary, domains and areas, custom fields, lookups
             "Select.Glossaries.", "Manipulation.Glossaries.", "Select.Domains.", "Manipulation.Domains.", "Select.Areas.", "Manipulation.Areas.",
             "Select.CustomFields.", "Manipulation.CustomFields.", "Select.Lookups.", "Manipulation.Lookups.",
-            // part 7: lineage, the ERD, profiling results and classification
+            // lineage, the ERD, profiling results and classification
             "Select.DataLineage.", "Manipulation.DataLineage.", "Select.Erd.", "Manipulation.Erd.", "Select.DataProfiling.",
             "Manipulation.DataProfiling.", "Select.Classificator.", "Manipulation.Classificator.",
         };
 
-        private static readonly string[] LandedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
+        private static readonly string[] CheckedAssemblies = { "Brivitro.MaterializedCacheRecalculator", "Brivitro.Repository", "Brivitro.Scripts" };
 
         /// <summary>
         /// Values the callers put in for the {@CUSTOM_PARAMETER_X} fragments, so that a text parses as it would
@@ -82,7 +81,6 @@ namespace Brivitro.Scripts.Tests
             ["TRIGGER_TYPES"] = "'TRIGGER'",
             ["REPORTS_IN_TABLES_TABLE"] = "'REPORT'",
             ["REPORT_TYPES_STORED_IN_TABLES_TABLE"] = "'REPORT'",
-            // part 5
             ["IDS"] = "1, 2",
             ["tables_IDs"] = "1, 2",
             ["procedures_IDs"] = "1, 2",
@@ -101,7 +99,6 @@ namespace Brivitro.Scripts.Tests
             ["Manipulation.SchemaImportsAndChanges.UpdateDescription:TABLE_NAME"] = "[tables_changes]",
             // the custom fields open the SET list (no leading comma)
             ["Manipulation.Tables.Columns.UpdateCustomField:CUSTOM_FIELDS"] = "[field1] = N''",
-            // part 6
             ["AREAS_IDS"] = "1, 2",
             ["COLUMNS_IDS"] = "1, 2",
             ["LOOKUPS_IDS"] = "1, 2",
@@ -130,7 +127,6 @@ namespace Brivitro.Scripts.Tests
             ["PROCEDURES_PARAMETERS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
             ["Select.Glossaries.GetColumnsObjectsFromParentWithDataLinks:TABLES_COLUMNS_FILTER"] = " AND LOWER([current_parent].[name] + N'.' + [current].[name]) LIKE N'%a%'",
             ["Select.Lookups.GetLinkableColumns:TABLES_COLUMNS_FILTER"] = " AND LOWER([td].[name] + N'.' + [t].[name] + N'.' + [c].[name]) LIKE N'%a%'",
-            // part 7
             ["PROCESS_IDS"] = "1, 2",
             ["TABLES_IDS"] = "1, 2",
             ["CONDITION"] = "([c].[field1] IS NOT NULL AND [c].[field1] <> '')",
@@ -176,13 +172,13 @@ namespace Brivitro.Scripts.Tests
                     .Concat(TextAssemblies.Skip(1).Select(a => a.Location))
                     .SelectMany(LoadedSqlNames.FromLiterals))
                 .Distinct();
-            var landed = loaded.Where(name => LandedAssemblies.Any(a => name.StartsWith(a + ".", StringComparison.Ordinal))
-                || LandedPrefixes.Any(p => name.StartsWith(LoadedSqlNames.RepositoryTexts + p, StringComparison.Ordinal))).ToList();
+            var checkedNames = loaded.Where(name => CheckedAssemblies.Any(a => name.StartsWith(a + ".", StringComparison.Ordinal))
+                || CheckedPrefixes.Any(p => name.StartsWith(LoadedSqlNames.RepositoryTexts + p, StringComparison.Ordinal))).ToList();
             // A command that ends in Async may load the text of its name without Async.
-            problems.AddRange(landed.Where(name => !embedded.Contains(name) && !embedded.Contains(Regex.Replace(name, "Async\\.sql$", ".sql")))
+            problems.AddRange(checkedNames.Where(name => !embedded.Contains(name) && !embedded.Contains(Regex.Replace(name, "Async\\.sql$", ".sql")))
                 .Select(name => $"{name}: not embedded"));
 
-            Assert.True(landed.Count > 60, $"only {landed.Count} names of the landed parts found in the code");
+            Assert.True(checkedNames.Count > 60, $"only {checkedNames.Count} names of the checked texts found in the code");
             Assert.True(problems.Count == 0, string.Join(Environment.NewLine, problems));
         }
 
