@@ -78,7 +78,7 @@ namespace Brivitro.App.Glossaries
             // updated at most once per call.
             Dictionary<int, string> mappingsIdsWithUpdatedDescription = updated
                                         .Where(item => item.IsUpdated && item.MappingId != null)
-                                        .Select(item => (((int)item.MappingId), ((string) item.Description)))
+                                        .Select(item => ((int)item.MappingId, item.Description))
                                         .ToDictionary(key => key.Item1, value => value.Item2);
             GlossaryMappings[] mappingsToAdd = updated
                                                 .Where(item => item.IsForAdding && item.TermId != null)

@@ -1786,9 +1786,7 @@ namespace Brivitro.App.Data.AzureDataFactory
 
             else if (datasetRuntime is Helpers.AzureDataFactorySynapse.Models.Runtime.RestApiDatasetRuntime restApiDatasetRuntime)
             {
-                var _restApiDatasetRuntime = (restApiDatasetRuntime as Helpers.AzureDataFactorySynapse.Models.Runtime.RestApiDatasetRuntime);
-
-                string restApiUrl = _restApiDatasetRuntime.UrlWithoutQuery;
+                string restApiUrl = restApiDatasetRuntime.UrlWithoutQuery;
 
                 if (string.IsNullOrWhiteSpace(restApiUrl))
                 {
@@ -1799,7 +1797,7 @@ namespace Brivitro.App.Data.AzureDataFactory
                 .Where(x =>
                     !string.IsNullOrWhiteSpace(x.Host) &&
                     !string.IsNullOrWhiteSpace(x.Name) &&
-                    (x.Host.Trim('/') + x.Name) == restApiUrl + ' ' + _restApiDatasetRuntime.RequestMethod
+                    (x.Host.Trim('/') + x.Name) == restApiUrl + ' ' + restApiDatasetRuntime.RequestMethod
                 )
                 .ToList();
             }

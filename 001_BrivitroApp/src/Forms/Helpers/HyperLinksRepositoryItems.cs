@@ -434,7 +434,7 @@ namespace Brivitro.App.Forms.Helpers
 			{
 				if (nodeToOpen != null)
 				{
-					NodeForHyperLinkEdit node = nodeToOpen as NodeForHyperLinkEdit;
+					NodeForHyperLinkEdit node = nodeToOpen;
 					if (node.NodeData != null)
 					{
 						// Drawing stays suspended while navigation rebuilds the view. The finally

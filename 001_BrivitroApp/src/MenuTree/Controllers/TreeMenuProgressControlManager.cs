@@ -360,11 +360,11 @@ namespace Brivitro.App.MenuTree.Controllers
             if (SharedObjectTypeEnum.IsTableLikeObject((objectType)))
             {
                 // return true if nothing is checked
-                return !((CustomFieldRow)menuProgressController.ProgressType.CustomField).ColumnVisibility
-                       && !((CustomFieldRow)menuProgressController.ProgressType.CustomField).TableVisibility
-                       && (!objectTypeSupport.HasTriggers || !((CustomFieldRow)menuProgressController.ProgressType.CustomField).TriggerVisibility)
-                       && (!objectTypeSupport.HasUniqueKeys || !((CustomFieldRow)menuProgressController.ProgressType.CustomField).KeyVisibility)
-                       && (!objectTypeSupport.HasRelations || !((CustomFieldRow)menuProgressController.ProgressType.CustomField).RelationVisibility);
+                return !menuProgressController.ProgressType.CustomField.ColumnVisibility
+                       && !menuProgressController.ProgressType.CustomField.TableVisibility
+                       && (!objectTypeSupport.HasTriggers || !menuProgressController.ProgressType.CustomField.TriggerVisibility)
+                       && (!objectTypeSupport.HasUniqueKeys || !menuProgressController.ProgressType.CustomField.KeyVisibility)
+                       && (!objectTypeSupport.HasRelations || !menuProgressController.ProgressType.CustomField.RelationVisibility);
             }
 
             return false;
@@ -376,22 +376,22 @@ namespace Brivitro.App.MenuTree.Controllers
         /// </summary>
         private bool NodeIsProcedureLikeWithDisabledCFVisibility(DBTreeNode dbNode)
         {
-            return SharedObjectTypeEnum.IsProcedureLikeObject((dbNode.ObjectType)) && (!((CustomFieldRow)menuProgressController.ProgressType.CustomField).ProcedureVisibility
-                   && !((CustomFieldRow)menuProgressController.ProgressType.CustomField).ParameterVisibility);
+            return SharedObjectTypeEnum.IsProcedureLikeObject((dbNode.ObjectType)) && (!menuProgressController.ProgressType.CustomField.ProcedureVisibility
+                   && !menuProgressController.ProgressType.CustomField.ParameterVisibility);
         }
         
         private bool NodeIsReportLikeWithDisabledCFVisibility(DBTreeNode dbNode)
         {
-            return SharedObjectTypeEnum.IsReportLikeObject((dbNode.ObjectType)) && (!((CustomFieldRow)menuProgressController.ProgressType.CustomField).ReportVisibility
-                && !((CustomFieldRow)menuProgressController.ProgressType.CustomField).ColumnVisibility
-                && !((CustomFieldRow)menuProgressController.ProgressType.CustomField).ParameterVisibility);
+            return SharedObjectTypeEnum.IsReportLikeObject((dbNode.ObjectType)) && (!menuProgressController.ProgressType.CustomField.ReportVisibility
+                && !menuProgressController.ProgressType.CustomField.ColumnVisibility
+                && !menuProgressController.ProgressType.CustomField.ParameterVisibility);
         }
         
         private bool NodeIsLookupWithDisabledCFVisibility(DBTreeNode dbNode)
         {
             return dbNode.ObjectType == SharedObjectTypeEnum.ObjectType.Lookup &&
-                   (!((CustomFieldRow)menuProgressController.ProgressType.CustomField).LookupVisibility
-                    && !((CustomFieldRow)menuProgressController.ProgressType.CustomField).LookupValueVisibility);
+                   (!menuProgressController.ProgressType.CustomField.LookupVisibility
+                    && !menuProgressController.ProgressType.CustomField.LookupValueVisibility);
         }
     }
 }

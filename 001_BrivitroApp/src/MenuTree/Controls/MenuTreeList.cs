@@ -989,7 +989,7 @@ public class MenuTreeList : TreeList
 					// Climbs from the focused node to its root, recording each node's index among
 					// its siblings. The list is built leaf-first and reversed at the end, so a
 					// node at root 2, child 0, grandchild 3 yields [2, 0, 3].
-					currentNode = (TreeListNode)currentNode.ParentNode;
+					currentNode = currentNode.ParentNode;
 					if (currentNode?.ParentNode == null)
 					{
 						// At the root level the index comes from the tree's top-level Nodes,

@@ -193,7 +193,7 @@ namespace Brivitro.App.Scheduler.Controls
 
                 foreach (var item in typesCheckedComboBoxEdit.Properties.Items)
                 {
-                    item.CheckState = taskType == null || Equals(item.Value, (JobType?)taskType) ? CheckState.Checked : CheckState.Unchecked;
+                    item.CheckState = taskType == null || Equals(item.Value, taskType) ? CheckState.Checked : CheckState.Unchecked;
                 }
 
                 foreach (var item in statesCheckedComboBoxEdit.Properties.Items)

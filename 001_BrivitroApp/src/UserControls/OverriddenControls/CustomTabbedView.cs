@@ -126,7 +126,7 @@ namespace Brivitro.App.UserControls.OverriddenControls
             if (groups == null)
                 return;
 
-            groups.ForEach(x => (DocumentGroups as DocumentGroupCollection)?.Remove(x));
+            groups.ForEach(x => DocumentGroups?.Remove(x));
         }
 
 

@@ -141,7 +141,7 @@ namespace Brivitro.App.Classes.Synchronize.Lookups
             this.Title = lookupValueObject.Title;
             this.Description = lookupValueObject.Description;
             this.MapTo = lookupValueObject.MapTo;
-            this.LookupValueStatus = (LookupValueStatusEnum.LookupValueStatus)lookupValueObject.ValueStatus;
+            this.LookupValueStatus = lookupValueObject.ValueStatus;
 
             this.LastModificationDateString = PrepareValue.SetDateTimeWithFormatting(lookupValueObject.LastModificationDate);
             this.ModifiedBy = lookupValueObject.ModifiedBy;

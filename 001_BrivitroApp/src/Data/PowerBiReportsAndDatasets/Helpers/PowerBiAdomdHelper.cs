@@ -47,7 +47,7 @@ public static class PowerBiAdomdHelper
 			{
 				while (reader.Read())
 				{
-					var item = map((AdomdDataReader)reader);
+					var item = map(reader);
 					if (isValid(item))
 					{
 						results.Add(item);

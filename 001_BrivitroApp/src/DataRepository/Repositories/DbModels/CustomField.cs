@@ -29,7 +29,7 @@ namespace Brivitro.App.DataRepository.Repositories.DbModels
             {
                 CustomFieldTypeEnum.CustomFieldType.Date when !string.IsNullOrWhiteSpace(field.Format) && DateTime.TryParse(fieldValue, out var date) => date.ToString(CustomFieldDateHelper.CustomFieldsDateToDateMask(field.Format)),
                 CustomFieldTypeEnum.CustomFieldType.User => string.IsNullOrEmpty(fieldValue) ? string.Empty : (CustomFieldRowExtended.AvailableUsers.FirstOrDefault(x => x.Id == fieldValue)?.ToString() ?? "Unknown"),
-                _ => PrepareValue.ToString((object)fieldValue)
+                _ => PrepareValue.ToString(fieldValue)
             };
             Type = field.Type;
         }

@@ -128,7 +128,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.Models
 		/// </summary>
 		private void ExtractColumnsFromSchema(Microsoft.Azure.Management.DataFactory.Models.DatasetResource datasetResource)
 		{
-			var schema = datasetResource.Properties?.Schema as object;
+			var schema = datasetResource.Properties?.Schema;
 			if (schema != null)
 			{
 				try

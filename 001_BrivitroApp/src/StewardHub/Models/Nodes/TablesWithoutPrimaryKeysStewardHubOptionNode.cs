@@ -110,7 +110,7 @@ public class TablesWithoutPrimaryKeysStewardHubOptionNode : StewardHubOptionNode
                 // Also skips databases whose object groups are all empty, so no row is produced
                 // for a database with nothing in it.
                 if (navigationDataLayerController.GetExistingMenuObjectsByDatabaseId(database.Id)
-                        .Sum(x => (int)x.Value.Count) > 0)
+                        .Sum(x => x.Value.Count) > 0)
                 {
                     SuggestionsPrimaryKeysProgressObjectRow
                         databaseRow = new SuggestionsPrimaryKeysProgressObjectRow(database.Id,

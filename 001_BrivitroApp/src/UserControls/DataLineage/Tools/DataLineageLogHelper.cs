@@ -29,7 +29,7 @@ public static class DataLineageLogHelper
 		try
 		{
 			// A null result or null parameters make the method return without logging anything.
-			if (dataFlowGenerationResult != null && (object)synchronizeParameters != null)
+			if (dataFlowGenerationResult != null && synchronizeParameters != null)
 			{
 				foreach (ObjectDataFlowGenerationResult item in dataFlowGenerationResult.Results.ToList())
 				{
@@ -75,7 +75,7 @@ public static class DataLineageLogHelper
 	{
 		try
 		{
-			if (lineageSynchronizeResult == null || (object)synchronizeParameters == null)
+			if (lineageSynchronizeResult == null || synchronizeParameters == null)
 			{
 				return;
 			}
@@ -160,7 +160,7 @@ public static class DataLineageLogHelper
 			List<Parsers.Domain.Statements.IStatement> parsingResults = parsingResultExtended?.ParsingResults;
 			// Parsing is logged only when a parsing result list exists. A null
 			// parsingResultExtended or a null ParsingResults list records nothing.
-			if ((object)row != null && parsingResults != null && (object)synchronizeParameters != null)
+			if (row != null && parsingResults != null && synchronizeParameters != null)
 			{
 				IList<Parsers.Error.SyntaxError> syntaxErrors = parsingResultExtended.SyntaxErrors;
 				StringBuilder stringBuilder = new StringBuilder();

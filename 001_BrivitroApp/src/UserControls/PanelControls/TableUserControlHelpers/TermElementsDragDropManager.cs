@@ -57,7 +57,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
         /// </summary>
         protected virtual void DragNodeToTargetRow(BasicRow target, DBTreeNode dragged)
         {
-            DragTermToBasicRow((BasicRow)target, dragged);
+            DragTermToBasicRow(target, dragged);
         }
 
         private void DragTermToBasicRow(BasicRow target, DBTreeNode dragged)

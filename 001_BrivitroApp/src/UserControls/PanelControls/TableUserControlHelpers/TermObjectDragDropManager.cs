@@ -47,7 +47,7 @@ namespace Brivitro.App.UserControls.PanelControls.TableUserControlHelpers
             // Here the target's object type is already a string and is passed as is. No element
             // part is given, so the link is to the object itself.
             var isLinkInsertedCorrectly = new GlossaryMappingService(StaticData.UnitOfWork).InsertDataLink(
-                new DataLinkObjectBase(dragged.Id, target.ObjectType, (int)target.Id));
+                new DataLinkObjectBase(dragged.Id, target.ObjectType, target.Id));
 
             // Usage is tracked only for links that were stored and only for lookup-table targets,
             // always as the EMPTY link type.

@@ -192,7 +192,7 @@ public class PowerBiReportsColumnsProcessor
 						report = serializer.Deserialize(textReader) as ReportContents;
 						// The parsed report is kept by GUID so later steps can reuse it through
 						// GetRdlParsedReports.
-						rdlReportsDictionary[reportGuid] = report as ReportContents;
+						rdlReportsDictionary[reportGuid] = report;
 					}
 				}
 				else if (document.DocumentElement.NamespaceURI.Equals("http://schemas.microsoft.com/sqlserver/reporting/2016/01/reportdefinition", StringComparison.InvariantCultureIgnoreCase))
@@ -201,7 +201,7 @@ public class PowerBiReportsColumnsProcessor
 					{
 						XmlSerializer serializer = new(typeof(ReportContents2016));
 						report = serializer.Deserialize(textReader) as ReportContents;
-						rdlReportsDictionary[reportGuid] = report as ReportContents;
+						rdlReportsDictionary[reportGuid] = report;
 					}
 				}
 				if (report == null)

@@ -143,7 +143,7 @@ internal class PowerBiRdlDatasetsLineage
         using (var unitOfWork = ConcurrentUnitOfWorkFactory.Create())
         {
             var columnsDatasetTable = unitOfWork.Value.Column.GetDataByTable(dataset.ObjectId, true);
-            var columnsDatasourceTable = unitOfWork.Value.Column.GetDataByTable((int)sourceDatabase.Id, true);
+            var columnsDatasourceTable = unitOfWork.Value.Column.GetDataByTable(sourceDatabase.Id, true);
 
             DataFlowRow datasourceFlowRow = new(datasetDataProcess, new SynchronizationDataFlowObject(sourceDatabase, FlowDirectionEnum.TypeToString(FlowDirectionEnum.Direction.Inflow)))
             {

@@ -34,7 +34,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects
             // Lazy query, so each enumeration creates new Column objects; stays null when the
             // model is not an IDataset or has no columns.
             Columns = ModelAsIDataset?.Columns?.Select(x =>new Parts.Column(x, contextDocumentation));
-            ColumnsCustomFields = Parts.CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => (x as Parts.Column).model.CustomFields);
+            ColumnsCustomFields = Parts.CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => x.model.CustomFields);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects
             Parameters = ModelAsIFunction?.Parameters?.Select(x => new Parts.Parameter(x)).ToArray();
             Dependencies = ModelAsIFunction?.Dependencies != null ? new Parts.Dependencies(ModelAsIFunction?.Dependencies) : null;
             // Must run after Parameters is set, and passes null on when there are no parameters.
-            ParametersCustomFields = Parts.CustomField.GetUniqueNamesWithValue(Parameters, x => (x as Parts.Parameter).Model.CustomFields);
+            ParametersCustomFields = Parts.CustomField.GetUniqueNamesWithValue(Parameters, x => x.Model.CustomFields);
         }
     }
 }

@@ -84,7 +84,7 @@ internal class Glossary : IObject
 
         // Only custom field names that hold a value on at least one term are listed, which gives
         // the column set for the terms table.
-        this.TermsCustomFields = CustomField.GetUniqueNamesWithValue(terms, x => ((MenuTree.Term)x).model.CustomFields);
+        this.TermsCustomFields = CustomField.GetUniqueNamesWithValue(terms, x => x.model.CustomFields);
 
         Terms = terms.Select(x => new ItemsTableRow()
         {

@@ -34,6 +34,6 @@ internal class Lookup : ObjectBase
         LinkedColumns = ModelAsITable?.LinkedColumns?.Select(x => new LookupColumn(x)).ToArray();
         // The column names come only from custom fields that hold a value on at least one lookup
         // value.
-        LookupValuesCustomFields = CustomField.GetUniqueNamesWithValue(LookupValues, x => ((LookupValue)x).model.CustomFields);
+        LookupValuesCustomFields = CustomField.GetUniqueNamesWithValue(LookupValues, x => x.model.CustomFields);
     }
 }

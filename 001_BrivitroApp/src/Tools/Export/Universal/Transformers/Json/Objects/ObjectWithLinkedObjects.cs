@@ -123,7 +123,7 @@ abstract class ObjectWithLinkedObjects
         var tables = GetmenuTreeItems<Tables, MenuTree.Table>();
         // This loader and the next five assign the LINQ results directly. When the folder is
         // missing, the properties stay null, unlike the LoadObjects-based loaders below.
-        TablesCustomFields = CustomField.GetUniqueNamesWithValue(tables, x => ((MenuTree.Table)x).model.CustomFields)?.ToList();;
+        TablesCustomFields = CustomField.GetUniqueNamesWithValue(tables, x => x.model.CustomFields)?.ToList();;
         Tables = tables?.Select(x => new ItemsTableRow()
         {
             Id = x.Id,
@@ -138,7 +138,7 @@ abstract class ObjectWithLinkedObjects
     private void LoadViews()
     {
         var views = GetmenuTreeItems<Views, MenuTree.View>();
-        ViewsCustomFields = CustomField.GetUniqueNamesWithValue(views, x => ((MenuTree.View)x).model.CustomFields)?.ToList();;
+        ViewsCustomFields = CustomField.GetUniqueNamesWithValue(views, x => x.model.CustomFields)?.ToList();;
         // When views is null, Views becomes null and no exception is raised.
         Views = views?.Select(x => new ItemsTableRow()
         {
@@ -154,7 +154,7 @@ abstract class ObjectWithLinkedObjects
     private void LoadProcedures()
     {
         var procedures = GetmenuTreeItems<Procedures, MenuTree.Procedure>();
-        ProceduresCustomFields = CustomField.GetUniqueNamesWithValue(procedures, x => ((MenuTree.Procedure)x).model.CustomFields)?.ToList();;
+        ProceduresCustomFields = CustomField.GetUniqueNamesWithValue(procedures, x => x.model.CustomFields)?.ToList();;
         Procedures = procedures?.Select(x => new ItemsTableRow()
         {
             Id = x.Id,
@@ -169,7 +169,7 @@ abstract class ObjectWithLinkedObjects
     private void LoadFunctions()
     {
         var functions = GetmenuTreeItems<Functions, MenuTree.Function>();
-        FunctionsCustomFields = CustomField.GetUniqueNamesWithValue(functions, x => ((MenuTree.Function)x).model.CustomFields)?.ToList();;
+        FunctionsCustomFields = CustomField.GetUniqueNamesWithValue(functions, x => x.model.CustomFields)?.ToList();;
         Functions = functions?.Select(x => new ItemsTableRow()
         {
             Id = x.Id,
@@ -184,7 +184,7 @@ abstract class ObjectWithLinkedObjects
     private void LoadStructures()
     {
         var structures = GetmenuTreeItems<Structures, MenuTree.Structure>();
-        StructuresCustomFields = CustomField.GetUniqueNamesWithValue(structures, x => ((MenuTree.Structure)x).model.CustomFields)?.ToList();;
+        StructuresCustomFields = CustomField.GetUniqueNamesWithValue(structures, x => x.model.CustomFields)?.ToList();;
         Structures = structures?.Select(x => new ItemsTableRow()
         {
             Id = x.Id,
@@ -199,7 +199,7 @@ abstract class ObjectWithLinkedObjects
     private void LoadSqlQueries()
     {
         var sqlQueries = GetmenuTreeItems<SqlQueries, MenuTree.SqlQuery>();
-        SqlQueriesCustomFields = CustomField.GetUniqueNamesWithValue(sqlQueries, x => ((MenuTree.SqlQuery)x).model.CustomFields)?.ToList();;
+        SqlQueriesCustomFields = CustomField.GetUniqueNamesWithValue(sqlQueries, x => x.model.CustomFields)?.ToList();;
         SqlQueries = sqlQueries?.Select(x => new ItemsTableRow()
         {
             Id = x.Id,
@@ -220,7 +220,7 @@ abstract class ObjectWithLinkedObjects
     private void LoadObjects<T>(SharedObjectTypeEnum.ObjectType objectType, IEnumerable<T> objects, List<string> objectTypeCustomFields, List<ItemsTableRow> objectTypeObjects) where T : BaseMenuTreeItem
     {
         if (objectTypeCustomFields != null)
-            objectTypeCustomFields.AddRange(CustomField.GetUniqueNamesWithValue(objects, x => ((T)x).model.CustomFields)?.ToList()?? []);
+            objectTypeCustomFields.AddRange(CustomField.GetUniqueNamesWithValue(objects, x => x.model.CustomFields)?.ToList()?? []);
         if (objectTypeObjects != null && objects != null)
             objectTypeObjects.AddRange(objects.Select(x => new ItemsTableRow()
             {

@@ -31,6 +31,6 @@ internal class Procedure : ObjectBase
         // Dependencies stays null rather than empty, so the JSON can tell "none recorded" apart.
         this.Dependencies = ModelAsIProcedure?.Dependencies != null ? new Dependencies(ModelAsIProcedure?.Dependencies) : null;
         // This runs after Parameters is set, because it reads from that array.
-        this.ParametersCustomFields = CustomField.GetUniqueNamesWithValue(Parameters, x => ((Parameter)x).Model.CustomFields);
+        this.ParametersCustomFields = CustomField.GetUniqueNamesWithValue(Parameters, x => x.Model.CustomFields);
     }
 }

@@ -36,9 +36,9 @@ internal class Report : ObjectBase
         this.Columns = ModelAsIReport?.Columns?.Select(x => new Column(x, contextDocumentation));
         // Nested columns are flattened first, so custom fields on child columns also count toward
         // the column set.
-        this.ColumnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => ((Column)x).model.CustomFields);
+        this.ColumnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => x.model.CustomFields);
         this.Parameters = ModelAsIReport?.Parameters?.Select(x => new Parameter(x)).ToArray();
-        this.ParametersCustomFields = CustomField.GetUniqueNamesWithValue(Parameters, x => ((Parameter)x).Model.CustomFields);
+        this.ParametersCustomFields = CustomField.GetUniqueNamesWithValue(Parameters, x => x.Model.CustomFields);
     }
 
     protected override void SetAdditionalSummaryFields()

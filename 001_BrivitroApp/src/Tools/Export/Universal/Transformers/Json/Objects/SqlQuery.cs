@@ -79,15 +79,15 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects
 
             // The selector receives items typed as a base type, so it casts back to Column.
             // Columns is scanned through the FlattenColumns result rather than directly.
-            columnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => ((Column)x).model.CustomFields);
+            columnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => x.model.CustomFields);
 
-            relationsCustomFields = CustomField.GetUniqueNamesWithValue(Relations, x => ((Parts.Relation)x).Model.CustomFields);
+            relationsCustomFields = CustomField.GetUniqueNamesWithValue(Relations, x => x.Model.CustomFields);
 
-            keysCustomFields = CustomField.GetUniqueNamesWithValue(Keys, x => ((Key)x).Model.CustomFields);
+            keysCustomFields = CustomField.GetUniqueNamesWithValue(Keys, x => x.Model.CustomFields);
 
             // Runs last so the triggers list reflects the same model collection that was read into
             // Triggers above.
-            triggersCustomFields = CustomField.GetUniqueNamesWithValue(Triggers, x => ((Trigger)x).Model.CustomFields);
+            triggersCustomFields = CustomField.GetUniqueNamesWithValue(Triggers, x => x.Model.CustomFields);
         }
     }
 }

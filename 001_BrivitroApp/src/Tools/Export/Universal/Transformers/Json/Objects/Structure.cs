@@ -75,9 +75,9 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects
 
             // Each selector casts back from the base item type to the concrete part to reach its
             // model's custom fields.
-            columnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => ((Column)x).model.CustomFields);
-            relationsCustomFields = CustomField.GetUniqueNamesWithValue(Relations, x => ((Parts.Relation)x).Model.CustomFields);
-            keysCustomFields = CustomField.GetUniqueNamesWithValue(Keys, x => ((Key)x).Model.CustomFields);
+            columnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => x.model.CustomFields);
+            relationsCustomFields = CustomField.GetUniqueNamesWithValue(Relations, x => x.Model.CustomFields);
+            keysCustomFields = CustomField.GetUniqueNamesWithValue(Keys, x => x.Model.CustomFields);
         }
     }
 }

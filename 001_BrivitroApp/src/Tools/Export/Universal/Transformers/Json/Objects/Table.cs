@@ -72,10 +72,10 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects
 
             // The selector gets base-typed items and casts back to Column to reach
             // model.CustomFields.
-            columnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => ((Column)x).model.CustomFields);
-            relationsCustomFields = CustomField.GetUniqueNamesWithValue(Relations, x => ((Parts.Relation)x).Model.CustomFields);
-            keysCustomFields = CustomField.GetUniqueNamesWithValue(Keys, x => ((Key)x).Model.CustomFields);
-            triggersCustomFields = CustomField.GetUniqueNamesWithValue(Triggers, x => ((Trigger)x).Model.CustomFields);
+            columnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => x.model.CustomFields);
+            relationsCustomFields = CustomField.GetUniqueNamesWithValue(Relations, x => x.Model.CustomFields);
+            keysCustomFields = CustomField.GetUniqueNamesWithValue(Keys, x => x.Model.CustomFields);
+            triggersCustomFields = CustomField.GetUniqueNamesWithValue(Triggers, x => x.Model.CustomFields);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Base
             Parameters = ModelAsIProcedureLikeObject?.Parameters?.Select(x => new Parameter(x)).ToArray();
             Dependencies = ModelAsIProcedureLikeObject?.Dependencies == null ? null : new Dependencies(ModelAsIProcedureLikeObject?.Dependencies);
             // Must run after Parameters is built, since it scans those wrappers.
-            ParametersCustomFields = CustomField.GetUniqueNamesWithValue(Parameters, x => ((Parameter)x).Model.CustomFields);
+            ParametersCustomFields = CustomField.GetUniqueNamesWithValue(Parameters, x => x.Model.CustomFields);
         }
     }
 }

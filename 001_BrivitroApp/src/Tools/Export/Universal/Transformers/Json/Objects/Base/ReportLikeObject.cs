@@ -34,11 +34,11 @@ class ReportLikeObject : ObjectBase
             ?.Select(x => new Column(x, contextDocumentation));
         // Must run after Columns is assigned. Nested columns are flattened so their custom field
         // names are collected too.
-        ColumnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => ((Column)x).model.CustomFields);
+        ColumnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => x.model.CustomFields);
         Parameters = ModelAsIReportLikeObject?.Parameters
             ?.Select(x => new Parameter(x))
             ?.ToArray();
-        ParametersCustomFields = CustomField.GetUniqueNamesWithValue(Parameters, x => ((Parameter)x).Model.CustomFields);
+        ParametersCustomFields = CustomField.GetUniqueNamesWithValue(Parameters, x => x.Model.CustomFields);
     }
 
     protected override void SetAdditionalSummaryFields()

@@ -54,10 +54,10 @@ abstract class TableLikeObject : ObjectBase
         Dependencies = ModelAsITableLikeObject?.Dependencies != null ? new Dependencies(ModelAsITableLikeObject?.Dependencies) : null;
         // These lists read the collections above, so they must stay after those assignments.
         // Nested columns are flattened first.
-        columnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => ((Column)x).model.CustomFields);
-        relationsCustomFields = CustomField.GetUniqueNamesWithValue(Relations, x => ((Relation)x).Model.CustomFields);
-        keysCustomFields = CustomField.GetUniqueNamesWithValue(Keys, x => ((Key)x).Model.CustomFields);
-        triggersCustomFields = CustomField.GetUniqueNamesWithValue(Triggers, x => ((Trigger)x).Model.CustomFields);
+        columnsCustomFields = CustomField.GetUniqueNamesWithValue(ObjectTools.FlattenColumns(Columns), x => x.model.CustomFields);
+        relationsCustomFields = CustomField.GetUniqueNamesWithValue(Relations, x => x.Model.CustomFields);
+        keysCustomFields = CustomField.GetUniqueNamesWithValue(Keys, x => x.Model.CustomFields);
+        triggersCustomFields = CustomField.GetUniqueNamesWithValue(Triggers, x => x.Model.CustomFields);
 
     }
 }

@@ -23,7 +23,7 @@ abstract class TypeFolderBaseObject : IObject
         var folderItems = menuTreeItem.MenuChildren.Cast<BaseMenuTreeItem>();
 
         // The first enumeration of the folder items happens here.
-        CustomFields = CustomField.GetUniqueNamesWithValue(folderItems, x => ((BaseMenuTreeItem)x).model.CustomFields);
+        CustomFields = CustomField.GetUniqueNamesWithValue(folderItems, x => x.model.CustomFields);
 
         // Deferred, so rows are built when Items is enumerated. ToDictionary throws if one item
         // has two custom fields with the same name.

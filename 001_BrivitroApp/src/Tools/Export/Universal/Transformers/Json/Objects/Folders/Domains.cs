@@ -28,7 +28,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Folders
             // The sort runs lazily, so the tree walk is repeated each time the ordered sequence is
             // enumerated, here once for custom fields and again when Items is serialized.
             var children = GetAllChildren<MenuTree.Domain>(this.menuTreeItem).OrderBy(x => x.MenuName);
-            CustomFields = CustomField.GetUniqueNamesWithValue(children, x => ((MenuTree.Domain)x).model.CustomFields);
+            CustomFields = CustomField.GetUniqueNamesWithValue(children, x => x.model.CustomFields);
             // Items stays a deferred query, so its rows reflect the tree at serialization time and
             // are rebuilt on every enumeration.
             Items = children.Select(x => new ItemsTableRow()

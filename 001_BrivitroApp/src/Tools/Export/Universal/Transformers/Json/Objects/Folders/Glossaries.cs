@@ -28,7 +28,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Folders
             // Ordered lazily, so the recursive walk reruns for the custom field scan and again
             // when Items is enumerated.
             var children = GetAllChildren<MenuTree.Glossary>(this.menuTreeItem).OrderBy(x => x.MenuName);
-            CustomFields = CustomField.GetUniqueNamesWithValue(children, x => ((MenuTree.Glossary)x).model.CustomFields);
+            CustomFields = CustomField.GetUniqueNamesWithValue(children, x => x.model.CustomFields);
             Items = children.Select(x => new ItemsTableRow()
             {
                 Id = x.Id,

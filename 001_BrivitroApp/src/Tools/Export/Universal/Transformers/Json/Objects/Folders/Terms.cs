@@ -29,7 +29,7 @@ namespace Brivitro.App.Tools.Export.Universal.Transformers.Json.Objects.Folders
             // Lazy ordering means the tree walk repeats for the custom field scan and again when
             // Items is enumerated.
             var children = GetAllChildren<global::Brivitro.App.Tools.Export.Universal.Transformers.Json.MenuTree.Term>(this.menuTreeItem).OrderBy(x => x.MenuName);
-            CustomFields = CustomField.GetUniqueNamesWithValue(children, x => ((global::Brivitro.App.Tools.Export.Universal.Transformers.Json.MenuTree.Term)x).model.CustomFields);
+            CustomFields = CustomField.GetUniqueNamesWithValue(children, x => x.model.CustomFields);
             Items = children.Select(x => new ItemsTableRow()
             {
                 Id = x.Id,
