@@ -69,8 +69,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Repository
 
         public string GetWebPortalUrl(DbTransaction transaction = null)
         {
-            // The cast is redundant, since ExecuteScalarManaged<string> already returns a string.
-            return (string)GetCommand(MethodBase.GetCurrentMethod(), transaction)
+            return GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .ExecuteScalarManaged<string>();
         }
 

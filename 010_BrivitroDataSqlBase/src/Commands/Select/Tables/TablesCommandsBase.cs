@@ -412,7 +412,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
             return GetCommand(MethodBase.GetCurrentMethod(), transaction).
                 AddParameter("database_id", databaseId).
                 AddParameter("type", SharedObjectTypeEnum.TypeToString(objectType)).
-                AddParameter("context_show_schema", (object)contextShowSchema).
+                AddParameter("context_show_schema", contextShowSchema).
                 ExecuteForObjects<TableWithSchemaByDatabaseObject>();
         }
 
@@ -421,7 +421,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
             return GetCommand(MethodBase.GetCurrentMethod(), transaction).
                 AddParameter("database_id", databaseId).
                 AddParameter("type", SharedObjectTypeEnum.TypeToString(objectType)).
-                AddParameter("context_show_schema", (object)contextShowSchema).
+                AddParameter("context_show_schema", contextShowSchema).
                 ExecuteForObjects<TableObject>();
         }
 
@@ -459,7 +459,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
             var databases = databaseIDs?.Where(x => x.HasValue);
             var any = databases?.Any() == true;
             return GetCommand(MethodBase.GetCurrentMethod(), transaction).
-                AddParameter("get_for_all_databases", (object)!any).
+                AddParameter("get_for_all_databases", !any).
                 AddCustomParameter("DATABASE_IDS", any ? String.Join(",", databases) : "-1").
                 ExecuteForValues<string>("object_type");
         }

@@ -236,7 +236,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Checking
         {
             // The stored command returns a count, and any positive value means the stored object
             // is synchronized. A null dbmsModifyDate is still sent as a parameter.
-            return (int)ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), name, schema, databaseId, objectType)
+            return ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), name, schema, databaseId, objectType)
                 .AddParameter("dbms_modify_date", dbmsModifyDate)
                 .ExecuteScalarManaged<int>()
                 > 0;
@@ -249,7 +249,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Checking
             DateTime? dbmsModifyDate,
             DbTransaction transaction = null)
         {
-            return (int)ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), externalId, databaseId, objectType)
+            return ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), externalId, databaseId, objectType)
                 .AddParameter("dbms_modify_date", dbmsModifyDate)
                 .ExecuteScalarManaged<int>()
                 > 0;
@@ -282,7 +282,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Checking
             DateTime? dbmsModifyDate,
             DbTransaction transaction = null)
         {
-            return (int)ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), name, schema, databaseId, objectType)
+            return ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), name, schema, databaseId, objectType)
                 .AddParameter("dbms_modify_date", dbmsModifyDate)
                 .ExecuteScalarManaged<int>()
                 > 0;
@@ -295,7 +295,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Checking
             DateTime? dbmsModifyDate,
             DbTransaction transaction = null)
         {
-            return (int)ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), externalId, databaseId, objectType)
+            return ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), externalId, databaseId, objectType)
                 .AddParameter("dbms_modify_date", dbmsModifyDate)
                 .ExecuteScalarManaged<int>()
                 > 0;
@@ -324,7 +324,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Checking
             DbTransaction transaction = null)
         {
             // Any positive count means a matching ignore rule exists.
-            return (int)ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), name, schema, databaseId, objectType)
+            return ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), name, schema, databaseId, objectType)
                 .ExecuteScalarManaged<int>()
                 > 0;
         }
@@ -335,7 +335,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Checking
             string objectType,
             DbTransaction transaction = null)
         {
-            return (int)ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), externalId, databaseId, objectType)
+            return ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), externalId, databaseId, objectType)
                 .ExecuteScalarManaged<int>()
                 > 0;
         }
@@ -401,7 +401,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Checking
             DateTime? dbmsModifyDate,
             DbTransaction transaction = null)
         {
-            return (int)ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), name, schema, externalId, databaseId, objectType)
+            return ApplyCommonSynchronizationParameters(GetCommand(System.Reflection.MethodBase.GetCurrentMethod(), transaction), name, schema, externalId, databaseId, objectType)
                 .AddParameter("dbms_modify_date", dbmsModifyDate)
                 .ExecuteScalarManaged<int>()
                 > 0;

@@ -117,7 +117,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Procedures
                     .AddParameter("update_id", updateId)
                     .AddParameter("database_id", databaseId)
                     .AddParameter("modified_by", LoginStrategy.GetUserName())
-                    .AddParameter("server_time", (object)serverTime)
+                    .AddParameter("server_time", serverTime)
                     .ExecuteNonQueryManaged();
             }, transaction);
         }
@@ -144,7 +144,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Procedures
                     .AddParameter("database_id", databaseId)
                     .AddParameter("created_by", LoginStrategy.GetUserName())
                     .AddParameter("modified_by", LoginStrategy.GetUserName())
-                    .AddParameter("server_time", (object)serverTime)
+                    .AddParameter("server_time", serverTime)
                     .ExecuteNonQueryManaged();
             }, transaction);
         }
@@ -219,7 +219,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Synchronization.Procedures
                 GetCommand(method, internalTransaction)
                     .AddParameter("update_id", updateId)
                     .AddParameter("database_id", databaseId)
-                    .AddParameter("sct_inserted", (object)runAfterInsert)
+                    .AddParameter("sct_inserted", runAfterInsert)
                     .ExecuteNonQueryManaged();
             }, transaction);
         }
