@@ -111,7 +111,7 @@ namespace Brivitro.DataSources.DbConnection.SqlServer.Commands
             data.AddCustomParameter("TABLESAMPLE", tableSample);
 
             var rawData = await data.ExecuteForObjectsAsync<InitializableRawData>(cancellationToken);
-            sampleData.Values = rawData.Select(x => ((List<object>)x.Data).ToArray()).ToArray();
+            sampleData.Values = rawData.Select(x => x.Data.ToArray()).ToArray();
 
             return sampleData;
         }
