@@ -311,25 +311,25 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
         {
             if (!connection.TestConnection())
             {
-                return new ConnectionResult(null, "Error", (object)connection)
+                return new ConnectionResult(null, "Error", connection)
                 { 
                     FailedConnection = true
                 };
             }
 
-            return new ConnectionResult(connection: (object)connection);
+            return new ConnectionResult(connection: connection);
         }
         private static async Task<ConnectionResult> TryConnectionAsync(AzureStorageConnection connection, System.Threading.CancellationToken cancellationToken)
         {
             if (!await connection.TestConnectionAsync(cancellationToken))
             {
-                return new ConnectionResult(null, "Error", (object)connection)
+                return new ConnectionResult(null, "Error", connection)
                 {
                     FailedConnection = true
                 };
             }
 
-            return new ConnectionResult(connection: (object)connection);
+            return new ConnectionResult(connection: connection);
         }
     }
 }

@@ -20,11 +20,11 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
             if (cluster == null) return;
 
             var builder = cluster.Cluster;
-            ((ISession)cluster).Dispose();
+            cluster.Dispose();
             if (builder == null) return;
             
             builder.Shutdown();
-            ((ICluster)builder).Dispose();
+            builder.Dispose();
         }
 
         public string GetConnectionString(Models.ConnectionStringParameters parameters)

@@ -59,7 +59,7 @@ public class PowerBiReportServerConnectionsSupport : IConnectionsSupport
 
         // Only SQL authentication adds credentials. Windows and any unknown value leave them out,
         // which later makes TryConnectionAsync build a client without user and password.
-        switch ((AuthenticationType.AuthenticationTypeEnum)parameters.AuthenticationType)
+        switch (parameters.AuthenticationType)
         {
             case AuthenticationType.AuthenticationTypeEnum.AzureADIntegrated:
                 throw new NotImplementedException();
