@@ -138,9 +138,7 @@ namespace Brivitro.App.Data.Fivetran
 
         public override bool CountObjects(ImportQuery query)
         {
-            var result = query.ObjectType == FilterObjectTypeEnum.FilterObjectType.ETLProgram ? CountETLPrograms() : false;
-
-            return result;
+            return query.ObjectType == FilterObjectTypeEnum.FilterObjectType.ETLProgram ? CountETLPrograms() : false;
         }
 
         private bool CountETLPrograms()
@@ -225,8 +223,7 @@ namespace Brivitro.App.Data.Fivetran
                     Value = p.GetValue(destinationDetails.Config)?.ToString()
                 }).ToList<IConnectionDetailRow>();
             connection.Add(new ConnectionDetailRow { Property = "Service", Value = destinationDetails.Service });
-            var result = new LinkedSourceRow(destinationDetails.Service, SynchronizeParameters.DatabaseId, UserTypeEnum.UserType.Source, null, connection, destinationDetails.Id);
-            return result;
+            return new LinkedSourceRow(destinationDetails.Service, SynchronizeParameters.DatabaseId, UserTypeEnum.UserType.Source, null, connection, destinationDetails.Id);
         }
         
         public override void GetLinkedSourcesForObjects(IEnumerable<ObjectRow> objects,

@@ -536,9 +536,7 @@ namespace Brivitro.App.Data.Purview
 
         private AtlasEntityWithExtInfo GetEntityByGuid(string guid)
         {
-            var result = PurviewConnectionHelper.GetEntity(guid, PurviewConnectionObject);
-
-            return result;
+            return PurviewConnectionHelper.GetEntity(guid, PurviewConnectionObject);
         }
 
         private TableObject FindDestinationObjectForLineageByGuid(string guid)

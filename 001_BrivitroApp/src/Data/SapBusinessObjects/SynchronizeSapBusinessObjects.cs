@@ -424,8 +424,7 @@ namespace Brivitro.App.Data.SapBusinessObjects
             columns.AddRange(GetDocumentsColumns());
             columns.AddRange(GetReportsColumns());
 
-            var result = new Brivitro.Import.Models.SynchronizationResults.ColumnsSynchronizationResult(true, columns);
-            return result;
+            return new Brivitro.Import.Models.SynchronizationResults.ColumnsSynchronizationResult(true, columns);
         }
 
         private List<Brivitro.Model.Data.Tables.Columns.ColumnSynchronizationObject> GetUniversesColumns()
@@ -545,32 +544,27 @@ namespace Brivitro.App.Data.SapBusinessObjects
         /// </summary>
         public override Brivitro.Import.Models.SynchronizationResults.DependenciesSynchronizationResult GetDependencies(string query)
         {
-            var result = new Brivitro.Import.Models.SynchronizationResults.DependenciesSynchronizationResult(true);
-            return result;
+            return new Brivitro.Import.Models.SynchronizationResults.DependenciesSynchronizationResult(true);
         }
 
         public override Brivitro.Import.Models.SynchronizationResults.ParametersSynchronizationResult GetParameters(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize, bool canReadParameters = true)
         {
-            var result = new Brivitro.Import.Models.SynchronizationResults.ParametersSynchronizationResult(true);
-            return result;
+            return new Brivitro.Import.Models.SynchronizationResults.ParametersSynchronizationResult(true);
         }
 
         public override Brivitro.Import.Models.SynchronizationResults.RelationsSynchronizationResult GetRelations(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
-            var result = new Brivitro.Import.Models.SynchronizationResults.RelationsSynchronizationResult(true);
-            return result;
+            return new Brivitro.Import.Models.SynchronizationResults.RelationsSynchronizationResult(true);
         }
 
         public override Brivitro.Import.Models.SynchronizationResults.TriggersSynchronizationResult GetTriggers(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
-            var result = new Brivitro.Import.Models.SynchronizationResults.TriggersSynchronizationResult(true);
-            return result;
+            return new Brivitro.Import.Models.SynchronizationResults.TriggersSynchronizationResult(true);
         }
 
         public override Brivitro.Import.Models.SynchronizationResults.UniqueConstraintsSynchronizationResult GetUniqueConstraints(string query, in IEnumerable<Brivitro.Import.Models.ObjectRow> objectsToSynchronize)
         {
-            var result = new Brivitro.Import.Models.SynchronizationResults.UniqueConstraintsSynchronizationResult(true);
-            return result;
+            return new Brivitro.Import.Models.SynchronizationResults.UniqueConstraintsSynchronizationResult(true);
         }
 
         

@@ -167,32 +167,27 @@ namespace Brivitro.App.Data.SharePointLists
         {
             // Lists carry no dependencies, relations, triggers, unique constraints or parameters,
             // so these methods return empty successful results.
-            DependenciesSynchronizationResult result = new(true);
-            return result;
+            return new DependenciesSynchronizationResult(true);
         }
 
         public override RelationsSynchronizationResult GetRelations(string query, in IEnumerable<ObjectRow> objectsToSynchronize)
         {
-            RelationsSynchronizationResult result = new(true);
-            return result;
+            return new RelationsSynchronizationResult(true);
         }
 
         public override TriggersSynchronizationResult GetTriggers(string query, in IEnumerable<ObjectRow> objectsToSynchronize)
         {
-            TriggersSynchronizationResult result = new(true);
-            return result;
+            return new TriggersSynchronizationResult(true);
         }
 
         public override UniqueConstraintsSynchronizationResult GetUniqueConstraints(string query, in IEnumerable<ObjectRow> objectsToSynchronize)
         {
-            UniqueConstraintsSynchronizationResult result = new(true);
-            return result;
+            return new UniqueConstraintsSynchronizationResult(true);
         }
 
         public override ParametersSynchronizationResult GetParameters(string query, in IEnumerable<ObjectRow> objectsToSynchronize, bool canReadParameters = true)
         {
-            ParametersSynchronizationResult result = new(true);
-            return result;
+            return new ParametersSynchronizationResult(true);
         }
 
         #endregion

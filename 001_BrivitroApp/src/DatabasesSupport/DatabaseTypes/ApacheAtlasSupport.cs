@@ -142,9 +142,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
             // The async call runs on the thread pool so that blocking here does not need the UI
             // synchronization context to finish. GetResult rethrows the original exception rather
             // than an AggregateException.
-            string result = Task.Run(async () => await atlasClient.GetVersionAsync()).GetAwaiter().GetResult();
-
-            return result;
+            return Task.Run(async () => await atlasClient.GetVersionAsync()).GetAwaiter().GetResult();
         }
 
         public List<string> GetExtendedProperties(object connection, string host = null, List<string> schemas = null)

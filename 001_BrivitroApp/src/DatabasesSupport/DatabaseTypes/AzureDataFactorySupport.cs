@@ -202,9 +202,7 @@ namespace Brivitro.App.DatabasesSupport.DatabaseTypes
                     var url = new Uri("https://management.azure.com/subscriptions?api-version=2020-01-01");
 
                     var response = await apiClient.GetStringAsync(url);
-                    var results = JToken.Parse(response).ToObject<SubscriptionsResults>();
-
-                    return results;
+                    return JToken.Parse(response).ToObject<SubscriptionsResults>();
                 }
             }
             catch (Exception ex)

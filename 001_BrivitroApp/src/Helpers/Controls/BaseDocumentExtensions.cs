@@ -127,8 +127,7 @@ namespace Brivitro.App.Helpers.Controls
                 // Assumes the order of Documents matches the order of visible pages. A tab outside
                 // Documents gives -1, which throws.
                 var theOtherDocIndex = docView.Documents.IndexOf(doc);
-                var result = infoCol[theOtherDocIndex].Text;
-                return result;
+                return infoCol[theOtherDocIndex].Text;
             }
             catch { }
             return null;

@@ -229,12 +229,10 @@ namespace Brivitro.App.MenuTree.Controllers
                     if (dbObject.ObjectTypeEnum == SharedObjectTypeEnum.ObjectType.LinkedSource)
                     {
                         var linkedSource = dbObject as LinkedSourceObjectForMenuObject;
-                        var df = new LinkedSourceDBTreeNode(linkedSource, documentationForMenuObject);
-                        return df;
+                        return new LinkedSourceDBTreeNode(linkedSource, documentationForMenuObject);
                     }
 
-                    var dt = new MenuObjectDBTreeNode(dbObject, documentationForMenuObject);
-                    return dt;
+                    return new MenuObjectDBTreeNode(dbObject, documentationForMenuObject);
                 })
                 .OrderBy(x => x.Name);
 
@@ -265,8 +263,7 @@ namespace Brivitro.App.MenuTree.Controllers
                 .Select(dbObject =>
                 {
                     DocumentationForMenuObject documentationForMenuObject = GetGlossaryMenuObjects().GetValueOrDefault(dbObject.DatabaseId);
-                    var node = new TermDBTreeNode(dbObject, documentationForMenuObject);
-                    return node;
+                    return new TermDBTreeNode(dbObject, documentationForMenuObject);
                 })
                 .OrderBy(x => x.Name))
             {
