@@ -62,9 +62,7 @@ namespace Brivitro.Data.Sql.Base.Support.Extensions
             var table = Execute(command);
 
             // Throws if the query returns no rows; a DBNull value fails the direct cast to bool.
-            bool result = (bool)table.Rows[0][columnName];
-
-            return result;
+            return (bool)table.Rows[0][columnName];
         }
 
         /// <summary>
