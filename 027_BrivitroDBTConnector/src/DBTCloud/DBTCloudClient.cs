@@ -55,14 +55,12 @@ public class DBTCloudClient : IDisposable
 
     public async Task<string> GetManifestFileAsync(BigInteger accountId, BigInteger runId)
     {
-        var data = await apiCaller.GetArtifactAsync(accountId, runId, MANIFEST);
-        return data;
+        return await apiCaller.GetArtifactAsync(accountId, runId, MANIFEST);
     }
 
     public async Task<string> GetCatalogFileAsync(BigInteger accountId, BigInteger runId)
     {
-        var data = await apiCaller.GetArtifactAsync(accountId, runId, CATALOG);
-        return data;
+        return await apiCaller.GetArtifactAsync(accountId, runId, CATALOG);
     }
 
     /// <summary>

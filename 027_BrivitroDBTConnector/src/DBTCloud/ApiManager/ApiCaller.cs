@@ -40,8 +40,7 @@ internal class ApiCaller : IDisposable
             // The throw always happens here, so the body is read only for success responses.
             ThrowDbtCloudException.ThrowException(responseMessage.StatusCode);
         }
-        var model = await responseMessage.Content.ReadAsAsync<JsonModelOfAccounts>();
-        return model;
+        return await responseMessage.Content.ReadAsAsync<JsonModelOfAccounts>();
     }
 
     internal async Task<JsonModelOfArtifacts> GetModelOfArtifactsAsync(BigInteger accountId, BigInteger runId)
@@ -52,8 +51,7 @@ internal class ApiCaller : IDisposable
         {
             ThrowDbtCloudException.ThrowException(responseMessage.StatusCode);            
         }
-        var model = await responseMessage.Content.ReadAsAsync<JsonModelOfArtifacts>();
-        return model;
+        return await responseMessage.Content.ReadAsAsync<JsonModelOfArtifacts>();
     }
 
     internal async Task<string> GetArtifactAsync(BigInteger accountId, BigInteger runId, string fileName)
@@ -78,8 +76,7 @@ internal class ApiCaller : IDisposable
         {
             ThrowDbtCloudException.ThrowException(responseMessage.StatusCode);            
         }
-        var model = await responseMessage.Content.ReadAsAsync<JsonModelOfRuns>();
-        return model;
+        return await responseMessage.Content.ReadAsAsync<JsonModelOfRuns>();
     }
         
     public void Dispose()
