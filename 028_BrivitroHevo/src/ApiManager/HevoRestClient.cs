@@ -44,8 +44,7 @@ namespace Brivitro.Hevo.ApiManager
         internal async Task<HttpResponseMessage> GetResponse(string url, CancellationToken cancellationToken = default)
         {
             var apiCallUrl = this.BuildUrl(url);
-            var response = await this.client.GetAsync(apiCallUrl, cancellationToken).ConfigureAwait(false);
-            return response;
+            return await this.client.GetAsync(apiCallUrl, cancellationToken).ConfigureAwait(false);
         }
 
         public void Dispose()
