@@ -304,8 +304,7 @@ namespace Brivitro.QlikSenseConnector.ApiManager
         {
             // Example: "CUSTOM CONNECT TO \"abc\";" gives abc; trailing ';' is removed before the
             // quote trim.
-            string result = script.Replace("CUSTOM CONNECT TO ", "").TrimEnd(';').Trim('\"');
-            return result;
+            return script.Replace("CUSTOM CONNECT TO ", "").TrimEnd(';').Trim('\"');
         }
         public void Dispose()
         {

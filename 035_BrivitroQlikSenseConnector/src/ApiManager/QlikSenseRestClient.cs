@@ -35,16 +35,14 @@ namespace Brivitro.QlikSenseConnector.ApiManager
             // Blocks on the request; only an exact 200 OK counts as success, other 2xx codes
             // return false.
             string response = client.GetAsync(host + "/api/v1/items").Result.StatusCode.ToString();
-            bool msg = response == "OK"; // check if api key was approved
-            return msg;
+            return response == "OK"; // check if api key was approved
         }
 
         internal async Task<string> GetResponse(string url)
         {
             // GetStringAsync throws on non-success status codes, so callers rely on catching that
             // to stop paging or return defaults.
-            string result = await client.GetStringAsync(url);
-            return result;
+            return await client.GetStringAsync(url);
         }
 
         public async Task<bool> CheckUri(string url)
