@@ -93,8 +93,7 @@ namespace Brivitro.RedashConnector.ApiManager
         {
             var freshUrl = client.host + "/api/data_sources";
             string response = client.GetResponse(freshUrl).Result;
-            List<LinkedSources> result = JsonConvert.DeserializeObject<List<LinkedSources>>(response);
-            return result;
+            return JsonConvert.DeserializeObject<List<LinkedSources>>(response);
         }
         
         /// <summary>
@@ -104,8 +103,7 @@ namespace Brivitro.RedashConnector.ApiManager
         {
             var freshUrl = $"{client.host}/api/{DATASOURCE}/{id}";
             string response = this.client.GetResponse(freshUrl).Result;
-            LinkedSource result = JsonConvert.DeserializeObject<LinkedSource>(response);
-            return result;
+            return JsonConvert.DeserializeObject<LinkedSource>(response);
         }
         
         /// <summary>

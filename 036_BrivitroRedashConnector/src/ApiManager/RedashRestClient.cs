@@ -44,8 +44,7 @@ namespace Brivitro.RedashConnector.ApiManager
         internal async Task<string> GetResponse(string url, CancellationToken cancellationToken = default)
         {
             // GetStringAsync throws on a non-success status.
-            var response = await client.GetStringAsync(new Uri(url), cancellationToken);
-            return response;
+            return await client.GetStringAsync(new Uri(url), cancellationToken);
         }
 
         public async Task<bool> CheckUri(string url, CancellationToken cancellationToken = default)
