@@ -36,8 +36,7 @@ public class RepositoryValidatingService
                 // A count of 5 means every marker column is present; 1 to 4 means some are
                 // present; 0 falls through to ExistsEmpty. COUNT(*) never goes below zero, so the
                 // Error branch only guards the mapping.
-                RepositoryExistsStatusEnum result = ((num == 5) ? RepositoryExistsStatusEnum.Exists : ((num < 0) ? RepositoryExistsStatusEnum.Error : ((num > 0 && num < 5) ? RepositoryExistsStatusEnum.ExistsNotEmpty : RepositoryExistsStatusEnum.ExistsEmpty)));
-				return result;
+                return ((num == 5) ? RepositoryExistsStatusEnum.Exists : ((num < 0) ? RepositoryExistsStatusEnum.Error : ((num > 0 && num < 5) ? RepositoryExistsStatusEnum.ExistsNotEmpty : RepositoryExistsStatusEnum.ExistsEmpty)));
 			}
 		}
 	}
@@ -61,8 +60,7 @@ public class RepositoryValidatingService
 				int num = (int)sqlCommand2.ExecuteScalar();
 				// Zero maps to NotExists and a positive count to Exists; the negative branch gives
 				// Error.
-				RepositoryExistsStatusEnum result = ((num != 0) ? ((num >= 0) ? RepositoryExistsStatusEnum.Exists : RepositoryExistsStatusEnum.Error) : RepositoryExistsStatusEnum.NotExists);
-				return result;
+				return ((num != 0) ? ((num >= 0) ? RepositoryExistsStatusEnum.Exists : RepositoryExistsStatusEnum.Error) : RepositoryExistsStatusEnum.NotExists);
 			}
 		}
 	}
