@@ -85,9 +85,7 @@ public class ApiClient
 		}
 
 		var responseBody = await response.Content.ReadAsStringAsync(cancellationToken).ConfigureAwait(false);
-		var responseObject = JsonSerializer.Deserialize<TResult>(responseBody, options);
-
-		return responseObject;
+		return JsonSerializer.Deserialize<TResult>(responseBody, options);
 	}
 
 	/// <summary>

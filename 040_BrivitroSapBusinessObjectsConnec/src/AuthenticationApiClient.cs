@@ -15,7 +15,6 @@ public class AuthenticationApiClient : ApiClient, IAuthenticationApi
 	{
 		// Relative path, resolved against the HttpClient base address.
 		string request = "logon/long";
-		var responseBody = await HttpPost<AuthenticationRequest, AuthenticationResponse>(httpClient, request, authenticationRequest, cancellationToken);
-		return responseBody;
+		return await HttpPost<AuthenticationRequest, AuthenticationResponse>(httpClient, request, authenticationRequest, cancellationToken);
 	}
 }
