@@ -159,8 +159,7 @@ public class FivetranApiCaller : IDisposable
             throw new FivetranException($"Response is null. URL: {uri}");
         }
 
-        var result = await HandleResponse<T>(response, paginable).ConfigureAwait(false);
-        return result;
+        return await HandleResponse<T>(response, paginable).ConfigureAwait(false);
     }
 
     /// <summary>
