@@ -179,9 +179,8 @@ namespace Brivitro.App.Data.TableauReporting
                 return false;
             }
 
-            bool result = Projects.TryGetValue(topLevelProjectId,
+            return Projects.TryGetValue(topLevelProjectId,
                 out currentTopLevelProject);
-            return result;
 
         }
 
@@ -372,9 +371,8 @@ namespace Brivitro.App.Data.TableauReporting
                 return false;
             }
 
-            bool result = Projects.TryGetValue(topLevelProjectId,
+            return Projects.TryGetValue(topLevelProjectId,
                 out currentTopLevelProject);
-            return result;
         }
 
         private ObjectsSynchronizationResult AddCustomSqlTablesAsDatasets()

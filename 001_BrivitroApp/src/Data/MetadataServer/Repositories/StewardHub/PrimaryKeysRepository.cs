@@ -55,12 +55,10 @@ namespace Brivitro.App.Data.MetadataServer.Repositories.StewardHub
                          && context.Columns.Any(column => column.TableId == (int?)x.table.TableId))
                 .GroupBy(x => new { x.table.ObjectType, x.table.DatabaseId }, x => x.table);
 
-            var result = await query.Select(g => new ObjectsLinkedToDomainAreaSummaryRow(
+            return await query.Select(g => new ObjectsLinkedToDomainAreaSummaryRow(
                 g.Count(),
                 g.Key.ObjectType,
                 g.Key.DatabaseId)).ToListAsync(cancellationToken);
-
-            return result;
         }
 
         public async Task<IEnumerable<PrimaryKeyBaseObjectWithLink>> GetTablesWithColumnsAndWithoutPrimaryKeyAsync(HashSet<string> objectTypes, List<int> databaseIds, CancellationToken cancellationToken)
