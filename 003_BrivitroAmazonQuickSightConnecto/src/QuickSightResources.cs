@@ -81,9 +81,8 @@ namespace Brivitro.AmazonQuickSightConnector
         {
             // Blocks on the async call, so the first property read makes every paged request
             // synchronously.
-            var result = quickSightClientWrapper.ListDataSourcesAsync().Result
+            return quickSightClientWrapper.ListDataSourcesAsync().Result
                 .Select(x => new QuickSightDataSource(x)).ToList();
-            return result;
         }
 
         /// <summary>
