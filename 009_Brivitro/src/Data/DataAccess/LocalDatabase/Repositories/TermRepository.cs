@@ -169,18 +169,16 @@ public sealed partial class TermRepository : Repository<GlossaryTerms>, ITermRep
 
     public List<TermObject> GetTermsByTypeForDomainIncludeNestedAreas(int domainId, int termTypeId)
     {
-        var result = GetTermsByTypeForDomainIncludeNestedAreasQuery(domainId, termTypeId)
+        return GetTermsByTypeForDomainIncludeNestedAreasQuery(domainId, termTypeId)
             .ProjectTo<TermObject>(mapper.ConfigurationProvider).ToList();
-        return result;
     }
 
     public List<TermObject> GetTermsByTypeAndDocumentationForDomainIncludeNestedAreas(int domainId, int termTypeId,
         int documentationId)
     {
-        var result = GetTermsByTypeForDomainIncludeNestedAreasQuery(domainId, termTypeId)
+        return GetTermsByTypeForDomainIncludeNestedAreasQuery(domainId, termTypeId)
             .Where(term => term.DatabaseId == documentationId)
             .ProjectTo<TermObject>(mapper.ConfigurationProvider).ToList();
-        return result;
     }
 
     #endregion
