@@ -179,13 +179,12 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Search
         public string GetCustomFieldSelectPartForCommonWord(string fieldName, bool isUserTypeField)
         {
             string like = GetCustomFieldLikePartForCommonWord(fieldName, isUserTypeField);
-            string ret =
+            return
 $@"       CASE{Environment.NewLine
            }           WHEN {like}{Environment.NewLine
            }           THEN 1{Environment.NewLine
            }           ELSE 0{Environment.NewLine
            }       END AS [{EscapeBracketIdentifier(GetCustomFieldResultName(fieldName))}]";
-            return ret;
         }
 
         /// <summary>

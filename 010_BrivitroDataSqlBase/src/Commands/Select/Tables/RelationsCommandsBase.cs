@@ -29,48 +29,43 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
         {
             // The command text is looked up from the calling method via reflection, so renaming
             // any of these methods detaches it from its stored query.
-            var result = GetCommand(MethodBase.GetCurrentMethod(), transaction)
+            return GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddParameter("table_id", tableId)
                 .AddParameter("not_status", notWithStatus)
                 .AddParameter("filter_by_pk_table", filterByPkTable == null ? null : (filterByPkTable == true ? "1" : "0"))
                 .SetCustomFieldsForSelect("tr", "CUSTOM_FIELDS")
                 .ExecuteForObjects<RelationWithColumnAndUniqueConstraint>();
-            return result;
         }
 
         public List<RelationWithUniqueConstraintsObject> GetRelationWithUniqueConstraintsByArea(int areaId, DbTransaction transaction = null)
         {
-            var result = GetCommand(MethodBase.GetCurrentMethod(), transaction)
+            return GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddParameter("area_id", areaId)
                 .ExecuteForObjects<RelationWithUniqueConstraintsObject>();
-            return result;
         }
 
         public List<RelationWithUniqueConstraintsObject> GetColumnsWithUniqueConstraintsByRelationIds(IEnumerable<int> relationIds, DbTransaction transaction = null)
         {
-            var result = GetCommand(MethodBase.GetCurrentMethod(), transaction)
+            return GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddCustomParameter("IDS", string.Join(",", relationIds))
                 .ExecuteForObjects<RelationWithUniqueConstraintsObject>();
-            return result;
         }
 
         public List<RelationKeyDataObject> GetRelationKeyData(int tableId, string tableIdAlias, string notWithStatus = null, DbTransaction transaction = null)
         {
-            var result = GetCommand(MethodBase.GetCurrentMethod(), transaction)
+            return GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddParameter("table_id", tableId)
                 .AddParameter("not_status", notWithStatus)
                 .AddCustomParameter("TABLE_ID", tableIdAlias)
                 .SetCustomFieldsForSelect("tr", "CUSTOM_FIELDS")
                 .ExecuteForObjects<RelationKeyDataObject>();
-            return result;
         }
 
         public List<RelationTablesIdPair> GetRelationTablesIDsByObject(int tableId, DbTransaction transaction = null)
         {
-            var result = GetCommand(MethodBase.GetCurrentMethod(), transaction)
+            return GetCommand(MethodBase.GetCurrentMethod(), transaction)
                 .AddParameter("table_id", tableId)
                 .ExecuteForObjects<RelationTablesIdPair>();
-            return result;
         }
     }
 }
