@@ -48,14 +48,11 @@ namespace Brivitro.DataSources.DbConnection.PostgreSql.Commands
         {
             try
             {
-                string value = await GetCommand(MethodName.GetMethodName(), transaction)
+                return await GetCommand(MethodName.GetMethodName(), transaction)
                     .AddCustomParameter("TABLE_SCHEMA", Escape(objectSchema))
                     .AddCustomParameter("TABLE_NAME", Escape(objectName))
                     .AddCustomParameter("COLUMN_NAME", Escape(columnName))
                     .ExecuteScalarManagedAsync<string>(cancellationToken);
-
-                return value;
-
             }
             catch
             {
