@@ -34,10 +34,9 @@ namespace Brivitro.Import.Helpers.Sharepoint
             // "search" query parameter, and "*" asks for all sites.
             request.UrlTemplate = request.UrlTemplate.Replace("%24search", "search");
             request.QueryParameters.Add("search", "*");
-            var result = graphClient.RequestAdapter.SendAsync(
+            return graphClient.RequestAdapter.SendAsync(
                 request, SiteCollectionResponse.CreateFromDiscriminatorValue, cancellationToken: CancellationToken.None)
                 .Result;
-            return result;
             }
     }
 }
