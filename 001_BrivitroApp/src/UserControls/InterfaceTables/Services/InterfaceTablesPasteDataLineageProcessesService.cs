@@ -50,25 +50,25 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
                     // characters is truncated to 500; description and script are not capped.
                     dataLineageRows.Add(new ImportDataLineageProcessesModel()
                     {
-                        ProcessorObjectSchema = ++i < columns.Length ? ShortenedString(GetStringOrNull(columns[i]), 500) : null,
+                        ProcessorObjectSchema = ++i < columns.Length ? ShortenedString(GetStringOrNull(columns[i]), MAX_COLUMN_SIZE_500) : null,
 
-                        ProcessorObjectName = ++i < columns.Length ? ShortenedString(columns[i], 500) : null,
+                        ProcessorObjectName = ++i < columns.Length ? ShortenedString(columns[i], MAX_COLUMN_SIZE_500) : null,
 
                         ProcessorObjectExternalId = ++i < columns.Length ?
                             ShortenedString(GetStringOrNull(columns[i]), 850) : null,
 
                         ProcessorObjectType = ++i < columns.Length ?
-                            ShortenedString(columns[i], 100) : null,
+                            ShortenedString(columns[i], MAX_COLUMN_SIZE_100) : null,
 
                         ProcessorProcessName = ++i < columns.Length ?
-                            ShortenedString(GetStringOrNull(columns[i]), 500) : null,
+                            ShortenedString(GetStringOrNull(columns[i]), MAX_COLUMN_SIZE_500) : null,
 
                         ProcessorProcessExternalId = ++i < columns.Length ?
                             ShortenedString(GetStringOrNull(columns[i]), 1000) : null,
 
                         Description = ++i < columns.Length ? GetStringOrNull(columns[i]) : null,
 
-                        Language = ++i < columns.Length ? ShortenedString(GetStringOrNull(columns[i]), 100) : null,
+                        Language = ++i < columns.Length ? ShortenedString(GetStringOrNull(columns[i]), MAX_COLUMN_SIZE_100) : null,
 
                         Script = ++i < columns.Length ? GetStringOrNull(columns[i]) : null,
 

@@ -212,25 +212,25 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
 				// Name, type and identifier fields are cut to their storage length, for example
 				// 500 for names, 850 for most external ids, 1000 for the process external id and
 				// 100 for types. Script, Transformation and Description are not cut.
-				dataLineage.SourceDatabaseName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], 500) : null;
-				dataLineage.SourceObjectSchema = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 500) : null;
-				dataLineage.SourceObjectName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], 500) : null;
+				dataLineage.SourceDatabaseName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], MAX_COLUMN_SIZE_500) : null;
+				dataLineage.SourceObjectSchema = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), MAX_COLUMN_SIZE_500) : null;
+				dataLineage.SourceObjectName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], MAX_COLUMN_SIZE_500) : null;
 				dataLineage.SourceObjectExternalId = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 850) : null;
-				dataLineage.SourceObjectType = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], 100) : null;
-				dataLineage.SourceColumnName = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 500) : null;
+				dataLineage.SourceObjectType = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], MAX_COLUMN_SIZE_100) : null;
+				dataLineage.SourceColumnName = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), MAX_COLUMN_SIZE_500) : null;
 				dataLineage.SourceColumnExternalId = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 850) : null;
-				dataLineage.ProcessorObjectSchema = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 500) : null;
-				dataLineage.ProcessorObjectName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], 500) : null;
+				dataLineage.ProcessorObjectSchema = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), MAX_COLUMN_SIZE_500) : null;
+				dataLineage.ProcessorObjectName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], MAX_COLUMN_SIZE_500) : null;
 				dataLineage.ProcessorObjectExternalId = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 850) : null;
-				dataLineage.ProcessorObjectType = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], 100) : null;
-				dataLineage.ProcessorProcessName = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 500) : null;
+				dataLineage.ProcessorObjectType = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], MAX_COLUMN_SIZE_100) : null;
+				dataLineage.ProcessorProcessName = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), MAX_COLUMN_SIZE_500) : null;
 				dataLineage.ProcessorProcessExternalId = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 1000) : null;
-				dataLineage.TargetDatabaseName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], 500) : null;
-				dataLineage.TargetObjectSchema = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 500) : null;
-				dataLineage.TargetObjectName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], 500) : null;
+				dataLineage.TargetDatabaseName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], MAX_COLUMN_SIZE_500) : null;
+				dataLineage.TargetObjectSchema = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), MAX_COLUMN_SIZE_500) : null;
+				dataLineage.TargetObjectName = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], MAX_COLUMN_SIZE_500) : null;
 				dataLineage.TargetObjectExternalId = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 850) : null;
-				dataLineage.TargetObjectType = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], 100) : null;
-				dataLineage.TargetColumnName = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 500) : null;
+				dataLineage.TargetObjectType = ++columnIndex < lines.Length ? ShortenedString(lines[columnIndex], MAX_COLUMN_SIZE_100) : null;
+				dataLineage.TargetColumnName = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), MAX_COLUMN_SIZE_500) : null;
 				dataLineage.TargetColumnExternalId = ++columnIndex < lines.Length ? ShortenedString(GetStringOrNull(lines[columnIndex]), 850) : null;
 				dataLineage.Script = ++columnIndex < lines.Length ? GetStringOrNull(lines[columnIndex]) : null;
 				// Dates, integers and the boolean become null when the text does not parse, so bad

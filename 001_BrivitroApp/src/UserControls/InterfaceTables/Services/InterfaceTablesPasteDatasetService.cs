@@ -90,14 +90,14 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
                     var model = new ImportTablesModel
                     {
                         ExternalId = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), 850),
-                        TableSchema = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), 500),
-                        TableName = ++index >= splitLine.Length ? null : ShortenedString(splitLine[index], 500),
-                        ObjectType = ++index >= splitLine.Length ? null : ShortenedString(splitLine[index], 100),
-                        ObjectSubtype = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), 100),
+                        TableSchema = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), MAX_COLUMN_SIZE_500),
+                        TableName = ++index >= splitLine.Length ? null : ShortenedString(splitLine[index], MAX_COLUMN_SIZE_500),
+                        ObjectType = ++index >= splitLine.Length ? null : ShortenedString(splitLine[index], MAX_COLUMN_SIZE_100),
+                        ObjectSubtype = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), MAX_COLUMN_SIZE_100),
                         Description = ++index >= splitLine.Length ? null : GetStringOrNull(splitLine[index]),
                         Definition = ++index >= splitLine.Length ? null : GetStringOrNull(splitLine[index]),
                         Location = ++index >= splitLine.Length ? null : GetStringOrNull(splitLine[index]),
-                        Language = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), 100),
+                        Language = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), MAX_COLUMN_SIZE_100),
                     };
                     // index now points at the last standard column, so custom fields are read from
                     // the columns after it.

@@ -103,10 +103,10 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
                     {
                         SourceDatabaseId = ++index >= splitLine.Length ? null : GetIntValueOrNull(splitLine[index]),
                         ExternalId = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), 850),
-                        LinkedSourceName = ++index >= splitLine.Length ? null : ShortenedString(splitLine[index], 500),
+                        LinkedSourceName = ++index >= splitLine.Length ? null : ShortenedString(splitLine[index], MAX_COLUMN_SIZE_500),
                         ConnectionDetails = ++index >= splitLine.Length ? null : GetStringOrNull(splitLine[index]),
                         SqlDialect = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), 25),
-                        DefaultSchema = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), 500),
+                        DefaultSchema = ++index >= splitLine.Length ? null : ShortenedString(GetStringOrNull(splitLine[index]), MAX_COLUMN_SIZE_500),
                         Description = ++index >= splitLine.Length ? null : GetStringOrNull(splitLine[index]),
                         DbmsCreated = ++index >= splitLine.Length ? null : GetDateTimeValueOrNull(splitLine[index]),
                         DbmsLastModified = ++index >= splitLine.Length ? null : GetDateTimeValueOrNull(splitLine[index])

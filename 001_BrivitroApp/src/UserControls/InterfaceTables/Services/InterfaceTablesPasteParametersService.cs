@@ -101,10 +101,10 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
                 var model = new ImportParametersModel
                 {
                     ObjectExternalId = isForReportingImport ? ((++i < rowData.Length) ? ShortenedString(GetStringOrNull(rowData[i]), 850) : null) : null,
-                    ObjectSchema = (++i < rowData.Length) ? ShortenedString(GetStringOrNull(rowData[i]), 500) : null,
-                    ObjectName = (++i < rowData.Length) ? ShortenedString(rowData[i], 500) : null,
-                    ObjectObjectType = (++i < rowData.Length) ? ShortenedString(rowData[i], 100) : null,
-                    ParameterName = (++i < rowData.Length) ? ShortenedString(rowData[i], 500) : null,
+                    ObjectSchema = (++i < rowData.Length) ? ShortenedString(GetStringOrNull(rowData[i]), MAX_COLUMN_SIZE_500) : null,
+                    ObjectName = (++i < rowData.Length) ? ShortenedString(rowData[i], MAX_COLUMN_SIZE_500) : null,
+                    ObjectObjectType = (++i < rowData.Length) ? ShortenedString(rowData[i], MAX_COLUMN_SIZE_100) : null,
+                    ParameterName = (++i < rowData.Length) ? ShortenedString(rowData[i], MAX_COLUMN_SIZE_500) : null,
                     OrdinalPosition = (++i >= rowData.Length) ? null : GetIntValueOrNull(rowData[i]),
                     ParameterMode = (++i < rowData.Length) ? ShortenedString(rowData[i], 10) : null,
                     Datatype = (++i < rowData.Length) ? ShortenedString(GetStringOrNull(rowData[i]), 250) : null,

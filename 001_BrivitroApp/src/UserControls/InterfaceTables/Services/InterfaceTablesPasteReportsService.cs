@@ -139,16 +139,16 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
                 {
                     ExternalId = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), 850) : null,
                     FolderExternalId = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), 850) : null,
-                    ReportSchema = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), 500) : null,
-                    ReportName = ++columnNr < columns.Length ? ShortenedString(columns[columnNr], 500) : null,
+                    ReportSchema = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), MAX_COLUMN_SIZE_500) : null,
+                    ReportName = ++columnNr < columns.Length ? ShortenedString(columns[columnNr], MAX_COLUMN_SIZE_500) : null,
                     Url = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), 2000) : null,
                     EmbedUrl = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), 2000) : null,
-                    ObjectType = ++columnNr < columns.Length ? ShortenedString(columns[columnNr], 100) : null,
-                    ObjectSubtype = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), 100) : null,
+                    ObjectType = ++columnNr < columns.Length ? ShortenedString(columns[columnNr], MAX_COLUMN_SIZE_100) : null,
+                    ObjectSubtype = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), MAX_COLUMN_SIZE_100) : null,
                     Description = ++columnNr < columns.Length ? GetStringOrNull(columns[columnNr]) : null,
                     Definition = ++columnNr < columns.Length ? GetStringOrNull(columns[columnNr]) : null,
                     Location = ++columnNr < columns.Length ? GetStringOrNull(columns[columnNr]) : null,
-                    Language = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), 100) : null,
+                    Language = ++columnNr < columns.Length ? ShortenedString(GetStringOrNull(columns[columnNr]), MAX_COLUMN_SIZE_100) : null,
                     DbmsCreated = ++columnNr >= columns.Length ? null : GetDateTimeValueOrNull(columns[columnNr]),
                     DbmsLastModified = ++columnNr >= columns.Length ? null : GetDateTimeValueOrNull(columns[columnNr])
                 };

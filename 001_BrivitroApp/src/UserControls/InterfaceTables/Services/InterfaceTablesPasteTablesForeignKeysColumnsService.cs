@@ -114,18 +114,18 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
                 int index = -1;
                 ImportTablesForeignKeysColumnsModel dataObject = new ImportTablesForeignKeysColumnsModel
                 {
-                    ForeignTableSchema = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), 500) : null,
-                    ForeignTableName = ++index < attributes.Length ? ShortenedString(attributes[index], 500) : null,
-                    ForeignTableObjectType = ++index < attributes.Length ? ShortenedString(attributes[index], 100) : null,
-                    PrimaryTableSchema = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), 500) : null,
-                    PrimaryTableName = ++index < attributes.Length ? ShortenedString(attributes[index], 500) : null,
-                    PrimaryTableObjectType = ++index < attributes.Length ? ShortenedString(attributes[index], 100) : null,
-                    ForeignColumnName = ++index < attributes.Length ? ShortenedString(attributes[index], 500) : null,
-                    ForeignColumnPath = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), 500) : null,
-                    PrimaryColumnName = ++index < attributes.Length ? ShortenedString(attributes[index], 500) : null,
-                    PrimaryColumnPath = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), 500) : null,
+                    ForeignTableSchema = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), MAX_COLUMN_SIZE_500) : null,
+                    ForeignTableName = ++index < attributes.Length ? ShortenedString(attributes[index], MAX_COLUMN_SIZE_500) : null,
+                    ForeignTableObjectType = ++index < attributes.Length ? ShortenedString(attributes[index], MAX_COLUMN_SIZE_100) : null,
+                    PrimaryTableSchema = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), MAX_COLUMN_SIZE_500) : null,
+                    PrimaryTableName = ++index < attributes.Length ? ShortenedString(attributes[index], MAX_COLUMN_SIZE_500) : null,
+                    PrimaryTableObjectType = ++index < attributes.Length ? ShortenedString(attributes[index], MAX_COLUMN_SIZE_100) : null,
+                    ForeignColumnName = ++index < attributes.Length ? ShortenedString(attributes[index], MAX_COLUMN_SIZE_500) : null,
+                    ForeignColumnPath = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), MAX_COLUMN_SIZE_500) : null,
+                    PrimaryColumnName = ++index < attributes.Length ? ShortenedString(attributes[index], MAX_COLUMN_SIZE_500) : null,
+                    PrimaryColumnPath = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), MAX_COLUMN_SIZE_500) : null,
                     ColumnPairOrder = ++index < attributes.Length ? GetIntValueOrNull(attributes[index]) : null,
-                    KeyName = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), 500) : null,
+                    KeyName = ++index < attributes.Length ? ShortenedString(GetStringOrNull(attributes[index]), MAX_COLUMN_SIZE_500) : null,
                     Description = ++index < attributes.Length ? GetStringOrNull(attributes[index]) : null,
                 };
                 ReadCustomFieldsDataFromClipboardData(dataObject, attributes, index);

@@ -108,15 +108,15 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
                 int i = -1;
                 ImportTablesKeysColumnsModel model = new ImportTablesKeysColumnsModel
                 {
-                    TableSchema = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), 500) : null,
-                    TableName = ++i < rowData.Length ? ShortenedString(rowData[i], 500) : null,
-                    TableObjectType = ++i < rowData.Length ? ShortenedString(rowData[i], 100) : null,
-                    KeyName = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), 500) : null,
+                    TableSchema = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), MAX_COLUMN_SIZE_500) : null,
+                    TableName = ++i < rowData.Length ? ShortenedString(rowData[i], MAX_COLUMN_SIZE_500) : null,
+                    TableObjectType = ++i < rowData.Length ? ShortenedString(rowData[i], MAX_COLUMN_SIZE_100) : null,
+                    KeyName = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), MAX_COLUMN_SIZE_500) : null,
                     KeyType = ++i < rowData.Length ? ShortenedString(rowData[i], 10) : null,
                     Description = ++i < rowData.Length ? GetStringOrNull(rowData[i]) : null,
                     Disabled = ++i < rowData.Length ? GetBoolValueOrDefault(rowData[i], false) : false,
-                    ColumnName = ++i < rowData.Length ? ShortenedString(rowData[i], 500) : null,
-                    ColumnPath = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), 500) : null,
+                    ColumnName = ++i < rowData.Length ? ShortenedString(rowData[i], MAX_COLUMN_SIZE_500) : null,
+                    ColumnPath = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), MAX_COLUMN_SIZE_500) : null,
                     ColumnOrder = ++i < rowData.Length ? GetIntValueOrNull(rowData[i]) : (int?)null
                 };
 

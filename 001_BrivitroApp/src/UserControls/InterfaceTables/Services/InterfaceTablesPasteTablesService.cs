@@ -108,14 +108,14 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
                 ImportTablesModel model = new ImportTablesModel
                 {
                     ExternalId = null,
-                    TableSchema = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), 500) : null,
-                    TableName = ++i < rowData.Length ? ShortenedString(rowData[i], 500) : null,
-                    ObjectType = ++i < rowData.Length ? ShortenedString(rowData[i], 100) : null,
-                    ObjectSubtype = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), 100) : null,
+                    TableSchema = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), MAX_COLUMN_SIZE_500) : null,
+                    TableName = ++i < rowData.Length ? ShortenedString(rowData[i], MAX_COLUMN_SIZE_500) : null,
+                    ObjectType = ++i < rowData.Length ? ShortenedString(rowData[i], MAX_COLUMN_SIZE_100) : null,
+                    ObjectSubtype = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), MAX_COLUMN_SIZE_100) : null,
                     Description = ++i < rowData.Length ? GetStringOrNull(rowData[i]) : null,
                     Definition = ++i < rowData.Length ? GetStringOrNull(rowData[i]) : null,
                     Location = ++i < rowData.Length ? GetStringOrNull(rowData[i]) : null,
-                    Language = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), 100) : null
+                    Language = ++i < rowData.Length ? ShortenedString(GetStringOrNull(rowData[i]), MAX_COLUMN_SIZE_100) : null
                 };
 
 

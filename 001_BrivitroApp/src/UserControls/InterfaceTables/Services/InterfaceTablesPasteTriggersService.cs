@@ -113,11 +113,11 @@ namespace Brivitro.App.UserControls.InterfaceTables.Services
 
                 var importTrigger = new ImportTriggersModel()
                 {
-                    TableSchema = (++i < splitClRow.Length) ? ShortenedString(GetStringOrNull(splitClRow[i]), 500) : null,
-                    TableName = (++i < splitClRow.Length) ? ShortenedString(splitClRow[i], 500) : null,
-                    TableObjectType = (++i < splitClRow.Length) ? ShortenedString(splitClRow[i], 100) : null,
-                    TriggerName = (++i < splitClRow.Length) ? ShortenedString(splitClRow[i], 500) : null,
-                    TriggerType = (++i < splitClRow.Length) ? ShortenedString(splitClRow[i], 100) : null,
+                    TableSchema = (++i < splitClRow.Length) ? ShortenedString(GetStringOrNull(splitClRow[i]), MAX_COLUMN_SIZE_500) : null,
+                    TableName = (++i < splitClRow.Length) ? ShortenedString(splitClRow[i], MAX_COLUMN_SIZE_500) : null,
+                    TableObjectType = (++i < splitClRow.Length) ? ShortenedString(splitClRow[i], MAX_COLUMN_SIZE_100) : null,
+                    TriggerName = (++i < splitClRow.Length) ? ShortenedString(splitClRow[i], MAX_COLUMN_SIZE_500) : null,
+                    TriggerType = (++i < splitClRow.Length) ? ShortenedString(splitClRow[i], MAX_COLUMN_SIZE_100) : null,
                     Definition = (++i < splitClRow.Length) ? GetStringOrNull(splitClRow[i]) : null,
                     Before = (++i < splitClRow.Length) ? GetBoolValueOrDefault(splitClRow[i], false) : false,
                     After = (++i < splitClRow.Length) ? GetBoolValueOrDefault(splitClRow[i], false) : false,
