@@ -49,7 +49,7 @@ namespace Brivitro.App.Scheduler.Models
             Type = Parameters?.JobType;
             // DatabaseId -1 marks a run that is not tied to a data source; SetupDataSource later
             // uses -2 for a data source that could not be found.
-            DatabaseId = (Parameters as IDatabaseTaskParams)?.DatabaseId ?? -1;
+            DatabaseId = (Parameters as IDatabaseTaskParams)?.DatabaseId ?? Consts.SERVER_TASKS_DATABASE_ID;
             FileContent = (Parameters as ICommandBasedJobParams)?.FileContent;
             FileName = (Parameters as ICommandBasedJobParams)?.FileName;
             CurrentState = repositoryJob?.State?.LastOrDefault()?.Name;
@@ -91,14 +91,14 @@ namespace Brivitro.App.Scheduler.Models
         /// </summary>
         public void SetupDataSource(DocumentationForMenuObject database)
         {
-            if (DatabaseId == -1)
+            if (DatabaseId == Consts.SERVER_TASKS_DATABASE_ID)
             {
                 return;
             }
 
             if (database == null)
             {
-                DatabaseId = -2;
+                DatabaseId = Consts.DELETED_DATABASES_TASKS_DATABASE_ID;
                 return;
             }
 

@@ -45,11 +45,11 @@ namespace Brivitro.App.Scheduler.Models
             // source task whose model is missing.
             if (schedulerTask.Params is IDatabaseTaskParams)
             {
-                DatabaseId = schedulerDatabaseModel?.Id ?? -2;
+                DatabaseId = schedulerDatabaseModel?.Id ?? Consts.DELETED_DATABASES_TASKS_DATABASE_ID;
             }
             else
             {
-                DatabaseId = -1;
+                DatabaseId = Consts.SERVER_TASKS_DATABASE_ID;
             }
 
             DatabaseTitle = schedulerDatabaseModel?.Title;

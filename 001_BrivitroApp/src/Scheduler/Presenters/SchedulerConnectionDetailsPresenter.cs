@@ -33,7 +33,7 @@ namespace Brivitro.App.Scheduler.Presenters
         {
             // A database id of -1 means there is no data source, so the details are hidden and the
             // double-click hint is shown instead.
-            if (task.DatabaseId == -1)
+            if (task.DatabaseId == Consts.SERVER_TASKS_DATABASE_ID)
             {
                 HideDetails();
                 return;
@@ -51,7 +51,7 @@ namespace Brivitro.App.Scheduler.Presenters
 
         public void ShowTaskDetails(SchedulerExecutionRow execution)
         {
-            if (execution.DatabaseId == -1)
+            if (execution.DatabaseId == Consts.SERVER_TASKS_DATABASE_ID)
             {
                 HideDetails();
                 return;

@@ -92,7 +92,7 @@ namespace Brivitro.App.Scheduler.Presenters
             // The -2 row stands for runs whose data source no longer exists. It is inserted first
             // so it heads the filter list. Its class is set to Original because menu rows are
             // expected to carry a class string.
-            databases.Insert(0, new DocumentationForMenuObject() { DatabaseId = -2, Title = "N/A (deleted data sources)", Class = SharedDatabaseClassEnum.DatabaseClass.Original.ClassToString() });
+            databases.Insert(0, new DocumentationForMenuObject() { DatabaseId = Consts.DELETED_DATABASES_TASKS_DATABASE_ID, Title = "N/A (deleted data sources)", Class = SharedDatabaseClassEnum.DatabaseClass.Original.ClassToString() });
 
             View.Setup(schedulerExecutionPresenter.GetView(), databases, SchedulerExecutionStates.States, TaskTypes.AllowedTypes);
 
