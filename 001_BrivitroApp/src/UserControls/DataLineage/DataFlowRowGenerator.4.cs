@@ -20,7 +20,7 @@ namespace Brivitro.App.UserControls.DataLineage
 
             // The recursion depth is capped at 128 so that cyclic or deeply nested references stop
             // with a RecursionLevelExceeded result instead of overflowing the stack.
-            if (recursionLevel >= 128)
+            if (recursionLevel >= DataFlowGenerator.MAX_RECURSION_LEVEL)
             {
                 return new InputResult(RecursionLevelExceeded.Instance);
             }
@@ -257,7 +257,7 @@ namespace Brivitro.App.UserControls.DataLineage
         {
             // Same depth cap as the star variant, since both call each other through
             // GetInputDbColumns.
-            if (recursionLevel >= 128)
+            if (recursionLevel >= DataFlowGenerator.MAX_RECURSION_LEVEL)
             {
                 return new InputResult(RecursionLevelExceeded.Instance);
             }

@@ -293,7 +293,7 @@ namespace Brivitro.App.UserControls.DataLineage
             // This hard limit stops runaway recursion through previous statements and
             // declarations. Every nested call passes recursionLevel + 1, so a chain deeper than
             // 128 reports RecursionLevelExceeded instead of overflowing the stack.
-            if (recursionLevel >= 128)
+            if (recursionLevel >= DataFlowGenerator.MAX_RECURSION_LEVEL)
             {
                 return RecursionLevelExceeded.Instance.Yield();
             }

@@ -28,7 +28,7 @@ public partial class DataFlowRowGenerator
         var missingObjects = new List<IMissingLineageObject>();
         // Depth cap on the mutual recursion through AddFromColumn; at 128 levels the method adds
         // nothing and reports nothing missing.
-        if (recursionLevel >= 128)
+        if (recursionLevel >= DataFlowGenerator.MAX_RECURSION_LEVEL)
         {
             return missingObjects;
         }

@@ -30,7 +30,7 @@ public partial class DataFlowRowGenerator
 
         // Recursion through derived columns and earlier statements stops at depth 128, which
         // guards against cycles such as a temp table inserted from itself.
-        if (recursionLevel >= 128)
+        if (recursionLevel >= DataFlowGenerator.MAX_RECURSION_LEVEL)
         {
             return missingObjects;
         }
@@ -348,7 +348,7 @@ public partial class DataFlowRowGenerator
             return Array.Empty<Column>();
         }
 
-        if (recursionLevel > 128)
+        if (recursionLevel > DataFlowGenerator.MAX_RECURSION_LEVEL)
         {
             return Array.Empty<Column>();
         }

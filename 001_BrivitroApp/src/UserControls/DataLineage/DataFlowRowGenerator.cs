@@ -360,7 +360,7 @@ namespace Brivitro.App.UserControls.DataLineage
             {
                 yield break;
             }
-            if (recursionLevel >= 128)
+            if (recursionLevel >= DataFlowGenerator.MAX_RECURSION_LEVEL)
             {
                 // There's a safeguard against infinite recursion.
                 yield break;

@@ -48,7 +48,7 @@ namespace Brivitro.App.UserControls.DataLineage
         /// </summary>
         public static string GetTransformation(Column column, int recursionLevel = 0)
         {
-            if (recursionLevel >= 128 || column == null || column.IsStar)
+            if (recursionLevel >= DataFlowGenerator.MAX_RECURSION_LEVEL || column == null || column.IsStar)
                 return string.Empty;
 
             // Functions, expressions and multi-source columns are where a formula appears, so
@@ -71,7 +71,7 @@ namespace Brivitro.App.UserControls.DataLineage
         /// </summary>
         public static Position GetPosition(Column column, int recursionLevel = 0)
         {
-            if (recursionLevel >= 128 || column == null)
+            if (recursionLevel >= DataFlowGenerator.MAX_RECURSION_LEVEL || column == null)
                 return null;
 
             if (column.Position != null)
