@@ -218,7 +218,7 @@ namespace Brivitro.Log.Error
                 {
                     // When writes keep failing the buffer is dropped once it exceeds 100000 lines,
                     // bounding memory.
-                    if (buffer.Count > 10 * 10000)
+                    if (buffer.Count > 10 * BUFFER_SIZE)
                     {
                         buffer.Clear();
                     }
