@@ -5,7 +5,7 @@ namespace Brivitro.Model.Data.Glossary
 {
     public class TermObject : Brivitro.Model.Data.Common.CustomFields.CustomFieldsData, ICustomFieldsDataAccess, StewardHub.Interfaces.IObjectWithNodesForHyperlinkEdit
     {
-        public string[] Fields { get; set; } = new string[100];
+        public string[] Fields { get; set; } = new string[FieldsCount];
         public int Id { get; set; }
         public int? TermId { get; set; }
         /// <summary>
