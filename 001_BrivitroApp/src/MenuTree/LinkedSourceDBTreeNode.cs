@@ -55,7 +55,7 @@ namespace Brivitro.App.MenuTree
 
         protected override object GetCustomInfoForNodeData()
         {
-            return new LinkedSourceImageInfo((MenuObject as LinkedSourceObjectForMenuObject).SourceDatabaseType, ((ObjectForMenuObject)(MenuObject as LinkedSourceObjectForMenuObject)).Source);
+            return new LinkedSourceImageInfo((MenuObject as LinkedSourceObjectForMenuObject).SourceDatabaseType, MenuObject.Source);
         }
     }
 }
