@@ -16,15 +16,15 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
         /// </summary>
         public void CloseConnection(object connection)
         {
-            var cluster = Tools.SqlCommands.CommandsWithTimeout.Cassandra(connection);
-            if (cluster == null) return;
+            var session = Tools.SqlCommands.CommandsWithTimeout.Cassandra(connection);
+            if (session == null) return;
 
-            var builder = cluster.Cluster;
-            cluster.Dispose();
-            if (builder == null) return;
+            var cluster = session.Cluster;
+            session.Dispose();
+            if (cluster == null) return;
             
-            builder.Shutdown();
-            builder.Dispose();
+            cluster.Shutdown();
+            cluster.Dispose();
         }
 
         public string GetConnectionString(Models.ConnectionStringParameters parameters)
