@@ -41,8 +41,7 @@ namespace Brivitro.App.DataRepository.Repositories.DbModels
             ObjectNameWithSchemaAndTitle = row.FullName;
             // An unrecognised source becomes the enum's default value rather than null.
             ObjectSource = UserTypeEnum.ObjectToType(row.ObjectSource).GetValueOrDefault();
-            // The cast throws if ContainerId is null, so every linked row must carry a container.
-            ObjectDocumentationId = (int)row.ContainerId;
+            ObjectDocumentationId = row.ContainerId;
             // A missing container class is stored as the enum default, not null, even though the
             // property is nullable.
             ObjectDocumentationDatabaseClass = row.ContainerDatabaseClass.GetValueOrDefault();
