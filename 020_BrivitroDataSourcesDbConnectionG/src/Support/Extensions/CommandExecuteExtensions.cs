@@ -56,9 +56,7 @@ namespace Brivitro.DataSources.DbConnection.GoogleBigQuery.Support.Extensions
                 var bigQueryResults = await connection.ExecuteQueryAsync(command, null, null, queryResultsOptions, cancellationToken);
                 await foreach (var row in bigQueryResults.GetRowsAsync())
                 {
-                    // The cast to object makes the conversion go through the object overload
-                    // rather than the typed cell.
-                    var value = ((object)row[0]).ConvertValue<T>();
+                    var value = row[0].ConvertValue<T>();
                     results.Add(value);
                 }
 
