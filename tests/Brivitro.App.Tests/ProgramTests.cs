@@ -16,7 +16,7 @@ namespace Brivitro.App.Tests
     {
         // The program's own build output (bin/<Configuration>/net8.0), beside the test's.
         private static readonly string ProgramPath = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory,
-            "../../../../../001_BrivitroApp/bin", new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name, "net8.0/Brivitro.App.dll"));
+            "../../../../../Brivitro.App/bin", new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name, "net8.0/Brivitro.App.dll"));
 
         private static Process Start(string argument, System.Text.StringBuilder output = null)
         {

@@ -274,7 +274,7 @@ namespace Brivitro.Scripts.Tests
                 root = root.Parent;
             }
 
-            return Path.Combine(root.FullName, "001_BrivitroApp", "bin", output.Parent.Name, output.Name, "Brivitro.App.dll");
+            return Path.Combine(root.FullName, "Brivitro.App", "bin", output.Parent.Name, output.Name, "Brivitro.App.dll");
         }
     }
 }
