@@ -65,8 +65,8 @@ namespace Brivitro.App.Data.Redash
         private static readonly string[] hosts = { "server", "host" };
 
         // Caches for lineages
-        private readonly Dictionary<int, List<ColumnObject>> tableColumnsForLineageCache;
-        private readonly Dictionary<int, List<ColumnObject>> reportColumnsForLineageCache;
+        private readonly ConcurrentDictionary<int, List<ColumnObject>> tableColumnsForLineageCache;
+        private readonly ConcurrentDictionary<int, List<ColumnObject>> reportColumnsForLineageCache;
 
         /// <summary>
         /// The base type exposes this typed set of commands, which is built once per instance from
@@ -78,8 +78,8 @@ namespace Brivitro.App.Data.Redash
             : base(synchronizeParameters)
         {
             commands = new SynchronizeRedashQueryCommands(synchronizeParameters);
-            tableColumnsForLineageCache = new Dictionary<int, List<ColumnObject>>();
-            reportColumnsForLineageCache = new Dictionary<int, List<ColumnObject>>();
+            tableColumnsForLineageCache = new ConcurrentDictionary<int, List<ColumnObject>>();
+            reportColumnsForLineageCache = new ConcurrentDictionary<int, List<ColumnObject>>();
         }
 
         private ConcurrentBag<Query> Queries
@@ -926,9 +926,8 @@ namespace Brivitro.App.Data.Redash
 
         private List<DataLineageColumnsFlowRow> GetQueryColumnFlows(DataFlowRow dataFlowRowIn, DataFlowRow dataFlowRowOut, DataProcessRow dataProcess, IUnitOfWork unitOfWork)
         {
-            // Both column lists are cached per object id, and the caches are plain Dictionaries.
-            // This method is reached from inside Parallel.ForEach, so concurrent cache writes are
-            // not synchronized.
+            // Both column lists are cached per object id. This method is reached from inside
+            // Parallel.ForEach, so the caches are concurrent dictionaries.
             var columnsIn = GetTableColumnsForLineageCache(dataFlowRowIn.ObjectId, unitOfWork);
             var columnsOut = GetReportColumnsForLineage(dataFlowRowOut.ObjectId, unitOfWork);
 
