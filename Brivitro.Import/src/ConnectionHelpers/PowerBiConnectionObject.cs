@@ -20,8 +20,8 @@ namespace Brivitro.Import.ConnectionHelpers
         public string Token { get; set; }
         public AzureAuthenticator AzureAuthenticator { get; set; }
         /// <summary>
-        /// Keyed by dataset name alone, so a request for the same dataset name under another
-        /// workspace returns the connection cached first.
+        /// Keyed by workspace and dataset name ("workspace/dataset"), so datasets of the same name
+        /// in different workspaces get their own connections.
         /// </summary>
         public readonly Dictionary<string, AdomdConnection> datasetConnections = new Dictionary<string, AdomdConnection>();
         public readonly Dictionary<string, AdomdConnection> workspaceConnections = new Dictionary<string, AdomdConnection>();
@@ -178,7 +178,8 @@ namespace Brivitro.Import.ConnectionHelpers
         /// </summary>
         public AdomdConnection GetAdomdClient(string workspaceName, string datasetName, int timeout)
         {
-            if (datasetConnections.TryGetValue(datasetName, out var cachedDataSetConnection))
+            var datasetKey = workspaceName + "/" + datasetName;
+            if (datasetConnections.TryGetValue(datasetKey, out var cachedDataSetConnection))
             {
                 if (cachedDataSetConnection.State != ConnectionState.Open)
                 {
@@ -207,7 +208,7 @@ namespace Brivitro.Import.ConnectionHelpers
             {
                 var adomdClient = new AdomdConnection(connectionString);
                 adomdClient.Open();
-                datasetConnections[datasetName] = adomdClient;
+                datasetConnections[datasetKey] = adomdClient;
                 return adomdClient;
             }
             catch (Exception ex) when (IsNonCriticalAdomdError(ex))
