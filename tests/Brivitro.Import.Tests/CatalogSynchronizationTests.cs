@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Azure.Analytics.Purview.DataMap;
+using Brivitro.Import.Helpers.Catalogs.ApacheAtlas;
 using Brivitro.Import.Helpers.Catalogs.Purview;
 using Brivitro.Import.Models;
 using Brivitro.Import.Models.Catalogs;
@@ -56,6 +57,20 @@ namespace Brivitro.Import.Tests
 
             Assert.Equal("CC-10", values[1]);
             Assert.Equal("Ann", values[2]);
+        }
+
+        [Fact]
+        public void ApacheAtlasAttributeHoldingAnArrayOfStringsIsKeptAsItsJsonText()
+        {
+            var entity = new Brivitro.ApacheAtlasCatalog.Models.OutputModels.Entity { Guid = "t1", TypeName = "hive_table", Attributes = JObject.Parse("{\"tags\":[\"pii\",\"sales\"]}") };
+            var mapping = new List<CatalogAttributesModel>
+            {
+                new CatalogAttributesModel { ExternalAttribute = "tags", AttributeOrigin = CatalogAttributeOriginEnum.Default, CustomFieldColumnIndex = 1 }
+            };
+
+            var values = ApacheAtlasExtendedPropertiesHelper.GetCustomFieldIdswithValues(entity, mapping);
+
+            Assert.Equal(new[] { "pii", "sales" }, JArray.Parse(values[1]).Values<string>());
         }
     }
 }

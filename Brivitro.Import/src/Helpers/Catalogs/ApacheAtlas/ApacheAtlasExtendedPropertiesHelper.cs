@@ -108,13 +108,15 @@ namespace Brivitro.Import.Helpers.Catalogs.ApacheAtlas
         }
         /// <summary>
         /// Expects a JSON array of objects. For example, [{"a":1,"b":""}] becomes "a: 1, b: null".
-        /// Empty values are shown as null.
+        /// Empty values are shown as null. An array holding anything but objects is returned unchanged.
         /// </summary>
         private static string FormatJsonToReadableText(string jsonString)
         {
             try
             {
                 var jsonArray = JArray.Parse(jsonString);
+                if (jsonArray.Any(item => item is not JObject))
+                    return jsonString;
                 var formattedResult = new StringBuilder();
                 foreach (var item in jsonArray)
                 {
