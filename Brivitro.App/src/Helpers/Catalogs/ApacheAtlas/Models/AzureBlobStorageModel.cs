@@ -48,7 +48,7 @@ internal class AzureBlobStorageModel : ICatalogServiceModel
                     ExternalServiceType = "Azure Blob Storage",
                     IsImported = true,
                     AttributesMapping = AzureBlobContainerAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.ApacheAtlas_Azure_blob_service
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Container
                 },
                 new()
                 {
@@ -164,8 +164,7 @@ internal class AzureBlobStorageModel : ICatalogServiceModel
 
     /// <summary>
     /// As with paths, only description and display name map to Description and Title. The container
-    /// entry above uses the same object kind as the service entry, so containers and services land
-    /// as one kind on import.
+    /// entry above lands as a container on import, apart from the service entry.
     /// </summary>
     private static List<CatalogAttributesModel> AzureBlobContainerAttributes
     {

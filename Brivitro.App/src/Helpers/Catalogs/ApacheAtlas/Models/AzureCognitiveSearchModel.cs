@@ -59,7 +59,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                 ExternalServiceType = "Azure Cognitive Search",
                 IsImported = true,
                 AttributesMapping = AzureCognitiveSearchIndexattributes,
-                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.DataVirtualizationPackageColumn
+                ObjectTypeValue = SharedObjectTypeEnum.ObjectType.SearchIndex
             };
             return new List<CatalogModel>() { AzureCognitiveSearchService, AzureCognitiveSearchIndexField, AzureCognitiveSearchIndex };
         }

@@ -34,7 +34,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
         public List<CatalogModel> GetModel()
         {
             // Several entries share one ObjectTypeValue. The column and view column entries both
-            // target Column. Four different catalog types target AzureSqlClientConnection. Because
+            // target Column. Three different catalog types target AzureSqlClientConnection. Because
             // of this, the object type alone cannot tell which catalog type an object came from;
             // ExternalTypeGuid or ExternalName is what tells them apart. Every entry also carries
             // the same ExternalServiceType string, so that field separates this service's entries
@@ -150,7 +150,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Azure SQL Database",
                     IsImported = true,
                     AttributesMapping = AzureSqlSchemaAttributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.AzureSqlClientConnection
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Schema
                 }
             };
         }

@@ -73,7 +73,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "Databricks UC",
                     IsImported = true,
                     AttributesMapping = DatabricksTableattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Column
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Table
                 },
                 new CatalogModel
                 {

@@ -42,7 +42,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "impala",
                     IsImported = true,
                     AttributesMapping = ImpalaProcessattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.CatalogColumnLineage
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.CatalogObjectLineage
                 },
                 new CatalogModel
                 {
@@ -51,7 +51,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "impala",
                     IsImported = true,
                     AttributesMapping = ImpalaColumnLineageattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.CatalogObjectLineage
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.CatalogColumnLineage
                 },
                 new CatalogModel
                 {

@@ -122,7 +122,7 @@ namespace Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models
                     ExternalServiceType = "SAP HANA",
                     IsImported = true,
                     AttributesMapping = SapHanaServerattributes,
-                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.ForeignKey
+                    ObjectTypeValue = SharedObjectTypeEnum.ObjectType.Server
                 },
                 new CatalogModel
                 {
