@@ -153,6 +153,16 @@ namespace Brivitro.App.Tests
             Assert.NotNull(ConnectionsSupportFactory.GetConnectionsSupport(type));
         }
 
+        /// <summary>A Fabric subtype's version check gives its own type, the one Connect records for the documentation.</summary>
+        [Theory]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.MsFabricDataFactory)]
+        [InlineData(SharedDatabaseTypeEnum.DatabaseType.MsFabricRealTimeAnalytics)]
+        public void AFabricSubtype_ChecksItsVersionAsItsOwnType(SharedDatabaseTypeEnum.DatabaseType type)
+        {
+            var import = new Synchronization.DocumentationImport(new DatabaseRow(type), new NoHandlingHandler());
+            Assert.Equal(type, import.DatabaseSupport.CheckVersion(null, null));
+        }
+
         /// <summary>The screen as "Add database" opens it, with the fields of the chosen type's connection filled in.</summary>
         private static ConnectAndSynchForm FillScreen(SharedDatabaseTypeEnum.DatabaseType type, params (string Field, string Text)[] fields) =>
             FillScreen(new NoHandlingHandler(), type, fields);
