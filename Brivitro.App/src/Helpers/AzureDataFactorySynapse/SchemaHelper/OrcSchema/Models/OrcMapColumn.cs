@@ -25,7 +25,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.SchemaHelper.OrcSchema.Mo
             level++;
             path += "." + Name;
             // Key holds only a type and never recurses.
-            columnRows.Add(new AdfModels.Column("key", Key.Type, position, level, path, SharedObjectSubtypeEnum.ObjectSubtype.Element));
+            columnRows.Add(new AdfModels.Column("key", Key?.Type, position, level, path, SharedObjectSubtypeEnum.ObjectSubtype.Element));
             position++;
 
             if (Value != null)
@@ -33,7 +33,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.SchemaHelper.OrcSchema.Mo
                 // The value schema is always labelled "value", replacing any name it had.
                 Value.Name = "value";
             }
-            columnRows.AddRange(Value.GetColumnRows(position, level, path));
+            columnRows.AddRange(Value?.GetColumnRows(position, level, path) ?? new List<AdfModels.Column>());
 
             return columnRows;
         }
