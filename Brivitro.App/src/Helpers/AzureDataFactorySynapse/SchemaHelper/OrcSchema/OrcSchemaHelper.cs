@@ -37,8 +37,8 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.SchemaHelper.OrcSchema
         }
 
         /// <summary>
-        /// The "[]" suffix is tested before the map, so "object[]" yields List. Null, empty or
-        /// unknown types yield Column.
+        /// A "[]" suffix gives List unless the map names the type, as for "object[]". Null, empty
+        /// or unknown types yield Column.
         /// </summary>
         public static SharedObjectSubtypeEnum.ObjectSubtype GetObjectSubtype(string dataType)
         {
@@ -54,7 +54,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.SchemaHelper.OrcSchema
                 { "object", SharedObjectSubtypeEnum.ObjectSubtype.Object},
             };
 
-            if (dataType.EndsWith("[]")) 
+            if (dataType.EndsWith("[]") && !subtypeMapping.ContainsKey(dataType))
             {
                 return SharedObjectSubtypeEnum.ObjectSubtype.List;
             }
