@@ -84,6 +84,27 @@ namespace Brivitro.App.Tests
         }
 
         [Fact]
+        public void DocumentedFile_UnchangedSinceItsImport_IsNotSynchronizedAsDeleted()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                var structure = new Brivitro.Model.Data.Tables.Tables.TableObject
+                {
+                    Name = "customers", Location = path, Status = "A", ObjectType = SharedObjectTypeEnum.TypeToString(SharedObjectTypeEnum.ObjectType.FolderLike), LastModificationDate = File.GetLastWriteTime(path)
+                };
+
+                var row = Assert.Single(FileImportHelper.SetStructuresSynchronizationStatus(new[] { structure }, 1));
+
+                Assert.Equal(SynchronizeStateEnum.SynchronizeState.Unchanged, row.SynchronizeState);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void DeltaFolder_GivenToTheImportFromFileForm_IsImportedWithItsColumns()
         {
             var table = Directory.CreateTempSubdirectory("delta-").FullName;

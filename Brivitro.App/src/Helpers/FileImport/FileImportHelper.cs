@@ -263,8 +263,8 @@ namespace Brivitro.App.Helpers.FileImport
 					FileInfo file = new FileInfo(source.Location);
 					// Hooked only if the file was written strictly after the stored modification
 					// date. For example, 10:05 against 10:00 gives Hooked, while equal times give
-					// Deleted. The file time becomes the new DbmsLastModificationDate.
-					exitingStructuresObjectRows.Add(new StructureObjectRow(source, file.LastWriteTime > source.LastModificationDate ? SynchronizeStateEnum.SynchronizeState.Hooked : SynchronizeStateEnum.SynchronizeState.Deleted, databaseId)
+					// Unchanged. The file time becomes the new DbmsLastModificationDate.
+					exitingStructuresObjectRows.Add(new StructureObjectRow(source, file.LastWriteTime > source.LastModificationDate ? SynchronizeStateEnum.SynchronizeState.Hooked : SynchronizeStateEnum.SynchronizeState.Unchanged, databaseId)
 					{ DbmsLastModificationDate = file.LastWriteTime });
 				}
 			}
