@@ -399,6 +399,34 @@ namespace Brivitro.App.Tests
         }
 
         [Fact]
+        public void LinkedSourceWithAPortOnItsServer_FindsTheDocumentationOnThatPort()
+        {
+            // The repository documents the database "shop" on host db1 twice, on two ports.
+            var repository = Repository(new()
+            {
+                [nameof(Brivitro.Data.DataAccess.LocalDatabase.Repositories.IDatabaseRepository.GetDataByName)] = new List<Brivitro.Model.Data.Documentations.DocumentationObject>
+                {
+                    new() { DatabaseId = 3, Name = "shop", Host = "db1", Type = "POSTGRESQL", Port = 5432 },
+                    new() { DatabaseId = 4, Name = "shop", Host = "db1", Type = "POSTGRESQL", Port = 5433 }
+                }
+            });
+            var linkedSource = new LinkedSourceRow
+            {
+                ConnectionDetails = Brivitro.App.Helpers.LinkedSources.LinkedSourcesHelper.GetConnectionDetails("Server=db1:5433;Database=shop")
+            };
+            var unitOfWork = StaticData.UnitOfWork;
+            StaticData.UnitOfWork = repository;
+            try
+            {
+                Assert.Equal(4, Brivitro.App.Helpers.LinkedSources.LinkedSourcesHelper.FindSourceDatabase(linkedSource));
+            }
+            finally
+            {
+                StaticData.UnitOfWork = unitOfWork;
+            }
+        }
+
+        [Fact]
         public void Hevo_SourceDatabaseWithTwoTablesOfTheSameNameInOtherSchemas_GivesTheLineageOfTheInputObject()
         {
             using var server = new LocalHttpServer((method, path, body) => path.Split('?')[0] switch

@@ -178,15 +178,15 @@ internal class LinkedSourcesSynchronizer
             var databaseData = ImportUnitOfWork.LinkedSourcesOperations.GetDatabases(CleanValue(dbNameDetail.Value), host);
 
             if (!databaseData.Any()) return null;
-            databaseData = FilterByPropertyIfPossible(linkedSourceRow, databaseData, dbTypeProperties);
+            databaseData = FilterByPropertyIfPossible(linkedSourceRow, databaseData, dbTypeProperties, x => x.Type);
 
             if (parts.Length > 1)
             {
-                databaseData = FilterByValue(databaseData, parts[1]);
+                databaseData = FilterByValue(databaseData, parts[1], x => x.Port?.ToString());
             }
             else
             {
-                databaseData = FilterByPropertyIfPossible(linkedSourceRow, databaseData, portProperties);
+                databaseData = FilterByPropertyIfPossible(linkedSourceRow, databaseData, portProperties, x => x.Port?.ToString());
             }
 
             // Null when the filters removed every candidate. With several left, the first one
@@ -224,22 +224,22 @@ internal class LinkedSourcesSynchronizer
         return value.Trim().Trim('"');
     }
 
-    private static List<Databases> FilterByPropertyIfPossible(LinkedSourceRow linkedSourceRow, List<Databases> databaseData, string[] filterProperties)
+    private static List<Databases> FilterByPropertyIfPossible(LinkedSourceRow linkedSourceRow, List<Databases> databaseData, string[] filterProperties, Func<Databases, string> field)
     {
         var detail = FindProperty(linkedSourceRow, filterProperties);
         // A missing or empty property leaves the list unfiltered, so an absent type or port never
         // rules out candidates.
         if (!string.IsNullOrEmpty(detail?.Value))
         {
-            return FilterByValue(databaseData, detail.Value);
+            return FilterByValue(databaseData, detail.Value, field);
         }
         return databaseData;
     }
 
-    private static List<Databases> FilterByValue(List<Databases> databaseData, string value)
+    private static List<Databases> FilterByValue(List<Databases> databaseData, string value, Func<Databases, string> field)
     {
         return databaseData
-        .Where(x => string.Equals(x.Type, value, StringComparison.OrdinalIgnoreCase))
+        .Where(x => string.Equals(field(x), value, StringComparison.OrdinalIgnoreCase))
         .ToList();
     }
 

@@ -557,17 +557,16 @@ namespace Brivitro.App.Helpers.LinkedSources
                 // The type filter applies only when the type property has a value; an empty result
                 // from it is not undone, so a type mismatch gives null rather than falling back to
                 // name and host.
-                databaseData = FilterByPropertyIfPossible(linkedSourceRow, databaseData, dbTypeProperties);
+                databaseData = FilterByPropertyIfPossible(linkedSourceRow, databaseData, dbTypeProperties, x => x.Type);
                 // A port embedded in the host value takes precedence over a separate port
-                // property. Both port filters compare against the documentation's Type field, not
-                // a port field.
+                // property. Both port filters compare against the documentation's Port field.
                 if (hostWithPort.Length > 1)
                 {
-                    databaseData = FilterByValue(databaseData, hostWithPort[1]);
+                    databaseData = FilterByValue(databaseData, hostWithPort[1], x => x.Port?.ToString());
                 }
                 else
                 {
-                    databaseData = FilterByPropertyIfPossible(linkedSourceRow, databaseData, portProperties);
+                    databaseData = FilterByPropertyIfPossible(linkedSourceRow, databaseData, portProperties, x => x.Port?.ToString());
                 }
 
                 return databaseData.FirstOrDefault()?.Id;
@@ -602,12 +601,12 @@ namespace Brivitro.App.Helpers.LinkedSources
             }
         }
 
-        private static IEnumerable<DocumentationObject> FilterByPropertyIfPossible(LinkedSourceRow linkedSourceRow, IEnumerable<DocumentationObject> databaseData, string[] filterProperties)
+        private static IEnumerable<DocumentationObject> FilterByPropertyIfPossible(LinkedSourceRow linkedSourceRow, IEnumerable<DocumentationObject> databaseData, string[] filterProperties, Func<DocumentationObject, string> field)
         {
             var typeProperty = FindProperty(linkedSourceRow, filterProperties);
             if (!string.IsNullOrEmpty(typeProperty?.Value))
             {
-                databaseData = FilterByValue(databaseData, typeProperty.Value);
+                databaseData = FilterByValue(databaseData, typeProperty.Value, field);
             }
 
             return databaseData;
@@ -616,9 +615,9 @@ namespace Brivitro.App.Helpers.LinkedSources
         /// <summary>
         /// Comparison ignores case; an empty filter result is returned as is.
         /// </summary>
-        private static IEnumerable<DocumentationObject> FilterByValue(IEnumerable<DocumentationObject> databaseData, string value)
+        private static IEnumerable<DocumentationObject> FilterByValue(IEnumerable<DocumentationObject> databaseData, string value, Func<DocumentationObject, string> field)
         {
-            return databaseData.Where(x => string.Equals(x.Type, value, StringComparison.OrdinalIgnoreCase));
+            return databaseData.Where(x => string.Equals(field(x), value, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>
