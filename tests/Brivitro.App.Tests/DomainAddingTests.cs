@@ -7,6 +7,7 @@ using Brivitro.App.MenuTree;
 using Brivitro.App.MenuTree.Controllers;
 using Brivitro.App.MenuTree.Controls;
 using Brivitro.App.Onboarding;
+using Brivitro.Model.Data.Areas;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Domain;
 using Brivitro.Model.Data.Workflows;
@@ -162,6 +163,32 @@ namespace Brivitro.App.Tests
                 Assert.True(HintShown());
                 Assert.Equal("", MainWindowTests.StoredErrors());
             });
+        }
+
+        /// <summary>
+        /// An area added while the domains are loaded but the areas not yet is added to the stored areas, which are loaded
+        /// for it.
+        /// </summary>
+        [Fact]
+        public void AreaAddedBeforeTheAreasAreLoaded_JoinsTheStoredAreas()
+        {
+            var repository = new Mock<Data.MetadataServer.IUnitOfWork>();
+            repository.Setup(x => x.Domain.GetAllDomainsForMenu()).Returns(new List<DomainForMenuObject> { new() { Id = 21, Type = "BUSINESS", Title = "Sales" } });
+            repository.Setup(x => x.Area.GetAllAreasForMenu()).Returns(new List<AreaForMenuObject> { new() { Id = 31, Title = "Online orders", DomainId = 21 } });
+            StaticData.UnitOfWork = repository.Object;
+            try
+            {
+                var dataLayer = new NavigationDataLayerController(null, null, null, null);
+                dataLayer.GetDomainMenuObjects();
+
+                dataLayer.AddAreaForMenuContainer(new AreaForMenuObject { Id = 32, Title = "Returns", DomainId = 21 });
+
+                Assert.Equal(new[] { 31, 32 }, dataLayer.GetAreaMenuObjects().Keys.OrderBy(x => x));
+            }
+            finally
+            {
+                StaticData.UnitOfWork = null;
+            }
         }
     }
 }

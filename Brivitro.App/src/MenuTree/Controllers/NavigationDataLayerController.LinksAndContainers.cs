@@ -78,7 +78,7 @@ namespace Brivitro.App.MenuTree.Controllers
         {
             if (areaForMenuObject == null)
                 return null;
-            if (allMenuDomains == null)
+            if (allMenuAreas == null)
                 ReloadData(SharedObjectTypeEnum.ObjectType.Area);
 
             return allMenuAreas.GetOrAdd(areaForMenuObject.Id, _ => areaForMenuObject);
