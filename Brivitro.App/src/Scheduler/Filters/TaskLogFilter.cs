@@ -6,7 +6,7 @@ using Hangfire.States;
 using Hangfire.Storage;
 using Serilog;
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 
 namespace Brivitro.App.Scheduler.Filters
 {
@@ -19,7 +19,7 @@ namespace Brivitro.App.Scheduler.Filters
         /// enters Processing and removed on Succeeded, Failed or any tracking error, so a job that
         /// ends in another state keeps its entry.
         /// </summary>
-        private static readonly Dictionary<string, DateTime> enqueuedTimeDictionary = new Dictionary<string, DateTime>();
+        private static readonly ConcurrentDictionary<string, DateTime> enqueuedTimeDictionary = new ConcurrentDictionary<string, DateTime>();
 
         public TaskLogFilter(ISchedulerTrackingService schedulerTrackingService, ILogger logger)
         {
@@ -81,7 +81,7 @@ namespace Brivitro.App.Scheduler.Filters
                     }
                     else
                     {
-                        enqueuedTimeDictionary.Add(jobId, enqueuedAt);
+                        enqueuedTimeDictionary.TryAdd(jobId, enqueuedAt);
                     }
                 }
                 else if (context.NewState is SucceededState succeededState)
@@ -90,7 +90,7 @@ namespace Brivitro.App.Scheduler.Filters
                     var jobType = scheduledJob.JobType;
                     var performanceDuration = TimeSpan.FromMilliseconds(succeededState.PerformanceDuration);
                     this.schedulerTrackingService.TrackSchedulerExecutionFinished(taskType: jobType, executionTime: performanceDuration, state: succeededState.Name, additionalInfo: string.Empty, retryCount: retryCount);
-                    enqueuedTimeDictionary.Remove(jobId);
+                    enqueuedTimeDictionary.TryRemove(jobId, out _);
                 }
                 else if (context.NewState is FailedState failedState)
                 {
@@ -99,7 +99,7 @@ namespace Brivitro.App.Scheduler.Filters
                     string errorMessage = failedState?.Exception?.Message;
                     // A failed run reports zero duration because FailedState gives none here.
                     this.schedulerTrackingService.TrackSchedulerExecutionFinished(taskType: jobType, executionTime: TimeSpan.Zero, state: failedState.Name, additionalInfo: errorMessage, retryCount: retryCount);
-                    enqueuedTimeDictionary.Remove(jobId);
+                    enqueuedTimeDictionary.TryRemove(jobId, out _);
                 }
             }
             catch (Exception ex)
@@ -109,7 +109,7 @@ namespace Brivitro.App.Scheduler.Filters
                 // stop the job.
                 try
                 {
-                    enqueuedTimeDictionary.Remove(context.BackgroundJob.Id);
+                    enqueuedTimeDictionary.TryRemove(context.BackgroundJob.Id, out _);
                 }
                 catch { }
             }
