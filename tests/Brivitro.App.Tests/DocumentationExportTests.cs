@@ -5,6 +5,9 @@ using Brivitro.App.DataRepository.Models;
 using Brivitro.App.DataRepository.Repositories;
 using Brivitro.App.Tools.CommandLine.ExportCommand;
 using Brivitro.App.Tools.Export.Universal;
+using Brivitro.App.Tools.XmlExportTools.Model;
+using Brivitro.App.Tools.XmlExportTools.Tools;
+using Brivitro.Import.Models;
 using Brivitro.Shared.Enums;
 using Moq;
 using Newtonsoft.Json.Linq;
@@ -92,6 +95,22 @@ namespace Brivitro.App.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        /// <summary>
+        /// Of two documentations exported together, a table that only the second one holds is found in the second, though
+        /// the first is checked first.
+        /// </summary>
+        [Fact]
+        public void ObjectOfOnlyTheSecondDocumentation_IsFoundInTheSecond()
+        {
+            BrivitroDesktopController.RegisterServices();
+            ExportDataWithDatabaseRow Holding(int tableId) => new() { ExportData = new ExportData { ObjectTypeSources = { [SharedObjectTypeEnum.ObjectType.Table] = new List<ObjectRow> { new() { ObjectId = tableId } } } } };
+            var first = Holding(7);
+            var second = Holding(8);
+
+            Assert.True(ObjectExporter.IsObjectForExport(new List<ExportDataWithDatabaseRow> { first, second }, first, SharedObjectTypeEnum.ObjectType.Table, 8, out var found));
+            Assert.Same(second, found);
         }
     }
 }

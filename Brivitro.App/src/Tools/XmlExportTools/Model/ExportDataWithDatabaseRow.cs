@@ -2,6 +2,7 @@ using Brivitro.Shared.Enums;
 using Brivitro.App.Classes.Synchronize;
 using Brivitro.App.Data.MetadataServer.Model;
 using Brivitro.App.Helpers.Enums;
+using System.Linq;
 
 namespace Brivitro.App.Tools.XmlExportTools.Model
 {
@@ -22,11 +23,12 @@ namespace Brivitro.App.Tools.XmlExportTools.Model
         public bool? IsAnyFromAnotherDocumentation { get; set; } = null;
 
         /// <summary>
-        /// Requires an object id and a type that supports modules. This database row is not
-        /// consulted.
+        /// Requires an object id, a type that supports modules and the object among this
+        /// documentation's exported objects of that type.
         /// </summary>
         public bool IsObjectForExport(SharedObjectTypeEnum.ObjectType objectType, int? objectId)
-            => objectId != null && ObjectTypeHelper.GetSupport(objectType).HasModules;
+            => objectId != null && ObjectTypeHelper.GetSupport(objectType).HasModules
+                && ExportData.ObjectTypeSources.TryGetValue(objectType, out var objects) && objects.Any(x => x.ObjectId == objectId);
 
         public bool IsObjectForExport(DependencyRow node)
         {
