@@ -5,8 +5,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using Autofac;
 using Brivitro.App.Forms;
+using Brivitro.App.History.Services;
 using Brivitro.App.MenuTree;
+using Brivitro.App.Tools;
+using Brivitro.App.Tools.UI;
 using Brivitro.App.Tools.GeneralHandling;
+using Brivitro.App.Workflows.Controllers;
+using Brivitro.App.Workflows.Models;
+using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Model.Data.Common.Objects;
 using Brivitro.Model.Data.Documentations;
 using Brivitro.Model.Data.Workflows;
@@ -170,6 +176,41 @@ namespace Brivitro.App.Tests
                 Assert.Equal(new[] { "Add Terms" }, forms);
                 Assert.Equal("", MainWindowTests.StoredErrors());
                 repository.Verify(x => x.Term.Insert(It.Is<GlossaryTerms>(t => t.Title == "Invoice" && t.DatabaseId == 4 && t.ParentId == null && t.TypeId == 1 && t.WorkflowStatusId == 5)));
+            });
+        }
+
+        /// <summary>Inserts the checked rows of the Add Terms form into the glossary, as its Add button does.</summary>
+        private static void BulkInsert(Mock<Data.MetadataServer.IUnitOfWork> repository, MainForm mainForm, params BulkTermModel[] rows)
+        {
+            repository.Setup(x => x.GlossaryTermTypes.GetTermTypes()).Returns(TermTypes.Select(x => new Model.Data.Glossary.TermTypeObject { TermTypeId = x.TermTypeId, Title = x.Title }).ToList());
+            repository.Setup(x => x.GlossaryTermTypes.GetDefaultTermTypeId()).Returns(1);
+            var workflows = new Mock<IWorkflowsDataController>();
+            workflows.Setup(x => x.GetDefaultStatusForTypeOrClass(SharedObjectTypeEnum.ObjectType.Term, null)).Returns(new WorkflowStatusObject(new WorkflowStatusModel { WorkflowId = 1, WorkflowStatusId = 5, Name = "Draft" }));
+            repository.Setup(x => x.CustomField).Returns(new Mock<Data.MetadataServer.CustomFieldDB>(null, null).Object);
+            foreach (var row in rows)
+                row.CustomFields = new CustomFieldContainer(SharedObjectTypeEnum.ObjectType.Term, null, null) { CustomFieldsData = new CustomFieldDefinition[0] };
+            new BulkTermInserter(repository.Object, workflows.Object, 4, rows.ToList(), Mock.Of<IHistoryInserterService>()).InsertTerms(mainForm);
+        }
+
+        /// <summary>
+        /// In the dark skin, a pasted row's description, which is plain text only, is stored.
+        /// </summary>
+        [Fact]
+        public void BulkInsert_InTheDarkSkin_StoresThePastedDescription()
+        {
+            WithGlossary((repository, mainForm, containers, content) =>
+            {
+                SkinsManager.SetSkin(SkinsManager.DarkSkin);
+                try
+                {
+                    BulkInsert(repository, mainForm, new BulkTermModel { EntryTitle = "Invoice", EntryType = "Business term", DescriptionPlain = "Sent to customers" });
+                }
+                finally
+                {
+                    SkinsManager.SetSkin(SkinsManager.DefaultSkin);
+                }
+
+                repository.Verify(x => x.Term.Insert(It.Is<GlossaryTerms>(t => t.Title == "Invoice" && t.DescriptionPlain == "Sent to customers")));
             });
         }
     }

@@ -104,8 +104,9 @@ namespace Brivitro.App.Tools
                         }
 
                         // In the dark skin the description's colours are translated for storage,
-                        // and the plain text is rebuilt from the same document.
-                        if (SkinsManager.IsCurrentSkinDark)
+                        // and the plain text is rebuilt from the same document. A row with only a
+                        // plain description has no colours and keeps its text.
+                        if (SkinsManager.IsCurrentSkinDark && item.DescriptionHtml != null)
                         {
                             using var richEditDocumentServer = new RichEditDocumentServer();
                             richEditDocumentServer.HtmlText = item.DescriptionHtml;
