@@ -193,6 +193,22 @@ namespace Brivitro.App.Tests
         }
 
         /// <summary>
+        /// A parent row listed after its child, with a blank description, is stored with no description, as the other rows are.
+        /// </summary>
+        [Fact]
+        public void BulkInsert_ParentListedAfterItsChild_StoresItsBlankDescriptionAsNone()
+        {
+            WithGlossary((repository, mainForm, containers, content) =>
+            {
+                var parent = new BulkTermModel { EntryTitle = "Document", EntryType = "Business term", DescriptionHtml = "<p> </p>", DescriptionPlain = " " };
+                BulkInsert(repository, mainForm, new BulkTermModel { EntryTitle = "Invoice", EntryType = "Business term", ParentInBulkList = parent }, parent);
+
+                repository.Verify(x => x.Term.Insert(It.Is<GlossaryTerms>(t => t.Title == "Document" && t.ParentId == null && t.Description == null && t.DescriptionPlain == null)));
+                repository.Verify(x => x.Term.Insert(It.Is<GlossaryTerms>(t => t.Title == "Invoice" && t.ParentId == 11)));
+            });
+        }
+
+        /// <summary>
         /// In the dark skin, a pasted row's description, which is plain text only, is stored.
         /// </summary>
         [Fact]

@@ -171,8 +171,25 @@ namespace Brivitro.App.Tools
                 return;
             }
 
-            if (item.ParentInBulkList is { IsInserted: false })
+            if (item.ParentInBulkList is { IsInserted: false } parent)
             {
+                // A parent listed after its child is inserted here, before the main loop reaches
+                // it, so it gets the loop's handling of its description first.
+                if (SkinsManager.IsCurrentSkinDark && parent.DescriptionHtml != null)
+                {
+                    using var richEditDocumentServer = new RichEditDocumentServer();
+                    richEditDocumentServer.HtmlText = parent.DescriptionHtml;
+
+                    parent.DescriptionHtml = SkinsManager.DarkSkin.GetHtmlTranslatedColors(richEditDocumentServer);
+                    parent.DescriptionPlain = richEditDocumentServer.Text;
+                }
+
+                if (string.IsNullOrWhiteSpace(parent.DescriptionPlain))
+                {
+                    parent.DescriptionHtml = null;
+                    parent.DescriptionPlain = null;
+                }
+
                 InsertTerm(historyModels, item.ParentInBulkList, termTypes, defaultTermTypeId, workflowStatus, depth + 1);
             }
 
