@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.DataProfiling;
 using Brivitro.Data.Sql.Base.Commands.Manipulation.Tables;
 using Brivitro.Data.Sql.Base.Commands.Select.LinkedSources;
+using Brivitro.Data.Sql.Base.Commands.Select.ObjectBrowser;
 using Brivitro.Data.Sql.Base.Commands.Select.Reports;
 using Brivitro.Data.Sql.Base.Commands.Select.ReportsUsage;
 using Brivitro.Data.Sql.Base.Commands.Select.Search;
@@ -112,6 +115,19 @@ namespace Brivitro.Data.Sql.Base.Tests
             var linkedSources = commands.GetLinkedSourcesByDomainWithoutDescription(9, false, true);
 
             Assert.Equal(new[] { (3, 5) }, linkedSources.Select(x => (x.Id, x.ReferencingCount)));
+        }
+
+        [Fact]
+        public async Task Object_browser_without_a_list_of_documentations_reads_no_objects()
+        {
+            using SqliteRepository repository = new SqliteRepository(
+                "CREATE TABLE tables (table_id INTEGER, database_id INTEGER);" +
+                "INSERT INTO tables VALUES (1, 7), (2, 8);");
+            ObjectBrowserCommandsBase<SqliteConnection> commands = new ObjectBrowserCommandsBase<SqliteConnection>(repository);
+
+            Assert.Empty(commands.GetObjectsByDatabaseIDs());
+            Assert.Empty(await commands.GetObjectsByDatabaseIDsAsync(CancellationToken.None));
+            Assert.Equal(new[] { 1 }, commands.GetObjectsByDatabaseIDs(new List<int> { 7 }).Select(x => x.Id));
         }
 
         [Fact]

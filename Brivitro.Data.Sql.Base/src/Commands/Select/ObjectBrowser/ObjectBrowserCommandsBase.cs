@@ -42,20 +42,19 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.ObjectBrowser
 
         /// <summary>
         /// The ids are joined into a comma list and substituted as text, not bound as a parameter;
-        /// a null list throws in String.Join before any query runs, and an empty list yields an
-        /// empty string.
+        /// a null or empty list becomes NULL, which matches no documentation.
         /// </summary>
         public List<ObjectForMenuObject> GetObjectsByDatabaseIDs(List<int> databaseIDs = null, System.Data.Common.DbTransaction transaction = null)
         {
             return GetCommand(System.Reflection.MethodInfo.GetCurrentMethod(), transaction)
-                .AddCustomParameter("database_IDs", String.Join(",", databaseIDs))
+                .AddCustomParameter("database_IDs", databaseIDs?.Count > 0 ? String.Join(",", databaseIDs) : "NULL")
                 .ExecuteForObjects<ObjectForMenuObject>();
         }
 
         public async Task<List<ObjectForMenuObject>> GetObjectsByDatabaseIDsAsync(CancellationToken cancellationToken, List<int> databaseIDs = null, System.Data.Common.DbTransaction transaction = null)
         {
             return await GetCommand(nameof(GetObjectsByDatabaseIDs), transaction)
-                .AddCustomParameter("database_IDs", String.Join(",", databaseIDs))
+                .AddCustomParameter("database_IDs", databaseIDs?.Count > 0 ? String.Join(",", databaseIDs) : "NULL")
                 .ExecuteForObjectsAsync<ObjectForMenuObject>(cancellationToken);
         }
 
