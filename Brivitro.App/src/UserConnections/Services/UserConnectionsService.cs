@@ -14,7 +14,7 @@ namespace Brivitro.App.UserConnections.Services
     /// Saves per-user, per-database connection settings; failures go to the handler and return
     /// false.
     /// </summary>
-    class UserConnectionsService
+    class UserConnectionsService : IUserConnectionsService
     {
         IMapper mapper;
         private readonly IUnitOfWork unitOfWork;
