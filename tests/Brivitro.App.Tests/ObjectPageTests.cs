@@ -17,6 +17,8 @@ using Brivitro.App.UserControls.SummaryControls;
 using Brivitro.Model.Data.Lookups;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab;
 using Moq;
 using Xunit;
@@ -124,6 +126,45 @@ namespace Brivitro.App.Tests
             columns.GridView.SetRowCellValue(1, nameof(ColumnRow.Description), "Who ordered");
 
             Assert.Equal((ManagingRowsEnum.ManagingRows.Unchanged, ManagingRowsEnum.ManagingRows.Modified), (rows[0].RowState, rows[1].RowState));
+        }
+
+        private sealed class Info : ObjectInfoUserControl
+        {
+            public void AddHistoryButton(ButtonEdit buttonEdit) => AddHistoryButtonForTextEdit(buttonEdit);
+        }
+
+        /// <summary>An editor with its own button, which has no tag.</summary>
+        private sealed class Edit : ButtonEdit
+        {
+            public Edit() => Properties.Buttons.Add(new EditorButton());
+
+            public void Enter() => OnMouseEnter(EventArgs.Empty);
+        }
+
+        [Fact]
+        public void MouseOverAnEditorWithAnUntaggedButton_ShowsItsHistoryButton()
+        {
+            using var info = new Info();
+            using var edit = new Edit();
+            info.AddHistoryButton(edit);
+
+            edit.Enter();
+
+            Assert.True(edit.Properties.Buttons[1].Visible);
+        }
+
+        [Fact]
+        public void ClickingAnUntaggedButtonOfAnEditorWithAHistoryButton_ReportsNoError()
+        {
+            GeneralHandlingSupport.OverrideHandlingMethod = Brivitro.Import.Interfaces.Exceptions.HandlingMethodEnumeration.HandlingMethod.SHOW_SUMMARY;
+            GeneralHandlingSupport.ClearStoredHandlingResults();
+            using var info = new Info();
+            using var edit = new Edit();
+            info.AddHistoryButton(edit);
+
+            edit.PerformClick(edit.Properties.Buttons[0]);
+
+            Assert.Empty(GeneralHandlingSupport.StoredHandlingResults);
         }
     }
 }

@@ -628,9 +628,8 @@ namespace Brivitro.App.UserControls.ObjectInfo {
 
         private static void SetHistoryButtonInTitleTextEditVisibility(ButtonEdit buttonEdit, bool visible) {
             try {
-                // A button without a tag would throw on ToString; the surrounding catch swallows
-                // that and leaves visibility unchanged.
-                EditorButton historyButton = buttonEdit.Properties.Buttons.FirstOrDefault(x => x.Tag.ToString().Equals(HISTORY_BUTTON_TAG));
+                // A button without a tag is passed over.
+                EditorButton historyButton = buttonEdit.Properties.Buttons.FirstOrDefault(x => x.Tag?.ToString() == HISTORY_BUTTON_TAG);
                 if(historyButton != null) {
                     historyButton.Visible = visible;
                 }
@@ -640,9 +639,8 @@ namespace Brivitro.App.UserControls.ObjectInfo {
 
         private void TitleTextEdit_Properties_ButtonClick(object sender, ButtonPressedEventArgs e) {
             try {
-                // Clicks on other buttons are ignored; a button with a null tag throws here and is
-                // reported instead of crashing the form.
-                if(e.Button.Tag.ToString().Equals(HISTORY_BUTTON_TAG)) {
+                // Clicks on other buttons, with or without a tag, are ignored.
+                if(e.Button.Tag?.ToString() == HISTORY_BUTTON_TAG) {
                     this.parentControl?.ViewHistoryForField("title");
                 }
             } catch(Exception ex) {
