@@ -300,5 +300,15 @@ namespace Brivitro.App.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void FixedFilePathProvider_WithoutAFileName_GivesAFileInItsFolder()
+        {
+            var folder = Path.GetTempPath();
+            IFilePathProvider provider = new FixedFilePathProvider(folder);
+
+            Assert.True(provider.GetFilePath());
+            Assert.Equal(Path.TrimEndingDirectorySeparator(folder), Path.GetDirectoryName(provider.Result));
+        }
     }
 }

@@ -18,12 +18,12 @@ namespace Brivitro.App.Core.Tools.FilePathProvider
 		}
 		
 		/// <summary>
-		/// Always reports success and ignores filesFilter; Path.Combine throws
-		/// ArgumentNullException if initialFileName is left at its null default.
+		/// Always reports success and ignores filesFilter; without initialFileName the file gets a
+		/// random name in the directory.
 		/// </summary>
 		public bool GetFilePath(string initialFileName = null, string filesFilter = null)
 		{
-			Result = Path.Combine(fileDirectory, initialFileName);
+			Result = Path.Combine(fileDirectory, initialFileName ?? Path.GetRandomFileName());
 			return true;
 		}
 	}
