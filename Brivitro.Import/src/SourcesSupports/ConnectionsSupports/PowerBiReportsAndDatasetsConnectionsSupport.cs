@@ -69,8 +69,6 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
                 var workspaceName = tryConnectionParameters.DatabaseName;
                 var settings = AzureAuthenticationSettingsHelper.LoadFromJSON(tryConnectionParameters.ConnectionStringBuilder(), "");
 
-                var azureAuthenticator = new AzureAuthenticator(settings, PowerBiConsts.Scopes);
-
                 var importReportsUsage = tryConnectionParameters.ImportReportsUsage;
                 var useOnlyRequiredFields = tryConnectionParameters.UseOnlyRequiredFields;
 
@@ -78,6 +76,7 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
                 // before the new authenticator reads the scopes.
                 if (connectionObject == null || ReportsUsageImportScopesChanged(importReportsUsage, connectionObject.AzureAuthenticator.Scopes, settings))
                 {
+                    var azureAuthenticator = new AzureAuthenticator(settings, PowerBiConsts.Scopes);
                     connectionObject = new PowerBiConnectionObject(azureAuthenticator);
 
                     if (!azureAuthenticator.TestConnection())
@@ -123,14 +122,13 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
                 var workspaceName = tryConnectionParameters.DatabaseName;
                 var settings = AzureAuthenticationSettingsHelper.LoadFromJSON(tryConnectionParameters.ConnectionStringBuilder(), "");
 
-                var azureAuthenticator = new AzureAuthenticator(settings, PowerBiConsts.Scopes);
-
                 var importReportsUsage = tryConnectionParameters.ImportReportsUsage;
                 var useOnlyRequiredFields = tryConnectionParameters.UseOnlyRequiredFields;
                 var cancellationToken = tryConnectionParameters.CancellationToken;
 
                 if (connectionObject == null || ReportsUsageImportScopesChanged(importReportsUsage, connectionObject.AzureAuthenticator.Scopes, settings))
                 {
+                    var azureAuthenticator = new AzureAuthenticator(settings, PowerBiConsts.Scopes);
                     connectionObject = new PowerBiConnectionObject(azureAuthenticator);
 
                     if (!await azureAuthenticator.TestConnectionAsync(cancellationToken).ConfigureAwait(false))
