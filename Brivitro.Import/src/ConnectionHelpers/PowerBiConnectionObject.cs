@@ -173,8 +173,8 @@ namespace Brivitro.Import.ConnectionHelpers
         }
 
         /// <summary>
-        /// A cached dataset connection that is closed is reopened as is, without a token refresh,
-        /// so it reuses the token from when it was first built.
+        /// A cached dataset connection that is closed is reopened with the current token, refreshed
+        /// if needed, since the token it was built with may have expired.
         /// </summary>
         public AdomdConnection GetAdomdClient(string workspaceName, string datasetName, int timeout)
         {
@@ -185,6 +185,8 @@ namespace Brivitro.Import.ConnectionHelpers
                 {
                     try
                     {
+                        RefreshTokenIfNeeded();
+                        cachedDataSetConnection.ConnectionString = $"{BuildDataSource(workspaceName)};Catalog={datasetName};Password={Token};Connect Timeout={timeout};";
                         cachedDataSetConnection.Open();
                     }
                     catch (Exception ex)
