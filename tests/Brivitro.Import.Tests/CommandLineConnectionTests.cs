@@ -1,7 +1,12 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Xml.Serialization;
+using Brivitro.Import.Interfaces;
 using Brivitro.Import.Tools.CommandLine.Common;
 using Brivitro.Import.Tools.CommandLine.Xml.Connections;
+using Brivitro.Settings.Cryptography;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace Brivitro.Import.Tests
@@ -61,6 +66,37 @@ namespace Brivitro.Import.Tests
             };
 
             Assert.Contains("(CONNECT_DATA=(SID=ORCL))", connection.GetConnectionString(false, false, false));
+        }
+
+        [Fact]
+        public void FivetranConnectionFromAStoredDatabaseRowPutsTheDecryptedSecretInItsConnectionString()
+        {
+            var databaseRow = DispatchProxy.Create<IImportDatabaseRow, StoredDatabaseRow>();
+            ((StoredDatabaseRow)(object)databaseRow).Values = new Dictionary<string, object>
+            {
+                [nameof(IImportDatabaseRow.Name)] = "group1",
+                [nameof(IImportDatabaseRow.User)] = "key1",
+                [nameof(IImportDatabaseRow.PasswordEncrypted)] = new SimpleAES().EncryptToString("secret1")
+            };
+            var connection = new FivetranConnection();
+            connection.SetConnection(databaseRow);
+
+            var values = JsonConvert.DeserializeObject<Dictionary<string, string>>(connection.GetConnectionString(false, false, false));
+
+            Assert.Equal("key1", values["apiKey"]);
+            Assert.Equal("secret1", values["apiSecret"]);
+            Assert.Equal("group1", values["group"]);
+        }
+
+        /// <summary>A database row as loaded from the repository: the properties given, the rest unset.</summary>
+        public class StoredDatabaseRow : DispatchProxy
+        {
+            public Dictionary<string, object> Values { get; set; }
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                return method.Name.StartsWith("get_") && Values.TryGetValue(method.Name.Substring(4), out var value) ? value : null;
+            }
         }
     }
 }

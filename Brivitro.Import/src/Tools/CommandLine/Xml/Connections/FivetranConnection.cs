@@ -7,6 +7,7 @@ using Brivitro.Import.Tools.CommandLine.Common;
 using Brivitro.Import.Enums.Extensions;
 using Brivitro.Import.Interfaces.Exceptions;
 using Brivitro.Import.Interfaces;
+using Brivitro.Settings.Cryptography;
 
 namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
 {
@@ -37,8 +38,10 @@ namespace Brivitro.Import.Tools.CommandLine.Xml.Connections
         public override string GetConnectionString(bool withPooling, bool encrypt, bool trustServerCertificate)
         {
             // The pooling, encryption and certificate flags are ignored; the string is built from
-            // key, secret and group only.
-            return FivetranConnectionsSupport.SerializeConnectionString(ApiKey, ApiSecret?.Value, GroupId);
+            // key, secret and group only. An encrypted secret (as from a stored row) is decrypted.
+            string decryptedSecret = ApiSecret?.Value != null && ApiSecret.IsEncrypted ? new SimpleAES().DecryptString(ApiSecret.Value)
+                : ApiSecret?.Value;
+            return FivetranConnectionsSupport.SerializeConnectionString(ApiKey, decryptedSecret, GroupId);
         }
 
         public override string GetDatabase()
