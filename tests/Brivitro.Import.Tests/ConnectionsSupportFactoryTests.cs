@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using System.IO;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.ConnectionsSupports;
@@ -37,6 +38,20 @@ namespace Brivitro.Import.Tests
 
             Assert.False(result.IsSuccess);
             Assert.Equal("Could not find specified manifest.json file.", result.Message);
+        }
+
+        [Fact]
+        public void Neo4jConnectionStringKeepsAPasswordHoldingASemicolonAndAnEqualsSignAsOneValue()
+        {
+            var support = ConnectionsSupportFactory.GetConnectionsSupport(SharedType.Neo4j);
+
+            string connectionString = support.GetConnectionString(new ConnectionStringParameters { Host = "bolt://graph1:7687", Login = "reader", Password = "p;ss=1", Database = "movies", WithDatabase = true });
+
+            // Read back as Neo4jSession reads it.
+            var values = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            Assert.Equal("reader", values["login"]);
+            Assert.Equal("p;ss=1", values["password"]);
+            Assert.Equal("movies", values["database"]);
         }
     }
 }

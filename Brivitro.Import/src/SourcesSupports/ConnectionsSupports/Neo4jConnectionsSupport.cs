@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.Interfaces;
 using System.Threading.Tasks;
@@ -31,18 +32,22 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
             }
             else
             {
-                // Values are not escaped, so a semicolon or '=' in the login or password would
-                // corrupt this string. Host is trimmed and must not be null.
-                var connectionString = $"host={parameters.Host.Trim()};" +
-                                       $"login={parameters.Login};" +
-                                       $"password={parameters.Password}";
+                // Values are escaped by the builder that Neo4jSession also parses with, so a
+                // semicolon or '=' in the login or password stays in its value. Host is trimmed and
+                // must not be null.
+                var connectionString = new DbConnectionStringBuilder
+                {
+                    ["host"] = parameters.Host.Trim(),
+                    ["login"] = parameters.Login,
+                    ["password"] = parameters.Password
+                };
 
                 // The database is appended only when it is requested and non-empty.
                 if (parameters.WithDatabase && !string.IsNullOrEmpty(parameters.Database))
                 {
-                    return connectionString + ";database=" + parameters.Database;
+                    connectionString["database"] = parameters.Database;
                 }
-                return connectionString;
+                return connectionString.ConnectionString;
             }
         }
 
