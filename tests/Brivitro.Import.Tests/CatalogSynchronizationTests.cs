@@ -72,5 +72,29 @@ namespace Brivitro.Import.Tests
 
             Assert.Equal(new[] { "pii", "sales" }, JArray.Parse(values[1]).Values<string>());
         }
+
+        [Fact]
+        public void ApacheAtlasBusinessMetadataIsReadFromTheGroupOfTheMappingsName_NotFromAGroupWhoseNameIsItsPrefix()
+        {
+            var entity = new Brivitro.ApacheAtlasCatalog.Models.OutputModels.Entity
+            {
+                Guid = "t1",
+                TypeName = "hive_table",
+                Attributes = JObject.Parse("{}"),
+                BusinessMetaData = new Dictionary<string, JObject>
+                {
+                    ["Fin"] = JObject.Parse("{\"budget\":100}"),
+                    ["Finance"] = JObject.Parse("{\"budget\":250}")
+                }
+            };
+            var mapping = new List<CatalogAttributesModel>
+            {
+                new CatalogAttributesModel { ExternalAttribute = "Finance.budget", AttributeOrigin = CatalogAttributeOriginEnum.BusinessMetadata, CustomFieldColumnIndex = 1 }
+            };
+
+            var values = ApacheAtlasExtendedPropertiesHelper.GetCustomFieldIdswithValues(entity, mapping);
+
+            Assert.Equal("250", values[1]);
+        }
     }
 }

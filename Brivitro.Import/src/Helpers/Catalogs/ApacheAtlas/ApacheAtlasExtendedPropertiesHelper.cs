@@ -62,9 +62,9 @@ namespace Brivitro.Import.Helpers.Catalogs.ApacheAtlas
                     // plus a dot. The attributes of the first such classification are used.
                     var classificationMatch = classifications?.Where(x => attribute.ExternalAttribute.StartsWith($"{x.ClassificationTypeName}."))
                                         .Select(x => x.Attributes)?.FirstOrDefault();
-                    // Suffix matching without a separator: a key "level" also matches
-                    // "PII.sublevel". The first match wins.
-                    var classificationValue = classificationMatch?.Where(x => attribute.ExternalAttribute.EndsWith(x.Key))
+                    // The key is matched as the part after a dot, so a key "level" does not
+                    // match "PII.sublevel". The first match wins.
+                    var classificationValue = classificationMatch?.Where(x => attribute.ExternalAttribute.EndsWith($".{x.Key}"))
                                             .Select(x => x.Value)?.FirstOrDefault();
 
                     if (classificationValue is not null)
@@ -87,14 +87,13 @@ namespace Brivitro.Import.Helpers.Catalogs.ApacheAtlas
 
             foreach (var attribute in attributesMapping)
             {
-                // There is no origin check here, so any indexed mapping whose name starts with a
-                // group key is tried. The prefix needs no dot, so group "Fin" also matches
-                // "Finance.x".
-                if (attribute.CustomFieldColumnIndex.HasValue)
+                // Only business metadata mappings are tried, and the group key must be followed by a
+                // dot, so group "Fin" does not match "Finance.x".
+                if (attribute.CustomFieldColumnIndex.HasValue && attribute.AttributeOrigin is CatalogAttributeOrigin.CatalogAttributeOriginEnum.BusinessMetadata)
                 {
-                    var businessMetaDataMatch = businessMetaData?.Where(x => attribute.ExternalAttribute.StartsWith(x.Key))
+                    var businessMetaDataMatch = businessMetaData?.Where(x => attribute.ExternalAttribute.StartsWith($"{x.Key}."))
                                             .Select(x => x.Value).FirstOrDefault();
-                    var businessMetaDataValue = businessMetaDataMatch?.Properties().Where(x => attribute.ExternalAttribute.EndsWith(x.Name))
+                    var businessMetaDataValue = businessMetaDataMatch?.Properties().Where(x => attribute.ExternalAttribute.EndsWith($".{x.Name}"))
                                                 .Select(x => x.Value).FirstOrDefault();
                     if (businessMetaDataValue is not null)
                     {
