@@ -53,6 +53,18 @@ namespace Brivitro.Scheduler.Tests
         }
 
         [Fact]
+        public void MonthlyScheduleEveryThreeMonths_KeepsItsMonthIntervalInItsRawData()
+        {
+            var expression = new Models.CronExpression("0 8 1,15 */3 *", Utc.Id);
+            var parsed = new CronExpressionParserFactory().GetParser(expression).Parse(expression);
+
+            var rawData = Assert.IsType<MonthlyRepeatabilityModel>(parsed).RepeatabilityRawData;
+
+            Assert.Equal(3, rawData.MonthsRecurForMonthlyRepeatability);
+            Assert.Equal(new[] { 1, 15 }, rawData.CheckedDaysForMonthlyRepeatability);
+        }
+
+        [Fact]
         public void NextRuns_AreListedAtTheScheduledTime()
         {
             var output = new CronOccurrencesService().PrintOccurrences("0 8 * * *", Utc, 3);

@@ -124,7 +124,8 @@ public class MonthlyRepeatabilityModel
 
     /// <summary>
     /// Only last-day and selected-days declarations produce raw data. An ordinal weekday
-    /// declaration returns null here, whatever the months declaration is.
+    /// declaration returns null here, whatever the months declaration is. The raw data holds only a
+    /// month interval, so selected months are written as every month.
     /// </summary>
     private SchedulerJobRepeatabilityRawData GetRepeatabilityRawData()
     {
@@ -134,7 +135,7 @@ public class MonthlyRepeatabilityModel
                 Repeatability,
                 null,
                 null,
-                1,
+                (MonthsDeclaration as RecuringMonthsDeclaration)?.RecurEvery ?? 1,
                 lastDayDeclaration.DaysDeclarationType,
                 null,
                 StartTime,
@@ -148,7 +149,7 @@ public class MonthlyRepeatabilityModel
                 Repeatability,
                 null,
                 null,
-                1,
+                (MonthsDeclaration as RecuringMonthsDeclaration)?.RecurEvery ?? 1,
                 selectedDaysDeclaration.DaysDeclarationType,
                 selectedDaysDeclaration.Days,
                 StartTime,
