@@ -159,7 +159,7 @@ namespace Brivitro.App.Scheduler.Presenters {
 		}
 
 		private async Task OpenExecutionsByTaskAsync(JobType taskType, int? databaseId, string taskId) {
-			await schedulerExecutionsPresenter.OpenExecutionByIdAsync(taskType, databaseId, taskId);
+			await schedulerExecutionsPresenter.OpenExecutionsByTaskAsync(taskType, databaseId, taskId);
 		}
 
 		private async Task OpenExecutionsByDatabaseAsync(int databaseId) {
