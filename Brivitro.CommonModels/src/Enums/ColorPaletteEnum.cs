@@ -42,7 +42,7 @@ public static class ColorPaletteEnum
             ColorPalette.Gray => "#C3C9D0",
             ColorPalette.LightBlue => "#8AB6FA",
             ColorPalette.SoftMint => "#A4E5A6",
-            ColorPalette.VibrantPink => "#DE4841",
+            ColorPalette.VibrantPink => "#AA336A",
             ColorPalette.DeepIndigo => "#3E1A74",
             ColorPalette.DarkTeal => "#197278",
             _ => "#66BD50"
