@@ -128,6 +128,28 @@ public class SqlInterpreterTests
     }
 
     [Fact]
+    public void SnowflakeUnionOfAParenthesizedQueryReadsTheOuterCte()
+    {
+        var script = "WITH c AS (SELECT id FROM sales.orders)\n"
+            + "SELECT id FROM sales.customers UNION (SELECT id FROM c UNION ALL SELECT id FROM sales.returns);";
+        var interpreter = new SqlInterpreter(script, null, SqlLanguage.Snowflake);
+
+        var query = Assert.Single(interpreter.GetStatements().OfType<Query>());
+
+        Assert.Contains(("id", "orders"), CreateViewLineageTests.Leaves(Assert.Single(query.ResultColumns)));
+    }
+
+    [Fact]
+    public void PlSqlSelectIntoACollectionElementKeepsItsNameAndSchema()
+    {
+        var interpreter = new SqlInterpreter("SELECT total INTO pkg.totals(1) FROM sales.orders;", null, SqlLanguage.PlSql);
+
+        var target = Assert.Single(Assert.Single(interpreter.GetStatements().OfType<SelectInto>()).IntoCollection);
+
+        Assert.Equal(("totals", "pkg"), (target.Identifier.Name, target.Identifier.Schema));
+    }
+
+    [Fact]
     public void DialectWithoutInterpreterIsRefused()
     {
         Assert.Throws<UnknownSqlDialectException>(() => new SqlInterpreter("SELECT 1", null, SqlLanguage.Redshift));

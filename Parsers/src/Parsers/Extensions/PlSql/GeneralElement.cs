@@ -22,8 +22,7 @@ internal static class GeneralElement
         var database = ctx.general_element()?.GetText()?.RemoveWrapping() ?? string.Empty;
         var name = ctx.general_element_part()[0]?.identifier()?.GetText()?.RemoveWrapping() ?? string.Empty;
 
-        // The argument order here follows the local variable names schema, database, name and then
-        // an empty string.
-        return new ObjectIdentifier(schema, database, name, string.Empty);
+        // The constructor takes name first, then schema, database and an empty server.
+        return new ObjectIdentifier(name, schema, database, string.Empty);
     }
 }

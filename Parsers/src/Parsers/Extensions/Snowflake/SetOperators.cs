@@ -46,9 +46,9 @@ internal static class SetOperators
 
             if (queryContext != null)
             {
-                // Nested queries are parsed without the outer CTE data, so CTEs from the enclosing
-                // query are not resolved inside them.
-                var selects = queryContext.GetQuery()?.Selects;
+                // Nested queries get the outer CTE data, so CTEs from the enclosing query are
+                // resolved inside them.
+                var selects = queryContext.GetQuery(cteData)?.Selects;
                 if (selects != null && selects.Any())
                 {
                     unionSelects.AddRange(selects);
