@@ -96,6 +96,16 @@ namespace Brivitro.DataQuality.Tests
         }
 
         [Fact]
+        public void QuoteBeforeAClosingParenthesisInARegexStaysInsideTheSqlLiteral()
+        {
+            var postgres = Director().Process(Context(SharedDatabaseTypeEnum.DatabaseType.PostgreSql, "^(O'|D')[A-Z]", "REGEX"));
+            var mariaDb = Director().Process(Context(SharedDatabaseTypeEnum.DatabaseType.MariaDb, "^(O'|D')[A-Z]", "REGEX"));
+
+            Assert.Contains("\"name\" !~ '^(O''|D'')[A-Z]'", postgres.Data.RuleInstanceQuery);
+            Assert.Contains("`name` NOT REGEXP BINARY '^(O''|D'')[A-Z]'", mariaDb.Data.RuleInstanceQuery);
+        }
+
+        [Fact]
         public void UnknownBrivitroFunctionFailsTheRule()
         {
             var result = Director().Process(Context(SharedDatabaseTypeEnum.DatabaseType.PostgreSql,

@@ -23,7 +23,7 @@ namespace Brivitro.DataQuality.Services.InstanceQueryProcessors.FunctionProcesso
             }
 
             var result = new Result<string?>();
-            var matches = Regex.Matches(ruleDefinition, @"brivitro\.regex\((?<col>.*?), (?<pattern>'.*?')\)");
+            var matches = Regex.Matches(ruleDefinition, @"brivitro\.regex\((?<col>.*?), (?<pattern>'(?:[^']|'')*')\)");
 
             foreach (Match match in matches)
             {

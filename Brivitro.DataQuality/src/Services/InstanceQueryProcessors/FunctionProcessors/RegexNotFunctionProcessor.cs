@@ -19,9 +19,9 @@ public sealed class RegexNotFunctionProcessor : IInstanceQueryFunctionProcessor
 
         Result<string> result = new();
 
-        // Lazy groups stop at the first ", '...')", so the column and the quoted pattern must be
-        // separated by exactly one comma and one space.
-        string pattern = @"brivitro\.regex_not\((?<col>.*?), (?<pattern>'.*?')\)";
+        // The column and the quoted pattern must be separated by exactly one comma and one space;
+        // the pattern is read as one SQL literal, doubled quotes included.
+        string pattern = @"brivitro\.regex_not\((?<col>.*?), (?<pattern>'(?:[^']|'')*')\)";
 
         MatchCollection matches = Regex.Matches(ruleDefinition, pattern);
 
