@@ -71,6 +71,31 @@ namespace Brivitro.Data.Sql.Base.Tests
         }
 
         [Fact]
+        public void Domain_summary_of_tables_leaves_out_the_tables_with_the_excluded_status()
+        {
+            string fields = string.Join(", ", Enumerable.Range(1, 100).Select(i => $"field{i} TEXT"));
+            using SqliteRepository repository = new SqliteRepository(
+                "CREATE TABLE databases (database_id INTEGER, type TEXT, title TEXT, class TEXT, multiple_schemas INTEGER, show_schema INTEGER, show_schema_override INTEGER, name TEXT, host TEXT);" +
+                "CREATE TABLE tables (table_id INTEGER, database_id INTEGER, linked_source_id INTEGER, dbms_creation_date TEXT, dbms_last_modification_date TEXT, name TEXT, object_type TEXT, subtype TEXT, schema TEXT, status TEXT, synchronized_by TEXT, modified_by TEXT, creation_date TEXT, created_by TEXT, synchronization_date TEXT, title TEXT, location TEXT, source TEXT, last_modification_date TEXT, external_id TEXT, " + fields + ");" +
+                "CREATE TABLE linked_sources (linked_source_id INTEGER, database_id INTEGER, source_database_id INTEGER, name TEXT, source TEXT);" +
+                "CREATE TABLE domains (domain_id INTEGER);" +
+                "CREATE TABLE areas (area_id INTEGER, domain_id INTEGER);" +
+                "CREATE TABLE domain_links (domain_id INTEGER, object_type TEXT, object_id INTEGER);" +
+                "CREATE TABLE area_links (area_id INTEGER, object_type TEXT, object_id INTEGER);" +
+                "INSERT INTO databases (database_id, title) VALUES (7, 'Sales');" +
+                "INSERT INTO tables (table_id, database_id, name, object_type, status) VALUES (1, 7, 'customers', 'TABLE', 'A'), (2, 7, 'orders', 'TABLE', 'D'), (3, 7, 'products', 'TABLE', NULL);" +
+                "INSERT INTO domains VALUES (9);" +
+                "INSERT INTO domain_links VALUES (9, 'TABLE', 1), (9, 'TABLE', 2), (9, 'TABLE', 3);");
+            Commands.Select.Tables.TablesCommandsBase<SqliteConnection> commands = new Commands.Select.Tables.TablesCommandsBase<SqliteConnection>(repository);
+
+            var direct = commands.GetObjectsByDomainWithoutDescription(9, SharedObjectTypeEnum.ObjectType.Table, false, false, null, "D");
+            var nested = commands.GetObjectsByDomainWithoutDescription(9, SharedObjectTypeEnum.ObjectType.Table, false, true, null, "D");
+
+            Assert.Equal(new[] { 1, 3 }, direct.Select(x => x.Id));
+            Assert.Equal(new[] { 1, 3 }, nested.Select(x => x.Id));
+        }
+
+        [Fact]
         public void Domain_summary_of_linked_sources_gives_each_its_id_and_the_number_of_objects_read_through_it()
         {
             using SqliteRepository repository = new SqliteRepository(

@@ -118,6 +118,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Procedures
             return
                 @"FROM [procedures]
             INNER JOIN [databases] ON [procedures].[database_id] = [databases].[database_id]
+                AND (@not_status IS NULL OR COALESCE([procedures].[status], '') <> @not_status)
             INNER JOIN [domain_links] [dl] ON [procedures].[procedure_id] = [dl].[object_id]
 	        AND [dl].[domain_id] = @domain_id AND [dl].[object_type] = @object_type
             LEFT JOIN [linked_sources] ON [procedures].[linked_source_id] = [linked_sources].[linked_source_id]
@@ -129,6 +130,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Procedures
             return
                 @"FROM [procedures]
             INNER JOIN [databases] ON [procedures].[database_id] = [databases].[database_id]
+                AND (@not_status IS NULL OR COALESCE([procedures].[status], '') <> @not_status)
             INNER JOIN [area_links] [al] ON [procedures].[procedure_id] = [al].[object_id]
 	        AND [al].[area_id] = @area_id AND [al].[object_type] =  @object_type
             LEFT JOIN [linked_sources] ON [procedures].[linked_source_id] = [linked_sources].[linked_source_id]
@@ -143,6 +145,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Procedures
             return
                 @"FROM [procedures]
 		INNER JOIN [databases] ON [procedures].[database_id] = [databases].[database_id]
+            AND (@not_status IS NULL OR COALESCE([procedures].[status], '') <> @not_status)
         LEFT JOIN [linked_sources] ON [procedures].[linked_source_id] = [linked_sources].[linked_source_id]
         LEFT JOIN [databases] [lsd] ON [linked_sources].[source_database_id] = [lsd].[database_id]";
         }

@@ -207,6 +207,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Procedures
                 var command = CreateCommand(commandText, transaction);
                 DbCommandParametersExtensions.AddParameter(command, "domain_id", domainId);
                 DbCommandParametersExtensions.AddParameter(command, "object_type", SharedObjectTypeEnum.TypeToString(objectType));
+                DbCommandParametersExtensions.AddParameter(command, "not_status", notWithStatus);
 
                 command.SetCustomFieldsForSelect("procedures", "CUSTOM_FIELDS");
 
@@ -240,6 +241,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Procedures
                 var command = CreateCommand(commandText, transaction);
                 DbCommandParametersExtensions.AddParameter(command, "area_id", areaId);
                 DbCommandParametersExtensions.AddParameter(command, "object_type", SharedObjectTypeEnum.TypeToString(objectType));
+                DbCommandParametersExtensions.AddParameter(command, "not_status", notWithStatus);
 
                 command.SetCustomFieldsForSelect("procedures", "CUSTOM_FIELDS");
 

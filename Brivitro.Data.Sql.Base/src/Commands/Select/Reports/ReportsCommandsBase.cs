@@ -218,6 +218,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Reports
             DbCommand command = CreateCommand(commandText, transaction).
                 AddParameter("domain_id", domainId).
                 AddParameter("object_type", SharedObjectTypeEnum.TypeToString(objectType)).
+                AddParameter("not_status", notDeletedOnly).
                 SetCustomFieldsForSelect("reports", "CUSTOM_FIELDS");
             if (isTreeView && documentationId.HasValue)
                 command.AddParameter("documentation_id", documentationId.Value);
@@ -240,6 +241,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Reports
             DbCommand command = CreateCommand(commandText, transaction).
                 AddParameter("area_id", areaId).
                 AddParameter("object_type", SharedObjectTypeEnum.TypeToString(objectType)).
+                AddParameter("not_status", notDeletedOnly).
                 SetCustomFieldsForSelect("reports", "CUSTOM_FIELDS");
             if (isTreeView && documentationId.HasValue)
                 command.AddParameter("documentation_id", documentationId.Value);

@@ -108,6 +108,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
         {
             return @"FROM [reports]
         INNER JOIN [databases] ON [reports].[database_id] = [databases].[database_id]
+            AND (@not_status IS NULL OR COALESCE([reports].[status], '') <> @not_status)
         INNER JOIN [domain_links] [dl] ON [reports].[report_id] = [dl].[object_id]
             AND [dl].[domain_id] = @domain_id AND [dl].[object_type] = @object_type";
         }
@@ -116,6 +117,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
         {
             return @"FROM [reports]
         INNER JOIN [databases] ON [reports].[database_id] = [databases].[database_id]
+            AND (@not_status IS NULL OR COALESCE([reports].[status], '') <> @not_status)
         INNER JOIN [area_links] [al] ON [reports].[report_id] = [al].[object_id]
             AND [al].[area_id] = @area_id AND [al].[object_type] = @object_type";
         }
@@ -123,7 +125,8 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
         private static string FromNestedInternal()
         {
             return @"FROM [reports]
-       INNER JOIN [databases] ON [reports].[database_id] = [databases].[database_id]";
+       INNER JOIN [databases] ON [reports].[database_id] = [databases].[database_id]
+           AND (@not_status IS NULL OR COALESCE([reports].[status], '') <> @not_status)";
         }
 
         private static string WhereDomainNestedInternal()

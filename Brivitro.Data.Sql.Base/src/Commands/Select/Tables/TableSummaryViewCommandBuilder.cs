@@ -81,19 +81,19 @@ internal class TableSummaryViewCommandBuilder
         // The domain filter sits in the INNER JOIN condition, so tables without a matching link
         // are dropped without any WHERE clause. A table with several matching link rows would
         // appear once per row.
-        return "       FROM [tables]\r\n        INNER JOIN [databases] ON [tables].[database_id] = [databases].[database_id]\r\n        INNER JOIN [domain_links] [dl] ON [tables].[table_id] = [dl].[object_id]\r\n            AND [dl].[domain_id] = @domain_id AND [dl].[object_type] = @object_type\r\n        LEFT JOIN [linked_sources] ON [tables].[linked_source_id] = [linked_sources].[linked_source_id]\r\n        LEFT JOIN [databases] [lsd] ON [linked_sources].[source_database_id] = [lsd].[database_id]";
+        return "       FROM [tables]\r\n        INNER JOIN [databases] ON [tables].[database_id] = [databases].[database_id]\r\n            AND (@not_status IS NULL OR COALESCE([tables].[status], '') <> @not_status)\r\n        INNER JOIN [domain_links] [dl] ON [tables].[table_id] = [dl].[object_id]\r\n            AND [dl].[domain_id] = @domain_id AND [dl].[object_type] = @object_type\r\n        LEFT JOIN [linked_sources] ON [tables].[linked_source_id] = [linked_sources].[linked_source_id]\r\n        LEFT JOIN [databases] [lsd] ON [linked_sources].[source_database_id] = [lsd].[database_id]";
     }
 
     private static string FromAreaInternal()
     {
-        return "       FROM [tables]\r\n        INNER JOIN [databases] ON [tables].[database_id] = [databases].[database_id]\r\n        INNER JOIN [area_links] [al] ON [tables].[table_id] = [al].[object_id]\r\n\t        AND [al].[area_id] = @area_id AND [al].[object_type] = @object_type\r\n        LEFT JOIN [linked_sources] ON [tables].[linked_source_id] = [linked_sources].[linked_source_id]\r\n        LEFT JOIN [databases] [lsd] ON [linked_sources].[source_database_id] = [lsd].[database_id]";
+        return "       FROM [tables]\r\n        INNER JOIN [databases] ON [tables].[database_id] = [databases].[database_id]\r\n            AND (@not_status IS NULL OR COALESCE([tables].[status], '') <> @not_status)\r\n        INNER JOIN [area_links] [al] ON [tables].[table_id] = [al].[object_id]\r\n\t        AND [al].[area_id] = @area_id AND [al].[object_type] = @object_type\r\n        LEFT JOIN [linked_sources] ON [tables].[linked_source_id] = [linked_sources].[linked_source_id]\r\n        LEFT JOIN [databases] [lsd] ON [linked_sources].[source_database_id] = [lsd].[database_id]";
     }
 
     private static string FromNestedInternal()
     {
-        // No link join here; filtering is left entirely to the nested WHERE fragment, so this must
-        // always be followed by one.
-        return "       FROM [tables]\r\n            INNER JOIN [databases] ON [tables].[database_id] = [databases].[database_id]\r\n            LEFT JOIN [linked_sources] ON [tables].[linked_source_id] = [linked_sources].[linked_source_id]\r\n            LEFT JOIN [databases] [lsd] ON [linked_sources].[source_database_id] = [lsd].[database_id]";
+        // No link join here; filtering by domain or area is left to the nested WHERE fragment, so
+        // this must always be followed by one.
+        return "       FROM [tables]\r\n            INNER JOIN [databases] ON [tables].[database_id] = [databases].[database_id]\r\n                AND (@not_status IS NULL OR COALESCE([tables].[status], '') <> @not_status)\r\n            LEFT JOIN [linked_sources] ON [tables].[linked_source_id] = [linked_sources].[linked_source_id]\r\n            LEFT JOIN [databases] [lsd] ON [linked_sources].[source_database_id] = [lsd].[database_id]";
     }
 
     private static string WhereDomainNestedInternal()

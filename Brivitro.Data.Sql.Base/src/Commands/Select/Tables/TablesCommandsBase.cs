@@ -289,6 +289,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
                 DbCommand commandBuilder = CreateCommand(getObjectsByDomainCommand, transaction)
                                                                                             .AddParameter("domain_id", domainId)
                                                                                             .AddParameter("object_type", SharedObjectTypeEnum.TypeToString(objectType))
+                                                                                            .AddParameter("not_status", notWithStatus)
                                                                                             .SetCustomFieldsForSelect("tables", "CUSTOM_FIELDS");
                 if (isTreeView && documentationId.HasValue)
                     commandBuilder.AddParameter("documentation_id", documentationId.Value);
@@ -316,6 +317,7 @@ namespace Brivitro.Data.Sql.Base.Commands.Select.Tables
                 DbCommand commandBuilder = CreateCommand(getObjectsByAreaCommand, transaction)
                                                                                             .AddParameter("area_id", areaId)
                                                                                             .AddParameter("object_type", SharedObjectTypeEnum.TypeToString(objectType))
+                                                                                            .AddParameter("not_status", notWithStatus)
                                                                                             .SetCustomFieldsForSelect("tables", "CUSTOM_FIELDS");
                 if (isTreeView && documentationId.HasValue)
                     commandBuilder.AddParameter("documentation_id", documentationId.Value);
