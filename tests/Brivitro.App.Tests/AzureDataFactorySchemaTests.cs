@@ -13,9 +13,11 @@ namespace Brivitro.App.Tests
     /// </summary>
     public class AzureDataFactorySchemaTests
     {
-        private static string Columns(string schema) => string.Join(", ", new Dataset(new Adf.DatasetResource
+        private static string Columns(string schema) => Columns(new Adf.OrcDataset { Schema = JArray.Parse(schema) });
+
+        private static string Columns(Adf.Dataset dataset) => string.Join(", ", new Dataset(new Adf.DatasetResource
         {
-            Name = "events", Properties = new Adf.OrcDataset { Schema = JArray.Parse(schema) }
+            Name = "events", Properties = dataset
         }, null).Columns.Select(x => $"{x.Path}.{x.Name} {x.DataType}"));
 
         [Theory]
@@ -24,6 +26,23 @@ namespace Brivitro.App.Tests
         public void OrcMapWithoutItsValueOrKey_KeepsTheDatasetsColumns(string schema, string columns)
         {
             Assert.Equal(columns, Columns(schema));
+        }
+
+        [Fact]
+        public void OrcStructWithANullProperty_KeepsTheDatasetsColumns()
+        {
+            Assert.Equal(".id INT, .address STRUCT, address.city STRING",
+                Columns("[{\"name\":\"id\",\"type\":\"INT\"},{\"name\":\"address\",\"type\":\"STRUCT\",\"properties\":{\"city\":{\"type\":\"STRING\"},\"zip\":null}}]"));
+        }
+
+        [Fact]
+        public void AvroNullableUnionOfAnInlineRecord_KeepsTheDatasetsColumns()
+        {
+            Assert.Equal(".id long, .address [null,record]", Columns(new Adf.AvroDataset
+            {
+                Schema = JObject.Parse("{\"type\":\"record\",\"name\":\"event\",\"fields\":[{\"name\":\"id\",\"type\":\"long\"},"
+                    + "{\"name\":\"address\",\"type\":[\"null\",{\"type\":\"record\",\"name\":\"address\",\"fields\":[{\"name\":\"city\",\"type\":\"string\"}]}]}]}")
+            }));
         }
 
         [Fact]

@@ -37,7 +37,7 @@ namespace Brivitro.App.Helpers.AzureDataFactorySynapse.SchemaHelper.OrcSchema.Mo
                     // The dictionary key is the field name and replaces the child's own Name.
                     property.Value.Name = property.Key;
                 }
-                columnRows.AddRange(property.Value.GetColumnRows(position, level, path));
+                columnRows.AddRange(property.Value?.GetColumnRows(position, level, path) ?? new List<AdfModels.Column>());
                 position++;
             }
 
