@@ -1,6 +1,9 @@
 using System.Linq;
+using Brivitro.App.Classes.Synchronize;
+using Brivitro.App.Helpers.Catalogs;
 using Brivitro.App.Helpers.Catalogs.ApacheAtlas.Models;
 using Brivitro.App.Helpers.Catalogs.Interfaces;
+using Brivitro.Connectors.Tests;
 using Brivitro.Shared.Enums;
 using Xunit;
 
@@ -51,6 +54,20 @@ namespace Brivitro.App.Tests
         public void SapHanaServer_IsImportedAsAServer()
         {
             Assert.Equal(SharedObjectTypeEnum.ObjectType.Server, KindOf(new SapHanaModel(), "sap_hana_server"));
+        }
+
+        [Fact]
+        public void DataLakeCatalogModels_FirstRead_AreTheCatalogsEntityTypesOfItsServiceType()
+        {
+            using var server = new LocalHttpServer((method, path, body) => path.Contains("/types/typedefs")
+                ? (200, "{\"entityDefs\":[{\"name\":\"hive_table\",\"serviceType\":\"hive\",\"superTypes\":[],\"attributeDefs\":[{\"name\":\"description\",\"typeName\":\"string\"}]}]}")
+                : (404, "{}"));
+            var url = new System.Uri(server.BaseUrl);
+            var row = new DatabaseRow(SharedDatabaseTypeEnum.DatabaseType.AzureDataLake) { Host = "http://127.0.0.1", Port = url.Port, Param2 = "hive" };
+
+            var models = CatalogsHelper.GetCatalogModels(row, SharedDatabaseTypeEnum.DatabaseType.AzureDataLake);
+
+            Assert.Equal("hive_table", Assert.Single(models).ExternalName);
         }
     }
 }

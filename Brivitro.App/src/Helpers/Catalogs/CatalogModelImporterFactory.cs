@@ -13,6 +13,7 @@ public static class CatalogModelImporterFactory
     {
         switch (databaseType)
         {
+            case SharedDatabaseTypeEnum.DatabaseType.AzureDataLake:
             case SharedDatabaseTypeEnum.DatabaseType.ApacheAtlas:
                 return new ApacheAtlasModelHelper();
             case SharedDatabaseTypeEnum.DatabaseType.Purview:
