@@ -276,6 +276,7 @@ namespace Brivitro.TableauConnector.Models
             TableExternalId = column.TableId;
             Level = column.Level;
             Position = column.Position;
+            ParentExternalId = column.ParentId;
             // RemoteType goes through the same map as the JSON datatype, so both sources give the
             // same readable names.
             Datatype = GetMappedDataType(column.RemoteType);

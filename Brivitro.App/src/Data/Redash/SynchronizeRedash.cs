@@ -1021,10 +1021,9 @@ namespace Brivitro.App.Data.Redash
 
             var dashObject = Dashboards.FirstOrDefault(x => x.Slug == dashboard.ExternalId);
 
-            // FirstOrDefault returns null when no fetched dashboard has this slug. In that case
-            // dashObject.Widgets is read on a null reference and throws, and GetDataLineage then
-            // swallows the exception.
-            if (dashObject.Widgets == null)
+            // FirstOrDefault returns null when no fetched dashboard has this slug. In that case,
+            // as for a dashboard without widgets, nothing is added for this row.
+            if (dashObject?.Widgets == null)
             {
                 return;
             }

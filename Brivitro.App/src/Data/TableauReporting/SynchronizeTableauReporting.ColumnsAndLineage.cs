@@ -187,6 +187,7 @@ namespace Brivitro.App.Data.TableauReporting
             catch (TableauException exception)
             {
                 ExceptionHandler?.ShowMessageBox(ProgressManager, exception.Message, "Error", MessageBoxButtonsEnum.MessageBoxButtons.Ok, MessageBoxIconEnum.MessageBoxIcon.Error, exception.Query);
+                return new ColumnsSynchronizationResult(false);
             }
             catch (Exception exception)
             {
@@ -465,7 +466,7 @@ namespace Brivitro.App.Data.TableauReporting
 
         private IEnumerable<string> GetColumnInIds(LineageField field)
         {
-            return field.Typename.Equals("ColumnField")
+            return field.Typename.Equals("ColumnField") && field.UpstreamColumnsConnection?.Nodes != null
                 ? field.UpstreamColumnsConnection.Nodes.Select(x => x.Id)
                 : field.UpstreamFieldsConnection.Nodes.Select(x => x.Id);
         }
