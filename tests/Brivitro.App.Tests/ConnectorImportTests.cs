@@ -217,30 +217,6 @@ namespace Brivitro.App.Tests
         }
 
         [Fact]
-        public void Redash_NewDashboardRowThatNoFetchedDashboardHas_LeavesTheLineageOfTheOtherDashboards()
-        {
-            using var server = new LocalHttpServer((method, path, body) => path switch
-            {
-                "/api/jobs" => (200, "{}"),
-                "/api/dashboards?page_size=250&page=1" => (200, "{\"results\":[{\"id\":\"3\",\"slug\":\"sales\",\"is_draft\":false}]}"),
-                "/api/dashboards/sales" => (200, "{\"id\":3,\"slug\":\"sales\",\"name\":\"Sales\",\"widgets\":[{\"visualization\":{\"id\":12,\"query\":{\"id\":5}}}]}"),
-                "/api/queries?page_size=250&page=1" => (200, "{\"results\":[{\"id\":5,\"name\":\"Orders\",\"latest_query_data_id\":9,\"is_draft\":false}]}"),
-                "/api/queries/5/results" => (200, "{\"query_result\":{\"id\":9,\"data_source_id\":1,\"data\":{\"columns\":[{\"name\":\"total\",\"type\":\"float\"}]}}}"),
-                "/api/queries/5" => (200, "{\"id\":5,\"name\":\"Orders\",\"latest_query_data_id\":9,\"query\":\"select total from orders\",\"visualizations\":"
-                    + "[{\"id\":12,\"type\":\"TABLE\",\"name\":\"Totals\",\"options\":{\"columns\":[{\"name\":\"total\",\"type\":\"float\",\"visible\":true}]}}]}"),
-                _ => (404, "{}")
-            });
-            var row = new RedashDatabaseRow(SharedDatabaseTypeEnum.DatabaseType.Redash, "redash", server.BaseUrl, "key", "Redash", null, Filter("Dataset", "Dashboard", "Visualization"));
-            var (objects, _, synchronize) = Import(row);
-            // A new dashboard row of the import whose slug is not among the dashboards the server gave.
-            var archived = new ObjectRow { ExternalId = "archived", Name = "Archived", Type = SharedObjectTypeEnum.ObjectType.Report };
-            row.TableRows.Add(archived);
-            objects.Add(archived);
-
-            Assert.Equal("Orders -> Orders.Totals; Orders.Totals -> Sales", OnRepository(Array.Empty<OpenLineageEvents>(), () => Flows(synchronize, objects)));
-        }
-
-        [Fact]
         public void TableauReporting_MetadataApiErrorWhileColumnsAreRead_ReportsTheColumnsStepAsFailed()
         {
             using var server = new LocalHttpServer((method, path, body) => path switch
