@@ -14,6 +14,7 @@ using Brivitro.App.UserControls.ObjectInfo;
 using Brivitro.App.UserControls.PanelControls;
 using Brivitro.App.UserControls.PanelControls.Appearance;
 using Brivitro.App.UserControls.SummaryControls;
+using Brivitro.DataProcessing.CustomFields;
 using Brivitro.Model.Data.Lookups;
 using Brivitro.Model.Enums;
 using Brivitro.Shared.Enums;
@@ -126,6 +127,29 @@ namespace Brivitro.App.Tests
             columns.GridView.SetRowCellValue(1, nameof(ColumnRow.Description), "Who ordered");
 
             Assert.Equal((ManagingRowsEnum.ManagingRows.Unchanged, ManagingRowsEnum.ManagingRows.Modified), (rows[0].RowState, rows[1].RowState));
+        }
+
+        /// <summary>
+        /// Behind the licence, on the repository as a commands run sets it up: a column update that its server refuses
+        /// is reported as a failure, with and without data links.
+        /// </summary>
+        [Fact]
+        public void SavingColumnsThatTheRepositoryRefuses_ReportsTheFailure()
+        {
+            try
+            {
+                CommandsFileTests.UseUnreachableRepository();
+                var row = new ColumnRowSummary { Id = 1, Name = "id", CustomFields = new CustomFieldContainer(null) { CustomFieldsData = Array.Empty<CustomFieldDefinition>() } };
+                row.SetModified();
+
+                Assert.False(StaticData.UnitOfWork.Column.UpdateColumns(new ColumnRow[] { row }, new(), new(), null));
+                Assert.False(StaticData.UnitOfWork.Column.UpdateColumnsWithDataLinks(new[] { row }, new(), new(), null));
+                Assert.Equal(ManagingRowsEnum.ManagingRows.Modified, row.RowState);
+            }
+            finally
+            {
+                CommandsFileTests.ForgetRepository();
+            }
         }
 
         private sealed class Info : ObjectInfoUserControl

@@ -96,5 +96,46 @@ namespace Brivitro.Import.Tests
 
             Assert.Equal("250", values[1]);
         }
+
+        [Fact]
+        public void ApacheAtlasBusinessMetadataStringIsStoredAsItsText_AsAPlainAttributeIs()
+        {
+            var entity = new Brivitro.ApacheAtlasCatalog.Models.OutputModels.Entity
+            {
+                Guid = "t1",
+                TypeName = "hive_table",
+                Attributes = JObject.Parse("{\"owner\":\"Ann\"}"),
+                BusinessMetaData = new Dictionary<string, JObject> { ["Finance"] = JObject.Parse("{\"owner\":\"Ann\"}") }
+            };
+            var mapping = new List<CatalogAttributesModel>
+            {
+                new CatalogAttributesModel { ExternalAttribute = "owner", AttributeOrigin = CatalogAttributeOriginEnum.Default, CustomFieldColumnIndex = 1 },
+                new CatalogAttributesModel { ExternalAttribute = "Finance.owner", AttributeOrigin = CatalogAttributeOriginEnum.BusinessMetadata, CustomFieldColumnIndex = 2 }
+            };
+
+            var values = ApacheAtlasExtendedPropertiesHelper.GetCustomFieldIdswithValues(entity, mapping);
+
+            Assert.Equal(("Ann", "Ann"), (values[1], values[2]));
+        }
+
+        [Fact]
+        public void ApacheAtlasEntityWithoutAttributes_GetsItsBusinessMetadataValues()
+        {
+            var entity = new Brivitro.ApacheAtlasCatalog.Models.OutputModels.Entity
+            {
+                Guid = "t1",
+                TypeName = "hive_table",
+                BusinessMetaData = new Dictionary<string, JObject> { ["Finance"] = JObject.Parse("{\"budget\":250}") }
+            };
+            var mapping = new List<CatalogAttributesModel>
+            {
+                new CatalogAttributesModel { ExternalAttribute = "owner", AttributeOrigin = CatalogAttributeOriginEnum.Default, CustomFieldColumnIndex = 1 },
+                new CatalogAttributesModel { ExternalAttribute = "Finance.budget", AttributeOrigin = CatalogAttributeOriginEnum.BusinessMetadata, CustomFieldColumnIndex = 2 }
+            };
+
+            var values = ApacheAtlasExtendedPropertiesHelper.GetCustomFieldIdswithValues(entity, mapping);
+
+            Assert.Equal("250", Assert.Single(values).Value);
+        }
     }
 }

@@ -1,9 +1,12 @@
 using System;
 using System.Data.Common;
 using System.IO;
+using System.IO.Compression;
+using Brivitro.Import.Helpers.Oracle;
 using Brivitro.Import.Models;
 using Brivitro.Import.SourcesSupports.ConnectionsSupports;
 using Brivitro.Import.SourcesSupports.Factories;
+using Oracle.ManagedDataAccess.Client;
 using Xunit;
 using SharedType = Brivitro.Shared.Enums.SharedDatabaseTypeEnum.DatabaseType;
 
@@ -52,6 +55,34 @@ namespace Brivitro.Import.Tests
             Assert.Equal("reader", values["login"]);
             Assert.Equal("p;ss=1", values["password"]);
             Assert.Equal("movies", values["database"]);
+        }
+
+        [Fact]
+        public void ClosingADirectOracleConnection_KeepsTheUnpackedWallet_WhichClosingAWalletConnectionRemoves()
+        {
+            var support = ConnectionsSupportFactory.GetConnectionsSupport(SharedType.Oracle);
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "tnsnames.ora"), "db_high=(DESCRIPTION=(ADDRESS=(PROTOCOL=TCP)(HOST=127.0.0.1)(PORT=1))(CONNECT_DATA=(SERVICE_NAME=db)))");
+            string wallet = folder + ".zip";
+            ZipFile.CreateFromDirectory(folder, wallet);
+            try
+            {
+                OracleWalletHelper.UnpackWalletFile(wallet);
+                string direct = support.GetConnectionString(new ConnectionStringParameters { Param1 = "DIRECT", Host = "127.0.0.1", Port = 1, IdentifierName = "XE", Login = "u", Password = "p" });
+                string cloud = support.GetConnectionString(new ConnectionStringParameters { Param1 = "CLOUD_WALLET", Param3 = "db_high", Login = "u", Password = "p" });
+
+                support.CloseConnection(new OracleConnection(direct));
+                Assert.True(File.Exists(Path.Combine(OracleWalletHelper.UnpackedWalletPath, "tnsnames.ora")));
+
+                support.CloseConnection(new OracleConnection(cloud) { TnsAdmin = OracleWalletHelper.UnpackedWalletPath });
+                Assert.False(Directory.Exists(OracleWalletHelper.UnpackedWalletPath));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                File.Delete(wallet);
+            }
         }
     }
 }

@@ -25,6 +25,8 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
             // Anything that is not a DbConnection becomes null here, so the close and the wallet
             // cleanup below are both skipped.
             var dbConnection = connection as DbConnection;
+            // Only a cloud-wallet connection reads the unpacked wallet (its TnsAdmin).
+            var isWalletConnection = (connection as OracleConnection)?.TnsAdmin == OracleWalletHelper.UnpackedWalletPath;
             if (dbConnection != null && dbConnection.State != ConnectionState.Closed)
             {
                 // An already closed connection is neither closed nor disposed in this block.
@@ -34,9 +36,9 @@ namespace Brivitro.Import.SourcesSupports.ConnectionsSupports
 
             try
             {
-                // The unpacked wallet directory is shared by the whole process, so closing any
-                // Oracle connection deletes it, even one opened in Direct mode.
-                if (dbConnection is not null && Directory.Exists(OracleWalletHelper.UnpackedWalletPath))
+                // The unpacked wallet directory is shared by the whole process; closing a
+                // cloud-wallet connection deletes it, a Direct one leaves it.
+                if (isWalletConnection && Directory.Exists(OracleWalletHelper.UnpackedWalletPath))
                 {
                     // The recursive delete can fail while files are still held open; the catch
                     // below swallows that so closing never throws.

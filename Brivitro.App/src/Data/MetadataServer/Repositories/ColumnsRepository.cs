@@ -366,6 +366,9 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
             try
             {
                 var updated = App.StaticData.UnitOfWork.Column.Update(owner, rowsToUpdateArray);
+                // A failed update (already reported to the user) saves nothing more and is returned.
+                if (!updated)
+                    return false;
                 // History is recorded only when the update reported success. The rows are then
                 // marked unchanged so that a later save does not write them again.
                 if (updated)
@@ -407,6 +410,8 @@ namespace Brivitro.App.Data.MetadataServer.Repositories
                 if (rowsToUpdateArray is not null && rowsToUpdateArray.Any())
                 {
                     var updated = App.StaticData.UnitOfWork.Column.UpdateWithDataLinks(owner, rowsToUpdateArray);
+                    if (!updated)
+                        return false;
                     if (updated)
                     {
                         HistoryColumnsParametersLookupValuesHelper.SaveTitleDescriptionCustomFieldsHistory(oldCustomFields, titleAndDescriptionParametersForHistory, rowsToUpdateArray, SharedObjectTypeEnum.ObjectType.Column, historyInserterService, databaseId);

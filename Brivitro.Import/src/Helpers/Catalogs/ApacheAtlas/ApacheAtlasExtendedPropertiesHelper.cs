@@ -36,7 +36,7 @@ namespace Brivitro.Import.Helpers.Catalogs.ApacheAtlas
             {
                 // Only default-origin mappings are read from plain attributes. Classification and
                 // business values are handled separately.
-                if (model.CustomFieldColumnIndex is not null && attributes.ContainsKey(model.ExternalAttribute) && model.AttributeOrigin is CatalogAttributeOrigin.CatalogAttributeOriginEnum.Default)
+                if (model.CustomFieldColumnIndex is not null && attributes?.ContainsKey(model.ExternalAttribute) is true && model.AttributeOrigin is CatalogAttributeOrigin.CatalogAttributeOriginEnum.Default)
                 {
                     var attribute = attributes[model.ExternalAttribute];
                     if (attribute is not null)
@@ -69,9 +69,9 @@ namespace Brivitro.Import.Helpers.Catalogs.ApacheAtlas
 
                     if (classificationValue is not null)
                     {
-                        // The value is re-serialized so FormatJsonToReadableText can parse it. A
-                        // plain string therefore keeps its JSON quotes, as in "\"abc\"".
-                        var formattedValue = JsonConvert.SerializeObject(classificationValue);
+                        // The value is read as its text, as a plain attribute is: a string without
+                        // its JSON quotes, an array as JSON that FormatJsonToReadableText parses.
+                        var formattedValue = classificationValue.ToString();
                         if (!formattedValue.IsNullOrEmpty())
                             result[attribute.CustomFieldColumnIndex.Value] = FormatJsonToReadableText(formattedValue);
                     }
@@ -97,7 +97,7 @@ namespace Brivitro.Import.Helpers.Catalogs.ApacheAtlas
                                                 .Select(x => x.Value).FirstOrDefault();
                     if (businessMetaDataValue is not null)
                     {
-                        var formattedValue = JsonConvert.SerializeObject(businessMetaDataValue);
+                        var formattedValue = businessMetaDataValue.ToString();
                         if (!formattedValue.IsNullOrEmpty())
                             result[attribute.CustomFieldColumnIndex.Value] = FormatJsonToReadableText(formattedValue);
                     }
